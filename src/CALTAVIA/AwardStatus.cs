@@ -1,0 +1,14 @@
+using System.Xml.Serialization;
+
+namespace CALTAVIA
+{
+	/// <summary>
+	/// Implicit values from zero; append new states only at the end.
+	/// </summary>
+	public enum AwardStatus
+	{
+		Close,
+		Open,
+		Empty
+	}
+}

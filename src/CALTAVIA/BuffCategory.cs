@@ -1,0 +1,16 @@
+using System;
+
+namespace CALTAVIA
+{
+	/// <summary>
+	/// Bit flags: categories combine, e.g. Normal | DeBuff = 3.
+	/// </summary>
+	[FlagsAttribute]
+	public enum BuffCategory
+	{
+		Normal = 1,
+		DeBuff = 2,
+		Other = 4,
+	}
+
+}

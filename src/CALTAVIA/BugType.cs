@@ -1,0 +1,10 @@
+namespace CALTAVIA
+{
+	/// <summary>
+	/// Reported error codes; keep them fixed.
+	/// </summary>
+	public enum BugType
+	{
+		CoinLessThanZero = 0,
+	}
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Xml.Serialization;
+using ME;
+
+namespace CALTAVIA
+{
+    /// <summary>
+    /// A single condition for unlocking a potential slot, read by type.
+    /// </summary>
+    [Serializable]
+    [XmlType("heropotentialslotunlockcondition")]
+    public class ConfHeroPotentialSlotUnlockCondition
+    {
+        public HeroPotentialSlotUnlockConditionType type;
+        public int value;
+        public int count;
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Xml.Serialization;
+using ME;
+
+namespace CALTAVIA
+{
+    /// <summary>
+    /// Farm field row with no fields of its own.
+    /// </summary>
+    [Serializable]
+    [XmlType("homelandfarmfield")]
+    public class ConfHomeLandFarmField
+    {
+    }
+}

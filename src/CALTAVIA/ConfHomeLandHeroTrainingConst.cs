@@ -1,0 +1,16 @@
+using System;
+using System.Xml.Serialization;
+using ME;
+
+namespace CALTAVIA
+{
+    /// <summary>
+    /// Slot limit for hero training.
+    /// </summary>
+    [Serializable]
+    [XmlType("homelandherotrainingconst")]
+    public class ConfHomeLandHeroTrainingConst
+    {
+        public int max_slot;
+    }
+}

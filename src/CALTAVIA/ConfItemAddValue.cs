@@ -1,0 +1,17 @@
+using System;
+using System.Xml.Serialization;
+using ME;
+
+namespace CALTAVIA
+{
+    /// <summary>
+    /// Item that gives a bonus when used.
+    /// </summary>
+    [Serializable]
+    [XmlType("itemaddvalue")]
+    public class ConfItemAddValue : ConfItem
+    {
+        public int recommend_batch_count;
+        public ConfBonus bonus;
+    }
+}

@@ -1,0 +1,11 @@
+namespace CALTAVIA
+{
+	/// <summary>
+	/// An attribute set id paired with a value.
+	/// </summary>
+	public class DataAttrSet
+	{
+		public int attrSetId;
+		public int	value;
+	}
+}

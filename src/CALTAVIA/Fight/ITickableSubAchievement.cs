@@ -1,0 +1,12 @@
+using FF.Achievement;
+
+namespace CALTAVIA.Fight
+{
+    public interface ITickableSubAchievement
+    {
+        /// <summary>
+        /// deltaTime is the time passed since the last tick.
+        /// </summary>
+        void Tick(float deltaTime);
+    }
+}

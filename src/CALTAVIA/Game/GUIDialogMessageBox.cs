@@ -1,0 +1,13 @@
+using CALTAVIA.Unity;
+using UnityEngine;
+using Object=UnityEngine.Object;
+
+namespace CALTAVIA.Game
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    public class GUIDialogMessageBox
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using CALTAVIA.Unity;
+using UnityEngine;
+using CALTAVIA.Data;
+namespace CALTAVIA.Game
+{
+    /// <summary>
+    /// Holds the status component for the main town battle tip.
+    /// </summary>
+    public class GUIMainTownDynamicBattle : MonoBehaviour
+    {
+        public UITransformStatus status;
+    }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+using CALTAVIA.Unity;
+using Unique;
+using CALTAVIA.Event;
+
+namespace CALTAVIA.Game
+{
+	/// <summary>
+	/// Reward icon with a background sprite; SetVisible toggles the whole GameObject.
+	/// </summary>
+	public class GUIRewardIcon : UIIconCommon {
+		public UISprite bgSprite;
+        public void SetVisible(bool visible)
+        {
+            NGUITools.SetActive(CacheGameObject,visible);
+        }
+    }
+}

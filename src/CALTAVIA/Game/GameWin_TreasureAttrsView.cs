@@ -1,0 +1,5 @@
+using CALTAVIA.Unity;
+
+namespace CALTAVIA.Game
+{
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+using CALTAVIA.Unity;
+
+namespace CALTAVIA.Game
+{
+}

@@ -1,0 +1,10 @@
+namespace CALTAVIA.Game
+{
+    /// <summary>
+    /// Raised when a battle is aborted before it completes.
+    /// </summary>
+    public class InterruptBattleEvent : GameEvent
+    {
+        public InterruptBattleEvent() : base(GameEventType.InterruptBattle) {}
+    }
+}

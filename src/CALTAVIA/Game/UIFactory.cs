@@ -1,0 +1,15 @@
+using CALTAVIA.Unity;
+using FF.Utility;
+using Unique;
+using UnityEngine;
+
+namespace CALTAVIA.Game
+{
+	/// <summary>
+	/// 挂载至WindowRect的节点
+	/// </summary>
+	public class UIFactory : MonoBehaviour
+	{
+
+	}
+}

@@ -1,0 +1,13 @@
+namespace CALTAVIA.Game
+{
+    using UnityEngine;
+    using Config;
+
+    /// <summary>
+    /// Has no content; only marks a divider part by its type.
+    /// </summary>
+    public class UITipSeparatorPart : UITipPartBase
+    {
+        public override TipPartType PartType { get { return TipPartType.SEPARATOR; } }
+    }
+}

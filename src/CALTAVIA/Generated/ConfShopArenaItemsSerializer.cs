@@ -1,0 +1,91 @@
+using CALTAVIA;
+using CALTAVIA.Generated;
+using CALTAVIA.Serializer;
+using System.IO;
+using UnityEngine;
+
+namespace CALTAVIA.Generated
+{
+	/// <summary>
+	/// Shop entry record; the field order here is the same as in the other shop item serializers,
+	/// so changes should be made to all of them together.
+	/// </summary>
+	public class ConfShopArenaItemsSerializer : IConfigSerializer
+	{
+		public ConfigFieldInfo[] Fields
+		{
+			get
+			{
+				return null;
+			}
+		}
+
+		object IConfigSerializer.Read(BinaryReader reader)
+		{
+			return Read (reader);
+		}
+		
+		void IConfigSerializer.Write(BinaryWriter writer, object o)
+		{
+			 Write (writer, (ConfShopArenaItems)o);
+		}
+		
+		public static ConfShopArenaItems Read(BinaryReader o)
+		{
+			// The one-byte null marker comes first; a false value ends the record with nothing
+			// more read.
+			bool __v = o.ReadBoolean ();
+			if (!__v) return null;
+			var d = new ConfShopArenaItems();
+			d.bonus = ConfBonusSerializer.Read(o);
+			d.buy_limit = o.ReadInt32();
+			d.buy_limit_conditions = ArrayConfShopItem_BuyLimitConditionSerializer.Read(o);
+			d.condition_weight = o.ReadInt32();
+			d.costs = ArrayConfCostSerializer.Read(o);
+			d.grow_prices = ArrayConfShopItem_GrowPriceSerializer.Read(o);
+			d.id = o.ReadInt32();
+			d.is_price_growth = o.ReadBoolean();
+			d.item_name = StringSerializer.Read(o);
+			d.mustAppear = o.ReadBoolean();
+			d.need_reset_buy_count = o.ReadBoolean();
+			d.orderLevel = o.ReadInt32();
+			d.page = o.ReadInt32();
+			d.reference_price = o.ReadInt32();
+			// show_condition is a single condition read with the plain serializer, while
+			// buy_limit_conditions just above is read with the array serializer; the two formats
+			// are not interchangeable.
+			d.show_condition = ConfShopItem_BuyLimitConditionSerializer.Read(o);
+			d.task_id = o.ReadInt32();
+			d.team_id = o.ReadInt32();
+			// ShopType is stored as its Int32 value, so renumbering the enum changes how existing
+			// data decodes.
+			d.type = (ConfShopConst.ShopType)o.ReadInt32();
+			d.weight_condition_types = ArrayConfShopItem_WeightConditionTypeSerializer.Read(o);
+			return d;
+		}
+		public static void Write(BinaryWriter o, ConfShopArenaItems d)
+		{
+			o.Write (d != null);
+			if (d == null) return;
+			ConfBonusSerializer.Write(o, d.bonus);
+			o.Write (d.buy_limit);
+			ArrayConfShopItem_BuyLimitConditionSerializer.Write(o, d.buy_limit_conditions);
+			o.Write (d.condition_weight);
+			ArrayConfCostSerializer.Write(o, d.costs);
+			ArrayConfShopItem_GrowPriceSerializer.Write(o, d.grow_prices);
+			o.Write (d.id);
+			o.Write (d.is_price_growth);
+			StringSerializer.Write(o, d.item_name);
+			o.Write (d.mustAppear);
+			o.Write (d.need_reset_buy_count);
+			o.Write (d.orderLevel);
+			o.Write (d.page);
+			o.Write (d.reference_price);
+			ConfShopItem_BuyLimitConditionSerializer.Write(o, d.show_condition);
+			o.Write (d.task_id);
+			o.Write (d.team_id);
+			o.Write ((int)d.type);
+			ArrayConfShopItem_WeightConditionTypeSerializer.Write(o, d.weight_condition_types);
+		}
+	}
+}

@@ -1,0 +1,85 @@
+using System.IO;
+using ff.data;
+namespace CALTAVIA.Generated
+{
+	/// <summary>
+	/// Lucky-board layout adds base_addition at the front and discount after costs, and carries no
+	/// need_reset_buy_count.
+	/// </summary>
+	public class ConfShopLuckyBoardItemsSerializer : IConfigSerializer
+	{
+		public ConfigFieldInfo[] Fields
+		{
+			get { return null; }
+		}
+		object IConfigSerializer.Read(BinaryReader reader)
+		{
+			return Read(reader);
+		}
+		void IConfigSerializer.Write(BinaryWriter writer, object o)
+		{
+			Write(writer, (ConfShopLuckyBoardItems)o);
+		}
+		/// <summary>
+		/// The first read after the presence flag is base_addition, not bonus as in the hide, pet
+		/// and prop records.
+		/// </summary>
+		public static ConfShopLuckyBoardItems Read(BinaryReader o)
+		{
+			if (!o.ReadBoolean())
+				return null;
+			ConfShopLuckyBoardItems d = new ConfShopLuckyBoardItems ();
+			d.base_addition = o.ReadInt32 ();
+			d.bonus = ConfBonusSerializer.Read(o);
+			d.buy_limit = o.ReadInt32 ();
+			d.buy_limit_conditions = ArrayConfShopItem_BuyLimitConditionSerializer.Read(o);
+			d.condition_weight = o.ReadInt32 ();
+			d.costs = ArrayConfCostSerializer.Read(o);
+			// discount lies between costs and grow_prices; Write must keep that slot.
+			d.discount = o.ReadInt32 ();
+			d.grow_prices = ArrayConfShopItem_GrowPriceSerializer.Read(o);
+			d.id = o.ReadInt32 ();
+			d.is_price_growth = o.ReadBoolean ();
+			d.item_name = StringSerializer.Read(o);
+			d.mustAppear = o.ReadBoolean ();
+			d.orderLevel = o.ReadInt32 ();
+			d.page = o.ReadInt32 ();
+			d.reference_price = o.ReadInt32 ();
+			d.show_condition = ConfShopItem_BuyLimitConditionSerializer.Read(o);
+			d.task_id = o.ReadInt32 ();
+			d.team_id = o.ReadInt32 ();
+			d.type = (ConfShopConst.ShopType)o.ReadInt32 ();
+			d.weight_condition_types = ArrayConfShopItem_WeightConditionTypeSerializer.Read(o);
+			return d;
+		}
+		/// <summary>
+		/// Field order mirrors Read; base_addition goes first, ahead of bonus.
+		/// </summary>
+		public static void Write(BinaryWriter o, ConfShopLuckyBoardItems d)
+		{
+			o.Write(d != null);
+			if (d == null)
+				return;
+			o.Write(d.base_addition);
+			ConfBonusSerializer.Write(o, d.bonus);
+			o.Write(d.buy_limit);
+			ArrayConfShopItem_BuyLimitConditionSerializer.Write(o, d.buy_limit_conditions);
+			o.Write(d.condition_weight);
+			ArrayConfCostSerializer.Write(o, d.costs);
+			o.Write(d.discount);
+			ArrayConfShopItem_GrowPriceSerializer.Write(o, d.grow_prices);
+			o.Write(d.id);
+			o.Write(d.is_price_growth);
+			StringSerializer.Write(o, d.item_name);
+			o.Write(d.mustAppear);
+			o.Write(d.orderLevel);
+			o.Write(d.page);
+			o.Write(d.reference_price);
+			ConfShopItem_BuyLimitConditionSerializer.Write(o, d.show_condition);
+			o.Write(d.task_id);
+			o.Write(d.team_id);
+			o.Write( (int)d.type);
+			ArrayConfShopItem_WeightConditionTypeSerializer.Write(o, d.weight_condition_types);
+		}
+	}
+}

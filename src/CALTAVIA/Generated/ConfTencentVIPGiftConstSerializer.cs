@@ -1,0 +1,20 @@
+using VELRALIX.Common;
+using ScriptableFramework;
+using ScriptableFramework.Addressables;
+using System.IO;
+using System.Xml.Serialization;
+using TencentMSDK;
+using UnityEngine;
+
+namespace CALTAVIA.Generated
+{
+  public class ConfTencentVIPGiftConstSerializer
+  {
+    public static void LuaWrite(BinaryWriter o, ConfTencentVIPGiftConst d)
+    {
+      o.Write(d != null);
+      if (d == null) return;
+        StringSerializer.LuaWrite(o, d.redirectUrl);
+    }
+  }
+}

@@ -1,0 +1,78 @@
+using System.IO;
+
+namespace CALTAVIA.Generated
+{
+    /// <summary>
+    /// 序列化器
+    /// </summary>
+    public class ObjectDictionary_Int32_ConfAttributeSetSerializer : IConfigSerializer
+    {
+        #region IConfigSerializer
+        /// <summary>
+        /// Returns null rather than a field list, so callers get no per-field layout for this
+        /// table.
+        /// </summary>
+        public ConfigFieldInfo[] Fields
+        {
+            get
+            {
+                return null;
+            }
+        }
+
+        object IConfigSerializer.Read(BinaryReader reader)
+        {
+            return Read(reader);
+        }
+
+        /// <summary>
+        /// The cast throws InvalidCastException for any other object type; a null reference is
+        /// written as an absent table.
+        /// </summary>
+        void IConfigSerializer.Write(BinaryWriter writer, object o)
+        {
+            Write(writer, (ObjectDictionary<int, ConfAttributeSet>)o);
+        }
+        #endregion
+
+
+        /// <summary>
+        /// 反序列化ConfAttributeSet字典
+        /// </summary>
+        public static ObjectDictionary<int, ConfAttributeSet> Read(BinaryReader o)
+        {
+            // The leading flag byte separates a null table from an empty one.
+            if (!o.ReadBoolean()) return null;
+            ObjectDictionary<int, ConfAttributeSet> retObject = null;
+            var cout = o.ReadInt32();
+            retObject = new ObjectDictionary<int, ConfAttributeSet>(cout, Int32EqualityComparer.Instance);
+            for (int i = 0; i < cout; i++)
+            {
+                // The key precedes its value, matching the order that Write uses.
+                var key = o.ReadInt32();
+                var value = ConfAttributeSetSerializer.Read(o);
+                retObject.Add(key, value);
+            }
+            return retObject;
+        }
+
+        /// <summary>
+        /// 序列化ConfAttributeSet字典
+        /// </summary>
+        public static void Write(BinaryWriter o, ObjectDictionary<int, ConfAttributeSet> d)
+        {
+            // Layout is one flag byte, a four-byte count, then the entries. For example, three
+            // entries take 5 + 3 × (4 + value bytes).
+            o.Write(d != null);
+            if (d == null) return;
+
+            var count = d.Count;
+            o.Write(count);
+            foreach (var key in d.Keys)
+            {
+                o.Write(key);
+                ConfAttributeSetSerializer.Write(o, d[key]);
+            }
+        }
+    }
+}

@@ -1,0 +1,102 @@
+using System.IO;
+
+namespace CALTAVIA.Generated
+{
+    /// <summary>
+    /// 序列化器
+    /// </summary>
+    public class ObjectDictionary_Int32_ConfAugiteTrialSerializer : IConfigSerializer
+    {
+        #region IConfigSerializer
+        /// <summary>
+        /// Returns null rather than a field list, so callers get no per-field layout for this
+        /// table.
+        /// </summary>
+        public ConfigFieldInfo[] Fields
+        {
+            get
+            {
+                return null;
+            }
+        }
+
+        object IConfigSerializer.Read(BinaryReader reader)
+        {
+            return Read(reader);
+        }
+
+        /// <summary>
+        /// The cast throws InvalidCastException for any other object type; a null reference is
+        /// written as an absent table.
+        /// </summary>
+        void IConfigSerializer.Write(BinaryWriter writer, object o)
+        {
+            Write(writer, (ObjectDictionary<int, ConfAugiteTrial>)o);
+        }
+        #endregion
+
+
+        /// <summary>
+        /// 反序列化ConfAugiteTrial字典
+        /// </summary>
+        public static ObjectDictionary<int, ConfAugiteTrial> Read(BinaryReader o)
+        {
+            // A false flag yields null, and a true flag with a count of 0 yields an empty table.
+            if (!o.ReadBoolean()) return null;
+            ObjectDictionary<int, ConfAugiteTrial> retObject = null;
+            var cout = o.ReadInt32();
+            retObject = new ObjectDictionary<int, ConfAugiteTrial>(cout, Int32EqualityComparer.Instance);
+            for (int i = 0; i < cout; i++)
+            {
+                // Each entry is a four-byte key followed by a value, read in the order Write emits
+                // them.
+                var key = o.ReadInt32();
+                var value = ConfAugiteTrialSerializer.Read(o);
+                retObject.Add(key, value);
+            }
+            return retObject;
+        }
+
+        /// <summary>
+        /// 序列化ConfAugiteTrial字典
+        /// </summary>
+        public static void Write(BinaryWriter o, ObjectDictionary<int, ConfAugiteTrial> d)
+        {
+            // Layout is one flag byte, a four-byte count, then the entries. A null table costs one
+            // byte.
+            o.Write(d != null);
+            if (d == null) return;
+
+            var count = d.Count;
+            o.Write(count);
+            foreach (var key in d.Keys)
+            {
+                o.Write(key);
+                ConfAugiteTrialSerializer.Write(o, d[key]);
+            }
+        }
+
+        #region Lua序列化辅助
+        /// <summary>
+        /// Lua序列化辅助
+        /// </summary>
+        public static void LuaWrite(BinaryWriter o, ObjectDictionary<int, ConfAugiteTrial> d)
+        {
+            // Same outer layout as Write. Only the value encoding differs, because each value goes
+            // through the Lua writer.
+            o.Write(d != null);
+            if (d == null) return;
+
+            var count = d.Count;
+            o.Write(count);
+            foreach (var key in d.Keys)
+            {
+                o.Write(key);
+                // Values written here use the Lua-side format, so this stream is not guaranteed to
+                // be readable by Read above.
+                ConfAugiteTrialSerializer.LuaWrite(o, d[key]);
+            }
+        }
+        #endregion
+    }
+}

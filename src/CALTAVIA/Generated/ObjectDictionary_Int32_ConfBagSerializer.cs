@@ -1,0 +1,78 @@
+using System.IO;
+
+namespace CALTAVIA.Generated
+{
+    /// <summary>
+    /// 序列化器
+    /// </summary>
+    public class ObjectDictionary_Int32_ConfBagSerializer : IConfigSerializer
+    {
+        #region IConfigSerializer
+        /// <summary>
+        /// Returns null rather than a field list, so callers get no per-field layout for this
+        /// table.
+        /// </summary>
+        public ConfigFieldInfo[] Fields
+        {
+            get
+            {
+                return null;
+            }
+        }
+
+        object IConfigSerializer.Read(BinaryReader reader)
+        {
+            return Read(reader);
+        }
+
+        /// <summary>
+        /// The cast throws InvalidCastException for any other object type; a null reference is
+        /// written as an absent table.
+        /// </summary>
+        void IConfigSerializer.Write(BinaryWriter writer, object o)
+        {
+            Write(writer, (ObjectDictionary<int, ConfBag>)o);
+        }
+        #endregion
+
+
+        /// <summary>
+        /// 反序列化ConfBag字典
+        /// </summary>
+        public static ObjectDictionary<int, ConfBag> Read(BinaryReader o)
+        {
+            // The leading flag byte separates a null table from an empty one.
+            if (!o.ReadBoolean()) return null;
+            ObjectDictionary<int, ConfBag> retObject = null;
+            var cout = o.ReadInt32();
+            retObject = new ObjectDictionary<int, ConfBag>(cout, Int32EqualityComparer.Instance);
+            for (int i = 0; i < cout; i++)
+            {
+                // The key is read before its value, mirroring Write.
+                var key = o.ReadInt32();
+                var value = ConfBagSerializer.Read(o);
+                retObject.Add(key, value);
+            }
+            return retObject;
+        }
+
+        /// <summary>
+        /// 序列化ConfBag字典
+        /// </summary>
+        public static void Write(BinaryWriter o, ObjectDictionary<int, ConfBag> d)
+        {
+            // Layout is one flag byte, a four-byte count, then a four-byte key and its value per
+            // entry.
+            o.Write(d != null);
+            if (d == null) return;
+
+            var count = d.Count;
+            o.Write(count);
+            foreach (var key in d.Keys)
+            {
+                o.Write(key);
+                ConfBagSerializer.Write(o, d[key]);
+            }
+        }
+    }
+}

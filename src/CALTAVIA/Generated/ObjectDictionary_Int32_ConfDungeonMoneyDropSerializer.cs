@@ -1,0 +1,48 @@
+using System;
+namespace CALTAVIA.Generated
+{
+    // 序列化工具
+    public class ObjectDictionary_Int32_ConfDungeonMoneyDropSerializer : ConfigFF.Core.IConfigSerializer
+    {
+        // 属性
+        public ConfigFF.Core.ConfigFieldInfo[] Fields { get { return null; } }
+        // 方法
+        object ConfigFF.Core.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+            return Read(reader);
+        }
+        void ConfigFF.Core.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+            Write(writer, (CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonMoneyDrop>)o);
+        }
+        // 读取
+        public static CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonMoneyDrop> Read(System.IO.BinaryReader o)
+        {
+            // A false flag means the table was null, so nothing follows it.
+            if (!o.ReadBoolean()) return null;
+            CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonMoneyDrop> d;
+            var count = o.ReadInt32();
+            d = new CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonMoneyDrop>(count, CALTAVIA.Generated.Singleton<CALTAVIA.Generated.Int32EqualityComparer>.Instance);
+            for(int i=0; i<count; i++) {
+                var key = o.ReadInt32();
+                // The record bytes start immediately after the 4-byte key.
+                var value = ConfigDungeonMoneyDropData.ConfDungeonMoneyDropSerializer.Read(o);
+                d.Add(key, value);
+            }
+            return d;
+        }
+        // 写入
+        public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonMoneyDrop> d)
+        {
+            // The flag comes before the count so Read can return null for a null table and an
+            // empty table for count 0.
+            o.Write(d != null);
+            if (d == null) return;
+            var count = d.Count;
+            o.Write(count);
+            // Each key is followed directly by its record.
+            foreach(var key in d.Keys) {
+                o.Write(key);
+                ConfigDungeonMoneyDropData.ConfDungeonMoneyDropSerializer.Write(o, d[key]);
+            }
+        }
+    }
+}

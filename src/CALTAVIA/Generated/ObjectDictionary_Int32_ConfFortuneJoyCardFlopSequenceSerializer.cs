@@ -1,0 +1,21 @@
+using System.IO;
+using Metadata;
+namespace CALTAVIA.Generated {
+	/// <summary>
+	/// Export only: presence flag, count, then key/record pairs through the record's LuaWrite.
+	/// </summary>
+	public class ObjectDictionary_Int32_ConfFortuneJoyCardFlopSequenceSerializer {
+		public static void LuaWrite(BinaryWriter o, ObjectDictionary<int, ConfFortuneJoyCardFlopSequence> d) {
+			o.Write(d != null);
+			if (d == null) return;
+			int count = d.Count;
+			o.Write(count);
+			{
+				foreach(int key in d.Keys) {
+					o.Write(key);
+					ConfFortuneJoyCardFlopSequenceSerializer.LuaWrite(o, d[key]);
+				}
+			}
+		}
+	}
+}

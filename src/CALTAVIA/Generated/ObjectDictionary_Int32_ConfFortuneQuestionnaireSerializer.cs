@@ -1,0 +1,66 @@
+namespace CALTAVIA.Generated
+{
+    using System.IO;
+
+    /// <summary>
+    /// Saves and loads this table as a flag, a count, then id and record pairs. It has no script
+    /// layer export.
+    /// </summary>
+    public class ObjectDictionary_Int32_ConfFortuneQuestionnaireSerializer : IConfigSerializer
+    {
+        public ConfigFieldInfo[] Fields
+        {
+            get
+            {
+                // There is no field list for this type; each record is handled by its own
+                // serializer.
+                return null;
+            }
+        }
+
+        object IConfigSerializer.Read(BinaryReader reader)
+        {
+            return Read(reader);
+        }
+
+        void IConfigSerializer.Write(BinaryWriter writer, object o)
+        {
+            Write(writer, (ObjectDictionary<int, ConfFortuneQuestionnaire>)o);
+        }
+
+        // ObjectDictionary`2
+        public static ObjectDictionary<int, ConfFortuneQuestionnaire> Read(BinaryReader o)
+        {
+            // A false flag returns null, and no count follows it.
+            if (!o.ReadBoolean())
+                return null;
+            ObjectDictionary<int, ConfFortuneQuestionnaire> d = null;
+            int count = o.ReadInt32();
+            // A count of 0 gives back an empty table rather than null.
+            d = new ObjectDictionary<int, ConfFortuneQuestionnaire>(count, Singleton<Int32EqualityComparer>.Instance);
+            for (int i = 0; i < count; i++)
+            {
+                int key = o.ReadInt32();
+                ConfFortuneQuestionnaire value = ConfFortuneQuestionnaireSerializer.Read(o);
+                // Add is used instead of the indexer, so a repeated id is not quietly overwritten.
+                d.Add(key, value);
+            }
+            return d;
+        }
+
+        public static void Write(BinaryWriter o, ObjectDictionary<int, ConfFortuneQuestionnaire> d)
+        {
+            // Must stay in step with Read: flag, count, then an id and its record.
+            o.Write(d != null);
+            if (d == null)
+                return;
+            int j = d.Count;
+            o.Write(j);
+            foreach (var i in d.Keys)
+            {
+                o.Write(i);
+                ConfFortuneQuestionnaireSerializer.Write(o, d[i]);
+            }
+        }
+    }
+}

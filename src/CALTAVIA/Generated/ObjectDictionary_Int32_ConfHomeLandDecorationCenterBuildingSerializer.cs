@@ -1,0 +1,31 @@
+using LuaInterface;
+
+namespace CALTAVIA.Generated
+{
+    public class ObjectDictionary_Int32_ConfHomeLandDecorationCenterBuildingSerializer
+    {
+	     
+		/// <summary>
+		/// Writes the script-side table: a null flag, a count, then each key and its record's
+		/// LuaWrite bytes.
+		/// </summary>
+		public static void LuaWrite(System.IO.BinaryWriter o, ObjectDictionary<int, ConfHomeLandDecorationCenterBuilding> d)
+        {
+			o.Write(d != null);
+			if (d == null)
+				return;
+	
+			{
+				int length = d.Count;
+				o.Write(length);
+				foreach (int key in d.Keys)
+				{
+					o.Write (key);
+	
+					ConfHomeLandDecorationCenterBuildingSerializer.LuaWrite (o, d[key]);
+				}
+			}
+        }
+    }
+
+}

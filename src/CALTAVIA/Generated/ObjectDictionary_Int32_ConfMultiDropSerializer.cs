@@ -1,0 +1,64 @@
+using CALTAVIA.Generated.Core;
+using CALTAVIA.Metadata;
+using System.IO;
+
+namespace CALTAVIA.Generated
+{
+    /// <summary>
+    /// Reads and writes an int-keyed ConfMultiDrop table as a presence bool, an Int32 count, and
+    /// then key and value pairs.
+    /// </summary>
+    public class ObjectDictionary_Int32_ConfMultiDropSerializer : IConfigSerializer
+    {
+        public ConfigFieldInfo[] Fields
+        {
+            // Null here means no per-field metadata is exposed.
+            get { return null; }
+        }
+
+        object IConfigSerializer.Read(BinaryReader reader)
+        {
+            return Read(reader);
+        }
+
+        void IConfigSerializer.Write(BinaryWriter writer, object o)
+        {
+            Write(writer, (ObjectDictionary<int, ConfMultiDrop>)o);
+        }
+
+        public static ObjectDictionary<int, ConfMultiDrop> Read(BinaryReader o)
+        {
+            // A false flag yields null, not an empty table.
+            if (!o.ReadBoolean())
+                return null;
+            ObjectDictionary<int, ConfMultiDrop> _d = null;
+            // The count also sets the initial capacity.
+            int j = o.ReadInt32();
+            _d = new ObjectDictionary<int, ConfMultiDrop>(j, Singleton<Int32EqualityComparer>.Instance);
+            for (int _i = 0; _i < j; _i++)
+            {
+                // The key precedes its value, matching Write.
+                int _ = o.ReadInt32();
+                ConfMultiDrop __ = ConfMultiDropSerializer.Read(o);
+                _d.Add(_, __);
+            }
+            return _d;
+        }
+
+        public static void Write(BinaryWriter o, ObjectDictionary<int, ConfMultiDrop> d)
+        {
+            // Example: an empty table writes true and then a count of 0, which is 5 bytes. Null
+            // writes 1 byte.
+            o.Write(d != null);
+            if (d == null)
+                return;
+            int __tmp_count = d.Count;
+            o.Write(__tmp_count);
+            foreach (var __tmp_k in d.Keys)
+            {
+                o.Write(__tmp_k);
+                ConfMultiDropSerializer.Write(o, d[__tmp_k]);
+            }
+        }
+    }
+}

@@ -1,0 +1,44 @@
+namespace CALTAVIA.Generated{
+using System.IO;
+
+using UnityEngine;
+
+using CodeDom=CALTAVIA.Generated;
+
+using FF.Metadata;
+
+/// <summary>
+/// The event value has no fields, so the record is only the 1-byte presence flag.
+/// </summary>
+public class StageUnitCreatedEventValueSerializer: IConfigSerializer
+{
+	public ConfigFieldInfo[] Fields{get{
+		return null;
+	}}
+	
+	object IConfigSerializer.Read(BinaryReader reader){
+		return Read(reader);
+	}
+	
+	void IConfigSerializer.Write(BinaryWriter writer, object o){
+		Write(writer, (StageUnitCreatedEventValue)o);
+	}
+	
+
+	/// <summary>
+	/// Only the presence flag is written, so a null value and an empty value stay distinguishable.
+	/// </summary>
+	public static void Write(BinaryWriter o, StageUnitCreatedEventValue d){
+		o.Write(d!=null);
+		if(d==null)return;
+	}
+	public static StageUnitCreatedEventValue Read(BinaryReader o){
+		if(!o.ReadBoolean())return null;
+		// A true flag yields a fresh empty instance. No further bytes are read.
+		StageUnitCreatedEventValue a=new StageUnitCreatedEventValue();
+		return a;
+	}
+
+}
+
+}

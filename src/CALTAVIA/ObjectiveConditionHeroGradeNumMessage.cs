@@ -1,0 +1,77 @@
+using System.Collections.Generic;
+
+namespace CALTAVIA
+{
+    /// <summary>
+    /// Refreshes the hero-grade count on accepted, unrewarded tasks; instances are pooled per type.
+    /// </summary>
+    public class ObjectiveConditionHeroGradeNumMessage : ObjectiveConditionMessage
+    {
+        private ObjectiveConditionHeroGradeNumMessage()
+        {
+        }
+        /// <summary>
+        /// Target is set on both the reused and the new path because pooled objects keep the old
+        /// value.
+        /// </summary>
+        public static ObjectiveConditionHeroGradeNumMessage New()
+        {
+            var ret = ReUse<ObjectiveConditionHeroGradeNumMessage>();
+            if (ret != null)
+            {
+                ret.Target = ObjectiveConditionType.OBJECTIVE_CONDITION_GLOBAL_HERO_GRADE_NUM;
+            }
+            else
+            {
+                ret = new ObjectiveConditionHeroGradeNumMessage();
+                ret.Target = ObjectiveConditionType.OBJECTIVE_CONDITION_GLOBAL_HERO_GRADE_NUM;
+            }
+            return ret;
+        }
+
+        public override void RefreshData()
+        {
+            // 拥有某品阶英雄的数目，这个统计和具体的玩家信息无关，不需要刷新数据
+        }
+
+        public override void RefreshTaskStatus(IList<int> changeList)
+        {
+            if (Bean<TaskMan>.Instance.HasGoingUncompleted(Target))
+            {
+                var targetTasks = Bean<TaskMan>.Instance.GetGoingUncompleted(Target);
+                if (null != targetTasks && targetTasks.Count > 0)
+                {
+                    for (var i = 0; i < targetTasks.Count; ++i)
+                    {
+                        var task = Bean<TaskMan>.Instance.GetAcceptedTaskItem(targetTasks[i]);
+                        // Only tasks still at TASK_AWARD_INVILID are recounted.
+                        if (null != task && TaskAwardStatus.TASK_AWARD_INVILID == task.AwardType)
+                        {
+                            for (var j = 0; j < task.FinishSituations.Count; ++j)
+                            {
+                                if (task.FinishSituations[j].condition_type == Target)
+                                {
+                                    // Counts heroes whose grade is at or above key, not equal to
+                                    // it; with key 3, heroes of grade 3 and 5 both count.
+                                    task.FinishSituations[j].now_value = Bean<HeroMan>.Instance.GetHeroCount(x => x.grade >= task.FinishSituations[j].key);
+                                }
+                            }
+                            // Only tasks whose award type changed are added to changeList.
+                            if (task.RefreshTaskAwardType())
+                            {
+                                Bean<TaskMan>.Instance.AwardStatusChanged = true;
+                                changeList.Add(targetTasks[i]);
+                            }
+                        }
+                    }
+                }
+                // Disposed after the loop; a null list would throw here.
+                targetTasks.Dispose();
+            }
+        }
+
+        protected override void StripOffReferences()
+        {
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using CALTAVIA;
+using LitJson;
+using System;
+using System.Collections.Generic;
+using UnityEngine.Rendering;
+using UnityEngine.U2D;
+
+namespace CALTAVIA
+{
+	public class ResourceValidation : ConfigValidation
+	{
+		protected override Dictionary<Type, ResAction> GetActions()
+		{
+			var actions = new Dictionary<Type, ResAction>();
+
+			return actions;
+		}
+	}
+}

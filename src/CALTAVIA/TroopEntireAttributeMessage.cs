@@ -1,0 +1,12 @@
+namespace CALTAVIA
+{
+	/// <summary>
+	/// Base for sources that apply to the whole troop.
+	/// </summary>
+	public abstract class TroopEntireAttributeMessage : AttributeMessage
+	{
+		protected TroopEntireAttributeMessage(AttributeSource source) : base(AttributeTarget.TroopAll, source)
+		{
+		}
+	}
+}

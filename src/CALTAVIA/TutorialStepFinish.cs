@@ -1,0 +1,17 @@
+namespace CALTAVIA
+{
+	public enum TutorialStepFinish
+	{
+		/// <summary>
+		/// NONE is 0, the default when no finish mode has been assigned.
+		/// </summary>
+		TUTORIAL_STEP_FINISH_NONE,
+		TUTORIAL_STEP_FINISH_CLICK,
+		TUTORIAL_STEP_FINISH_TIME,
+		TUTORIAL_STEP_FINISH_DRAG,
+		TUTORIAL_STEP_FINISH_DOUBLE_CLICK,
+		TUTORIAL_STEP_FINISH_CLICK_ANYWHERE,
+		TUTORIAL_STEP_FINISH_PRESS_DOWN,
+		TUTORIAL_STEP_FINISH_CUSTOMIZED
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace CALTAVIA.Unity
+{
+    public interface IAtlasSplitHandle
+    {
+        void ForceUnload();
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+namespace CALTAVIA.Unity {
+    public enum UIViewAnimation
+    {
+        /// <summary>
+        /// Show animations use positive values and their Hide pairs use the negated value, so the
+        /// sign gives the direction.
+        /// </summary>
+        Refresh = 0,
+
+        ShowNormal = 1,
+        HideNormal = -1,
+
+        ShowPushStack = 2,
+        ShowPopStack = 3,
+        HidePushStack = -2,
+        HidePopStack = -3,
+    }
+}

@@ -1,0 +1,96 @@
+using CALTAVIA;
+using CALTAVIA.Fight;
+using System.IO;
+using Unique;
+
+namespace FFFightServer
+{
+	internal class BuffVerifyRecord : VerifyRecord
+	{
+		public int CasterId;
+
+		public int ReceiverId;
+
+		public int SkillId;
+
+		public int SkillLevel;
+
+		public int EffectFightDataId;
+
+		public double ClientValue;
+
+		private double VerifyValue;
+
+		public BuffVerifyRecord()
+			: base(FightRecordType.BuffVerify)
+		{
+		}
+
+		public override void ReadBinary(BinaryReader reader)
+		{
+			base.ReadBinary(reader);
+			CasterId = reader.ReadInt32();
+			ReceiverId = reader.ReadInt32();
+			SkillId = reader.ReadInt32();
+			SkillLevel = reader.ReadInt32();
+			EffectFightDataId = reader.ReadInt32();
+			ClientValue = reader.ReadSingle();
+		}
+
+		public override void WriteBinary(BinaryWriter writer)
+		{
+			base.WriteBinary(writer);
+			writer.Write(CasterId);
+			writer.Write(ReceiverId);
+			writer.Write(SkillId);
+			writer.Write(SkillLevel);
+			writer.Write(EffectFightDataId);
+			writer.Write(ClientValue);
+		}
+
+		public override bool Verify(FightValidationCore core)
+		{
+			ServerCharacter caster = core.GetCharacter(CasterId);
+			ServerCharacter receiver = core.GetCharacter(ReceiverId);
+			EffectFightData effectFightData = core.GetEffectFightData(SkillId, EffectFightDataId);
+			if (caster != null && receiver != null && effectFightData != null)
+			{
+				ISkillData skillData = core.GetSkillData(SkillId, SkillLevel);
+				if (skillData == null)
+				{
+					return false;
+				}
+				if (effectFightData.BaseData == null || effectFightData.BaseData.Type != EffectType.Buff)
+				{
+					return false;
+				}
+				if (!(effectFightData.ExtraData is BuffEffectFightData))
+				{
+					return false;
+				}
+				BuffEffectFightData buffEffectFightData = (BuffEffectFightData)effectFightData.ExtraData;
+				ConfBuff confBuff = Config.Get<ConfBuff>(buffEffectFightData.Value);
+				if (confBuff == null)
+				{
+					return false;
+				}
+				ISkillData skillData2 = effectFightData.BaseData.GetActualSkillData(caster, skillData);
+				double num = SkillFormula.GetBuffBaseDamage(caster, skillData2);
+				if (effectFightData.BaseData.CombineSkillAttribute && skillData2 != skillData)
+				{
+					num += SkillFormula.GetBuffBaseDamage(caster, skillData);
+				}
+				num *= (double)buffEffectFightData.DamageRatio;
+				double num2 = num;
+				if (confBuff.damage_ratio > 0f)
+				{
+					num *= SkillFormula.DamageRate(caster, skillData);
+					num2 = SkillFormula.DamageValue(caster, receiver, skillData.DamageType, skillData.DamageAttribute, num, RandomStatus.Verify);
+				}
+				VerifyValue = num2;
+				return ExtendedDouble.EqualsEx(VerifyValue, ClientValue);
+			}
+			return false;
+		}
+	}
+}

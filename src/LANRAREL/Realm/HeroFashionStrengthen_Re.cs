@@ -1,0 +1,49 @@
+using System.Text;
+using LANRAREL.OS;
+using LANRAREL.Common;
+using LANRAREL.IO;
+
+namespace LANRAREL.Realm
+{
+/// <summary>
+/// Reply to HeroFashionStrengthen, which carries the cost outcome as a GCostOrBonusResult.
+/// </summary>
+public class HeroFashionStrengthen_Re : LANRAREL.IO.Protocol
+{
+	public const int PROTOCOL_TYPE = 10531;
+
+	public GCostOrBonusResult cost = new GCostOrBonusResult();
+
+	public HeroFashionStrengthen_Re() : base(10531, 1024) { }
+
+	protected override bool MarshalField(string fieldName, LANRAREL.Common.OctetsStream __os__)
+	{
+		if (fieldName == "cost")
+		{
+			__os__.marshal (cost);
+			return true;
+		}
+		return false;
+	}
+
+	protected override bool UnmarshalField(string fieldName, LANRAREL.Common.OctetsStream __os__)
+	{
+		if (fieldName == "cost")
+		{
+			cost = (GCostOrBonusResult)__os__.unmarshal(cost);
+			return true;
+		}
+		return false;
+	}
+
+	public override StringBuilder AppendTo(StringBuilder sb)
+	{
+		sb.Append("{HeroFashionStrengthen_Re:{");
+		sb.Append("type:").Append(GetProtocolType());
+		sb.Append(",serial:").Append(GetSerial());
+		sb.Append(",cost:").AppendEx(cost);
+		sb.Append("}}");
+		return sb;
+	}
+} // class HeroFashionStrengthen_Re
+} // namespace LANRAREL.Realm

@@ -1,0 +1,43 @@
+using System.Text;
+using LANRAREL.IO;
+using LANRAREL.Common;
+namespace LANRAREL.Realm
+{
+	public class MobilePhoneBindVerify_Re : LANRAREL.IO.Protocol
+	{
+		/// <summary>
+		/// Type id, which must match the value passed to the base constructor.
+		/// </summary>
+		public const int PROTOCOL_TYPE=20156;
+		public GCostOrBonusResult award=new GCostOrBonusResult();
+		public MobilePhoneBindVerify_Re() : base ( 20156, 2048 )
+		{
+		}
+		protected override bool MarshalField(string fieldName, OctetsStream __os__)
+		{
+			if(fieldName=="award"){
+				__os__.marshal((MarshalData)award);
+				return true;
+			}else return false;
+		}
+		protected override bool UnmarshalField(string fieldName, OctetsStream __os__)
+		{
+			if(fieldName=="award"){
+					// The reply holds only the reward result; the verify outcome itself has no
+					// separate field.
+					award=(GCostOrBonusResult)__os__.unmarshal((MarshalData)award);
+				return true;
+			}else return false;
+		}
+		public override StringBuilder AppendTo(StringBuilder sb)
+		{
+			sb.Append("{MobilePhoneBindVerify_Re:");
+			sb.Append("{");
+			sb.Append("type:").Append(GetProtocolType());
+			sb.Append(",serial:").Append(GetSerial());
+			sb.Append(",award:").AppendEx(award);
+			sb.Append("}}");
+			return sb;
+		}
+	}
+}

@@ -1,0 +1,69 @@
+using System.Text;
+
+namespace LANRAREL.Realm {
+	/// <summary>
+	/// 
+	/// 本协议由工具自动生成，请不要修改
+	/// </summary>
+	public class TreasurePutOn : LANRAREL.IO.Protocol {
+		/// <summary>
+		/// Protocol id for equipping a treasure into a slot.
+		/// </summary>
+		public const int PROTOCOL_TYPE = 10430;
+		public int pos = 0;
+		/// <summary>
+		/// Item uuid as a long; pos is the target slot.
+		/// </summary>
+		public long uuid = 0L;
+
+		public TreasurePutOn() : base(PROTOCOL_TYPE, 512)
+		{
+		}
+
+		/// <summary>
+		/// Writes pos then uuid by name; returns false for any other field.
+		/// </summary>
+		protected override bool MarshalField(string fieldName, LANRAREL.Common.OctetsStream __os__)
+		{
+			if ( fieldName == "pos" ) 
+			{
+				__os__.marshal(pos); 
+				return true; 
+			}
+			else if ( fieldName == "uuid" ) 
+			{
+				__os__.marshal(uuid); 
+				return true; 
+			}
+			return false; 
+		}
+
+		protected override bool UnmarshalField(string fieldName, LANRAREL.Common.OctetsStream __os__)
+		{
+			if ( fieldName == "pos" ) 
+			{
+				pos = __os__.unmarshal_int(); 
+				return true; 
+			}
+			else if ( fieldName == "uuid" ) 
+			{
+				uuid = __os__.unmarshal_long(); 
+				return true; 
+			}
+			return false; 
+		}
+
+		/// <summary>
+		/// 调试用：剖析本结构
+		/// </summary>
+		public override StringBuilder AppendTo(StringBuilder sb) {
+			sb.Append("{TreasurePutOn:{");
+			sb.Append("type:").Append(GetProtocolType());
+			sb.Append(",serial:").Append(GetSerial());
+			sb.Append(",pos:").Append(pos);
+			sb.Append(",uuid:").Append(uuid);
+			sb.Append("}}");
+			return sb;
+		}
+	}
+}
