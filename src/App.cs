@@ -2,11 +2,11 @@ using System.Threading;
 using System;
 using UnityEngine;
 using CALTAVIA;
-using FF.Proto;
+using CALTAVIA.Proto;
 using Unique;
 using Unique.Audio;
 using CALTAVIA.Unity;
-using FF.Utils;
+using CALTAVIA.Utils;
 using CALTAVIA.Fight;
 using CALTAVIA.Game;
 

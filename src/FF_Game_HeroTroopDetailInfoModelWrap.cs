@@ -3,7 +3,6 @@ using LuaInterface;
 using CALTAVIA.Unity;
 using CALTAVIA;
 using CALTAVIA.Game;
-using DataBase.Query;
 using Client;
 
 

@@ -1,6 +1,5 @@
 #if (UNITY_ANDROID || UNITY_IOS) && !NOT_USE_XLUA
 using System;
-using XLua;
 #endif
 
 using LuaInterface;

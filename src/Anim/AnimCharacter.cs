@@ -1,7 +1,6 @@
 using UnityEngine;
 using Anim.Config;
 using Anim.Timeline;
-using AnimKit;
 using System.Collections.Generic;
 
 namespace Anim

@@ -1,6 +1,5 @@
 using System;
 
-using CaldeNex.Collections;
 
 namespace CALTAVIA
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
-using FF.Utils;
-using StringBuilder = FF.Utils.StringBuilder;
+using CALTAVIA.Utils;
+using StringBuilder = CALTAVIA.Utils.StringBuilder;
 
 namespace CALTAVIA
 {

@@ -1,7 +1,6 @@
 using System;
 using LANRAREL.IO;
 using LANRAREL.Realm;
-using DetourNavigation.Serialize;
 
 namespace CALTAVIA
 {

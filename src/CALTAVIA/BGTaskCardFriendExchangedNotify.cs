@@ -1,7 +1,6 @@
 using UnityEngine;
 using LANRAREL;
 using LANRAREL.IO;
-using Common;
 using LANRAREL.Realm;
 
 namespace CALTAVIA

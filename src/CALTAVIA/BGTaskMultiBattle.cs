@@ -1,7 +1,6 @@
 using LANRAREL;
 using LANRAREL.Realm;
 using LANRAREL.IO;
-using Common;
 using System.Collections.Generic;
 using System;
 using LANRAREL.Common;

@@ -1,7 +1,6 @@
 using System;
 using CALTAVIA;
 using LANRAREL.Realm;
-using SLua;
 namespace CALTAVIA
 {
     public class BGTaskPrivateChat : BackgroundSingletonTask<BGTaskPrivateChat>

@@ -1,6 +1,5 @@
 using LANRAREL;
 using LANRAREL.IO;
-using Common;
 using CALTAVIA.Net;
 using System;
 using LANRAREL.Realm;

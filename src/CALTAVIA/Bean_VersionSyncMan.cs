@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using ArkCrossEngine;
 using LANRAREL;
 using LANRAREL.Realm;
-using UniRx;
 using UnityEngine;
 using Delta = ArkCrossEngine.Delta;
 using CALTAVIA.Net;

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using CALTAVIA.Generated;
-using FF.Utils;
+using CALTAVIA.Utils;
 
 namespace CALTAVIA
 {

@@ -1,5 +1,4 @@
 using System;
-using ConfigData;
 using System.Xml.Serialization;
 
 namespace CALTAVIA

@@ -1,5 +1,5 @@
 using System;
-using m = FF.Metadata;
+using m = CALTAVIA.Metadata;
 using System.Xml.Serialization;
 
 namespace CALTAVIA

@@ -1,5 +1,5 @@
 using System;
-using FF.UI;
+using CALTAVIA.UI;
 using UnityEngine;
 
 namespace CALTAVIA

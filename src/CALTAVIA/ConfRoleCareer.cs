@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using UnityEngine;
-using FF.UI;
+using CALTAVIA.UI;
 
 namespace CALTAVIA
 {

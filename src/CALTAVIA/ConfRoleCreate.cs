@@ -1,6 +1,6 @@
 using System;
 using System.Xml.Serialization;
-using FF.UI;
+using CALTAVIA.UI;
 
 namespace CALTAVIA
 {

@@ -15,7 +15,7 @@ using Unique;
 using Unique.Collections;
 using Unique.StageUnits;
 
-using Global = FF.Global;
+using Global = CALTAVIA.Global;
 
 namespace CALTAVIA
 {

@@ -1,4 +1,3 @@
-using GCGame.Table;
 
 namespace CALTAVIA
 {

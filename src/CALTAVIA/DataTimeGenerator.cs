@@ -1,6 +1,6 @@
 using System;
-using FF.Utils;
-using StringBuilder = FF.Utils.StringBuilder;
+using CALTAVIA.Utils;
+using StringBuilder = CALTAVIA.Utils.StringBuilder;
 
 namespace CALTAVIA
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Text;
-using Core;
 using LANRAREL.Realm;
 using Unique;
 

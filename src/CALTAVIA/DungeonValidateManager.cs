@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Security;
 namespace CALTAVIA
 {
     public class DungeonValidateData

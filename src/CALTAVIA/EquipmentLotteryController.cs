@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GCGame.Table;
 using EquipmentLotteryType = GCGame.Table.ConfEquipmentLottery.EquipmentLotteryType;
 using System;
 

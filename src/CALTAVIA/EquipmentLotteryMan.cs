@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Pb;
 using UnityEngine;
-using XLua;
 
 namespace CALTAVIA
 {

@@ -3,9 +3,6 @@ namespace CALTAVIA
 	using System;
 	using System.Collections.Generic;
 	using Pair=System.Collections.Generic.KeyValuePair<object, object>;
-	using Common;
-	using Event;
-	using Aid;
 	using CALTAVIA;
 	
 

@@ -1,6 +1,5 @@
 namespace CALTAVIA
 {
-	using Priveza;
 	using System;
 	using System.Collections.Generic;
 	using System.Text;

@@ -4,9 +4,7 @@ using UnityEngine;
 
 using CALTAVIA;
 
-using Google.Protobuf.Collections;
 
-using Pb;
 
 namespace CALTAVIA {
     public class FactionMan : Bean<FactionMan> {

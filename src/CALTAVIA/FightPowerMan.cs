@@ -1,4 +1,3 @@
-using Common.ProtoPacket;
 using JetBrains.Annotations;
 using LuaInterface;
 using System;

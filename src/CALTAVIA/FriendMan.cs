@@ -3,15 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using UnityEngine;
-using FF.Data.Infos;
+using CALTAVIA.Data.Infos;
 using LANRAREL.Realm.Data;
-using FF.UI;
-using FF.Protocol.Base;
+using CALTAVIA.UI;
+using CALTAVIA.Protocol.Base;
 using LANRAREL.Realm;
-using FF.Rpc;
+using CALTAVIA.Rpc;
 using System.Collections;
 using System.Runtime;
-using FF.Pattern;
+using CALTAVIA.Pattern;
 
 namespace CALTAVIA {
     public class FriendMan : Bean<FriendMan> {

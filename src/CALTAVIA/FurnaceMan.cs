@@ -1,11 +1,6 @@
 using Client.Item;
 using Client.Character;
 using Client.Upgrades.Furnace;
-using Zero;
-using Zero.Configuration;
-using Zero.Logic;
-using Zero.Net;
-using Zero.SmartPoolRuntime;
 
 namespace CALTAVIA
 {

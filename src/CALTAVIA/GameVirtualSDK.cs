@@ -1,4 +1,3 @@
-using DetourCrowd;
 using CALTAVIA.Unity;
 using UnityEngine;
 

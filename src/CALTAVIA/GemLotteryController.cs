@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GCGame.Table;
 using CALTAVIA;
 
 namespace CALTAVIA

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Client;
 using Client.Character;
-using ConfGfxEffect;
 using CALTAVIA.Fight;
 using Metadata;
 using CALTAVIA.Unity;

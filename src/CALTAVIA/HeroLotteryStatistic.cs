@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Priveza;
 
 namespace CALTAVIA
 {

@@ -1,4 +1,3 @@
-using Priveza;
 
 namespace CALTAVIA
 {

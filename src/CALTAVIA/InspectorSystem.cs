@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using LuaInterface;
-using DataInspector;
-using DataInspector.Visualizer;
 using System.Reflection;
 using CALTAVIA.Game;
 using CALTAVIA.Unity;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System;
 using System.Linq;
-using YuTu.DetourNavigation.Navigation;
 
 namespace CALTAVIA
 {

@@ -6,7 +6,6 @@ namespace CALTAVIA
     using System.Text;
     using Anim;
     using Anim.Config;
-    using AsyncOperation;
 
     public class LuaCodeGenerator : CodeGenerator
     {

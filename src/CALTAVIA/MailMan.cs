@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using LANRAREL;
-using GRealm.Client;
-using GRealm.Client.Net.Protocol.Beans;
 
 namespace CALTAVIA
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GCGame.Table;
 using PetLotteryType = GCGame.Table.ConfPetLottery.PetLotteryType;
 using System;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Xml.Serialization;
-using FF.LitJson;
+using CALTAVIA.LitJson;
 
 namespace CALTAVIA
 {

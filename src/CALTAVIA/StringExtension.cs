@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 
-using CaldeNex.Patching;
 
 namespace CALTAVIA
 {

@@ -1,6 +1,5 @@
 using LANRAREL.Common;
 using LANRAREL.Realm;
-using SLua;
 
 
 namespace CALTAVIA

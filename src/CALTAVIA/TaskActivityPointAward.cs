@@ -1,4 +1,3 @@
-using SLua;
 using LANRAREL.Common;
 using LANRAREL.Realm;
 

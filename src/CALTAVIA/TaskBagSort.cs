@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using LANRAREL;
-using Aid;
 using LANRAREL.Realm;
 using Pair = System.Collections.Generic.KeyValuePair<object, object>;
 

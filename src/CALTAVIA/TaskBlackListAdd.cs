@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using LANRAREL.Realm;
 using LANRAREL.Common;
-using XDict;
 
 namespace CALTAVIA
 {

@@ -3,8 +3,7 @@ using LANRAREL;
 using LANRAREL.Realm;
 using Pair = System.Collections.Generic.KeyValuePair<object, object>;
 using LANRAREL.IO;
-using Global = FF.Global;
-using Aid;
+using Global = CALTAVIA.Global;
 
 namespace CALTAVIA
 {

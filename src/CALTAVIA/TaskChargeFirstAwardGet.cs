@@ -3,7 +3,6 @@ using LANRAREL;
 using LANRAREL.Realm;
 using LANRAREL.Common;
 using LANRAREL.IO;
-using Aid;
 
 namespace CALTAVIA
 {

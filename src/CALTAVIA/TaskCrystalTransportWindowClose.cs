@@ -2,8 +2,7 @@ using LANRAREL;
 using LANRAREL.Realm;
 using LANRAREL.IO;
 using LANRAREL.Common;
-using Global = FF.Global;
-using Aid;
+using Global = CALTAVIA.Global;
 
 namespace CALTAVIA
 {

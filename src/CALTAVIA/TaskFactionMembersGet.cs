@@ -3,7 +3,6 @@ using LANRAREL;
 using LANRAREL.Common;
 using LANRAREL.IO;
 using LANRAREL.Realm;
-using Config;
 using System.Collections.Generic;
 using System;
 

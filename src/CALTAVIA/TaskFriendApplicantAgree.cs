@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using LANRAREL.Realm;
-using XDict;
-using XTable;
 using LANRAREL.Common;
 
 namespace CALTAVIA

@@ -1,12 +1,10 @@
-using FF.UI;
-using Global;
+using CALTAVIA.UI;
 using LuaInterface;
 using Metadata;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using TNet;
 using UnityEngine;
 namespace CALTAVIA
 {

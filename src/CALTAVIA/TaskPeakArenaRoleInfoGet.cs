@@ -1,6 +1,5 @@
 using CALTAVIA;
 using LANRAREL.Realm;
-using SLua;
 
 namespace CALTAVIA
 {

@@ -2,7 +2,6 @@ using CALTAVIA;
 using LANRAREL;
 using LANRAREL.Common;
 using LANRAREL.Realm;
-using SLua;
 
 
 namespace CALTAVIA

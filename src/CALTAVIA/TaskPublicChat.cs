@@ -1,5 +1,4 @@
 using LANRAREL.Realm;
-using SLua;
 
 
 namespace CALTAVIA

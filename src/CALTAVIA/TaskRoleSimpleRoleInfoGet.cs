@@ -1,5 +1,4 @@
 using LANRAREL.Realm;
-using SLua;
 using CALTAVIA;
 
 namespace CALTAVIA

@@ -1,4 +1,3 @@
-using SLua;
 using LANRAREL.Realm;
 using CALTAVIA;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using LANRAREL;
 using LANRAREL.Realm;
 using LANRAREL.IO;
-using Common;
 using LANRAREL.Common;
 using CALTAVIA;
 

@@ -1,7 +1,6 @@
 using System;
 using CALTAVIA;
-using ClientServerCommon;
-using FF.UIProtoType;
+using CALTAVIA.UIProtoType;
 
 namespace CALTAVIA
 {

@@ -1,4 +1,4 @@
-using FF.Race;
+using CALTAVIA.Race;
 using UnityEngine;
 
 namespace CALTAVIA

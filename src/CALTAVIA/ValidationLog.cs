@@ -1,6 +1,4 @@
 using System;
-using CaldeNex.Bundle;
-using CaldeNex.Patching;
 using Object = UnityEngine.Object;
 
 namespace CALTAVIA

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Entry;
-using FF.Arena;
+using CALTAVIA.Arena;
 using UnityEngine;
 
 namespace CALTAVIA

@@ -1,5 +1,4 @@
-using Entry;
-using FF.Arena;
+using CALTAVIA.Arena;
 using UnityEngine;
 
 namespace CALTAVIA

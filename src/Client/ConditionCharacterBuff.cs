@@ -1,5 +1,5 @@
 using CALTAVIA;
-using FF.BBCondition;
+using CALTAVIA.BBCondition;
 using System.Collections.Generic;
 using CALTAVIA.Fight;
 using Unique;

@@ -1,6 +1,6 @@
 using CALTAVIA;
 using CALTAVIA.Fight;
-using FF.BBCondition;
+using CALTAVIA.BBCondition;
 using Metadata;
 using Client.Character;
 using Client.StageUnits;

@@ -4,7 +4,7 @@ using CALTAVIA;
 using Unique;
 using Unique.StageUnits;
 using CALTAVIA.Fight;
-using FF.Message;
+using CALTAVIA.Message;
 using System;
 
 namespace Client

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Unique;
 using Unique.StageUnits;
 using CALTAVIA.Fight;
-using FF.Message;
+using CALTAVIA.Message;
 using Metadata;
 
 namespace Client

@@ -1,7 +1,7 @@
 using System.IO;
 using System.Collections.Generic;
 using Client.Character;
-using FF.Event;
+using CALTAVIA.Event;
 using CALTAVIA.Fight;
 
 namespace FFFightServer

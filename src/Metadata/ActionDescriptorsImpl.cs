@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using CALTAVIA;
 using Unique;
-using SeltaTec;
 using UnityEngine;
 
 namespace Metadata

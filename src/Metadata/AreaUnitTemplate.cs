@@ -1,6 +1,5 @@
 using System;
 using CALTAVIA;
-using MetaFile;
 using Unique;
 
 namespace Metadata

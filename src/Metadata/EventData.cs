@@ -1,7 +1,6 @@
 using System;
 using CALTAVIA; 
 using Unique;
-using SeltaTec;
 
 namespace Metadata
 {

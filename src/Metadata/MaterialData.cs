@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using CALTAVIA;
-using MetaFile;
 using Unique;
 
 namespace Metadata

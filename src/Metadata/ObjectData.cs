@@ -3,7 +3,6 @@ using CALTAVIA;
 using Unique;
 using Unique.StageUnits;
 using Unique.AI;
-using SeltaTec;
 using UnityEngine;
 
 namespace Metadata

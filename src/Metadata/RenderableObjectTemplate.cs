@@ -1,5 +1,4 @@
 using CALTAVIA;
-using MetaFile;
 using Unique;
 
 namespace Metadata

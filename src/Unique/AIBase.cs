@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using CALTAVIA;
-using MapMan = FF.Singleton<CALTAVIA.MapHelper.MapMan>;
+using MapMan = CALTAVIA.Singleton<CALTAVIA.MapHelper.MapMan>;
 using Unique.FSM;
 using Unique.StageUnits;
 using Unique.BlackBoard.Expression;

@@ -4,7 +4,7 @@ using CALTAVIA;
 
 using Unique.FSM;
 using Unique.StageUnits;
-using MapMan = FF.Singleton<CALTAVIA.MapHelper.MapMan>;
+using MapMan = CALTAVIA.Singleton<CALTAVIA.MapHelper.MapMan>;
 using Metadata;
 using Unique.AIEngine;
 

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 
 using CALTAVIA;
-using FF.Fmod;
-using FF.UI.Controls;
-using FF.Widgets;
+using CALTAVIA.Fmod;
+using CALTAVIA.UI.Controls;
+using CALTAVIA.Widgets;
 
 using Unique.Client;
 using Unique.Client.Character;

@@ -3,7 +3,6 @@ using CALTAVIA.Fight;
 using System;
 using System.Collections.Generic;
 using Metadata;
-using Newbie;
 using Unique.AIEngine;
 using Unique.AIEngine.AIAttachments;
 using Unique.StageUnits;

@@ -1,5 +1,5 @@
 using CALTAVIA;
-using FF.AI;
+using CALTAVIA.AI;
 using Client;
 using Unique.AIEngine;
 using Unique.StageUnits;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 using CALTAVIA;
-using FF.Waypoints;
+using CALTAVIA.Waypoints;
 
 using Unique.StageUnits;
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using CALTAVIA;
 using Unique;
-using FF.System;
+using CALTAVIA.System;
 using UnityEngine;
 
 namespace Unique {

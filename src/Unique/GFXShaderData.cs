@@ -1,4 +1,3 @@
-using FF.res;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

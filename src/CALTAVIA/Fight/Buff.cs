@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using Client;
 using Client.Character;
-using FF.Event;
-using FF.Table;
+using CALTAVIA.Event;
+using CALTAVIA.Table;
 using Unique;
 
 

@@ -1,5 +1,3 @@
-using Common;
-using Config;
 using System.IO;
 using System.Xml;
 using Unique.Xml;

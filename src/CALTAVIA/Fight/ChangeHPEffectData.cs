@@ -1,6 +1,5 @@
 using System;
 using Client.Character;
-using Common;
 using Unique.Xml;
 using System.IO;
 using System.Xml;

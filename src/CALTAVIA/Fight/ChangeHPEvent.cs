@@ -1,4 +1,4 @@
-using FF.Entities;
+using CALTAVIA.Entities;
 
 namespace CALTAVIA.Fight
 {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using FF.Entities;
+using CALTAVIA.Entities;
 
 
 namespace CALTAVIA.Fight

@@ -1,4 +1,3 @@
-using Common;
 using System.Xml;
 using Unique.Xml;
 using System.IO;

@@ -1,5 +1,4 @@
 using System;
-using Uif;
 using Unique;
 using Client.Character;
 

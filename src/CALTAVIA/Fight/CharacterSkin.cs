@@ -1,7 +1,6 @@
 using Unique;
 using System;
 using System.Collections.Generic;
-using GameClient.Battle;
 using UnityEngine;
 using CALTAVIA.Unity;
 using Client;

@@ -1,4 +1,3 @@
-using Config;
 using System.IO;
 using System.Xml;
 using Unique.Xml;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Metadata;
 using Client;
 using Client.Character;
-using FF.Presentation;
+using CALTAVIA.Presentation;
 
 namespace CALTAVIA.Fight
 {

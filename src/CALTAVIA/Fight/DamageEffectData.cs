@@ -3,7 +3,6 @@ using Client;
 using Client.Character;
 using Unique.Collections;
 using Unique.Xml;
-using Loader;
 using System.IO;
 using Client.Const;
 using System;

@@ -2,7 +2,6 @@ using System.Xml;
 using System.IO;
 using CALTAVIA.Fight;
 using Unique.Xml;
-using Loader;
 using Client;
 using Client.Const;
 using Client.Character;

@@ -1,15 +1,12 @@
 using System.Collections.Generic;
-using FF.Singletons;
-using FF.Pattern;
-using FF.Coroutines;
-using FF.Utility;
-using MR;
-using FF.FSMs;
-using FF.Resource;
-using GameClientProto;
+using CALTAVIA.Singletons;
+using CALTAVIA.Pattern;
+using CALTAVIA.Coroutines;
+using CALTAVIA.Utility;
+using CALTAVIA.FSMs;
+using CALTAVIA.Resource;
 using Client.FightClient;
 using Client;
-using GameLoader.Utils;
 
 namespace CALTAVIA.Fight
 {

@@ -4,7 +4,6 @@ using CALTAVIA.Fight;
 using Unique;
 using Unique.Collections;
 using Unique.Xml;
-using Loader;
 using System.Collections.Generic;
 
 namespace CALTAVIA.Fight

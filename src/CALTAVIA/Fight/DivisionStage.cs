@@ -5,7 +5,6 @@ using Unique.StageUnits;
 using Unique.Skills;
 using Unique.StageUnits.Bullets;
 using Unique.StageUnits.Monsters;
-using Loyalty.UnityExt;
 
 namespace CALTAVIA.Fight
 {

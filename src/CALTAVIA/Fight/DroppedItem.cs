@@ -2,7 +2,6 @@ using System;
 using Client.Character;
 using Client.Content.Operations;
 using Client.StageUnits;
-using Common;
 using Metadata.ConfFight;
 using Unique;
 using UnityEngine;

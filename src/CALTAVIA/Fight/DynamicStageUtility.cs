@@ -1,7 +1,6 @@
 using Metadata;
 using Unique;
 using Unique.StageUnits;
-using Loyalty.UnityExt;
 using Client;
 using Client.Stages;
 using Client.StageUnits.Monsters;

@@ -6,7 +6,6 @@ using System.IO;
 using Unique.Xml;
 using System.Collections.Generic;
 using Client;
-using FFCommon.Utility;
 
 /// <summary>
 /// 技能效果数据管理类

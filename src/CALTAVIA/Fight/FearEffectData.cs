@@ -1,7 +1,6 @@
 using System.IO;
 using CALTAVIA.Fight;
 using Unique.Xml;
-using Loader;
 using Client;
 using Client.Const;
 using Client.Character;

@@ -2,7 +2,6 @@ using System.Xml;
 using UnityEngine;
 using Client.Character;
 using Unique.Xml;
-using Loader;
 using System.IO;
 using CALTAVIA.Fight;
 using Client.Const;

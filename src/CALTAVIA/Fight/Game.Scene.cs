@@ -10,12 +10,10 @@ using CALTAVIA.Unity;
 using Client.SceneTrigger;
 using Unique;
 
-using UnityStandardAssets.CinematicEffects;
 
 using Unique.Cameras;
 
 using Unique.StageUnits;
-using CiantNavigationAgent;
 using Client.Networking;
 using Client.Character;
 using Client.StageUnits;

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System;
 using Unique.Expression;
-using FF.Unique;
+using CALTAVIA.Unique;
 using Unique;
 using Client;
-using FF.Behavior;
+using CALTAVIA.Behavior;
 
 namespace CALTAVIA.Fight
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 
 using Metadata;
 using Unique;
-using FF.Entities;
+using CALTAVIA.Entities;
 
 namespace CALTAVIA.Fight
 {

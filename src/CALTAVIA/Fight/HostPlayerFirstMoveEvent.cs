@@ -3,7 +3,7 @@ using UnityEngine;
 using Metadata;
 using Client;
 using Unique;
-using FF.Entities;
+using CALTAVIA.Entities;
 
 namespace CALTAVIA.Fight
 {

@@ -1,4 +1,4 @@
-using FF.Achievement;
+using CALTAVIA.Achievement;
 
 namespace CALTAVIA.Fight
 {

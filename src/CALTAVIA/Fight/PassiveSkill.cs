@@ -1,5 +1,5 @@
 using Client;
-using FF.Behavior;
+using CALTAVIA.Behavior;
 using System.Collections.Generic;
 using Unique;
 

@@ -2,7 +2,7 @@ using System;
 using Unique;
 using Client.StageUnits;
 
-using FF.Entities;
+using CALTAVIA.Entities;
 
 namespace CALTAVIA.Fight
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using CALTAVIA;
-using FF.Debug;
+using CALTAVIA.Debug;
 using CALTAVIA.Fight;
 using Unique;
 

@@ -5,8 +5,6 @@ using Unique;
 using System.Xml;
 using System.IO;
 using Unique.Xml;
-using FFCommon.Utility;
-using Config;
 using CALTAVIA;
 using Client;
 using CALTAVIA.Fight.Processors;

@@ -2,7 +2,7 @@ using System.Xml;
 using System.IO;
 using System.Collections.Generic;
 
-using FF.Config;
+using CALTAVIA.Config;
 using Unique.Xml;
 using LitJson;
 

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using Metadata;
-using Better.Dynamic;
 using Client;
-using FF.Presentation;
+using CALTAVIA.Presentation;
 using Client.Character;
 using Client.Stages;
-using Config;
 using Unique;
 using Unique.StageUnits;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Common.Utils;
 using Metadata;
 using Client.Character;
 using Client;
@@ -16,7 +15,6 @@ using Unique.GameObjects;
 using Unique.StageUnits;
 using Unique.Expression2;
 using Unique.Components;
-using Millions;
 using Metadata.StageExtensions;
 namespace CALTAVIA.Fight
 {

@@ -1,4 +1,4 @@
-using FF.Stage;
+using CALTAVIA.Stage;
 using System;
 using Unique.StageUnits;
 using Unique;

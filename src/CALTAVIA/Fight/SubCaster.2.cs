@@ -3,8 +3,6 @@ using Unique;
 using Client;
 using Client.Character.Ops;
 using Client.Net.Proto;
-using SerializableTypes;
-using Uni.Native;
 using CALTAVIA.Fight.Ops;
 using CALTAVIA.Fight.Buff;
 using CALTAVIA.Fight.Debug;

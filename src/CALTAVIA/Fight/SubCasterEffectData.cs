@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
-using FF.System;
+using CALTAVIA.System;
 using Unique.Xml;
 
 namespace CALTAVIA.Fight

@@ -1,5 +1,5 @@
 using Client.Character;
-using FF.Common;
+using CALTAVIA.Common;
 using Metadata;
 using Unique;
 using UnityEngine;

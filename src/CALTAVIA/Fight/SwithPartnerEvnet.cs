@@ -1,5 +1,5 @@
 using Unique;
-using FF.Entities;
+using CALTAVIA.Entities;
 
 namespace CALTAVIA.Fight
 {

@@ -1,6 +1,5 @@
 using Client;
 using Client.Character;
-using Config.ConfParam;
 using UnityEngine;
 
 namespace CALTAVIA.Fight

@@ -1,5 +1,5 @@
 using Unique.StageUnits;
-using FF.Entities;
+using CALTAVIA.Entities;
 namespace CALTAVIA.Fight
 {
     public class WeaknessDamageEvent : Client.StageEvent

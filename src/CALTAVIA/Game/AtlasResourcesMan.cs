@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using CALTAVIA.Unity;
-using Singleton;
 using System;
 using System.Text;
 

@@ -3,7 +3,7 @@ using Unique;
 using CALTAVIA.Net;
 using System.Collections.Generic;
 using CALTAVIA.Unity;
-using FF.Foundation;
+using CALTAVIA.Foundation;
 
 namespace CALTAVIA.Game
 {

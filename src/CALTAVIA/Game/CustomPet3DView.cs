@@ -1,6 +1,5 @@
 namespace CALTAVIA.Game
 {
-	using DG.Tweening;
 	using CALTAVIA.Unity;
 	using System;
 	using System.Collections.Generic;

@@ -2,8 +2,6 @@
 
 using System;
 using CALTAVIA.Unity;
-using PigeonCoopToolkit.Utillities;
-using Unity.LintingHelpers;
 
 #endregion
 

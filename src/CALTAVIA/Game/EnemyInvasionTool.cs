@@ -1,4 +1,3 @@
-using PigeonCoopToolkit.Utillities;
 using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game

@@ -1,5 +1,4 @@
 using System;
-using PigeonCoopToolkit.Utillities;
 
 namespace CALTAVIA.Game
 {

@@ -8,7 +8,6 @@ using UnityEngine;
 using Client.StageUnits;
 
 using Anim;
-using Asset;
 using Unique;
 using Unique.StageUnits;
 using Metadata;

@@ -4,7 +4,6 @@ using Client;
 using LuaInterface;
 using Client.Character;
 using Metadata;
-using Apprentice;
 using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game

@@ -1,4 +1,4 @@
-using FF.AccessControl;
+using CALTAVIA.AccessControl;
 using CALTAVIA.Unity;
 using Unique;
 using UnityEngine;

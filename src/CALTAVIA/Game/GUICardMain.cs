@@ -1,9 +1,7 @@
 namespace CALTAVIA.Game
 {
     using UnityEngine;
-    using Ver2DataTable;
 
-    using Unity;
 
 
     /// <summary> CardMain主界面状态 </summary>

@@ -1,9 +1,7 @@
 namespace CALTAVIA.Game
 {
     using System.Collections.Generic;
-    using Unity;
     using UnityEngine;
-    using Ver2DataTable;
     using System.Linq;
 
     public class GUICardSelect : GUIView

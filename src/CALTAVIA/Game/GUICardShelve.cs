@@ -1,7 +1,5 @@
 namespace CALTAVIA.Game
 {
-    using Unity;
-    using Ver2DataTable;
     using System.Linq;
     using UnityEngine;
 

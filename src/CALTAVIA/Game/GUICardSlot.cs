@@ -1,8 +1,6 @@
 namespace CALTAVIA.Game
 {
-    using Unity;
     using UnityEngine;
-    using Ver2DataTable;
 
     public class GUICardSlot : GUIView
     {

@@ -1,8 +1,6 @@
 namespace CALTAVIA.Game
 {
-using Unity;
 using UnityEngine;
-using Ver2DataTable;
 
 using System.Collections.Generic;
     public class GUICardTradeRecord : GUIWindow

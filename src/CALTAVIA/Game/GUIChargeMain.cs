@@ -2,9 +2,7 @@ using UnityEngine;
 using CALTAVIA;
 using System.Collections.Generic;
 using LANRAREL;
-using Cmd;
 using LANRAREL.Constant;
-using DT;
 using CALTAVIA.Unity;
 namespace CALTAVIA.Game
 {

@@ -1,11 +1,8 @@
-using Cmd;
-using Cmd.Data;
 using CALTAVIA;
 using LANRAREL;
 using System;
 using LANRAREL.Constant;
 using LANRAREL.Realm;
-using DT;
 using UnityEngine;
 using CALTAVIA.Unity;
 namespace CALTAVIA.Game

@@ -1,7 +1,5 @@
 using CALTAVIA;
 using LANRAREL;
-using Cmd;
-using DT;
 using UnityEngine;
 using CALTAVIA.Unity;
 namespace CALTAVIA.Game

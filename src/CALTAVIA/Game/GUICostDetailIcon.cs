@@ -1,4 +1,3 @@
-using DetourNodes.Runtime;
 using CALTAVIA.Unity;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 
 using CALTAVIA.Unity;
-using Logic;
 
 namespace CALTAVIA.Game
 {

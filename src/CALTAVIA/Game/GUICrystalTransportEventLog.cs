@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using CALTAVIA.Unity;
-using Logic;
 
 namespace CALTAVIA.Game
 {

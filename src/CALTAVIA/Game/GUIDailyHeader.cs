@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Unique;
-using DetourNavigation;
 using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using CALTAVIA.Unity;
-using Google.Protobuf.Member;
-using Google.Protobuf.Collections;
 
 namespace CALTAVIA.Game
 {

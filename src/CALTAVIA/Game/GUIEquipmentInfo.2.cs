@@ -1,6 +1,5 @@
 namespace CALTAVIA.Game
 {
-	using Bm;
 	using CALTAVIA.Unity;
 	using System.Collections.Generic;
 	using UnityEngine;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DetourNavigation;
 using CALTAVIA.Unity;
 using LANRAREL.Realm;
 using UnityEngine;

@@ -1,6 +1,5 @@
 namespace CALTAVIA.Game
 {
-    using Unity;
     using UnityEngine;
 
     /// <summary>

@@ -1,7 +1,6 @@
 namespace CALTAVIA.Game
 {
     using Metadata;
-    using Unity;
     using UnityEngine;
     using Fight;
 

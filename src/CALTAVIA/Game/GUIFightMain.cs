@@ -1,14 +1,11 @@
 using System.Collections.Generic;
 using CALTAVIA.Fight;
-using ff.tutorial;
 using CALTAVIA.Unity;
-using LinqTools;
 using Unique;
 using UnityEngine;
 using Client.StageUnits;
 using Client.Character;
 using Metadata;
-using Config;
 
 namespace CALTAVIA.Game
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using CALTAVIA.Fight;
 using UnityEngine;
 using CALTAVIA.Unity;
-using FF_EffectSystem;
 using Client;
 using Client.Character;
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using CALTAVIA.Unity;
-using FF.Char;
+using CALTAVIA.Char;
 using Client.Character;
 using Client.Constants;
 using Client.UI.TIP;

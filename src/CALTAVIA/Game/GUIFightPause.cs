@@ -2,7 +2,6 @@ namespace CALTAVIA.Game
 {
     using Client;
     using Fight;
-    using Unity;
     using UnityEngine;
 
     /// <summary>

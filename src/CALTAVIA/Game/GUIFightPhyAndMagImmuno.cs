@@ -1,4 +1,3 @@
-using GameLogic;
 using UnityEngine;
 using CALTAVIA.Unity;
 using Metadata;

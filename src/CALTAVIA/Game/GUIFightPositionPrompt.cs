@@ -1,7 +1,6 @@
 using CALTAVIA.Fight;
 using CALTAVIA.FFFight;
 using CALTAVIA.Unity;
-using FFSharp;
 using System.Collections.Generic;
 using Unique;
 using UnityEngine;

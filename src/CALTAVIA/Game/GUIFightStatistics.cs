@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using CALTAVIA.Unity;
 using Client.Character;
-using Config;
 
 
 namespace CALTAVIA.Game

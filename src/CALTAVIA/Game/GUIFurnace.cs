@@ -7,7 +7,6 @@ namespace CALTAVIA.Game
     using System.Collections.Generic;
     using System;
     using System.Linq;
-    using Logic;
 
     public class GUIFurnace : GUIWindow
     {

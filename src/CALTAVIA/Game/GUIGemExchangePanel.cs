@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using CALTAVIA.Unity;
-using DG.Tweening;
 
 namespace CALTAVIA.Game
 {

@@ -1,7 +1,6 @@
 using System.Runtime;
 using CALTAVIA.Unity;
 using UnityEngine;
-using Analytics;
 namespace CALTAVIA.Game
 {
 	/// <summary>

@@ -1,5 +1,4 @@
 using CALTAVIA.Unity;
-using Analytics;
 namespace CALTAVIA.Game
 {
     /// <summary>

@@ -1,10 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Calrobex;
-using CLProtocol.GM;
-using CLProtocol.Player;
-using CLProtocol.Chat;
-using EnhancedUI.EnhancedScroller;
 using CALTAVIA.Unity;
 using CALTAVIA.Game;
 

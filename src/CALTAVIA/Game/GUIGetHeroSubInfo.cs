@@ -1,13 +1,13 @@
 using UnityEngine;
 using CALTAVIA;
-using FF.Event;
-using FF.UI;
-using FF.Client;
+using CALTAVIA.Event;
+using CALTAVIA.UI;
+using CALTAVIA.Client;
 using Client;
 using CALTAVIA.Unity;
 using Client.Tutorial.Interface;
 using Metadata;
-using FF.All;
+using CALTAVIA.All;
 
 namespace CALTAVIA.Game
 {

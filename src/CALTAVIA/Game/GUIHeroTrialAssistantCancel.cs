@@ -3,7 +3,6 @@ using CALTAVIA.Unity;
 using CALTAVIA.Unity.Audio;
 using CALTAVIA.Unity.Effect;
 using CALTAVIA.Unity.UI;
-using ConfigDetail;
 
 namespace CALTAVIA.Game
 {

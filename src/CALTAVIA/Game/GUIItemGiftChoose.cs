@@ -1,7 +1,6 @@
 using CALTAVIA.Unity;
 using System;
 using UnityEngine;
-using Systems;
 using Object = UnityEngine.Object;
 
 namespace CALTAVIA.Game

@@ -1,6 +1,5 @@
 using CALTAVIA.Unity;
 using UnityEngine;
-using Systems;
 
 namespace CALTAVIA.Game
 {

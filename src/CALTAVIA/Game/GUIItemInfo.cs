@@ -1,5 +1,4 @@
 using CALTAVIA.Unity;
-using Systems;
 using UnityEngine;
 
 namespace CALTAVIA.Game

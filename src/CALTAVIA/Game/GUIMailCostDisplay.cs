@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DetourNodes.Runtime;
 using CALTAVIA.Unity;
 using UnityEngine;
 

@@ -1,9 +1,7 @@
-using Mail.Protobuf;
 using UnityEngine;
 using CALTAVIA.Unity;
 using System.Collections.Generic;
 using System;
-using DetourNodes.Runtime;
 using CALTAVIA;
 
 namespace CALTAVIA.Game

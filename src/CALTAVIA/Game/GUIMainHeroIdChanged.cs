@@ -1,9 +1,7 @@
 using UnityEngine;
 using System;
-using Message.Protocol;
 using CALTAVIA;
-using Message;
-using FF.Message;
+using CALTAVIA.Message;
 using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game

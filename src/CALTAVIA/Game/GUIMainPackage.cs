@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using FF.Message;
+using CALTAVIA.Message;
 using UnityEngine;
 using CALTAVIA.Unity;
 

@@ -6,15 +6,12 @@ namespace CALTAVIA.Game
     using Metadata;
     using Unique;
     using Unique.StageUnits;
-    using Unique_StageUnits;
     using Client.StageUnits;
-    using ezudp;
     using Client.Character;
     using Client;
     using CALTAVIA.Fight;
     using Client.GameEvent;
     using CALTAVIA.Hero;
-    using GameCore;
 
     /// <summary>
     /// Window that owns every floating name label in the main town, keyed by character ID in

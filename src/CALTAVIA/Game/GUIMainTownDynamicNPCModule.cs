@@ -6,10 +6,8 @@ using Unique;
 using Unique.Net.Http;
 using UnityEngine;
 
-using Unique_StageUnits;
 using LitJson;
 using Unique.StageUnits;
-using GameCore;
 using Client.MainTown;
 using Client.StageUnits;
 using Client.Character;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using DetourNavigation;
 using CALTAVIA;
 using CALTAVIA.Unity;
 

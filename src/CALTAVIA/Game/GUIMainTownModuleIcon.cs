@@ -1,5 +1,4 @@
 using System;
-using DetourNavigation;
 using UnityEngine;
 using CALTAVIA;
 using CALTAVIA.Unity;

@@ -1,7 +1,6 @@
 using CALTAVIA.Unity;
 using CALTAVIA.Framework;
 using CALTAVIA.Game;
-using League.RedDotSystem;
 using CALTAVIA.Game.Client;
 using CALTAVIA.Platform;
 using Client.Character;

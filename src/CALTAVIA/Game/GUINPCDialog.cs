@@ -11,7 +11,6 @@ using CALTAVIA.Unity;
 using CALTAVIA.Fight;
 
 using System.Linq;
-using UniRx;
 
 namespace CALTAVIA.Game
 {	

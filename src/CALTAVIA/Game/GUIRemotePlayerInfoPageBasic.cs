@@ -1,5 +1,4 @@
 using CALTAVIA.Unity;
-using LogicComponent.FriendTool;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using DG.Tweening;
 using CALTAVIA.Game;
 using CALTAVIA.Unity;
 using CALTAVIA.Unity.Spine;
@@ -8,8 +7,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using TypeBind;
-using Vectrosity;
 using Object = UnityEngine.Object;
 
 namespace CALTAVIA.Game

@@ -1,5 +1,4 @@
 using CALTAVIA.Unity;
-using TypeBind;
 
 namespace CALTAVIA.Game
 {

@@ -1,9 +1,5 @@
 using UnityEngine;
-using HedgehogTeam.EasyTouch;
-using Blocks.Network;
 using CALTAVIA.Unity;
-using Shared;
-using StripLocal;
 using System;
 using Client;
 namespace CALTAVIA.Game

@@ -1,12 +1,7 @@
 using UnityEngine;
-using HedgehogTeam.EasyTouch;
-using Blocks.Network;
 using CALTAVIA.Unity;
-using Shared;
 using System.Collections.Generic;
-using StripLocal;
 using Client;
-using Net;
 
 namespace CALTAVIA.Game
 {

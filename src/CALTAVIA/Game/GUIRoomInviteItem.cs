@@ -1,14 +1,6 @@
 using UnityEngine;
-using HedgehogTeam.EasyTouch;
-using Blocks.Network;
 using CALTAVIA.Unity;
-using LocalModels.Bean;
-using SocialGUI;
-using Shared;
 using Client;
-using StripLocal;
-using Net;
-using Core.GUI.Gesture;
 
 namespace CALTAVIA.Game
 {

@@ -1,8 +1,5 @@
 using System;
-using SimpleJson;
-using Global;
 using CALTAVIA.Unity;
-using Game.UILogic;
 using Client;
 
 namespace CALTAVIA.Game

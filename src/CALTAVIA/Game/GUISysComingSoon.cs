@@ -1,7 +1,6 @@
 using System.Collections.Generic;
-using FF.Message;
+using CALTAVIA.Message;
 using CALTAVIA.Game;
-using Message.Protocol;
 using UnityEngine;
 
 namespace CALTAVIA.Game

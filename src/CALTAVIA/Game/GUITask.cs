@@ -2,7 +2,6 @@ using UnityEngine;
 using CALTAVIA.Unity;
 using CALTAVIA.Fight;
 using Client.Character;
-using DetourNavigation;
 using Unique.Cameras;
 
 namespace CALTAVIA.Game 

@@ -4,7 +4,6 @@ using CALTAVIA.Unity;
 using CALTAVIA.Fight;
 using Client.Character;
 using Metadata;
-using DetourNavigation;
 using Unique;
 using Unique.Cameras;
 

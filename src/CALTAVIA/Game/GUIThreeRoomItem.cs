@@ -1,8 +1,5 @@
 using Client;
 using CALTAVIA.Unity;
-using Shared;
-using StripLocal;
-using LOCALSerialization;
 using UnityEngine;
 using Unique;
 

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using CALTAVIA.Unity;
-using Config;
-using AssetPipeline;
-using Parameter;
 using CALTAVIA.Fight;
 
 namespace CALTAVIA.Game

@@ -1,6 +1,5 @@
 namespace CALTAVIA.Game
 {
-    using ff;
     using CALTAVIA.Unity;
     using UnityEngine;
 

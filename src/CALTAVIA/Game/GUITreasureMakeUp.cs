@@ -3,7 +3,6 @@ using UnityEngine;
 using CALTAVIA;
 using CALTAVIA.Unity;
 
-using Config;
 
 
 namespace CALTAVIA.Game

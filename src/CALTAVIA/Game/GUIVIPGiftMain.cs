@@ -2,7 +2,6 @@ using UnityEngine;
 using CALTAVIA.Unity;
 using CALTAVIA.Unity.Actor;
 using System.Collections.Generic;
-using bridafen.dml;
 using CALTAVIA.Unity.Rule;
 
 namespace CALTAVIA.Game

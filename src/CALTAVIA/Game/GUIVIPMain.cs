@@ -1,4 +1,3 @@
-using bridafen.dml;
 using System;
 using System.Collections.Generic;
 using CALTAVIA.Unity.Rule;

@@ -11,7 +11,7 @@ using Unique.FSM;
 using Anim;
 
 using CALTAVIA.Unity;
-using FF.Util;
+using CALTAVIA.Util;
 
 namespace CALTAVIA.Game
 {

@@ -4,7 +4,7 @@ using UnityEngine;
 using Unique;
 using Unique.FSM;
 
-using FF.Util;
+using CALTAVIA.Util;
 using CALTAVIA.Fight;
 using Client.Character;
 using Anim;

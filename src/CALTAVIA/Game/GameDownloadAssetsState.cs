@@ -14,7 +14,7 @@ using System;
 
 using ActorType = Client.Character.ActorType;
 using UIManager = CALTAVIA.Unity.UIMan;
-using FF.Matchmaking;
+using CALTAVIA.Matchmaking;
 using Unique.Audio;
 
 namespace CALTAVIA.Game

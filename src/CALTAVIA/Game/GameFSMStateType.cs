@@ -1,8 +1,6 @@
-using NLog;
 using CALTAVIA;
 using Metadata;
 using CALTAVIA.Unity;
-using Unity;
 using Client;
 
 namespace CALTAVIA.Game

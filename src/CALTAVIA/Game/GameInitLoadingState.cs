@@ -9,7 +9,7 @@ using CALTAVIA.Fight;
 using CALTAVIA.Unity;
 using Client.Network;
 using Unique.Debugging;
-using FF.Matchmaking;
+using CALTAVIA.Matchmaking;
 using System;
 
 using UIManager = CALTAVIA.Unity.UIMan;

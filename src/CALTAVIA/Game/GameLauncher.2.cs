@@ -7,11 +7,9 @@ using Unique;
 using Unique.Audio;
 using System.Linq;
 using CALTAVIA.Generated;
-using DG.Tweening;
 using CALTAVIA.Unity;
 using ICSharpCode.SharpZipLib.Zip;
-using FF.CGCG;
-using DetourNavigation;
+using CALTAVIA.CGCG;
 
 
 namespace CALTAVIA.Game

@@ -1,12 +1,11 @@
 using UnityEngine;
 using Unique;
 using System;
-using CitrusFramework;
 using System.Collections.Concurrent;
 using Metadata;
 using LuaInterface;
 using Client.Character;
-using FF.Event;
+using CALTAVIA.Event;
 
 namespace CALTAVIA.Game
 {

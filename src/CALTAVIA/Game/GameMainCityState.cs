@@ -8,7 +8,7 @@ using Metadata;
 using Unique;
 using Unique.FSM;
 using CALTAVIA.Fight;
-using FF.Flowchart;
+using CALTAVIA.Flowchart;
 
 namespace CALTAVIA.Game
 {

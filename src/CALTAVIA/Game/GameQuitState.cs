@@ -2,7 +2,7 @@ using Client;
 using Unique.FSM;
 
 using Unique.Procedure;
-using FF.Procedure.Flowchart;
+using CALTAVIA.Procedure.Flowchart;
 using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game

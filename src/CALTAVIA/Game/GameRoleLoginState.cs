@@ -2,7 +2,6 @@ using UnityEngine;
 using Unique;
 using Unique.FSM;
 using CALTAVIA.Unity;
-using TableConfig;
 
 namespace CALTAVIA.Game
 {

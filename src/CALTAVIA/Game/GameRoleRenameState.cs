@@ -1,14 +1,13 @@
 using UnityEngine;
 using Anim;
 using CALTAVIA.Unity;
-using TableConfig;
 using EventType = GameEventType;
 using FiniteStateMachine = Unique.FSM.FiniteStateMachine<Game>;
 using ResourceUsageType = CALTAVIA.Unity.ResourceUsage.UsageType;
 
-using FF.Client.Stages;
-using FF.Client.Character;
-using FF.Corps;
+using CALTAVIA.Client.Stages;
+using CALTAVIA.Client.Character;
+using CALTAVIA.Corps;
 
 namespace CALTAVIA.Game
 {

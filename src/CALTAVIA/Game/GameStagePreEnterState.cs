@@ -2,15 +2,14 @@ using UnityEngine;
 using System.Collections.Generic;
 using Unique;
 using Unique.Cameras;
-using FF.Corps;
+using CALTAVIA.Corps;
 using CALTAVIA.Unity;
-using TableConfig;
 using EventType = GameEventType;
 using FiniteStateMachine = Unique.FSM.FiniteStateMachine<Game>;
 using StateType = GameFSMStateType;
 
 using CALTAVIA.Fight;
-using FF.Client.Character;
+using CALTAVIA.Client.Character;
 
 namespace CALTAVIA.Game
 {

@@ -3,7 +3,7 @@ using System.IO;
 using Unique;
 using Unique.Cameras;
 using CALTAVIA.Unity;
-using FF.Client.Stages;
+using CALTAVIA.Client.Stages;
 using CALTAVIA;
 
 namespace CALTAVIA.Game

@@ -9,7 +9,6 @@ using Unique;
 using Unique.FSM;
 using UnityEngine;
 using CALTAVIA.Fight;
-using GUIMoviePlayer;
 using Unique.Cameras;
 
 namespace CALTAVIA.Game {

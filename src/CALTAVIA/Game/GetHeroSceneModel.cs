@@ -1,6 +1,6 @@
 using Client;
 using Client.Character;
-using FF.Event;
+using CALTAVIA.Event;
 using CALTAVIA.Unity;
 using Metadata;
 using System;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Anim;
 using CALTAVIA;
-using FF.Event;
+using CALTAVIA.Event;
 using Client;
 using Client.Character;
 using Unique.Event;

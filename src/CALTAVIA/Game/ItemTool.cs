@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using CALTAVIA.Unity;
-using FF.Protocol;
-using FF.DetourNavigation;
+using CALTAVIA.Protocol;
+using CALTAVIA.DetourNavigation;
 
 namespace CALTAVIA.Game
 {

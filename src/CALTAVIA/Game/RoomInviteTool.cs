@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using CALTAVIA.Unity;
-using FF.Lua;
+using CALTAVIA.Lua;
 
 namespace CALTAVIA.Game
 {

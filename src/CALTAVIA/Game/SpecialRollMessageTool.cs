@@ -1,7 +1,7 @@
 using CALTAVIA.Fight;
 using UnityEngine;
 using CALTAVIA.Unity;
-using FF.Anim;
+using CALTAVIA.Anim;
 
 namespace CALTAVIA.Game
 {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using CALTAVIA.Unity;
-using FF.Lua;
+using CALTAVIA.Lua;
 
 namespace CALTAVIA.Game
 {

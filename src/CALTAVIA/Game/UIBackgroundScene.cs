@@ -1,15 +1,13 @@
 using System.Collections.Generic;
 using Client;
 using Client.Character;
-using FF.Graphic;
+using CALTAVIA.Graphic;
 using CALTAVIA.Unity;
-using FF.Utility;
+using CALTAVIA.Utility;
 using Metadata;
-using Net.Communication;
 using Unique;
 using Unique.Cameras;
 using UnityEngine;
-using Vectrosity;
 
 namespace CALTAVIA.Game
 {

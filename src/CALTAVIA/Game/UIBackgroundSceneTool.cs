@@ -1,6 +1,5 @@
 namespace CALTAVIA.Game
 {
-	using DetourNavigation.UnityEngine;
 	using CALTAVIA.Unity;
 	using UnityEngine;
 

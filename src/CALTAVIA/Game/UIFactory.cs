@@ -1,5 +1,5 @@
 using CALTAVIA.Unity;
-using FF.Utility;
+using CALTAVIA.Utility;
 using Unique;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using System;
 using CALTAVIA.Unity;
 using UnityEngine;
-using Framework;
 namespace CALTAVIA.Game
 {   
     /// <summary>

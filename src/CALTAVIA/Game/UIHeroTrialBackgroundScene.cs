@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using CALTAVIA.Unity;
-using KBEngine;
 using UnityEngine;
 using Client.Character;
 using Client.Appearance;

@@ -1,7 +1,7 @@
 using System;
 using CALTAVIA.Unity;
 using Unique;
-using FF.Utility;
+using CALTAVIA.Utility;
 using UnityEngine;
 
 namespace CALTAVIA.Game

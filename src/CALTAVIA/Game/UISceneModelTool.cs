@@ -1,4 +1,3 @@
-using Extensions;
 using CALTAVIA.Unity;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 namespace CALTAVIA.Game
 {
     using UnityEngine;
-    using Config;
 
     /// <summary>
     /// Identifies each tip part so callers can tell them apart through the base type.

@@ -1,7 +1,6 @@
 namespace CALTAVIA.Game
 {
     using UnityEngine;
-    using Config;
 
     /// <summary>
     /// Has no content; only marks a divider part by its type.

@@ -3,7 +3,6 @@ using Unique.Cameras;
 using UnityEngine;
 using Client;
 using Client.Character;
-using Config;
 using CALTAVIA.Fight;
 using CALTAVIA.Unity;
 using LANRAREL.Realm;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Client.Character;
 using UnityEngine;
-using Data;
 
 namespace CALTAVIA.Game
 {

@@ -3,7 +3,6 @@ using UnityEngine;
 using Client;
 using System;
 using CALTAVIA.Unity;
-using RealTime;
 using Client.Character;
 
 namespace CALTAVIA.Game

@@ -1,21 +1,10 @@
 using System.IO;
 using Anim;
 using Anim.Config;
-using Argument;
-using ChatPregodeter;
-using DataCenter;
-using Dialogue;
 using CALTAVIA;
 using CALTAVIA.Generated;
-using Framework.Common;
-using GFX;
 using LANRAREL;
 using Holoville.HOTween;
-using MyGame;
-using Subsystem.Map;
-using UI;
-using UI.NewHandbook;
-using UI.SkillTree;
 using UnityEngine;
 
 namespace CALTAVIA.Generated

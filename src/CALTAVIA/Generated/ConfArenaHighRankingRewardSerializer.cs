@@ -1,4 +1,3 @@
-using Pb;
 using System.IO;
 namespace CALTAVIA.Generated
 {

@@ -1,7 +1,7 @@
 using System.IO;
 using CALTAVIA.Generated;
-using FF.Pathfinding;
-using FF.Serialization;
+using CALTAVIA.Pathfinding;
+using CALTAVIA.Serialization;
 using UnityEngine;
 
 namespace CALTAVIA.Generated

@@ -1,6 +1,4 @@
 using System.IO;
-using fogs.proto.config;
-using ProtoBuf;
 
 using CALTAVIA.Generated;
 

@@ -1,7 +1,4 @@
 using System.IO;
-using Engine;
-using Engine.Utility;
-using Engine.Serialization;
 
 namespace CALTAVIA.Generated{
 /// <summary>

@@ -1,6 +1,4 @@
 using System.IO;
-using Engine;
-using Engine.Serialization;
 using Metadata;
 
 namespace CALTAVIA.Generated{

@@ -1,6 +1,6 @@
 using System.IO;
 using CALTAVIA;
-using FF.Serializers;
+using CALTAVIA.Serializers;
 
 namespace CALTAVIA.Generated
 {

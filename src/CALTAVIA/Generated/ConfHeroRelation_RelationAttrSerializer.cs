@@ -1,6 +1,6 @@
 using System.IO;
 using CALTAVIA;
-using FF.Config;
+using CALTAVIA.Config;
 namespace CALTAVIA.Generated {
 public class ConfHeroRelation_RelationAttrSerializer : IConfigSerializer {
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.IO;
-using FF.Configs;
+using CALTAVIA.Configs;
 using CALTAVIA.Generated;
 
 namespace CALTAVIA.Generated{

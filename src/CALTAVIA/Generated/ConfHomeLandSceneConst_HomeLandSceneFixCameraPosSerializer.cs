@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.IO;
-using FF.Configs;
-using ProtoObject;
+using CALTAVIA.Configs;
 
 namespace CALTAVIA.Generated{
     /// <summary>

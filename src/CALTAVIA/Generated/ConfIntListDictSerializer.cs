@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.IO;
-using FF.Configs;
+using CALTAVIA.Configs;
 
 namespace CALTAVIA.Generated{
     /// <summary>

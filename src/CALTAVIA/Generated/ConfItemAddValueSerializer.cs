@@ -1,8 +1,7 @@
 using UnityEngine;
 using System;
 using System.IO;
-using FF.Configs;
-using ProtoObject;
+using CALTAVIA.Configs;
 
 namespace CALTAVIA.Generated{
     /// <summary>

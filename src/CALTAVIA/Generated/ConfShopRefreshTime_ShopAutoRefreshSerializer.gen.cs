@@ -1,5 +1,4 @@
 using System.IO;
-using ff.data;
 namespace CALTAVIA.Generated
 {
 	/// <summary>

@@ -1,6 +1,3 @@
-using VELRALIX.Common;
-using ScriptableFramework;
-using ScriptableFramework.Addressables;
 using System.IO;
 using System.Xml.Serialization;
 using TencentMSDK;

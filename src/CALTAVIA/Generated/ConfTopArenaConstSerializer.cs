@@ -1,6 +1,3 @@
-using VELRALIX.Common;
-using ScriptableFramework;
-using ScriptableFramework.Addressables;
 using System;
 using System.IO;
 using System.Xml.Serialization;

@@ -1,4 +1,3 @@
-using Caltadex.Config.Internal;
 
 namespace CALTAVIA.Generated
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using Config;
-using Config.Metadata;
 using UnityEngine;
 
 namespace CALTAVIA.Generated

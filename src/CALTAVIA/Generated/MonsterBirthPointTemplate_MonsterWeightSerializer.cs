@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.IO;
-using FF.SerializeUtility;
-using Utility;
+using CALTAVIA.SerializeUtility;
 using CALTAVIA.Generated;
 namespace CALTAVIA.Generated
 {

@@ -1,7 +1,5 @@
 using System.IO;
-using ConfigDatas;
 using Metadata;
-using RSG;
 
 namespace CALTAVIA.Generated
 {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
-using ConfigDatas;
 using Metadata;
-using RSG;
 
 namespace CALTAVIA.Generated
 {

@@ -1,7 +1,5 @@
 using System.IO;
-using ConfigDatas;
 using Anim.Config;
-using RSG;
 
 namespace CALTAVIA.Generated
 {

@@ -1,6 +1,4 @@
 using System.IO;
-using ConfigDatas;
-using RSG;
 
 namespace CALTAVIA.Generated
 {

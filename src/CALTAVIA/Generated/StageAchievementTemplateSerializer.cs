@@ -5,7 +5,7 @@ using UnityEngine;
 
 using CodeDom=CALTAVIA.Generated;
 
-using Metadata=FF.Metadata;
+using Metadata=CALTAVIA.Metadata;
 
 /// <summary>
 /// Writes an achievement template as a presence flag followed by its fields in a fixed order. Read

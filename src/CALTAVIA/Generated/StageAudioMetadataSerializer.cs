@@ -5,7 +5,7 @@ using UnityEngine;
 
 using CodeDom=CALTAVIA.Generated;
 
-using Metadata=FF.Metadata;
+using Metadata=CALTAVIA.Metadata;
 
 /// <summary>
 /// Stores the stage audio settings as a presence flag followed by three strings.

@@ -5,7 +5,7 @@ using UnityEngine;
 
 using CodeDom=CALTAVIA.Generated;
 
-using Metadata=FF.Metadata;
+using Metadata=CALTAVIA.Metadata;
 
 /// <summary>
 /// Handles one stage indicator. Nested records carry their own presence flags, so a null

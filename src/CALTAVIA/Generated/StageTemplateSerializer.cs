@@ -5,7 +5,7 @@ using UnityEngine;
 
 using CodeDom=CALTAVIA.Generated;
 
-using Metadata=FF.Metadata;
+using Metadata=CALTAVIA.Metadata;
 
 /// <summary>
 /// Serializes a whole stage template. Each field is written in a fixed sequence, and Read consumes

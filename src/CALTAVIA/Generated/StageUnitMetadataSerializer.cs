@@ -5,7 +5,7 @@ using UnityEngine;
 
 using CodeDom=CALTAVIA.Generated;
 
-using Metadata=FF.Metadata;
+using Metadata=CALTAVIA.Metadata;
 
 /// <summary>
 /// Handles one placed stage unit: group, id, orientation, position and type, in that order.

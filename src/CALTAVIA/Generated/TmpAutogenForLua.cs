@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using DetourNavigation;
 using UnityEngine;
 using CALTAVIA;
 

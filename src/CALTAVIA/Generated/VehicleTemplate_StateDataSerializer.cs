@@ -1,8 +1,8 @@
 using System.IO;
 using CALTAVIA;
 using CALTAVIA.Generated;
-using FF.Config;
-using FF.Mono;
+using CALTAVIA.Config;
+using CALTAVIA.Mono;
 using Metadata;
 using Anim;
 using Anim.Config;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using HOTween;
 using Holoville.HOTween;
 using Holoville.HOTween.Core;
 

@@ -3,11 +3,9 @@ using CALTAVIA;
 using CALTAVIA.Game;
 using CALTAVIA.Unity;
 using UnityEngine;
-using PureMVC.Patterns;
 using LuaInterface;
 
 using UnityEngine;
-using NLog.Internal;
 
 namespace CALTAVIA.Unity
 {

@@ -4,18 +4,7 @@ using UnityEngine;
 using CALTAVIA;
 using CALTAVIA.Unity;
 using Object = UnityEngine.Object;
-using Assets.Scripts.Common;
-using Assets.Scripts.Common.Module;
-using Assets.Scripts.Common.ExtendComponent;
-using Assets.Scripts.Common.ExtendClass;
-using Assets.Scripts.ResourceManage;
-using Assets.Scripts.Common.LocalStorage;
-using Belverix.Plugins.Android.SDK;
 using LitJson;
-using Assets.Scripts.Common.ChannelSDK.JingDong;
-using Assets.Scripts.Common.ChannelSDK.Alipay;
-using Assets.Scripts.Common.ChannelSDK;
-using Assets.Scripts.Common.ChannelSDK.Leshi;
 using ICSharpCode.SharpZipLib.Zip;
 
 #pragma warning disable 649

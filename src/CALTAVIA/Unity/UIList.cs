@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using CALTAVIA.Game;
-using SM.Task;
 
 namespace CALTAVIA.Unity {
     /// <summary>

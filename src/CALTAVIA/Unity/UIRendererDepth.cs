@@ -1,5 +1,4 @@
 using UnityEngine;
-using NGUIClasicExt;
 
 namespace CALTAVIA.Unity {
 /// <summary>

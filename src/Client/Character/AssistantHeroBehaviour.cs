@@ -2,7 +2,7 @@ using CALTAVIA;
 using System;
 using Unique;
 using Client.StageUnits;
-using FF.Demo;
+using CALTAVIA.Demo;
 using CALTAVIA.Fight;
 using Metadata;
 using UnityEngine;

@@ -3,7 +3,6 @@ using CALTAVIA;
 using Unique;
 using Unique.Collections;
 using Metadata;
-using SubjectNerd.Utilities;
 using Client;
 using CALTAVIA.Fight;
 

@@ -3,7 +3,7 @@ using CALTAVIA;
 using Client.Character;
 using CALTAVIA.Fight;
 using UnityEngine;
-using FF.FightBusiness;
+using CALTAVIA.FightBusiness;
 
 namespace Client.Character
 {

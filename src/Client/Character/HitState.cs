@@ -4,8 +4,6 @@ using CALTAVIA;
 using Unique;
 using UnityEngine;
 using System.Runtime.Remoting;
-using fightsdk;
-using fightsdk.animation;
 using CALTAVIA.Fight;
 
 namespace Client.Character

@@ -5,7 +5,7 @@ using System.Linq;
 using CALTAVIA;
 using CALTAVIA.Fight;
 using CALTAVIA.Game;
-using FF.Package;
+using CALTAVIA.Package;
 using Metadata;
 using Unique;
 using Unique.StageUnits;

@@ -1,5 +1,5 @@
 using CALTAVIA;
-using FF.Config;
+using CALTAVIA.Config;
 using Unique;
 using UnityEngine;
 

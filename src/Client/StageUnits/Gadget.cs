@@ -6,7 +6,7 @@ namespace Client.StageUnits
     using Unique.StageUnits;
     using UnityEngine;
     using Client.Character;
-    using FFRotation = FF.FFRotation1;
+    using FFRotation = CALTAVIA.FFRotation1;
 
     /// <summary>
     /// Prop unit whose look and interactivity follow the template's state list; curStateIndex

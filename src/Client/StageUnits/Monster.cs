@@ -6,8 +6,8 @@ namespace Client.StageUnits
     using CALTAVIA;
     using Unique;
     using Metadata;
-    using FFVector3 = FF.FFVector3;
-    using FFRotation = FF.FFRotation1;
+    using FFVector3 = CALTAVIA.FFVector3;
+    using FFRotation = CALTAVIA.FFRotation1;
     using UnitType = Unique.StageUnits.UnitType;
     using FFNum = System.Int64;
 

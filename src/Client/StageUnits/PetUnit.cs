@@ -1,6 +1,6 @@
 using CALTAVIA.Fight;
-using FFVector3 = FF.FFVector3;
-using FFRotation = FF.FFRotation1;
+using FFVector3 = CALTAVIA.FFVector3;
+using FFRotation = CALTAVIA.FFRotation1;
 using Unique.StageUnits;
 using Unique;
 using Client.AI;

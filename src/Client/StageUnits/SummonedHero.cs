@@ -4,8 +4,8 @@ using CALTAVIA;
 using CALTAVIA.Fight;
 using Unique.StageUnits;
 using Hero = Client.Character.Hero;
-using FFVector3 = FF.FFVector3;
-using FFRotation = FF.FFRotation1;
+using FFVector3 = CALTAVIA.FFVector3;
+using FFRotation = CALTAVIA.FFRotation1;
 
 namespace Client.StageUnits
 {

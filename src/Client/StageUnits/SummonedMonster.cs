@@ -6,9 +6,9 @@ namespace Client.StageUnits
     using CALTAVIA.Fight;
     using FFNum = System.Int64;
     using Hero = Client.Character.Hero;
-    using FFVector3 = FF.FFVector3;
-    using FFRotation = FF.FFRotation1;
-    using FF.Utils;
+    using FFVector3 = CALTAVIA.FFVector3;
+    using FFRotation = CALTAVIA.FFRotation1;
+    using CALTAVIA.Utils;
     using Metadata;
     using UnitType = Unique.StageUnits.UnitType;
 

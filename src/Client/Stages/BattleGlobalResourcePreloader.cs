@@ -8,7 +8,7 @@ using Unique;
 using Unique.StageUnits;
 using ModuleArea = Unique.StageUnits.Area;
 using CALTAVIA.Game;
-using Config = FF.Config;
+using Config = CALTAVIA.Config;
 
 namespace Client.Stages
 {

@@ -3,7 +3,7 @@ using System.Net;
 using System.Net.Sockets;
 using LANRAREL.Common;
 using CALTAVIA;
-using FF.IO;
+using CALTAVIA.IO;
 
 namespace LANRAREL.IO
 {

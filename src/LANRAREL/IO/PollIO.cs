@@ -4,7 +4,7 @@ using System.Net.Sockets;
 using System.Collections.Generic;
 using LANRAREL.Common;
 using CALTAVIA;
-using FF.IO;
+using CALTAVIA.IO;
 
 namespace LANRAREL.IO
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 using CALTAVIA;
-using FF.Newbie;
+using CALTAVIA.Newbie;
 using CALTAVIA.Unity;
 using Game;
 using Client;

@@ -3,7 +3,7 @@ using System;
 
 using CALTAVIA;
 using CALTAVIA.Game;
-using FF.Newbie;
+using CALTAVIA.Newbie;
 using CALTAVIA.Unity;
 using Game;
 using Client;

@@ -1,6 +1,6 @@
 using UnityEngine;
 using CALTAVIA.Unity;
-using FF.Native;
+using CALTAVIA.Native;
 
 namespace Unique.Scripts
 {

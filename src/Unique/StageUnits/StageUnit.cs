@@ -1,6 +1,5 @@
 using System;
 using Metadata;
-using Tables;
 using Client;
 using Client.Character;
 using CALTAVIA;

@@ -1,4 +1,3 @@
-using DetourCrowd;
 using CALTAVIA;
 using CALTAVIA.Fight;
 using System;

@@ -3,7 +3,6 @@ using System.IO;
 using UnityEngine;
 using CALTAVIA;
 using Metadata;
-using Tables;
 using Client.StageUnits;
 using Client.Character;
 using Unique.BlackBoard;
