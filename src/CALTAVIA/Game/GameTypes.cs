@@ -1,22 +1,5 @@
 namespace CALTAVIA.Game
 {
-    /// <summary>
-    /// A launcher step reports its progress as current over total; Tick is only called after Start.
-    /// </summary>
-    public interface ILauncherWork
-    {
-        /// <summary>
-        /// With a total of 0 the progress cannot be divided, so callers must check it first.
-        /// </summary>
-        float GetTotal();
-        float GetCurrent();
-        string GetLabel();
-        bool IsFinished();
-        void Start();
-        bool IsStarted();
-        void Tick(float deltaTime);
-    }
-
     public struct NextWillGetRet
     {
         public bool will;
@@ -64,17 +47,6 @@ namespace CALTAVIA.Game
         TexDirect,
         MatDirect,
         TexInMat,
-    }
-
-    public enum TipPartType
-    {
-        NONE,
-        HEADER,
-        SEPARATOR,
-        DESC,
-        INFOTITLE,
-        INFODETAILS,
-        ICONS,
     }
 
     public enum WeaknessPointState

@@ -10,6 +10,7 @@ namespace CALTAVIA.Unity {
         Hide,
         Custom,
         CustomPredefined,
+        BackToSelf,
     }
 
     // 表示动画开始播放前的等待策略
@@ -36,11 +37,4 @@ namespace CALTAVIA.Unity {
         Empty,
     }
 
-}
-
-namespace CALTAVIA.Game {
-    public enum UILableNumberAnimType
-    {
-        Duration_Increase,
-    }
 }

@@ -282,7 +282,7 @@ namespace CALTAVIA.Unity
             if (mUIAnimation != null && mUIAnimation.animationCollections != null)
             {
                 //通过anim确定“动画播放时机”，执行UIAnimation方法，创建动画对象
-                retAnim = mUIAnimation.CreateAnimation(anim > 0 ? AnimationPlayCondition.WindowShow : AnimationPlayCondition.WindowHide, null);
+                retAnim = mUIAnimation.CreateAnimation(anim > 0 ? AnimationPlayCondition.Show : AnimationPlayCondition.Hide, null);
                 if (retAnim != null)
                     retAnim.target = new GUIWindowAnimationTarget(this);
             }

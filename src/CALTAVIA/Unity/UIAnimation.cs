@@ -3,23 +3,6 @@ using UnityEngine;
 namespace CALTAVIA.Unity
 {
     /// <summary>
-    /// 动画播放条件
-    /// </summary>
-    public enum AnimationPlayCondition
-    {
-        //窗口show，hide出现时
-        WindowShow = 1,
-        WindowHide,
-
-        //选中/非选中
-        ItemSelect,
-        ItemUnselect,
-
-        //被点击时
-        Click,
-    }
-
-    /// <summary>
     /// 屏幕UI动画组件对象
     /// </summary>
     [DisallowMultipleComponent]
