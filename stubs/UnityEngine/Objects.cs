@@ -1,0 +1,385 @@
+// Stands in for the Unity engine: Object and the scene graph (GameObject, Component, Transform, Behaviour, MonoBehaviour, ScriptableObject).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public partial class Object
+	{
+		static int nextId;
+		int instanceId = ++nextId;
+		string objectName = "";
+		internal bool destroyed;
+
+		public virtual string name { get { return objectName; } set { objectName = value ?? ""; } }
+		public HideFlags hideFlags { get; set; }
+
+		public int GetInstanceID() { return instanceId; }
+
+		static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
+
+		public static bool operator ==(Object a, Object b)
+		{
+			bool an = IsNull(a), bn = IsNull(b);
+			if (an || bn)
+				return an && bn;
+			return ReferenceEquals(a, b);
+		}
+		public static bool operator !=(Object a, Object b) { return !(a == b); }
+		public static implicit operator bool(Object o) { return !IsNull(o); }
+		public override bool Equals(object o) { return o is Object ? this == (Object)o : (o == null && destroyed); }
+		public override int GetHashCode() { return instanceId; }
+		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
+
+		public static Object Instantiate(Object original) { return EngineLoop.Clone(original, null); }
+		public static Object Instantiate(Object original, Transform parent) { return EngineLoop.Clone(original, parent); }
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		{
+			Object o = EngineLoop.Clone(original, null);
+			Transform t = EngineLoop.TransformOf(o);
+			if (t != null)
+			{
+				t.position = position;
+				t.rotation = rotation;
+			}
+			return o;
+		}
+		public static T Instantiate<T>(T original) where T : Object { return (T)EngineLoop.Clone(original, null); }
+		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)EngineLoop.Clone(original, parent); }
+
+		public static void Destroy(Object obj) { Destroy(obj, 0f); }
+		public static void Destroy(Object obj, float t)
+		{
+			if (obj)
+				EngineLoop.DestroyLater(obj, t);
+		}
+		public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
+		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
+		{
+			if (obj)
+				EngineLoop.DestroyNow(obj);
+		}
+		public static void DontDestroyOnLoad(Object target) { EngineLoop.KeepOnLoad(target); }
+
+		public static Object FindObjectOfType(Type type)
+		{
+			Object[] all = FindObjectsOfType(type);
+			return all.Length > 0 ? all[0] : null;
+		}
+		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
+		public static Object[] FindObjectsOfType(Type type) { return EngineLoop.FindAll(type, false).ToArray(); }
+		public static T[] FindObjectsOfType<T>() where T : Object { return EngineLoop.FindAll(typeof(T), false).ConvertAll(o => (T)o).ToArray(); }
+
+		internal Object CloneObject()
+		{
+			Object c = (Object)MemberwiseClone();
+			c.instanceId = ++nextId;
+			return c;
+		}
+	}
+
+	public partial class GameObject : Object
+	{
+		internal readonly List<Component> components = new List<Component>();
+		internal bool selfActive = true;
+		internal bool isAsset;
+		Transform m_Transform;
+
+		public GameObject() : this("New Game Object") {}
+		public GameObject(string name) : this(name, null) {}
+		public GameObject(string name, params Type[] components)
+		{
+			this.name = name;
+			isAsset = EngineLoop.creatingAssets;
+			m_Transform = new Transform();
+			m_Transform.gameObject = this;
+			this.components.Add(m_Transform);
+			EngineLoop.Register(this);
+			if (components != null)
+				foreach (Type t in components)
+					AddComponent(t);
+		}
+
+		public Transform transform { get { return m_Transform; } }
+		public GameObject gameObject { get { return this; } }
+		public int layer { get; set; }
+		public string tag { get; set; } = "Untagged";
+		public bool isStatic { get; set; }
+		public bool activeSelf { get { return selfActive; } }
+		public bool activeInHierarchy
+		{
+			get { return !destroyed && selfActive && (m_Transform.parent == null || m_Transform.parent.gameObject.activeInHierarchy); }
+		}
+
+		public void SetActive(bool value)
+		{
+			if (selfActive == value)
+				return;
+			List<Behaviour> before = EngineLoop.LiveBehaviours(this);
+			selfActive = value;
+			EngineLoop.ActivationChanged(this, before);
+		}
+
+		public bool CompareTag(string tag) { return this.tag == tag; }
+
+		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+		public Component AddComponent(Type type)
+		{
+			Component c = (Component)Activator.CreateInstance(type, true);
+			c.gameObject = this;
+			components.Add(c);
+			EngineLoop.Awaken(c);
+			return c;
+		}
+
+		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+		public Component GetComponent(Type type)
+		{
+			foreach (Component c in components)
+				if (c && type.IsInstanceOfType(c))
+					return c;
+			return null;
+		}
+		public Component GetComponent(string type)
+		{
+			foreach (Component c in components)
+				if (c && c.GetType().Name == type)
+					return c;
+			return null;
+		}
+		public T[] GetComponents<T>() { return EngineLoop.Collect<T>(this, false, true, true).ToArray(); }
+		public Component[] GetComponents(Type type) { return EngineLoop.Collect(type, this, false, true, true).ToArray(); }
+		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
+		public T GetComponentInChildren<T>(bool includeInactive)
+		{
+			List<T> l = EngineLoop.Collect<T>(this, true, includeInactive, false);
+			return l.Count > 0 ? l[0] : default(T);
+		}
+		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
+		public Component GetComponentInChildren(Type type, bool includeInactive)
+		{
+			List<Component> l = EngineLoop.Collect(type, this, true, includeInactive, false);
+			return l.Count > 0 ? l[0] : null;
+		}
+		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive) { return EngineLoop.Collect<T>(this, true, includeInactive, true).ToArray(); }
+		public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { result.Clear(); result.AddRange(EngineLoop.Collect<T>(this, true, includeInactive, true)); }
+		public void GetComponentsInChildren<T>(List<T> result) { GetComponentsInChildren(false, result); }
+		public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
+		public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return EngineLoop.Collect(type, this, true, includeInactive, true).ToArray(); }
+		public T GetComponentInParent<T>()
+		{
+			for (Transform t = m_Transform; t != null; t = t.parent)
+			{
+				T c = t.gameObject.GetComponent<T>();
+				if (c != null && !c.Equals(null))
+					return c;
+			}
+			return default(T);
+		}
+		public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
+		public T[] GetComponentsInParent<T>(bool includeInactive)
+		{
+			List<T> l = new List<T>();
+			for (Transform t = m_Transform; t != null; t = t.parent)
+				if (includeInactive || t.gameObject.activeInHierarchy)
+					l.AddRange(t.gameObject.GetComponents<T>());
+			return l.ToArray();
+		}
+
+		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		{
+			bool found = false;
+			foreach (Component c in components.ToArray())
+				if (c is MonoBehaviour && c)
+					found |= EngineLoop.Send(c, methodName, value);
+			if (!found && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+		public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
+		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
+		{
+			foreach (MonoBehaviour c in GetComponentsInChildren<MonoBehaviour>())
+				EngineLoop.Send(c, methodName, parameter);
+		}
+
+		public static GameObject Find(string name)
+		{
+			foreach (GameObject go in EngineLoop.Objects())
+			{
+				if (!go.activeInHierarchy)
+					continue;
+				if (name.IndexOf('/') < 0 ? go.name == name : EngineLoop.PathMatches(go.transform, name))
+					return go;
+			}
+			return null;
+		}
+		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
+		public static GameObject FindGameObjectWithTag(string tag)
+		{
+			GameObject[] all = FindGameObjectsWithTag(tag);
+			return all.Length > 0 ? all[0] : null;
+		}
+		public static GameObject[] FindGameObjectsWithTag(string tag)
+		{
+			return EngineLoop.Objects().FindAll(go => go.activeInHierarchy && go.tag == tag).ToArray();
+		}
+		public static GameObject CreatePrimitive(PrimitiveType type)
+		{
+			GameObject go = new GameObject(type.ToString());
+			go.AddComponent<MeshFilter>();
+			go.AddComponent<MeshRenderer>();
+			return go;
+		}
+	}
+
+	public partial class Component : Object
+	{
+		internal GameObject m_GameObject;
+
+		public GameObject gameObject { get { return m_GameObject; } internal set { m_GameObject = value; } }
+		public Transform transform { get { return m_GameObject == null ? null : m_GameObject.transform; } }
+		public override string name { get { return m_GameObject.name; } set { m_GameObject.name = value; } }
+		public string tag { get { return m_GameObject.tag; } set { m_GameObject.tag = value; } }
+
+		public bool CompareTag(string tag) { return m_GameObject.tag == tag; }
+		public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
+		public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
+		public Component GetComponent(string type) { return m_GameObject.GetComponent(type); }
+		public T[] GetComponents<T>() { return m_GameObject.GetComponents<T>(); }
+		public Component[] GetComponents(Type type) { return m_GameObject.GetComponents(type); }
+		public T GetComponentInChildren<T>() { return m_GameObject.GetComponentInChildren<T>(); }
+		public T GetComponentInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentInChildren<T>(includeInactive); }
+		public Component GetComponentInChildren(Type type) { return m_GameObject.GetComponentInChildren(type); }
+		public T[] GetComponentsInChildren<T>() { return m_GameObject.GetComponentsInChildren<T>(); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
+		public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { m_GameObject.GetComponentsInChildren(includeInactive, result); }
+		public void GetComponentsInChildren<T>(List<T> result) { m_GameObject.GetComponentsInChildren(result); }
+		public Component[] GetComponentsInChildren(Type type) { return m_GameObject.GetComponentsInChildren(type); }
+		public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return m_GameObject.GetComponentsInChildren(type, includeInactive); }
+		public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
+		public T[] GetComponentsInParent<T>() { return m_GameObject.GetComponentsInParent<T>(); }
+		public T[] GetComponentsInParent<T>(bool includeInactive) { return m_GameObject.GetComponentsInParent<T>(includeInactive); }
+		public void SendMessage(string methodName) { m_GameObject.SendMessage(methodName); }
+		public void SendMessage(string methodName, object value) { m_GameObject.SendMessage(methodName, value); }
+		public void SendMessage(string methodName, object value, SendMessageOptions options) { m_GameObject.SendMessage(methodName, value, options); }
+		public void BroadcastMessage(string methodName) { m_GameObject.BroadcastMessage(methodName); }
+		public void BroadcastMessage(string methodName, object parameter) { m_GameObject.BroadcastMessage(methodName, parameter); }
+		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { m_GameObject.BroadcastMessage(methodName, parameter, options); }
+	}
+
+	public partial class Behaviour : Component
+	{
+		bool m_Enabled = true;
+
+		public bool enabled
+		{
+			get { return m_Enabled; }
+			set
+			{
+				if (m_Enabled == value)
+					return;
+				bool was = isActiveAndEnabled;
+				m_Enabled = value;
+				EngineLoop.EnabledChanged(this, was);
+			}
+		}
+		public bool isActiveAndEnabled { get { return m_Enabled && m_GameObject != null && m_GameObject.activeInHierarchy; } }
+	}
+
+	public partial class MonoBehaviour : Behaviour
+	{
+		internal List<Coroutine> coroutines = new List<Coroutine>();
+		internal List<EngineLoop.Invocation> invokes = new List<EngineLoop.Invocation>();
+		internal bool awoken;
+		internal bool started;
+
+		public bool useGUILayout { get; set; }
+
+		public Coroutine StartCoroutine(IEnumerator routine)
+		{
+			Coroutine c = new Coroutine(this, routine, null);
+			coroutines.Add(c);
+			c.Step();
+			return c;
+		}
+		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
+		public Coroutine StartCoroutine(string methodName, object value)
+		{
+			MethodInfo m = EngineLoop.FindMethod(GetType(), methodName);
+			if (m == null)
+			{
+				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
+				return null;
+			}
+			IEnumerator e = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { value });
+			Coroutine c = StartCoroutine(e);
+			if (c != null)
+				c.methodName = methodName;
+			return c;
+		}
+		public void StopCoroutine(Coroutine routine)
+		{
+			if (routine != null)
+				routine.done = true;
+		}
+		public void StopCoroutine(IEnumerator routine)
+		{
+			foreach (Coroutine c in coroutines)
+				if (c.routine == routine)
+					c.done = true;
+		}
+		public void StopCoroutine(string methodName)
+		{
+			foreach (Coroutine c in coroutines)
+				if (c.methodName == methodName)
+					c.done = true;
+		}
+		public void StopAllCoroutines()
+		{
+			foreach (Coroutine c in coroutines)
+				c.done = true;
+		}
+
+		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1f); }
+		public void InvokeRepeating(string methodName, float time, float repeatRate)
+		{
+			invokes.Add(new EngineLoop.Invocation { method = methodName, at = Time.time + time, repeat = repeatRate });
+		}
+		public void CancelInvoke() { invokes.Clear(); }
+		public void CancelInvoke(string methodName) { invokes.RemoveAll(i => i.method == methodName); }
+		public bool IsInvoking() { return invokes.Count > 0; }
+		public bool IsInvoking(string methodName) { return invokes.Exists(i => i.method == methodName); }
+
+		public static void print(object message) { Debug.Log(message); }
+	}
+
+	public partial class ScriptableObject : Object
+	{
+		public static ScriptableObject CreateInstance(Type type)
+		{
+			ScriptableObject o = (ScriptableObject)Activator.CreateInstance(type, true);
+			EngineLoop.Send(o, "Awake", null);
+			EngineLoop.Send(o, "OnEnable", null);
+			return o;
+		}
+		public static ScriptableObject CreateInstance(string className)
+		{
+			Type t = EngineLoop.FindType(className, typeof(ScriptableObject));
+			return t == null ? null : CreateInstance(t);
+		}
+		public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
+	}
+
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+
+	[Flags]
+	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
+
+	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+}

@@ -1,0 +1,150 @@
+// Stands in for the Unity engine: rendering objects. They keep what is set on them; nothing is drawn.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public partial class Shader : Object
+	{
+		static readonly Dictionary<string, int> ids = new Dictionary<string, int>();
+
+		public static Shader Find(string name) { return new Shader { name = name }; }
+		public static int PropertyToID(string name)
+		{
+			int id;
+			if (!ids.TryGetValue(name, out id))
+				ids[name] = id = ids.Count + 1;
+			return id;
+		}
+	}
+
+	public partial class Material : Object
+	{
+		readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+		public Material(Shader shader) { this.shader = shader; }
+		public Material(Material source)
+		{
+			shader = source.shader;
+			foreach (KeyValuePair<string, object> kv in source.values)
+				values[kv.Key] = kv.Value;
+			name = source.name;
+		}
+
+		public Shader shader { get; set; }
+		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
+		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
+		public int renderQueue { get; set; } = 2000;
+
+		T Get<T>(string name)
+		{
+			object v;
+			return values.TryGetValue(name, out v) && v is T ? (T)v : default(T);
+		}
+
+		public bool HasProperty(string name) { return values.ContainsKey(name); }
+		public Color GetColor(string name) { return values.ContainsKey(name) ? Get<Color>(name) : Color.white; }
+		public void SetColor(string name, Color value) { values[name] = value; }
+		public float GetFloat(string name) { return Get<float>(name); }
+		public void SetFloat(string name, float value) { values[name] = value; }
+		public int GetInt(string name) { return Get<int>(name); }
+		public void SetInt(string name, int value) { values[name] = value; }
+		public Vector4 GetVector(string name) { return Get<Vector4>(name); }
+		public void SetVector(string name, Vector4 value) { values[name] = value; }
+		public Texture GetTexture(string name) { return Get<Texture>(name); }
+		public void SetTexture(string name, Texture value) { values[name] = value; }
+	}
+
+	public partial class Texture : Object
+	{
+		public virtual int width { get; set; }
+		public virtual int height { get; set; }
+	}
+
+	public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7 }
+
+	public partial class Texture2D : Texture
+	{
+		Color32[] pixels;
+
+		public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, false) {}
+		public Texture2D(int width, int height, TextureFormat format, bool mipmap)
+		{
+			this.width = width;
+			this.height = height;
+			this.format = format;
+			pixels = new Color32[width * height];
+		}
+
+		public TextureFormat format { get; private set; }
+
+		public Color GetPixel(int x, int y) { return pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)]; }
+		public void SetPixel(int x, int y, Color color)
+		{
+			if (x >= 0 && y >= 0 && x < width && y < height)
+				pixels[y * width + x] = color;
+		}
+		public Color32[] GetPixels32() { return (Color32[])pixels.Clone(); }
+		public void SetPixels32(Color32[] colors) { Array.Copy(colors, pixels, Math.Min(colors.Length, pixels.Length)); }
+		public void Apply() {}
+		public void Apply(bool updateMipmaps) {}
+	}
+
+	public partial class Mesh : Object
+	{
+		public Vector3[] vertices { get; set; } = new Vector3[0];
+		public int[] triangles { get; set; } = new int[0];
+		public Vector2[] uv { get; set; } = new Vector2[0];
+		public Color[] colors { get; set; } = new Color[0];
+		public Bounds bounds { get; set; }
+
+		public void Clear()
+		{
+			vertices = new Vector3[0];
+			triangles = new int[0];
+			uv = new Vector2[0];
+			colors = new Color[0];
+		}
+		public void RecalculateBounds()
+		{
+			if (vertices.Length == 0)
+			{
+				bounds = new Bounds();
+				return;
+			}
+			Bounds b = new Bounds(vertices[0], Vector3.zero);
+			foreach (Vector3 v in vertices)
+				b.Encapsulate(v);
+			bounds = b;
+		}
+	}
+
+	public partial class MeshFilter : Component
+	{
+		public Mesh mesh { get; set; }
+		public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
+	}
+
+	public partial class Renderer : Component
+	{
+		bool m_Enabled = true;
+		Material[] m_Materials = new Material[0];
+
+		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
+		public bool isVisible { get { return false; } }
+		public int sortingOrder { get; set; }
+		public string sortingLayerName { get; set; } = "Default";
+		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+
+		public Material sharedMaterial
+		{
+			get { return m_Materials.Length > 0 ? m_Materials[0] : null; }
+			set { m_Materials = new Material[] { value }; }
+		}
+		public Material material { get { return sharedMaterial; } set { sharedMaterial = value; } }
+		public Material[] sharedMaterials { get { return m_Materials; } set { m_Materials = value ?? new Material[0]; } }
+		public Material[] materials { get { return m_Materials; } set { m_Materials = value ?? new Material[0]; } }
+	}
+
+	public partial class MeshRenderer : Renderer {}
+}
