@@ -9,33 +9,6 @@ using CALTAVIA.Event;
 
 namespace CALTAVIA.Game
 {
-	public interface ILauncherWork
-	{
-
-		//总权重
-		float GetTotal();
-
-		//当前进度
-		float GetCurrent();
-
-		//当前显示文字
-		string GetLabel();
-
-		//作业是否已完成
-		bool IsFinished();
-
-		//作业入口
-		void Start();
-
-		//作业入口（需要关注状态的）
-		void Start(ThreadedWork.IState state);
-
-		//作业是否已启动
-		bool IsStarted();
-
-        void Tick(float deltaTime);
-	}
-
 	/// <summary>
 	/// A launcher step that runs synchronously inside Start; its weight is the measured time for
 	/// its name and counts toward progress only once finished.

@@ -1,5 +1,22 @@
 namespace CALTAVIA.Game
 {
+    /// <summary>
+    /// A launcher step reports its progress as current over total; Tick is only called after Start.
+    /// </summary>
+    public interface ILauncherWork
+    {
+        /// <summary>
+        /// With a total of 0 the progress cannot be divided, so callers must check it first.
+        /// </summary>
+        float GetTotal();
+        float GetCurrent();
+        string GetLabel();
+        bool IsFinished();
+        void Start();
+        bool IsStarted();
+        void Tick(float deltaTime);
+    }
+
     public struct NextWillGetRet
     {
         public bool will;
