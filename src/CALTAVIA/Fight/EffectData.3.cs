@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using Unique.Xml;
 using FFFightServer;
-using FFFightServer.Character;
 
 
 namespace CALTAVIA.Fight

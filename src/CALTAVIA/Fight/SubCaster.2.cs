@@ -1,11 +1,6 @@
 using System;
 using Unique;
 using Client;
-using Client.Character.Ops;
-using Client.Net.Proto;
-using CALTAVIA.Fight.Ops;
-using CALTAVIA.Fight.Buff;
-using CALTAVIA.Fight.Debug;
 
 namespace CALTAVIA.Fight
 {

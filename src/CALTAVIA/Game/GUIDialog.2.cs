@@ -1,6 +1,5 @@
 using Client;
 using Client.Character;
-using Client.Detour;
 using CALTAVIA.Fight;
 using CALTAVIA.Unity;
 using Unique;

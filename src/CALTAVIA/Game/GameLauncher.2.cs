@@ -9,7 +9,6 @@ using System.Linq;
 using CALTAVIA.Generated;
 using CALTAVIA.Unity;
 using ICSharpCode.SharpZipLib.Zip;
-using CALTAVIA.CGCG;
 
 
 namespace CALTAVIA.Game
