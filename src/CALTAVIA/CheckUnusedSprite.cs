@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Reflection;
 using UnityEngine.Rendering;
-using UnityEngine.U2D;
 
 namespace CALTAVIA
 {

@@ -3,7 +3,6 @@ using LitJson;
 using System;
 using System.Collections.Generic;
 using UnityEngine.Rendering;
-using UnityEngine.U2D;
 
 namespace CALTAVIA
 {

@@ -10,7 +10,6 @@ using GOctetsList = System.Collections.Generic.List<LANRAREL.Common.Octets>;
 using GOctetsStream = LANRAREL.Common.OctetsStream;
 using GSGoods = LANRAREL.Realm.GSGoods;
 using System.Collections.Generic;
-using UnityEngine.UI;
 using LANRAREL.Realm;
 using LuaInterface;
 

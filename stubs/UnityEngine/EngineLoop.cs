@@ -2,7 +2,8 @@
 //
 // EngineLoop is what the player (player/) and the tests call in place of the engine:
 //   EngineLoop.RunFrame()     runs one frame: Time advances by FrameTime, then Start (once) of each
-//                             live MonoBehaviour, Update, due Invoke calls, coroutines, LateUpdate,
+//                             live MonoBehaviour, Update, the engine's own components (animation
+//                             players), due Invoke calls, coroutines, LateUpdate,
 //                             and finally the pending Destroy calls.
 //   EngineLoop.RunFrames(n)   runs n frames.
 //   EngineLoop.Reset()        destroys every object of the scene (a fresh start, e.g. between tests).
@@ -60,6 +61,11 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in Live())
 				if (b.started && b.isActiveAndEnabled)
 					Call(b, "Update", null);
+			foreach (GameObject go in objects.ToArray())
+				if (go && go.activeInHierarchy)
+					foreach (Component c in go.components.ToArray())
+						if (c is Behaviour && !(c is MonoBehaviour) && ((Behaviour)c).isActiveAndEnabled)
+							((Behaviour)c).EngineUpdate();
 			foreach (MonoBehaviour b in Live())
 				RunInvokes(b);
 			foreach (MonoBehaviour b in Live())

@@ -290,6 +290,9 @@ namespace UnityEngine
 			}
 		}
 		public bool isActiveAndEnabled { get { return m_Enabled && m_GameObject != null && m_GameObject.activeInHierarchy; } }
+
+		// What the engine itself does for this behaviour each frame (animation players advance).
+		internal virtual void EngineUpdate() {}
 	}
 
 	public partial class MonoBehaviour : Behaviour

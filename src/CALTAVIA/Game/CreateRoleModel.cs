@@ -2,7 +2,6 @@ using UnityEngine;
 using Client;
 using Client.Character;
 using Client.Behaviour;
-using UnityEngine.UI;
 using Object = UnityEngine.Object;
 using UnityStandardAssets.ImageEffects;
 using Unique;

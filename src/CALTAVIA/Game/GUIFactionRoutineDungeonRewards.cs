@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Text;
 using CALTAVIA.Unity;
 using UnityEngine;
-using UnityEngine.Assertions;
 using Debug = UnityEngine.Debug;
 
 namespace CALTAVIA.Game

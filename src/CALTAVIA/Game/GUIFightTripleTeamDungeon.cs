@@ -1,7 +1,6 @@
 using UnityEngine;
 using CALTAVIA.Fight;
 using Client;
-using UnityEngine.Assertions;
 using Client.Character;
 using CALTAVIA.Unity;
 using Client.Skill;

@@ -1,0 +1,294 @@
+// Stands in for the Unity engine: animation data and players. Curves evaluate for real; Animation and
+// Animator keep their clips and state and advance their time; no pose is applied to a model.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
+
+	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+
+	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
+
+	public enum AnimationCullingType { AlwaysAnimate, BasedOnRenderers }
+
+	public partial struct Keyframe
+	{
+		public Keyframe(float time, float value) : this(time, value, 0f, 0f) {}
+		public Keyframe(float time, float value, float inTangent, float outTangent)
+		{
+			this.time = time;
+			this.value = value;
+			this.inTangent = inTangent;
+			this.outTangent = outTangent;
+		}
+
+		public float time { get; set; }
+		public float value { get; set; }
+		public float inTangent { get; set; }
+		public float outTangent { get; set; }
+	}
+
+	public partial class AnimationCurve
+	{
+		List<Keyframe> keyList = new List<Keyframe>();
+
+		public AnimationCurve() {}
+		public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
+
+		public Keyframe[] keys
+		{
+			get { return keyList.ToArray(); }
+			set { keyList = new List<Keyframe>(value ?? new Keyframe[0]); keyList.Sort((a, b) => a.time.CompareTo(b.time)); }
+		}
+		public int length { get { return keyList.Count; } }
+		public Keyframe this[int index] { get { return keyList[index]; } }
+		public WrapMode preWrapMode { get; set; }
+		public WrapMode postWrapMode { get; set; }
+
+		public int AddKey(float time, float value) { return AddKey(new Keyframe(time, value)); }
+		public int AddKey(Keyframe key)
+		{
+			int i = keyList.FindIndex(k => k.time >= key.time);
+			if (i >= 0 && keyList[i].time == key.time)
+				return -1;
+			if (i < 0)
+				i = keyList.Count;
+			keyList.Insert(i, key);
+			return i;
+		}
+
+		// Hermite interpolation between the keys around time, clamped at both ends.
+		public float Evaluate(float time)
+		{
+			if (keyList.Count == 0)
+				return 0f;
+			if (time <= keyList[0].time)
+				return keyList[0].value;
+			Keyframe last = keyList[keyList.Count - 1];
+			if (time >= last.time)
+				return last.value;
+			int i = 1;
+			while (keyList[i].time < time)
+				i++;
+			Keyframe a = keyList[i - 1], b = keyList[i];
+			float dt = b.time - a.time;
+			float t = (time - a.time) / dt;
+			float t2 = t * t, t3 = t2 * t;
+			return (2f * t3 - 3f * t2 + 1f) * a.value + (t3 - 2f * t2 + t) * a.outTangent * dt + (-2f * t3 + 3f * t2) * b.value + (t3 - t2) * b.inTangent * dt;
+		}
+
+		public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
+		{
+			float tangent = timeEnd == timeStart ? 0f : (valueEnd - valueStart) / (timeEnd - timeStart);
+			return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, tangent), new Keyframe(timeEnd, valueEnd, tangent, 0f));
+		}
+		public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
+		{
+			return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, 0f), new Keyframe(timeEnd, valueEnd, 0f, 0f));
+		}
+	}
+
+	public enum AnimationEventSendMessageOptions { RequireReceiver, DontRequireReceiver }
+
+	public sealed partial class AnimationEvent
+	{
+		public string functionName { get; set; } = "";
+		public float time { get; set; }
+		public float floatParameter { get; set; }
+		public int intParameter { get; set; }
+		public string stringParameter { get; set; } = "";
+		public Object objectReferenceParameter { get; set; }
+		public SendMessageOptions messageOptions { get; set; }
+	}
+
+	public partial class Motion : Object {}
+
+	public sealed partial class AnimationClip : Motion
+	{
+		readonly List<AnimationEvent> eventList = new List<AnimationEvent>();
+
+		public float length { get; set; }
+		public float frameRate { get; set; } = 60f;
+		public WrapMode wrapMode { get; set; }
+		public bool legacy { get; set; } = true;
+		public AnimationEvent[] events { get { return eventList.ToArray(); } set { eventList.Clear(); eventList.AddRange(value); } }
+
+		public void AddEvent(AnimationEvent evt) { eventList.Add(evt); }
+		public void SampleAnimation(GameObject go, float time) {}
+	}
+
+	public partial class AnimationState
+	{
+		internal AnimationState(AnimationClip clip, string name)
+		{
+			this.clip = clip;
+			this.name = name;
+		}
+
+		public AnimationClip clip { get; private set; }
+		public string name { get; set; }
+		public bool enabled { get; set; }
+		public float time { get; set; }
+		public float speed { get; set; } = 1f;
+		public float weight { get; set; }
+		public int layer { get; set; }
+		public WrapMode wrapMode { get; set; }
+		public float length { get { return clip == null ? 0f : clip.length; } }
+		public float normalizedTime { get { return length == 0f ? 0f : time / length; } set { time = value * length; } }
+	}
+
+	// Legacy animation player: plays its clips by name, advancing their time each frame.
+	public partial class Animation : Behaviour, IEnumerable
+	{
+		readonly List<AnimationState> states = new List<AnimationState>();
+
+		public AnimationClip clip { get; set; }
+		public bool playAutomatically { get; set; } = true;
+		public WrapMode wrapMode { get; set; }
+		public AnimationCullingType cullingType { get; set; }
+		public bool isPlaying { get { return states.Exists(s => s.enabled); } }
+		public int GetClipCount() { return states.Count; }
+
+		public AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
+
+		public void AddClip(AnimationClip clip, string newName)
+		{
+			RemoveClip(newName);
+			states.Add(new AnimationState(clip, newName));
+		}
+		public void RemoveClip(string clipName) { states.RemoveAll(s => s.name == clipName); }
+		public AnimationClip GetClip(string name) { AnimationState s = this[name]; return s == null ? null : s.clip; }
+
+		public bool Play() { return clip != null && Play(clip.name); }
+		public bool Play(PlayMode mode) { return Play(); }
+		public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
+		public bool Play(string animation, PlayMode mode)
+		{
+			AnimationState s = this[animation];
+			if (s == null)
+				return false;
+			foreach (AnimationState o in states)
+				if (o != s && (mode == PlayMode.StopAll || o.layer == s.layer))
+					o.enabled = false;
+			s.enabled = true;
+			s.time = 0f;
+			s.weight = 1f;
+			return true;
+		}
+		public void CrossFade(string animation) { Play(animation); }
+		public void CrossFade(string animation, float fadeLength) { Play(animation); }
+		public void CrossFade(string animation, float fadeLength, PlayMode mode) { Play(animation, mode); }
+		public AnimationState PlayQueued(string animation) { Play(animation); return this[animation]; }
+		public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.enabled; }
+		public void Stop()
+		{
+			foreach (AnimationState s in states)
+			{
+				s.enabled = false;
+				s.time = 0f;
+			}
+		}
+		public void Stop(string name)
+		{
+			AnimationState s = this[name];
+			if (s != null)
+			{
+				s.enabled = false;
+				s.time = 0f;
+			}
+		}
+		public void Sample() {}
+		public void Rewind()
+		{
+			foreach (AnimationState s in states)
+				s.time = 0f;
+		}
+
+		internal override void EngineUpdate()
+		{
+			foreach (AnimationState s in states)
+			{
+				if (!s.enabled)
+					continue;
+				s.time += Time.deltaTime * s.speed;
+				WrapMode w = s.wrapMode != WrapMode.Default ? s.wrapMode : wrapMode;
+				if (s.time >= s.length && w != WrapMode.Loop && w != WrapMode.PingPong && w != WrapMode.ClampForever)
+					s.enabled = false;
+			}
+		}
+
+		public IEnumerator GetEnumerator() { return states.ToArray().GetEnumerator(); }
+	}
+
+	public partial class RuntimeAnimatorController : Object
+	{
+		public AnimationClip[] animationClips { get; set; } = new AnimationClip[0];
+	}
+
+	public partial struct AnimatorStateInfo
+	{
+		internal int hash;
+		internal float time;
+		internal float duration;
+
+		public int fullPathHash { get { return hash; } }
+		public int shortNameHash { get { return hash; } }
+		public float normalizedTime { get { return duration > 0f ? time / duration : 0f; } }
+		public float length { get { return duration; } }
+		public bool IsName(string name) { return Animator.StringToHash(name) == hash; }
+	}
+
+	// Animator: keeps its parameters and the state it was told to play, whose time advances with the frames.
+	public partial class Animator : Behaviour
+	{
+		readonly Dictionary<int, object> parameters = new Dictionary<int, object>();
+		AnimatorStateInfo current;
+
+		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+		public float speed { get; set; } = 1f;
+		public bool applyRootMotion { get; set; }
+		public AnimatorCullingMode cullingMode { get; set; }
+
+		public static int StringToHash(string name)
+		{
+			unchecked
+			{
+				int h = (int)2166136261;
+				foreach (char c in name)
+					h = (h ^ c) * 16777619;
+				return h;
+			}
+		}
+
+		public void Play(string stateName) { Play(StringToHash(stateName), -1, 0f); }
+		public void Play(string stateName, int layer) { Play(StringToHash(stateName), layer, 0f); }
+		public void Play(string stateName, int layer, float normalizedTime) { Play(StringToHash(stateName), layer, normalizedTime); }
+		public void Play(int stateNameHash, int layer, float normalizedTime)
+		{
+			current.hash = stateNameHash;
+			current.time = Mathf.Max(normalizedTime, 0f) * current.duration;
+		}
+		public void CrossFade(string stateName, float transitionDuration) { Play(stateName); }
+		public void CrossFade(int stateNameHash, float transitionDuration) { Play(stateNameHash, -1, 0f); }
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return current; }
+
+		public void SetBool(string name, bool value) { parameters[StringToHash(name)] = value; }
+		public void SetBool(int id, bool value) { parameters[id] = value; }
+		public bool GetBool(string name) { object v; return parameters.TryGetValue(StringToHash(name), out v) && (bool)v; }
+		public void SetFloat(string name, float value) { parameters[StringToHash(name)] = value; }
+		public void SetFloat(int id, float value) { parameters[id] = value; }
+		public float GetFloat(string name) { object v; return parameters.TryGetValue(StringToHash(name), out v) ? (float)v : 0f; }
+		public void SetInteger(string name, int value) { parameters[StringToHash(name)] = value; }
+		public int GetInteger(string name) { object v; return parameters.TryGetValue(StringToHash(name), out v) ? (int)v : 0; }
+		public void SetTrigger(string name) { parameters[StringToHash(name)] = true; }
+		public void SetTrigger(int id) { parameters[id] = true; }
+		public void ResetTrigger(string name) { parameters.Remove(StringToHash(name)); }
+
+		internal override void EngineUpdate() { current.time += Time.deltaTime * speed; }
+	}
+
+	public enum AnimatorCullingMode { AlwaysAnimate = 0, CullUpdateTransforms = 1, CullCompletely = 2 }
+}

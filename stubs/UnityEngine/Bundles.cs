@@ -1,0 +1,202 @@
+// Stands in for the Unity engine: asset bundles, the download cache and WWW. A bundle is a file of
+// the data folder; assets asked of it come as Resources does them (blank placeholders when missing).
+// WWW reads local files (file:// or a path); it has no network transport.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+	public partial class AssetBundleRequest : AsyncOperation
+	{
+		internal Object m_Asset;
+		public Object asset { get { return m_Asset; } }
+		public Object[] allAssets { get { return m_Asset == null ? new Object[0] : new Object[] { m_Asset }; } }
+	}
+
+	public partial class AssetBundleCreateRequest : AsyncOperation
+	{
+		internal AssetBundle m_Bundle;
+		public AssetBundle assetBundle { get { return m_Bundle; } }
+	}
+
+	public partial class AssetBundle : Object
+	{
+		static readonly List<AssetBundle> open = new List<AssetBundle>();
+		readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
+		string root;
+
+		public Object mainAsset { get { return LoadAsset(name); } }
+
+		public static AssetBundle LoadFromFile(string path)
+		{
+			if (!File.Exists(path))
+			{
+				Debug.LogError("Unable to open archive file: " + path);
+				return null;
+			}
+			return Open(path);
+		}
+
+		public static AssetBundle LoadFromMemory(byte[] binary) { return Open(null); }
+
+		public static AssetBundleCreateRequest LoadFromFileAsync(string path)
+		{
+			AssetBundleCreateRequest r = new AssetBundleCreateRequest();
+			r.m_Bundle = LoadFromFile(path);
+			r.Finish();
+			return r;
+		}
+
+		static AssetBundle Open(string path)
+		{
+			AssetBundle b = new AssetBundle();
+			b.name = path == null ? "" : Path.GetFileNameWithoutExtension(path);
+			b.root = path == null ? null : Path.Combine(Path.GetDirectoryName(path), b.name);
+			open.Add(b);
+			return b;
+		}
+
+		public static AssetBundle[] GetAllLoadedAssetBundles()
+		{
+			open.RemoveAll(b => !b);
+			return open.ToArray();
+		}
+
+		public bool Contains(string name) { return loaded.ContainsKey(name); }
+		public string[] GetAllAssetNames() { return new List<string>(loaded.Keys).ToArray(); }
+
+		public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
+		public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name, typeof(T)) as T; }
+		public Object LoadAsset(string name, Type type)
+		{
+			Object o;
+			if (loaded.TryGetValue(name, out o) && o && type.IsInstanceOfType(o))
+				return o;
+			o = root != null ? Assets.Read(root, name, type) : Assets.Blank(Path.GetFileNameWithoutExtension(name), type);
+			if (o != null)
+				loaded[name] = o;
+			return o;
+		}
+		public AssetBundleRequest LoadAssetAsync(string name) { return LoadAssetAsync(name, typeof(Object)); }
+		public AssetBundleRequest LoadAssetAsync<T>(string name) { return LoadAssetAsync(name, typeof(T)); }
+		public AssetBundleRequest LoadAssetAsync(string name, Type type)
+		{
+			AssetBundleRequest r = new AssetBundleRequest();
+			r.m_Asset = LoadAsset(name, type);
+			r.Finish();
+			return r;
+		}
+		public Object[] LoadAllAssets() { return new List<Object>(loaded.Values).ToArray(); }
+
+		public void Unload(bool unloadAllLoadedObjects)
+		{
+			if (unloadAllLoadedObjects)
+				foreach (Object o in loaded.Values)
+					if (o && !(o is GameObject))
+						o.destroyed = true;
+			loaded.Clear();
+			open.Remove(this);
+			destroyed = true;
+		}
+	}
+
+	// The download cache: bundles kept under the temporary cache folder.
+	public static partial class Caching
+	{
+		public static bool enabled { get; set; } = true;
+		public static bool ready { get { return true; } }
+		public static bool compressionEnabled { get; set; } = true;
+		public static int expirationDelay { get; set; } = 12960000;
+		public static long maximumAvailableDiskSpace { get; set; } = long.MaxValue;
+		static string Folder { get { return Path.Combine(Application.temporaryCachePath, "bundles"); } }
+		public static long spaceOccupied
+		{
+			get
+			{
+				long n = 0;
+				if (Directory.Exists(Folder))
+					foreach (string f in Directory.GetFiles(Folder, "*", SearchOption.AllDirectories))
+						n += new FileInfo(f).Length;
+				return n;
+			}
+		}
+		public static long spaceFree { get { return Math.Max(0L, maximumAvailableDiskSpace - spaceOccupied); } }
+		public static bool CleanCache()
+		{
+			if (Directory.Exists(Folder))
+				Directory.Delete(Folder, true);
+			return true;
+		}
+	}
+
+	public sealed partial class WWWForm
+	{
+		readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
+
+		public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
+		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
+		public byte[] data
+		{
+			get
+			{
+				List<string> parts = fields.ConvertAll(kv => Uri.EscapeDataString(kv.Key) + "=" + Uri.EscapeDataString(kv.Value));
+				return System.Text.Encoding.UTF8.GetBytes(string.Join("&", parts.ToArray()));
+			}
+		}
+	}
+
+	// Reads a local file (file:// URL or a path) at once; any other URL ends with an error.
+	public partial class WWW : CustomYieldInstruction, IDisposable
+	{
+		byte[] m_Bytes;
+		string m_Error;
+		AssetBundle m_Bundle;
+
+		public WWW(string url) : this(url, (byte[])null) {}
+		public WWW(string url, WWWForm form) : this(url, form == null ? null : form.data) {}
+		public WWW(string url, byte[] postData)
+		{
+			this.url = url;
+			string path = url.StartsWith("file://") ? new Uri(url).LocalPath : url;
+			if (url.Contains("://") && !url.StartsWith("file://"))
+				m_Error = "Cannot connect to destination host";
+			else if (!File.Exists(path))
+				m_Error = "Couldn't open file " + path;
+			else
+				m_Bytes = File.ReadAllBytes(path);
+			localPath = m_Error == null ? path : null;
+		}
+
+		string localPath;
+
+		public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
+		public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) { return new WWW(url); }
+		public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
+		public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s); }
+
+		public string url { get; private set; }
+		public bool isDone { get { return true; } }
+		public float progress { get { return 1f; } }
+		public string error { get { return m_Error; } }
+		public byte[] bytes { get { return m_Bytes ?? new byte[0]; } }
+		public int bytesDownloaded { get { return bytes.Length; } }
+		public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
+		public ThreadPriority threadPriority { get; set; }
+		public Dictionary<string, string> responseHeaders { get { return new Dictionary<string, string>(); } }
+		public Texture2D texture { get { return new Texture2D(2, 2); } }
+		public AssetBundle assetBundle
+		{
+			get
+			{
+				if (m_Bundle == null && localPath != null)
+					m_Bundle = AssetBundle.LoadFromFile(localPath);
+				return m_Bundle;
+			}
+		}
+		public override bool keepWaiting { get { return false; } }
+
+		public void Dispose() {}
+	}
+}

@@ -1,0 +1,200 @@
+// Stands in for the Unity engine: the device and its settings (Screen, Input, SystemInfo, quality and
+// render settings). The player runs headless: a fixed-size screen, no keys, mouse buttons or touches.
+using System;
+
+namespace UnityEngine
+{
+	public partial struct Resolution
+	{
+		public int width { get; set; }
+		public int height { get; set; }
+		public int refreshRate { get; set; }
+	}
+
+	public static partial class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+		public const int SystemSetting = -2;
+	}
+
+	public static partial class Screen
+	{
+		static int m_Width = 1280, m_Height = 720;
+
+		public static int width { get { return m_Width; } }
+		public static int height { get { return m_Height; } }
+		public static float dpi { get { return 96f; } }
+		public static bool fullScreen { get; set; }
+		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
+		public static Resolution currentResolution { get { return new Resolution { width = m_Width, height = m_Height, refreshRate = 60 }; } }
+
+		public static void SetResolution(int width, int height, bool fullscreen)
+		{
+			m_Width = width;
+			m_Height = height;
+			fullScreen = fullscreen;
+		}
+	}
+
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+
+	public partial struct Touch
+	{
+		public int fingerId { get; set; }
+		public Vector2 position { get; set; }
+		public Vector2 deltaPosition { get; set; }
+		public TouchPhase phase { get; set; }
+		public int tapCount { get; set; }
+	}
+
+	public enum KeyCode
+	{
+		None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
+		Alpha0 = 48, Alpha1 = 49, Alpha2 = 50, Alpha3 = 51, Alpha4 = 52, Alpha5 = 53, Alpha6 = 54, Alpha7 = 55, Alpha8 = 56, Alpha9 = 57,
+		A = 97, B = 98, C = 99, D = 100, E = 101, F = 102, G = 103, H = 104, I = 105, J = 106, K = 107, L = 108, M = 109,
+		N = 110, O = 111, P = 112, Q = 113, R = 114, S = 115, T = 116, U = 117, V = 118, W = 119, X = 120, Y = 121, Z = 122,
+		Delete = 127,
+		Keypad0 = 256, Keypad1 = 257, Keypad2 = 258, Keypad3 = 259, Keypad4 = 260, Keypad5 = 261, Keypad6 = 262, Keypad7 = 263, Keypad8 = 264, Keypad9 = 265,
+		KeypadEnter = 271,
+		UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
+		F1 = 282, F2 = 283, F3 = 284, F4 = 285, F5 = 286, F6 = 287, F7 = 288, F8 = 289, F9 = 290, F10 = 291, F11 = 292, F12 = 293,
+		RightShift = 303, LeftShift = 304, RightControl = 305, LeftControl = 306, RightAlt = 307, LeftAlt = 308,
+		Mouse0 = 323, Mouse1 = 324, Mouse2 = 325,
+		JoystickButton0 = 330, JoystickButton1 = 331, JoystickButton2 = 332, JoystickButton3 = 333, JoystickButton4 = 334, JoystickButton5 = 335
+	}
+
+	public static partial class Input
+	{
+		public static Vector3 mousePosition { get { return Vector3.zero; } }
+		public static int touchCount { get { return 0; } }
+		public static bool anyKeyDown { get { return false; } }
+		public static string inputString { get { return ""; } }
+
+		public static bool GetKey(KeyCode key) { return false; }
+		public static bool GetKey(string name) { return false; }
+		public static bool GetKeyDown(KeyCode key) { return false; }
+		public static bool GetKeyDown(string name) { return false; }
+		public static bool GetKeyUp(KeyCode key) { return false; }
+		public static bool GetKeyUp(string name) { return false; }
+		public static bool GetButton(string buttonName) { return false; }
+		public static bool GetMouseButton(int button) { return false; }
+		public static bool GetMouseButtonDown(int button) { return false; }
+		public static bool GetMouseButtonUp(int button) { return false; }
+		public static float GetAxis(string axisName) { return 0f; }
+		public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
+	}
+
+	public enum DeviceType { Unknown, Handheld, Console, Desktop }
+
+	public enum GraphicsDeviceType { OpenGL2 = 0, Direct3D9 = 1, Direct3D11 = 2, Null = 4, OpenGLES2 = 8, OpenGLES3 = 11, Metal = 16, OpenGLCore = 17, Vulkan = 21 }
+
+	public enum NPOTSupport { None, Restricted, Full }
+
+	public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, ARGBHalf = 2, RGB565 = 4, ARGB4444 = 5, Default = 7 }
+
+	// The machine the player runs on, with no graphics device.
+	public static partial class SystemInfo
+	{
+		public static string deviceModel { get { return Environment.MachineName; } }
+		public static string deviceName { get { return Environment.MachineName; } }
+		public static DeviceType deviceType { get { return DeviceType.Desktop; } }
+		public static string deviceUniqueIdentifier { get { return Environment.MachineName + "-" + Environment.UserName; } }
+		public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
+		public static int processorCount { get { return Environment.ProcessorCount; } }
+		public static string processorType { get { return System.Runtime.InteropServices.RuntimeInformation.ProcessArchitecture.ToString(); } }
+		public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); } }
+		public static string graphicsDeviceName { get { return "Null Device"; } }
+		public static string graphicsDeviceVendor { get { return ""; } }
+		public static int graphicsDeviceVendorID { get { return 0; } }
+		public static int graphicsDeviceID { get { return 0; } }
+		public static string graphicsDeviceVersion { get { return "NULL 1.0"; } }
+		public static GraphicsDeviceType graphicsDeviceType { get { return GraphicsDeviceType.Null; } }
+		public static int graphicsMemorySize { get { return 0; } }
+		public static bool graphicsMultiThreaded { get { return false; } }
+		public static int graphicsShaderLevel { get { return 0; } }
+		public static int maxTextureSize { get { return 4096; } }
+		public static NPOTSupport npotSupport { get { return NPOTSupport.Full; } }
+		public static int supportedRenderTargetCount { get { return 0; } }
+		public static bool supportsAccelerometer { get { return false; } }
+		public static bool supportsComputeShaders { get { return false; } }
+		public static bool supportsGyroscope { get { return false; } }
+		public static bool supportsImageEffects { get { return false; } }
+		public static bool supportsInstancing { get { return false; } }
+		public static bool supportsLocationService { get { return false; } }
+		public static bool supportsRenderTextures { get { return false; } }
+		public static bool supportsRenderToCubemap { get { return false; } }
+		public static bool supportsShadows { get { return false; } }
+		public static bool supportsSparseTextures { get { return false; } }
+		public static bool supportsStencil { get { return false; } }
+		public static bool supportsVibration { get { return false; } }
+		public static bool SupportsRenderTextureFormat(RenderTextureFormat format) { return false; }
+	}
+
+	public static partial class QualitySettings
+	{
+		static int level = 2;
+
+		public static int masterTextureLimit { get; set; }
+		public static int antiAliasing { get; set; }
+		public static int pixelLightCount { get; set; } = 4;
+
+		public static int GetQualityLevel() { return level; }
+		public static void SetQualityLevel(int index) { level = index; }
+		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
+	}
+
+	public enum FogMode { Linear = 1, Exponential = 2, ExponentialSquared = 3 }
+
+	public static partial class RenderSettings
+	{
+		public static bool fog { get; set; }
+		public static FogMode fogMode { get; set; } = FogMode.ExponentialSquared;
+		public static Color fogColor { get; set; } = Color.gray;
+		public static float fogDensity { get; set; } = 0.01f;
+		public static float fogStartDistance { get; set; }
+		public static float fogEndDistance { get; set; } = 300f;
+		public static Rendering.AmbientMode ambientMode { get; set; }
+		public static Color ambientLight { get; set; } = Color.black;
+		public static Color ambientSkyColor { get; set; } = Color.black;
+		public static Color ambientEquatorColor { get; set; } = Color.black;
+		public static Color ambientGroundColor { get; set; } = Color.black;
+		public static float flareFadeSpeed { get; set; } = 3f;
+		public static float flareStrength { get; set; } = 1f;
+		public static float haloStrength { get; set; } = 0.5f;
+		public static Material skybox { get; set; }
+	}
+
+	public static partial class Handheld
+	{
+		public static void Vibrate() {}
+	}
+
+	public static partial class TouchScreenKeyboard
+	{
+		public static bool hideInput { get; set; }
+	}
+}
+
+namespace UnityEngine.Rendering
+{
+	public enum AmbientMode { Skybox = 0, Trilight = 1, Flat = 3, Custom = 4 }
+
+	public enum BlendMode { Zero = 0, One = 1, DstColor = 2, SrcColor = 3, OneMinusDstColor = 4, SrcAlpha = 5, OneMinusSrcColor = 6, DstAlpha = 7, OneMinusDstAlpha = 8, SrcAlphaSaturate = 9, OneMinusSrcAlpha = 10 }
+
+	public enum CullMode { Off = 0, Front = 1, Back = 2 }
+}
+
+namespace UnityEngine.Serialization
+{
+	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+	public class FormerlySerializedAsAttribute : Attribute
+	{
+		public FormerlySerializedAsAttribute(string oldName) { this.oldName = oldName; }
+		public string oldName { get; private set; }
+	}
+}
+
+namespace UnityEngine.Events
+{
+	public delegate void UnityAction();
+}

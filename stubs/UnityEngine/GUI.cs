@@ -1,0 +1,139 @@
+// Stands in for the Unity engine: the immediate-mode GUI (debug panels). The headless player never
+// draws and no input reaches a control, so a button is not pressed and a field returns what it shows.
+using System;
+
+namespace UnityEngine
+{
+	public enum EventType { MouseDown = 0, MouseUp = 1, MouseMove = 2, MouseDrag = 3, KeyDown = 4, KeyUp = 5, ScrollWheel = 6, Repaint = 7, Layout = 8, Used = 12 }
+
+	public sealed partial class Event
+	{
+		// Set only while the engine hands an event to OnGUI, which the headless player never does.
+		public static Event current { get; set; }
+
+		public EventType type { get; set; }
+		public Vector2 mousePosition { get; set; }
+		public KeyCode keyCode { get; set; }
+		public void Use() { type = EventType.Used; }
+	}
+
+	public partial class GUIStyleState
+	{
+		public Color textColor { get; set; } = Color.black;
+		public Texture2D background { get; set; }
+	}
+
+	public partial class GUIStyle
+	{
+		public GUIStyle() {}
+		public GUIStyle(GUIStyle other)
+		{
+			fontSize = other.fontSize;
+			wordWrap = other.wordWrap;
+			richText = other.richText;
+			alignment = other.alignment;
+			normal = new GUIStyleState { textColor = other.normal.textColor, background = other.normal.background };
+		}
+
+		public static implicit operator GUIStyle(string str) { return new GUIStyle { name = str }; }
+
+		public string name { get; set; } = "";
+		public int fontSize { get; set; }
+		public bool wordWrap { get; set; }
+		public bool richText { get; set; }
+		public TextAnchor alignment { get; set; }
+		public GUIStyleState normal { get; set; } = new GUIStyleState();
+	}
+
+	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+
+	public sealed partial class GUISkin : ScriptableObject
+	{
+		public GUIStyle box { get; set; } = new GUIStyle { name = "box" };
+		public GUIStyle button { get; set; } = new GUIStyle { name = "button" };
+		public GUIStyle toggle { get; set; } = new GUIStyle { name = "toggle" };
+		public GUIStyle label { get; set; } = new GUIStyle { name = "label" };
+		public GUIStyle textField { get; set; } = new GUIStyle { name = "textfield" };
+		public GUIStyle textArea { get; set; } = new GUIStyle { name = "textarea" };
+		public GUIStyle verticalScrollbar { get; set; } = new GUIStyle { name = "verticalscrollbar" };
+		public GUIStyle verticalScrollbarThumb { get; set; } = new GUIStyle { name = "verticalscrollbarthumb" };
+		public GUIStyle horizontalScrollbar { get; set; } = new GUIStyle { name = "horizontalscrollbar" };
+		public GUIStyle horizontalScrollbarThumb { get; set; } = new GUIStyle { name = "horizontalscrollbarthumb" };
+	}
+
+	public partial class GUIContent
+	{
+		public GUIContent() {}
+		public GUIContent(string text) { this.text = text; }
+		public string text { get; set; } = "";
+	}
+
+	public static partial class GUI
+	{
+		static GUISkin m_Skin;
+
+		public static Color color { get; set; } = Color.white;
+		public static Color backgroundColor { get; set; } = Color.white;
+		public static bool enabled { get; set; } = true;
+		public static GUISkin skin
+		{
+			get { return m_Skin ?? (m_Skin = ScriptableObject.CreateInstance<GUISkin>()); }
+			set { m_Skin = value; }
+		}
+
+		public static void Box(Rect position, string text) {}
+		public static void Label(Rect position, string text) {}
+		public static bool Button(Rect position, string text) { return false; }
+	}
+
+	public sealed partial class GUILayoutOption
+	{
+		internal readonly float value;
+		internal GUILayoutOption(float value) { this.value = value; }
+	}
+
+	public partial class GUILayout
+	{
+		public static GUILayoutOption Width(float width) { return new GUILayoutOption(width); }
+		public static GUILayoutOption Height(float height) { return new GUILayoutOption(height); }
+		public static GUILayoutOption ExpandWidth(bool expand) { return new GUILayoutOption(expand ? 1f : 0f); }
+
+		public static void Label(string text, params GUILayoutOption[] options) {}
+		public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) {}
+		public static void Box(string text, params GUILayoutOption[] options) {}
+		public static bool Button(string text, params GUILayoutOption[] options) { return false; }
+		public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) { return false; }
+		public static bool Toggle(bool value, string text, params GUILayoutOption[] options) { return value; }
+		public static bool Toggle(bool value, string text, GUIStyle style, params GUILayoutOption[] options) { return value; }
+		public static string TextField(string text, params GUILayoutOption[] options) { return text; }
+		public static string TextField(string text, GUIStyle style, params GUILayoutOption[] options) { return text; }
+		public static string TextArea(string text, params GUILayoutOption[] options) { return text; }
+		public static string TextArea(string text, GUIStyle style, params GUILayoutOption[] options) { return text; }
+		public static int SelectionGrid(int selected, string[] texts, int xCount, params GUILayoutOption[] options) { return selected; }
+		public static void Space(float pixels) {}
+		public static void FlexibleSpace() {}
+		public static void BeginHorizontal(params GUILayoutOption[] options) {}
+		public static void BeginHorizontal(GUIStyle style, params GUILayoutOption[] options) {}
+		public static void EndHorizontal() {}
+		public static void BeginVertical(params GUILayoutOption[] options) {}
+		public static void BeginVertical(GUIStyle style, params GUILayoutOption[] options) {}
+		public static void EndVertical() {}
+		public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options) { return scrollPosition; }
+		public static Vector2 BeginScrollView(Vector2 scrollPosition, GUIStyle style) { return scrollPosition; }
+		public static void EndScrollView() {}
+
+		public class HorizontalScope : IDisposable
+		{
+			public HorizontalScope(params GUILayoutOption[] options) {}
+			public HorizontalScope(GUIStyle style, params GUILayoutOption[] options) {}
+			public void Dispose() {}
+		}
+
+		public class VerticalScope : IDisposable
+		{
+			public VerticalScope(params GUILayoutOption[] options) {}
+			public VerticalScope(GUIStyle style, params GUILayoutOption[] options) {}
+			public void Dispose() {}
+		}
+	}
+}
