@@ -20,6 +20,7 @@ namespace UnityEngine
 		public void CallStatic(string methodName, params object[] args) { throw new AndroidJavaException("No Java runtime on this platform"); }
 		public T CallStatic<T>(string methodName, params object[] args) { throw new AndroidJavaException("No Java runtime on this platform"); }
 		public T GetStatic<T>(string fieldName) { throw new AndroidJavaException("No Java runtime on this platform"); }
+		public IntPtr GetRawObject() { return IntPtr.Zero; }
 		public void Dispose() {}
 	}
 

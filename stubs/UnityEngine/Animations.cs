@@ -60,6 +60,12 @@ namespace UnityEngine
 			return i;
 		}
 
+		public int MoveKey(int index, Keyframe key)
+		{
+			keyList.RemoveAt(index);
+			return AddKey(key);
+		}
+
 		// Hermite interpolation between the keys around time, clamped at both ends.
 		public float Evaluate(float time)
 		{
@@ -274,6 +280,8 @@ namespace UnityEngine
 		public void CrossFade(string stateName, float transitionDuration) { Play(stateName); }
 		public void CrossFade(int stateNameHash, float transitionDuration) { Play(stateNameHash, -1, 0f); }
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return current; }
+		// A state change is immediate here, so no transition is ever under way.
+		public bool IsInTransition(int layerIndex) { return false; }
 
 		public void SetBool(string name, bool value) { parameters[StringToHash(name)] = value; }
 		public void SetBool(int id, bool value) { parameters[id] = value; }

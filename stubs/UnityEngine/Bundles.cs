@@ -89,6 +89,16 @@ namespace UnityEngine
 			return r;
 		}
 		public Object[] LoadAllAssets() { return new List<Object>(loaded.Values).ToArray(); }
+		public T[] LoadAllAssets<T>() where T : Object
+		{
+			List<T> l = new List<T>();
+			foreach (Object o in loaded.Values)
+				if (o is T)
+					l.Add((T)o);
+			return l.ToArray();
+		}
+		public AssetBundleRequest LoadAssetWithSubAssetsAsync(string name) { return LoadAssetAsync(name, typeof(Object)); }
+		public AssetBundleRequest LoadAssetWithSubAssetsAsync(string name, Type type) { return LoadAssetAsync(name, type); }
 
 		public void Unload(bool unloadAllLoadedObjects)
 		{
@@ -137,6 +147,7 @@ namespace UnityEngine
 
 		public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
 		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
+		public void AddBinaryData(string fieldName, byte[] contents, string fileName) { AddField(fieldName, Convert.ToBase64String(contents)); }
 		public byte[] data
 		{
 			get

@@ -126,6 +126,7 @@ namespace UnityEngine
 		public static bool supportsShadows { get { return false; } }
 		public static bool supportsSparseTextures { get { return false; } }
 		public static bool supportsStencil { get { return false; } }
+		public static bool supports3DTextures { get { return false; } }
 		public static bool supportsVibration { get { return false; } }
 		public static bool SupportsRenderTextureFormat(RenderTextureFormat format) { return false; }
 	}
@@ -197,4 +198,26 @@ namespace UnityEngine.Serialization
 namespace UnityEngine.Events
 {
 	public delegate void UnityAction();
+}
+
+namespace UnityEngine
+{
+	public partial struct NetworkPlayer
+	{
+		public string ipAddress
+		{
+			get
+			{
+				foreach (System.Net.IPAddress a in System.Net.Dns.GetHostAddresses(System.Net.Dns.GetHostName()))
+					if (a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork && !System.Net.IPAddress.IsLoopback(a))
+						return a.ToString();
+				return "127.0.0.1";
+			}
+		}
+	}
+
+	public static partial class Network
+	{
+		public static NetworkPlayer player { get { return new NetworkPlayer(); } }
+	}
 }

@@ -47,7 +47,9 @@ namespace UnityEngine
 		public void Pause() { playing = false; }
 		public void Clear() {}
 		public void Clear(bool withChildren) {}
+		public float gravityModifier { get; set; }
 		public void Simulate(float t) {}
+		public void Simulate(float t, bool withChildren, bool restart) {}
 
 		List<ParticleSystem> ChildSystems()
 		{
@@ -60,6 +62,10 @@ namespace UnityEngine
 	public partial class ParticleSystemRenderer : Renderer
 	{
 		public ParticleSystemRenderMode renderMode { get; set; }
+		public float lengthScale { get; set; } = 2f;
+		public float velocityScale { get; set; }
+		public float cameraVelocityScale { get; set; }
+		public float maxParticleSize { get; set; } = 0.5f;
 		public Mesh mesh { get; set; }
 	}
 
@@ -126,6 +132,7 @@ namespace UnityEngine
 		public bool Create() { return true; }
 		public void Release() {}
 		public bool IsCreated() { return true; }
+		public void DiscardContents() {}
 		public static RenderTexture GetTemporary(int width, int height) { return new RenderTexture(width, height, 0); }
 		public static RenderTexture GetTemporary(int width, int height, int depthBuffer) { return new RenderTexture(width, height, depthBuffer); }
 		public static RenderTexture GetTemporary(int width, int height, int depthBuffer, RenderTextureFormat format) { return new RenderTexture(width, height, depthBuffer, format); }

@@ -42,13 +42,38 @@ namespace UnityEngine
 		public bool wordWrap { get; set; }
 		public bool richText { get; set; }
 		public TextAnchor alignment { get; set; }
+		public float fixedWidth { get; set; }
+		public float fixedHeight { get; set; }
+		public RectOffset margin { get; set; } = new RectOffset();
 		public GUIStyleState normal { get; set; } = new GUIStyleState();
 	}
 
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 
+	public partial class RectOffset
+	{
+		public RectOffset() {}
+		public RectOffset(int left, int right, int top, int bottom)
+		{
+			this.left = left;
+			this.right = right;
+			this.top = top;
+			this.bottom = bottom;
+		}
+
+		public int left { get; set; }
+		public int right { get; set; }
+		public int top { get; set; }
+		public int bottom { get; set; }
+		public int horizontal { get { return left + right; } }
+		public int vertical { get { return top + bottom; } }
+	}
+
+	public partial class Font : Object {}
+
 	public sealed partial class GUISkin : ScriptableObject
 	{
+		public Font font { get; set; }
 		public GUIStyle box { get; set; } = new GUIStyle { name = "box" };
 		public GUIStyle button { get; set; } = new GUIStyle { name = "button" };
 		public GUIStyle toggle { get; set; } = new GUIStyle { name = "toggle" };

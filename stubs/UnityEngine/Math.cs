@@ -703,3 +703,53 @@ namespace UnityEngine
 		}
 	}
 }
+
+namespace UnityEngine
+{
+	// Colours written as HTML: #RGB, #RRGGBB, #RRGGBBAA or a few names.
+	public static partial class ColorUtility
+	{
+		public static bool TryParseHtmlString(string htmlString, out Color color)
+		{
+			color = Color.black;
+			if (string.IsNullOrEmpty(htmlString))
+				return false;
+			switch (htmlString.ToLowerInvariant())
+			{
+				case "red": color = Color.red; return true;
+				case "green": color = Color.green; return true;
+				case "blue": color = Color.blue; return true;
+				case "white": color = Color.white; return true;
+				case "black": color = Color.black; return true;
+				case "yellow": color = Color.yellow; return true;
+				case "cyan": color = Color.cyan; return true;
+				case "magenta": color = Color.magenta; return true;
+				case "grey":
+				case "gray": color = Color.gray; return true;
+			}
+			if (htmlString[0] != '#')
+				return false;
+			string h = htmlString.Substring(1);
+			if (h.Length == 3 || h.Length == 4)
+			{
+				string e = "";
+				foreach (char c in h)
+					e += new string(c, 2);
+				h = e;
+			}
+			if (h.Length == 6)
+				h += "FF";
+			uint v;
+			if (h.Length != 8 || !uint.TryParse(h, System.Globalization.NumberStyles.HexNumber, null, out v))
+				return false;
+			color = new Color32((byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v);
+			return true;
+		}
+
+		public static string ToHtmlStringRGBA(Color color)
+		{
+			Color32 c = color;
+			return string.Format("{0:X2}{1:X2}{2:X2}{3:X2}", c.r, c.g, c.b, c.a);
+		}
+	}
+}

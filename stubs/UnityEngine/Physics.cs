@@ -44,6 +44,9 @@ namespace UnityEngine
 		public float radius { get; set; } = 0.5f;
 		public float height { get; set; } = 2f;
 		public bool isGrounded { get { return false; } }
+		public float skinWidth { get; set; } = 0.08f;
+		public float stepOffset { get; set; } = 0.3f;
+		public float slopeLimit { get; set; } = 45f;
 
 		// With nothing to collide with, the move goes all the way.
 		public CollisionFlags Move(Vector3 motion)
@@ -73,12 +76,22 @@ namespace UnityEngine
 	public partial class Collider2D : Behaviour
 	{
 		public bool isTrigger { get; set; }
+		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+		public bool OverlapPoint(Vector2 point) { return bounds.Contains(new Vector3(point.x, point.y, bounds.center.z)); }
 	}
 
 	public partial class BoxCollider2D : Collider2D
 	{
 		public Vector2 size { get; set; } = Vector2.one;
 		public Vector2 offset { get; set; }
+		public override Bounds bounds
+		{
+			get
+			{
+				Vector3 s = transform.lossyScale;
+				return new Bounds(transform.TransformPoint(offset), new Vector3(size.x * Math.Abs(s.x), size.y * Math.Abs(s.y), 0f));
+			}
+		}
 	}
 
 	public partial class PolygonCollider2D : Collider2D

@@ -35,6 +35,15 @@ namespace UnityEngine
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 		public int renderQueue { get; set; } = 2000;
+		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
+		public Vector2 mainTextureScale
+		{
+			get { return values.ContainsKey("_MainTex_ST") ? Get<Vector2>("_MainTex_ST") : Vector2.one; }
+			set { values["_MainTex_ST"] = value; }
+		}
+		public Vector2 GetTextureOffset(string name) { return Get<Vector2>(name + "_Offset"); }
+		public void SetTextureOffset(string name, Vector2 value) { values[name + "_Offset"] = value; }
+		public bool SetPass(int pass) { return true; }
 
 		T Get<T>(string name)
 		{
@@ -55,10 +64,21 @@ namespace UnityEngine
 		public void SetTexture(string name, Texture value) { values[name] = value; }
 	}
 
+	public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
+
+	public enum TextureWrapMode { Repeat = 0, Clamp = 1 }
+
 	public partial class Texture : Object
 	{
+		static int nextNativeId;
+		readonly int nativeId = ++nextNativeId;
+
 		public virtual int width { get; set; }
 		public virtual int height { get; set; }
+		public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
+		public TextureWrapMode wrapMode { get; set; }
+		public float mipMapBias { get; set; }
+		public int GetNativeTextureID() { return nativeId; }
 	}
 
 	public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7 }
@@ -86,6 +106,39 @@ namespace UnityEngine
 		}
 		public Color32[] GetPixels32() { return (Color32[])pixels.Clone(); }
 		public void SetPixels32(Color32[] colors) { Array.Copy(colors, pixels, Math.Min(colors.Length, pixels.Length)); }
+		// The screen holds no picture here: what is read from it is blank (transparent black).
+		public void ReadPixels(Rect source, int destX, int destY)
+		{
+			for (int y = 0; y < (int)source.height; y++)
+				for (int x = 0; x < (int)source.width; x++)
+					SetPixel(destX + x, destY + y, Color.clear);
+		}
+		public byte[] EncodeToJPG() { return EncodeToJPG(75); }
+		// A JPEG encoder is beyond this stand-in: the pixels go out as an uncompressed 24-bit BMP image.
+		public byte[] EncodeToJPG(int quality)
+		{
+			int row = (width * 3 + 3) & ~3;
+			byte[] data = new byte[54 + row * height];
+			data[0] = (byte)'B';
+			data[1] = (byte)'M';
+			BitConverter.GetBytes(data.Length).CopyTo(data, 2);
+			BitConverter.GetBytes(54).CopyTo(data, 10);
+			BitConverter.GetBytes(40).CopyTo(data, 14);
+			BitConverter.GetBytes(width).CopyTo(data, 18);
+			BitConverter.GetBytes(height).CopyTo(data, 22);
+			BitConverter.GetBytes((short)1).CopyTo(data, 26);
+			BitConverter.GetBytes((short)24).CopyTo(data, 28);
+			for (int y = 0; y < height; y++)
+				for (int x = 0; x < width; x++)
+				{
+					Color32 c = pixels[y * width + x];
+					int o = 54 + y * row + x * 3;
+					data[o] = c.b;
+					data[o + 1] = c.g;
+					data[o + 2] = c.r;
+				}
+			return data;
+		}
 		public void Apply() {}
 		public void Apply(bool updateMipmaps) {}
 	}
@@ -97,6 +150,32 @@ namespace UnityEngine
 		public Vector2[] uv { get; set; } = new Vector2[0];
 		public Color[] colors { get; set; } = new Color[0];
 		public Bounds bounds { get; set; }
+		public int subMeshCount { get; set; } = 1;
+		public int vertexCount { get { return vertices.Length; } }
+
+		// Joins the meshes into this one; with useMatrices each vertex is moved by its instance's matrix.
+		public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices)
+		{
+			System.Collections.Generic.List<Vector3> v = new System.Collections.Generic.List<Vector3>();
+			System.Collections.Generic.List<int> t = new System.Collections.Generic.List<int>();
+			System.Collections.Generic.List<Vector2> u = new System.Collections.Generic.List<Vector2>();
+			foreach (CombineInstance ci in combine)
+			{
+				if (ci.mesh == null)
+					continue;
+				int start = v.Count;
+				foreach (Vector3 p in ci.mesh.vertices)
+					v.Add(useMatrices ? ci.transform.MultiplyPoint3x4(p) : p);
+				foreach (int i in ci.mesh.triangles)
+					t.Add(start + i);
+				u.AddRange(ci.mesh.uv);
+			}
+			vertices = v.ToArray();
+			triangles = t.ToArray();
+			uv = u.ToArray();
+			subMeshCount = mergeSubMeshes ? 1 : Math.Max(1, combine.Length);
+			RecalculateBounds();
+		}
 
 		public void Clear()
 		{
@@ -134,6 +213,8 @@ namespace UnityEngine
 		public bool isVisible { get { return false; } }
 		public int sortingOrder { get; set; }
 		public string sortingLayerName { get; set; } = "Default";
+		public int lightmapIndex { get; set; } = -1;
+		public Vector4 lightmapScaleOffset { get; set; } = new Vector4(1f, 1f, 0f, 0f);
 		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
 		public Material sharedMaterial
