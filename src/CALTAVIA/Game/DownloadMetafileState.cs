@@ -2,7 +2,6 @@ using Unique;
 using Unique.FSM;
 using CALTAVIA.Unity;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
 
 namespace CALTAVIA.Game
 {

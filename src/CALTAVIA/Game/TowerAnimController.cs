@@ -1,5 +1,4 @@
 using System;
-using Holoville.HOTween.Plugins.Core;
 using UnityEngine;
 using CALTAVIA;
 using CALTAVIA.Unity;

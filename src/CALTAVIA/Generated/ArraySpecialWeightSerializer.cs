@@ -4,7 +4,6 @@ using Anim.Config;
 using CALTAVIA;
 using CALTAVIA.Generated;
 using LANRAREL;
-using Holoville.HOTween;
 using UnityEngine;
 
 namespace CALTAVIA.Generated

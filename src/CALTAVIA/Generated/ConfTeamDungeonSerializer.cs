@@ -1,6 +1,5 @@
 using System.IO;
 using System.Xml.Serialization;
-using TencentMSDK;
 using UnityEngine;
 
 namespace CALTAVIA.Generated

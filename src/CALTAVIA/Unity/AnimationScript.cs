@@ -1,6 +1,4 @@
 using UnityEngine;
-using Holoville.HOTween;
-using Holoville.HOTween.Core;
 
 namespace CALTAVIA.Unity {
     public enum PredefinedDirection
