@@ -12,11 +12,11 @@ public class MediaPlayer : MonoBehaviour
 	private AbstractPlayer player;
 
 	/// <summary>
-	/// Movies play only on Android, and not on a device model in the media player black list.
+	/// Movies play only on an Android device, and not on a model in the media player black list.
 	/// </summary>
 	public static bool CanPlay()
 	{
-		if (PlatformInfo.Platform != Platform.Android)
+		if (Application.platform != RuntimePlatform.Android)
 			return false;
 		return InternalConfig.devicesettings == null || !InternalConfig.devicesettings.IsInMediaPlayerBlackList(PlatformInfo.deviceModel);
 	}
@@ -26,7 +26,7 @@ public class MediaPlayer : MonoBehaviour
 		get
 		{
 			if (player == null)
-				player = PlatformInfo.Platform == Platform.Android ? (AbstractPlayer)new AndroidPlayer(this) : new EditorPlayer(this);
+				player = Application.platform == RuntimePlatform.Android ? (AbstractPlayer)new AndroidPlayer(this) : new EditorPlayer(this);
 			return player;
 		}
 	}
