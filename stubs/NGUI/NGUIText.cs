@@ -15,6 +15,8 @@ public static class NGUIText
 		Justified,
 	}
 
+	/// The dynamic font of the label being laid out, if it has one.
+	public static Font dynamicFont;
 	public static int fontSize = 16;
 	public static float spacingX = 0f;
 	public static float spacingY = 0f;
