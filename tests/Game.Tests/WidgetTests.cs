@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Reflection;
 using CALTAVIA.Game;
+using CALTAVIA.Unity;
 using UnityEngine;
 using Xunit;
 
@@ -69,6 +70,35 @@ namespace Game.Tests
 			stars.SetLightingStarsCount(2);
 			Assert.True(row.activeSelf);
 			Assert.Equal(new[] { true, true, false, false, false }, System.Array.ConvertAll(stars.stars, s => s.activeSelf));
+		}
+			[Fact]
+		public void TransformStatus_SwitchedFromTheRootByKeyOrIndex_PutsBackTheRecordedState()
+		{
+			EngineLoop.Reset();
+			GameObject root = new GameObject("root");
+			GameObject item = new GameObject("item");
+			item.transform.SetParent(root.transform);
+			var status = item.AddComponent<UITransformStatus>();
+			item.transform.localPosition = new Vector3(10f, 0f, 0f);
+			status.StatusCount = 1;
+			status[0].key = "shown";
+			item.transform.localPosition = new Vector3(-5f, 3f, 0f);
+			item.SetActive(false);
+			status.StatusCount = 2;
+			status[1].key = "hidden";
+
+			UIStatus.SetStatus(root, "shown");
+			Assert.True(item.activeSelf);
+			Assert.Equal(new Vector3(10f, 0f, 0f), item.transform.localPosition);
+
+			UIStatus.SetStatus(root, "no such key");
+			Assert.True(item.activeSelf);
+			Assert.Equal(0, status.CurrentIndex);
+
+			UIStatus.SetStatus(root, 1);
+			Assert.False(item.activeSelf);
+			Assert.Equal(new Vector3(-5f, 3f, 0f), item.transform.localPosition);
+			Assert.Equal("hidden", status.CurrentStatus.key);
 		}
 	}
 }
