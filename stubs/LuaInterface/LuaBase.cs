@@ -273,24 +273,32 @@ namespace LuaInterface
 		{
 		}
 	}
+}
 
-	public class NoToLuaAttribute : Attribute
-	{
-	}
+// The marks the code puts on its classes and members for the wrapper and config generators; its
+// files name them without a namespace.
+public class NoToLuaAttribute : Attribute
+{
+}
 
-	public class DoNotToLuaAttribute : Attribute
-	{
-	}
+public class DoNotToLuaAttribute : Attribute
+{
+}
 
-	public class AutoLuaApiAttribute : Attribute
-	{
-	}
+public class AutoLuaApiAttribute : Attribute
+{
+}
 
-	public class LuaConfAttribute : Attribute
-	{
-	}
+public class LuaConfAttribute : Attribute
+{
+	public bool value;
 
-	public class NoMacroSwitchAttribute : Attribute
+	public LuaConfAttribute(bool value)
 	{
+		this.value = value;
 	}
+}
+
+public class NoMacroSwitchAttribute : Attribute
+{
 }

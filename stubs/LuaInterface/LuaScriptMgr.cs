@@ -115,6 +115,11 @@ namespace LuaInterface
 			LuaDLL.lua_pop(L, 1);
 		}
 
+		public static void RegisterLib(IntPtr L, string libName, Type t, LuaMethod[] regs)
+		{
+			RegisterLib(L, libName, t, regs, new LuaField[0], null);
+		}
+
 		/// <summary>
 		/// The class table of t holds its methods and fields ({getter, setter}); it is the metatable of
 		/// t's objects and of the global table libName, and its own metatable is baseType's class table.
