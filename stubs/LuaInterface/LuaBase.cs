@@ -87,7 +87,7 @@ namespace LuaInterface
 
 		public void Dispose()
 		{
-			if (reference != 0 && ObjectTranslator.states.Count > 0)
+			if (reference != 0 && ObjectTranslator.IsOpen(L))
 			{
 				LuaDLL.lua_unref(L, reference);
 				reference = 0;

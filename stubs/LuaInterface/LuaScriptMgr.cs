@@ -211,13 +211,13 @@ namespace LuaInterface
 		public static LuaFunction ToLuaFunction(IntPtr L, int idx)
 		{
 			LuaDLL.lua_pushvalue(L, idx);
-			return new LuaFunction(LuaDLL.luaL_ref(L, LuaIndexes.LUA_REGISTRYINDEX), L);
+			return new LuaFunction(LuaDLL.luaL_ref(L, LuaIndexes.LUA_REGISTRYINDEX), ObjectTranslator.FromState(L).state.L);
 		}
 
 		public static LuaTable ToLuaTable(IntPtr L, int idx)
 		{
 			LuaDLL.lua_pushvalue(L, idx);
-			return new LuaTable(LuaDLL.luaL_ref(L, LuaIndexes.LUA_REGISTRYINDEX), L);
+			return new LuaTable(LuaDLL.luaL_ref(L, LuaIndexes.LUA_REGISTRYINDEX), ObjectTranslator.FromState(L).state.L);
 		}
 
 		static void TypeError(IntPtr L, int idx, string expected)
@@ -391,6 +391,14 @@ namespace LuaInterface
 		public static object GetUnityObjectSelf(IntPtr L, int idx, string name)
 		{
 			return GetNetObjectSelf(L, idx, name);
+		}
+
+		/// <summary>The project's PlayerId pushed as an object; typed dynamic as this runtime cannot name it.</summary>
+		public static dynamic GetPlayerId(IntPtr L, int idx)
+		{
+			if (LuaDLL.lua_type(L, idx) != LuaTypes.LUA_TUSERDATA)
+				TypeError(L, idx, "PlayerId");
+			return GetLuaObject(L, idx);
 		}
 
 		public static Type GetTypeObject(IntPtr L, int idx)

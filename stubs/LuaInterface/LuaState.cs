@@ -70,14 +70,12 @@ namespace LuaInterface
 			return DoBuffer(Encoding.UTF8.GetBytes(chunk), "chunk");
 		}
 
-		/// <summary>Runs the script the loader gives for fileName.</summary>
+		/// <summary>Runs the script the loader gives for fileName; nothing runs when it gives none.</summary>
 		public object[] DoFile(string fileName)
 		{
 			string path;
 			byte[] chunk = loader != null ? loader(fileName, out path) : null;
-			if (chunk == null)
-				throw new LuaScriptException("cannot open " + fileName, fileName);
-			return DoBuffer(chunk, fileName);
+			return chunk != null ? DoBuffer(chunk, fileName) : null;
 		}
 
 		public object this[string fullPath]
@@ -186,6 +184,16 @@ namespace LuaInterface
 			LuaDLL.lua_newtable(L);
 			SetMetamethods(L);
 			defaultMeta = LuaDLL.luaL_ref(L, LuaIndexes.LUA_REGISTRYINDEX);
+		}
+
+		internal static bool IsOpen(IntPtr L)
+		{
+			foreach (ObjectTranslator t in states.Values)
+			{
+				if (t.state.L == L)
+					return true;
+			}
+			return false;
 		}
 
 		public static ObjectTranslator FromState(IntPtr L)
