@@ -136,10 +136,13 @@ namespace LuaInterface
 			}
 		}
 
-		/// <summary>The message gets the script position, then the error is raised (see the file's head).</summary>
+		/// <summary>
+		/// The message gets the position of the script line that made the call (level 2: level 1 is the
+		/// guard function around the C function), then the error is raised (see the file's head).
+		/// </summary>
 		public static int luaL_error(IntPtr L, string message)
 		{
-			luaL_where(L, 1);
+			luaL_where(L, 2);
 			string where = lua_tostring(L, -1);
 			lua_pop(L, 1);
 			throw new LuaScriptException(where + message, null);

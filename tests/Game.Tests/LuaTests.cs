@@ -17,8 +17,8 @@ namespace Game.Tests
             Assert.Equal(3723.0, ret[0]);
             Assert.Equal(new TimeSpan(1, 2, 10), ret[1]);
 
-            var e = Assert.Throws<LuaScriptException>(() => mgr.DoString("return System.TimeSpan.New(1, 2)"));
-            Assert.Contains("invalid arguments to method: TimeSpan.New", e.Message);
+            var e = Assert.Throws<LuaScriptException>(() => mgr.DoString("local t = System.TimeSpan.New(1, 2) return t"));
+            Assert.Equal("[string \"chunk\"]:1: invalid arguments to method: TimeSpan.New", e.Message);
             mgr.Destroy();
         }
 
