@@ -275,8 +275,13 @@ namespace LuaInterface
 	}
 }
 
-// The marks the code puts on its classes and members for the wrapper and config generators; its
-// files name them without a namespace.
+// The types the code names without a namespace: the marks it puts on its classes and members for
+// the wrapper and config generators, and the holder of a Lua call argument.
+/// <summary>A holder of one argument for a Lua call (its field value); the value itself goes to Lua.</summary>
+public interface ILuaFunctionParam
+{
+}
+
 public class NoToLuaAttribute : Attribute
 {
 }

@@ -541,6 +541,8 @@ namespace LuaInterface
 				LuaDLL.lua_pushlstring(L, ((LuaStringBuffer)o).buffer, ((LuaStringBuffer)o).buffer.Length);
 			else if (o is LuaCSFunction)
 				LuaDLL.lua_pushstdcallcfunction(L, (LuaCSFunction)o);
+			else if (o is ILuaFunctionParam)
+				PushVarObject(L, o.GetType().GetField("value").GetValue(o));
 			else if (o is IntPtr)
 				LuaDLL.lua_pushlightuserdata(L, (IntPtr)o);
 			else if (o.GetType().IsPrimitive || o is decimal)

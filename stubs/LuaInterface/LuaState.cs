@@ -98,8 +98,9 @@ namespace LuaInterface
 		{
 			if (L != IntPtr.Zero)
 			{
-				ObjectTranslator.states.Remove(ObjectTranslator.FromState(L).id);
+				int id = ObjectTranslator.FromState(L).id;
 				LuaDLL.lua_close(L);
+				ObjectTranslator.states.Remove(id);
 				L = IntPtr.Zero;
 			}
 		}

@@ -8,6 +8,7 @@ using LANRAREL.Common;
 using LANRAREL.IO;
 using LuaInterface;
 using Debugger = UnityEngine.Debug;
+using Stream = System.IO.Stream;
 
 namespace CALTAVIA.Game
 {
