@@ -131,6 +131,7 @@ namespace LuaInterface
 			CreateTable(L, libName);
 			translator.PushTypeMeta(L, t);
 			translator.registered.Add(t);
+			translator.libNames[t] = libName;
 			translator.SetMetamethods(L);
 			for (int i = 0; i < regs.Length; i++)
 			{

@@ -130,6 +130,7 @@ namespace LuaInterface
 		int nextObj = 2;
 		internal readonly Dictionary<Type, int> typeMeta = new Dictionary<Type, int>();
 		internal readonly HashSet<Type> registered = new HashSet<Type>();
+		internal readonly Dictionary<Type, string> libNames = new Dictionary<Type, string>();
 		internal int defaultMeta;
 
 		internal ObjectTranslator(LuaState state)
@@ -272,9 +273,14 @@ namespace LuaInterface
 			LuaDLL.lua_pop(L, 1);
 		}
 
+		/// <summary>The class table a wrapper registered for t (its statics), else the Type object.</summary>
 		public void pushType(IntPtr L, Type t)
 		{
-			Push(L, t);
+			string libName;
+			if (libNames.TryGetValue(t, out libName))
+				LuaScriptMgr.PushPath(L, libName);
+			else
+				Push(L, t);
 		}
 
 		public object GetObject(IntPtr L, int idx)

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using CALTAVIA;
 using LANRAREL.Common;
 using LuaInterface;
 using Xunit;
@@ -11,14 +13,15 @@ namespace Game.Tests
         public void Wrapper_CallsTheWrappedMethodWithArguments_AndChecksTheArgumentCount()
         {
             var mgr = new LuaScriptMgr();
-            TimeSpanWrap.Register(mgr.lua.L);
+            FF_DataUserVersionWrap.Register(mgr.lua.L);
+            var data = new DataUserVersion { version = new Dictionary<string, string> { { "friend", "3" } } };
+            var bump = (LuaFunction)mgr.DoString("return function(d) d:SetVersion('friend', d:GetVersion('friend') .. '.1') return d:GetVersion('friend') end")[0];
 
-            object[] ret = mgr.DoString("local t = System.TimeSpan.New(1, 2, 3) return t.TotalSeconds, t:Add(System.TimeSpan.FromSeconds(7))");
-            Assert.Equal(3723.0, ret[0]);
-            Assert.Equal(new TimeSpan(1, 2, 10), ret[1]);
+            Assert.Equal("3.1", bump.Call(data)[0]);
+            Assert.Equal("3.1", data.version["friend"]);
 
-            var e = Assert.Throws<LuaScriptException>(() => mgr.DoString("local t = System.TimeSpan.New(1, 2) return t"));
-            Assert.Equal("[string \"chunk\"]:1: invalid arguments to method: TimeSpan.New", e.Message);
+            var e = Assert.Throws<LuaScriptException>(() => mgr.DoString("local d = FF.DataUserVersion.New(1) return d"));
+            Assert.Equal("[string \"chunk\"]:1: invalid arguments to method: FF.DataUserVersion.New", e.Message);
             mgr.Destroy();
         }
 
