@@ -12,7 +12,6 @@ namespace LuaInterface
 	public class LuaIndexes
 	{
 		public static int LUA_REGISTRYINDEX = -10000;
-		public static int LUA_ENVIRONINDEX = -10001;
 		public static int LUA_GLOBALSINDEX = -10002;
 	}
 
@@ -57,7 +56,6 @@ namespace LuaInterface
 		[DllImport(LUADLL)] public static extern int lua_pcall(IntPtr L, int nargs, int nresults, int errfunc);
 		[DllImport(LUADLL)] public static extern int lua_gc(IntPtr L, LuaGCOptions what, int data);
 		[DllImport(LUADLL)] public static extern int lua_next(IntPtr L, int idx);
-		[DllImport(LUADLL)] public static extern int lua_rawequal(IntPtr L, int idx1, int idx2);
 		[DllImport(LUADLL)] public static extern int luaL_newmetatable(IntPtr L, string name);
 		[DllImport(LUADLL)] public static extern int luaL_ref(IntPtr L, int t);
 		[DllImport(LUADLL)] public static extern void luaL_unref(IntPtr L, int t, int r);
@@ -70,7 +68,6 @@ namespace LuaInterface
 		public static void lua_pop(IntPtr L, int n) { lua_settop(L, -n - 1); }
 		public static void lua_newtable(IntPtr L) { lua_createtable(L, 0, 0); }
 		public static bool lua_isnil(IntPtr L, int idx) { return lua_type(L, idx) == LuaTypes.LUA_TNIL; }
-		public static bool lua_isnumber(IntPtr L, int idx) { return lua_type(L, idx) == LuaTypes.LUA_TNUMBER; }
 		public static void lua_getglobal(IntPtr L, string name) { lua_getfield(L, LuaIndexes.LUA_GLOBALSINDEX, name); }
 		public static void lua_setglobal(IntPtr L, string name) { lua_setfield(L, LuaIndexes.LUA_GLOBALSINDEX, name); }
 		public static void luaL_getmetatable(IntPtr L, string name) { lua_getfield(L, LuaIndexes.LUA_REGISTRYINDEX, name); }

@@ -23,24 +23,9 @@ namespace LuaInterface
 			lua.loader = loader;
 		}
 
-		public object[] DoString(string str)
-		{
-			return lua.DoString(str);
-		}
-
-		public object[] DoFile(string fileName)
-		{
-			return lua.DoFile(fileName);
-		}
-
 		public LuaTable GetLuaTable(string tableName)
 		{
 			return lua[tableName] as LuaTable;
-		}
-
-		public LuaFunction GetLuaFunction(string name)
-		{
-			return lua.GetFunction(name);
 		}
 
 		public void OnBundleLoaded()

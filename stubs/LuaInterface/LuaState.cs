@@ -89,11 +89,6 @@ namespace LuaInterface
 			}
 		}
 
-		public LuaFunction GetFunction(string fullPath)
-		{
-			return this[fullPath] as LuaFunction;
-		}
-
 		public void Close()
 		{
 			if (L != IntPtr.Zero)

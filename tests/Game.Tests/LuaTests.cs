@@ -15,12 +15,12 @@ namespace Game.Tests
             var mgr = new LuaScriptMgr();
             FF_DataUserVersionWrap.Register(mgr.lua.L);
             var data = new DataUserVersion { version = new Dictionary<string, string> { { "friend", "3" } } };
-            var bump = (LuaFunction)mgr.DoString("return function(d) d:SetVersion('friend', d:GetVersion('friend') .. '.1') return d:GetVersion('friend') end")[0];
+            var bump = (LuaFunction)mgr.lua.DoString("return function(d) d:SetVersion('friend', d:GetVersion('friend') .. '.1') return d:GetVersion('friend') end")[0];
 
             Assert.Equal("3.1", bump.Call(data)[0]);
             Assert.Equal("3.1", data.version["friend"]);
 
-            var e = Assert.Throws<LuaScriptException>(() => mgr.DoString("local d = FF.DataUserVersion.New(1) return d"));
+            var e = Assert.Throws<LuaScriptException>(() => mgr.lua.DoString("local d = FF.DataUserVersion.New(1) return d"));
             Assert.Equal("[string \"chunk\"]:1: invalid arguments to method: FF.DataUserVersion.New", e.Message);
             mgr.Destroy();
         }
@@ -31,7 +31,7 @@ namespace Game.Tests
             var mgr = new LuaScriptMgr();
             LANRAREL_Common_ProtocolVarWrap.Register(mgr.lua.L);
             var v = new ProtocolVar { name = "hp" };
-            var set = (LuaFunction)mgr.DoString("return function(a, b) a.name = a.name .. '!' return rawequal(a, b), a end")[0];
+            var set = (LuaFunction)mgr.lua.DoString("return function(a, b) a.name = a.name .. '!' return rawequal(a, b), a end")[0];
 
             object[] ret = set.Call(v, v);
             Assert.Equal(true, ret[0]);
@@ -46,12 +46,12 @@ namespace Game.Tests
             var mgr = new LuaScriptMgr();
             TimeSpanWrap.Register(mgr.lua.L);
 
-            object[] ret = mgr.DoString("local ok, err = pcall(System.TimeSpan.Parse, 'not a time') return ok, err, System.TimeSpan.Parse('0:01:00').TotalSeconds");
+            object[] ret = mgr.lua.DoString("local ok, err = pcall(System.TimeSpan.Parse, 'not a time') return ok, err, System.TimeSpan.Parse('0:01:00').TotalSeconds");
             Assert.Equal(false, ret[0]);
             Assert.Contains("FormatException", (string)ret[1]);
             Assert.Equal(60.0, ret[2]);
 
-            var e = Assert.Throws<LuaScriptException>(() => mgr.DoString("return System.TimeSpan.FromSeconds(1, 2)"));
+            var e = Assert.Throws<LuaScriptException>(() => mgr.lua.DoString("return System.TimeSpan.FromSeconds(1, 2)"));
             Assert.Contains("arguments", e.Message);
             mgr.Destroy();
         }
