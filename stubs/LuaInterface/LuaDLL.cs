@@ -146,8 +146,7 @@ namespace LuaInterface
 		}
 
 		// C functions pushed to Lua stay alive as long as the process: Lua may call them at any time.
-		static readonly List<LuaCSFunction> pinned = new List<LuaCSFunction>();
-		static readonly Dictionary<Delegate, IntPtr> thunks = new Dictionary<Delegate, IntPtr>();
+		static readonly Dictionary<LuaCSFunction, LuaCSFunction> thunks = new Dictionary<LuaCSFunction, LuaCSFunction>();
 
 		/// <summary>
 		/// Pushes fn as a Lua function. Its errors (luaL_error, any C# exception) come back from the C
@@ -155,12 +154,12 @@ namespace LuaInterface
 		/// </summary>
 		public static void lua_pushstdcallcfunction(IntPtr L, LuaCSFunction fn, int n = 0)
 		{
-			IntPtr p;
+			LuaCSFunction thunk;
 			lock (thunks)
 			{
-				if (!thunks.TryGetValue(fn, out p))
+				if (!thunks.TryGetValue(fn, out thunk))
 				{
-					LuaCSFunction thunk = (IntPtr L1) =>
+					thunk = (IntPtr L1) =>
 					{
 						try
 						{
@@ -168,17 +167,15 @@ namespace LuaInterface
 						}
 						catch (Exception e)
 						{
-							Exception inner = e is System.Reflection.TargetInvocationException && e.InnerException != null ? e.InnerException : e;
 							lua_getfield(L1, LuaIndexes.LUA_REGISTRYINDEX, ErrorMarker);
-							lua_pushstring(L1, inner is LuaScriptException ? inner.Message : inner.GetType().Name + ": " + inner.Message);
+							lua_pushstring(L1, e is LuaScriptException ? e.Message : e.GetType().Name + ": " + e.Message);
 							return 2;
 						}
 					};
-					pinned.Add(thunk);
-					p = Marshal.GetFunctionPointerForDelegate(thunk);
-					thunks[fn] = p;
+					thunks[fn] = thunk;
 				}
 			}
+			IntPtr p = Marshal.GetFunctionPointerForDelegate(thunk);
 			lua_pushcclosure(L, p, n);
 			lua_getfield(L, LuaIndexes.LUA_REGISTRYINDEX, GuardFactory);
 			lua_insert(L, -2);
