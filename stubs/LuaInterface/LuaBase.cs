@@ -1,5 +1,5 @@
 // Stand-in for the uLua runtime's references to Lua values (LuaFunction, LuaTable), its string
-// buffer, the entries wrappers register, its exception and the attributes the code names.
+// buffer, its exception and the attributes the code names.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,32 +13,6 @@ namespace LuaInterface
 		public LuaScriptException(string message, string source) : base(message)
 		{
 			this.source = source;
-		}
-	}
-
-	public struct LuaMethod
-	{
-		public string name;
-		public LuaCSFunction func;
-
-		public LuaMethod(string name, LuaCSFunction func)
-		{
-			this.name = name;
-			this.func = func;
-		}
-	}
-
-	public struct LuaField
-	{
-		public string name;
-		public LuaCSFunction getter;
-		public LuaCSFunction setter;
-
-		public LuaField(string name, LuaCSFunction getter, LuaCSFunction setter)
-		{
-			this.name = name;
-			this.getter = getter;
-			this.setter = setter;
 		}
 	}
 
