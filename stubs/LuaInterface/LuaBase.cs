@@ -167,12 +167,14 @@ namespace LuaInterface
 			set { Set(field, value); }
 		}
 
+		// Through Lua functions called in protected mode, as __index and __newindex may raise errors.
 		object Get(object key)
 		{
 			int top = LuaDLL.lua_gettop(L);
+			LuaDLL.lua_getfield(L, LuaIndexes.LUA_REGISTRYINDEX, LuaDLL.GetTable);
 			push(L);
 			LuaScriptMgr.PushVarObject(L, key);
-			LuaDLL.lua_gettable(L, -2);
+			LuaDLL.lua_call(L, 2, 1);
 			object o = LuaScriptMgr.GetVarObject(L, -1);
 			LuaDLL.lua_settop(L, top);
 			return o;
@@ -181,10 +183,11 @@ namespace LuaInterface
 		void Set(object key, object value)
 		{
 			int top = LuaDLL.lua_gettop(L);
+			LuaDLL.lua_getfield(L, LuaIndexes.LUA_REGISTRYINDEX, LuaDLL.SetTable);
 			push(L);
 			LuaScriptMgr.PushVarObject(L, key);
 			LuaScriptMgr.PushVarObject(L, value);
-			LuaDLL.lua_settable(L, -3);
+			LuaDLL.lua_call(L, 3, 0);
 			LuaDLL.lua_settop(L, top);
 		}
 

@@ -184,6 +184,8 @@ namespace LuaInterface
 
 		internal const string ErrorMarker = "luanet_errormarker";
 		internal const string GuardFactory = "luanet_guard";
+		internal const string GetTable = "luanet_gettable";
+		internal const string SetTable = "luanet_settable";
 
 		/// <summary>Sets up in a new state what lua_pushstdcallcfunction and the luanet_ helpers rely on.</summary>
 		internal static void luanet_openlib(IntPtr L)
@@ -196,13 +198,25 @@ namespace LuaInterface
 					if (...) == marker then error((select(2, ...)), 0) end
 					return ...
 				end
-				return function(f) return function(...) return check(f(...)) end end");
+				return function(f) return function(...) return check(f(...)) end end,
+					function(t, k) return t[k] end,
+					function(t, k, v) t[k] = v end");
 			luaL_loadbuffer(L, chunk, chunk.Length, "luanet_guard");
 			lua_getfield(L, LuaIndexes.LUA_REGISTRYINDEX, ErrorMarker);
 			lua_getglobal(L, "error");
 			lua_getglobal(L, "select");
-			lua_call(L, 3, 1);
+			lua_call(L, 3, 3);
+			lua_setfield(L, LuaIndexes.LUA_REGISTRYINDEX, SetTable);
+			lua_setfield(L, LuaIndexes.LUA_REGISTRYINDEX, GetTable);
 			lua_setfield(L, LuaIndexes.LUA_REGISTRYINDEX, GuardFactory);
+		}
+
+		/// <summary>t[name] = the value on the top (popped), t at idx below it, with no metamethod.</summary>
+		internal static void luanet_rawsetfield(IntPtr L, int idx, string name)
+		{
+			lua_pushstring(L, name);
+			lua_insert(L, -2);
+			lua_rawset(L, idx - 1);
 		}
 
 		static readonly IntPtr tag = Marshal.AllocHGlobal(1);

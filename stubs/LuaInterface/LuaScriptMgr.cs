@@ -55,6 +55,7 @@ public partial class LuaScriptMgr
 		return lua[tableName] as LuaTable;
 	}
 
+	// Nothing of this runtime waits for the script bundle or for a frame.
 	public void OnBundleLoaded()
 	{
 	}
@@ -81,7 +82,10 @@ public partial class LuaScriptMgr
 			Instance = null;
 	}
 
-	/// <summary>Pushes the value at a dotted path from the globals (nil when a part is missing).</summary>
+	/// <summary>
+	/// Pushes the value at a dotted path from the globals (nil when a part is missing). Raw lookups:
+	/// a namespace table's __index may raise a Lua error, which C# must not meet unprotected.
+	/// </summary>
 	internal static void PushPath(IntPtr L, string fullPath)
 	{
 		LuaDLL.lua_pushvalue(L, LuaIndexes.LUA_GLOBALSINDEX);
@@ -93,7 +97,8 @@ public partial class LuaScriptMgr
 				LuaDLL.lua_pushnil(L);
 				return;
 			}
-			LuaDLL.lua_getfield(L, -1, part);
+			LuaDLL.lua_pushstring(L, part);
+			LuaDLL.lua_rawget(L, -2);
 			LuaDLL.lua_remove(L, -2);
 		}
 	}
@@ -104,13 +109,15 @@ public partial class LuaScriptMgr
 		LuaDLL.lua_pushvalue(L, LuaIndexes.LUA_GLOBALSINDEX);
 		foreach (string part in fullPath.Split('.'))
 		{
-			LuaDLL.lua_getfield(L, -1, part);
+			LuaDLL.lua_pushstring(L, part);
+			LuaDLL.lua_rawget(L, -2);
 			if (LuaDLL.lua_type(L, -1) != LuaTypes.LUA_TTABLE)
 			{
 				LuaDLL.lua_pop(L, 1);
 				LuaDLL.lua_newtable(L);
-				LuaDLL.lua_pushvalue(L, -1);
-				LuaDLL.lua_setfield(L, -3, part);
+				LuaDLL.lua_pushstring(L, part);
+				LuaDLL.lua_pushvalue(L, -2);
+				LuaDLL.lua_rawset(L, -4);
 			}
 			LuaDLL.lua_remove(L, -2);
 		}
@@ -122,7 +129,7 @@ public partial class LuaScriptMgr
 		for (int i = 0; i < regs.Length; i++)
 		{
 			LuaDLL.lua_pushstdcallcfunction(L, regs[i].func);
-			LuaDLL.lua_setfield(L, -2, regs[i].name);
+			LuaDLL.luanet_rawsetfield(L, -2, regs[i].name);
 		}
 		LuaDLL.lua_pop(L, 1);
 	}
@@ -148,7 +155,7 @@ public partial class LuaScriptMgr
 		for (int i = 0; i < regs.Length; i++)
 		{
 			LuaDLL.lua_pushstdcallcfunction(L, regs[i].func);
-			LuaDLL.lua_setfield(L, -2, regs[i].name);
+			LuaDLL.luanet_rawsetfield(L, -2, regs[i].name);
 		}
 		for (int i = 0; i < fields.Length; i++)
 		{
@@ -163,7 +170,7 @@ public partial class LuaScriptMgr
 				LuaDLL.lua_pushstdcallcfunction(L, fields[i].setter);
 				LuaDLL.lua_rawseti(L, -2, 2);
 			}
-			LuaDLL.lua_setfield(L, -2, fields[i].name);
+			LuaDLL.luanet_rawsetfield(L, -2, fields[i].name);
 		}
 		if (baseType != null)
 		{

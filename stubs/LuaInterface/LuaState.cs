@@ -208,15 +208,15 @@ namespace LuaInterface
 			LuaDLL.lua_pushnumber(L, 1);
 			LuaDLL.lua_rawset(L, -3);
 			LuaDLL.lua_getfield(L, LuaIndexes.LUA_REGISTRYINDEX, "luanet_index");
-			LuaDLL.lua_setfield(L, -2, "__index");
+			LuaDLL.luanet_rawsetfield(L, -2, "__index");
 			LuaDLL.lua_getfield(L, LuaIndexes.LUA_REGISTRYINDEX, "luanet_newindex");
-			LuaDLL.lua_setfield(L, -2, "__newindex");
+			LuaDLL.luanet_rawsetfield(L, -2, "__newindex");
 			LuaDLL.lua_pushstdcallcfunction(L, collectObject);
-			LuaDLL.lua_setfield(L, -2, "__gc");
+			LuaDLL.luanet_rawsetfield(L, -2, "__gc");
 			LuaDLL.lua_pushstdcallcfunction(L, toString);
-			LuaDLL.lua_setfield(L, -2, "__tostring");
+			LuaDLL.luanet_rawsetfield(L, -2, "__tostring");
 			LuaDLL.lua_pushstdcallcfunction(L, equals);
-			LuaDLL.lua_setfield(L, -2, "__eq");
+			LuaDLL.luanet_rawsetfield(L, -2, "__eq");
 		}
 
 		/// <summary>Pushes the class table of t, made empty on first use so a derived class can name it first.</summary>
