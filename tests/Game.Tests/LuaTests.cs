@@ -41,7 +41,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ErrorsInWrappedCalls_BecomeLuaErrors_ThatScriptsCanCatch()
+        public void ErrorsCrossBetweenCSharpAndLua_AsErrorsTheOtherSideCatches()
         {
             var mgr = new LuaScriptMgr();
             TimeSpanWrap.Register(mgr.lua.L);
@@ -53,6 +53,10 @@ namespace Game.Tests
 
             var e = Assert.Throws<LuaScriptException>(() => mgr.lua.DoString("return System.TimeSpan.FromSeconds(1, 2)"));
             Assert.Contains("arguments", e.Message);
+
+            var game = (LuaTable)mgr.lua.DoString("return setmetatable({}, {__index = function(t, k) error('no ' .. k) end})")[0];
+            e = Assert.Throws<LuaScriptException>(() => game["Tick"]);
+            Assert.Contains("no Tick", e.Message);
             mgr.Destroy();
         }
     }
