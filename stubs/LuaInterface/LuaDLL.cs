@@ -227,12 +227,19 @@ namespace LuaInterface
 			return tag;
 		}
 
-		/// <summary>The object index a C# object's userdata holds, or -1 for any other value.</summary>
+		/// <summary>
+		/// The object index a C# object's userdata holds (its metatable carries the tag), or -1 for any
+		/// other value.
+		/// </summary>
 		public static int luanet_rawnetobj(IntPtr L, int idx)
 		{
-			if (lua_type(L, idx) != LuaTypes.LUA_TUSERDATA)
+			if (lua_type(L, idx) != LuaTypes.LUA_TUSERDATA || lua_getmetatable(L, idx) == 0)
 				return -1;
-			return Marshal.ReadInt32(lua_touserdata(L, idx));
+			lua_pushlightuserdata(L, tag);
+			lua_rawget(L, -2);
+			bool ours = !lua_isnil(L, -1);
+			lua_pop(L, 2);
+			return ours ? Marshal.ReadInt32(lua_touserdata(L, idx)) : -1;
 		}
 
 		public static void luanet_newudata(IntPtr L, int index)
