@@ -203,7 +203,7 @@ namespace CALTAVIA.Net
             // mutex is held.
             if (close != Close.None)
             {
-                if (GameLinker.Instance.Status != GameLinker.LinkStatus.Closed)
+                if (GameLinker.Instance.Status != GameLinker.LinkState.Closed)
                 {
                     if (close == Close.KeepAliveTimeout)
                         LogMan.Net("socket keepalive timeout, client side close linker");

@@ -3,7 +3,6 @@ using System.Net;
 using System.Net.Sockets;
 using LANRAREL.Common;
 using CALTAVIA;
-using CALTAVIA.IO;
 
 namespace LANRAREL.IO
 {

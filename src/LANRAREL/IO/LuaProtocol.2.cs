@@ -2,7 +2,6 @@ using System.Text;
 
 using LANRAREL.Common;
 using CALTAVIA;
-using LANRAREL.Config;
 
 
 namespace LANRAREL.IO

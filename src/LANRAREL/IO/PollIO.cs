@@ -4,7 +4,6 @@ using System.Net.Sockets;
 using System.Collections.Generic;
 using LANRAREL.Common;
 using CALTAVIA;
-using CALTAVIA.IO;
 
 namespace LANRAREL.IO
 {

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Collections.Generic;
 using LANRAREL.Common;
+using LuaInterface;
 
 
 
@@ -48,6 +49,8 @@ namespace LANRAREL.IO
 		///lua 创建的协议标记
 		public const int FLAG_LUA = 0x40000000;
 		public const int FLAG_SYNC = 0x20000000;
+		/// size limit of the generated rpc protocols that give none of their own
+		protected const int DEFAULT_RPC_SIZE = 65536;
 		private static readonly Dictionary<int, Protocol> map = new Dictionary<int, Protocol>();
         public static int send_count;
         public static int send_size;

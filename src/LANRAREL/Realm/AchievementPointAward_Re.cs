@@ -1,3 +1,4 @@
+using LANRAREL.IO;
 namespace LANRAREL.Realm
 {
   /// <summary>

@@ -1,3 +1,4 @@
+using LANRAREL.IO;
 using System.Collections.Generic;
 namespace LANRAREL.Realm
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using LANRAREL.IO;
-using LANRAREL.Config;
 using LANRAREL.Common;
 
 namespace LANRAREL.Realm

@@ -1,6 +1,5 @@
 using System.Text;
 using LANRAREL.IO;
-using LANRAREL.Config;
 using LANRAREL.Common;
 
 namespace LANRAREL.Realm

@@ -1,7 +1,5 @@
 using System.Text;
 using LANRAREL.Common;
-using LANRAREL.Service;
-using LANRAREL.Rpc;
 
 namespace LANRAREL.Realm
 {

@@ -1,6 +1,4 @@
 using System.Text;
-using LANRAREL.Core;
-using LANRAREL.Net;
 using LANRAREL.Common;
 using LANRAREL.IO;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using LANRAREL.Core;
-using LANRAREL.Net;
 using LANRAREL.Common;
 using LANRAREL.IO;
 

@@ -1,7 +1,6 @@
 using System.Text;
 using LANRAREL.Common;
 using LANRAREL.IO;
-using LANRAREL.Stub;
 
 namespace LANRAREL.Realm
 {

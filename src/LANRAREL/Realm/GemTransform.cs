@@ -1,5 +1,4 @@
 using System.Text;
-using LANRAREL.OS;
 using LANRAREL.Common;
 using LANRAREL.IO;
 

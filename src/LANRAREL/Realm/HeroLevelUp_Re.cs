@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Collections.Generic;
-using LANRAREL.OS;
 using LANRAREL.Common;
 using LANRAREL.IO;
 

@@ -1,3 +1,4 @@
+using LANRAREL.IO;
 using System;
 using System.Text;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using LANRAREL.Common;
 using LANRAREL.IO;
-using LANRAREL.Utility;
 
 namespace LANRAREL.Realm
 {/// <summary>

@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using LANRAREL.Common;
+using LANRAREL.Common.Security;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class ProtocolSecurityTests
+	{
+		[Fact]
+		public void CompressArc4Output_IsRestoredByDecompressArc4_WhateverChunksItArrivesIn()
+		{
+			var key = MD5Hash.Digest("secret" + "exchanged key");
+			var output = Security.Create(Security.Type.CompressArc4);
+			output.SetParameter(key);
+			var input = Security.Create(Security.Type.DecompressArc4);
+			input.SetParameter(key);
+
+			var sent = new List<byte>();
+			var wire = new List<byte>();
+			for (int i = 0; i < 20; i++)
+			{
+				var frame = System.Text.Encoding.UTF8.GetBytes("frame " + i + new string('x', i * 13));
+				sent.AddRange(frame);
+				var o = new Octets(frame);
+				output.Update(o);
+				Assert.NotEqual(frame, o.getBytes());
+				wire.AddRange(o.getBytes());
+			}
+
+			var received = new List<byte>();
+			for (int pos = 0; pos < wire.Count; pos += 5)
+			{
+				var chunk = new Octets(wire.GetRange(pos, System.Math.Min(5, wire.Count - pos)).ToArray());
+				received.AddRange(input.Update(chunk).getBytes());
+			}
+			Assert.Equal(sent, received);
+		}
+	}
+}
