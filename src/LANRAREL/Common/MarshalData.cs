@@ -56,9 +56,13 @@ namespace LANRAREL.Common
 			return AppendTo(new StringBuilder()).ToString();
 		}
 
+		/// <summary>
+		/// Protocol and data types are numbered apart (data type 10 is not protocol 10), so a
+		/// protocol takes the protocol entry of its type.
+		/// </summary>
 		private ConfProtocolData Conf()
 		{
-			ConfProtocolData conf = ProtocolAndDataManager.Instance.GetConfProtocolOrData(GetDataType());
+			ConfProtocolData conf = this is IO.Protocol ? ProtocolAndDataManager.Instance.GetConfProtocol(GetDataType()) : ProtocolAndDataManager.Instance.GetConfProtocolOrData(GetDataType());
 			if (conf == null)
 				throw new MarshalException("no protocol entry for type " + GetDataType());
 			return conf;

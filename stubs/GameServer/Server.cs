@@ -1,0 +1,334 @@
+// Stand-in for the game's server: listens on 127.0.0.1, keeps accounts and roles in memory and
+// answers each request of the client's jobs (link handshake, log in, role names, create, enter,
+// role and bag data, keep-alive) with a reply computed from the request and that state.
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using LANRAREL.Common;
+using LANRAREL.Common.Security;
+using LANRAREL.IO;
+using LANRAREL.Realm;
+
+namespace GameServer
+{
+	public class Server
+	{
+		public const string ProtocolChecksum = "4042152569";
+		public const int RetcodeNameTaken = 1;
+		public const int RetcodeNameEmpty = 2;
+		public const int RetcodeNotServed = 3;
+		public const int RetcodeNoRole = 4;
+
+		private readonly object mutex = new object();
+		private readonly Dictionary<string, long> users = new Dictionary<string, long>();
+		private readonly Dictionary<long, GRoleData> roleOfUser = new Dictionary<long, GRoleData>();
+		private readonly HashSet<string> names = new HashSet<string>();
+		private readonly long bornTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+		private long nextId = 1000;
+		private TcpListener listener;
+		private Thread acceptThread;
+
+		public int Port { get; private set; }
+
+		/// <summary>
+		/// Port 0 takes any free port (Port tells which).
+		/// </summary>
+		public void Start(int port)
+		{
+			listener = new TcpListener(IPAddress.Loopback, port);
+			listener.Start();
+			Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			acceptThread = new Thread(Accept) { IsBackground = true };
+			acceptThread.Start();
+		}
+
+		public void Stop()
+		{
+			listener.Stop();
+		}
+
+		public void Wait()
+		{
+			acceptThread.Join();
+		}
+
+		private void Accept()
+		{
+			while (true)
+			{
+				Socket s;
+				try
+				{
+					s = listener.AcceptSocket();
+				}
+				catch (Exception)
+				{
+					return;
+				}
+				new Thread(new Connection(this, s).Run) { IsBackground = true }.Start();
+			}
+		}
+
+		internal long UserOf(string uuid)
+		{
+			lock (mutex)
+			{
+				long userid;
+				if (!users.TryGetValue(uuid, out userid))
+					users.Add(uuid, userid = ++nextId);
+				return userid;
+			}
+		}
+
+		internal GRoleData RoleOf(long userid)
+		{
+			lock (mutex)
+			{
+				GRoleData role;
+				roleOfUser.TryGetValue(userid, out role);
+				return role;
+			}
+		}
+
+		internal Protocol Handle(Connection c, Protocol p)
+		{
+			switch (p.GetProtocolType())
+			{
+			case KeepAlive.PROTOCOL_TYPE:
+				return new KeepAlive { t = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), timezone = ((KeepAlive)p).timezone };
+			case Login.PROTOCOL_TYPE:
+				return OnLogin(c);
+			case RoleNameObtain.PROTOCOL_TYPE:
+				return OnRoleNameObtain((RoleNameObtain)p);
+			case RoleCreate.PROTOCOL_TYPE:
+				return OnRoleCreate(c, (RoleCreate)p);
+			case RoleDataRefresh.PROTOCOL_TYPE:
+				return WithRole(c, role => new RoleDataRefresh_Re { roledata = role });
+			case BagUnlock.PROTOCOL_TYPE:
+				return WithRole(c, role => OnBagUnlock(role, (BagUnlock)p));
+			}
+			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
+		}
+
+		private Protocol OnLogin(Connection c)
+		{
+			GRoleData role = RoleOf(c.userid);
+			var re = new Login_Re { serverBornTime = bornTime, userid = c.userid };
+			if (role != null)
+			{
+				re.roleid = role.rolebase.roleid;
+				lock (mutex)
+				{
+					role.rolebase.last_login_time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+				}
+				re.roledata = role;
+			}
+			return re;
+		}
+
+		private Protocol OnRoleNameObtain(RoleNameObtain p)
+		{
+			var re = new RoleNameObtain_Re();
+			lock (mutex)
+			{
+				for (long n = nextId + 1; re.role_names.Count < 5; n++)
+				{
+					string name = (p.boy ? "Hero" : "Heroine") + n;
+					if (!names.Contains(name))
+						re.role_names.Add(name);
+				}
+			}
+			return re;
+		}
+
+		private Protocol OnRoleCreate(Connection c, RoleCreate p)
+		{
+			var re = new RoleCreate_Re();
+			lock (mutex)
+			{
+				if (string.IsNullOrEmpty(p.rolename))
+					re.retcode = RetcodeNameEmpty;
+				else if (names.Contains(p.rolename) || roleOfUser.ContainsKey(c.userid))
+					re.retcode = RetcodeNameTaken;
+				else
+				{
+					var role = new GRoleData();
+					role.rolebase.roleid = ++nextId;
+					role.rolebase.rolename = p.rolename;
+					role.rolebase.create_time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+					role.rolesurface.hair_id = p.hair_id;
+					role.rolesurface.haircolor_id = p.haircolor_id;
+					role.rolesurface.face_id = p.face_id;
+					role.rolebags.Add(new GRoleBag { type = 1, unlockcount = 0 });
+					names.Add(p.rolename);
+					roleOfUser.Add(c.userid, role);
+					re.roleid = role.rolebase.roleid;
+				}
+			}
+			return re;
+		}
+
+		private Protocol OnBagUnlock(GRoleData role, BagUnlock p)
+		{
+			lock (mutex)
+			{
+				GRoleBag bag = role.rolebags.Find(b => b.type == p.bagid);
+				if (bag == null)
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no bag " + p.bagid };
+				bag.unlockcount++;
+				return new BagUnlock_Re { unlockCount = bag.unlockcount, cash = role.rolebase.cash };
+			}
+		}
+
+		private Protocol WithRole(Connection c, Func<GRoleData, Protocol> f)
+		{
+			GRoleData role = RoleOf(c.userid);
+			if (role == null)
+				return new ErrorInfo { retcode = RetcodeNoRole, msg = "no role" };
+			return f(role);
+		}
+	}
+
+	/// <summary>
+	/// One client link: frames are compact type, compact serial and body, as LANRAREL.IO.Protocol
+	/// writes them; after the key exchange the link is compressed and ARC4-encrypted both ways.
+	/// </summary>
+	internal class Connection
+	{
+		private const string Commonkey = "<COMMON_KEY>";
+
+		private readonly Server server;
+		private readonly Socket socket;
+		private readonly OctetsStream input = new OctetsStream();
+		private readonly System.Random random = new System.Random();
+		private Security isec = Security.Create(Security.Type.Null);
+		private Security osec = Security.Create(Security.Type.Null);
+		private string nonce;
+		private string secret;
+		internal long userid;
+
+		internal Connection(Server server, Socket socket)
+		{
+			this.server = server;
+			this.socket = socket;
+			userid = server.UserOf("guest-" + socket.RemoteEndPoint);
+		}
+
+		internal void Run()
+		{
+			byte[] chunk = new byte[16384];
+			try
+			{
+				int n;
+				while ((n = socket.Receive(chunk)) > 0)
+				{
+					var data = new Octets(n);
+					data.insert(0, chunk, 0, n);
+					input.insert(input.size(), isec.Update(data));
+					Protocol p;
+					while ((p = Next()) != null)
+						Answer(p);
+				}
+			}
+			catch (Exception e)
+			{
+				if (!(e is SocketException))
+					Console.Error.WriteLine("game server stand-in: {0}", e);
+			}
+			socket.Close();
+		}
+
+		/// <summary>
+		/// The next whole request, or null until more bytes come. A request of a type the client's
+		/// classes don't have is answered at once.
+		/// </summary>
+		private Protocol Next()
+		{
+			while (true)
+			{
+				input.Begin();
+				int type, serial;
+				var body = new OctetsStream();
+				try
+				{
+					type = (int)input.uncompact_uint32();
+					serial = input.uncompact_sint32();
+					input.unmarshal(body);
+				}
+				catch (MarshalException)
+				{
+					input.Rollback();
+					return null;
+				}
+				input.Commit();
+				Protocol p = Protocol.Create(type, serial);
+				if (p != null)
+				{
+					p.unmarshal(body);
+					return p;
+				}
+				var error = new ErrorInfo { retcode = Server.RetcodeNotServed, msg = "unknown protocol " + type };
+				error.SetSerial(serial);
+				Send(error);
+			}
+		}
+
+		private void Answer(Protocol p)
+		{
+			Protocol reply;
+			switch (p.GetProtocolType())
+			{
+			case ClientAsk.PROTOCOL_TYPE:
+				nonce = Hex(16);
+				reply = new Challenge { version = 1, nonce = nonce };
+				break;
+			case Response.PROTOCOL_TYPE:
+				var r = (Response)p;
+				userid = server.UserOf(r.uuid);
+				secret = Commonkey + r.uuid + nonce;
+				var key = new KeyExchange { key = Hex(24) };
+				key.SetSerial(p.GetSerial());
+				Send(key);
+				isec = Security.Create(Security.Type.DecompressArc4);
+				isec.SetParameter(MD5Hash.Digest(secret + key.key));
+				return;
+			case KeyExchange.PROTOCOL_TYPE:
+				osec = Security.Create(Security.Type.CompressArc4);
+				osec.SetParameter(MD5Hash.Digest(secret + ((KeyExchange)p).key));
+				GRoleData role = server.RoleOf(userid);
+				var online = new OnlineAnnounce
+				{
+					roleid = role != null ? role.rolebase.roleid : 0,
+					zoneid = 1,
+					serverid = 1,
+					t = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+					timezone = (long)TimeZoneInfo.Local.BaseUtcOffset.TotalSeconds,
+				};
+				online.versions.Add("PROTO_CHECKSUM", Server.ProtocolChecksum);
+				reply = online;
+				break;
+			default:
+				reply = server.Handle(this, p);
+				break;
+			}
+			reply.SetSerial(p.GetSerial());
+			Send(reply);
+		}
+
+		private void Send(Protocol p)
+		{
+			var os = new OctetsStream().marshal(p);
+			osec.Update(os);
+			socket.Send(os.array(), 0, os.size(), SocketFlags.None);
+		}
+
+		private string Hex(int bytes)
+		{
+			var b = new byte[bytes];
+			random.NextBytes(b);
+			return StringUtils.ToHexString(b);
+		}
+	}
+}
