@@ -126,7 +126,7 @@ namespace CALTAVIA.Game
             get
             {
                 var cmdId = GetCmdID();
-                if (cmdId != CmdID.None)
+                if (cmdId != CmdID.CmdNone)
                 {
                     var conf = Bean<UIMan>.Instance.GetConfCmd(cmdId);
                     if (conf != null)
