@@ -1,5 +1,6 @@
 using CALTAVIA;
 using CALTAVIA.DataStorage;
+using CALTAVIA.Networks;
 using System;
 using System.IO;
 using System.IO.Compression;
