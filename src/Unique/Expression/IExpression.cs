@@ -1,0 +1,10 @@
+namespace Unique.Expression
+{
+	/// <summary>
+	/// A node of a parsed expression; the parser's result is one of the expression kinds that
+	/// derive from it.
+	/// </summary>
+	public interface IExpression
+	{
+	}
+}
