@@ -4,6 +4,7 @@ using Unique.FSM;
 using CALTAVIA;
 using CALTAVIA.Fight;
 using UnityEngine;
+using Content = Client.Character;
 
 namespace Client.Character
 {

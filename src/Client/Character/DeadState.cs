@@ -4,6 +4,7 @@ using CALTAVIA;
 using Client;
 using CALTAVIA.Fight;
 using Client.Content;
+using Content = Client.Character;
 
 namespace Client.Character
 {

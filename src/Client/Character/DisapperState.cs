@@ -4,6 +4,7 @@ using Unique.FSM;
 using UnityEngine;
 using CALTAVIA;
 using CALTAVIA.Fight;
+using Content = Client.Character;
 
 namespace Client.Character
 {

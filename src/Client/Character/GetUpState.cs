@@ -1,5 +1,6 @@
 using Unique;
 using Unique.FSM;
+using Content = Client.Character;
 
 namespace Client.Character
 {

@@ -5,6 +5,7 @@ using Unique;
 using UnityEngine;
 using System.Runtime.Remoting;
 using CALTAVIA.Fight;
+using Content = Client.Character;
 
 namespace Client.Character
 {

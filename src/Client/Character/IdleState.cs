@@ -4,6 +4,7 @@ using Unique.AssetLoader;
 using CALTAVIA;
 using CALTAVIA.Fight;
 using UnityEngine;
+using Content = Client.Character;
 
 namespace Client.Character
 {

@@ -1,0 +1,57 @@
+namespace CALTAVIA.Fight
+{
+    /// <summary>
+    /// The kind of a skill effect; effect data stores it as its int value and
+    /// EffectDataFactory.Create builds the matching data class.
+    /// </summary>
+    public enum EffectType
+    {
+        None,
+        Resistance,
+        Disperse,
+        Damage,
+        ChangeHP,
+        ChangeRage,
+        BeatBack,
+        Attract,
+        Root,
+        Fly,
+        ChangeAttribute,
+        AutoMove,
+        Passive,
+        SubCaster,
+        Summon,
+        Cosplay,
+        CameraDamping,
+        PushMove,
+        Buff,
+        Rotate,
+        Zoom,
+        InterruptSkill,
+        Action,
+        Blink,
+        PlayAnimation,
+        DarkScreen,
+        SlowMotion,
+        RadialBlur,
+        NegativeColor,
+        Shell,
+        Scale,
+        CheckCondition,
+        PauseStageExceptCaster,
+        CutFrame,
+        AccelerateCooldown,
+        Fear,
+        PauseAI,
+        ChangeSkill,
+        MultipleEffect,
+        Vanish,
+        UIAppear,
+        TimeSlow,
+        BlinkUniversal,
+        PlayFX,
+        ChangeSkillReceiver,
+        ChangeEidolonPower,
+        ShowPet,
+    }
+}

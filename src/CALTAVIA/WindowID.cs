@@ -1,0 +1,55 @@
+namespace CALTAVIA
+{
+    /// <summary>
+    /// A UI window, as commands (ConfCmd.window_id) and window configs (ConfWindow) name it; the
+    /// members are the ones the code names.
+    /// </summary>
+    public enum WindowID
+    {
+        NONE,
+        WinWaiting,
+        WinRecordGame,
+        WinEnter,
+        WinMainTownDynamicInfo,
+        WinFightDynamicInfo,
+        WinMainTownMenu,
+        WinHomeLandMain,
+        WinFactionFacilityNavi,
+        WinFarmMain,
+        WinNewFarmUnlock,
+        WinCleanoutResult,
+        WinCreateRoleModel,
+        WinDailyDungeon,
+        WinEidolon,
+        WinLoginAnnouncement,
+        WinFactionJoin,
+        WinChatPublicSimple,
+        WinTutorialMaskSpecial,
+        WinFightMain,
+        WinLevelUpNew,
+        WinGemStrength,
+        WinGetHeroNew,
+        WinHeroTroop,
+        WinHeroInfoDetail,
+        WinMainContentsMenu,
+        WinHeroShiftConfirm,
+        WinHeroShiftOptionalHeroList,
+        WinHeroShiftMain,
+        WinHeroShiftHeroListItem,
+        WinHeroShiftIntroduction,
+        WinEquipmentDevelop,
+        WinTreasureDevelop,
+        WinMainTown,
+        WinItemRecommend,
+        WinMailAndAnnouncement,
+        WinChatPublicMain,
+        WinCommonCurrency,
+        WinUrgentSystemMessage,
+        WinModuleOpenCommonPanel,
+        WinFarmStart,
+        WinFarmFriendList,
+        WindowNone,
+        Undefined,
+        WinNone,
+    }
+}
