@@ -10,21 +10,17 @@ namespace Unique.FSM
         public delegate State StateConstructor();
 
         /// <summary>
-        /// Base of every state of the machine. Its Timer runs on each tick before _DoTick.
+        /// Base of every state of the machine. A state is itself a machine over the same content
+        /// (it may run states of its own), so the machine's State type is in scope in every state.
+        /// Its Timer runs on each tick before _DoTick.
         /// </summary>
-        public class State
+        public class State : FiniteStateMachine<T>
         {
-            private readonly T _content;
             private readonly Counter _timer = new Counter(float.PositiveInfinity);
 
             public State(T content)
+                : base(content)
             {
-                _content = content;
-            }
-
-            public T Content
-            {
-                get { return _content; }
             }
 
             public Counter Timer
@@ -53,12 +49,12 @@ namespace Unique.FSM
                 _OnInsideSelfTransition();
             }
 
-            public State HandleEvent(Event e)
+            internal State HandleEvent(Event e)
             {
                 return _DoEvent(e);
             }
 
-            public State Tick(float deltaTime)
+            internal State Step(float deltaTime)
             {
                 _timer.Increase(deltaTime);
                 return _DoTick(deltaTime);
@@ -160,7 +156,7 @@ namespace Unique.FSM
             {
                 return;
             }
-            State next = _currentState.Tick(deltaTime);
+            State next = _currentState.Step(deltaTime);
             if (next != _currentState)
             {
                 _ChangeState(new TickEvent(deltaTime), next);
