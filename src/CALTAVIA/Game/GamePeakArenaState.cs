@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 
 using Event = Unique.FSM.Event;
-using State = Unique.FSM.FiniteStateMachine<Game>.State;
-using Type = GameFSMStateType;
+using State = Unique.FSM.FiniteStateMachine<CALTAVIA.Game.Game>.State;
+using Type = CALTAVIA.Game.GameFSMStateType;
 using CALTAVIA.Fight;
 using Client;
 using CALTAVIA.Unity;

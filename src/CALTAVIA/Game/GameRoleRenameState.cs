@@ -2,7 +2,7 @@ using UnityEngine;
 using Anim;
 using CALTAVIA.Unity;
 using EventType = GameEventType;
-using FiniteStateMachine = Unique.FSM.FiniteStateMachine<Game>;
+using FiniteStateMachine = Unique.FSM.FiniteStateMachine<CALTAVIA.Game.Game>;
 using ResourceUsageType = CALTAVIA.Unity.ResourceUsage.UsageType;
 
 using CALTAVIA.Client.Stages;

@@ -5,8 +5,8 @@ using Unique.Cameras;
 using CALTAVIA.Corps;
 using CALTAVIA.Unity;
 using EventType = GameEventType;
-using FiniteStateMachine = Unique.FSM.FiniteStateMachine<Game>;
-using StateType = GameFSMStateType;
+using FiniteStateMachine = Unique.FSM.FiniteStateMachine<CALTAVIA.Game.Game>;
+using StateType = CALTAVIA.Game.GameFSMStateType;
 
 using CALTAVIA.Fight;
 using CALTAVIA.Client.Character;

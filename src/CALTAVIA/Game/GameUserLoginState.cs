@@ -1,8 +1,8 @@
 using System;
 
-using Type = GameFSMStateType;
+using Type = CALTAVIA.Game.GameFSMStateType;
 using Event = Unique.FSM.Event;
-using State = Unique.FSM.FiniteStateMachine<Game>.State;
+using State = Unique.FSM.FiniteStateMachine<CALTAVIA.Game.Game>.State;
 using NodeEventListener = CALTAVIA.Unity.UINodeEventListener;
 using CALTAVIA.Unity;
 using Unique;
