@@ -1,6 +1,4 @@
 using CALTAVIA.Unity;
-using Unique.Reflection;
-using Unique.Xml;
 
 namespace CALTAVIA.Fight
 {
