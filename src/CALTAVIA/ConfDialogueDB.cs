@@ -1,5 +1,4 @@
 using System;
-using m = CALTAVIA.Metadata;
 using System.Xml.Serialization;
 
 namespace CALTAVIA

@@ -8,7 +8,7 @@ namespace CALTAVIA.Generated {
         /// Same null flag and Int32 count as Write, but elements go through the per-record LuaWrite
         /// encoding, so its output is not meant for Read.
         /// </summary>
-        public static void LuaWrite(System.IO.BinaryWriter o,global::ConfFunctionMaskConst.StageWormHole[] d) {
+        public static void LuaWrite(System.IO.BinaryWriter o,ConfFunctionMaskConst.StageWormHole[] d) {
             o.Write(d != null);
             if (d == null) return;
             int len = d.Length;
@@ -22,20 +22,20 @@ namespace CALTAVIA.Generated {
         /// </summary>
         public ConfigFieldInfo[] Fields { get { return null; } }
         object IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
-        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(global::ConfFunctionMaskConst.StageWormHole[])o); }
-        public static global::ConfFunctionMaskConst.StageWormHole[] Read(System.IO.BinaryReader o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(ConfFunctionMaskConst.StageWormHole[])o); }
+        public static ConfFunctionMaskConst.StageWormHole[] Read(System.IO.BinaryReader o) {
             if (!o.ReadBoolean()) return null;
-            global::ConfFunctionMaskConst.StageWormHole[] rd = null;
+            ConfFunctionMaskConst.StageWormHole[] rd = null;
             // The count comes straight from the stream; a negative value makes the array
             // allocation throw.
             int len = o.ReadInt32();
-            rd = new global::ConfFunctionMaskConst.StageWormHole[len];
+            rd = new ConfFunctionMaskConst.StageWormHole[len];
             for(int i=0;i < len;++i) {
                 rd[i] = ConfFunctionMaskConst_StageWormHoleSerializer.Read(o);
             }
             return rd;
         }
-        public static void Write(System.IO.BinaryWriter o,global::ConfFunctionMaskConst.StageWormHole[] d) {
+        public static void Write(System.IO.BinaryWriter o,ConfFunctionMaskConst.StageWormHole[] d) {
             // The flag comes first so Read can tell a null array from an empty one: null writes
             // one byte, an empty array writes the flag plus a zero count.
             o.Write(d != null);

@@ -8,7 +8,7 @@ namespace CALTAVIA.Generated {
         /// Mirrors Write's framing, but each element uses the LuaWrite encoding meant for the
         /// scripting layer, so Read does not consume this output.
         /// </summary>
-        public static void LuaWrite(System.IO.BinaryWriter o,global::ConfGallery.GalleryModelInfo[] d) {
+        public static void LuaWrite(System.IO.BinaryWriter o,ConfGallery.GalleryModelInfo[] d) {
             o.Write(d != null);
             if (d == null) return;
             int len = d.Length;
@@ -19,21 +19,21 @@ namespace CALTAVIA.Generated {
         }
         public ConfigFieldInfo[] Fields { get { return null; } }
         object IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
-        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(global::ConfGallery.GalleryModelInfo[])o); }
-        public static global::ConfGallery.GalleryModelInfo[] Read(System.IO.BinaryReader o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(ConfGallery.GalleryModelInfo[])o); }
+        public static ConfGallery.GalleryModelInfo[] Read(System.IO.BinaryReader o) {
             // A false flag restores null rather than an empty array, keeping the two cases
             // distinct.
             if (!o.ReadBoolean()) return null;
-            global::ConfGallery.GalleryModelInfo[] rd = null;
+            ConfGallery.GalleryModelInfo[] rd = null;
             int len = o.ReadInt32();
             // Sized from the stored count, so a count of zero yields an empty array.
-            rd = new global::ConfGallery.GalleryModelInfo[len];
+            rd = new ConfGallery.GalleryModelInfo[len];
             for(int i=0;i < len;++i) {
                 rd[i] = ConfGallery_GalleryModelInfoSerializer.Read(o);
             }
             return rd;
         }
-        public static void Write(System.IO.BinaryWriter o,global::ConfGallery.GalleryModelInfo[] d) {
+        public static void Write(System.IO.BinaryWriter o,ConfGallery.GalleryModelInfo[] d) {
             o.Write(d != null);
             if (d == null) return;
             int len = d.Length;

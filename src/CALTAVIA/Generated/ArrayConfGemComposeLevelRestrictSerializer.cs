@@ -5,19 +5,19 @@ namespace CALTAVIA.Generated {
     public class ArrayConfGemComposeLevelRestrictSerializer : IConfigSerializer {
         public ConfigFieldInfo[] Fields { get { return null; } }
         object IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
-        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(global::ConfGemComposeLevelRestrict[])o); }
-        public static global::ConfGemComposeLevelRestrict[] Read(System.IO.BinaryReader o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(ConfGemComposeLevelRestrict[])o); }
+        public static ConfGemComposeLevelRestrict[] Read(System.IO.BinaryReader o) {
             // Returns null without reading a count, because Write emits none for a null array.
             if (!o.ReadBoolean()) return null;
-            global::ConfGemComposeLevelRestrict[] rd = null;
+            ConfGemComposeLevelRestrict[] rd = null;
             int len = o.ReadInt32();
-            rd = new global::ConfGemComposeLevelRestrict[len];
+            rd = new ConfGemComposeLevelRestrict[len];
             for(int i=0;i < len;++i) {
                 rd[i] = ConfGemComposeLevelRestrictSerializer.Read(o);
             }
             return rd;
         }
-        public static void Write(System.IO.BinaryWriter o,global::ConfGemComposeLevelRestrict[] d) {
+        public static void Write(System.IO.BinaryWriter o,ConfGemComposeLevelRestrict[] d) {
             o.Write(d != null);
             if (d == null) return;
             int len = d.Length;

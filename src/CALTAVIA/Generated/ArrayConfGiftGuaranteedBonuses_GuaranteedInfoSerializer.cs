@@ -5,19 +5,19 @@ namespace CALTAVIA.Generated {
     public class ArrayConfGiftGuaranteedBonuses_GuaranteedInfoSerializer : IConfigSerializer {
         public ConfigFieldInfo[] Fields { get { return null; } }
         object IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
-        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(global::ConfGiftGuaranteedBonuses.GuaranteedInfo[])o); }
-        public static global::ConfGiftGuaranteedBonuses.GuaranteedInfo[] Read(System.IO.BinaryReader o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(ConfGiftGuaranteedBonuses.GuaranteedInfo[])o); }
+        public static ConfGiftGuaranteedBonuses.GuaranteedInfo[] Read(System.IO.BinaryReader o) {
             // The flag must be consumed first, since Write always emits it before any count.
             if (!o.ReadBoolean()) return null;
-            global::ConfGiftGuaranteedBonuses.GuaranteedInfo[] rd = null;
+            ConfGiftGuaranteedBonuses.GuaranteedInfo[] rd = null;
             int len = o.ReadInt32();
-            rd = new global::ConfGiftGuaranteedBonuses.GuaranteedInfo[len];
+            rd = new ConfGiftGuaranteedBonuses.GuaranteedInfo[len];
             for(int i=0;i < len;++i) {
                 rd[i] = ConfGiftGuaranteedBonuses_GuaranteedInfoSerializer.Read(o);
             }
             return rd;
         }
-        public static void Write(System.IO.BinaryWriter o,global::ConfGiftGuaranteedBonuses.GuaranteedInfo[] d) {
+        public static void Write(System.IO.BinaryWriter o,ConfGiftGuaranteedBonuses.GuaranteedInfo[] d) {
             o.Write(d != null);
             if (d == null) return;
             int len = d.Length;

@@ -5,19 +5,19 @@ namespace CALTAVIA.Generated {
     public class ArrayConfGrowAdviceSystemSerializer : IConfigSerializer {
         public ConfigFieldInfo[] Fields { get { return null; } }
         object IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
-        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(global::ConfGrowAdviceSystem[])o); }
-        public static global::ConfGrowAdviceSystem[] Read(System.IO.BinaryReader o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(ConfGrowAdviceSystem[])o); }
+        public static ConfGrowAdviceSystem[] Read(System.IO.BinaryReader o) {
             if (!o.ReadBoolean()) return null;
-            global::ConfGrowAdviceSystem[] rd = null;
+            ConfGrowAdviceSystem[] rd = null;
             // Read only when the flag was true, matching Write, which skips the count for null.
             int len = o.ReadInt32();
-            rd = new global::ConfGrowAdviceSystem[len];
+            rd = new ConfGrowAdviceSystem[len];
             for(int i=0;i < len;++i) {
                 rd[i] = ConfGrowAdviceSystemSerializer.Read(o);
             }
             return rd;
         }
-        public static void Write(System.IO.BinaryWriter o,global::ConfGrowAdviceSystem[] d) {
+        public static void Write(System.IO.BinaryWriter o,ConfGrowAdviceSystem[] d) {
             // Null and empty stay distinct: the flag alone marks null.
             o.Write(d != null);
             if (d == null) return;

@@ -8,7 +8,7 @@ namespace CALTAVIA.Generated {
         /// Same framing as Write, but each element uses the LuaWrite encoding, so Read cannot parse
         /// this output.
         /// </summary>
-        public static void LuaWrite(System.IO.BinaryWriter o,global::ConfHeroPotentialAttributePack[] d) {
+        public static void LuaWrite(System.IO.BinaryWriter o,ConfHeroPotentialAttributePack[] d) {
             o.Write(d != null);
             if (d == null) return;
             int len = d.Length;
@@ -19,19 +19,19 @@ namespace CALTAVIA.Generated {
         }
         public ConfigFieldInfo[] Fields { get { return null; } }
         object IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
-        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(global::ConfHeroPotentialAttributePack[])o); }
-        public static global::ConfHeroPotentialAttributePack[] Read(System.IO.BinaryReader o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(ConfHeroPotentialAttributePack[])o); }
+        public static ConfHeroPotentialAttributePack[] Read(System.IO.BinaryReader o) {
             if (!o.ReadBoolean()) return null;
-            global::ConfHeroPotentialAttributePack[] rd = null;
+            ConfHeroPotentialAttributePack[] rd = null;
             // A negative count makes the following allocation throw.
             int len = o.ReadInt32();
-            rd = new global::ConfHeroPotentialAttributePack[len];
+            rd = new ConfHeroPotentialAttributePack[len];
             for(int i=0;i < len;++i) {
                 rd[i] = ConfHeroPotentialAttributePackSerializer.Read(o);
             }
             return rd;
         }
-        public static void Write(System.IO.BinaryWriter o,global::ConfHeroPotentialAttributePack[] d) {
+        public static void Write(System.IO.BinaryWriter o,ConfHeroPotentialAttributePack[] d) {
             // The flag precedes the count so a null array writes one byte and an empty one writes
             // five.
             o.Write(d != null);

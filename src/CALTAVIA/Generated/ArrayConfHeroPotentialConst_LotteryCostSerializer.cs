@@ -8,7 +8,7 @@ namespace CALTAVIA.Generated {
         /// Each element goes through the per-record LuaWrite, whose byte layout may differ from
         /// Write's.
         /// </summary>
-        public static void LuaWrite(System.IO.BinaryWriter o,global::ConfHeroPotentialConst.LotteryCost[] d) {
+        public static void LuaWrite(System.IO.BinaryWriter o,ConfHeroPotentialConst.LotteryCost[] d) {
             o.Write(d != null);
             if (d == null) return;
             int len = d.Length;
@@ -19,19 +19,19 @@ namespace CALTAVIA.Generated {
         }
         public ConfigFieldInfo[] Fields { get { return null; } }
         object IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
-        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(global::ConfHeroPotentialConst.LotteryCost[])o); }
-        public static global::ConfHeroPotentialConst.LotteryCost[] Read(System.IO.BinaryReader o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(ConfHeroPotentialConst.LotteryCost[])o); }
+        public static ConfHeroPotentialConst.LotteryCost[] Read(System.IO.BinaryReader o) {
             if (!o.ReadBoolean()) return null;
-            global::ConfHeroPotentialConst.LotteryCost[] rd = null;
+            ConfHeroPotentialConst.LotteryCost[] rd = null;
             // Read in the position Write emits it: after the flag, before any element.
             int len = o.ReadInt32();
-            rd = new global::ConfHeroPotentialConst.LotteryCost[len];
+            rd = new ConfHeroPotentialConst.LotteryCost[len];
             for(int i=0;i < len;++i) {
                 rd[i] = ConfHeroPotentialConst_LotteryCostSerializer.Read(o);
             }
             return rd;
         }
-        public static void Write(System.IO.BinaryWriter o,global::ConfHeroPotentialConst.LotteryCost[] d) {
+        public static void Write(System.IO.BinaryWriter o,ConfHeroPotentialConst.LotteryCost[] d) {
             // Writing false alone for null lets Read return null instead of an empty array.
             o.Write(d != null);
             if (d == null) return;

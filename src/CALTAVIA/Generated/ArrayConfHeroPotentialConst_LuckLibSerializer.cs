@@ -7,7 +7,7 @@ namespace CALTAVIA.Generated {
         /// Matching flag and count, but the element bytes come from LuaWrite, so Read does not
         /// consume this stream.
         /// </summary>
-        public static void LuaWrite(System.IO.BinaryWriter o,global::ConfHeroPotentialConst.LuckLib[] d) {
+        public static void LuaWrite(System.IO.BinaryWriter o,ConfHeroPotentialConst.LuckLib[] d) {
             o.Write(d != null);
             if (d == null) return;
             int len = d.Length;
@@ -18,19 +18,19 @@ namespace CALTAVIA.Generated {
         }
         public ConfigFieldInfo[] Fields { get { return null; } }
         object IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
-        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(global::ConfHeroPotentialConst.LuckLib[])o); }
-        public static global::ConfHeroPotentialConst.LuckLib[] Read(System.IO.BinaryReader o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(ConfHeroPotentialConst.LuckLib[])o); }
+        public static ConfHeroPotentialConst.LuckLib[] Read(System.IO.BinaryReader o) {
             if (!o.ReadBoolean()) return null;
-            global::ConfHeroPotentialConst.LuckLib[] rd = null;
+            ConfHeroPotentialConst.LuckLib[] rd = null;
             // The count comes straight from the stream and sizes the array directly.
             int len = o.ReadInt32();
-            rd = new global::ConfHeroPotentialConst.LuckLib[len];
+            rd = new ConfHeroPotentialConst.LuckLib[len];
             for(int i=0;i < len;++i) {
                 rd[i] = ConfHeroPotentialConst_LuckLibSerializer.Read(o);
             }
             return rd;
         }
-        public static void Write(System.IO.BinaryWriter o,global::ConfHeroPotentialConst.LuckLib[] d) {
+        public static void Write(System.IO.BinaryWriter o,ConfHeroPotentialConst.LuckLib[] d) {
             // Writing the flag first keeps null distinct from an empty array at a cost of one
             // byte.
             o.Write(d != null);

@@ -8,7 +8,7 @@ namespace CALTAVIA.Generated {
         /// The framing matches Write, but the element encoding is the scripting-layer one, so the
         /// two outputs are not interchangeable.
         /// </summary>
-        public static void LuaWrite(System.IO.BinaryWriter o,global::ConfHeroPotentialSlotUnlockCondition[] d) {
+        public static void LuaWrite(System.IO.BinaryWriter o,ConfHeroPotentialSlotUnlockCondition[] d) {
             o.Write(d != null);
             if (d == null) return;
             int len = d.Length;
@@ -19,19 +19,19 @@ namespace CALTAVIA.Generated {
         }
         public ConfigFieldInfo[] Fields { get { return null; } }
         object IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
-        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(global::ConfHeroPotentialSlotUnlockCondition[])o); }
-        public static global::ConfHeroPotentialSlotUnlockCondition[] Read(System.IO.BinaryReader o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(ConfHeroPotentialSlotUnlockCondition[])o); }
+        public static ConfHeroPotentialSlotUnlockCondition[] Read(System.IO.BinaryReader o) {
             if (!o.ReadBoolean()) return null;
-            global::ConfHeroPotentialSlotUnlockCondition[] rd = null;
+            ConfHeroPotentialSlotUnlockCondition[] rd = null;
             // Read only after a true flag, because Write writes no count for null.
             int len = o.ReadInt32();
-            rd = new global::ConfHeroPotentialSlotUnlockCondition[len];
+            rd = new ConfHeroPotentialSlotUnlockCondition[len];
             for(int i=0;i < len;++i) {
                 rd[i] = ConfHeroPotentialSlotUnlockConditionSerializer.Read(o);
             }
             return rd;
         }
-        public static void Write(System.IO.BinaryWriter o,global::ConfHeroPotentialSlotUnlockCondition[] d) {
+        public static void Write(System.IO.BinaryWriter o,ConfHeroPotentialSlotUnlockCondition[] d) {
             // For a four-item array the header is one flag byte and four count bytes, followed by
             // four records.
             o.Write(d != null);

@@ -7,7 +7,7 @@ namespace CALTAVIA.Generated {
         /// Element bytes come from the per-record LuaWrite, so Read must not be pointed at this
         /// output.
         /// </summary>
-        public static void LuaWrite(System.IO.BinaryWriter o,global::ConfHeroRelation.RelationAttr[] d) {
+        public static void LuaWrite(System.IO.BinaryWriter o,ConfHeroRelation.RelationAttr[] d) {
             o.Write(d != null);
             if (d == null) return;
             int len = d.Length;
@@ -18,19 +18,19 @@ namespace CALTAVIA.Generated {
         }
         public ConfigFieldInfo[] Fields { get { return null; } }
         object IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
-        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(global::ConfHeroRelation.RelationAttr[])o); }
-        public static global::ConfHeroRelation.RelationAttr[] Read(System.IO.BinaryReader o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(ConfHeroRelation.RelationAttr[])o); }
+        public static ConfHeroRelation.RelationAttr[] Read(System.IO.BinaryReader o) {
             if (!o.ReadBoolean()) return null;
-            global::ConfHeroRelation.RelationAttr[] rd = null;
+            ConfHeroRelation.RelationAttr[] rd = null;
             // The count is trusted as stored; a negative value throws on allocation.
             int len = o.ReadInt32();
-            rd = new global::ConfHeroRelation.RelationAttr[len];
+            rd = new ConfHeroRelation.RelationAttr[len];
             for(int i=0;i < len;++i) {
                 rd[i] = ConfHeroRelation_RelationAttrSerializer.Read(o);
             }
             return rd;
         }
-        public static void Write(System.IO.BinaryWriter o,global::ConfHeroRelation.RelationAttr[] d) {
+        public static void Write(System.IO.BinaryWriter o,ConfHeroRelation.RelationAttr[] d) {
             // A false flag alone stands for null, and an empty array still writes a zero count.
             o.Write(d != null);
             if (d == null) return;

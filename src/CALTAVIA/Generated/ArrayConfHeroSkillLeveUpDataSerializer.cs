@@ -5,19 +5,19 @@ namespace CALTAVIA.Generated {
     public class ArrayConfHeroSkillLeveUpDataSerializer : IConfigSerializer {
         public ConfigFieldInfo[] Fields { get { return null; } }
         object IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
-        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(global::ConfHeroSkillLeveUpData[])o); }
-        public static global::ConfHeroSkillLeveUpData[] Read(System.IO.BinaryReader o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(ConfHeroSkillLeveUpData[])o); }
+        public static ConfHeroSkillLeveUpData[] Read(System.IO.BinaryReader o) {
             if (!o.ReadBoolean()) return null;
-            global::ConfHeroSkillLeveUpData[] rd = null;
+            ConfHeroSkillLeveUpData[] rd = null;
             // Must follow the flag read, mirroring Write's order, or every later value shifts.
             int len = o.ReadInt32();
-            rd = new global::ConfHeroSkillLeveUpData[len];
+            rd = new ConfHeroSkillLeveUpData[len];
             for(int i=0;i < len;++i) {
                 rd[i] = ConfHeroSkillLeveUpDataSerializer.Read(o);
             }
             return rd;
         }
-        public static void Write(System.IO.BinaryWriter o,global::ConfHeroSkillLeveUpData[] d) {
+        public static void Write(System.IO.BinaryWriter o,ConfHeroSkillLeveUpData[] d) {
             // Null writes false only; an empty array writes true and a zero count.
             o.Write(d != null);
             if (d == null) return;

@@ -6,19 +6,19 @@ namespace CALTAVIA.Generated {
     public class ArrayConfHero_HeroRelationGroupSerializer : IConfigSerializer {
         public ConfigFieldInfo[] Fields { get { return null; } }
         object IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
-        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(global::ConfHero.HeroRelationGroup[])o); }
-        public static global::ConfHero.HeroRelationGroup[] Read(System.IO.BinaryReader o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer,object o) { Write(writer,(ConfHero.HeroRelationGroup[])o); }
+        public static ConfHero.HeroRelationGroup[] Read(System.IO.BinaryReader o) {
             // When the flag is false no count follows, so reading stops here.
             if (!o.ReadBoolean()) return null;
-            global::ConfHero.HeroRelationGroup[] rd = null;
+            ConfHero.HeroRelationGroup[] rd = null;
             int len = o.ReadInt32();
-            rd = new global::ConfHero.HeroRelationGroup[len];
+            rd = new ConfHero.HeroRelationGroup[len];
             for(int i=0;i < len;++i) {
                 rd[i] = ConfHero_HeroRelationGroupSerializer.Read(o);
             }
             return rd;
         }
-        public static void Write(System.IO.BinaryWriter o,global::ConfHero.HeroRelationGroup[] d) {
+        public static void Write(System.IO.BinaryWriter o,ConfHero.HeroRelationGroup[] d) {
             o.Write(d != null);
             if (d == null) return;
             int len = d.Length;

@@ -4,16 +4,16 @@ namespace CALTAVIA.Generated
 	/// Array wrapper for FightPowerSuppressData: a bool presence flag, an Int32 length, then each
 	/// element through FightPowerSuppressDataSerializer, so null and empty arrays stay distinct.
 	/// </summary>
-	public class ArrayFightPowerSuppressDataSerializer : CALTAVIA.IConfigSerializer
+	public class ArrayFightPowerSuppressDataSerializer : IConfigSerializer
 	{
-		public CALTAVIA.ConfigFieldInfo[] Fields{
+		public ConfigFieldInfo[] Fields{
 			get { return null; }
 		}
-		object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader)
+		object IConfigSerializer.Read(System.IO.BinaryReader reader)
 		{
 			return Read(reader);
 		}
-		void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
 			Write(writer,(FightPowerSuppressData[]) o);
 		}

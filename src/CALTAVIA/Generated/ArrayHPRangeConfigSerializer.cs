@@ -4,16 +4,16 @@ namespace CALTAVIA.Generated
 	/// Array wrapper for HPRangeConfig; the layout must match Write exactly: bool flag, Int32
 	/// length, then elements in index order.
 	/// </summary>
-	public class ArrayHPRangeConfigSerializer : CALTAVIA.IConfigSerializer
+	public class ArrayHPRangeConfigSerializer : IConfigSerializer
 	{
-		public CALTAVIA.ConfigFieldInfo[] Fields{
+		public ConfigFieldInfo[] Fields{
 			get { return null; }
 		}
-		object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader)
+		object IConfigSerializer.Read(System.IO.BinaryReader reader)
 		{
 			return Read(reader);
 		}
-		void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
 			Write(writer,(Metadata.HPRangeConfig[]) o);
 		}

@@ -4,16 +4,16 @@ namespace CALTAVIA.Generated
 	/// Stores HeroFeatureType values as their Int32 underlying value, so renumbering enum members
 	/// changes what saved data loads as.
 	/// </summary>
-	public class ArrayHeroFeatureTypeSerializer : CALTAVIA.IConfigSerializer
+	public class ArrayHeroFeatureTypeSerializer : IConfigSerializer
 	{
-		public CALTAVIA.ConfigFieldInfo[] Fields{
+		public ConfigFieldInfo[] Fields{
 			get { return null; }
 		}
-		object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader)
+		object IConfigSerializer.Read(System.IO.BinaryReader reader)
 		{
 			return Read(reader);
 		}
-		void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
 			Write(writer,(HeroFeatureType[]) o);
 		}

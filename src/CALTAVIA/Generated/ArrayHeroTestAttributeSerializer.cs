@@ -4,16 +4,16 @@ namespace CALTAVIA.Generated
 	/// Array wrapper for HeroTestAttribute; elements are read and written in index order, so Read
 	/// must consume exactly what Write produced.
 	/// </summary>
-	public class ArrayHeroTestAttributeSerializer : CALTAVIA.IConfigSerializer
+	public class ArrayHeroTestAttributeSerializer : IConfigSerializer
 	{
-		public CALTAVIA.ConfigFieldInfo[] Fields{
+		public ConfigFieldInfo[] Fields{
 			get { return null; }
 		}
-		object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader)
+		object IConfigSerializer.Read(System.IO.BinaryReader reader)
 		{
 			return Read(reader);
 		}
-		void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
 			Write(writer,(HeroTestAttribute[]) o);
 		}

@@ -4,16 +4,16 @@ namespace CALTAVIA.Generated
 	/// Array wrapper for HostPlayerInfoConfig with a bool flag, Int32 length, then each element via
 	/// HostPlayerInfoConfigSerializer.
 	/// </summary>
-	public class ArrayHostPlayerInfoConfigSerializer : CALTAVIA.IConfigSerializer
+	public class ArrayHostPlayerInfoConfigSerializer : IConfigSerializer
 	{
-		public CALTAVIA.ConfigFieldInfo[] Fields{
+		public ConfigFieldInfo[] Fields{
 			get { return null; }
 		}
-		object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader)
+		object IConfigSerializer.Read(System.IO.BinaryReader reader)
 		{
 			return Read(reader);
 		}
-		void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
 			Write(writer,(Metadata.HostPlayerInfoConfig[]) o);
 		}

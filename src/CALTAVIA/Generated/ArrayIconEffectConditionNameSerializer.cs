@@ -4,16 +4,16 @@ namespace CALTAVIA.Generated
 	/// Stores IconEffectConditionName as Int32 underlying values; the saved data depends on the
 	/// numbers of the enum members, not their names.
 	/// </summary>
-	public class ArrayIconEffectConditionNameSerializer : CALTAVIA.IConfigSerializer
+	public class ArrayIconEffectConditionNameSerializer : IConfigSerializer
 	{
-		public CALTAVIA.ConfigFieldInfo[] Fields{
+		public ConfigFieldInfo[] Fields{
 			get { return null; }
 		}
-		object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader)
+		object IConfigSerializer.Read(System.IO.BinaryReader reader)
 		{
 			return Read(reader);
 		}
-		void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
 			Write(writer,(IconEffectConditionName[]) o);
 		}

@@ -4,7 +4,7 @@ namespace CALTAVIA.Generated
 	/// Int32 array serializer; LuaWrite and Write produce identical bytes, so either output can be
 	/// read by Read.
 	/// </summary>
-	public class ArrayInt32Serializer : CALTAVIA.IConfigSerializer
+	public class ArrayInt32Serializer : IConfigSerializer
 	{
 		public static void LuaWrite(System.IO.BinaryWriter o, System.Int32[] d)
 		{
@@ -19,14 +19,14 @@ namespace CALTAVIA.Generated
 				o.Write(d[i]);
 			}
 		}
-		public CALTAVIA.ConfigFieldInfo[] Fields{
+		public ConfigFieldInfo[] Fields{
 			get { return null; }
 		}
-		object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader)
+		object IConfigSerializer.Read(System.IO.BinaryReader reader)
 		{
 			return Read(reader);
 		}
-		void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
 			Write(writer,(System.Int32[]) o);
 		}

@@ -4,16 +4,16 @@ namespace CALTAVIA.Generated
 	/// Array wrapper for LotteryWeightControl; Read and Write must keep the same order of flag,
 	/// length and elements or later fields are misread.
 	/// </summary>
-	public class ArrayLotteryWeightControlSerializer : CALTAVIA.IConfigSerializer
+	public class ArrayLotteryWeightControlSerializer : IConfigSerializer
 	{
-		public CALTAVIA.ConfigFieldInfo[] Fields{
+		public ConfigFieldInfo[] Fields{
 			get { return null; }
 		}
-		object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader)
+		object IConfigSerializer.Read(System.IO.BinaryReader reader)
 		{
 			return Read(reader);
 		}
-		void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
 			Write(writer,(LotteryWeightControl[]) o);
 		}

@@ -4,7 +4,7 @@ namespace CALTAVIA.Generated
 	/// ModuleName values are stored as Int32 underlying numbers; LuaWrite and Write give identical
 	/// bytes, so both are read by Read.
 	/// </summary>
-	public class ArrayModuleNameSerializer : CALTAVIA.IConfigSerializer
+	public class ArrayModuleNameSerializer : IConfigSerializer
 	{
 		public static void LuaWrite(System.IO.BinaryWriter o, ModuleName[] d)
 		{
@@ -18,14 +18,14 @@ namespace CALTAVIA.Generated
 				o.Write((int)d[i]);
 			}
 		}
-		public CALTAVIA.ConfigFieldInfo[] Fields{
+		public ConfigFieldInfo[] Fields{
 			get { return null; }
 		}
-		object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader)
+		object IConfigSerializer.Read(System.IO.BinaryReader reader)
 		{
 			return Read(reader);
 		}
-		void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
 			Write(writer,(ModuleName[]) o);
 		}

@@ -4,16 +4,16 @@ namespace CALTAVIA.Generated
 	/// Array wrapper for the MonsterWeight type nested in MonsterBirthPointTemplate; each element
 	/// goes through MonsterBirthPointTemplate_MonsterWeightSerializer.
 	/// </summary>
-	public class ArrayMonsterBirthPointTemplate_MonsterWeightSerializer : CALTAVIA.IConfigSerializer
+	public class ArrayMonsterBirthPointTemplate_MonsterWeightSerializer : IConfigSerializer
 	{
-		public CALTAVIA.ConfigFieldInfo[] Fields{
+		public ConfigFieldInfo[] Fields{
 			get { return null; }
 		}
-		object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader)
+		object IConfigSerializer.Read(System.IO.BinaryReader reader)
 		{
 			return Read(reader);
 		}
-		void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
 			Write(writer,(Metadata.MonsterBirthPointTemplate.MonsterWeight[]) o);
 		}

@@ -4,16 +4,16 @@ namespace CALTAVIA.Generated
 	/// Array wrapper for the MonsterCount type nested in MonsterGroupBirthPointTemplate; each
 	/// element goes through MonsterGroupBirthPointTemplate_MonsterCountSerializer.
 	/// </summary>
-	public class ArrayMonsterGroupBirthPointTemplate_MonsterCountSerializer : CALTAVIA.IConfigSerializer
+	public class ArrayMonsterGroupBirthPointTemplate_MonsterCountSerializer : IConfigSerializer
 	{
-		public CALTAVIA.ConfigFieldInfo[] Fields{
+		public ConfigFieldInfo[] Fields{
 			get { return null; }
 		}
-		object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader)
+		object IConfigSerializer.Read(System.IO.BinaryReader reader)
 		{
 			return Read(reader);
 		}
-		void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
 			Write(writer,(Metadata.MonsterGroupBirthPointTemplate.MonsterCount[]) o);
 		}

@@ -4,7 +4,7 @@ namespace CALTAVIA.Generated
 	/// ObjectiveCondition arrays have two writers: LuaWrite for the scripting layer and Write for
 	/// binary config; both use the same flag and length header.
 	/// </summary>
-	public class ArrayObjectiveConditionSerializer : CALTAVIA.IConfigSerializer
+	public class ArrayObjectiveConditionSerializer : IConfigSerializer
 	{
 		public static void LuaWrite(System.IO.BinaryWriter o, ObjectiveCondition[] d)
 		{
@@ -20,14 +20,14 @@ namespace CALTAVIA.Generated
 				ObjectiveConditionSerializer.LuaWrite(o,d[i]);
 			}
 		}
-		public CALTAVIA.ConfigFieldInfo[] Fields{
+		public ConfigFieldInfo[] Fields{
 			get { return null; }
 		}
-		object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader)
+		object IConfigSerializer.Read(System.IO.BinaryReader reader)
 		{
 			return Read(reader);
 		}
-		void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
 			Write(writer,(ObjectiveCondition[]) o);
 		}

@@ -4,16 +4,16 @@ namespace CALTAVIA.Generated
 	/// Array wrapper for PVPFightPowerSuppressData, separate from the FightPowerSuppressData
 	/// wrapper; the layout is the same flag, length and elements.
 	/// </summary>
-	public class ArrayPVPFightPowerSuppressDataSerializer : CALTAVIA.IConfigSerializer
+	public class ArrayPVPFightPowerSuppressDataSerializer : IConfigSerializer
 	{
-		public CALTAVIA.ConfigFieldInfo[] Fields{
+		public ConfigFieldInfo[] Fields{
 			get { return null; }
 		}
-		object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader)
+		object IConfigSerializer.Read(System.IO.BinaryReader reader)
 		{
 			return Read(reader);
 		}
-		void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
 			Write(writer,(PVPFightPowerSuppressData[]) o);
 		}

@@ -4,16 +4,16 @@ namespace CALTAVIA.Generated
 	/// Array wrapper for PlayerBirthAreaMetadata: bool flag, Int32 length, then each element via
 	/// PlayerBirthAreaMetadataSerializer.
 	/// </summary>
-	public class ArrayPlayerBirthAreaMetadataSerializer : CALTAVIA.IConfigSerializer
+	public class ArrayPlayerBirthAreaMetadataSerializer : IConfigSerializer
 	{
-		public CALTAVIA.ConfigFieldInfo[] Fields{
+		public ConfigFieldInfo[] Fields{
 			get { return null; }
 		}
-		object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader)
+		object IConfigSerializer.Read(System.IO.BinaryReader reader)
 		{
 			return Read(reader);
 		}
-		void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
 			Write(writer,(Metadata.PlayerBirthAreaMetadata[]) o);
 		}

@@ -4,16 +4,16 @@ namespace CALTAVIA.Generated
 	/// Array of Anim.Config.AnimCurveFeature; elements go through Poli_AnimCurveFeatureSerializer,
 	/// whose name differs from the element type's.
 	/// </summary>
-	public class ArrayPoli_AnimCurveFeatureSerializer : CALTAVIA.IConfigSerializer
+	public class ArrayPoli_AnimCurveFeatureSerializer : IConfigSerializer
 	{
-		public CALTAVIA.ConfigFieldInfo[] Fields{
+		public ConfigFieldInfo[] Fields{
 			get { return null; }
 		}
-		object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader)
+		object IConfigSerializer.Read(System.IO.BinaryReader reader)
 		{
 			return Read(reader);
 		}
-		void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
 			Write(writer,(Anim.Config.AnimCurveFeature[]) o);
 		}

@@ -84,7 +84,7 @@ namespace CALTAVIA.Generated
 		/// </summary>
 		void IConfigSerializer.Write(BinaryWriter writer, System.Object o)
 		{
-			Write (writer, (CALTAVIA.Generated.BossDungeonId)o);
+			Write (writer, (BossDungeonId)o);
 		}
 	}
 }

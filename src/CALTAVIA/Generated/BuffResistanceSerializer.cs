@@ -42,7 +42,7 @@ namespace CALTAVIA.Generated
 		}
 		void IConfigSerializer.Write(BinaryWriter writer, System.Object o)
 		{
-			Write (writer, (CALTAVIA.Generated.BuffResistance)o);
+			Write (writer, (BuffResistance)o);
 		}
 	}
 }

@@ -70,7 +70,7 @@ namespace CALTAVIA.Generated
 		}
 		void IConfigSerializer.Write(BinaryWriter writer, System.Object o)
 		{
-			Write (writer, (CALTAVIA.Generated.BuffStatus)o);
+			Write (writer, (BuffStatus)o);
 		}
 	}
 }

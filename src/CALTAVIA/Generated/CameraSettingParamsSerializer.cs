@@ -43,7 +43,7 @@ namespace CALTAVIA.Generated
 		}
 		void IConfigSerializer.Write(BinaryWriter writer, System.Object o)
 		{
-			Write (writer, (CALTAVIA.Generated.CameraSettingParams)o);
+			Write (writer, (CameraSettingParams)o);
 		}
 	}
 }

@@ -39,7 +39,7 @@ namespace CALTAVIA.Generated
 		}
 		void IConfigSerializer.Write(BinaryWriter writer, System.Object o)
 		{
-			Write (writer, (CALTAVIA.Generated.CaptainEffectUnlockCondtion)o);
+			Write (writer, (CaptainEffectUnlockCondtion)o);
 		}
 	}
 }

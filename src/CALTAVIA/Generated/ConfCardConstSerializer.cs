@@ -1,7 +1,5 @@
 using System.IO;
 using CALTAVIA.Generated;
-using CALTAVIA.Pathfinding;
-using CALTAVIA.Serialization;
 using UnityEngine;
 
 namespace CALTAVIA.Generated

@@ -4,14 +4,14 @@ namespace CALTAVIA.Generated
   /// Serializer for ConfCommonIcon records: a presence flag, then thirteen fields that are always
   /// written and read in the same fixed order.
   /// </summary>
-  public class ConfCommonIconSerializer : CALTAVIA.Config.IConfigSerializer
+  public class ConfCommonIconSerializer : IConfigSerializer
   {
-    public CALTAVIA.Config.ConfigFieldInfo[] Fields { get { return null; } }
-    object CALTAVIA.Config.IConfigSerializer.Read(System.IO.BinaryReader reader)
+    public ConfigFieldInfo[] Fields { get { return null; } }
+    object IConfigSerializer.Read(System.IO.BinaryReader reader)
     {
       return Read(reader);
     }
-    void CALTAVIA.Config.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+    void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
     {
       Write(writer, (ConfCommonIcon)o);
     }
@@ -28,7 +28,7 @@ namespace CALTAVIA.Generated
       r.rotation = o.ReadSingle();
       // sprite_usage is stored as a 64-bit value, unlike the other enums, which use 32 bits.
       // Changing either side alone would shift every later field by four bytes.
-      r.sprite_usage = (global::SpriteType)o.ReadInt64();
+      r.sprite_usage = (SpriteType)o.ReadInt64();
       r.width = o.ReadSingle();
       r.x = o.ReadSingle();
       r.x_scale = o.ReadSingle();

@@ -4,14 +4,14 @@ namespace CALTAVIA.Generated
   /// Serializer for ConfConfigDataMD5. Its two strings go through the shared string serializer in
   /// the order gameLogic, rev.
   /// </summary>
-  public class ConfConfigDataMD5Serializer : CALTAVIA.Config.IConfigSerializer
+  public class ConfConfigDataMD5Serializer : IConfigSerializer
   {
-    public CALTAVIA.Config.ConfigFieldInfo[] Fields { get { return null; } }
-    object CALTAVIA.Config.IConfigSerializer.Read(System.IO.BinaryReader reader)
+    public ConfigFieldInfo[] Fields { get { return null; } }
+    object IConfigSerializer.Read(System.IO.BinaryReader reader)
     {
       return Read(reader);
     }
-    void CALTAVIA.Config.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+    void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
     {
       Write(writer, (ConfConfigDataMD5)o);
     }

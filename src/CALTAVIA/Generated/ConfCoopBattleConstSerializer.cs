@@ -3,14 +3,14 @@ namespace CALTAVIA.Generated
   /// <summary>
   /// Serializer for ConfCoopBattleConst: seven single-precision floats after the presence flag.
   /// </summary>
-  public class ConfCoopBattleConstSerializer : CALTAVIA.Config.IConfigSerializer
+  public class ConfCoopBattleConstSerializer : IConfigSerializer
   {
-    public CALTAVIA.Config.ConfigFieldInfo[] Fields { get { return null; } }
-    object CALTAVIA.Config.IConfigSerializer.Read(System.IO.BinaryReader reader)
+    public ConfigFieldInfo[] Fields { get { return null; } }
+    object IConfigSerializer.Read(System.IO.BinaryReader reader)
     {
       return Read(reader);
     }
-    void CALTAVIA.Config.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+    void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
     {
       Write(writer, (Metadata.ConfCoopBattleConst)o);
     }

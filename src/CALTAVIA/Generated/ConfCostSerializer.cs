@@ -1,6 +1,6 @@
 namespace CALTAVIA.Generated
 {
-  public class ConfCostSerializer : CALTAVIA.Config.IConfigSerializer
+  public class ConfCostSerializer : IConfigSerializer
   {
     /// <summary>
     /// The script-side writer produces the same layout as Write: a flag, then count, id and type as
@@ -14,12 +14,12 @@ namespace CALTAVIA.Generated
       o.Write(d.cost_id);
       o.Write((int)d.cost_type);
     }
-    public CALTAVIA.Config.ConfigFieldInfo[] Fields { get { return null; } }
-    object CALTAVIA.Config.IConfigSerializer.Read(System.IO.BinaryReader reader)
+    public ConfigFieldInfo[] Fields { get { return null; } }
+    object IConfigSerializer.Read(System.IO.BinaryReader reader)
     {
       return Read(reader);
     }
-    void CALTAVIA.Config.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+    void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
     {
       Write(writer, (ConfCost)o);
     }

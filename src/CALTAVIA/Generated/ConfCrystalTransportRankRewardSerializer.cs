@@ -3,14 +3,14 @@ namespace CALTAVIA.Generated
   /// <summary>
   /// Serializer for ConfCrystalTransportRankReward: a bonus array, then fund and minRank as ints.
   /// </summary>
-  public class ConfCrystalTransportRankRewardSerializer : CALTAVIA.Config.IConfigSerializer
+  public class ConfCrystalTransportRankRewardSerializer : IConfigSerializer
   {
-    public CALTAVIA.Config.ConfigFieldInfo[] Fields { get { return null; } }
-    object CALTAVIA.Config.IConfigSerializer.Read(System.IO.BinaryReader reader)
+    public ConfigFieldInfo[] Fields { get { return null; } }
+    object IConfigSerializer.Read(System.IO.BinaryReader reader)
     {
       return Read(reader);
     }
-    void CALTAVIA.Config.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+    void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
     {
       Write(writer, (ConfCrystalTransportRankReward)o);
     }

@@ -3,14 +3,14 @@ namespace CALTAVIA.Generated
   /// <summary>
   /// Serializer for ConfCurrencyConst: a single-byte bool followed by two 32-bit shop ids.
   /// </summary>
-  public class ConfCurrencyConstSerializer : CALTAVIA.Config.IConfigSerializer
+  public class ConfCurrencyConstSerializer : IConfigSerializer
   {
-    public CALTAVIA.Config.ConfigFieldInfo[] Fields { get { return null; } }
-    object CALTAVIA.Config.IConfigSerializer.Read(System.IO.BinaryReader reader)
+    public ConfigFieldInfo[] Fields { get { return null; } }
+    object IConfigSerializer.Read(System.IO.BinaryReader reader)
     {
       return Read(reader);
     }
-    void CALTAVIA.Config.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+    void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
     {
       Write(writer, (ConfCurrencyConst)o);
     }

@@ -4,14 +4,14 @@ namespace CALTAVIA.Generated
   /// Serializer for ConfCurrency. Seven strings come before id, so the id's offset depends on how
   /// long each of them is.
   /// </summary>
-  public class ConfCurrencySerializer : CALTAVIA.Config.IConfigSerializer
+  public class ConfCurrencySerializer : IConfigSerializer
   {
-    public CALTAVIA.Config.ConfigFieldInfo[] Fields { get { return null; } }
-    object CALTAVIA.Config.IConfigSerializer.Read(System.IO.BinaryReader reader)
+    public ConfigFieldInfo[] Fields { get { return null; } }
+    object IConfigSerializer.Read(System.IO.BinaryReader reader)
     {
       return Read(reader);
     }
-    void CALTAVIA.Config.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+    void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
     {
       Write(writer, (ConfCurrency)o);
     }

@@ -3,14 +3,14 @@ namespace CALTAVIA.Generated
   /// <summary>
   /// Serializer for ConfDailyDungeon. difficulty and module are enums stored as 32-bit ints.
   /// </summary>
-  public class ConfDailyDungeonSerializer : CALTAVIA.Config.IConfigSerializer
+  public class ConfDailyDungeonSerializer : IConfigSerializer
   {
-    public CALTAVIA.Config.ConfigFieldInfo[] Fields { get { return null; } }
-    object CALTAVIA.Config.IConfigSerializer.Read(System.IO.BinaryReader reader)
+    public ConfigFieldInfo[] Fields { get { return null; } }
+    object IConfigSerializer.Read(System.IO.BinaryReader reader)
     {
       return Read(reader);
     }
-    void CALTAVIA.Config.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+    void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
     {
       Write(writer, (ConfDailyDungeon)o);
     }

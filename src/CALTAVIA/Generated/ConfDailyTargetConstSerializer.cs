@@ -4,7 +4,7 @@ namespace CALTAVIA.Generated
   /// Besides Write, this class has a script-side writer. It encodes strings with
   /// StringSerializer.LuaWrite instead of Metadata.StringSerializer.
   /// </summary>
-  public class ConfDailyTargetConstSerializer : CALTAVIA.Config.IConfigSerializer
+  public class ConfDailyTargetConstSerializer : IConfigSerializer
   {
     public static void LuaWrite(System.IO.BinaryWriter o, ConfDailyTargetConst d)
     {
@@ -15,12 +15,12 @@ namespace CALTAVIA.Generated
       StringSerializer.LuaWrite(o, d.gainAwardSprite);
       StringSerializer.LuaWrite(o, d.goToTargetSprite);
     }
-    public CALTAVIA.Config.ConfigFieldInfo[] Fields { get { return null; } }
-    object CALTAVIA.Config.IConfigSerializer.Read(System.IO.BinaryReader reader)
+    public ConfigFieldInfo[] Fields { get { return null; } }
+    object IConfigSerializer.Read(System.IO.BinaryReader reader)
     {
       return Read(reader);
     }
-    void CALTAVIA.Config.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+    void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
     {
       Write(writer, (ConfDailyTargetConst)o);
     }

@@ -28,7 +28,7 @@ namespace CALTAVIA.Generated {
                 return null;
             }
             else {
-                CALTAVIA.Generated.ConfFactionWarPersonalReward d = new CALTAVIA.Generated.ConfFactionWarPersonalReward();
+                ConfFactionWarPersonalReward d = new ConfFactionWarPersonalReward();
                 // The enum travels as its underlying Int32. A value with no named member still
                 // casts without error.
                 d.groupType = ((FactionWarGroupType)(o.ReadInt32()));

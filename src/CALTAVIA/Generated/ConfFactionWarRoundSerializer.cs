@@ -26,7 +26,7 @@ namespace CALTAVIA.Generated {
                 return null;
             }
             else {
-                CALTAVIA.Generated.ConfFactionWarRound d = new CALTAVIA.Generated.ConfFactionWarRound();
+                ConfFactionWarRound d = new ConfFactionWarRound();
                 // DayOfWeek is stored as its Int32 value, Sunday = 0 through Saturday = 6. Casting
                 // does not check the range, so a stored 9 comes back as an unnamed DayOfWeek.
                 d.applyDay = ((System.DayOfWeek)(o.ReadInt32()));

@@ -46,7 +46,7 @@ namespace CALTAVIA.Generated {
                 return null;
             }
             else {
-                CALTAVIA.Generated.ConfFakeActivity d = new CALTAVIA.Generated.ConfFakeActivity();
+                ConfFakeActivity d = new ConfFakeActivity();
                 // Fields are read in the order Write emits them. Swapping any two Int32 reads
                 // still succeeds but puts values into the wrong fields without any error.
                 d.access = ((PlatformAccess)(o.ReadInt32()));

@@ -25,7 +25,7 @@ namespace CALTAVIA.Generated {
                 return null;
             }
             else {
-                CALTAVIA.Generated.ConfFakeCharge d = new CALTAVIA.Generated.ConfFakeCharge();
+                ConfFakeCharge d = new ConfFakeCharge();
                 // A null string's round trip depends on StringSerializer. This method only fixes
                 // the order in which the strings appear.
                 d.ipportstr = StringSerializer.Read(o);

@@ -26,7 +26,7 @@ namespace CALTAVIA.Generated {
                 return null;
             }
             else {
-                CALTAVIA.Generated.ConfFarmArea d = new CALTAVIA.Generated.ConfFarmArea();
+                ConfFarmArea d = new ConfFarmArea();
                 // Fields are read in the fixed order shared with Write. That order is alphabetical
                 // by name, so a new field slots in by name rather than going at the end.
                 d.area_name = StringSerializer.Read(o);

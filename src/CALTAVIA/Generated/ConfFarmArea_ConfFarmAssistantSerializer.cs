@@ -17,20 +17,20 @@ namespace CALTAVIA.Generated {
             return Read(reader);
         }
         void IConfigSerializer.Write(BinaryWriter writer, object o) {
-            Write(writer, ((CALTAVIA.Generated.ConfFarmArea.ConfFarmAssistant)(o)));
+            Write(writer, ((ConfFarmArea.ConfFarmAssistant)(o)));
         }
-        public static CALTAVIA.Generated.ConfFarmArea.ConfFarmAssistant Read(BinaryReader o) {
+        public static ConfFarmArea.ConfFarmAssistant Read(BinaryReader o) {
             ;
             if ((o.ReadBoolean() == false)) {
                 return null;
             }
             else {
-                CALTAVIA.Generated.ConfFarmArea.ConfFarmAssistant d = new CALTAVIA.Generated.ConfFarmArea.ConfFarmAssistant();
+                ConfFarmArea.ConfFarmAssistant d = new ConfFarmArea.ConfFarmAssistant();
                 d.assistant_id = o.ReadInt32();
                 d.benefit = o.ReadInt32();
                 d.benefit_items = ArrayInt32Serializer.Read(o);
                 // The enum is stored as Int32 and the cast does not validate it.
-                d.condition_type = ((CALTAVIA.Generated.ConfFarmArea.AssistantConditionType)(o.ReadInt32()));
+                d.condition_type = ((ConfFarmArea.AssistantConditionType)(o.ReadInt32()));
                 d.condition_value = o.ReadInt32();
                 d.critical_probability = o.ReadInt32();
                 d.desc = StringSerializer.Read(o);
@@ -46,11 +46,11 @@ namespace CALTAVIA.Generated {
                 d.name = StringSerializer.Read(o);
                 d.robot_id = o.ReadInt32();
                 d.show_dundeon_id = o.ReadInt32();
-                d.type = ((CALTAVIA.Generated.ConfFarmArea.FarmAssistantType)(o.ReadInt32()));
+                d.type = ((ConfFarmArea.FarmAssistantType)(o.ReadInt32()));
                 return d;
             }
         }
-        public static void Write(BinaryWriter o, CALTAVIA.Generated.ConfFarmArea.ConfFarmAssistant d) {
+        public static void Write(BinaryWriter o, ConfFarmArea.ConfFarmAssistant d) {
             ;
             // Null writes just the false flag, which Read turns back into null.
             o.Write((d != null));

@@ -17,15 +17,15 @@ namespace CALTAVIA.Generated {
             return Read(reader);
         }
         void IConfigSerializer.Write(BinaryWriter writer, object o) {
-            Write(writer, ((CALTAVIA.Generated.ConfFarmArea.ConfFarmAward)(o)));
+            Write(writer, ((ConfFarmArea.ConfFarmAward)(o)));
         }
-        public static CALTAVIA.Generated.ConfFarmArea.ConfFarmAward Read(BinaryReader o) {
+        public static ConfFarmArea.ConfFarmAward Read(BinaryReader o) {
             ;
             if ((o.ReadBoolean() == false)) {
                 return null;
             }
             else {
-                CALTAVIA.Generated.ConfFarmArea.ConfFarmAward d = new CALTAVIA.Generated.ConfFarmArea.ConfFarmAward();
+                ConfFarmArea.ConfFarmAward d = new ConfFarmArea.ConfFarmAward();
                 // Read in the same order as Write. The four values are all Int32, so a misordering
                 // would not be caught.
                 d.drop_id = o.ReadInt32();
@@ -35,7 +35,7 @@ namespace CALTAVIA.Generated {
                 return d;
             }
         }
-        public static void Write(BinaryWriter o, CALTAVIA.Generated.ConfFarmArea.ConfFarmAward d) {
+        public static void Write(BinaryWriter o, ConfFarmArea.ConfFarmAward d) {
             ;
             // The presence flag lets arrays hold null entries.
             o.Write((d != null));

@@ -17,15 +17,15 @@ namespace CALTAVIA.Generated {
             return Read(reader);
         }
         void IConfigSerializer.Write(BinaryWriter writer, object o) {
-            Write(writer, ((CALTAVIA.Generated.ConfFarmArea.ConfFarmHeroFragment)(o)));
+            Write(writer, ((ConfFarmArea.ConfFarmHeroFragment)(o)));
         }
-        public static CALTAVIA.Generated.ConfFarmArea.ConfFarmHeroFragment Read(BinaryReader o) {
+        public static ConfFarmArea.ConfFarmHeroFragment Read(BinaryReader o) {
             ;
             if ((o.ReadBoolean() == false)) {
                 return null;
             }
             else {
-                CALTAVIA.Generated.ConfFarmArea.ConfFarmHeroFragment d = new CALTAVIA.Generated.ConfFarmArea.ConfFarmHeroFragment();
+                ConfFarmArea.ConfFarmHeroFragment d = new ConfFarmArea.ConfFarmHeroFragment();
                 // hero_extra_fragments comes before hero_min_star, matching Write. The two fields
                 // have the same type, so swapping them would go undetected.
                 d.hero_extra_fragments = o.ReadInt32();
@@ -33,7 +33,7 @@ namespace CALTAVIA.Generated {
                 return d;
             }
         }
-        public static void Write(BinaryWriter o, CALTAVIA.Generated.ConfFarmArea.ConfFarmHeroFragment d) {
+        public static void Write(BinaryWriter o, ConfFarmArea.ConfFarmHeroFragment d) {
             ;
             // A false flag means the record is null and no body follows.
             o.Write((d != null));

@@ -17,15 +17,15 @@ namespace CALTAVIA.Generated {
             return Read(reader);
         }
         void IConfigSerializer.Write(BinaryWriter writer, object o) {
-            Write(writer, ((CALTAVIA.Generated.ConfFarmArea.ConfFarmItem)(o)));
+            Write(writer, ((ConfFarmArea.ConfFarmItem)(o)));
         }
-        public static CALTAVIA.Generated.ConfFarmArea.ConfFarmItem Read(BinaryReader o) {
+        public static ConfFarmArea.ConfFarmItem Read(BinaryReader o) {
             ;
             if ((o.ReadBoolean() == false)) {
                 return null;
             }
             else {
-                CALTAVIA.Generated.ConfFarmArea.ConfFarmItem d = new CALTAVIA.Generated.ConfFarmArea.ConfFarmItem();
+                ConfFarmArea.ConfFarmItem d = new ConfFarmArea.ConfFarmItem();
                 d.awards_coef = o.ReadInt32();
                 // ConfCostSerializer reads its own presence flag and body. The fields after it
                 // depend on it consuming exactly what ConfCostSerializer.Write produced.
@@ -40,7 +40,7 @@ namespace CALTAVIA.Generated {
                 return d;
             }
         }
-        public static void Write(BinaryWriter o, CALTAVIA.Generated.ConfFarmArea.ConfFarmItem d) {
+        public static void Write(BinaryWriter o, ConfFarmArea.ConfFarmItem d) {
             ;
             // A null item writes only the false flag.
             o.Write((d != null));

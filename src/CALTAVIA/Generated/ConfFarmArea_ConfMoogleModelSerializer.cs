@@ -16,15 +16,15 @@ namespace CALTAVIA.Generated {
             return Read(reader);
         }
         void IConfigSerializer.Write(BinaryWriter writer, object o) {
-            Write(writer, ((CALTAVIA.Generated.ConfFarmArea.ConfMoogleModel)(o)));
+            Write(writer, ((ConfFarmArea.ConfMoogleModel)(o)));
         }
-        public static CALTAVIA.Generated.ConfFarmArea.ConfMoogleModel Read(BinaryReader o) {
+        public static ConfFarmArea.ConfMoogleModel Read(BinaryReader o) {
             ;
             if ((o.ReadBoolean() == false)) {
                 return null;
             }
             else {
-                CALTAVIA.Generated.ConfFarmArea.ConfMoogleModel d = new CALTAVIA.Generated.ConfFarmArea.ConfMoogleModel();
+                ConfFarmArea.ConfMoogleModel d = new ConfFarmArea.ConfMoogleModel();
                 d.model_path = StringSerializer.Read(o);
                 d.moogle_explore = StringSerializer.Read(o);
                 d.moogle_needhelp = StringSerializer.Read(o);
@@ -38,7 +38,7 @@ namespace CALTAVIA.Generated {
                 return d;
             }
         }
-        public static void Write(BinaryWriter o, CALTAVIA.Generated.ConfFarmArea.ConfMoogleModel d) {
+        public static void Write(BinaryWriter o, ConfFarmArea.ConfMoogleModel d) {
             ;
             // The null flag is written first. A null model writes nothing else.
             o.Write((d != null));

@@ -24,7 +24,7 @@ namespace CALTAVIA.Generated {
                 return null;
             }
             else {
-                CALTAVIA.Generated.ConfFarmConst d = new CALTAVIA.Generated.ConfFarmConst();
+                ConfFarmConst d = new ConfFarmConst();
                 // The two bonus arrays are read in the same order Write emits them. They have the
                 // same type, so a swap would go undetected.
                 d.debug_friend_awards = ArrayConfBonusSerializer.Read(o);

@@ -24,7 +24,7 @@ namespace CALTAVIA.Generated {
                 return null;
             }
             else {
-                CALTAVIA.Generated.ConfFeature d = new CALTAVIA.Generated.ConfFeature();
+                ConfFeature d = new ConfFeature();
                 // A bool takes one byte and comes first, to match Write.
                 d.cover_fashion = o.ReadBoolean();
                 // The size of the features array is determined by ArrayFeatureBagSerializer, and

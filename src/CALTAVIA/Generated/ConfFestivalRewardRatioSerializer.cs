@@ -24,7 +24,7 @@ namespace CALTAVIA.Generated {
                 return null;
             }
             else {
-                CALTAVIA.Generated.ConfFestivalRewardRatio d = new CALTAVIA.Generated.ConfFestivalRewardRatio();
+                ConfFestivalRewardRatio d = new ConfFestivalRewardRatio();
                 // How the array is framed, including a null array, is decided by
                 // ArraySingleSerializer.
                 d.festivalRewardRatio = ArraySingleSerializer.Read(o);

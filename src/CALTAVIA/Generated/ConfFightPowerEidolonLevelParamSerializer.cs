@@ -24,7 +24,7 @@ namespace CALTAVIA.Generated {
                 return null;
             }
             else {
-                CALTAVIA.Generated.ConfFightPowerEidolonLevelParam d = new CALTAVIA.Generated.ConfFightPowerEidolonLevelParam();
+                ConfFightPowerEidolonLevelParam d = new ConfFightPowerEidolonLevelParam();
                 // The id is read before the array, matching Write.
                 d.eidolon_id = o.ReadInt32();
                 d.fight_power_adds = ArrayInt32Serializer.Read(o);

@@ -24,7 +24,7 @@ namespace CALTAVIA.Generated {
                 return null;
             }
             else {
-                CALTAVIA.Generated.ConfFightPowerGrade d = new CALTAVIA.Generated.ConfFightPowerGrade();
+                ConfFightPowerGrade d = new ConfFightPowerGrade();
                 // Each element goes through ConfFightPowerGrade_GradeSerializer by way of the
                 // array serializer.
                 d.grades = ArrayConfFightPowerGrade_GradeSerializer.Read(o);

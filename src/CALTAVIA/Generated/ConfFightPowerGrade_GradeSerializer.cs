@@ -16,15 +16,15 @@ namespace CALTAVIA.Generated {
             return Read(reader);
         }
         void IConfigSerializer.Write(BinaryWriter writer, object o) {
-            Write(writer, ((CALTAVIA.Generated.ConfFightPowerGrade.Grade)(o)));
+            Write(writer, ((ConfFightPowerGrade.Grade)(o)));
         }
-        public static CALTAVIA.Generated.ConfFightPowerGrade.Grade Read(BinaryReader o) {
+        public static ConfFightPowerGrade.Grade Read(BinaryReader o) {
             ;
             if ((o.ReadBoolean() == false)) {
                 return null;
             }
             else {
-                CALTAVIA.Generated.ConfFightPowerGrade.Grade d = new CALTAVIA.Generated.ConfFightPowerGrade.Grade();
+                ConfFightPowerGrade.Grade d = new ConfFightPowerGrade.Grade();
                 // FFColorSerializer determines how many bytes the color takes, and the value is
                 // read after it.
                 d.color = FFColorSerializer.Read(o);
@@ -33,7 +33,7 @@ namespace CALTAVIA.Generated {
                 return d;
             }
         }
-        public static void Write(BinaryWriter o, CALTAVIA.Generated.ConfFightPowerGrade.Grade d) {
+        public static void Write(BinaryWriter o, ConfFightPowerGrade.Grade d) {
             ;
             // A null Grade writes only the false flag.
             o.Write((d != null));

@@ -40,7 +40,7 @@ namespace CALTAVIA.Generated {
                 return null;
             }
             else {
-                CALTAVIA.Generated.ConfFightPowerMonthlyRankingAward d = new CALTAVIA.Generated.ConfFightPowerMonthlyRankingAward();
+                ConfFightPowerMonthlyRankingAward d = new ConfFightPowerMonthlyRankingAward();
                 // Reads the bonuses, then id, then max_rank. This matches Write, not any
                 // declaration order elsewhere.
                 d.bonuses = ArrayConfBonusSerializer.Read(o);

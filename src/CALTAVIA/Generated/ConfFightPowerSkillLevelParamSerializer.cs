@@ -24,7 +24,7 @@ namespace CALTAVIA.Generated {
                 return null;
             }
             else {
-                CALTAVIA.Generated.ConfFightPowerSkillLevelParam d = new CALTAVIA.Generated.ConfFightPowerSkillLevelParam();
+                ConfFightPowerSkillLevelParam d = new ConfFightPowerSkillLevelParam();
                 // ReadDouble must match the double overload used in Write. Any other width would
                 // shift the array and slot index that follow.
                 d.attr_coef = o.ReadDouble();

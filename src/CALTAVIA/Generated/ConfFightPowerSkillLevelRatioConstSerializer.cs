@@ -24,7 +24,7 @@ namespace CALTAVIA.Generated {
                 return null;
             }
             else {
-                CALTAVIA.Generated.ConfFightPowerSkillLevelRatioConst d = new CALTAVIA.Generated.ConfFightPowerSkillLevelRatioConst();
+                ConfFightPowerSkillLevelRatioConst d = new ConfFightPowerSkillLevelRatioConst();
                 // The array's length prefix and null handling belong to ArraySingleSerializer.
                 d.level_ratios = ArraySingleSerializer.Read(o);
                 return d;

@@ -1,6 +1,5 @@
 using System.IO;
 using CALTAVIA;
-using CALTAVIA.Serializers;
 
 namespace CALTAVIA.Generated
 {

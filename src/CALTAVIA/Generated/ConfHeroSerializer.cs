@@ -1,6 +1,5 @@
 using System.IO;
 using CALTAVIA;
-using CALTAVIA.Config;
 namespace CALTAVIA.Generated {
 public class ConfHeroSerializer : IConfigSerializer {
 

@@ -1,5 +1,3 @@
-using ECommon = ConfigData.Common;
-using EHero = ConfigData.Hero;
 namespace CALTAVIA.Generated {
   /// <summary>
   /// Super weapon skill serializer with a script-side writer as well as the binary pair.

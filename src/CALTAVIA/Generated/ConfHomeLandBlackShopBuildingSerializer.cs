@@ -1,5 +1,3 @@
-using ECommon = ConfigData.Common;
-using EHome = ConfigData.HomeLand;
 namespace CALTAVIA.Generated {
   /// <summary>
   /// Black shop building has only a script-side writer; there is no matching Read in this class.

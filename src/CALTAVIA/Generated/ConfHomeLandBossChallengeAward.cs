@@ -1,5 +1,3 @@
-using ECommon = ConfigData.Common;
-using EHome = ConfigData.HomeLand;
 namespace CALTAVIA.Generated {
   /// <summary>
   /// Challenge award writer for the script side; each damage bonus nests its own presence flag and

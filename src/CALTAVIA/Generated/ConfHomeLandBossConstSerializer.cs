@@ -1,5 +1,3 @@
-using ECommon = ConfigData.Common;
-using EHome = ConfigData.HomeLand;
 namespace CALTAVIA.Generated {
   /// <summary>
   /// Boss constants have both a script-side writer and a binary pair; all three use the same field

@@ -1,5 +1,3 @@
-using ECommon = ConfigData.Common;
-using EHome = ConfigData.HomeLand;
 namespace CALTAVIA.Generated {
   /// <summary>
   /// Kill award goes to the script side only; owner bonuses come after the other bonuses.

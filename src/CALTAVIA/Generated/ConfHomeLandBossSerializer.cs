@@ -1,5 +1,3 @@
-using ECommon = ConfigData.Common;
-using EHome = ConfigData.HomeLand;
 namespace CALTAVIA.Generated {
   /// <summary>
   /// Boss entry writer for the script side; boss_name is the only string and sits second.

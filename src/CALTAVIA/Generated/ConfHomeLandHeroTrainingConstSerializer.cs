@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.IO;
-using CALTAVIA.Configs;
 
 namespace CALTAVIA.Generated{
     /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.IO;
-using CALTAVIA.Configs;
 
 namespace CALTAVIA.Generated{
     /// <summary>

@@ -1,6 +1,4 @@
 using CALTAVIA;
-using CALTAVIA.DataStorage;
-using CALTAVIA.Networks;
 using System;
 using System.IO;
 using System.IO.Compression;

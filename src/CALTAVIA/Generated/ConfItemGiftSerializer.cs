@@ -69,15 +69,15 @@ namespace CALTAVIA.Generated
 		{
 			// A wrong-typed object throws InvalidCastException. A null casts through and is
 			// written as an absent record.
-			Write(writer, (CALTAVIA.Generated.ConfItemGift)o);
+			Write(writer, (ConfItemGift)o);
 		}
 		
-		public static CALTAVIA.Generated.ConfItemGift Read(System.IO.BinaryReader o)
+		public static ConfItemGift Read(System.IO.BinaryReader o)
 		{
 			// A false flag means the writer had null, and nothing else follows for this record.
 			if (!o.ReadBoolean())
 				return null;
-			CALTAVIA.Generated.ConfItemGift d =new CALTAVIA.Generated.ConfItemGift();
+			ConfItemGift d =new ConfItemGift();
 			d.batch_stop_condition = ConfItemGift_BatchStopConditionSerializer.Read(o);
 			d.contained_items = ArrayConfItemGift_GiftContainedItemSerializer.Read(o);
 			d.desc1 = StringSerializer.Read(o);
@@ -87,7 +87,7 @@ namespace CALTAVIA.Generated
 			d.dungeonId = o.ReadInt32();
 			// The cast does not check the value, so an unknown number becomes an unnamed enum
 			// value rather than an error.
-			d.gift_type = (CALTAVIA.Generated.ConfItemGift.GiftType)o.ReadInt32();
+			d.gift_type = (ConfItemGift.GiftType)o.ReadInt32();
 			d.icon_footnote_path = StringSerializer.Read(o);
 			d.icon_frame_path = StringSerializer.Read(o);
 			d.icon_path = StringSerializer.Read(o);
@@ -97,7 +97,7 @@ namespace CALTAVIA.Generated
 			d.intervalTime = new SerializableTimeSpan(o.ReadInt64()*10000000);
 			d.isRecommend = o.ReadBoolean();
 			d.isShowMaxNum = o.ReadBoolean();
-			d.jump_type = (CALTAVIA.Generated.ConfObtainWay.WayType)o.ReadInt32();
+			d.jump_type = (ConfObtainWay.WayType)o.ReadInt32();
 			d.name = StringSerializer.Read(o);
 			d.obtain_way_ids = ArrayInt32Serializer.Read(o);
 			d.pile_limit = o.ReadInt32();
@@ -110,12 +110,12 @@ namespace CALTAVIA.Generated
 			d.shieldPreview = o.ReadBoolean();
 			d.show_on_dungeon_first_complete = o.ReadBoolean();
 			d.stationaryOpentime = TimeUtil.CTimeToDate(o.ReadInt64());
-			d.type = (CALTAVIA.Generated.ConfItem.Type)o.ReadInt32();
+			d.type = (ConfItem.Type)o.ReadInt32();
 			d.use_btn_desc = StringSerializer.Read(o);
 			return d;
 		}
 		
-		public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ConfItemGift d)
+		public static void Write(System.IO.BinaryWriter o, ConfItemGift d)
 		{
 			o.Write(d != null);
 			if (d == null)

@@ -31,22 +31,22 @@ namespace CALTAVIA.Generated
 		
 		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
-			Write(writer, (CALTAVIA.Generated.ConfItemGift.BatchStopCondition)o);
+			Write(writer, (ConfItemGift.BatchStopCondition)o);
 		}
 		
-		public static CALTAVIA.Generated.ConfItemGift.BatchStopCondition Read(System.IO.BinaryReader o)
+		public static ConfItemGift.BatchStopCondition Read(System.IO.BinaryReader o)
 		{
 			if (!o.ReadBoolean())
 				return null;
-			CALTAVIA.Generated.ConfItemGift.BatchStopCondition d =new CALTAVIA.Generated.ConfItemGift.BatchStopCondition();
+			ConfItemGift.BatchStopCondition d =new ConfItemGift.BatchStopCondition();
 			d.key = o.ReadInt32();
 			// The cast is unchecked, so an unknown number is kept as it is rather than rejected.
-			d.type = (CALTAVIA.Generated.ConfItemGift.BatchStopType)o.ReadInt32();
+			d.type = (ConfItemGift.BatchStopType)o.ReadInt32();
 			d.value = o.ReadInt32();
 			return d;
 		}
 		
-		public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ConfItemGift.BatchStopCondition d)
+		public static void Write(System.IO.BinaryWriter o, ConfItemGift.BatchStopCondition d)
 		{
 			o.Write(d != null);
 			if (d == null)

@@ -32,21 +32,21 @@ namespace CALTAVIA.Generated
 		
 		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
-			Write(writer, (CALTAVIA.Generated.ConfItemGift.GiftContainedItem)o);
+			Write(writer, (ConfItemGift.GiftContainedItem)o);
 		}
 		
-		public static CALTAVIA.Generated.ConfItemGift.GiftContainedItem Read(System.IO.BinaryReader o)
+		public static ConfItemGift.GiftContainedItem Read(System.IO.BinaryReader o)
 		{
 			if (!o.ReadBoolean())
 				return null;
-			CALTAVIA.Generated.ConfItemGift.GiftContainedItem d =new CALTAVIA.Generated.ConfItemGift.GiftContainedItem();
+			ConfItemGift.GiftContainedItem d =new ConfItemGift.GiftContainedItem();
 			d.bonus = ConfBonusSerializer.Read(o);
 			d.id = o.ReadInt32();
 			d.weight = o.ReadInt32();
 			return d;
 		}
 		
-		public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ConfItemGift.GiftContainedItem d)
+		public static void Write(System.IO.BinaryWriter o, ConfItemGift.GiftContainedItem d)
 		{
 			o.Write(d != null);
 			if (d == null)

@@ -56,16 +56,16 @@ namespace CALTAVIA.Generated
 		
 		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
-			Write(writer, (CALTAVIA.Generated.ConfItemHeroFragment)o);
+			Write(writer, (ConfItemHeroFragment)o);
 		}
 		
-		public static CALTAVIA.Generated.ConfItemHeroFragment Read(System.IO.BinaryReader o)
+		public static ConfItemHeroFragment Read(System.IO.BinaryReader o)
 		{
 			// A false flag stands for a null definition, and the reader returns without consuming
 			// further bytes.
 			if (!o.ReadBoolean())
 				return null;
-			CALTAVIA.Generated.ConfItemHeroFragment d =new CALTAVIA.Generated.ConfItemHeroFragment();
+			ConfItemHeroFragment d =new ConfItemHeroFragment();
 			d.decompose_to = ArrayConfBonusSerializer.Read(o);
 			d.desc1 = StringSerializer.Read(o);
 			d.desc2 = StringSerializer.Read(o);
@@ -76,19 +76,19 @@ namespace CALTAVIA.Generated
 			d.icon_frame_path = StringSerializer.Read(o);
 			d.icon_path = StringSerializer.Read(o);
 			d.id = o.ReadInt32();
-			d.jump_type = (CALTAVIA.Generated.ConfObtainWay.WayType)o.ReadInt32();
+			d.jump_type = (ConfObtainWay.WayType)o.ReadInt32();
 			d.name = StringSerializer.Read(o);
 			d.obtain_way_ids = ArrayInt32Serializer.Read(o);
 			d.pile_limit = o.ReadInt32();
 			d.quality = o.ReadInt32();
 			d.req_fragment_count_to_convert = o.ReadInt32();
 			d.show_on_dungeon_first_complete = o.ReadBoolean();
-			d.type = (CALTAVIA.Generated.ConfItem.Type)o.ReadInt32();
+			d.type = (ConfItem.Type)o.ReadInt32();
 			d.use_btn_desc = StringSerializer.Read(o);
 			return d;
 		}
 		
-		public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ConfItemHeroFragment d)
+		public static void Write(System.IO.BinaryWriter o, ConfItemHeroFragment d)
 		{
 			o.Write(d != null);
 			if (d == null)

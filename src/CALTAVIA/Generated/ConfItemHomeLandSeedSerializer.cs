@@ -59,18 +59,18 @@ namespace CALTAVIA.Generated
 		
 		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
-			Write(writer, (CALTAVIA.Generated.ConfItemHomeLandSeed)o);
+			Write(writer, (ConfItemHomeLandSeed)o);
 		}
 		
 		/// <summary>
 		/// Returns null when the presence flag is false. Otherwise it reads every field in the
 		/// order Write produced them.
 		/// </summary>
-		public static CALTAVIA.Generated.ConfItemHomeLandSeed Read(System.IO.BinaryReader o)
+		public static ConfItemHomeLandSeed Read(System.IO.BinaryReader o)
 		{
 			if (!o.ReadBoolean())
 				return null;
-			CALTAVIA.Generated.ConfItemHomeLandSeed d =new CALTAVIA.Generated.ConfItemHomeLandSeed();
+			ConfItemHomeLandSeed d =new ConfItemHomeLandSeed();
 			d.desc1 = StringSerializer.Read(o);
 			d.desc2 = StringSerializer.Read(o);
 			d.desc3 = StringSerializer.Read(o);
@@ -81,7 +81,7 @@ namespace CALTAVIA.Generated
 			d.icon_path = StringSerializer.Read(o);
 			d.id = o.ReadInt32();
 			d.init_bonus = ConfBonusSerializer.Read(o);
-			d.jump_type = (CALTAVIA.Generated.ConfObtainWay.WayType)o.ReadInt32();
+			d.jump_type = (ConfObtainWay.WayType)o.ReadInt32();
 			d.name = StringSerializer.Read(o);
 			d.obtain_way_ids = ArrayInt32Serializer.Read(o);
 			d.pile_limit = o.ReadInt32();
@@ -94,12 +94,12 @@ namespace CALTAVIA.Generated
 			d.steal_max_count = o.ReadInt32();
 			d.steal_max_pertime = o.ReadInt32();
 			d.steal_min_pertime = o.ReadInt32();
-			d.type = (CALTAVIA.Generated.ConfItem.Type)o.ReadInt32();
+			d.type = (ConfItem.Type)o.ReadInt32();
 			d.use_btn_desc = StringSerializer.Read(o);
 			return d;
 		}
 		
-		public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ConfItemHomeLandSeed d)
+		public static void Write(System.IO.BinaryWriter o, ConfItemHomeLandSeed d)
 		{
 			o.Write(d != null);
 			if (d == null)

@@ -32,21 +32,21 @@ namespace CALTAVIA.Generated
 		
 		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
-			Write(writer, (CALTAVIA.Generated.ConfItemHomeLandSeed.ConfPlantState)o);
+			Write(writer, (ConfItemHomeLandSeed.ConfPlantState)o);
 		}
 		
-		public static CALTAVIA.Generated.ConfItemHomeLandSeed.ConfPlantState Read(System.IO.BinaryReader o)
+		public static ConfItemHomeLandSeed.ConfPlantState Read(System.IO.BinaryReader o)
 		{
 			if (!o.ReadBoolean())
 				return null;
-			CALTAVIA.Generated.ConfItemHomeLandSeed.ConfPlantState d =new CALTAVIA.Generated.ConfItemHomeLandSeed.ConfPlantState();
+			ConfItemHomeLandSeed.ConfPlantState d =new ConfItemHomeLandSeed.ConfPlantState();
 			d.bundle = StringSerializer.Read(o);
 			d.duration_sec = o.ReadInt32();
 			d.name = StringSerializer.Read(o);
 			return d;
 		}
 		
-		public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ConfItemHomeLandSeed.ConfPlantState d)
+		public static void Write(System.IO.BinaryWriter o, ConfItemHomeLandSeed.ConfPlantState d)
 		{
 			o.Write(d != null);
 			if (d == null)

@@ -29,14 +29,14 @@ namespace CALTAVIA.Generated
 		
 		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
-			Write(writer, (CALTAVIA.Generated.ConfItemHomeLandSeed.ConfRandEventRate)o);
+			Write(writer, (ConfItemHomeLandSeed.ConfRandEventRate)o);
 		}
 		
-		public static CALTAVIA.Generated.ConfItemHomeLandSeed.ConfRandEventRate Read(System.IO.BinaryReader o)
+		public static ConfItemHomeLandSeed.ConfRandEventRate Read(System.IO.BinaryReader o)
 		{
 			if (!o.ReadBoolean())
 				return null;
-			CALTAVIA.Generated.ConfItemHomeLandSeed.ConfRandEventRate d =new CALTAVIA.Generated.ConfItemHomeLandSeed.ConfRandEventRate();
+			ConfItemHomeLandSeed.ConfRandEventRate d =new ConfItemHomeLandSeed.ConfRandEventRate();
 			// The order must mirror Write, because swapping id and rate would silently exchange
 			// the two numbers.
 			d.rand_event_id = o.ReadInt32();
@@ -44,7 +44,7 @@ namespace CALTAVIA.Generated
 			return d;
 		}
 		
-		public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ConfItemHomeLandSeed.ConfRandEventRate d)
+		public static void Write(System.IO.BinaryWriter o, ConfItemHomeLandSeed.ConfRandEventRate d)
 		{
 			o.Write(d != null);
 			if (d == null)

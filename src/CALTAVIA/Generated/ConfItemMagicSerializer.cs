@@ -21,16 +21,16 @@ namespace CALTAVIA.Generated
 		
 		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
-			Write(writer, (CALTAVIA.Generated.ConfItemMagic)o);
+			Write(writer, (ConfItemMagic)o);
 		}
 		
-		public static CALTAVIA.Generated.ConfItemMagic Read(System.IO.BinaryReader o)
+		public static ConfItemMagic Read(System.IO.BinaryReader o)
 		{
 			if (!o.ReadBoolean())
 				return null;
 			// Fields are read in the order Write emits them: base_level first, then descriptions,
 			// filter_type, icons, id, and the rest.
-			CALTAVIA.Generated.ConfItemMagic d =new CALTAVIA.Generated.ConfItemMagic();
+			ConfItemMagic d =new ConfItemMagic();
 			d.base_level = o.ReadInt32();
 			d.desc1 = StringSerializer.Read(o);
 			d.desc2 = StringSerializer.Read(o);
@@ -42,7 +42,7 @@ namespace CALTAVIA.Generated
 			d.icon_frame_path = StringSerializer.Read(o);
 			d.icon_path = StringSerializer.Read(o);
 			d.id = o.ReadInt32();
-			d.jump_type = (CALTAVIA.Generated.ConfObtainWay.WayType)o.ReadInt32();
+			d.jump_type = (ConfObtainWay.WayType)o.ReadInt32();
 			// This is the per-level attribute table, where each entry carries its level and its
 			// own attribute array.
 			d.magic_attributes = ArrayConfItemMagic_MagicAttributeSerializer.Read(o);
@@ -52,12 +52,12 @@ namespace CALTAVIA.Generated
 			d.pile_limit = o.ReadInt32();
 			d.quality = o.ReadInt32();
 			d.show_on_dungeon_first_complete = o.ReadBoolean();
-			d.type = (CALTAVIA.Generated.ConfItem.Type)o.ReadInt32();
+			d.type = (ConfItem.Type)o.ReadInt32();
 			d.use_btn_desc = StringSerializer.Read(o);
 			return d;
 		}
 		
-		public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ConfItemMagic d)
+		public static void Write(System.IO.BinaryWriter o, ConfItemMagic d)
 		{
 			o.Write(d != null);
 			if (d == null)

@@ -22,20 +22,20 @@ namespace CALTAVIA.Generated
 		
 		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
-			Write(writer, (CALTAVIA.Generated.ConfItemMagic.Attribute)o);
+			Write(writer, (ConfItemMagic.Attribute)o);
 		}
 		
-		public static CALTAVIA.Generated.ConfItemMagic.Attribute Read(System.IO.BinaryReader o)
+		public static ConfItemMagic.Attribute Read(System.IO.BinaryReader o)
 		{
 			if (!o.ReadBoolean())
 				return null;
-			CALTAVIA.Generated.ConfItemMagic.Attribute d =new CALTAVIA.Generated.ConfItemMagic.Attribute();
+			ConfItemMagic.Attribute d =new ConfItemMagic.Attribute();
 			d.attribute_set_id = o.ReadInt32();
 			d.value = o.ReadInt32();
 			return d;
 		}
 		
-		public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ConfItemMagic.Attribute d)
+		public static void Write(System.IO.BinaryWriter o, ConfItemMagic.Attribute d)
 		{
 			o.Write(d != null);
 			if (d == null)

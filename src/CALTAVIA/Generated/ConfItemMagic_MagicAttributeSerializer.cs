@@ -20,21 +20,21 @@ namespace CALTAVIA.Generated
 		
 		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
-			Write(writer, (CALTAVIA.Generated.ConfItemMagic.MagicAttribute)o);
+			Write(writer, (ConfItemMagic.MagicAttribute)o);
 		}
 		
-		public static CALTAVIA.Generated.ConfItemMagic.MagicAttribute Read(System.IO.BinaryReader o)
+		public static ConfItemMagic.MagicAttribute Read(System.IO.BinaryReader o)
 		{
 			if (!o.ReadBoolean())
 				return null;
-			CALTAVIA.Generated.ConfItemMagic.MagicAttribute d =new CALTAVIA.Generated.ConfItemMagic.MagicAttribute();
+			ConfItemMagic.MagicAttribute d =new ConfItemMagic.MagicAttribute();
 			// The attribute array precedes level in the stream, so Read must take it first.
 			d.attributes = ArrayConfItemMagic_AttributeSerializer.Read(o);
 			d.level = o.ReadInt32();
 			return d;
 		}
 		
-		public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ConfItemMagic.MagicAttribute d)
+		public static void Write(System.IO.BinaryWriter o, ConfItemMagic.MagicAttribute d)
 		{
 			o.Write(d != null);
 			if (d == null)

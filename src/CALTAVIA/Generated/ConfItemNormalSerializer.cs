@@ -50,15 +50,15 @@ namespace CALTAVIA.Generated
 		{
 			// Throws InvalidCastException for another type. A null object is written as just the
 			// false presence flag.
-			Write(writer, (CALTAVIA.Generated.ConfItemNormal)o);
+			Write(writer, (ConfItemNormal)o);
 		}
 		
-		public static CALTAVIA.Generated.ConfItemNormal Read(System.IO.BinaryReader o)
+		public static ConfItemNormal Read(System.IO.BinaryReader o)
 		{
 			// A false flag means the definition was null, and nothing more was written for it.
 			if (!o.ReadBoolean())
 				return null;
-			CALTAVIA.Generated.ConfItemNormal d =new CALTAVIA.Generated.ConfItemNormal();
+			ConfItemNormal d =new ConfItemNormal();
 			d.desc1 = StringSerializer.Read(o);
 			d.desc2 = StringSerializer.Read(o);
 			d.desc3 = StringSerializer.Read(o);
@@ -67,18 +67,18 @@ namespace CALTAVIA.Generated
 			d.icon_frame_path = StringSerializer.Read(o);
 			d.icon_path = StringSerializer.Read(o);
 			d.id = o.ReadInt32();
-			d.jump_type = (CALTAVIA.Generated.ConfObtainWay.WayType)o.ReadInt32();
+			d.jump_type = (ConfObtainWay.WayType)o.ReadInt32();
 			d.name = StringSerializer.Read(o);
 			d.obtain_way_ids = ArrayInt32Serializer.Read(o);
 			d.pile_limit = o.ReadInt32();
 			d.quality = o.ReadInt32();
 			d.show_on_dungeon_first_complete = o.ReadBoolean();
-			d.type = (CALTAVIA.Generated.ConfItem.Type)o.ReadInt32();
+			d.type = (ConfItem.Type)o.ReadInt32();
 			d.use_btn_desc = StringSerializer.Read(o);
 			return d;
 		}
 		
-		public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ConfItemNormal d)
+		public static void Write(System.IO.BinaryWriter o, ConfItemNormal d)
 		{
 			o.Write(d != null);
 			if (d == null)

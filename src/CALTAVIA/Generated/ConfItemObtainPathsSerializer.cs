@@ -21,22 +21,22 @@ namespace CALTAVIA.Generated
 		
 		void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
 		{
-			Write(writer, (CALTAVIA.Generated.ConfItemObtainPaths)o);
+			Write(writer, (ConfItemObtainPaths)o);
 		}
 		
-		public static CALTAVIA.Generated.ConfItemObtainPaths Read(System.IO.BinaryReader o)
+		public static ConfItemObtainPaths Read(System.IO.BinaryReader o)
 		{
 			if (!o.ReadBoolean())
 				return null;
-			CALTAVIA.Generated.ConfItemObtainPaths d =new CALTAVIA.Generated.ConfItemObtainPaths();
+			ConfItemObtainPaths d =new ConfItemObtainPaths();
 			d.id = o.ReadInt32();
 			d.parameters = ArrayInt32Serializer.Read(o);
 			// Cast back without a range check, so unknown numbers survive as unnamed enum values.
-			d.type = (CALTAVIA.Generated.ConfItem.Type)o.ReadInt32();
+			d.type = (ConfItem.Type)o.ReadInt32();
 			return d;
 		}
 		
-		public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ConfItemObtainPaths d)
+		public static void Write(System.IO.BinaryWriter o, ConfItemObtainPaths d)
 		{
 			o.Write(d != null);
 			if (d == null)

@@ -13,12 +13,12 @@ namespace CALTAVIA.Generated
 			}
 		}
 
-		object Metadata.IConfigSerializer.Read(BinaryReader reader)
+		object IConfigSerializer.Read(BinaryReader reader)
 		{
 			return Read(reader);
 		}
 
-		void Metadata.IConfigSerializer.Write(BinaryWriter writer, object o)
+		void IConfigSerializer.Write(BinaryWriter writer, object o)
 		{
 			Write(writer, (ConfLoadingTips)o);
 		}

@@ -1,6 +1,5 @@
 using CALTAVIA;
 using CALTAVIA.Generated;
-using CALTAVIA.Serializer;
 using System.IO;
 using UnityEngine;
 

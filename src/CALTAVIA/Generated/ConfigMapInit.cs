@@ -5,6 +5,7 @@ using UnityEngine;
 
 namespace CALTAVIA.Generated
 {
+using Config = CALTAVIA;
 /// <summary>
 /// Registers loaded config tables in a type-keyed lookup. Each
 /// StaticTypeDictionary&lt;Config.Config, T&gt;.value is reached through the closed generic type,
@@ -32,22 +33,22 @@ public class ConfigMapInit
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfAchievementForOutside>>.value = Config.Config.achievementforoutsides;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfAchievementLevel>>.value = Config.Config.achievementlevels;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfAchievementTaskTab>>.value = Config.Config.achievementtasktabs;
-        StaticTypeDictionary<Config.Config, Config.Metadata.ConfAchievementText>.value = Config.Config.achievementtext;
+        StaticTypeDictionary<Config.Config, global::Metadata.ConfAchievementText>.value = Config.Config.achievementtext;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfActivity>>.value = Config.Config.activities;
         StaticTypeDictionary<Config.Config, Config.ConfActivityAppealList>.value = Config.Config.activityappeallist;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfActivityPointAward>>.value = Config.Config.activitypointawards;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfAddtionalSubShop>>.value = Config.Config.addtionalsubshops;
         // Types from Config.Metadata and Anim.Config are also keyed by their full generic type.
         // Namespace imports do not change the slot.
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.AffixMonsterTemplate>>.value = Config.Config.affixmonsters;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.AffixMonsterTemplate>>.value = Config.Config.affixmonsters;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfAffixSkillDB>>.value = Config.Config.affixskilldbs;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.AITemplate>>.value = Config.Config.ai;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.AITemplate>>.value = Config.Config.ai;
         StaticTypeDictionary<Config.Config, Config.ConfAlertMessageConst>.value = Config.Config.alertmessageconst;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfAlertMessage>>.value = Config.Config.alertmessages;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Anim.Config.AnimTemplate>>.value = Config.Config.animations;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Anim.Config.AnimOverrideConfig>>.value = Config.Config.animoverrideconfigs;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfAppStoreAudit>>.value = Config.Config.appstoreaudits;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.AreaUnitTemplate>>.value = Config.Config.areas;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.AreaUnitTemplate>>.value = Config.Config.areas;
         StaticTypeDictionary<Config.Config, Config.ConfArenaConst>.value = Config.Config.arenaconst;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfArenaEveryDayReward>>.value = Config.Config.arenaeverydayrewards;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfArenaHighRankingReward>>.value = Config.Config.arenahighrankingrewards;
@@ -81,7 +82,7 @@ public class ConfigMapInit
         // This table is keyed by the BugType enum, so its slot is ObjectDictionary<BugType,
         // ConfBugReport>.
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<Config.BugType, Config.ConfBugReport>>.value = Config.Config.bugreports;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.CameraAreaUnitTemplate>>.value = Config.Config.cameraareas;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.CameraAreaUnitTemplate>>.value = Config.Config.cameraareas;
         StaticTypeDictionary<Config.Config, Config.ConfCaptainConst>.value = Config.Config.captainconst;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfCaptainElementResonance>>.value = Config.Config.captainelementresonances;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfCaptainGradeLevelUpAttribute>>.value = Config.Config.captaingradelevelupattributes;
@@ -127,10 +128,10 @@ public class ConfigMapInit
         // This table is keyed by the CmdID enum. The regulations table further down also uses
         // CmdID keys but has a different value type, so each keeps its own slot.
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<Config.CmdID, Config.ConfCmd>>.value = Config.Config.cmds;
-        StaticTypeDictionary<Config.Config, Config.Metadata.ConfCollisionConst>.value = Config.Config.collisionconst;
+        StaticTypeDictionary<Config.Config, global::Metadata.ConfCollisionConst>.value = Config.Config.collisionconst;
         StaticTypeDictionary<Config.Config, Config.ConfCommonConst>.value = Config.Config.commonconst;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfCommonEmoticon>>.value = Config.Config.commonemoticons;
-        StaticTypeDictionary<Config.Config, Config.Metadata.ConfCoopBattleConst>.value = Config.Config.coopbattleconst;
+        StaticTypeDictionary<Config.Config, global::Metadata.ConfCoopBattleConst>.value = Config.Config.coopbattleconst;
         StaticTypeDictionary<Config.Config, Config.ConfCrossServerConst>.value = Config.Config.crossserverconst;
         StaticTypeDictionary<Config.Config, Config.ConfCrystalTransportConst>.value = Config.Config.crystaltransportconst;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfCrystalTransportRankReward>>.value = Config.Config.crystaltransportrankrewards;
@@ -142,9 +143,9 @@ public class ConfigMapInit
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfDailyTasksGift>>.value = Config.Config.dailytasksgifts;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfDailyTaskTab>>.value = Config.Config.dailytasktabs;
         StaticTypeDictionary<Config.Config, Config.ConfDamageFormulaConst>.value = Config.Config.damageformulaconst;
-        StaticTypeDictionary<Config.Config, Config.Metadata.ConfDamageNumber>.value = Config.Config.damagenumber;
+        StaticTypeDictionary<Config.Config, global::Metadata.ConfDamageNumber>.value = Config.Config.damagenumber;
         StaticTypeDictionary<Config.Config, Config.ConfDetailAttrDisplay>.value = Config.Config.detailattrdisplay;
-        StaticTypeDictionary<Config.Config, Config.Metadata.DevelopmentConfig>.value = Config.Config.devconfig;
+        StaticTypeDictionary<Config.Config, global::Metadata.DevelopmentConfig>.value = Config.Config.devconfig;
         StaticTypeDictionary<Config.Config, Config.ConfDialogConst>.value = Config.Config.dialogconst;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfDialogueDB>>.value = Config.Config.dialoguedbs;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfDialogue>>.value = Config.Config.dialogues;
@@ -232,14 +233,14 @@ public class ConfigMapInit
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfFarmArea>>.value = Config.Config.farmareas;
         StaticTypeDictionary<Config.Config, Config.ConfFarmConst>.value = Config.Config.farmconst;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfFeature>>.value = Config.Config.features;
-        StaticTypeDictionary<Config.Config, Config.Metadata.ConfFight>.value = Config.Config.fight;
-        StaticTypeDictionary<Config.Config, Config.Metadata.ConfFightPeakArenaConst>.value = Config.Config.fightpeakarenaconst;
+        StaticTypeDictionary<Config.Config, global::Metadata.ConfFight>.value = Config.Config.fight;
+        StaticTypeDictionary<Config.Config, global::Metadata.ConfFightPeakArenaConst>.value = Config.Config.fightpeakarenaconst;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfFightPowerEidolonLevelParam>>.value = Config.Config.fightpowereidolonlevelparams;
         StaticTypeDictionary<Config.Config, Config.ConfFightPowerGrade>.value = Config.Config.fightpowergrades;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfFightPowerMonthlyRankingAward>>.value = Config.Config.fightpowermonthlyrankingawards;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfFightPowerSkillLevelParam>>.value = Config.Config.fightpowerskilllevelparams;
         StaticTypeDictionary<Config.Config, Config.ConfFightPowerSkillLevelRatioConst>.value = Config.Config.fightpowerskilllevelratioconst;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.ConfFightPowerToMonsterLevel>>.value = Config.Config.fightpowertomonsterlevels;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.ConfFightPowerToMonsterLevel>>.value = Config.Config.fightpowertomonsterlevels;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfFightPowerWeeklyRankingAward>>.value = Config.Config.fightpowerweeklyrankingawards;
         StaticTypeDictionary<Config.Config, Config.ConfFightSettingConst>.value = Config.Config.fightsettingconst;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfFightTutorial>>.value = Config.Config.fighttutorials;
@@ -338,7 +339,7 @@ public class ConfigMapInit
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfFurnaceLuaItem>>.value = Config.Config.furnaceluaitems;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfFurnaceSuperweaponRebornCost>>.value = Config.Config.furnacesuperweaponcosts;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfFurnaceTreasureRebornCost>>.value = Config.Config.furnacetreasurereborncosts;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.GadgetTemplate>>.value = Config.Config.gadgets;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.GadgetTemplate>>.value = Config.Config.gadgets;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfGallery>>.value = Config.Config.galleries;
         StaticTypeDictionary<Config.Config, Config.ConfGalleryConst>.value = Config.Config.galleryconst;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfGalleryItem>>.value = Config.Config.galleryitems;
@@ -471,14 +472,14 @@ public class ConfigMapInit
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfLocaleTime>>.value = Config.Config.localetimes;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<Config.LocalRollMsgType, Config.ConfLocalRollMsg>>.value = Config.Config.localrollmsgs;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfLoginGift>>.value = Config.Config.logingifts;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.ConfLootItem>>.value = Config.Config.loots;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.ConfLootItem>>.value = Config.Config.loots;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfShareLuHanAnim>>.value = Config.Config.luhananims;
         StaticTypeDictionary<Config.Config, Config.ConfLuhanWhisper[]>.value = Config.Config.luhanwhispers;
         StaticTypeDictionary<Config.Config, Config.ConfMailConst>.value = Config.Config.mailconst;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfMail>>.value = Config.Config.mails;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.MaterialTemplate>>.value = Config.Config.materials;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.MiniMapTemplate>>.value = Config.Config.minimaps;
-        StaticTypeDictionary<Config.Config, Config.Metadata.ConfModelConst>.value = Config.Config.modelconst;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.MaterialTemplate>>.value = Config.Config.materials;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.MiniMapTemplate>>.value = Config.Config.minimaps;
+        StaticTypeDictionary<Config.Config, global::Metadata.ConfModelConst>.value = Config.Config.modelconst;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfModelForDialogue>>.value = Config.Config.modelfordialogues;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfModel>>.value = Config.Config.models;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<Config.OpenAnimModule, Config.ConfModuleOpenAnim>>.value = Config.Config.moduleopenanims;
@@ -489,21 +490,21 @@ public class ConfigMapInit
         StaticTypeDictionary<Config.Config, Config.ConfMonsterAttributeMatchingTable>.value = Config.Config.monsterattributematchingtable;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfMonsterAttributeRatio>>.value = Config.Config.monsterattributeratios;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfMonsterAttribute>>.value = Config.Config.monsterattributes;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.MonsterBirthPointTemplate>>.value = Config.Config.monsterbirthpoints;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.MonsterGroupBirthPointTemplate>>.value = Config.Config.monstergroupbirthpoints;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.MonsterLogicTemplate>>.value = Config.Config.monsterlogics;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.MonsterPresentTemplate>>.value = Config.Config.monsterpresents;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.MonsterTemplate>>.value = Config.Config.monsters;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.MonsterBirthPointTemplate>>.value = Config.Config.monsterbirthpoints;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.MonsterGroupBirthPointTemplate>>.value = Config.Config.monstergroupbirthpoints;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.MonsterLogicTemplate>>.value = Config.Config.monsterlogics;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.MonsterPresentTemplate>>.value = Config.Config.monsterpresents;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.MonsterTemplate>>.value = Config.Config.monsters;
         StaticTypeDictionary<Config.Config, Config.ConfMovie>.value = Config.Config.movie;
         StaticTypeDictionary<Config.Config, Config.ConfMovieIntroConst>.value = Config.Config.movieintroconst;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfNameValidate>>.value = Config.Config.namevalidateconfigs;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfNPCPreloadItem>>.value = Config.Config.npcpreloaditems;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.NPCPresentTemplate>>.value = Config.Config.npcpresents;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.NPCPresentTemplate>>.value = Config.Config.npcpresents;
         // Same Dictionary<Int32, Int32> slot as heroTrialChapDungeonToLevel above. Since this line
         // runs later, this map is what the slot holds after the method returns.
         StaticTypeDictionary<Config.Config, System.Collections.Generic.Dictionary<System.Int32, System.Int32>>.value = Config.Config.npcPresentToNPCId;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.NPCTemplate>>.value = Config.Config.npcs;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.StageUnitStatusTemplate>>.value = Config.Config.npcstatus;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.NPCTemplate>>.value = Config.Config.npcs;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.StageUnitStatusTemplate>>.value = Config.Config.npcstatus;
         StaticTypeDictionary<Config.Config, Config.StageUnitStatusConst>.value = Config.Config.npcstatusconst;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfObtainWay>>.value = Config.Config.obtainways;
         StaticTypeDictionary<Config.Config, Config.ConfObtainWayConst>.value = Config.Config.obtaionwayconst;
@@ -538,10 +539,10 @@ public class ConfigMapInit
         StaticTypeDictionary<Config.Config, Config.ConfProtocols>.value = Config.Config.protocols;
         StaticTypeDictionary<Config.Config, Config.ConfPVEFightPowerSuppress>.value = Config.Config.pvefightpowersuppress;
         StaticTypeDictionary<Config.Config, Config.ConfPVPFightPowerSuppress>.value = Config.Config.pvpfightpowersuppress;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.ConfPVPHealRate>>.value = Config.Config.pvphealrates;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.ConfPVPHealRate>>.value = Config.Config.pvphealrates;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<Config.RaffleType, Config.ConfRaffle>>.value = Config.Config.raffles;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfRandomDropAward>>.value = Config.Config.randomdropawards;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.ConfRandomDungeonFightPowerMatch>>.value = Config.Config.randomdungeonfightpowermatches;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.ConfRandomDungeonFightPowerMatch>>.value = Config.Config.randomdungeonfightpowermatches;
         StaticTypeDictionary<Config.Config, Config.ConfRankingList>.value = Config.Config.rankinglist;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<Config.RankingType, Config.ConfRankingListSubItem>>.value = Config.Config.rankinglistsubitems;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<Config.CmdID, Config.ConfRegulation>>.value = Config.Config.regulations;
@@ -572,8 +573,8 @@ public class ConfigMapInit
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfRoleWeapon>>.value = Config.Config.roleweapons;
         StaticTypeDictionary<Config.Config, Config.ConfRollMessageConst>.value = Config.Config.rollmessageconst;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<Config.RoomType, Config.ConfRoom>>.value = Config.Config.rooms;
-        StaticTypeDictionary<Config.Config, Config.Metadata.ConfSceneDataConst>.value = Config.Config.scenedataconst;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.SceneDataTemplate>>.value = Config.Config.scenes;
+        StaticTypeDictionary<Config.Config, global::Metadata.ConfSceneDataConst>.value = Config.Config.scenedataconst;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.SceneDataTemplate>>.value = Config.Config.scenes;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfSentence>>.value = Config.Config.sentences;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfServerBattleBastion>>.value = Config.Config.serverbattlebastions;
         StaticTypeDictionary<Config.Config, Config.ConfServerBattleConst>.value = Config.Config.serverbattleconst;
@@ -584,7 +585,7 @@ public class ConfigMapInit
         StaticTypeDictionary<Config.Config, System.Collections.Generic.Dictionary<System.String, Config.ConfServerChannelTag>>.value = Config.Config.serverChannelNameTagMap;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfServerChannelTag>>.value = Config.Config.serverChannelTags;
         StaticTypeDictionary<Config.Config, Config.ConfServerConst>.value = Config.Config.serverconst;
-        StaticTypeDictionary<Config.Config, Config.Metadata.ConfSettingConst>.value = Config.Config.settingconst;
+        StaticTypeDictionary<Config.Config, global::Metadata.ConfSettingConst>.value = Config.Config.settingconst;
         StaticTypeDictionary<Config.Config, Config.ConfShareConst>.value = Config.Config.shareconst;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfSharePlatformKey>>.value = Config.Config.shareplatformkeys;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfShareTask>>.value = Config.Config.sharetasks;
@@ -619,9 +620,9 @@ public class ConfigMapInit
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfSkill>>.value = Config.Config.skills;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<Config.SocialButtonName, Config.ConfSocialInfoButton>>.value = Config.Config.socialinfobuttons;
         StaticTypeDictionary<Config.Config, Config.ConfSocialInfoConst>.value = Config.Config.socialinfoconst;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.StageAchievementTemplate>>.value = Config.Config.stageachievements;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.StageAchievementTemplate>>.value = Config.Config.stageachievements;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfStagePreloadItem>>.value = Config.Config.stagepreloaditems;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.StageTemplate>>.value = Config.Config.stages;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.StageTemplate>>.value = Config.Config.stages;
         StaticTypeDictionary<Config.Config, Config.ConfStats>.value = Config.Config.stats;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfStockAchievement>>.value = Config.Config.stockachievements;
         StaticTypeDictionary<Config.Config, Config.ConfStockConst>.value = Config.Config.stockconst;
@@ -642,8 +643,8 @@ public class ConfigMapInit
         // request SerializableDictionary<SystemIconType, String> to reach this table.
         StaticTypeDictionary<Config.Config, Config.SerializableDictionary<Config.SystemIconType, System.String>>.value = Config.Config.systemicons;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfSystemTutorial>>.value = Config.Config.systemtutorials;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.TalkingNPCTemplate>>.value = Config.Config.talkingnpcs;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.TalkingNPCPresentTemplate>>.value = Config.Config.talknpcpresents;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.TalkingNPCTemplate>>.value = Config.Config.talkingnpcs;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.TalkingNPCPresentTemplate>>.value = Config.Config.talknpcpresents;
         StaticTypeDictionary<Config.Config, Config.ConfTaskConst>.value = Config.Config.taskconst;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfTask>>.value = Config.Config.tasks;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfTaskStep>>.value = Config.Config.tasksteps;
@@ -712,13 +713,13 @@ public class ConfigMapInit
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfTrialMainDataPrompt>>.value = Config.Config.trialprompts;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfTrialMainData>>.value = Config.Config.trials;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfTriggerCondition>>.value = Config.Config.triggerconditions;
-        StaticTypeDictionary<Config.Config, Config.Metadata.ConfTripleBattleConst>.value = Config.Config.triplebattleconst;
+        StaticTypeDictionary<Config.Config, global::Metadata.ConfTripleBattleConst>.value = Config.Config.triplebattleconst;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfTroopRecommend>>.value = Config.Config.trooprecommends;
         StaticTypeDictionary<Config.Config, Config.ConfTutorialConst>.value = Config.Config.tutorialconst;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfTutorial>>.value = Config.Config.tutorials;
         StaticTypeDictionary<Config.Config, Config.ConfUIPreload>.value = Config.Config.uipreload;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<Config.UISceneModelSituation, Config.ConfUiSceneModel>>.value = Config.Config.uiscenemodels;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.VehicleTemplate>>.value = Config.Config.vehicles;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.VehicleTemplate>>.value = Config.Config.vehicles;
         // The version field is registered under ConfConfigDataMD5, so it is looked up by that type
         // and not by its field name.
         StaticTypeDictionary<Config.Config, Config.ConfConfigDataMD5>.value = Config.Config.version;
@@ -746,7 +747,7 @@ public class ConfigMapInit
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfWorldBossLevelReward>>.value = Config.Config.worldbosslevelrewards;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfWorldBossRankingReward>>.value = Config.Config.worldbossrankingrewards;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfWorldMapMonster>>.value = Config.Config.worldmapmonsters;
-        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.Metadata.WormholeUnitTemplate>>.value = Config.Config.wormholes;
+        StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.WormholeUnitTemplate>>.value = Config.Config.wormholes;
         StaticTypeDictionary<Config.Config, Config.ConfWorshipConst>.value = Config.Config.worshipconst;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfWorshipReward>>.value = Config.Config.worshiprewards;
     }

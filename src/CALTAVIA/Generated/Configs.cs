@@ -5,26 +5,26 @@ namespace CALTAVIA.Generated
     /// elements. Every Array...Serializer in this file shares this layout, so one format change
     /// must be applied to all of them together.
     /// </summary>
-    public class ArrayConfFactionWarFactionBonusSerializer : TinySerializer.IConfigSerializer
+    public class ArrayConfFactionWarFactionBonusSerializer : IConfigSerializer
     {
         /// <summary>
         /// An array wrapper returns null for Fields. Its layout is only the flag, count and
         /// elements handled in Read and Write below, not a set of named fields.
         /// </summary>
-        public TinySerializer.ConfigFieldInfo[] Fields
+        public ConfigFieldInfo[] Fields
         {
             get
             {
                 return null;
             }
         }
-        object TinySerializer.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             // This explicit interface member lets generic code reach the typed static reader
-            // through TinySerializer.IConfigSerializer. The result is boxed as object, and null
+            // through IConfigSerializer. The result is boxed as object, and null
             // means the list was absent.
             return Read(reader);
         }
-        void TinySerializer.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
             // The cast throws InvalidCastException when the object is not exactly this array type.
             // A null object passes the cast and is written as an absent list.
             Write(writer, (ConfFactionWarFactionBonus[])o);
@@ -79,19 +79,19 @@ namespace CALTAVIA.Generated
             }
         }
     }
-    public class ArrayConfFactionWarPersonalBonusSerializer : TinySerializer.IConfigSerializer
+    public class ArrayConfFactionWarPersonalBonusSerializer : IConfigSerializer
     {
-        public TinySerializer.ConfigFieldInfo[] Fields
+        public ConfigFieldInfo[] Fields
         {
             get
             {
                 return null;
             }
         }
-        object TinySerializer.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void TinySerializer.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
             Write(writer, (ConfFactionWarPersonalBonus[])o);
         }
         public static ConfFactionWarPersonalBonus[] Read(System.IO.BinaryReader o)
@@ -123,19 +123,19 @@ namespace CALTAVIA.Generated
             }
         }
     }
-    public class ArrayConfFactionWarRoundSerializer : TinySerializer.IConfigSerializer
+    public class ArrayConfFactionWarRoundSerializer : IConfigSerializer
     {
-        public TinySerializer.ConfigFieldInfo[] Fields
+        public ConfigFieldInfo[] Fields
         {
             get
             {
                 return null;
             }
         }
-        object TinySerializer.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void TinySerializer.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
             Write(writer, (ConfFactionWarRound[])o);
         }
         public static ConfFactionWarRound[] Read(System.IO.BinaryReader o)
@@ -214,19 +214,19 @@ namespace CALTAVIA.Generated
     /// The element type is nested in ConfFarmArea, and the element serializer name joins the two
     /// with an underscore.
     /// </summary>
-    public class ArrayConfFarmArea_ConfFarmAssistantSerializer : TinySerializer.IConfigSerializer
+    public class ArrayConfFarmArea_ConfFarmAssistantSerializer : IConfigSerializer
     {
-        public TinySerializer.ConfigFieldInfo[] Fields
+        public ConfigFieldInfo[] Fields
         {
             get
             {
                 return null;
             }
         }
-        object TinySerializer.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void TinySerializer.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
             Write(writer, (ConfFarmArea.ConfFarmAssistant[])o);
         }
         /// <summary>
@@ -258,19 +258,19 @@ namespace CALTAVIA.Generated
             }
         }
     }
-    public class ArrayConfFarmArea_ConfFarmAwardSerializer : TinySerializer.IConfigSerializer
+    public class ArrayConfFarmArea_ConfFarmAwardSerializer : IConfigSerializer
     {
-        public TinySerializer.ConfigFieldInfo[] Fields
+        public ConfigFieldInfo[] Fields
         {
             get
             {
                 return null;
             }
         }
-        object TinySerializer.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void TinySerializer.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
             Write(writer, (ConfFarmArea.ConfFarmAward[])o);
         }
         /// <summary>
@@ -302,19 +302,19 @@ namespace CALTAVIA.Generated
             }
         }
     }
-    public class ArrayConfFarmArea_ConfFarmHeroFragmentSerializer : TinySerializer.IConfigSerializer
+    public class ArrayConfFarmArea_ConfFarmHeroFragmentSerializer : IConfigSerializer
     {
-        public TinySerializer.ConfigFieldInfo[] Fields
+        public ConfigFieldInfo[] Fields
         {
             get
             {
                 return null;
             }
         }
-        object TinySerializer.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void TinySerializer.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
             Write(writer, (ConfFarmArea.ConfFarmHeroFragment[])o);
         }
         /// <summary>
@@ -345,19 +345,19 @@ namespace CALTAVIA.Generated
             }
         }
     }
-    public class ArrayConfFarmArea_ConfFarmItemSerializer : TinySerializer.IConfigSerializer
+    public class ArrayConfFarmArea_ConfFarmItemSerializer : IConfigSerializer
     {
-        public TinySerializer.ConfigFieldInfo[] Fields
+        public ConfigFieldInfo[] Fields
         {
             get
             {
                 return null;
             }
         }
-        object TinySerializer.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void TinySerializer.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
             Write(writer, (ConfFarmArea.ConfFarmItem[])o);
         }
         /// <summary>
@@ -389,19 +389,19 @@ namespace CALTAVIA.Generated
             }
         }
     }
-    public class ArrayConfFestivalRewardRatioSerializer : TinySerializer.IConfigSerializer
+    public class ArrayConfFestivalRewardRatioSerializer : IConfigSerializer
     {
-        public TinySerializer.ConfigFieldInfo[] Fields
+        public ConfigFieldInfo[] Fields
         {
             get
             {
                 return null;
             }
         }
-        object TinySerializer.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void TinySerializer.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
             Write(writer, (ConfFestivalRewardRatio[])o);
         }
         /// <summary>
@@ -433,19 +433,19 @@ namespace CALTAVIA.Generated
             }
         }
     }
-    public class ArrayConfFightPowerGrade_GradeSerializer : TinySerializer.IConfigSerializer
+    public class ArrayConfFightPowerGrade_GradeSerializer : IConfigSerializer
     {
-        public TinySerializer.ConfigFieldInfo[] Fields
+        public ConfigFieldInfo[] Fields
         {
             get
             {
                 return null;
             }
         }
-        object TinySerializer.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void TinySerializer.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
             Write(writer, (ConfFightPowerGrade.Grade[])o);
         }
         /// <summary>
@@ -477,19 +477,19 @@ namespace CALTAVIA.Generated
             }
         }
     }
-    public class ArrayConfFight_ComboDeductionSerializer : TinySerializer.IConfigSerializer
+    public class ArrayConfFight_ComboDeductionSerializer : IConfigSerializer
     {
-        public TinySerializer.ConfigFieldInfo[] Fields
+        public ConfigFieldInfo[] Fields
         {
             get
             {
                 return null;
             }
         }
-        object TinySerializer.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void TinySerializer.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
             Write(writer, (Metadata.ConfFight.ComboDeduction[])o);
         }
         /// <summary>
@@ -521,19 +521,19 @@ namespace CALTAVIA.Generated
             }
         }
     }
-    public class ArrayConfFight_DeadEffectKeyFrameSerializer : TinySerializer.IConfigSerializer
+    public class ArrayConfFight_DeadEffectKeyFrameSerializer : IConfigSerializer
     {
-        public TinySerializer.ConfigFieldInfo[] Fields
+        public ConfigFieldInfo[] Fields
         {
             get
             {
                 return null;
             }
         }
-        object TinySerializer.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void TinySerializer.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
             Write(writer, (Metadata.ConfFight.DeadEffectKeyFrame[])o);
         }
         /// <summary>
@@ -565,19 +565,19 @@ namespace CALTAVIA.Generated
             }
         }
     }
-    public class ArrayConfFlopAwardSerializer : TinySerializer.IConfigSerializer
+    public class ArrayConfFlopAwardSerializer : IConfigSerializer
     {
-        public TinySerializer.ConfigFieldInfo[] Fields
+        public ConfigFieldInfo[] Fields
         {
             get
             {
                 return null;
             }
         }
-        object TinySerializer.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void TinySerializer.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
             Write(writer, (ConfFlopAward[])o);
         }
         /// <summary>
@@ -608,19 +608,19 @@ namespace CALTAVIA.Generated
             }
         }
     }
-    public class ArrayConfFlopAwardUnitSerializer : TinySerializer.IConfigSerializer
+    public class ArrayConfFlopAwardUnitSerializer : IConfigSerializer
     {
-        public TinySerializer.ConfigFieldInfo[] Fields
+        public ConfigFieldInfo[] Fields
         {
             get
             {
                 return null;
             }
         }
-        object TinySerializer.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void TinySerializer.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
             Write(writer, (ConfFlopAwardUnit[])o);
         }
         /// <summary>
@@ -656,7 +656,7 @@ namespace CALTAVIA.Generated
     /// This class offers both the binary Read/Write pair and a LuaWrite. The two writers share
     /// framing but call different element writers.
     /// </summary>
-    public class ArrayConfFlowerSerializer : TinySerializer.IConfigSerializer
+    public class ArrayConfFlowerSerializer : IConfigSerializer
     {
         /// <summary>
         /// Output for the scripting layer is framed like Write. Only the per-element bytes come
@@ -674,17 +674,17 @@ namespace CALTAVIA.Generated
                 ConfFlowerSerializer.LuaWrite(o, d[a]);
             }
         }
-        public TinySerializer.ConfigFieldInfo[] Fields
+        public ConfigFieldInfo[] Fields
         {
             get
             {
                 return null;
             }
         }
-        object TinySerializer.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void TinySerializer.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
             Write(writer, (ConfFlower[])o);
         }
         /// <summary>
@@ -974,19 +974,19 @@ namespace CALTAVIA.Generated
     /// <summary>
     /// Tips is nested in ConfFortuneTipsConst. The array framing is the shared one.
     /// </summary>
-    public class ArrayConfFortuneTipsConst_TipsSerializer : TinySerializer.IConfigSerializer
+    public class ArrayConfFortuneTipsConst_TipsSerializer : IConfigSerializer
     {
-        public TinySerializer.ConfigFieldInfo[] Fields
+        public ConfigFieldInfo[] Fields
         {
             get
             {
                 return null;
             }
         }
-        object TinySerializer.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void TinySerializer.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
             Write(writer, (ConfFortuneTipsConst.Tips[])o);
         }
         public static ConfFortuneTipsConst.Tips[] Read(System.IO.BinaryReader o)
@@ -1018,19 +1018,19 @@ namespace CALTAVIA.Generated
     /// <summary>
     /// Steps are nested in ConfFriendDungeonBonus. Array order is kept through the round trip.
     /// </summary>
-    public class ArrayConfFriendDungeonBonus_StepSerializer : TinySerializer.IConfigSerializer
+    public class ArrayConfFriendDungeonBonus_StepSerializer : IConfigSerializer
     {
-        public TinySerializer.ConfigFieldInfo[] Fields
+        public ConfigFieldInfo[] Fields
         {
             get
             {
                 return null;
             }
         }
-        object TinySerializer.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void TinySerializer.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
             Write(writer, (ConfFriendDungeonBonus.Step[])o);
         }
         /// <summary>

@@ -4,14 +4,14 @@ namespace CALTAVIA.Generated
   /// Serializer for ConfCrystalTransportConst. Its fields are written in name order, which mixes
   /// ints, floats, strings, arrays and nested records.
   /// </summary>
-  public class ConfCrystalTransportConstSerializer : CALTAVIA.Config.IConfigSerializer
+  public class ConfCrystalTransportConstSerializer : IConfigSerializer
   {
-    public CALTAVIA.Config.ConfigFieldInfo[] Fields { get { return null; } }
-    object CALTAVIA.Config.IConfigSerializer.Read(System.IO.BinaryReader reader)
+    public ConfigFieldInfo[] Fields { get { return null; } }
+    object IConfigSerializer.Read(System.IO.BinaryReader reader)
     {
       return Read(reader);
     }
-    void CALTAVIA.Config.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+    void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
     {
       Write(writer, (ConfCrystalTransportConst)o);
     }
@@ -120,14 +120,14 @@ namespace CALTAVIA.Generated
   /// Serializer for the nested ConfCrystalTransportPvP record. It is reached through each quality
   /// entry's pvpFactor.
   /// </summary>
-  public class ConfCrystalTransportConst_ConfCrystalTransportPvPSerializer : CALTAVIA.Config.IConfigSerializer
+  public class ConfCrystalTransportConst_ConfCrystalTransportPvPSerializer : IConfigSerializer
   {
-    public CALTAVIA.Config.ConfigFieldInfo[] Fields { get { return null; } }
-    object CALTAVIA.Config.IConfigSerializer.Read(System.IO.BinaryReader reader)
+    public ConfigFieldInfo[] Fields { get { return null; } }
+    object IConfigSerializer.Read(System.IO.BinaryReader reader)
     {
       return Read(reader);
     }
-    void CALTAVIA.Config.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+    void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
     {
       Write(writer, (ConfCrystalTransportConst.ConfCrystalTransportPvP)o);
     }
@@ -156,14 +156,14 @@ namespace CALTAVIA.Generated
   /// Serializer for ConfCrystalTransportQuality. Entries are read one by one by the array
   /// serializer used in the parent record.
   /// </summary>
-  public class ConfCrystalTransportConst_ConfCrystalTransportQualitySerializer : CALTAVIA.Config.IConfigSerializer
+  public class ConfCrystalTransportConst_ConfCrystalTransportQualitySerializer : IConfigSerializer
   {
-    public CALTAVIA.Config.ConfigFieldInfo[] Fields { get { return null; } }
-    object CALTAVIA.Config.IConfigSerializer.Read(System.IO.BinaryReader reader)
+    public ConfigFieldInfo[] Fields { get { return null; } }
+    object IConfigSerializer.Read(System.IO.BinaryReader reader)
     {
       return Read(reader);
     }
-    void CALTAVIA.Config.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+    void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
     {
       Write(writer, (ConfCrystalTransportConst.ConfCrystalTransportQuality)o);
     }

@@ -4,14 +4,14 @@ namespace CALTAVIA.Generated
   /// Serializer for ConfCycleTask. Its two nested arrays are delegated to the serializers for their
   /// element types, defined below.
   /// </summary>
-  public class ConfCycleTaskSerializer : CALTAVIA.Config.IConfigSerializer
+  public class ConfCycleTaskSerializer : IConfigSerializer
   {
-    public CALTAVIA.Config.ConfigFieldInfo[] Fields { get { return null; } }
-    object CALTAVIA.Config.IConfigSerializer.Read(System.IO.BinaryReader reader)
+    public ConfigFieldInfo[] Fields { get { return null; } }
+    object IConfigSerializer.Read(System.IO.BinaryReader reader)
     {
       return Read(reader);
     }
-    void CALTAVIA.Config.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+    void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
     {
       Write(writer, (ConfCycleTask)o);
     }
@@ -46,14 +46,14 @@ namespace CALTAVIA.Generated
   /// <summary>
   /// Serializer for one Show_Type_Weight entry: a range, an enum, then an int weight.
   /// </summary>
-  public class ConfCycleTask_Show_Type_WeightSerializer : CALTAVIA.Config.IConfigSerializer
+  public class ConfCycleTask_Show_Type_WeightSerializer : IConfigSerializer
   {
-    public CALTAVIA.Config.ConfigFieldInfo[] Fields { get { return null; } }
-    object CALTAVIA.Config.IConfigSerializer.Read(System.IO.BinaryReader reader)
+    public ConfigFieldInfo[] Fields { get { return null; } }
+    object IConfigSerializer.Read(System.IO.BinaryReader reader)
     {
       return Read(reader);
     }
-    void CALTAVIA.Config.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+    void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
     {
       Write(writer, (ConfCycleTask.Show_Type_Weight)o);
     }
@@ -63,7 +63,7 @@ namespace CALTAVIA.Generated
       var r = new ConfCycleTask.Show_Type_Weight();
       // count_range uses ConfRangeSerializer, which is not shown here. Its layout has to match its
       // Write, which is called the same way.
-      r.count_range = CALTAVIA.Generated.ConfRangeSerializer.Read(o);
+      r.count_range = ConfRangeSerializer.Read(o);
       // show_type is read as a 32-bit int and cast to TaskShowType without validation.
       r.show_type = (TaskShowType)o.ReadInt32();
       r.weight = o.ReadInt32();
@@ -84,14 +84,14 @@ namespace CALTAVIA.Generated
   /// Serializer for Sub_Cycle_Bonuses, a wrapper around one bonus array. Even so, it carries its
   /// own presence flag in front of the array's flag.
   /// </summary>
-  public class ConfCycleTask_Sub_Cycle_BonusesSerializer : CALTAVIA.Config.IConfigSerializer
+  public class ConfCycleTask_Sub_Cycle_BonusesSerializer : IConfigSerializer
   {
-    public CALTAVIA.Config.ConfigFieldInfo[] Fields { get { return null; } }
-    object CALTAVIA.Config.IConfigSerializer.Read(System.IO.BinaryReader reader)
+    public ConfigFieldInfo[] Fields { get { return null; } }
+    object IConfigSerializer.Read(System.IO.BinaryReader reader)
     {
       return Read(reader);
     }
-    void CALTAVIA.Config.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+    void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
     {
       Write(writer, (ConfCycleTask.Sub_Cycle_Bonuses)o);
     }

@@ -4,14 +4,14 @@ namespace CALTAVIA.Generated
   /// Serializer for ConfDailyPlay. Dates are converted through TimeUtil, and the nested rules
   /// record comes last.
   /// </summary>
-  public class ConfDailyPlaySerializer : CALTAVIA.Config.IConfigSerializer
+  public class ConfDailyPlaySerializer : IConfigSerializer
   {
-    public CALTAVIA.Config.ConfigFieldInfo[] Fields { get { return null; } }
-    object CALTAVIA.Config.IConfigSerializer.Read(System.IO.BinaryReader reader)
+    public ConfigFieldInfo[] Fields { get { return null; } }
+    object IConfigSerializer.Read(System.IO.BinaryReader reader)
     {
       return Read(reader);
     }
-    void CALTAVIA.Config.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+    void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
     {
       Write(writer, (ConfDailyPlay)o);
     }
@@ -76,14 +76,14 @@ namespace CALTAVIA.Generated
   /// <summary>
   /// Serializer for ConfDailyRules: three string arrays in the order difficulty, reward, rule.
   /// </summary>
-  public class ConfDailyRulesSerializer : CALTAVIA.Config.IConfigSerializer
+  public class ConfDailyRulesSerializer : IConfigSerializer
   {
-    public CALTAVIA.Config.ConfigFieldInfo[] Fields { get { return null; } }
-    object CALTAVIA.Config.IConfigSerializer.Read(System.IO.BinaryReader reader)
+    public ConfigFieldInfo[] Fields { get { return null; } }
+    object IConfigSerializer.Read(System.IO.BinaryReader reader)
     {
       return Read(reader);
     }
-    void CALTAVIA.Config.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
+    void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
     {
       Write(writer, (ConfDailyRules)o);
     }

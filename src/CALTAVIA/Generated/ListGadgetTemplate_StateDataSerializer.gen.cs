@@ -1,5 +1,4 @@
 using System.CodeDom.Compiler;
-using Metadata.GadgetTemplate;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Diagnostics.CodeAnalysis;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.IO;
-using CALTAVIA.SerializeUtility;
 using CALTAVIA.Generated;
 namespace CALTAVIA.Generated
 {

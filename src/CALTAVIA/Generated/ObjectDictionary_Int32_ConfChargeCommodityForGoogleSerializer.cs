@@ -26,7 +26,7 @@ namespace CALTAVIA.Generated
 			for (int i = 0; i < count; i ++)
 			{
 				var k = o.ReadInt32();
-				var v = CALTAVIA.Generated.ConfChargeCommodityForGoogleSerializer.Read(o);
+				var v = ConfChargeCommodityForGoogleSerializer.Read(o);
 				d.Add(k, v);
 			}
 			return d;
@@ -41,7 +41,7 @@ namespace CALTAVIA.Generated
 		foreach (var k in d.Keys)
 		{
 			o.Write(k);
-			 CALTAVIA.Generated.ConfChargeCommodityForGoogleSerializer.Write(o,d[k]);
+			 ConfChargeCommodityForGoogleSerializer.Write(o,d[k]);
 		}
 		}
 	}

@@ -15,7 +15,7 @@ namespace CALTAVIA.Generated
 		foreach (var k in d.Keys)
 		{
 			o.Write(k);
-			 CALTAVIA.Generated.ConfChargeCommoditySerializer.LuaWrite(o,d[k]);
+			 ConfChargeCommoditySerializer.LuaWrite(o,d[k]);
 		}
 		}
 		public ConfigFieldInfo[] Fields { get { return null; } }
@@ -42,7 +42,7 @@ namespace CALTAVIA.Generated
 			for (int i = 0; i < count; i ++)
 			{
 				var k = o.ReadInt32();
-				var v = CALTAVIA.Generated.ConfChargeCommoditySerializer.Read(o);
+				var v = ConfChargeCommoditySerializer.Read(o);
 				d.Add(k, v);
 			}
 			return d;
@@ -58,7 +58,7 @@ namespace CALTAVIA.Generated
 		foreach (var k in d.Keys)
 		{
 			o.Write(k);
-			 CALTAVIA.Generated.ConfChargeCommoditySerializer.Write(o,d[k]);
+			 ConfChargeCommoditySerializer.Write(o,d[k]);
 		}
 		}
 	}

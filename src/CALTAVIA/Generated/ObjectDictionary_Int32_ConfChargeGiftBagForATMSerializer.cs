@@ -25,7 +25,7 @@ namespace CALTAVIA.Generated
 			for (int i = 0; i < count; i ++)
 			{
 				var k = o.ReadInt32();
-				var v = CALTAVIA.Generated.ConfChargeGiftBagForATMSerializer.Read(o);
+				var v = ConfChargeGiftBagForATMSerializer.Read(o);
 				d.Add(k, v);
 			}
 			return d;
@@ -39,7 +39,7 @@ namespace CALTAVIA.Generated
 		foreach (var k in d.Keys)
 		{
 			o.Write(k);
-			 CALTAVIA.Generated.ConfChargeGiftBagForATMSerializer.Write(o,d[k]);
+			 ConfChargeGiftBagForATMSerializer.Write(o,d[k]);
 		}
 		}
 	}

@@ -26,7 +26,7 @@ namespace CALTAVIA.Generated
 			for (int i = 0; i < count; i ++)
 			{
 				var k = o.ReadInt32();
-				var v = CALTAVIA.Generated.ConfChargeGiftBagForGoogleSerializer.Read(o);
+				var v = ConfChargeGiftBagForGoogleSerializer.Read(o);
 				d.Add(k, v);
 			}
 			return d;
@@ -42,7 +42,7 @@ namespace CALTAVIA.Generated
 		foreach (var k in d.Keys)
 		{
 			o.Write(k);
-			 CALTAVIA.Generated.ConfChargeGiftBagForGoogleSerializer.Write(o,d[k]);
+			 ConfChargeGiftBagForGoogleSerializer.Write(o,d[k]);
 		}
 		}
 	}

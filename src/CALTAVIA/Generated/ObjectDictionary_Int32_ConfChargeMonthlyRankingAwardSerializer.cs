@@ -19,7 +19,7 @@ namespace CALTAVIA.Generated
 		foreach (var k in d.Keys)
 		{
 			o.Write(k);
-			 CALTAVIA.Generated.ConfChargeMonthlyRankingAwardSerializer.LuaWrite(o,d[k]);
+			 ConfChargeMonthlyRankingAwardSerializer.LuaWrite(o,d[k]);
 		}
 		}
 		public ConfigFieldInfo[] Fields { get { return null; } }
@@ -45,7 +45,7 @@ namespace CALTAVIA.Generated
 			for (int i = 0; i < count; i ++)
 			{
 				var k = o.ReadInt32();
-				var v = CALTAVIA.Generated.ConfChargeMonthlyRankingAwardSerializer.Read(o);
+				var v = ConfChargeMonthlyRankingAwardSerializer.Read(o);
 				d.Add(k, v);
 			}
 			return d;
@@ -61,7 +61,7 @@ namespace CALTAVIA.Generated
 		foreach (var k in d.Keys)
 		{
 			o.Write(k);
-			 CALTAVIA.Generated.ConfChargeMonthlyRankingAwardSerializer.Write(o,d[k]);
+			 ConfChargeMonthlyRankingAwardSerializer.Write(o,d[k]);
 		}
 		}
 	}

@@ -19,7 +19,7 @@ namespace CALTAVIA.Generated
 		foreach (var k in d.Keys)
 		{
 			o.Write(k);
-			 CALTAVIA.Generated.ConfChargeWeeklyRankingAwardSerializer.LuaWrite(o,d[k]);
+			 ConfChargeWeeklyRankingAwardSerializer.LuaWrite(o,d[k]);
 		}
 		}
 		public ConfigFieldInfo[] Fields { get { return null; } }
@@ -45,7 +45,7 @@ namespace CALTAVIA.Generated
 			for (int i = 0; i < count; i ++)
 			{
 				var k = o.ReadInt32();
-				var v = CALTAVIA.Generated.ConfChargeWeeklyRankingAwardSerializer.Read(o);
+				var v = ConfChargeWeeklyRankingAwardSerializer.Read(o);
 				d.Add(k, v);
 			}
 			return d;
@@ -61,7 +61,7 @@ namespace CALTAVIA.Generated
 		foreach (var k in d.Keys)
 		{
 			o.Write(k);
-			 CALTAVIA.Generated.ConfChargeWeeklyRankingAwardSerializer.Write(o,d[k]);
+			 ConfChargeWeeklyRankingAwardSerializer.Write(o,d[k]);
 		}
 		}
 	}

@@ -25,7 +25,7 @@ namespace CALTAVIA.Generated
 			for (int i = 0; i < count; i ++)
 			{
 				var k = o.ReadInt32();
-				var v = CALTAVIA.Generated.ConfChatBubbleStyleSerializer.Read(o);
+				var v = ConfChatBubbleStyleSerializer.Read(o);
 				d.Add(k, v);
 			}
 			return d;
@@ -41,7 +41,7 @@ namespace CALTAVIA.Generated
 		foreach (var k in d.Keys)
 		{
 			o.Write(k);
-			 CALTAVIA.Generated.ConfChatBubbleStyleSerializer.Write(o,d[k]);
+			 ConfChatBubbleStyleSerializer.Write(o,d[k]);
 		}
 		}
 	}

@@ -26,7 +26,7 @@ namespace CALTAVIA.Generated
 			for (int i = 0; i < count; i ++)
 			{
 				var k = o.ReadInt32();
-				var v = CALTAVIA.Generated.ConfCommonEmoticonSerializer.Read(o);
+				var v = ConfCommonEmoticonSerializer.Read(o);
 				d.Add(k, v);
 			}
 			return d;
@@ -41,7 +41,7 @@ namespace CALTAVIA.Generated
 		foreach (var k in d.Keys)
 		{
 			o.Write(k);
-			 CALTAVIA.Generated.ConfCommonEmoticonSerializer.Write(o,d[k]);
+			 ConfCommonEmoticonSerializer.Write(o,d[k]);
 		}
 		}
 	}

@@ -26,7 +26,7 @@ namespace CALTAVIA.Generated
 			for (int i = 0; i < count; i ++)
 			{
 				var k = o.ReadInt32();
-				var v = CALTAVIA.Generated.ConfCurrencySerializer.Read(o);
+				var v = ConfCurrencySerializer.Read(o);
 				d.Add(k, v);
 			}
 			return d;
@@ -42,7 +42,7 @@ namespace CALTAVIA.Generated
 		foreach (var k in d.Keys)
 		{
 			o.Write(k);
-			 CALTAVIA.Generated.ConfCurrencySerializer.Write(o,d[k]);
+			 ConfCurrencySerializer.Write(o,d[k]);
 		}
 		}
 	}

@@ -25,7 +25,7 @@ namespace CALTAVIA.Generated
 			for (int i = 0; i < count; i ++)
 			{
 				var k = o.ReadInt32();
-				var v = CALTAVIA.Generated.ConfCycleTaskSerializer.Read(o);
+				var v = ConfCycleTaskSerializer.Read(o);
 				d.Add(k, v);
 			}
 			return d;
@@ -40,7 +40,7 @@ namespace CALTAVIA.Generated
 		foreach (var k in d.Keys)
 		{
 			o.Write(k);
-			 CALTAVIA.Generated.ConfCycleTaskSerializer.Write(o,d[k]);
+			 ConfCycleTaskSerializer.Write(o,d[k]);
 		}
 		}
 	}

@@ -25,7 +25,7 @@ namespace CALTAVIA.Generated
 			for (int i = 0; i < count; i ++)
 			{
 				var k = o.ReadInt32();
-				var v = CALTAVIA.Generated.ConfDailyDungeonSerializer.Read(o);
+				var v = ConfDailyDungeonSerializer.Read(o);
 				d.Add(k, v);
 			}
 			return d;
@@ -40,7 +40,7 @@ namespace CALTAVIA.Generated
 		foreach (var k in d.Keys)
 		{
 			o.Write(k);
-			 CALTAVIA.Generated.ConfDailyDungeonSerializer.Write(o,d[k]);
+			 ConfDailyDungeonSerializer.Write(o,d[k]);
 		}
 		}
 	}

@@ -25,7 +25,7 @@ namespace CALTAVIA.Generated
 			for (int i = 0; i < count; i ++)
 			{
 				var k = o.ReadInt32();
-				var v = CALTAVIA.Generated.ConfDailyTasksGiftSerializer.Read(o);
+				var v = ConfDailyTasksGiftSerializer.Read(o);
 				d.Add(k, v);
 			}
 			return d;
@@ -41,7 +41,7 @@ namespace CALTAVIA.Generated
 		foreach (var k in d.Keys)
 		{
 			o.Write(k);
-			 CALTAVIA.Generated.ConfDailyTasksGiftSerializer.Write(o,d[k]);
+			 ConfDailyTasksGiftSerializer.Write(o,d[k]);
 		}
 		}
 	}

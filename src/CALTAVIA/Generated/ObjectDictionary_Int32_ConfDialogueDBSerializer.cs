@@ -2,28 +2,28 @@ using System;
 namespace CALTAVIA.Generated
 {
     // 序列化工具
-    public class ObjectDictionary_Int32_ConfDialogueDBSerializer : ConfigFF.Core.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfDialogueDBSerializer : IConfigSerializer
     {
         // 属性
-        public ConfigFF.Core.ConfigFieldInfo[] Fields { get { return null; } }
+        public ConfigFieldInfo[] Fields { get { return null; } }
         // 方法
-        object ConfigFF.Core.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void ConfigFF.Core.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
-            Write(writer, (CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDialogueDB>)o);
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+            Write(writer, (ObjectDictionary<System.Int32, ConfDialogueDB>)o);
         }
         // 读取
-        public static CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDialogueDB> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<System.Int32, ConfDialogueDB> Read(System.IO.BinaryReader o)
         {
             // A false presence flag means null was written, so nothing follows it and null comes
             // back rather than an empty table.
             if (!o.ReadBoolean()) return null;
-            CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDialogueDB> d;
+            ObjectDictionary<System.Int32, ConfDialogueDB> d;
             var count = o.ReadInt32();
             // The count read here sizes the table up front; one record per key follows, in the
             // order Write produced them.
-            d = new CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDialogueDB>(count, CALTAVIA.Generated.Singleton<CALTAVIA.Generated.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<System.Int32, ConfDialogueDB>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
                 // Each record's bytes come right after its key, so the record reader must consume
@@ -34,7 +34,7 @@ namespace CALTAVIA.Generated
             return d;
         }
         // 写入
-        public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDialogueDB> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<System.Int32, ConfDialogueDB> d)
         {
             // The presence flag comes first so Read can tell null from empty. A null table takes 1
             // byte; an empty one takes 5 (flag plus a 4-byte count of 0).

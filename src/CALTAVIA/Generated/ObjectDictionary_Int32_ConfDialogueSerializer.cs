@@ -2,28 +2,28 @@ using System;
 namespace CALTAVIA.Generated
 {
     // 序列化工具
-    public class ObjectDictionary_Int32_ConfDialogueSerializer : ConfigFF.Core.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfDialogueSerializer : IConfigSerializer
     {
         // 属性
-        public ConfigFF.Core.ConfigFieldInfo[] Fields { get { return null; } }
+        public ConfigFieldInfo[] Fields { get { return null; } }
         // 方法
-        object ConfigFF.Core.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void ConfigFF.Core.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
-            Write(writer, (CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDialogue>)o);
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+            Write(writer, (ObjectDictionary<System.Int32, ConfDialogue>)o);
         }
         // 读取
-        public static CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDialogue> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<System.Int32, ConfDialogue> Read(System.IO.BinaryReader o)
         {
             // Mirrors the flag written by Write: false stands for a null table and ends the read
             // with no count.
             if (!o.ReadBoolean()) return null;
-            CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDialogue> d;
+            ObjectDictionary<System.Int32, ConfDialogue> d;
             var count = o.ReadInt32();
             // Capacity comes from the stored count; the loop then reads exactly that many
             // key/record pairs.
-            d = new CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDialogue>(count, CALTAVIA.Generated.Singleton<CALTAVIA.Generated.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<System.Int32, ConfDialogue>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
                 var value = ConfigDialogueData.ConfDialogueSerializer.Read(o);
@@ -32,7 +32,7 @@ namespace CALTAVIA.Generated
             return d;
         }
         // 写入
-        public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDialogue> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<System.Int32, ConfDialogue> d)
         {
             // The flag, then the count, then the pairs: Read expects this order. For example, 2
             // entries take 5 bytes plus 4 bytes per key plus the record bytes.

@@ -2,13 +2,13 @@ using System;
 namespace CALTAVIA.Generated
 {
     // 序列化工具
-    public class ObjectDictionary_Int32_ConfDrawHeroEliteRankingListSerializer : ConfigFF.Core.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfDrawHeroEliteRankingListSerializer : IConfigSerializer
     {
         /// <summary>
         /// This uses the same flag, count and key framing as Write, but each record goes through
         /// the record serializer's LuaWrite instead of its Write.
         /// </summary>
-        public static void LuaWrite(System.IO.BinaryWriter o, CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDrawHeroEliteRankingList> d) {
+        public static void LuaWrite(System.IO.BinaryWriter o, ObjectDictionary<System.Int32, ConfDrawHeroEliteRankingList> d) {
             // A null table writes only a false flag; nothing else follows.
             o.Write(d != null);
             if (d == null) return;
@@ -23,26 +23,26 @@ namespace CALTAVIA.Generated
         }
 
         // 属性
-        public ConfigFF.Core.ConfigFieldInfo[] Fields { get { return null; } }
+        public ConfigFieldInfo[] Fields { get { return null; } }
         // 方法
-        object ConfigFF.Core.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
         /// <summary>
         /// The cast throws if the object is not this exact table type, so callers must pass the
         /// type this serializer handles.
         /// </summary>
-        void ConfigFF.Core.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
-            Write(writer, (CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDrawHeroEliteRankingList>)o);
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+            Write(writer, (ObjectDictionary<System.Int32, ConfDrawHeroEliteRankingList>)o);
         }
         // 读取
-        public static CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDrawHeroEliteRankingList> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<System.Int32, ConfDrawHeroEliteRankingList> Read(System.IO.BinaryReader o)
         {
             // A false flag marks a null table; return null before reading any count.
             if (!o.ReadBoolean()) return null;
-            CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDrawHeroEliteRankingList> d;
+            ObjectDictionary<System.Int32, ConfDrawHeroEliteRankingList> d;
             var count = o.ReadInt32();
-            d = new CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDrawHeroEliteRankingList>(count, CALTAVIA.Generated.Singleton<CALTAVIA.Generated.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<System.Int32, ConfDrawHeroEliteRankingList>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
                 var value = ConfigDrawHeroEliteRankingListData.ConfDrawHeroEliteRankingListSerializer.Read(o);
@@ -51,7 +51,7 @@ namespace CALTAVIA.Generated
             return d;
         }
         // 写入
-        public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDrawHeroEliteRankingList> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<System.Int32, ConfDrawHeroEliteRankingList> d)
         {
             // Flag, then count, then pairs. An empty table still writes a count of 0, so Read
             // returns an empty table, not null.

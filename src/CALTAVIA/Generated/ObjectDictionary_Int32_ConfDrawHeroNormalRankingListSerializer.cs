@@ -2,13 +2,13 @@ using System;
 namespace CALTAVIA.Generated
 {
     // 序列化工具
-    public class ObjectDictionary_Int32_ConfDrawHeroNormalRankingListSerializer : ConfigFF.Core.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfDrawHeroNormalRankingListSerializer : IConfigSerializer
     {
         /// <summary>
         /// This uses the same framing as Write, but each record is emitted through the record
         /// serializer's LuaWrite.
         /// </summary>
-        public static void LuaWrite(System.IO.BinaryWriter o, CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDrawHeroNormalRankingList> d) {
+        public static void LuaWrite(System.IO.BinaryWriter o, ObjectDictionary<System.Int32, ConfDrawHeroNormalRankingList> d) {
             o.Write(d != null);
             // A null table leaves just the false flag, 1 byte.
             if (d == null) return;
@@ -23,25 +23,25 @@ namespace CALTAVIA.Generated
         }
 
         // 属性
-        public ConfigFF.Core.ConfigFieldInfo[] Fields { get { return null; } }
+        public ConfigFieldInfo[] Fields { get { return null; } }
         // 方法
-        object ConfigFF.Core.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
         /// <summary>
         /// Throws InvalidCastException for any other object type.
         /// </summary>
-        void ConfigFF.Core.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
-            Write(writer, (CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDrawHeroNormalRankingList>)o);
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+            Write(writer, (ObjectDictionary<System.Int32, ConfDrawHeroNormalRankingList>)o);
         }
         // 读取
-        public static CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDrawHeroNormalRankingList> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<System.Int32, ConfDrawHeroNormalRankingList> Read(System.IO.BinaryReader o)
         {
             // If the flag is false the table was null and no count was stored.
             if (!o.ReadBoolean()) return null;
-            CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDrawHeroNormalRankingList> d;
+            ObjectDictionary<System.Int32, ConfDrawHeroNormalRankingList> d;
             var count = o.ReadInt32();
-            d = new CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDrawHeroNormalRankingList>(count, CALTAVIA.Generated.Singleton<CALTAVIA.Generated.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<System.Int32, ConfDrawHeroNormalRankingList>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
                 var value = ConfigDrawHeroNormalRankingListData.ConfDrawHeroNormalRankingListSerializer.Read(o);
@@ -50,7 +50,7 @@ namespace CALTAVIA.Generated
             return d;
         }
         // 写入
-        public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDrawHeroNormalRankingList> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<System.Int32, ConfDrawHeroNormalRankingList> d)
         {
             // Read must mirror this order exactly: flag, 4-byte count, then key and record pairs.
             o.Write(d != null);

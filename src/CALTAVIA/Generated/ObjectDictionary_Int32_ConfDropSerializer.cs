@@ -2,26 +2,26 @@ using System;
 namespace CALTAVIA.Generated
 {
     // 序列化工具
-    public class ObjectDictionary_Int32_ConfDropSerializer : ConfigFF.Core.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfDropSerializer : IConfigSerializer
     {
         // 属性
-        public ConfigFF.Core.ConfigFieldInfo[] Fields { get { return null; } }
+        public ConfigFieldInfo[] Fields { get { return null; } }
         // 方法
-        object ConfigFF.Core.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void ConfigFF.Core.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
-            Write(writer, (CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDrop>)o);
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+            Write(writer, (ObjectDictionary<System.Int32, ConfDrop>)o);
         }
         // 读取
-        public static CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDrop> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<System.Int32, ConfDrop> Read(System.IO.BinaryReader o)
         {
             // A false flag means null; an empty table instead reads back with count 0.
             if (!o.ReadBoolean()) return null;
-            CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDrop> d;
+            ObjectDictionary<System.Int32, ConfDrop> d;
             var count = o.ReadInt32();
             // The stored count sets the capacity and the number of pairs read.
-            d = new CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDrop>(count, CALTAVIA.Generated.Singleton<CALTAVIA.Generated.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<System.Int32, ConfDrop>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
                 var value = ConfigDropData.ConfDropSerializer.Read(o);
@@ -30,7 +30,7 @@ namespace CALTAVIA.Generated
             return d;
         }
         // 写入
-        public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDrop> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<System.Int32, ConfDrop> d)
         {
             // Writing the flag lets Read tell null from empty. A null table costs 1 byte, an empty
             // one 5.

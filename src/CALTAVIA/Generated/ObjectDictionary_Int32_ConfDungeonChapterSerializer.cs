@@ -2,25 +2,25 @@ using System;
 namespace CALTAVIA.Generated
 {
     // 序列化工具
-    public class ObjectDictionary_Int32_ConfDungeonChapterSerializer : ConfigFF.Core.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfDungeonChapterSerializer : IConfigSerializer
     {
         // 属性
-        public ConfigFF.Core.ConfigFieldInfo[] Fields { get { return null; } }
+        public ConfigFieldInfo[] Fields { get { return null; } }
         // 方法
-        object ConfigFF.Core.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void ConfigFF.Core.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
-            Write(writer, (CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonChapter>)o);
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+            Write(writer, (ObjectDictionary<System.Int32, ConfDungeonChapter>)o);
         }
         // 读取
-        public static CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonChapter> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<System.Int32, ConfDungeonChapter> Read(System.IO.BinaryReader o)
         {
             // Returns null without consuming a count when the writer stored a false flag.
             if (!o.ReadBoolean()) return null;
-            CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonChapter> d;
+            ObjectDictionary<System.Int32, ConfDungeonChapter> d;
             var count = o.ReadInt32();
-            d = new CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonChapter>(count, CALTAVIA.Generated.Singleton<CALTAVIA.Generated.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<System.Int32, ConfDungeonChapter>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
                 // The record reader must consume exactly the bytes its writer produced, or every
@@ -31,7 +31,7 @@ namespace CALTAVIA.Generated
             return d;
         }
         // 写入
-        public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonChapter> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<System.Int32, ConfDungeonChapter> d)
         {
             // The layout is flag, count, then pairs. Changing it breaks every file written before.
             o.Write(d != null);

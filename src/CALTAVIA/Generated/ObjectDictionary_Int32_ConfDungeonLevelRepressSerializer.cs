@@ -2,26 +2,26 @@ using System;
 namespace CALTAVIA.Generated
 {
     // 序列化工具
-    public class ObjectDictionary_Int32_ConfDungeonLevelRepressSerializer : ConfigFF.Core.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfDungeonLevelRepressSerializer : IConfigSerializer
     {
         // 属性
-        public ConfigFF.Core.ConfigFieldInfo[] Fields { get { return null; } }
+        public ConfigFieldInfo[] Fields { get { return null; } }
         // 方法
-        object ConfigFF.Core.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void ConfigFF.Core.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
-            Write(writer, (CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonLevelRepress>)o);
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+            Write(writer, (ObjectDictionary<System.Int32, ConfDungeonLevelRepress>)o);
         }
         // 读取
-        public static CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonLevelRepress> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<System.Int32, ConfDungeonLevelRepress> Read(System.IO.BinaryReader o)
         {
             // A false flag marks a null table and ends the read.
             if (!o.ReadBoolean()) return null;
-            CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonLevelRepress> d;
+            ObjectDictionary<System.Int32, ConfDungeonLevelRepress> d;
             var count = o.ReadInt32();
             // The count read here is the exact number of key and record pairs that follow.
-            d = new CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonLevelRepress>(count, CALTAVIA.Generated.Singleton<CALTAVIA.Generated.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<System.Int32, ConfDungeonLevelRepress>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
                 var value = ConfigDungeonLevelRepressData.ConfDungeonLevelRepressSerializer.Read(o);
@@ -30,7 +30,7 @@ namespace CALTAVIA.Generated
             return d;
         }
         // 写入
-        public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonLevelRepress> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<System.Int32, ConfDungeonLevelRepress> d)
         {
             // With 3 entries this writes 1 flag byte, 4 count bytes, then three 4-byte keys, each
             // followed by its record.

@@ -2,25 +2,25 @@ using System;
 namespace CALTAVIA.Generated
 {
     // 序列化工具
-    public class ObjectDictionary_Int32_ConfDungeonMoneyDropSerializer : ConfigFF.Core.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfDungeonMoneyDropSerializer : IConfigSerializer
     {
         // 属性
-        public ConfigFF.Core.ConfigFieldInfo[] Fields { get { return null; } }
+        public ConfigFieldInfo[] Fields { get { return null; } }
         // 方法
-        object ConfigFF.Core.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void ConfigFF.Core.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
-            Write(writer, (CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonMoneyDrop>)o);
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+            Write(writer, (ObjectDictionary<System.Int32, ConfDungeonMoneyDrop>)o);
         }
         // 读取
-        public static CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonMoneyDrop> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<System.Int32, ConfDungeonMoneyDrop> Read(System.IO.BinaryReader o)
         {
             // A false flag means the table was null, so nothing follows it.
             if (!o.ReadBoolean()) return null;
-            CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonMoneyDrop> d;
+            ObjectDictionary<System.Int32, ConfDungeonMoneyDrop> d;
             var count = o.ReadInt32();
-            d = new CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonMoneyDrop>(count, CALTAVIA.Generated.Singleton<CALTAVIA.Generated.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<System.Int32, ConfDungeonMoneyDrop>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
                 // The record bytes start immediately after the 4-byte key.
@@ -30,7 +30,7 @@ namespace CALTAVIA.Generated
             return d;
         }
         // 写入
-        public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonMoneyDrop> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<System.Int32, ConfDungeonMoneyDrop> d)
         {
             // The flag comes before the count so Read can return null for a null table and an
             // empty table for count 0.

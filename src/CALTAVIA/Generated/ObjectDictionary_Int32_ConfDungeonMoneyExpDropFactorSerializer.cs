@@ -2,26 +2,26 @@ using System;
 namespace CALTAVIA.Generated
 {
     // 序列化工具
-    public class ObjectDictionary_Int32_ConfDungeonMoneyExpDropFactorSerializer : ConfigFF.Core.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfDungeonMoneyExpDropFactorSerializer : IConfigSerializer
     {
         // 属性
-        public ConfigFF.Core.ConfigFieldInfo[] Fields { get { return null; } }
+        public ConfigFieldInfo[] Fields { get { return null; } }
         // 方法
-        object ConfigFF.Core.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void ConfigFF.Core.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
-            Write(writer, (CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonMoneyExpDropFactor>)o);
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+            Write(writer, (ObjectDictionary<System.Int32, ConfDungeonMoneyExpDropFactor>)o);
         }
         // 读取
-        public static CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonMoneyExpDropFactor> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<System.Int32, ConfDungeonMoneyExpDropFactor> Read(System.IO.BinaryReader o)
         {
             // Returns null when the presence flag is false; no count was written in that case.
             if (!o.ReadBoolean()) return null;
-            CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonMoneyExpDropFactor> d;
+            ObjectDictionary<System.Int32, ConfDungeonMoneyExpDropFactor> d;
             var count = o.ReadInt32();
             // The capacity and the loop bound both come from the stored count.
-            d = new CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonMoneyExpDropFactor>(count, CALTAVIA.Generated.Singleton<CALTAVIA.Generated.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<System.Int32, ConfDungeonMoneyExpDropFactor>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
                 var value = ConfigDungeonMoneyExpDropFactorData.ConfDungeonMoneyExpDropFactorSerializer.Read(o);
@@ -30,7 +30,7 @@ namespace CALTAVIA.Generated
             return d;
         }
         // 写入
-        public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfDungeonMoneyExpDropFactor> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<System.Int32, ConfDungeonMoneyExpDropFactor> d)
         {
             // Write order is flag, count, then key and record pairs. Read consumes them in the
             // same order, so both must change together.

@@ -2,26 +2,26 @@ using System;
 namespace CALTAVIA.Generated
 {
     // 序列化工具
-    public class ObjectDictionary_Int32_ConfEffectSequenceSerializer : ConfigFF.Core.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfEffectSequenceSerializer : IConfigSerializer
     {
         // 属性
-        public ConfigFF.Core.ConfigFieldInfo[] Fields { get { return null; } }
+        public ConfigFieldInfo[] Fields { get { return null; } }
         // 方法
-        object ConfigFF.Core.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void ConfigFF.Core.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
-            Write(writer, (CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEffectSequence>)o);
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+            Write(writer, (ObjectDictionary<System.Int32, ConfEffectSequence>)o);
         }
         // 读取
-        public static CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEffectSequence> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<System.Int32, ConfEffectSequence> Read(System.IO.BinaryReader o)
         {
             // A false flag means null was written; no count or pairs follow.
             if (!o.ReadBoolean()) return null;
-            CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEffectSequence> d;
+            ObjectDictionary<System.Int32, ConfEffectSequence> d;
             var count = o.ReadInt32();
             // The stored count sizes the table and limits the loop.
-            d = new CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEffectSequence>(count, CALTAVIA.Generated.Singleton<CALTAVIA.Generated.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<System.Int32, ConfEffectSequence>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
                 var value = ConfigEffectSequenceData.ConfEffectSequenceSerializer.Read(o);
@@ -30,7 +30,7 @@ namespace CALTAVIA.Generated
             return d;
         }
         // 写入
-        public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEffectSequence> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<System.Int32, ConfEffectSequence> d)
         {
             // Flag, then count, then pairs. For example, 1 entry takes 1 + 4 + 4 bytes plus its
             // record.

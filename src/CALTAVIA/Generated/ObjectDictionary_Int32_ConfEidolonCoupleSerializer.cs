@@ -2,27 +2,27 @@ using System;
 namespace CALTAVIA.Generated
 {
     // 序列化工具
-    public class ObjectDictionary_Int32_ConfEidolonCoupleSerializer : ConfigFF.Core.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfEidolonCoupleSerializer : IConfigSerializer
     {
         // 属性
-        public ConfigFF.Core.ConfigFieldInfo[] Fields { get { return null; } }
+        public ConfigFieldInfo[] Fields { get { return null; } }
         // 方法
-        object ConfigFF.Core.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void ConfigFF.Core.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
-            Write(writer, (CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEidolonCouple>)o);
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+            Write(writer, (ObjectDictionary<System.Int32, ConfEidolonCouple>)o);
         }
         // 读取
-        public static CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEidolonCouple> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<System.Int32, ConfEidolonCouple> Read(System.IO.BinaryReader o)
         {
             // A false flag marks a null table; an empty one instead has a true flag and a count of
             // 0.
             if (!o.ReadBoolean()) return null;
-            CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEidolonCouple> d;
+            ObjectDictionary<System.Int32, ConfEidolonCouple> d;
             var count = o.ReadInt32();
             // The count read here is the number of key and record pairs that follow.
-            d = new CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEidolonCouple>(count, CALTAVIA.Generated.Singleton<CALTAVIA.Generated.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<System.Int32, ConfEidolonCouple>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
                 var value = ConfigEidolonCoupleData.ConfEidolonCoupleSerializer.Read(o);
@@ -31,7 +31,7 @@ namespace CALTAVIA.Generated
             return d;
         }
         // 写入
-        public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEidolonCouple> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<System.Int32, ConfEidolonCouple> d)
         {
             // This layout must match Read exactly, since nothing in the stream marks where fields
             // begin.

@@ -2,26 +2,26 @@ using System;
 namespace CALTAVIA.Generated
 {
     // 序列化工具
-    public class ObjectDictionary_Int32_ConfEidolonCumulatedCoinsDamageSerializer : ConfigFF.Core.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfEidolonCumulatedCoinsDamageSerializer : IConfigSerializer
     {
         // 属性
-        public ConfigFF.Core.ConfigFieldInfo[] Fields { get { return null; } }
+        public ConfigFieldInfo[] Fields { get { return null; } }
         // 方法
-        object ConfigFF.Core.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void ConfigFF.Core.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
-            Write(writer, (CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEidolonCumulatedCoinsDamage>)o);
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+            Write(writer, (ObjectDictionary<System.Int32, ConfEidolonCumulatedCoinsDamage>)o);
         }
         // 读取
-        public static CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEidolonCumulatedCoinsDamage> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<System.Int32, ConfEidolonCumulatedCoinsDamage> Read(System.IO.BinaryReader o)
         {
             // Returns null when the writer stored a false presence flag.
             if (!o.ReadBoolean()) return null;
-            CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEidolonCumulatedCoinsDamage> d;
+            ObjectDictionary<System.Int32, ConfEidolonCumulatedCoinsDamage> d;
             var count = o.ReadInt32();
             // The capacity comes from the stored count, which also bounds the loop.
-            d = new CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEidolonCumulatedCoinsDamage>(count, CALTAVIA.Generated.Singleton<CALTAVIA.Generated.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<System.Int32, ConfEidolonCumulatedCoinsDamage>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
                 // The record bytes begin right after the key, so a mismatch between the record's
@@ -32,7 +32,7 @@ namespace CALTAVIA.Generated
             return d;
         }
         // 写入
-        public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEidolonCumulatedCoinsDamage> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<System.Int32, ConfEidolonCumulatedCoinsDamage> d)
         {
             // The flag goes first so null and empty stay distinct: 1 byte for null, 5 bytes for
             // empty.

@@ -2,26 +2,26 @@ using System;
 namespace CALTAVIA.Generated
 {
     // 序列化工具
-    public class ObjectDictionary_Int32_ConfEidolonSerializer : ConfigFF.Core.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfEidolonSerializer : IConfigSerializer
     {
         // 属性
-        public ConfigFF.Core.ConfigFieldInfo[] Fields { get { return null; } }
+        public ConfigFieldInfo[] Fields { get { return null; } }
         // 方法
-        object ConfigFF.Core.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void ConfigFF.Core.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
-            Write(writer, (CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEidolon>)o);
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+            Write(writer, (ObjectDictionary<System.Int32, ConfEidolon>)o);
         }
         // 读取
-        public static CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEidolon> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<System.Int32, ConfEidolon> Read(System.IO.BinaryReader o)
         {
             // A false flag ends the read and returns null.
             if (!o.ReadBoolean()) return null;
-            CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEidolon> d;
+            ObjectDictionary<System.Int32, ConfEidolon> d;
             var count = o.ReadInt32();
             // The count read here fixes the capacity and the number of pairs read.
-            d = new CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEidolon>(count, CALTAVIA.Generated.Singleton<CALTAVIA.Generated.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<System.Int32, ConfEidolon>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
                 var value = ConfigEidolonData.ConfEidolonSerializer.Read(o);
@@ -30,7 +30,7 @@ namespace CALTAVIA.Generated
             return d;
         }
         // 写入
-        public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEidolon> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<System.Int32, ConfEidolon> d)
         {
             // Null writes just a false flag; empty writes true and a count of 0, 5 bytes in all.
             o.Write(d != null);

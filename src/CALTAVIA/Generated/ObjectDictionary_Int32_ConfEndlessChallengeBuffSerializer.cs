@@ -2,26 +2,26 @@ using System;
 namespace CALTAVIA.Generated
 {
     // 序列化工具
-    public class ObjectDictionary_Int32_ConfEndlessChallengeBuffSerializer : ConfigFF.Core.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfEndlessChallengeBuffSerializer : IConfigSerializer
     {
         // 属性
-        public ConfigFF.Core.ConfigFieldInfo[] Fields { get { return null; } }
+        public ConfigFieldInfo[] Fields { get { return null; } }
         // 方法
-        object ConfigFF.Core.IConfigSerializer.Read(System.IO.BinaryReader reader) {
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) {
             return Read(reader);
         }
-        void ConfigFF.Core.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
-            Write(writer, (CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEndlessChallengeBuff>)o);
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) {
+            Write(writer, (ObjectDictionary<System.Int32, ConfEndlessChallengeBuff>)o);
         }
         // 读取
-        public static CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEndlessChallengeBuff> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<System.Int32, ConfEndlessChallengeBuff> Read(System.IO.BinaryReader o)
         {
             // Returns null when the flag is false; no count was written in that case.
             if (!o.ReadBoolean()) return null;
-            CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEndlessChallengeBuff> d;
+            ObjectDictionary<System.Int32, ConfEndlessChallengeBuff> d;
             var count = o.ReadInt32();
             // The stored count gives the exact number of pairs that follow.
-            d = new CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEndlessChallengeBuff>(count, CALTAVIA.Generated.Singleton<CALTAVIA.Generated.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<System.Int32, ConfEndlessChallengeBuff>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
                 var value = ConfigEndlessChallengeBuffData.ConfEndlessChallengeBuffSerializer.Read(o);
@@ -30,7 +30,7 @@ namespace CALTAVIA.Generated
             return d;
         }
         // 写入
-        public static void Write(System.IO.BinaryWriter o, CALTAVIA.Generated.ObjectDictionary<System.Int32, ConfEndlessChallengeBuff> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<System.Int32, ConfEndlessChallengeBuff> d)
         {
             // Flag first, so null and an empty table read back differently. Null costs 1 byte,
             // empty costs 5.

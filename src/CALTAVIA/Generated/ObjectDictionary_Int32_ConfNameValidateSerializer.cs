@@ -1,5 +1,3 @@
-using CALTAVIA.Generated.Core;
-using CALTAVIA.Metadata;
 using System.IO;
 
 namespace CALTAVIA.Generated

@@ -6,34 +6,34 @@ namespace CALTAVIA.Generated
     /// Serializer for a number-keyed table. The layout is a presence flag, an Int32 count, then the
     /// key and value pairs. Changing the order here breaks every file already written.
     /// </summary>
-    public class ObjectDictionary_Int32_ConfRobotFeatureSerializer : CALTAVIA.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfRobotFeatureSerializer : IConfigSerializer
     {
         public ConfigFieldInfo[] Fields { get { return null; } }
-        object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
-        void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) { Write(writer, (ObjectDictionary<System.Int32, global::ConfRobotFeature>)o); }
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) { Write(writer, (ObjectDictionary<System.Int32, ConfRobotFeature>)o); }
 
 
-        public static ObjectDictionary<int, global::ConfRobotFeature> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<int, ConfRobotFeature> Read(System.IO.BinaryReader o)
         {
             // A false flag stands for a null table, and nothing more is read.
             if (o.ReadBoolean() == false) return null;
 
-            ObjectDictionary<int, global::ConfRobotFeature> d = null;
+            ObjectDictionary<int, ConfRobotFeature> d = null;
             int count = o.ReadInt32();
-            d = new ObjectDictionary<int, global::ConfRobotFeature>(count, Singleton<CALTAVIA.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<int, ConfRobotFeature>(count, Singleton<CALTAVIA.Int32EqualityComparer>.Instance);
             for (int i = 0; i < count; i++)
             {
                 int k;
                 k = o.ReadInt32();
-                global::ConfRobotFeature v;
-                v = global::ConfRobotFeatureSerializer.Read(o);
+                ConfRobotFeature v;
+                v = ConfRobotFeatureSerializer.Read(o);
                 d.Add(k, v);
             }
             return d;
         }
 
 
-        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<int, global::ConfRobotFeature> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<int, ConfRobotFeature> d)
         {
             o.Write(d != null);
             if (d == null) return;
@@ -48,7 +48,7 @@ namespace CALTAVIA.Generated
                 var k = ie.Current;
                 o.Write(k);
                 var v = d[k];
-                global::ConfRobotFeatureSerializer.Write(o, v);
+                ConfRobotFeatureSerializer.Write(o, v);
             }
         }
     }

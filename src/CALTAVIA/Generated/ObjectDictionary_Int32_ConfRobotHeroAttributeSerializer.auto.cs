@@ -6,35 +6,35 @@ namespace CALTAVIA.Generated
     /// Serializer for a number-keyed table. Each entry is written as a 4-byte key and then the
     /// value's own encoding, after a presence flag and an Int32 count.
     /// </summary>
-    public class ObjectDictionary_Int32_ConfRobotHeroAttributeSerializer : CALTAVIA.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfRobotHeroAttributeSerializer : IConfigSerializer
     {
         public ConfigFieldInfo[] Fields { get { return null; } }
-        object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
-        void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) { Write(writer, (ObjectDictionary<System.Int32, global::ConfRobotHeroAttribute>)o); }
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) { Write(writer, (ObjectDictionary<System.Int32, ConfRobotHeroAttribute>)o); }
 
 
-        public static ObjectDictionary<int, global::ConfRobotHeroAttribute> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<int, ConfRobotHeroAttribute> Read(System.IO.BinaryReader o)
         {
             // A false flag means null was written. Only the flag byte is consumed, and no count
             // follows.
             if (o.ReadBoolean() == false) return null;
 
-            ObjectDictionary<int, global::ConfRobotHeroAttribute> d = null;
+            ObjectDictionary<int, ConfRobotHeroAttribute> d = null;
             int count = o.ReadInt32();
-            d = new ObjectDictionary<int, global::ConfRobotHeroAttribute>(count, Singleton<CALTAVIA.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<int, ConfRobotHeroAttribute>(count, Singleton<CALTAVIA.Int32EqualityComparer>.Instance);
             for (int i = 0; i < count; i++)
             {
                 int k;
                 k = o.ReadInt32();
-                global::ConfRobotHeroAttribute v;
-                v = global::ConfRobotHeroAttributeSerializer.Read(o);
+                ConfRobotHeroAttribute v;
+                v = ConfRobotHeroAttributeSerializer.Read(o);
                 d.Add(k, v);
             }
             return d;
         }
 
 
-        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<int, global::ConfRobotHeroAttribute> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<int, ConfRobotHeroAttribute> d)
         {
             o.Write(d != null);
             if (d == null) return;
@@ -49,7 +49,7 @@ namespace CALTAVIA.Generated
                 var k = ie.Current;
                 o.Write(k);
                 var v = d[k];
-                global::ConfRobotHeroAttributeSerializer.Write(o, v);
+                ConfRobotHeroAttributeSerializer.Write(o, v);
             }
         }
     }

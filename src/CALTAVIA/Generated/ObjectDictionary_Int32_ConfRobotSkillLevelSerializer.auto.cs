@@ -7,34 +7,34 @@ namespace CALTAVIA.Generated
     /// pairs made of a 4-byte key and the value's encoding. Both directions must agree on this
     /// order.
     /// </summary>
-    public class ObjectDictionary_Int32_ConfRobotSkillLevelSerializer : CALTAVIA.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfRobotSkillLevelSerializer : IConfigSerializer
     {
         public ConfigFieldInfo[] Fields { get { return null; } }
-        object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
-        void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) { Write(writer, (ObjectDictionary<System.Int32, global::ConfRobotSkillLevel>)o); }
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) { Write(writer, (ObjectDictionary<System.Int32, ConfRobotSkillLevel>)o); }
 
 
-        public static ObjectDictionary<int, global::ConfRobotSkillLevel> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<int, ConfRobotSkillLevel> Read(System.IO.BinaryReader o)
         {
             // When the flag is false, the table is null and the stream stops after one byte.
             if (o.ReadBoolean() == false) return null;
 
-            ObjectDictionary<int, global::ConfRobotSkillLevel> d = null;
+            ObjectDictionary<int, ConfRobotSkillLevel> d = null;
             int count = o.ReadInt32();
-            d = new ObjectDictionary<int, global::ConfRobotSkillLevel>(count, Singleton<CALTAVIA.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<int, ConfRobotSkillLevel>(count, Singleton<CALTAVIA.Int32EqualityComparer>.Instance);
             for (int i = 0; i < count; i++)
             {
                 int k;
                 k = o.ReadInt32();
-                global::ConfRobotSkillLevel v;
-                v = global::ConfRobotSkillLevelSerializer.Read(o);
+                ConfRobotSkillLevel v;
+                v = ConfRobotSkillLevelSerializer.Read(o);
                 d.Add(k, v);
             }
             return d;
         }
 
 
-        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<int, global::ConfRobotSkillLevel> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<int, ConfRobotSkillLevel> d)
         {
             o.Write(d != null);
             if (d == null) return;
@@ -49,7 +49,7 @@ namespace CALTAVIA.Generated
                 var k = ie.Current;
                 o.Write(k);
                 var v = d[k];
-                global::ConfRobotSkillLevelSerializer.Write(o, v);
+                ConfRobotSkillLevelSerializer.Write(o, v);
             }
         }
     }

@@ -6,7 +6,7 @@ namespace CALTAVIA.Generated
     /// Serializer for a number-keyed table, with an extra export for the scripting layer. Both the
     /// config and the script forms use a presence flag, an Int32 count, then key and value pairs.
     /// </summary>
-    public class ObjectDictionary_Int32_ConfRoleCareerSerializer : CALTAVIA.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfRoleCareerSerializer : IConfigSerializer
     {
 		
         /// <summary>
@@ -14,7 +14,7 @@ namespace CALTAVIA.Generated
         /// the value serializer's LuaWrite. Its output is meant for the script side and is not read
         /// by Read below.
         /// </summary>
-        public static void LuaWrite(System.IO.BinaryWriter o, ObjectDictionary<int, global::ConfRoleCareer> d)
+        public static void LuaWrite(System.IO.BinaryWriter o, ObjectDictionary<int, ConfRoleCareer> d)
         {
             o.Write(d != null);
             if (d == null) return;
@@ -28,36 +28,36 @@ namespace CALTAVIA.Generated
                 var k = ie.Current;
                 o.Write(k);
                 var v = d[k];
-                global::ConfRoleCareerSerializer.LuaWrite(o, v);
+                ConfRoleCareerSerializer.LuaWrite(o, v);
             }
         }
 		
         public ConfigFieldInfo[] Fields { get { return null; } }
-        object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
-        void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) { Write(writer, (ObjectDictionary<System.Int32, global::ConfRoleCareer>)o); }
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) { Write(writer, (ObjectDictionary<System.Int32, ConfRoleCareer>)o); }
 
 
-        public static ObjectDictionary<int, global::ConfRoleCareer> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<int, ConfRoleCareer> Read(System.IO.BinaryReader o)
         {
             // A false flag means the table was written as null. Only one byte is consumed.
             if (o.ReadBoolean() == false) return null;
 
-            ObjectDictionary<int, global::ConfRoleCareer> d = null;
+            ObjectDictionary<int, ConfRoleCareer> d = null;
             int count = o.ReadInt32();
-            d = new ObjectDictionary<int, global::ConfRoleCareer>(count, Singleton<CALTAVIA.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<int, ConfRoleCareer>(count, Singleton<CALTAVIA.Int32EqualityComparer>.Instance);
             for (int i = 0; i < count; i++)
             {
                 int k;
                 k = o.ReadInt32();
-                global::ConfRoleCareer v;
-                v = global::ConfRoleCareerSerializer.Read(o);
+                ConfRoleCareer v;
+                v = ConfRoleCareerSerializer.Read(o);
                 d.Add(k, v);
             }
             return d;
         }
 
 
-        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<int, global::ConfRoleCareer> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<int, ConfRoleCareer> d)
         {
             o.Write(d != null);
             if (d == null) return;
@@ -71,7 +71,7 @@ namespace CALTAVIA.Generated
                 var k = ie.Current;
                 o.Write(k);
                 var v = d[k];
-                global::ConfRoleCareerSerializer.Write(o, v);
+                ConfRoleCareerSerializer.Write(o, v);
             }
         }
     }

@@ -6,34 +6,34 @@ namespace CALTAVIA.Generated
     /// Serializer for a number-keyed table. The layout is a presence flag, an Int32 count, then
     /// pairs each made of a 4-byte key and a value. Read and Write must stay mirrored.
     /// </summary>
-    public class ObjectDictionary_Int32_ConfRoleFaceSerializer : CALTAVIA.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfRoleFaceSerializer : IConfigSerializer
     {
         public ConfigFieldInfo[] Fields { get { return null; } }
-        object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
-        void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) { Write(writer, (ObjectDictionary<System.Int32, global::ConfRoleFace>)o); }
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) { Write(writer, (ObjectDictionary<System.Int32, ConfRoleFace>)o); }
 
 
-        public static ObjectDictionary<int, global::ConfRoleFace> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<int, ConfRoleFace> Read(System.IO.BinaryReader o)
         {
             // A false flag means null, and only the flag byte is consumed.
             if (o.ReadBoolean() == false) return null;
 
-            ObjectDictionary<int, global::ConfRoleFace> d = null;
+            ObjectDictionary<int, ConfRoleFace> d = null;
             int count = o.ReadInt32();
-            d = new ObjectDictionary<int, global::ConfRoleFace>(count, Singleton<CALTAVIA.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<int, ConfRoleFace>(count, Singleton<CALTAVIA.Int32EqualityComparer>.Instance);
             for (int i = 0; i < count; i++)
             {
                 int k;
                 k = o.ReadInt32();
-                global::ConfRoleFace v;
-                v = global::ConfRoleFaceSerializer.Read(o);
+                ConfRoleFace v;
+                v = ConfRoleFaceSerializer.Read(o);
                 d.Add(k, v);
             }
             return d;
         }
 
 
-        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<int, global::ConfRoleFace> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<int, ConfRoleFace> d)
         {
             o.Write(d != null);
             if (d == null) return;
@@ -48,7 +48,7 @@ namespace CALTAVIA.Generated
                 var k = ie.Current;
                 o.Write(k);
                 var v = d[k];
-                global::ConfRoleFaceSerializer.Write(o, v);
+                ConfRoleFaceSerializer.Write(o, v);
             }
         }
     }

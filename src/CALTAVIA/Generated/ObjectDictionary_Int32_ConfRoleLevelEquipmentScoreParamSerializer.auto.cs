@@ -6,34 +6,34 @@ namespace CALTAVIA.Generated
     /// Serializer for a number-keyed table of score parameters. The layout is a presence flag, an
     /// Int32 count, then key and value pairs. Read must mirror Write.
     /// </summary>
-    public class ObjectDictionary_Int32_ConfRoleLevelEquipmentScoreParamSerializer : CALTAVIA.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfRoleLevelEquipmentScoreParamSerializer : IConfigSerializer
     {
         public ConfigFieldInfo[] Fields { get { return null; } }
-        object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
-        void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) { Write(writer, (ObjectDictionary<System.Int32, global::ConfRoleLevelEquipmentScoreParam>)o); }
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) { Write(writer, (ObjectDictionary<System.Int32, ConfRoleLevelEquipmentScoreParam>)o); }
 
 
-        public static ObjectDictionary<int, global::ConfRoleLevelEquipmentScoreParam> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<int, ConfRoleLevelEquipmentScoreParam> Read(System.IO.BinaryReader o)
         {
             // A false flag means the table was null. Only that single byte belongs to it.
             if (o.ReadBoolean() == false) return null;
 
-            ObjectDictionary<int, global::ConfRoleLevelEquipmentScoreParam> d = null;
+            ObjectDictionary<int, ConfRoleLevelEquipmentScoreParam> d = null;
             int count = o.ReadInt32();
-            d = new ObjectDictionary<int, global::ConfRoleLevelEquipmentScoreParam>(count, Singleton<CALTAVIA.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<int, ConfRoleLevelEquipmentScoreParam>(count, Singleton<CALTAVIA.Int32EqualityComparer>.Instance);
             for (int i = 0; i < count; i++)
             {
                 int k;
                 k = o.ReadInt32();
-                global::ConfRoleLevelEquipmentScoreParam v;
-                v = global::ConfRoleLevelEquipmentScoreParamSerializer.Read(o);
+                ConfRoleLevelEquipmentScoreParam v;
+                v = ConfRoleLevelEquipmentScoreParamSerializer.Read(o);
                 d.Add(k, v);
             }
             return d;
         }
 
 
-        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<int, global::ConfRoleLevelEquipmentScoreParam> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<int, ConfRoleLevelEquipmentScoreParam> d)
         {
             o.Write(d != null);
             if (d == null) return;
@@ -48,7 +48,7 @@ namespace CALTAVIA.Generated
                 var k = ie.Current;
                 o.Write(k);
                 var v = d[k];
-                global::ConfRoleLevelEquipmentScoreParamSerializer.Write(o, v);
+                ConfRoleLevelEquipmentScoreParamSerializer.Write(o, v);
             }
         }
     }

@@ -6,34 +6,34 @@ namespace CALTAVIA.Generated
     /// Serializer for a number-keyed table. The layout is a presence flag, an Int32 count, then
     /// pairs each made of a 4-byte key and a value.
     /// </summary>
-    public class ObjectDictionary_Int32_ConfRoleLevelExpSerializer : CALTAVIA.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfRoleLevelExpSerializer : IConfigSerializer
     {
         public ConfigFieldInfo[] Fields { get { return null; } }
-        object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
-        void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) { Write(writer, (ObjectDictionary<System.Int32, global::ConfRoleLevelExp>)o); }
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) { Write(writer, (ObjectDictionary<System.Int32, ConfRoleLevelExp>)o); }
 
 
-        public static ObjectDictionary<int, global::ConfRoleLevelExp> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<int, ConfRoleLevelExp> Read(System.IO.BinaryReader o)
         {
             // A null table round-trips as a single false byte.
             if (o.ReadBoolean() == false) return null;
 
-            ObjectDictionary<int, global::ConfRoleLevelExp> d = null;
+            ObjectDictionary<int, ConfRoleLevelExp> d = null;
             int count = o.ReadInt32();
-            d = new ObjectDictionary<int, global::ConfRoleLevelExp>(count, Singleton<CALTAVIA.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<int, ConfRoleLevelExp>(count, Singleton<CALTAVIA.Int32EqualityComparer>.Instance);
             for (int i = 0; i < count; i++)
             {
                 int k;
                 k = o.ReadInt32();
-                global::ConfRoleLevelExp v;
-                v = global::ConfRoleLevelExpSerializer.Read(o);
+                ConfRoleLevelExp v;
+                v = ConfRoleLevelExpSerializer.Read(o);
                 d.Add(k, v);
             }
             return d;
         }
 
 
-        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<int, global::ConfRoleLevelExp> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<int, ConfRoleLevelExp> d)
         {
             o.Write(d != null);
             if (d == null) return;
@@ -48,7 +48,7 @@ namespace CALTAVIA.Generated
                 var k = ie.Current;
                 o.Write(k);
                 var v = d[k];
-                global::ConfRoleLevelExpSerializer.Write(o, v);
+                ConfRoleLevelExpSerializer.Write(o, v);
             }
         }
     }

@@ -6,34 +6,34 @@ namespace CALTAVIA.Generated
     /// Serializer for a number-keyed table. The layout is a presence flag, an Int32 count, then key
     /// and value pairs. Changing the order breaks existing data.
     /// </summary>
-    public class ObjectDictionary_Int32_ConfRoleVoiceSerializer : CALTAVIA.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfRoleVoiceSerializer : IConfigSerializer
     {
         public ConfigFieldInfo[] Fields { get { return null; } }
-        object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
-        void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) { Write(writer, (ObjectDictionary<System.Int32, global::ConfRoleVoice>)o); }
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) { Write(writer, (ObjectDictionary<System.Int32, ConfRoleVoice>)o); }
 
 
-        public static ObjectDictionary<int, global::ConfRoleVoice> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<int, ConfRoleVoice> Read(System.IO.BinaryReader o)
         {
             // A false flag marks a null table, and only one byte is read.
             if (o.ReadBoolean() == false) return null;
 
-            ObjectDictionary<int, global::ConfRoleVoice> d = null;
+            ObjectDictionary<int, ConfRoleVoice> d = null;
             int count = o.ReadInt32();
-            d = new ObjectDictionary<int, global::ConfRoleVoice>(count, Singleton<CALTAVIA.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<int, ConfRoleVoice>(count, Singleton<CALTAVIA.Int32EqualityComparer>.Instance);
             for (int i = 0; i < count; i++)
             {
                 int k;
                 k = o.ReadInt32();
-                global::ConfRoleVoice v;
-                v = global::ConfRoleVoiceSerializer.Read(o);
+                ConfRoleVoice v;
+                v = ConfRoleVoiceSerializer.Read(o);
                 d.Add(k, v);
             }
             return d;
         }
 
 
-        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<int, global::ConfRoleVoice> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<int, ConfRoleVoice> d)
         {
             o.Write(d != null);
             if (d == null) return;
@@ -48,7 +48,7 @@ namespace CALTAVIA.Generated
                 var k = ie.Current;
                 o.Write(k);
                 var v = d[k];
-                global::ConfRoleVoiceSerializer.Write(o, v);
+                ConfRoleVoiceSerializer.Write(o, v);
             }
         }
     }

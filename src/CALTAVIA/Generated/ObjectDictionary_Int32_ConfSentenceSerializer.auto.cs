@@ -6,34 +6,34 @@ namespace CALTAVIA.Generated
     /// Serializer for a number-keyed table. The layout is a presence flag, an Int32 count, then
     /// each key followed by its value. Read must mirror Write.
     /// </summary>
-    public class ObjectDictionary_Int32_ConfSentenceSerializer : CALTAVIA.IConfigSerializer
+    public class ObjectDictionary_Int32_ConfSentenceSerializer : IConfigSerializer
     {
         public ConfigFieldInfo[] Fields { get { return null; } }
-        object CALTAVIA.IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
-        void CALTAVIA.IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) { Write(writer, (ObjectDictionary<System.Int32, global::ConfSentence>)o); }
+        object IConfigSerializer.Read(System.IO.BinaryReader reader) { return Read(reader); }
+        void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o) { Write(writer, (ObjectDictionary<System.Int32, ConfSentence>)o); }
 
 
-        public static ObjectDictionary<int, global::ConfSentence> Read(System.IO.BinaryReader o)
+        public static ObjectDictionary<int, ConfSentence> Read(System.IO.BinaryReader o)
         {
             // A false flag means null, and only the flag byte is read.
             if (o.ReadBoolean() == false) return null;
 
-            ObjectDictionary<int, global::ConfSentence> d = null;
+            ObjectDictionary<int, ConfSentence> d = null;
             int count = o.ReadInt32();
-            d = new ObjectDictionary<int, global::ConfSentence>(count, Singleton<CALTAVIA.Int32EqualityComparer>.Instance);
+            d = new ObjectDictionary<int, ConfSentence>(count, Singleton<CALTAVIA.Int32EqualityComparer>.Instance);
             for (int i = 0; i < count; i++)
             {
                 int k;
                 k = o.ReadInt32();
-                global::ConfSentence v;
-                v = global::ConfSentenceSerializer.Read(o);
+                ConfSentence v;
+                v = ConfSentenceSerializer.Read(o);
                 d.Add(k, v);
             }
             return d;
         }
 
 
-        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<int, global::ConfSentence> d)
+        public static void Write(System.IO.BinaryWriter o, ObjectDictionary<int, ConfSentence> d)
         {
             o.Write(d != null);
             if (d == null) return;
@@ -48,7 +48,7 @@ namespace CALTAVIA.Generated
                 var k = ie.Current;
                 o.Write(k);
                 var v = d[k];
-                global::ConfSentenceSerializer.Write(o, v);
+                ConfSentenceSerializer.Write(o, v);
             }
         }
     }

@@ -5,7 +5,6 @@ using UnityEngine;
 
 using CodeDom=CALTAVIA.Generated;
 
-using CALTAVIA.Metadata;
 
 /// <summary>
 /// Stores a SpecialWeight as a presence flag followed by two Int32 fields. Fields is null because

@@ -5,7 +5,6 @@ using UnityEngine;
 
 using CodeDom=CALTAVIA.Generated;
 
-using Metadata=CALTAVIA.Metadata;
 
 /// <summary>
 /// Writes an achievement template as a presence flag followed by its fields in a fixed order. Read

@@ -5,7 +5,6 @@ using UnityEngine;
 
 using CodeDom=CALTAVIA.Generated;
 
-using Metadata=CALTAVIA.Metadata;
 
 /// <summary>
 /// Handles one entry of an achievement's datas array, stored as a presence flag plus two Int32

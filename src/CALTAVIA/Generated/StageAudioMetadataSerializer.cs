@@ -5,7 +5,6 @@ using UnityEngine;
 
 using CodeDom=CALTAVIA.Generated;
 
-using Metadata=CALTAVIA.Metadata;
 
 /// <summary>
 /// Stores the stage audio settings as a presence flag followed by three strings.

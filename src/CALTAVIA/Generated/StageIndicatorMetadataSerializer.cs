@@ -5,7 +5,6 @@ using UnityEngine;
 
 using CodeDom=CALTAVIA.Generated;
 
-using Metadata=CALTAVIA.Metadata;
 
 /// <summary>
 /// Handles one stage indicator. Nested records carry their own presence flags, so a null

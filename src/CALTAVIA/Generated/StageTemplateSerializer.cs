@@ -5,7 +5,6 @@ using UnityEngine;
 
 using CodeDom=CALTAVIA.Generated;
 
-using Metadata=CALTAVIA.Metadata;
 
 /// <summary>
 /// Serializes a whole stage template. Each field is written in a fixed sequence, and Read consumes

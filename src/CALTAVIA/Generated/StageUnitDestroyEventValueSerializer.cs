@@ -5,7 +5,6 @@ using UnityEngine;
 
 using CodeDom=CALTAVIA.Generated;
 
-using CALTAVIA.Metadata;
 
 /// <summary>
 /// The event value has no fields, so the record is only the 1-byte presence flag.

@@ -7,7 +7,6 @@ using UnityEngine;
 
 using CodeDom=CALTAVIA.Generated;
 
-using Metadata=CALTAVIA.Metadata;
 
 /// <summary>
 /// Serializes a stage unit status rule. Dates and times are converted to whole-second Int64 values

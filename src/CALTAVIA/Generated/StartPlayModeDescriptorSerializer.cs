@@ -5,7 +5,6 @@ using UnityEngine;
 
 using CodeDom=CALTAVIA.Generated;
 
-using CALTAVIA.Metadata;
 
 /// <summary>
 /// Stores the play-mode start data as a presence flag, an Int32 layer and a bool.

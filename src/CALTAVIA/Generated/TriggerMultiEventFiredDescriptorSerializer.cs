@@ -1,8 +1,6 @@
 using System.IO;
 using CALTAVIA;
 using CALTAVIA.Generated;
-using CALTAVIA.Config;
-using CALTAVIA.Mono;
 using Metadata;
 using Anim;
 using Anim.Config;

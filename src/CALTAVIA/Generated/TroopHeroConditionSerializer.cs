@@ -1,8 +1,6 @@
 using System.IO;
 using CALTAVIA;
 using CALTAVIA.Generated;
-using CALTAVIA.Config;
-using CALTAVIA.Mono;
 using Metadata;
 using Anim;
 using Anim.Config;
@@ -29,7 +27,7 @@ namespace CALTAVIA.Generated {
 			TroopHeroCondition d = new TroopHeroCondition();
 			d.and_opreation = o.ReadBoolean ();
 			d.attribute_factor = o.ReadDouble ();
-			d.hero_ids = global::CALTAVIA.Generated.ArrayInt32Serializer.Read (o);
+			d.hero_ids = ArrayInt32Serializer.Read (o);
 			return d;
 		}
 		/// <summary>
@@ -40,7 +38,7 @@ namespace CALTAVIA.Generated {
 			if (d == null) return;
 			o.Write (d.and_opreation);
 			o.Write (d.attribute_factor);
-			global::CALTAVIA.Generated.ArrayInt32Serializer.Write (o, d.hero_ids);
+			ArrayInt32Serializer.Write (o, d.hero_ids);
 		}
 	}
 }

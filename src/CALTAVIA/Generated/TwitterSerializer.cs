@@ -1,8 +1,6 @@
 using System.IO;
 using CALTAVIA;
 using CALTAVIA.Generated;
-using CALTAVIA.Config;
-using CALTAVIA.Mono;
 using Metadata;
 using Anim;
 using Anim.Config;
@@ -17,7 +15,7 @@ namespace CALTAVIA.Generated {
 			o.Write (d != null);
 			if (d == null) return;
 			o.Write (d.isValid);
-			global::CALTAVIA.Generated.StringSerializer.LuaWrite (o, d.redirectUrl);
+			StringSerializer.LuaWrite (o, d.redirectUrl);
 		}
 
 		public ConfigFieldInfo[] Fields {
@@ -38,14 +36,14 @@ namespace CALTAVIA.Generated {
 			if (!o.ReadBoolean ()) return null;
 			Twitter d = new Twitter();
 			d.isValid = o.ReadBoolean ();
-			d.redirectUrl = global::CALTAVIA.Generated.StringSerializer.Read (o);
+			d.redirectUrl = StringSerializer.Read (o);
 			return d;
 		}
 		public static void Write (BinaryWriter o, Twitter d) {
 			o.Write (d != null);
 			if (d == null) return;
 			o.Write (d.isValid);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.redirectUrl);
+			StringSerializer.Write (o, d.redirectUrl);
 		}
 	}
 }

@@ -1,8 +1,6 @@
 using System.IO;
 using CALTAVIA;
 using CALTAVIA.Generated;
-using CALTAVIA.Config;
-using CALTAVIA.Mono;
 using Metadata;
 using Anim;
 using Anim.Config;
@@ -27,9 +25,9 @@ namespace CALTAVIA.Generated {
 		public static UIParam Read (BinaryReader o) {
 			if (!o.ReadBoolean ()) return null;
 			UIParam d = new UIParam();
-			d.parameter = global::CALTAVIA.Generated.StringSerializer.Read (o);
+			d.parameter = StringSerializer.Read (o);
 			d.position = Vector2Serializer.Read (o);
-			d.ui = global::CALTAVIA.Generated.StringSerializer.Read (o);
+			d.ui = StringSerializer.Read (o);
 			return d;
 		}
 		/// <summary>
@@ -38,9 +36,9 @@ namespace CALTAVIA.Generated {
 		public static void Write (BinaryWriter o, UIParam d) {
 			o.Write (d != null);
 			if (d == null) return;
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.parameter);
+			StringSerializer.Write (o, d.parameter);
 			Vector2Serializer.Write (o, d.position);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.ui);
+			StringSerializer.Write (o, d.ui);
 		}
 	}
 }

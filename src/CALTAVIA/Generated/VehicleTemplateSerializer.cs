@@ -1,8 +1,6 @@
 using System.IO;
 using CALTAVIA;
 using CALTAVIA.Generated;
-using CALTAVIA.Config;
-using CALTAVIA.Mono;
 using Metadata;
 using Anim;
 using Anim.Config;
@@ -28,19 +26,19 @@ namespace CALTAVIA.Generated {
 			if (!o.ReadBoolean ()) return null;
 			VehicleTemplate d = new VehicleTemplate();
 			d.AI = o.ReadInt32 ();
-			d.assetsBundlePath = global::CALTAVIA.Generated.StringSerializer.Read (o);
-			d.born_action = global::CALTAVIA.Generated.StringSerializer.Read (o);
+			d.assetsBundlePath = StringSerializer.Read (o);
+			d.born_action = StringSerializer.Read (o);
 			d.id = o.ReadInt32 ();
-			d.move_action = global::CALTAVIA.Generated.StringSerializer.Read (o);
+			d.move_action = StringSerializer.Read (o);
 			d.move_speed_abs = o.ReadInt64 ();
-			d.name = global::CALTAVIA.Generated.StringSerializer.Read (o);
+			d.name = StringSerializer.Read (o);
 			// Shape data comes before shapeType in the stream, which follows the alphabetical
 			// order rather than any logical dependency.
 			d.shapeData = Poli_ShapeMetadataSerializer.Read (o);
 			d.shapeType = (AreaShapeType)o.ReadInt32 ();
-			d.stand_action = global::CALTAVIA.Generated.StringSerializer.Read (o);
+			d.stand_action = StringSerializer.Read (o);
 			d.states = ArrayVehicleTemplate_StateDataSerializer.Read (o);
-			d.text = global::CALTAVIA.Generated.StringSerializer.Read (o);
+			d.text = StringSerializer.Read (o);
 			return d;
 		}
 		/// <summary>
@@ -51,17 +49,17 @@ namespace CALTAVIA.Generated {
 			o.Write (d != null);
 			if (d == null) return;
 			o.Write (d.AI);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.assetsBundlePath);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.born_action);
+			StringSerializer.Write (o, d.assetsBundlePath);
+			StringSerializer.Write (o, d.born_action);
 			o.Write (d.id);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.move_action);
+			StringSerializer.Write (o, d.move_action);
 			o.Write (d.move_speed_abs);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.name);
+			StringSerializer.Write (o, d.name);
 			Poli_ShapeMetadataSerializer.Write (o, d.shapeData);
 			o.Write ((int)d.shapeType);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.stand_action);
+			StringSerializer.Write (o, d.stand_action);
 			ArrayVehicleTemplate_StateDataSerializer.Write (o, d.states);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.text);
+			StringSerializer.Write (o, d.text);
 		}
 	}
 }

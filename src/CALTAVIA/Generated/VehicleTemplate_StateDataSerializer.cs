@@ -1,8 +1,6 @@
 using System.IO;
 using CALTAVIA;
 using CALTAVIA.Generated;
-using CALTAVIA.Config;
-using CALTAVIA.Mono;
 using Metadata;
 using Anim;
 using Anim.Config;
@@ -27,7 +25,7 @@ namespace CALTAVIA.Generated {
 		public static VehicleTemplate.StateData Read (BinaryReader o) {
 			if (!o.ReadBoolean ()) return null;
 			VehicleTemplate.StateData d = new VehicleTemplate.StateData();
-			d.animationName = global::CALTAVIA.Generated.StringSerializer.Read (o);
+			d.animationName = StringSerializer.Read (o);
 			d.stateID = o.ReadInt32 ();
 			return d;
 		}
@@ -37,7 +35,7 @@ namespace CALTAVIA.Generated {
 		public static void Write (BinaryWriter o, VehicleTemplate.StateData d) {
 			o.Write (d != null);
 			if (d == null) return;
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.animationName);
+			StringSerializer.Write (o, d.animationName);
 			o.Write (d.stateID);
 		}
 	}

@@ -1,8 +1,6 @@
 using System.IO;
 using CALTAVIA;
 using CALTAVIA.Generated;
-using CALTAVIA.Config;
-using CALTAVIA.Mono;
 using Metadata;
 using Anim;
 using Anim.Config;
@@ -27,7 +25,7 @@ namespace CALTAVIA.Generated {
 			if (!o.ReadBoolean ()) return null;
 			VoiceCeil d = new VoiceCeil();
 			d.key = o.ReadInt32 ();
-			d.value = global::CALTAVIA.Generated.StringSerializer.Read (o);
+			d.value = StringSerializer.Read (o);
 			return d;
 		}
 		/// <summary>
@@ -37,7 +35,7 @@ namespace CALTAVIA.Generated {
 			o.Write (d != null);
 			if (d == null) return;
 			o.Write (d.key);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.value);
+			StringSerializer.Write (o, d.value);
 		}
 	}
 }

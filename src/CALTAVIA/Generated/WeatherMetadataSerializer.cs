@@ -1,8 +1,6 @@
 using System.IO;
 using CALTAVIA;
 using CALTAVIA.Generated;
-using CALTAVIA.Config;
-using CALTAVIA.Mono;
 using Metadata;
 using Anim;
 using Anim.Config;
@@ -27,10 +25,10 @@ namespace CALTAVIA.Generated {
 		public static WeatherMetadata Read (BinaryReader o) {
 			if (!o.ReadBoolean ()) return null;
 			WeatherMetadata d = new WeatherMetadata();
-			d.animIds = global::CALTAVIA.Generated.ArrayInt32Serializer.Read (o);
+			d.animIds = ArrayInt32Serializer.Read (o);
 			d.scendId = o.ReadInt32 ();
-			d.timeFrom = global::CALTAVIA.Generated.StringSerializer.Read (o);
-			d.timeTo = global::CALTAVIA.Generated.StringSerializer.Read (o);
+			d.timeFrom = StringSerializer.Read (o);
+			d.timeTo = StringSerializer.Read (o);
 			d.weight = o.ReadInt32 ();
 			return d;
 		}
@@ -40,10 +38,10 @@ namespace CALTAVIA.Generated {
 		public static void Write (BinaryWriter o, WeatherMetadata d) {
 			o.Write (d != null);
 			if (d == null) return;
-			global::CALTAVIA.Generated.ArrayInt32Serializer.Write (o, d.animIds);
+			ArrayInt32Serializer.Write (o, d.animIds);
 			o.Write (d.scendId);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.timeFrom);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.timeTo);
+			StringSerializer.Write (o, d.timeFrom);
+			StringSerializer.Write (o, d.timeTo);
 			o.Write (d.weight);
 		}
 	}

@@ -1,8 +1,6 @@
 using System.IO;
 using CALTAVIA;
 using CALTAVIA.Generated;
-using CALTAVIA.Config;
-using CALTAVIA.Mono;
 using Metadata;
 using Anim;
 using Anim.Config;
@@ -16,11 +14,11 @@ namespace CALTAVIA.Generated {
 		public static void LuaWrite (BinaryWriter o, Wechat d) {
 			o.Write (d != null);
 			if (d == null) return;
-			global::CALTAVIA.Generated.StringSerializer.LuaWrite (o, d.appIdAndroid);
-			global::CALTAVIA.Generated.StringSerializer.LuaWrite (o, d.appIdIOS);
-			global::CALTAVIA.Generated.StringSerializer.LuaWrite (o, d.appSecretAndroid);
-			global::CALTAVIA.Generated.StringSerializer.LuaWrite (o, d.appSecretIOS);
-			global::CALTAVIA.Generated.StringSerializer.LuaWrite (o, d.bypassApproval);
+			StringSerializer.LuaWrite (o, d.appIdAndroid);
+			StringSerializer.LuaWrite (o, d.appIdIOS);
+			StringSerializer.LuaWrite (o, d.appSecretAndroid);
+			StringSerializer.LuaWrite (o, d.appSecretIOS);
+			StringSerializer.LuaWrite (o, d.bypassApproval);
 			o.Write (d.isValid);
 		}
 
@@ -41,11 +39,11 @@ namespace CALTAVIA.Generated {
 		public static Wechat Read (BinaryReader o) {
 			if (!o.ReadBoolean ()) return null;
 			Wechat d = new Wechat();
-			d.appIdAndroid = global::CALTAVIA.Generated.StringSerializer.Read (o);
-			d.appIdIOS = global::CALTAVIA.Generated.StringSerializer.Read (o);
-			d.appSecretAndroid = global::CALTAVIA.Generated.StringSerializer.Read (o);
-			d.appSecretIOS = global::CALTAVIA.Generated.StringSerializer.Read (o);
-			d.bypassApproval = global::CALTAVIA.Generated.StringSerializer.Read (o);
+			d.appIdAndroid = StringSerializer.Read (o);
+			d.appIdIOS = StringSerializer.Read (o);
+			d.appSecretAndroid = StringSerializer.Read (o);
+			d.appSecretIOS = StringSerializer.Read (o);
+			d.bypassApproval = StringSerializer.Read (o);
 			d.isValid = o.ReadBoolean ();
 			return d;
 		}
@@ -55,11 +53,11 @@ namespace CALTAVIA.Generated {
 		public static void Write (BinaryWriter o, Wechat d) {
 			o.Write (d != null);
 			if (d == null) return;
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.appIdAndroid);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.appIdIOS);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.appSecretAndroid);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.appSecretIOS);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.bypassApproval);
+			StringSerializer.Write (o, d.appIdAndroid);
+			StringSerializer.Write (o, d.appIdIOS);
+			StringSerializer.Write (o, d.appSecretAndroid);
+			StringSerializer.Write (o, d.appSecretIOS);
+			StringSerializer.Write (o, d.bypassApproval);
 			o.Write (d.isValid);
 		}
 	}

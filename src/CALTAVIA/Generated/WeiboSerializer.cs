@@ -1,8 +1,6 @@
 using System.IO;
 using CALTAVIA;
 using CALTAVIA.Generated;
-using CALTAVIA.Config;
-using CALTAVIA.Mono;
 using Metadata;
 using Anim;
 using Anim.Config;
@@ -16,14 +14,14 @@ namespace CALTAVIA.Generated {
 		public static void LuaWrite (BinaryWriter o, Weibo d) {
 			o.Write (d != null);
 			if (d == null) return;
-			global::CALTAVIA.Generated.StringSerializer.LuaWrite (o, d.appKeyAndroid);
-			global::CALTAVIA.Generated.StringSerializer.LuaWrite (o, d.appKeyIOS);
-			global::CALTAVIA.Generated.StringSerializer.LuaWrite (o, d.appSecretAndroid);
-			global::CALTAVIA.Generated.StringSerializer.LuaWrite (o, d.appSecretIOS);
-			global::CALTAVIA.Generated.StringSerializer.LuaWrite (o, d.authType);
+			StringSerializer.LuaWrite (o, d.appKeyAndroid);
+			StringSerializer.LuaWrite (o, d.appKeyIOS);
+			StringSerializer.LuaWrite (o, d.appSecretAndroid);
+			StringSerializer.LuaWrite (o, d.appSecretIOS);
+			StringSerializer.LuaWrite (o, d.authType);
 			o.Write (d.isValid);
-			global::CALTAVIA.Generated.StringSerializer.LuaWrite (o, d.redirectUrl);
-			global::CALTAVIA.Generated.StringSerializer.LuaWrite (o, d.shareByAppClient);
+			StringSerializer.LuaWrite (o, d.redirectUrl);
+			StringSerializer.LuaWrite (o, d.shareByAppClient);
 		}
 
 		public ConfigFieldInfo[] Fields {
@@ -44,14 +42,14 @@ namespace CALTAVIA.Generated {
 		public static Weibo Read (BinaryReader o) {
 			if (!o.ReadBoolean ()) return null;
 			Weibo d = new Weibo();
-			d.appKeyAndroid = global::CALTAVIA.Generated.StringSerializer.Read (o);
-			d.appKeyIOS = global::CALTAVIA.Generated.StringSerializer.Read (o);
-			d.appSecretAndroid = global::CALTAVIA.Generated.StringSerializer.Read (o);
-			d.appSecretIOS = global::CALTAVIA.Generated.StringSerializer.Read (o);
-			d.authType = global::CALTAVIA.Generated.StringSerializer.Read (o);
+			d.appKeyAndroid = StringSerializer.Read (o);
+			d.appKeyIOS = StringSerializer.Read (o);
+			d.appSecretAndroid = StringSerializer.Read (o);
+			d.appSecretIOS = StringSerializer.Read (o);
+			d.authType = StringSerializer.Read (o);
 			d.isValid = o.ReadBoolean ();
-			d.redirectUrl = global::CALTAVIA.Generated.StringSerializer.Read (o);
-			d.shareByAppClient = global::CALTAVIA.Generated.StringSerializer.Read (o);
+			d.redirectUrl = StringSerializer.Read (o);
+			d.shareByAppClient = StringSerializer.Read (o);
 			return d;
 		}
 		/// <summary>
@@ -60,14 +58,14 @@ namespace CALTAVIA.Generated {
 		public static void Write (BinaryWriter o, Weibo d) {
 			o.Write (d != null);
 			if (d == null) return;
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.appKeyAndroid);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.appKeyIOS);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.appSecretAndroid);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.appSecretIOS);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.authType);
+			StringSerializer.Write (o, d.appKeyAndroid);
+			StringSerializer.Write (o, d.appKeyIOS);
+			StringSerializer.Write (o, d.appSecretAndroid);
+			StringSerializer.Write (o, d.appSecretIOS);
+			StringSerializer.Write (o, d.authType);
 			o.Write (d.isValid);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.redirectUrl);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.shareByAppClient);
+			StringSerializer.Write (o, d.redirectUrl);
+			StringSerializer.Write (o, d.shareByAppClient);
 		}
 	}
 }

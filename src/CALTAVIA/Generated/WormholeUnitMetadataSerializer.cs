@@ -1,8 +1,6 @@
 using System.IO;
 using CALTAVIA;
 using CALTAVIA.Generated;
-using CALTAVIA.Config;
-using CALTAVIA.Mono;
 using Metadata;
 using Anim;
 using Anim.Config;
@@ -40,7 +38,7 @@ namespace CALTAVIA.Generated {
 			d.position = FFVector3Serializer.Read (o);
 			d.scale = FFVector3Serializer.Read (o);
 			d.shape = Poli_ShapeMetadataSerializer.Read (o);
-			d.showName = global::CALTAVIA.Generated.StringSerializer.Read (o);
+			d.showName = StringSerializer.Read (o);
 			d.type = (StageUnitMetadataType)o.ReadInt32 ();
 			d.wormholeUnitTemplateID = o.ReadInt32 ();
 			return d;
@@ -65,7 +63,7 @@ namespace CALTAVIA.Generated {
 			FFVector3Serializer.Write (o, d.position);
 			FFVector3Serializer.Write (o, d.scale);
 			Poli_ShapeMetadataSerializer.Write (o, d.shape);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.showName);
+			StringSerializer.Write (o, d.showName);
 			o.Write ((int)d.type);
 			o.Write (d.wormholeUnitTemplateID);
 		}

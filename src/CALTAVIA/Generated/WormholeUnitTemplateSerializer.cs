@@ -1,8 +1,6 @@
 using System.IO;
 using CALTAVIA;
 using CALTAVIA.Generated;
-using CALTAVIA.Config;
-using CALTAVIA.Mono;
 using Metadata;
 using Anim;
 using Anim.Config;
@@ -27,16 +25,16 @@ namespace CALTAVIA.Generated {
 		public static WormholeUnitTemplate Read (BinaryReader o) {
 			if (!o.ReadBoolean ()) return null;
 			WormholeUnitTemplate d = new WormholeUnitTemplate();
-			d.entryGFX = global::CALTAVIA.Generated.StringSerializer.Read (o);
+			d.entryGFX = StringSerializer.Read (o);
 			d.entryGFXDisappearTime = o.ReadSingle ();
 			d.entryGFXLiftTime = o.ReadSingle ();
 			d.gadgetTemplateID = o.ReadInt32 ();
 			d.id = o.ReadInt32 ();
-			d.luaName = global::CALTAVIA.Generated.StringSerializer.Read (o);
+			d.luaName = StringSerializer.Read (o);
 			d.normalStateIndex = o.ReadInt32 ();
 			d.shapeType = (AreaShapeType)o.ReadInt32 ();
-			d.text = global::CALTAVIA.Generated.StringSerializer.Read (o);
-			d.transportedGFX = global::CALTAVIA.Generated.StringSerializer.Read (o);
+			d.text = StringSerializer.Read (o);
+			d.transportedGFX = StringSerializer.Read (o);
 			d.transportedGFXDisappearTime = o.ReadSingle ();
 			d.transportedGFXLiftTime = o.ReadSingle ();
 			d.workingStateIndex = o.ReadInt32 ();
@@ -48,16 +46,16 @@ namespace CALTAVIA.Generated {
 		public static void Write (BinaryWriter o, WormholeUnitTemplate d) {
 			o.Write (d != null);
 			if (d == null) return;
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.entryGFX);
+			StringSerializer.Write (o, d.entryGFX);
 			o.Write (d.entryGFXDisappearTime);
 			o.Write (d.entryGFXLiftTime);
 			o.Write (d.gadgetTemplateID);
 			o.Write (d.id);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.luaName);
+			StringSerializer.Write (o, d.luaName);
 			o.Write (d.normalStateIndex);
 			o.Write ((int)d.shapeType);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.text);
-			global::CALTAVIA.Generated.StringSerializer.Write (o, d.transportedGFX);
+			StringSerializer.Write (o, d.text);
+			StringSerializer.Write (o, d.transportedGFX);
 			o.Write (d.transportedGFXDisappearTime);
 			o.Write (d.transportedGFXLiftTime);
 			o.Write (d.workingStateIndex);

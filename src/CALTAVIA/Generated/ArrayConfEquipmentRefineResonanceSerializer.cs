@@ -1,0 +1,37 @@
+using System.IO;
+using System.Collections.Generic;
+
+namespace CALTAVIA.Generated
+{
+	public class ArrayConfEquipmentRefineResonanceSerializer : IConfigSerializer
+	{
+		public ConfigFieldInfo[] Fields { get { return null; } }
+
+		object IConfigSerializer.Read(BinaryReader reader)
+		{
+			return Read(reader);
+		}
+
+		void IConfigSerializer.Write(BinaryWriter writer, object o)
+		{
+			Write(writer, (ConfEquipmentRefineResonance[])o);
+		}
+
+		public static ConfEquipmentRefineResonance[] Read(BinaryReader o)
+		{
+			if (!o.ReadBoolean()) return null;
+			int n = o.ReadInt32();
+			var d = new ConfEquipmentRefineResonance[n];
+			for (int i = 0; i < n; ++i) d[i] = ConfEquipmentRefineResonanceSerializer.Read(o);
+			return d;
+		}
+
+		public static void Write(BinaryWriter o, ConfEquipmentRefineResonance[] d)
+		{
+			o.Write(d != null);
+			if (d == null) return;
+			o.Write(d.Length);
+			for (int i = 0; i < d.Length; ++i) ConfEquipmentRefineResonanceSerializer.Write(o, d[i]);
+		}
+	}
+}

@@ -1,0 +1,37 @@
+using System.IO;
+using System.Collections.Generic;
+
+namespace CALTAVIA.Generated
+{
+	public class ArrayConfFactionCabinSerializer : IConfigSerializer
+	{
+		public ConfigFieldInfo[] Fields { get { return null; } }
+
+		object IConfigSerializer.Read(BinaryReader reader)
+		{
+			return Read(reader);
+		}
+
+		void IConfigSerializer.Write(BinaryWriter writer, object o)
+		{
+			Write(writer, (ConfFactionCabin[])o);
+		}
+
+		public static ConfFactionCabin[] Read(BinaryReader o)
+		{
+			if (!o.ReadBoolean()) return null;
+			int n = o.ReadInt32();
+			var d = new ConfFactionCabin[n];
+			for (int i = 0; i < n; ++i) d[i] = ConfFactionCabinSerializer.Read(o);
+			return d;
+		}
+
+		public static void Write(BinaryWriter o, ConfFactionCabin[] d)
+		{
+			o.Write(d != null);
+			if (d == null) return;
+			o.Write(d.Length);
+			for (int i = 0; i < d.Length; ++i) ConfFactionCabinSerializer.Write(o, d[i]);
+		}
+	}
+}
