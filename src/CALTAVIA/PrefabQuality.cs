@@ -1,12 +1,12 @@
 namespace CALTAVIA
 {
-	/// <summary>
-	/// 模型品质: which model prefab a unit uses.
-	/// </summary>
-	public enum PrefabQuality
-	{
-		Low,
-		Medium,
-		High,
-	}
+    /// <summary>
+    /// Detail level of a prefab to load, in the order of DeviceQuality.
+    /// </summary>
+    public enum PrefabQuality
+    {
+        Low = 0,
+        Medium = 1,
+        High = 2,
+    }
 }
