@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using CALTAVIA.Utils;
 using StringBuilder = CALTAVIA.Utils.StringBuilder;
 
 namespace CALTAVIA

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using CALTAVIA.Generated;
-using CALTAVIA.Utils;
 
 namespace CALTAVIA
 {

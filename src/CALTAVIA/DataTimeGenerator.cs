@@ -1,5 +1,4 @@
 using System;
-using CALTAVIA.Utils;
 using StringBuilder = CALTAVIA.Utils.StringBuilder;
 
 namespace CALTAVIA
