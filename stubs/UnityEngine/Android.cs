@@ -4,28 +4,22 @@ using System;
 
 namespace UnityEngine
 {
-	public class AndroidJavaException : Exception
-	{
-		public AndroidJavaException(string message) : base(message) {}
-	}
 
 	public partial class AndroidJavaObject : IDisposable
 	{
-		public AndroidJavaObject(string className, params object[] args) { throw new AndroidJavaException("No Java runtime on this platform: " + className); }
+		public AndroidJavaObject(string className, params object[] args) { throw new NotSupportedException("No Java runtime on this platform: " + className); }
 		internal AndroidJavaObject() {}
 
-		public void Call(string methodName, params object[] args) { throw new AndroidJavaException("No Java runtime on this platform"); }
-		public T Call<T>(string methodName, params object[] args) { throw new AndroidJavaException("No Java runtime on this platform"); }
-		public T Get<T>(string fieldName) { throw new AndroidJavaException("No Java runtime on this platform"); }
-		public void CallStatic(string methodName, params object[] args) { throw new AndroidJavaException("No Java runtime on this platform"); }
-		public T CallStatic<T>(string methodName, params object[] args) { throw new AndroidJavaException("No Java runtime on this platform"); }
-		public T GetStatic<T>(string fieldName) { throw new AndroidJavaException("No Java runtime on this platform"); }
+		public void Call(string methodName, params object[] args) { throw new NotSupportedException("No Java runtime on this platform"); }
+		public T Call<T>(string methodName, params object[] args) { throw new NotSupportedException("No Java runtime on this platform"); }
+		public T Get<T>(string fieldName) { throw new NotSupportedException("No Java runtime on this platform"); }
+		public T GetStatic<T>(string fieldName) { throw new NotSupportedException("No Java runtime on this platform"); }
 		public IntPtr GetRawObject() { return IntPtr.Zero; }
 		public void Dispose() {}
 	}
 
 	public partial class AndroidJavaClass : AndroidJavaObject
 	{
-		public AndroidJavaClass(string className) { throw new AndroidJavaException("No Java runtime on this platform: " + className); }
+		public AndroidJavaClass(string className) { throw new NotSupportedException("No Java runtime on this platform: " + className); }
 	}
 }

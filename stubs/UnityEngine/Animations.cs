@@ -6,13 +6,10 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
 
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 
-	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
-
-	public enum AnimationCullingType { AlwaysAnimate, BasedOnRenderers }
+	public enum AnimationCullingType { AlwaysAnimate }
 
 	public partial struct Keyframe
 	{
@@ -45,11 +42,8 @@ namespace UnityEngine
 		}
 		public int length { get { return keyList.Count; } }
 		public Keyframe this[int index] { get { return keyList[index]; } }
-		public WrapMode preWrapMode { get; set; }
-		public WrapMode postWrapMode { get; set; }
 
-		public int AddKey(float time, float value) { return AddKey(new Keyframe(time, value)); }
-		public int AddKey(Keyframe key)
+		int AddKey(Keyframe key)
 		{
 			int i = keyList.FindIndex(k => k.time >= key.time);
 			if (i >= 0 && keyList[i].time == key.time)
@@ -97,32 +91,10 @@ namespace UnityEngine
 		}
 	}
 
-	public enum AnimationEventSendMessageOptions { RequireReceiver, DontRequireReceiver }
-
-	public sealed partial class AnimationEvent
+	public sealed partial class AnimationClip : Object
 	{
-		public string functionName { get; set; } = "";
-		public float time { get; set; }
-		public float floatParameter { get; set; }
-		public int intParameter { get; set; }
-		public string stringParameter { get; set; } = "";
-		public Object objectReferenceParameter { get; set; }
-		public SendMessageOptions messageOptions { get; set; }
-	}
-
-	public partial class Motion : Object {}
-
-	public sealed partial class AnimationClip : Motion
-	{
-		readonly List<AnimationEvent> eventList = new List<AnimationEvent>();
-
 		public float length { get; set; }
-		public float frameRate { get; set; } = 60f;
-		public WrapMode wrapMode { get; set; }
-		public bool legacy { get; set; } = true;
-		public AnimationEvent[] events { get { return eventList.ToArray(); } set { eventList.Clear(); eventList.AddRange(value); } }
 
-		public void AddEvent(AnimationEvent evt) { eventList.Add(evt); }
 		public void SampleAnimation(GameObject go, float time) {}
 	}
 
@@ -141,7 +113,6 @@ namespace UnityEngine
 		public float speed { get; set; } = 1f;
 		public float weight { get; set; }
 		public int layer { get; set; }
-		public WrapMode wrapMode { get; set; }
 		public float length { get { return clip == null ? 0f : clip.length; } }
 		public float normalizedTime { get { return length == 0f ? 0f : time / length; } set { time = value * length; } }
 	}
@@ -153,10 +124,7 @@ namespace UnityEngine
 
 		public AnimationClip clip { get; set; }
 		public bool playAutomatically { get; set; } = true;
-		public WrapMode wrapMode { get; set; }
-		public AnimationCullingType cullingType { get; set; }
 		public bool isPlaying { get { return states.Exists(s => s.enabled); } }
-		public int GetClipCount() { return states.Count; }
 
 		public AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
 
@@ -165,8 +133,7 @@ namespace UnityEngine
 			RemoveClip(newName);
 			states.Add(new AnimationState(clip, newName));
 		}
-		public void RemoveClip(string clipName) { states.RemoveAll(s => s.name == clipName); }
-		public AnimationClip GetClip(string name) { AnimationState s = this[name]; return s == null ? null : s.clip; }
+		void RemoveClip(string clipName) { states.RemoveAll(s => s.name == clipName); }
 
 		public bool Play() { return clip != null && Play(clip.name); }
 		public bool Play(PlayMode mode) { return Play(); }
@@ -187,7 +154,6 @@ namespace UnityEngine
 		public void CrossFade(string animation) { Play(animation); }
 		public void CrossFade(string animation, float fadeLength) { Play(animation); }
 		public void CrossFade(string animation, float fadeLength, PlayMode mode) { Play(animation, mode); }
-		public AnimationState PlayQueued(string animation) { Play(animation); return this[animation]; }
 		public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.enabled; }
 		public void Stop()
 		{
@@ -207,11 +173,6 @@ namespace UnityEngine
 			}
 		}
 		public void Sample() {}
-		public void Rewind()
-		{
-			foreach (AnimationState s in states)
-				s.time = 0f;
-		}
 
 		internal override void EngineUpdate()
 		{
@@ -220,18 +181,12 @@ namespace UnityEngine
 				if (!s.enabled)
 					continue;
 				s.time += Time.deltaTime * s.speed;
-				WrapMode w = s.wrapMode != WrapMode.Default ? s.wrapMode : wrapMode;
-				if (s.time >= s.length && w != WrapMode.Loop && w != WrapMode.PingPong && w != WrapMode.ClampForever)
+				if (s.time >= s.length)
 					s.enabled = false;
 			}
 		}
 
 		public IEnumerator GetEnumerator() { return states.ToArray().GetEnumerator(); }
-	}
-
-	public partial class RuntimeAnimatorController : Object
-	{
-		public AnimationClip[] animationClips { get; set; } = new AnimationClip[0];
 	}
 
 	public partial struct AnimatorStateInfo
@@ -240,7 +195,6 @@ namespace UnityEngine
 		internal float time;
 		internal float duration;
 
-		public int fullPathHash { get { return hash; } }
 		public int shortNameHash { get { return hash; } }
 		public float normalizedTime { get { return duration > 0f ? time / duration : 0f; } }
 		public float length { get { return duration; } }
@@ -253,10 +207,7 @@ namespace UnityEngine
 		readonly Dictionary<int, object> parameters = new Dictionary<int, object>();
 		AnimatorStateInfo current;
 
-		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
 		public float speed { get; set; } = 1f;
-		public bool applyRootMotion { get; set; }
-		public AnimatorCullingMode cullingMode { get; set; }
 
 		public static int StringToHash(string name)
 		{
@@ -285,18 +236,13 @@ namespace UnityEngine
 
 		public void SetBool(string name, bool value) { parameters[StringToHash(name)] = value; }
 		public void SetBool(int id, bool value) { parameters[id] = value; }
-		public bool GetBool(string name) { object v; return parameters.TryGetValue(StringToHash(name), out v) && (bool)v; }
 		public void SetFloat(string name, float value) { parameters[StringToHash(name)] = value; }
 		public void SetFloat(int id, float value) { parameters[id] = value; }
 		public float GetFloat(string name) { object v; return parameters.TryGetValue(StringToHash(name), out v) ? (float)v : 0f; }
-		public void SetInteger(string name, int value) { parameters[StringToHash(name)] = value; }
-		public int GetInteger(string name) { object v; return parameters.TryGetValue(StringToHash(name), out v) ? (int)v : 0; }
 		public void SetTrigger(string name) { parameters[StringToHash(name)] = true; }
 		public void SetTrigger(int id) { parameters[id] = true; }
-		public void ResetTrigger(string name) { parameters.Remove(StringToHash(name)); }
 
 		internal override void EngineUpdate() { current.time += Time.deltaTime * speed; }
 	}
 
-	public enum AnimatorCullingMode { AlwaysAnimate = 0, CullUpdateTransforms = 1, CullCompletely = 2 }
 }

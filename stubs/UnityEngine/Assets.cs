@@ -19,12 +19,6 @@ namespace UnityEngine
 		public override string ToString() { return text; }
 	}
 
-	public partial class ResourceRequest : AsyncOperation
-	{
-		internal Object m_Asset;
-		public Object asset { get { return m_Asset; } }
-	}
-
 	public static partial class Resources
 	{
 		static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
@@ -32,8 +26,7 @@ namespace UnityEngine
 		static string Root { get { return Path.Combine(Application.dataPath, "Resources"); } }
 
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
-		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
-		public static Object Load(string path, Type systemTypeInstance)
+		static Object Load(string path, Type systemTypeInstance)
 		{
 			string key = systemTypeInstance.FullName + ":" + path;
 			Object o;
@@ -43,30 +36,6 @@ namespace UnityEngine
 			if (o != null)
 				loaded[key] = o;
 			return o;
-		}
-
-		public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
-		public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
-		public static ResourceRequest LoadAsync(string path, Type type)
-		{
-			ResourceRequest r = new ResourceRequest();
-			r.m_Asset = Load(path, type);
-			r.Finish();
-			return r;
-		}
-
-		public static T[] LoadAll<T>(string path) where T : Object
-		{
-			List<T> l = new List<T>();
-			string dir = Path.Combine(Root, path);
-			if (Directory.Exists(dir))
-				foreach (string f in Directory.GetFiles(dir))
-				{
-					T o = Load<T>(Path.Combine(path, Path.GetFileNameWithoutExtension(f)));
-					if (o != null)
-						l.Add(o);
-				}
-			return l.ToArray();
 		}
 
 		public static void UnloadAsset(Object assetToUnload)

@@ -12,18 +12,10 @@ namespace UnityEngine
 	{
 		internal Object m_Asset;
 		public Object asset { get { return m_Asset; } }
-		public Object[] allAssets { get { return m_Asset == null ? new Object[0] : new Object[] { m_Asset }; } }
-	}
-
-	public partial class AssetBundleCreateRequest : AsyncOperation
-	{
-		internal AssetBundle m_Bundle;
-		public AssetBundle assetBundle { get { return m_Bundle; } }
 	}
 
 	public partial class AssetBundle : Object
 	{
-		static readonly List<AssetBundle> open = new List<AssetBundle>();
 		readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
 		string root;
 
@@ -39,37 +31,18 @@ namespace UnityEngine
 			return Open(path);
 		}
 
-		public static AssetBundle LoadFromMemory(byte[] binary) { return Open(null); }
-
-		public static AssetBundleCreateRequest LoadFromFileAsync(string path)
-		{
-			AssetBundleCreateRequest r = new AssetBundleCreateRequest();
-			r.m_Bundle = LoadFromFile(path);
-			r.Finish();
-			return r;
-		}
-
 		static AssetBundle Open(string path)
 		{
 			AssetBundle b = new AssetBundle();
 			b.name = path == null ? "" : Path.GetFileNameWithoutExtension(path);
 			b.root = path == null ? null : Path.Combine(Path.GetDirectoryName(path), b.name);
-			open.Add(b);
 			return b;
 		}
 
-		public static AssetBundle[] GetAllLoadedAssetBundles()
-		{
-			open.RemoveAll(b => !b);
-			return open.ToArray();
-		}
-
-		public bool Contains(string name) { return loaded.ContainsKey(name); }
 		public string[] GetAllAssetNames() { return new List<string>(loaded.Keys).ToArray(); }
 
 		public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
-		public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name, typeof(T)) as T; }
-		public Object LoadAsset(string name, Type type)
+		Object LoadAsset(string name, Type type)
 		{
 			Object o;
 			if (loaded.TryGetValue(name, out o) && o && type.IsInstanceOfType(o))
@@ -79,9 +52,7 @@ namespace UnityEngine
 				loaded[name] = o;
 			return o;
 		}
-		public AssetBundleRequest LoadAssetAsync(string name) { return LoadAssetAsync(name, typeof(Object)); }
-		public AssetBundleRequest LoadAssetAsync<T>(string name) { return LoadAssetAsync(name, typeof(T)); }
-		public AssetBundleRequest LoadAssetAsync(string name, Type type)
+		AssetBundleRequest LoadAssetAsync(string name, Type type)
 		{
 			AssetBundleRequest r = new AssetBundleRequest();
 			r.m_Asset = LoadAsset(name, type);
@@ -107,7 +78,6 @@ namespace UnityEngine
 					if (o && !(o is GameObject))
 						o.destroyed = true;
 			loaded.Clear();
-			open.Remove(this);
 			destroyed = true;
 		}
 	}
@@ -159,7 +129,7 @@ namespace UnityEngine
 	}
 
 	// Reads a local file (file:// URL or a path) at once; any other URL ends with an error.
-	public partial class WWW : CustomYieldInstruction, IDisposable
+	public partial class WWW : IDisposable
 	{
 		byte[] m_Bytes;
 		string m_Error;
@@ -184,18 +154,14 @@ namespace UnityEngine
 
 		public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
 		public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) { return new WWW(url); }
-		public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
-		public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s); }
 
 		public string url { get; private set; }
 		public bool isDone { get { return true; } }
 		public float progress { get { return 1f; } }
 		public string error { get { return m_Error; } }
 		public byte[] bytes { get { return m_Bytes ?? new byte[0]; } }
-		public int bytesDownloaded { get { return bytes.Length; } }
 		public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
 		public ThreadPriority threadPriority { get; set; }
-		public Dictionary<string, string> responseHeaders { get { return new Dictionary<string, string>(); } }
 		public Texture2D texture { get { return new Texture2D(2, 2); } }
 		public AssetBundle assetBundle
 		{
@@ -206,7 +172,6 @@ namespace UnityEngine
 				return m_Bundle;
 			}
 		}
-		public override bool keepWaiting { get { return false; } }
 
 		public void Dispose() {}
 	}

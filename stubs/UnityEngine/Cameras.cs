@@ -5,13 +5,13 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
+	public enum CameraClearFlags { SolidColor = 2, Depth = 3, Nothing = 4 }
 
 	public partial class Camera : Behaviour
 	{
 		static readonly List<Camera> cameras = new List<Camera>();
 
-		public Camera() { cameras.Add(this); }
+		internal Camera() { cameras.Add(this); }
 
 		// The first enabled camera tagged "MainCamera".
 		public static Camera main
@@ -19,33 +19,24 @@ namespace UnityEngine
 			get
 			{
 				cameras.RemoveAll(c => !c);
-				return cameras.Find(c => c.isActiveAndEnabled && c.CompareTag("MainCamera"));
+				return cameras.Find(c => c.isActiveAndEnabled && c.gameObject.tag == "MainCamera");
 			}
 		}
-		public static Camera current { get { return null; } }
-		public static Camera[] allCameras { get { cameras.RemoveAll(c => !c); return cameras.FindAll(c => c.isActiveAndEnabled).ToArray(); } }
-		public static int allCamerasCount { get { return allCameras.Length; } }
 
 		public float fieldOfView { get; set; } = 60f;
 		public float nearClipPlane { get; set; } = 0.3f;
 		public float farClipPlane { get; set; } = 1000f;
-		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5f;
 		public float depth { get; set; }
 		public int cullingMask { get; set; } = -1;
-		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
+		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.SolidColor;
 		public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
 		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 		public RenderTexture targetTexture { get; set; }
-		public bool useOcclusionCulling { get; set; } = true;
-		public bool allowHDR { get; set; }
-		public DepthTextureMode depthTextureMode { get; set; }
-		public float aspect { get { return pixelHeight == 0 ? 1f : (float)pixelWidth / pixelHeight; } }
-		public Rect pixelRect { get { Rect r = rect; return new Rect(r.x * Screen.width, r.y * Screen.height, r.width * Screen.width, r.height * Screen.height); } }
-		public int pixelWidth { get { return (int)pixelRect.width; } }
-		public int pixelHeight { get { return (int)pixelRect.height; } }
-
-		public void Render() {}
+		float aspect { get { return pixelHeight == 0 ? 1f : (float)pixelWidth / pixelHeight; } }
+		Rect pixelRect { get { Rect r = rect; return new Rect(r.x * Screen.width, r.y * Screen.height, r.width * Screen.width, r.height * Screen.height); } }
+		int pixelWidth { get { return (int)pixelRect.width; } }
+		int pixelHeight { get { return (int)pixelRect.height; } }
 
 		// Camera space: x right, y up, z forward, seen through a perspective or orthographic frustum.
 		public Vector3 WorldToViewportPoint(Vector3 position)
@@ -53,31 +44,29 @@ namespace UnityEngine
 			Vector3 p = transform.InverseTransformPoint(position);
 			Vector3 s = transform.lossyScale;
 			p = new Vector3(p.x * s.x, p.y * s.y, p.z * s.z);
-			float halfH = orthographic ? orthographicSize : Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * p.z;
+			float halfH = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * p.z;
 			float halfW = halfH * aspect;
 			if (halfH == 0f)
 				return new Vector3(0.5f, 0.5f, p.z);
 			return new Vector3(0.5f + p.x / halfW * 0.5f, 0.5f + p.y / halfH * 0.5f, p.z);
 		}
-		public Vector3 ViewportToWorldPoint(Vector3 position)
+		Vector3 ViewportToWorldPoint(Vector3 position)
 		{
-			float halfH = orthographic ? orthographicSize : Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * position.z;
+			float halfH = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * position.z;
 			float halfW = halfH * aspect;
 			Vector3 local = new Vector3((position.x - 0.5f) * 2f * halfW, (position.y - 0.5f) * 2f * halfH, position.z);
 			return transform.position + transform.rotation * local;
 		}
-		public Vector3 ViewportToScreenPoint(Vector3 p) { Rect r = pixelRect; return new Vector3(r.x + p.x * r.width, r.y + p.y * r.height, p.z); }
-		public Vector3 ScreenToViewportPoint(Vector3 p)
+		Vector3 ViewportToScreenPoint(Vector3 p) { Rect r = pixelRect; return new Vector3(r.x + p.x * r.width, r.y + p.y * r.height, p.z); }
+		Vector3 ScreenToViewportPoint(Vector3 p)
 		{
 			Rect r = pixelRect;
 			return new Vector3(r.width == 0f ? 0f : (p.x - r.x) / r.width, r.height == 0f ? 0f : (p.y - r.y) / r.height, p.z);
 		}
 		public Vector3 WorldToScreenPoint(Vector3 position) { return ViewportToScreenPoint(WorldToViewportPoint(position)); }
 		public Vector3 ScreenToWorldPoint(Vector3 position) { return ViewportToWorldPoint(ScreenToViewportPoint(position)); }
-		public Ray ViewportPointToRay(Vector3 position)
+		Ray ViewportPointToRay(Vector3 position)
 		{
-			if (orthographic)
-				return new Ray(ViewportToWorldPoint(new Vector3(position.x, position.y, nearClipPlane)), transform.forward);
 			Vector3 far = ViewportToWorldPoint(new Vector3(position.x, position.y, 1f));
 			return new Ray(transform.position, far - transform.position);
 		}
@@ -85,9 +74,8 @@ namespace UnityEngine
 	}
 
 	[Flags]
-	public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2 }
 
-	public enum LightType { Spot = 0, Directional = 1, Point = 2, Area = 3 }
+	public enum LightType { Directional = 1, Point = 2 }
 
 	public enum LightShadows { None, Hard, Soft }
 
@@ -98,7 +86,6 @@ namespace UnityEngine
 		public float intensity { get; set; } = 1f;
 		public float bounceIntensity { get; set; } = 1f;
 		public float range { get; set; } = 10f;
-		public float spotAngle { get; set; } = 30f;
 		public int cullingMask { get; set; } = -1;
 		public LightShadows shadows { get; set; }
 	}

@@ -9,26 +9,20 @@ namespace UnityEngine
 	public static partial class Time
 	{
 		static readonly Stopwatch clock = Stopwatch.StartNew();
-		static float m_Time, m_UnscaledTime, m_DeltaTime, m_UnscaledDeltaTime;
+		static float m_Time, m_DeltaTime, m_UnscaledDeltaTime;
 		static int m_FrameCount;
 
 		public static float time { get { return m_Time; } }
-		public static float unscaledTime { get { return m_UnscaledTime; } }
 		public static float deltaTime { get { return m_DeltaTime; } }
 		public static float unscaledDeltaTime { get { return m_UnscaledDeltaTime; } }
-		public static float smoothDeltaTime { get { return m_DeltaTime; } }
-		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float maximumDeltaTime { get; set; } = 0.3333333f;
 		public static float timeScale { get; set; } = 1f;
 		public static int frameCount { get { return m_FrameCount; } }
 		public static float realtimeSinceStartup { get { return (float)clock.Elapsed.TotalSeconds; } }
-		public static float timeSinceLevelLoad { get { return m_Time; } }
 
 		internal static void Advance(float dt)
 		{
 			m_FrameCount++;
 			m_UnscaledDeltaTime = dt;
-			m_UnscaledTime += dt;
 			m_DeltaTime = dt * timeScale;
 			m_Time += m_DeltaTime;
 		}
@@ -47,7 +41,6 @@ namespace UnityEngine
 				Console.WriteLine(text);
 			else
 				Console.Error.WriteLine(type + ": " + text);
-			Application.Report(text, type);
 		}
 
 		public static void Log(object message) { Write(LogType.Log, message); }
@@ -55,7 +48,6 @@ namespace UnityEngine
 		public static void LogFormat(string format, params object[] args) { Write(LogType.Log, string.Format(format, args)); }
 		public static void LogWarning(object message) { Write(LogType.Warning, message); }
 		public static void LogWarning(object message, Object context) { Write(LogType.Warning, message); }
-		public static void LogWarningFormat(string format, params object[] args) { Write(LogType.Warning, string.Format(format, args)); }
 		public static void LogError(object message) { Write(LogType.Error, message); }
 		public static void LogError(object message, Object context) { Write(LogType.Error, message); }
 		public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args)); }
@@ -68,14 +60,11 @@ namespace UnityEngine
 		public static void DrawLine(Vector3 start, Vector3 end) {}
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) {}
 		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) {}
-		public static void DrawRay(Vector3 start, Vector3 dir) {}
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color) {}
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) {}
 	}
 
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
+	public enum RuntimePlatform { OSXPlayer = 1, WindowsPlayer = 2, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, WP8Player = 20, BlackBerryPlayer = 22 }
 
-	public enum SystemLanguage { Chinese = 6, English = 10, French = 14, German = 15, Indonesian = 20, Japanese = 22, Korean = 23, Russian = 30, Spanish = 34, ChineseSimplified = 40, ChineseTraditional = 41, Unknown = 42 }
+	public enum SystemLanguage { Chinese = 6, English = 10, Indonesian = 20, ChineseSimplified = 40, ChineseTraditional = 41 }
 
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
@@ -86,18 +75,8 @@ namespace UnityEngine
 	{
 		public static string DataRoot = Path.Combine(Directory.GetCurrentDirectory(), "gamedata");
 
-		public delegate void LogCallback(string condition, string stackTrace, LogType type);
-		public static event LogCallback logMessageReceived;
-
-		internal static void Report(string text, LogType type)
-		{
-			if (logMessageReceived != null)
-				logMessageReceived(text, Environment.StackTrace, type);
-		}
-
 		public static bool isPlaying { get { return true; } }
 		public static bool isEditor { get { return false; } }
-		public static bool isMobilePlatform { get { return false; } }
 		public static RuntimePlatform platform
 		{
 			get { return OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : (OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer); }
@@ -162,8 +141,6 @@ namespace UnityEngine
 		}
 
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-		public static void DeleteAll() { Values.Clear(); Save(); }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { int v; return int.TryParse(Get(key), out v) ? v : defaultValue; }
 		public static float GetFloat(string key) { return GetFloat(key, 0f); }
@@ -200,7 +177,7 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0, m_Type1, m_Type2;
+		readonly Type m_Type0, m_Type1, m_Type2;
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
 		public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
 		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
@@ -225,47 +202,17 @@ namespace UnityEngine
 		public ContextMenu(string itemName) {}
 	}
 
-	public abstract class PropertyAttribute : Attribute {}
-
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-	public sealed class HeaderAttribute : PropertyAttribute
+	public sealed class HeaderAttribute : Attribute
 	{
 		public readonly string header;
 		public HeaderAttribute(string header) { this.header = header; }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class TooltipAttribute : PropertyAttribute
-	{
-		public readonly string tooltip;
-		public TooltipAttribute(string tooltip) { this.tooltip = tooltip; }
-	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class RangeAttribute : PropertyAttribute
+	public sealed class RangeAttribute : Attribute
 	{
 		public readonly float min, max;
 		public RangeAttribute(float min, float max) { this.min = min; this.max = max; }
-	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SpaceAttribute : PropertyAttribute
-	{
-		public SpaceAttribute() {}
-		public SpaceAttribute(float height) {}
-	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class TextAreaAttribute : PropertyAttribute
-	{
-		public TextAreaAttribute() {}
-		public TextAreaAttribute(int minLines, int maxLines) {}
-	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class MultilineAttribute : PropertyAttribute
-	{
-		public MultilineAttribute() {}
-		public MultilineAttribute(int lines) {}
 	}
 }

@@ -8,13 +8,11 @@ namespace UnityEngine
 	{
 		public int width { get; set; }
 		public int height { get; set; }
-		public int refreshRate { get; set; }
 	}
 
 	public static partial class SleepTimeout
 	{
 		public const int NeverSleep = -1;
-		public const int SystemSetting = -2;
 	}
 
 	public static partial class Screen
@@ -25,8 +23,8 @@ namespace UnityEngine
 		public static int height { get { return m_Height; } }
 		public static float dpi { get { return 96f; } }
 		public static bool fullScreen { get; set; }
-		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-		public static Resolution currentResolution { get { return new Resolution { width = m_Width, height = m_Height, refreshRate = 60 }; } }
+		public static int sleepTimeout { get; set; } = -2;
+		public static Resolution currentResolution { get { return new Resolution { width = m_Width, height = m_Height }; } }
 
 		public static void SetResolution(int width, int height, bool fullscreen)
 		{
@@ -42,24 +40,17 @@ namespace UnityEngine
 	{
 		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 deltaPosition { get; set; }
 		public TouchPhase phase { get; set; }
-		public int tapCount { get; set; }
 	}
 
 	public enum KeyCode
 	{
-		None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-		Alpha0 = 48, Alpha1 = 49, Alpha2 = 50, Alpha3 = 51, Alpha4 = 52, Alpha5 = 53, Alpha6 = 54, Alpha7 = 55, Alpha8 = 56, Alpha9 = 57,
-		A = 97, B = 98, C = 99, D = 100, E = 101, F = 102, G = 103, H = 104, I = 105, J = 106, K = 107, L = 108, M = 109,
-		N = 110, O = 111, P = 112, Q = 113, R = 114, S = 115, T = 116, U = 117, V = 118, W = 119, X = 120, Y = 121, Z = 122,
-		Delete = 127,
-		Keypad0 = 256, Keypad1 = 257, Keypad2 = 258, Keypad3 = 259, Keypad4 = 260, Keypad5 = 261, Keypad6 = 262, Keypad7 = 263, Keypad8 = 264, Keypad9 = 265,
-		KeypadEnter = 271,
+		Return = 13, Escape = 27, Space = 32,
+		Alpha1 = 49, Alpha2 = 50, Alpha3 = 51, Alpha4 = 52,
+		A = 97, B = 98, D = 100, E = 101, J = 106, K = 107, L = 108, Q = 113, S = 115, U = 117, W = 119,
+		Keypad1 = 257, Keypad2 = 258, Keypad3 = 259, Keypad4 = 260, KeypadEnter = 271,
 		UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
-		F1 = 282, F2 = 283, F3 = 284, F4 = 285, F5 = 286, F6 = 287, F7 = 288, F8 = 289, F9 = 290, F10 = 291, F11 = 292, F12 = 293,
-		RightShift = 303, LeftShift = 304, RightControl = 305, LeftControl = 306, RightAlt = 307, LeftAlt = 308,
-		Mouse0 = 323, Mouse1 = 324, Mouse2 = 325,
+		RightShift = 303, LeftShift = 304,
 		JoystickButton0 = 330, JoystickButton1 = 331, JoystickButton2 = 332, JoystickButton3 = 333, JoystickButton4 = 334, JoystickButton5 = 335
 	}
 
@@ -71,26 +62,20 @@ namespace UnityEngine
 		public static string inputString { get { return ""; } }
 
 		public static bool GetKey(KeyCode key) { return false; }
-		public static bool GetKey(string name) { return false; }
 		public static bool GetKeyDown(KeyCode key) { return false; }
-		public static bool GetKeyDown(string name) { return false; }
 		public static bool GetKeyUp(KeyCode key) { return false; }
-		public static bool GetKeyUp(string name) { return false; }
 		public static bool GetButton(string buttonName) { return false; }
-		public static bool GetMouseButton(int button) { return false; }
 		public static bool GetMouseButtonDown(int button) { return false; }
 		public static bool GetMouseButtonUp(int button) { return false; }
 		public static float GetAxis(string axisName) { return 0f; }
 		public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
 	}
 
-	public enum DeviceType { Unknown, Handheld, Console, Desktop }
+	public enum DeviceType { Desktop = 3 }
 
-	public enum GraphicsDeviceType { OpenGL2 = 0, Direct3D9 = 1, Direct3D11 = 2, Null = 4, OpenGLES2 = 8, OpenGLES3 = 11, Metal = 16, OpenGLCore = 17, Vulkan = 21 }
+	public enum GraphicsDeviceType { Null = 4 }
 
-	public enum NPOTSupport { None, Restricted, Full }
-
-	public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, ARGBHalf = 2, RGB565 = 4, ARGB4444 = 5, Default = 7 }
+	public enum NPOTSupport { Full = 2 }
 
 	// The machine the player runs on, with no graphics device.
 	public static partial class SystemInfo
@@ -128,7 +113,6 @@ namespace UnityEngine
 		public static bool supportsStencil { get { return false; } }
 		public static bool supports3DTextures { get { return false; } }
 		public static bool supportsVibration { get { return false; } }
-		public static bool SupportsRenderTextureFormat(RenderTextureFormat format) { return false; }
 	}
 
 	public static partial class QualitySettings
@@ -141,15 +125,14 @@ namespace UnityEngine
 
 		public static int GetQualityLevel() { return level; }
 		public static void SetQualityLevel(int index) { level = index; }
-		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
 	}
 
-	public enum FogMode { Linear = 1, Exponential = 2, ExponentialSquared = 3 }
+	public enum FogMode { Linear = 1 }
 
 	public static partial class RenderSettings
 	{
 		public static bool fog { get; set; }
-		public static FogMode fogMode { get; set; } = FogMode.ExponentialSquared;
+		public static FogMode fogMode { get; set; } = FogMode.Linear;
 		public static Color fogColor { get; set; } = Color.gray;
 		public static float fogDensity { get; set; } = 0.01f;
 		public static float fogStartDistance { get; set; }
@@ -178,11 +161,11 @@ namespace UnityEngine
 
 namespace UnityEngine.Rendering
 {
-	public enum AmbientMode { Skybox = 0, Trilight = 1, Flat = 3, Custom = 4 }
+	public enum AmbientMode { Trilight = 1 }
 
-	public enum BlendMode { Zero = 0, One = 1, DstColor = 2, SrcColor = 3, OneMinusDstColor = 4, SrcAlpha = 5, OneMinusSrcColor = 6, DstAlpha = 7, OneMinusDstAlpha = 8, SrcAlphaSaturate = 9, OneMinusSrcAlpha = 10 }
+	public enum BlendMode { SrcAlpha = 5, OneMinusSrcAlpha = 10 }
 
-	public enum CullMode { Off = 0, Front = 1, Back = 2 }
+	public enum CullMode { Off = 0 }
 }
 
 namespace UnityEngine.Serialization

@@ -23,7 +23,6 @@ namespace UnityEngine
 		{
 			public string method;
 			public float at;
-			public float repeat;
 		}
 
 		sealed class PendingDestroy
@@ -34,7 +33,6 @@ namespace UnityEngine
 
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<PendingDestroy> pending = new List<PendingDestroy>();
-		static readonly HashSet<Object> kept = new HashSet<Object>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		internal static bool creatingAssets;
 
@@ -70,7 +68,7 @@ namespace UnityEngine
 				RunInvokes(b);
 			foreach (MonoBehaviour b in Live())
 				foreach (Coroutine c in b.coroutines.ToArray())
-					if (b.isActiveAndEnabled || !c.done)
+					if (c.steppedFrame != Time.frameCount)
 						c.Step();
 			foreach (MonoBehaviour b in Live())
 			{
@@ -89,7 +87,6 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			pending.Clear();
-			kept.Clear();
 			foreach (GameObject go in objects.ToArray())
 				if (go && go.transform.parent == null)
 					DestroyNow(go);
@@ -102,10 +99,7 @@ namespace UnityEngine
 			{
 				if (i.at > Time.time || !b)
 					continue;
-				if (i.repeat > 0f)
-					i.at += i.repeat;
-				else
-					b.invokes.Remove(i);
+				b.invokes.Remove(i);
 				Call(b, i.method, null);
 			}
 		}
@@ -149,7 +143,12 @@ namespace UnityEngine
 					Awaken(b);
 			foreach (Behaviour b in before)
 				if (!b.isActiveAndEnabled)
+				{
 					Call(b, "OnDisable", null);
+					if (b is MonoBehaviour && !b.gameObject.activeInHierarchy)
+						foreach (Coroutine c in ((MonoBehaviour)b).coroutines)
+							c.done = true;
+				}
 			foreach (Behaviour b in all)
 				if (b is MonoBehaviour && !b.isActiveAndEnabled && !((MonoBehaviour)b).awoken && b.gameObject.activeInHierarchy)
 					Awaken(b);
@@ -449,22 +448,6 @@ namespace UnityEngine
 				c.destroyed = true;
 			go.destroyed = true;
 			objects.Remove(go);
-			kept.Remove(go);
-		}
-
-		internal static void KeepOnLoad(Object target)
-		{
-			Transform t = TransformOf(target);
-			if (t != null)
-				kept.Add(t.root.gameObject);
-		}
-
-		// Loading a scene replaces the old one: every root object not kept by DontDestroyOnLoad goes.
-		internal static void UnloadScene()
-		{
-			foreach (GameObject go in Objects())
-				if (go.transform.parent == null && !kept.Contains(go))
-					DestroyNow(go);
 		}
 
 		// A blank prefab for a missing asset: a GameObject carrying the project's MonoBehaviour of

@@ -4,7 +4,7 @@ using System;
 
 namespace UnityEngine
 {
-	public enum EventType { MouseDown = 0, MouseUp = 1, MouseMove = 2, MouseDrag = 3, KeyDown = 4, KeyUp = 5, ScrollWheel = 6, Repaint = 7, Layout = 8, Used = 12 }
+	public enum EventType { MouseUp = 1, Repaint = 7 }
 
 	public sealed partial class Event
 	{
@@ -12,9 +12,6 @@ namespace UnityEngine
 		public static Event current { get; set; }
 
 		public EventType type { get; set; }
-		public Vector2 mousePosition { get; set; }
-		public KeyCode keyCode { get; set; }
-		public void Use() { type = EventType.Used; }
 	}
 
 	public partial class GUIStyleState
@@ -30,8 +27,6 @@ namespace UnityEngine
 		{
 			fontSize = other.fontSize;
 			wordWrap = other.wordWrap;
-			richText = other.richText;
-			alignment = other.alignment;
 			normal = new GUIStyleState { textColor = other.normal.textColor, background = other.normal.background };
 		}
 
@@ -40,15 +35,11 @@ namespace UnityEngine
 		public string name { get; set; } = "";
 		public int fontSize { get; set; }
 		public bool wordWrap { get; set; }
-		public bool richText { get; set; }
-		public TextAnchor alignment { get; set; }
 		public float fixedWidth { get; set; }
 		public float fixedHeight { get; set; }
 		public RectOffset margin { get; set; } = new RectOffset();
 		public GUIStyleState normal { get; set; } = new GUIStyleState();
 	}
-
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 
 	public partial class RectOffset
 	{
@@ -86,13 +77,6 @@ namespace UnityEngine
 		public GUIStyle horizontalScrollbarThumb { get; set; } = new GUIStyle { name = "horizontalscrollbarthumb" };
 	}
 
-	public partial class GUIContent
-	{
-		public GUIContent() {}
-		public GUIContent(string text) { this.text = text; }
-		public string text { get; set; } = "";
-	}
-
 	public static partial class GUI
 	{
 		static GUISkin m_Skin;
@@ -120,8 +104,6 @@ namespace UnityEngine
 	public partial class GUILayout
 	{
 		public static GUILayoutOption Width(float width) { return new GUILayoutOption(width); }
-		public static GUILayoutOption Height(float height) { return new GUILayoutOption(height); }
-		public static GUILayoutOption ExpandWidth(bool expand) { return new GUILayoutOption(expand ? 1f : 0f); }
 
 		public static void Label(string text, params GUILayoutOption[] options) {}
 		public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) {}
@@ -136,7 +118,6 @@ namespace UnityEngine
 		public static string TextArea(string text, GUIStyle style, params GUILayoutOption[] options) { return text; }
 		public static int SelectionGrid(int selected, string[] texts, int xCount, params GUILayoutOption[] options) { return selected; }
 		public static void Space(float pixels) {}
-		public static void FlexibleSpace() {}
 		public static void BeginHorizontal(params GUILayoutOption[] options) {}
 		public static void BeginHorizontal(GUIStyle style, params GUILayoutOption[] options) {}
 		public static void EndHorizontal() {}

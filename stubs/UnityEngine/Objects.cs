@@ -61,14 +61,9 @@ namespace UnityEngine
 			if (obj)
 				EngineLoop.DestroyNow(obj);
 		}
-		public static void DontDestroyOnLoad(Object target) { EngineLoop.KeepOnLoad(target); }
+		// The player has one scene, never unloaded, so every object outlives the load of another.
+		public static void DontDestroyOnLoad(Object target) {}
 
-		public static Object FindObjectOfType(Type type)
-		{
-			Object[] all = FindObjectsOfType(type);
-			return all.Length > 0 ? all[0] : null;
-		}
-		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 		public static Object[] FindObjectsOfType(Type type) { return EngineLoop.FindAll(type, false).ToArray(); }
 		public static T[] FindObjectsOfType<T>() where T : Object { return EngineLoop.FindAll(typeof(T), false).ConvertAll(o => (T)o).ToArray(); }
 
@@ -87,9 +82,7 @@ namespace UnityEngine
 		internal bool isAsset;
 		Transform m_Transform;
 
-		public GameObject() : this("New Game Object") {}
-		public GameObject(string name) : this(name, null) {}
-		public GameObject(string name, params Type[] components)
+		public GameObject(string name)
 		{
 			this.name = name;
 			isAsset = EngineLoop.creatingAssets;
@@ -97,9 +90,6 @@ namespace UnityEngine
 			m_Transform.gameObject = this;
 			this.components.Add(m_Transform);
 			EngineLoop.Register(this);
-			if (components != null)
-				foreach (Type t in components)
-					AddComponent(t);
 		}
 
 		public Transform transform { get { return m_Transform; } }
@@ -121,8 +111,6 @@ namespace UnityEngine
 			selfActive = value;
 			EngineLoop.ActivationChanged(this, before);
 		}
-
-		public bool CompareTag(string tag) { return this.tag == tag; }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
@@ -157,37 +145,9 @@ namespace UnityEngine
 			List<T> l = EngineLoop.Collect<T>(this, true, includeInactive, false);
 			return l.Count > 0 ? l[0] : default(T);
 		}
-		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
-		public Component GetComponentInChildren(Type type, bool includeInactive)
-		{
-			List<Component> l = EngineLoop.Collect(type, this, true, includeInactive, false);
-			return l.Count > 0 ? l[0] : null;
-		}
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return EngineLoop.Collect<T>(this, true, includeInactive, true).ToArray(); }
-		public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { result.Clear(); result.AddRange(EngineLoop.Collect<T>(this, true, includeInactive, true)); }
-		public void GetComponentsInChildren<T>(List<T> result) { GetComponentsInChildren(false, result); }
-		public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return EngineLoop.Collect(type, this, true, includeInactive, true).ToArray(); }
-		public T GetComponentInParent<T>()
-		{
-			for (Transform t = m_Transform; t != null; t = t.parent)
-			{
-				T c = t.gameObject.GetComponent<T>();
-				if (c != null && !c.Equals(null))
-					return c;
-			}
-			return default(T);
-		}
-		public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
-		public T[] GetComponentsInParent<T>(bool includeInactive)
-		{
-			List<T> l = new List<T>();
-			for (Transform t = m_Transform; t != null; t = t.parent)
-				if (includeInactive || t.gameObject.activeInHierarchy)
-					l.AddRange(t.gameObject.GetComponents<T>());
-			return l.ToArray();
-		}
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
@@ -200,13 +160,6 @@ namespace UnityEngine
 			if (!found && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-		{
-			foreach (MonoBehaviour c in GetComponentsInChildren<MonoBehaviour>())
-				EngineLoop.Send(c, methodName, parameter);
-		}
 
 		public static GameObject Find(string name)
 		{
@@ -218,16 +171,6 @@ namespace UnityEngine
 					return go;
 			}
 			return null;
-		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject FindGameObjectWithTag(string tag)
-		{
-			GameObject[] all = FindGameObjectsWithTag(tag);
-			return all.Length > 0 ? all[0] : null;
-		}
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			return EngineLoop.Objects().FindAll(go => go.activeInHierarchy && go.tag == tag).ToArray();
 		}
 		public static GameObject CreatePrimitive(PrimitiveType type)
 		{
@@ -245,32 +188,26 @@ namespace UnityEngine
 		public GameObject gameObject { get { return m_GameObject; } internal set { m_GameObject = value; } }
 		public Transform transform { get { return m_GameObject == null ? null : m_GameObject.transform; } }
 		public override string name { get { return m_GameObject.name; } set { m_GameObject.name = value; } }
-		public string tag { get { return m_GameObject.tag; } set { m_GameObject.tag = value; } }
 
-		public bool CompareTag(string tag) { return m_GameObject.tag == tag; }
 		public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
 		public Component GetComponent(string type) { return m_GameObject.GetComponent(type); }
-		public T[] GetComponents<T>() { return m_GameObject.GetComponents<T>(); }
-		public Component[] GetComponents(Type type) { return m_GameObject.GetComponents(type); }
 		public T GetComponentInChildren<T>() { return m_GameObject.GetComponentInChildren<T>(); }
 		public T GetComponentInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentInChildren<T>(includeInactive); }
-		public Component GetComponentInChildren(Type type) { return m_GameObject.GetComponentInChildren(type); }
+		public Component GetComponentInChildren(Type type)
+		{
+			List<Component> l = EngineLoop.Collect(type, m_GameObject, true, false, false);
+			return l.Count > 0 ? l[0] : null;
+		}
 		public T[] GetComponentsInChildren<T>() { return m_GameObject.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
-		public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { m_GameObject.GetComponentsInChildren(includeInactive, result); }
-		public void GetComponentsInChildren<T>(List<T> result) { m_GameObject.GetComponentsInChildren(result); }
-		public Component[] GetComponentsInChildren(Type type) { return m_GameObject.GetComponentsInChildren(type); }
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return m_GameObject.GetComponentsInChildren(type, includeInactive); }
-		public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
-		public T[] GetComponentsInParent<T>() { return m_GameObject.GetComponentsInParent<T>(); }
-		public T[] GetComponentsInParent<T>(bool includeInactive) { return m_GameObject.GetComponentsInParent<T>(includeInactive); }
-		public void SendMessage(string methodName) { m_GameObject.SendMessage(methodName); }
+		public void GetComponentsInChildren<T>(bool includeInactive, List<T> result)
+		{
+			result.Clear();
+			result.AddRange(EngineLoop.Collect<T>(m_GameObject, true, includeInactive, true));
+		}
 		public void SendMessage(string methodName, object value) { m_GameObject.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { m_GameObject.SendMessage(methodName, value, options); }
-		public void BroadcastMessage(string methodName) { m_GameObject.BroadcastMessage(methodName); }
-		public void BroadcastMessage(string methodName, object parameter) { m_GameObject.BroadcastMessage(methodName, parameter); }
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { m_GameObject.BroadcastMessage(methodName, parameter, options); }
 	}
 
 	public partial class Behaviour : Component
@@ -302,28 +239,11 @@ namespace UnityEngine
 		internal bool awoken;
 		internal bool started;
 
-		public bool useGUILayout { get; set; }
-
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			Coroutine c = new Coroutine(this, routine, null);
+			Coroutine c = new Coroutine(this, routine);
 			coroutines.Add(c);
 			c.Step();
-			return c;
-		}
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-		public Coroutine StartCoroutine(string methodName, object value)
-		{
-			MethodInfo m = EngineLoop.FindMethod(GetType(), methodName);
-			if (m == null)
-			{
-				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-				return null;
-			}
-			IEnumerator e = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { value });
-			Coroutine c = StartCoroutine(e);
-			if (c != null)
-				c.methodName = methodName;
 			return c;
 		}
 		public void StopCoroutine(Coroutine routine)
@@ -331,35 +251,13 @@ namespace UnityEngine
 			if (routine != null)
 				routine.done = true;
 		}
-		public void StopCoroutine(IEnumerator routine)
-		{
-			foreach (Coroutine c in coroutines)
-				if (c.routine == routine)
-					c.done = true;
-		}
-		public void StopCoroutine(string methodName)
-		{
-			foreach (Coroutine c in coroutines)
-				if (c.methodName == methodName)
-					c.done = true;
-		}
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine c in coroutines)
-				c.done = true;
-		}
 
-		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1f); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate)
+		public void Invoke(string methodName, float time)
 		{
-			invokes.Add(new EngineLoop.Invocation { method = methodName, at = Time.time + time, repeat = repeatRate });
+			invokes.Add(new EngineLoop.Invocation { method = methodName, at = Time.time + time });
 		}
-		public void CancelInvoke() { invokes.Clear(); }
 		public void CancelInvoke(string methodName) { invokes.RemoveAll(i => i.method == methodName); }
-		public bool IsInvoking() { return invokes.Count > 0; }
 		public bool IsInvoking(string methodName) { return invokes.Exists(i => i.method == methodName); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public partial class ScriptableObject : Object
@@ -371,18 +269,13 @@ namespace UnityEngine
 			EngineLoop.Send(o, "OnEnable", null);
 			return o;
 		}
-		public static ScriptableObject CreateInstance(string className)
-		{
-			Type t = EngineLoop.FindType(className, typeof(ScriptableObject));
-			return t == null ? null : CreateInstance(t);
-		}
 		public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
 	}
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
 	[Flags]
-	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
+	public enum HideFlags { HideInHierarchy = 1, NotEditable = 8, DontSave = 52, HideAndDontSave = 61 }
 
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+	public enum PrimitiveType { Capsule = 1, Plane = 4 }
 }

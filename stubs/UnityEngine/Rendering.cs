@@ -32,7 +32,6 @@ namespace UnityEngine
 		}
 
 		public Shader shader { get; set; }
-		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 		public int renderQueue { get; set; } = 2000;
 		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
@@ -41,7 +40,7 @@ namespace UnityEngine
 			get { return values.ContainsKey("_MainTex_ST") ? Get<Vector2>("_MainTex_ST") : Vector2.one; }
 			set { values["_MainTex_ST"] = value; }
 		}
-		public Vector2 GetTextureOffset(string name) { return Get<Vector2>(name + "_Offset"); }
+		Vector2 GetTextureOffset(string name) { return Get<Vector2>(name + "_Offset"); }
 		public void SetTextureOffset(string name, Vector2 value) { values[name + "_Offset"] = value; }
 		public bool SetPass(int pass) { return true; }
 
@@ -56,9 +55,7 @@ namespace UnityEngine
 		public void SetColor(string name, Color value) { values[name] = value; }
 		public float GetFloat(string name) { return Get<float>(name); }
 		public void SetFloat(string name, float value) { values[name] = value; }
-		public int GetInt(string name) { return Get<int>(name); }
 		public void SetInt(string name, int value) { values[name] = value; }
-		public Vector4 GetVector(string name) { return Get<Vector4>(name); }
 		public void SetVector(string name, Vector4 value) { values[name] = value; }
 		public Texture GetTexture(string name) { return Get<Texture>(name); }
 		public void SetTexture(string name, Texture value) { values[name] = value; }
@@ -81,22 +78,20 @@ namespace UnityEngine
 		public int GetNativeTextureID() { return nativeId; }
 	}
 
-	public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7 }
+	public enum TextureFormat { RGB24 = 3, ARGB32 = 5 }
 
 	public partial class Texture2D : Texture
 	{
 		Color32[] pixels;
 
-		public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, false) {}
+		public Texture2D(int width, int height) : this(width, height, TextureFormat.ARGB32, false) {}
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap)
 		{
 			this.width = width;
 			this.height = height;
-			this.format = format;
 			pixels = new Color32[width * height];
 		}
 
-		public TextureFormat format { get; private set; }
 
 		public Color GetPixel(int x, int y) { return pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)]; }
 		public void SetPixel(int x, int y, Color color)
@@ -104,8 +99,6 @@ namespace UnityEngine
 			if (x >= 0 && y >= 0 && x < width && y < height)
 				pixels[y * width + x] = color;
 		}
-		public Color32[] GetPixels32() { return (Color32[])pixels.Clone(); }
-		public void SetPixels32(Color32[] colors) { Array.Copy(colors, pixels, Math.Min(colors.Length, pixels.Length)); }
 		// The screen holds no picture here: what is read from it is blank (transparent black).
 		public void ReadPixels(Rect source, int destX, int destY)
 		{
@@ -140,15 +133,13 @@ namespace UnityEngine
 			return data;
 		}
 		public void Apply() {}
-		public void Apply(bool updateMipmaps) {}
 	}
 
 	public partial class Mesh : Object
 	{
 		public Vector3[] vertices { get; set; } = new Vector3[0];
-		public int[] triangles { get; set; } = new int[0];
-		public Vector2[] uv { get; set; } = new Vector2[0];
-		public Color[] colors { get; set; } = new Color[0];
+		internal int[] triangles { get; set; } = new int[0];
+		internal Vector2[] uv { get; set; } = new Vector2[0];
 		public Bounds bounds { get; set; }
 		public int subMeshCount { get; set; } = 1;
 		public int vertexCount { get { return vertices.Length; } }
@@ -177,14 +168,7 @@ namespace UnityEngine
 			RecalculateBounds();
 		}
 
-		public void Clear()
-		{
-			vertices = new Vector3[0];
-			triangles = new int[0];
-			uv = new Vector2[0];
-			colors = new Color[0];
-		}
-		public void RecalculateBounds()
+		void RecalculateBounds()
 		{
 			if (vertices.Length == 0)
 			{
@@ -212,10 +196,8 @@ namespace UnityEngine
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
 		public bool isVisible { get { return false; } }
 		public int sortingOrder { get; set; }
-		public string sortingLayerName { get; set; } = "Default";
 		public int lightmapIndex { get; set; } = -1;
 		public Vector4 lightmapScaleOffset { get; set; } = new Vector4(1f, 1f, 0f, 0f);
-		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
 		public Material sharedMaterial
 		{
