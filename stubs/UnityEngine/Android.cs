@@ -13,6 +13,8 @@ namespace UnityEngine
 		public void Call(string methodName, params object[] args) { throw new NotSupportedException("No Java runtime on this platform"); }
 		public T Call<T>(string methodName, params object[] args) { throw new NotSupportedException("No Java runtime on this platform"); }
 		public T Get<T>(string fieldName) { throw new NotSupportedException("No Java runtime on this platform"); }
+		public void CallStatic(string methodName, params object[] args) { throw new NotSupportedException("No Java runtime on this platform"); }
+		public T CallStatic<T>(string methodName, params object[] args) { throw new NotSupportedException("No Java runtime on this platform"); }
 		public T GetStatic<T>(string fieldName) { throw new NotSupportedException("No Java runtime on this platform"); }
 		public IntPtr GetRawObject() { return IntPtr.Zero; }
 		public void Dispose() {}

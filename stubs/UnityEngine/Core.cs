@@ -9,10 +9,11 @@ namespace UnityEngine
 	public static partial class Time
 	{
 		static readonly Stopwatch clock = Stopwatch.StartNew();
-		static float m_Time, m_DeltaTime, m_UnscaledDeltaTime;
+		static float m_Time, m_UnscaledTime, m_DeltaTime, m_UnscaledDeltaTime;
 		static int m_FrameCount;
 
 		public static float time { get { return m_Time; } }
+		public static float unscaledTime { get { return m_UnscaledTime; } }
 		public static float deltaTime { get { return m_DeltaTime; } }
 		public static float unscaledDeltaTime { get { return m_UnscaledDeltaTime; } }
 		public static float timeScale { get; set; } = 1f;
@@ -23,6 +24,7 @@ namespace UnityEngine
 		{
 			m_FrameCount++;
 			m_UnscaledDeltaTime = dt;
+			m_UnscaledTime += dt;
 			m_DeltaTime = dt * timeScale;
 			m_Time += m_DeltaTime;
 		}
@@ -141,6 +143,7 @@ namespace UnityEngine
 		}
 
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
+		public static void DeleteKey(string key) { Values.Remove(key); Save(); }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { int v; return int.TryParse(Get(key), out v) ? v : defaultValue; }
 		public static float GetFloat(string key) { return GetFloat(key, 0f); }

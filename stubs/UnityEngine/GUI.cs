@@ -60,7 +60,11 @@ namespace UnityEngine
 		public int vertical { get { return top + bottom; } }
 	}
 
-	public partial class Font : Object {}
+	// A font: nothing is rasterized, so asking for characters leaves nothing to do.
+	public partial class Font : Object
+	{
+		public void RequestCharactersInTexture(string characters) {}
+	}
 
 	public sealed partial class GUISkin : ScriptableObject
 	{

@@ -82,6 +82,7 @@ namespace UnityEngine
 		internal bool isAsset;
 		Transform m_Transform;
 
+		public GameObject() : this("New Game Object") {}
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -145,6 +146,16 @@ namespace UnityEngine
 			List<T> l = EngineLoop.Collect<T>(this, true, includeInactive, false);
 			return l.Count > 0 ? l[0] : default(T);
 		}
+		public T GetComponentInParent<T>()
+		{
+			for (Transform t = m_Transform; t != null; t = t.parent)
+			{
+				List<T> l = EngineLoop.Collect<T>(t.gameObject, false, true, false);
+				if (l.Count > 0)
+					return l[0];
+			}
+			return default(T);
+		}
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return EngineLoop.Collect<T>(this, true, includeInactive, true).ToArray(); }
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return EngineLoop.Collect(type, this, true, includeInactive, true).ToArray(); }
@@ -201,6 +212,7 @@ namespace UnityEngine
 		}
 		public T[] GetComponentsInChildren<T>() { return m_GameObject.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
+		public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
 		public void GetComponentsInChildren<T>(bool includeInactive, List<T> result)
 		{
 			result.Clear();
