@@ -181,6 +181,7 @@ namespace UnityEngine
 	public sealed class RequireComponent : Attribute
 	{
 		readonly Type m_Type0, m_Type1, m_Type2;
+		internal Type[] Types { get { return new Type[] { m_Type0, m_Type1, m_Type2 }; } }
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
 		public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
 		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }

@@ -50,5 +50,27 @@ namespace Game.Tests
 			EngineLoop.RunFrame();
 			Assert.True(Vector3.Distance(Vector3.up, board.transform.forward) < 1e-4f, board.transform.forward.ToString());
 		}
+
+		[Fact]
+		public void TextureUVAnimator_ScrollsTheMaterialOffsetAndWrapsIt_OrStopsWithoutAMaterial()
+		{
+			EngineLoop.Reset();
+			GameObject quad = new GameObject("water");
+			Material material = new Material(Shader.Find("Unlit/Texture"));
+			quad.AddComponent<MeshRenderer>().sharedMaterial = material;
+			Component animator = Add(quad, "Unique.Scripts.MBTextureUVAnimator");
+			animator.GetType().GetField("speed").SetValue(animator, new Vector2(0.5f, 0f));
+
+			EngineLoop.RunFrames(30);
+			Assert.Equal(0.5f, material.mainTextureOffset.x, 3);
+			EngineLoop.RunFrames(45);
+			Assert.Equal(0.25f, material.mainTextureOffset.x, 3);
+			Assert.Equal(0f, material.mainTextureOffset.y);
+
+			GameObject bare = new GameObject("bare");
+			Behaviour idle = (Behaviour)Add(bare, "Unique.Scripts.MBTextureUVAnimator");
+			Assert.NotNull(bare.GetComponent<Renderer>());
+			Assert.False(idle.enabled);
+		}
 	}
 }
