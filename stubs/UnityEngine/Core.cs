@@ -86,7 +86,7 @@ namespace UnityEngine
 		public static string dataPath { get { return DataRoot; } }
 		public static string streamingAssetsPath { get { return Path.Combine(DataRoot, "StreamingAssets"); } }
 		public static string persistentDataPath { get { return Path.Combine(DataRoot, "persistent"); } }
-		public static string temporaryCachePath { get { return Path.Combine(Path.GetTempPath(), "game-cache"); } }
+		public static string temporaryCachePath { get { return Path.Combine(DataRoot, "cache"); } }
 		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static int targetFrameRate { get; set; } = -1;
