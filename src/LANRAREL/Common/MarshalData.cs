@@ -57,14 +57,14 @@ namespace LANRAREL.Common
 		}
 
 		/// <summary>
-		/// Protocol and data types are numbered apart (data type 10 is not protocol 10), so a
-		/// protocol takes the protocol entry of its type.
+		/// The entry is found by the class's name: protocol and data types are numbered apart
+		/// (data type 10 is not protocol 10), names are one list.
 		/// </summary>
 		private ConfProtocolData Conf()
 		{
-			ConfProtocolData conf = this is IO.Protocol ? ProtocolAndDataManager.Instance.GetConfProtocol(GetDataType()) : ProtocolAndDataManager.Instance.GetConfProtocolOrData(GetDataType());
+			ConfProtocolData conf = ProtocolAndDataManager.Instance.GetConfProtocolOrData(GetType().Name);
 			if (conf == null)
-				throw new MarshalException("no protocol entry for type " + GetDataType());
+				throw new MarshalException("no protocol entry for " + GetType().Name);
 			return conf;
 		}
 
@@ -106,7 +106,7 @@ namespace LANRAREL.Common
 			case ProtocolFieldType.List: os.compact_uint32(0); break;
 			case ProtocolFieldType.Data:
 			case ProtocolFieldType.Marshal: os.marshal((MarshalData)null); break;
-			case ProtocolFieldType.Protocol: os.marshal((IO.Protocol)null); break;
+			case ProtocolFieldType.Protocol: os.compact_uint32(0).compact_sint32(0).compact_uint32(0); break;
 			default: throw new MarshalException("unknown field type " + t.type);
 			}
 		}

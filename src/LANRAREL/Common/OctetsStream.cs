@@ -1,5 +1,4 @@
 using System;
-using LANRAREL.IO;
 
 namespace LANRAREL.Common
 {
@@ -9,7 +8,7 @@ namespace LANRAREL.Common
 	/// is its compact type, compact serial and body, as on the wire. A read past the end raises
 	/// MarshalException and leaves the position where it was.
 	/// </summary>
-	public class OctetsStream : Octets
+	public partial class OctetsStream : Octets
 	{
 		private int pos;
 		private int tranpos;
@@ -229,14 +228,6 @@ namespace LANRAREL.Common
 			return push(d.marshal(new OctetsStream()));
 		}
 
-		public OctetsStream marshal(Protocol p)
-		{
-			if (p == null)
-				return compact_uint32(0).compact_sint32(0).compact_uint32(0);
-			compact_uint32((uint)p.GetProtocolType()).compact_sint32(p.GetSerial());
-			return push(p.marshal(new OctetsStream()));
-		}
-
 		/// <summary>
 		/// Reads a compact length and that many bytes into o.
 		/// </summary>
@@ -273,7 +264,7 @@ namespace LANRAREL.Common
 			return unmarshal_Octets().getString(charset);
 		}
 
-		private OctetsStream body()
+		internal OctetsStream body()
 		{
 			OctetsStream os = new OctetsStream();
 			unmarshal(os);
@@ -311,34 +302,6 @@ namespace LANRAREL.Common
 				throw new MarshalException("data type " + type + " not registered");
 			d.unmarshal(os);
 			return d;
-		}
-
-		public Protocol unmarshal(Protocol p)
-		{
-			int type = (int)uncompact_uint32();
-			int serial = uncompact_sint32();
-			OctetsStream os = body();
-			if (type == 0)
-				return p;
-			if (type != p.GetProtocolType())
-				throw new MarshalException("protocol type " + type + " where " + p.GetProtocolType() + " is expected");
-			p.SetSerial(serial);
-			p.unmarshal(os);
-			return p;
-		}
-
-		public Protocol unmarshal_Protocol()
-		{
-			int type = (int)uncompact_uint32();
-			int serial = uncompact_sint32();
-			OctetsStream os = body();
-			if (type == 0)
-				return null;
-			Protocol p = Protocol.Create(type, serial);
-			if (p == null)
-				throw new MarshalException("protocol type " + type + " not registered");
-			p.unmarshal(os);
-			return p;
 		}
 	}
 }
