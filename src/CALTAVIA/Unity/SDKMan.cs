@@ -1377,7 +1377,7 @@ namespace CALTAVIA.Unity
                 // Case-insensitive parse. An unknown platform name throws and is only logged, so
                 // ShareMan is not notified.
                 var shareChannel = (PlatformType)Enum.Parse(typeof(PlatformType), sharePlatform, true);
-                Bean<ShareMan>.Instance.OnShareComplete(0, shareState, shareChannel);
+                Bean<ShareMan>.Instance.OnShareComplete(0, shareState, shareChannel, null);
             }
             catch (Exception ex)
             {
