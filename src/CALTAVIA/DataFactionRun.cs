@@ -1,4 +1,3 @@
-using CALTAVIA.Schema;
 using System.Collections.Generic;
 
 namespace CALTAVIA

@@ -1,6 +1,5 @@
 using System;
 using CALTAVIA;
-using CALTAVIA.UIProtoType;
 
 namespace CALTAVIA
 {

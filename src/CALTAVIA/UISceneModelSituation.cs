@@ -1,4 +1,3 @@
-using CALTAVIA.Race;
 using UnityEngine;
 
 namespace CALTAVIA

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CALTAVIA.Arena;
 using UnityEngine;
 
 namespace CALTAVIA

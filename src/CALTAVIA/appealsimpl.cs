@@ -1,4 +1,3 @@
-using CALTAVIA.Arena;
 using UnityEngine;
 
 namespace CALTAVIA

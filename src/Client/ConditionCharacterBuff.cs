@@ -1,5 +1,4 @@
 using CALTAVIA;
-using CALTAVIA.BBCondition;
 using System.Collections.Generic;
 using CALTAVIA.Fight;
 using Unique;

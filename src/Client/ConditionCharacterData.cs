@@ -1,6 +1,5 @@
 using CALTAVIA;
 using CALTAVIA.Fight;
-using CALTAVIA.BBCondition;
 using Metadata;
 using Client.Character;
 using Client.StageUnits;

@@ -4,7 +4,6 @@ using CALTAVIA;
 using Unique;
 using Unique.StageUnits;
 using CALTAVIA.Fight;
-using CALTAVIA.Message;
 using System;
 
 namespace Client

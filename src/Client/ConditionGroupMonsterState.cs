@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Unique;
 using Unique.StageUnits;
 using CALTAVIA.Fight;
-using CALTAVIA.Message;
 using Metadata;
 
 namespace Client

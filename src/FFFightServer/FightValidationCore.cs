@@ -1,7 +1,6 @@
 using System.IO;
 using System.Collections.Generic;
 using Client.Character;
-using CALTAVIA.Event;
 using CALTAVIA.Fight;
 
 namespace FFFightServer

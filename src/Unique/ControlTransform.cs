@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using CALTAVIA;
-using CALTAVIA.Waypoints;
 
 using Unique.StageUnits;
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Client;
 using Client.Character;
-using CALTAVIA.Event;
-using CALTAVIA.Table;
 using Unique;
 
 

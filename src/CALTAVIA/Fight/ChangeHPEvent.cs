@@ -1,4 +1,3 @@
-using CALTAVIA.Entities;
 
 namespace CALTAVIA.Fight
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Metadata;
 using Client;
 using Client.Character;
-using CALTAVIA.Presentation;
 
 namespace CALTAVIA.Fight
 {

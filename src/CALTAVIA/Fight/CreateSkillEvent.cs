@@ -2,7 +2,6 @@ using System;
 using Unique;
 using Client.Character;
 
-using CALTAVIA.Entities;
 
 namespace CALTAVIA.Fight
 {

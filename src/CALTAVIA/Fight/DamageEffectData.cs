@@ -4,7 +4,6 @@ using Client.Character;
 using Unique.Collections;
 using Unique.Xml;
 using System.IO;
-using Client.Const;
 using System;
 using System.Collections.Generic;
 using UE = UnityEngine;

@@ -1,11 +1,4 @@
 using System.Collections.Generic;
-using CALTAVIA.Singletons;
-using CALTAVIA.Pattern;
-using CALTAVIA.Coroutines;
-using CALTAVIA.Utility;
-using CALTAVIA.FSMs;
-using CALTAVIA.Resource;
-using Client.FightClient;
 using Client;
 
 namespace CALTAVIA.Fight

@@ -2,7 +2,6 @@ using System.IO;
 using CALTAVIA.Fight;
 using Unique.Xml;
 using Client;
-using Client.Const;
 using Client.Character;
 using Unique;
 

@@ -4,7 +4,6 @@ using Client.Character;
 using Unique.Xml;
 using System.IO;
 using CALTAVIA.Fight;
-using Client.Const;
 
 namespace CALTAVIA.Fight
 {

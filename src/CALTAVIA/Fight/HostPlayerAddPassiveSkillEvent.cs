@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using CALTAVIA.Entities;
 
 namespace CALTAVIA.Fight
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 
 using Metadata;
 using Unique;
-using CALTAVIA.Entities;
 
 namespace CALTAVIA.Fight
 {

@@ -3,7 +3,6 @@ using UnityEngine;
 using Metadata;
 using Client;
 using Unique;
-using CALTAVIA.Entities;
 
 namespace CALTAVIA.Fight
 {

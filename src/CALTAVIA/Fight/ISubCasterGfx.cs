@@ -1,7 +1,6 @@
 using Metadata;
 using FFFightServer;
 using CALTAVIA.Unity;
-using Client.Vfx;
 using Unique.StageUnits;
 
 namespace CALTAVIA.Fight

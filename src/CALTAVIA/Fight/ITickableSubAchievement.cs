@@ -1,4 +1,3 @@
-using CALTAVIA.Achievement;
 
 namespace CALTAVIA.Fight
 {

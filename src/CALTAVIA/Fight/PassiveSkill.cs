@@ -1,5 +1,4 @@
 using Client;
-using CALTAVIA.Behavior;
 using System.Collections.Generic;
 using Unique;
 

@@ -2,7 +2,6 @@ using System;
 using Unique;
 using Client.StageUnits;
 
-using CALTAVIA.Entities;
 
 namespace CALTAVIA.Fight
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using CALTAVIA;
-using CALTAVIA.Debug;
 using CALTAVIA.Fight;
 using Unique;
 

@@ -2,7 +2,6 @@ using System.Xml;
 using System.IO;
 using System.Collections.Generic;
 
-using CALTAVIA.Config;
 using Unique.Xml;
 using LitJson;
 

@@ -1,5 +1,4 @@
 using Client.Character;
-using CALTAVIA.Common;
 using Metadata;
 using Unique;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using Unique;
-using CALTAVIA.Entities;
 
 namespace CALTAVIA.Fight
 {

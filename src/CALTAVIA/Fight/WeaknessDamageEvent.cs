@@ -1,5 +1,4 @@
 using Unique.StageUnits;
-using CALTAVIA.Entities;
 namespace CALTAVIA.Fight
 {
     public class WeaknessDamageEvent : Client.StageEvent

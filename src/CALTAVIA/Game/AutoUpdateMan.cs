@@ -3,7 +3,6 @@ using Unique;
 using CALTAVIA.Net;
 using System.Collections.Generic;
 using CALTAVIA.Unity;
-using CALTAVIA.Foundation;
 
 namespace CALTAVIA.Game
 {

@@ -1,7 +1,4 @@
 using CALTAVIA.Unity;
-using CALTAVIA.Dungeon;
-using CALTAVIA.Faction;
-using CALTAVIA.Quest;
 
 namespace CALTAVIA.Game
 {

@@ -1,7 +1,4 @@
 using System;
-using CALTAVIA.Config;
-using CALTAVIA.Dungeon;
-using CALTAVIA.Faction;
 using CALTAVIA.Unity;
 using UnityEngine;
 

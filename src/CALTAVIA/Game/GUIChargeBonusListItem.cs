@@ -1,6 +1,5 @@
 using UnityEngine;
 using CALTAVIA.Unity;
-using Client.Data;
 using Client;
 
 namespace CALTAVIA.Game

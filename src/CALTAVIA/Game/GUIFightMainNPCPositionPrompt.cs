@@ -5,7 +5,6 @@ using Client.StageUnits;
 using CALTAVIA.Fight;
 using CALTAVIA.Unity;
 using Unique.Cameras;
-using Unique.Config;
 using Unique.StageUnits;
 using System;
 using Unique;

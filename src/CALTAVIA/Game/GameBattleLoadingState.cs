@@ -11,7 +11,6 @@ using Unique.FSM;
 using Anim;
 
 using CALTAVIA.Unity;
-using CALTAVIA.Util;
 
 namespace CALTAVIA.Game
 {

@@ -4,7 +4,6 @@ using UnityEngine;
 using Unique;
 using Unique.FSM;
 
-using CALTAVIA.Util;
 using CALTAVIA.Fight;
 using Client.Character;
 using Anim;

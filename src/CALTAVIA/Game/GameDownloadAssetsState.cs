@@ -16,6 +16,7 @@ using ActorType = Client.Character.ActorType;
 using UIManager = CALTAVIA.Unity.UIMan;
 using CALTAVIA.Matchmaking;
 using Unique.Audio;
+using Event = Unique.FSM.Event;
 
 namespace CALTAVIA.Game
 {

@@ -11,6 +11,7 @@ using Client.Network;
 using Unique.Debugging;
 using Client.Quest;
 using Client.Shortcut;
+using Event = Unique.FSM.Event;
 
 namespace CALTAVIA.Game
 {

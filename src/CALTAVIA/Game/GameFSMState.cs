@@ -2,7 +2,6 @@ using System;
 using Unique.FSM;
 using CALTAVIA.Unity;
 using UnityEngine;
-using CALTAVIA.Localization;
 
 
 namespace CALTAVIA.Game

@@ -16,6 +16,7 @@ using UIManager = CALTAVIA.Unity.UIMan;
 using Unique.Assertion;
 using LitJson;
 using CALTAVIA.Game;
+using Event = Unique.FSM.Event;
 
 namespace CALTAVIA.Game
 {

@@ -5,7 +5,6 @@ using System.Collections.Concurrent;
 using Metadata;
 using LuaInterface;
 using Client.Character;
-using CALTAVIA.Event;
 
 namespace CALTAVIA.Game
 {

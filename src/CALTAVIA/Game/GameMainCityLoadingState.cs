@@ -8,6 +8,7 @@ using CALTAVIA.Unity;
 using Unique.StageUnits;
 using Client.Character;
 using Client.Stages;
+using Event = Unique.FSM.Event;
 
 namespace CALTAVIA.Game
 {

@@ -8,7 +8,6 @@ using Metadata;
 using Unique;
 using Unique.FSM;
 using CALTAVIA.Fight;
-using CALTAVIA.Flowchart;
 
 namespace CALTAVIA.Game
 {

@@ -1,6 +1,5 @@
 using Client;
 using Client.Character;
-using CALTAVIA.Event;
 using CALTAVIA.Unity;
 using Metadata;
 using System;

@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 using LuaInterface;
 using Unique;
 using Unique.Cameras;
+using Event = Unique.FSM.Event;
 
 namespace CALTAVIA.Game
 {

@@ -3,6 +3,7 @@ using Unique.FSM;
 using System.Runtime.CompilerServices;
 using LuaInterface;
 using Unique;
+using Event = Unique.FSM.Event;
 
 namespace CALTAVIA.Game
 {

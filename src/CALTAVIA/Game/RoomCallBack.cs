@@ -1,5 +1,4 @@
 using CALTAVIA.Net;
-using CALTAVIA.Pb;
 using CALTAVIA.Unity;
 
 

@@ -1,7 +1,6 @@
 using CALTAVIA.Fight;
 using UnityEngine;
 using CALTAVIA.Unity;
-using CALTAVIA.Anim;
 
 namespace CALTAVIA.Game
 {

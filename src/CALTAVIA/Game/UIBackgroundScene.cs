@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using Client;
 using Client.Character;
-using CALTAVIA.Graphic;
 using CALTAVIA.Unity;
-using CALTAVIA.Utility;
 using Metadata;
 using Unique;
 using Unique.Cameras;

@@ -1,5 +1,4 @@
 using System.ComponentModel.Design;
-using CALTAVIA.UI;
 using CALTAVIA.Unity;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using CALTAVIA.Unity;
-using CALTAVIA.Utility;
 using Unique;
 using UnityEngine;
 

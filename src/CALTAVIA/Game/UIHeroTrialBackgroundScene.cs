@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using CALTAVIA.Unity;
 using UnityEngine;
 using Client.Character;
-using Client.Appearance;
 
 namespace CALTAVIA.Game
 {

@@ -1,4 +1,3 @@
-using CALTAVIA.IO;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;

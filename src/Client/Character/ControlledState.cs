@@ -5,6 +5,7 @@ using CALTAVIA;
 using CALTAVIA.Fight;
 using UnityEngine;
 using Content = Client.Character;
+using Event = Unique.FSM.Event;
 
 namespace Client.Character
 {

@@ -3,7 +3,6 @@ using Unique.FSM;
 using CALTAVIA;
 using Client;
 using CALTAVIA.Fight;
-using Client.Content;
 using Content = Client.Character;
 
 namespace Client.Character

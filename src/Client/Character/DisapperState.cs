@@ -5,6 +5,7 @@ using UnityEngine;
 using CALTAVIA;
 using CALTAVIA.Fight;
 using Content = Client.Character;
+using Event = Unique.FSM.Event;
 
 namespace Client.Character
 {

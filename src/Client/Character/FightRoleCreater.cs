@@ -3,7 +3,6 @@ using CALTAVIA;
 using Client.Character;
 using CALTAVIA.Fight;
 using UnityEngine;
-using CALTAVIA.FightBusiness;
 
 namespace Client.Character
 {

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using Client.StageUnits;
 using CALTAVIA;
 using CALTAVIA.Fight;
-using CALTAVIA.Unit;
-using CALTAVIA.ValueDictionary;
 using Metadata;
 using Unique;
 using Unique.StageUnits;

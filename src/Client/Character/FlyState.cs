@@ -3,7 +3,6 @@ using Unique;
 using Unique.FSM;
 using CALTAVIA;
 using CALTAVIA.Fight;
-using Client.EventSystem;
 using Content = Client.Character;
 
 namespace Client.Character

@@ -6,6 +6,7 @@ using UnityEngine;
 using System.Runtime.Remoting;
 using CALTAVIA.Fight;
 using Content = Client.Character;
+using Event = Unique.FSM.Event;
 
 namespace Client.Character
 {

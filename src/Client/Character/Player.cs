@@ -5,7 +5,6 @@ using System.Linq;
 using CALTAVIA;
 using CALTAVIA.Fight;
 using CALTAVIA.Game;
-using CALTAVIA.Package;
 using Metadata;
 using Unique;
 using Unique.StageUnits;

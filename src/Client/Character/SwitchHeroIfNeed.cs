@@ -1,5 +1,4 @@
 using CALTAVIA;
-using CALTAVIA.Config;
 using Unique;
 using UnityEngine;
 

@@ -3,7 +3,6 @@ using FFVector3 = CALTAVIA.FFVector3;
 using FFRotation = CALTAVIA.FFRotation1;
 using Unique.StageUnits;
 using Unique;
-using Client.AI;
 using Client.Character;
 
 namespace Client.StageUnits

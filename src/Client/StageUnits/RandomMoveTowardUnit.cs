@@ -1,5 +1,4 @@
 using Client.Character;
-using Client.UI;
 using CALTAVIA;
 using CALTAVIA.Fight;
 using Metadata;

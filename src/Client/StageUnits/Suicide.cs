@@ -1,4 +1,3 @@
-using Client.UI;
 using CALTAVIA;
 using CALTAVIA.Fight;
 using Metadata;

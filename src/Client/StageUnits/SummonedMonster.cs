@@ -8,7 +8,6 @@ namespace Client.StageUnits
     using Hero = Client.Character.Hero;
     using FFVector3 = CALTAVIA.FFVector3;
     using FFRotation = CALTAVIA.FFRotation1;
-    using CALTAVIA.Utils;
     using Metadata;
     using UnitType = Unique.StageUnits.UnitType;
 

@@ -1,8 +1,5 @@
-using Unique.Net;
 using UnityEngine;
-using Unique.NavObstacle;
 using Unique.Expression;
-using Unique.DetourNavigation;
 
 namespace Unique.AIEngine
 {

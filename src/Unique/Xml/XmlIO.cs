@@ -2,7 +2,6 @@ using CALTAVIA;
 using UnityEngine;
 using CALTAVIA.Unity;
 using System.Xml;
-using Client.Config;
 using Client;
 
 namespace Unique.Xml
