@@ -2,7 +2,7 @@ using CALTAVIA;
 using CALTAVIA.Fight;
 using Client.Character;
 using Client.StageUnits.Tools;
-using Unique.ActionSchedule;
+using Unique;
 using Unique.StageUnits;
 using Metadata;
 

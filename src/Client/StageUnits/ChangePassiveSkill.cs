@@ -3,7 +3,7 @@ using CALTAVIA;
 using CALTAVIA.Fight;
 using Client.StageUnits.Tools;
 using System.Collections.Generic;
-using Unique.ActionSchedule;
+using Unique;
 using Unique.StageUnits;
 using Metadata;
 

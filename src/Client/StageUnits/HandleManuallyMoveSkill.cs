@@ -1,6 +1,6 @@
 using CALTAVIA;
 using CALTAVIA.Fight;
-using Unique.ActionSchedule;
+using Unique;
 using Unique.StageUnits;
 using Metadata;
 using Client.Character;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CALTAVIA;
 using CALTAVIA.Fight;
-using Unique.ActionSchedule;
+using Unique;
 using Unique.StageUnits;
 using Metadata;
 

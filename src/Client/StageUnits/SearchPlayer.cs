@@ -2,7 +2,7 @@ using Client.Character;
 using CALTAVIA;
 using CALTAVIA.Fight;
 using System.Collections.Generic;
-using Unique.ActionSchedule;
+using Unique;
 using Unique.StageUnits;
 using Metadata;
 
