@@ -394,9 +394,9 @@ public partial class LuaScriptMgr
 		return o;
 	}
 
-	public static object GetUnityObject(IntPtr L, int idx, Type t)
+	public static UnityEngine.Object GetUnityObject(IntPtr L, int idx, Type t)
 	{
-		return GetNetObject(L, idx, t);
+		return (UnityEngine.Object)GetNetObject(L, idx, t);
 	}
 
 	/// <summary>The object a method is called on; a nil or missing one is a Lua error.</summary>
@@ -599,6 +599,16 @@ public partial class LuaScriptMgr
 			PushVarObject(L, o);
 			LuaDLL.lua_rawseti(L, -2, ++i);
 		}
+	}
+
+	public static void PushList<T>(IntPtr L, IEnumerable<T> list)
+	{
+		PushList(L, (IEnumerable)list);
+	}
+
+	public static void PushList<TList, T>(IntPtr L, TList list) where TList : IEnumerable<T>
+	{
+		PushList(L, (IEnumerable)list);
 	}
 
 	public static void PushArray(IntPtr L, Array a)
