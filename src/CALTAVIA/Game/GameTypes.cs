@@ -66,17 +66,6 @@ namespace CALTAVIA.Game
         TexInMat,
     }
 
-    public enum TipPartType
-    {
-        NONE,
-        HEADER,
-        SEPARATOR,
-        DESC,
-        INFOTITLE,
-        INFODETAILS,
-        ICONS,
-    }
-
     public enum WeaknessPointState
     {
         Start,
