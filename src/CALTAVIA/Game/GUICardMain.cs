@@ -2,6 +2,7 @@ namespace CALTAVIA.Game
 {
     using UnityEngine;
 
+    using Unity;
 
 
     /// <summary> CardMain主界面状态 </summary>

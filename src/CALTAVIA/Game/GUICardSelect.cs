@@ -1,6 +1,7 @@
 namespace CALTAVIA.Game
 {
     using System.Collections.Generic;
+    using Unity;
     using UnityEngine;
     using System.Linq;
 

@@ -1,5 +1,6 @@
 namespace CALTAVIA.Game
 {
+    using Unity;
     using UnityEngine;
 
     public class GUICardSelectListItem : UILayoutViewItem

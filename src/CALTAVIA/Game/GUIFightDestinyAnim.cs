@@ -6,6 +6,7 @@ namespace CALTAVIA.Game
     using Fight;
     using UnityEngine;
     using Unique;
+    using Unity;
 
     // 龙之舞动画
     public class GUIFightDestinyAnim : GUIWindow

@@ -1,6 +1,7 @@
 namespace CALTAVIA.Game
 {
     using Metadata;
+    using Unity;
     using UnityEngine;
     using Fight;
 

@@ -2,6 +2,7 @@ namespace CALTAVIA.Game
 {
     using Client;
     using Fight;
+    using Unity;
     using UnityEngine;
 
     /// <summary>

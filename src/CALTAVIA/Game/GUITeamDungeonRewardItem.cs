@@ -6,6 +6,7 @@ namespace CALTAVIA.Game
     using Fight;
     using Client;
     using Object = UnityEngine.Object;
+    using Unity;
 
     /// <summary>
     /// One flip-over reward card after a team dungeon. Clicking only sends a flop request; the card
