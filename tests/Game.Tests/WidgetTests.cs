@@ -100,5 +100,40 @@ namespace Game.Tests
 			Assert.Equal(new Vector3(-5f, 3f, 0f), item.transform.localPosition);
 			Assert.Equal("hidden", status.CurrentStatus.key);
 		}
+			[Fact]
+		public void Foldout_OpeningASection_TweensTheHeadersIntoPlaceAndOpensOnlyThatSection()
+		{
+			EngineLoop.Reset();
+			GameObject root = new GameObject("foldout");
+			var headers = new Transform[2];
+			var contents = new UIPanel[2];
+			for (int i = 0; i < 2; i++)
+			{
+				headers[i] = new GameObject("header" + i).transform;
+				headers[i].SetParent(root.transform);
+				contents[i] = new GameObject("content" + i).AddComponent<UIPanel>();
+				contents[i].transform.SetParent(root.transform);
+				contents[i].clipping = UIDrawCall.Clipping.SoftClip;
+				contents[i].baseClipRegion = new Vector4(0f, -300f, 400f, 500f);
+			}
+			var foldout = root.AddComponent<UIFoldout>();
+			foldout.pivot = UIWidget.Pivot.Top;
+			foldout.headerView = headers;
+			foldout.contentView = contents;
+
+			EngineLoop.RunFrames(10);
+			Assert.Equal(-30f, headers[0].localPosition.y, 3);
+			Assert.Equal(-30f - 240f - 500f, headers[1].localPosition.y, 3);
+			Assert.Equal(500f, contents[0].baseClipRegion.w, 3);
+
+			foldout.currentIndex = 1;
+			EngineLoop.RunFrame();
+			Assert.True(headers[1].localPosition.y < -270f);
+			EngineLoop.RunFrames(10);
+			Assert.Equal(-30f - 240f, headers[1].localPosition.y, 3);
+			Assert.Equal(0f, contents[0].baseClipRegion.w, 3);
+			Assert.Equal(-50f, contents[0].baseClipRegion.y, 3);
+			Assert.Equal(500f, contents[1].baseClipRegion.w, 3);
+		}
 	}
 }
