@@ -175,6 +175,13 @@ public class UIScrollView : MonoBehaviour
 		SetDragAmount(0f, 0f, true);
 	}
 
+	/// Moves the content to where the scroll bars stand.
+	public virtual void UpdatePosition ()
+	{
+		if (horizontalScrollBar != null || verticalScrollBar != null)
+			SetDragAmount(horizontalScrollBar != null ? horizontalScrollBar.value : 0f, verticalScrollBar != null ? verticalScrollBar.value : 0f, false);
+	}
+
 	/// Moves the content by the offset and the panel's clip the other way.
 	public virtual void MoveRelative (Vector3 relative)
 	{
