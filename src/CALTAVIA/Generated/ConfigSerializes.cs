@@ -1,3 +1,4 @@
+using Metadata;
 using CALTAVIA.Generated;
 
 namespace CALTAVIA.Generated {

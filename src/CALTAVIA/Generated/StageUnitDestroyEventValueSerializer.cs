@@ -1,3 +1,4 @@
+using Metadata;
 namespace CALTAVIA.Generated{
 using System.IO;
 
