@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using StringBuilder = CALTAVIA.Utils.StringBuilder;
+using StringBuilder = System.Text.StringBuilder;
 
 namespace CALTAVIA
 {

@@ -173,7 +173,7 @@ namespace CALTAVIA
 
 			Console.WriteLine($"Export Config");
 			// 写日志、多语言
-			ConfigSerializer.ReadStaticFields(typeof(AppConfig), AppConfig.path.BootConfigFolder, FFDataFormat.DATA_FORMAT_XML, false, useIdTable: false);
+			ConfigSerializer.ReadStaticFields(typeof(AppConfig), AppConfig.path.BootConfigFolder, FFDataFormat.DATA_FORMAT_XML, false);
 			// 读静态配置到内存
 			ConfigSerializer.ResetStaticFields(typeof(Config));
 			// Duplicate-id and zero-id warnings stay active until the threaded read has finished.

@@ -1,5 +1,5 @@
 using System;
-using StringBuilder = CALTAVIA.Utils.StringBuilder;
+using StringBuilder = System.Text.StringBuilder;
 
 namespace CALTAVIA
 {

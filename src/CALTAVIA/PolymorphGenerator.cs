@@ -6,7 +6,7 @@ namespace CALTAVIA
     using System.Text;
     using System.Xml.Serialization;
     using Anim.Config;
-    using Config = GameData.Config;
+    using Config = CALTAVIA.Config;
 
     internal class PolymorphGenerator : GeneratorBase
     {

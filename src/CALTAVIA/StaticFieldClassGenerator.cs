@@ -4,7 +4,7 @@ namespace CALTAVIA
     using System.Collections.Generic;
     using System.Linq;
     using System.Text;
-    using Config = GameData.Config;
+    using Config = CALTAVIA.Config;
 
     /// <summary>
     /// 生成FF.Data下所有class的Serializer的类

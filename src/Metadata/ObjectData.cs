@@ -2,7 +2,6 @@
 using CALTAVIA;
 using Unique;
 using Unique.StageUnits;
-using Unique.AI;
 using UnityEngine;
 
 namespace Metadata

@@ -3,7 +3,7 @@ namespace Metadata
     using CALTAVIA;
     using System;
     using System.Collections.Generic;
-    using Unique.MathUtility;
+    using static Unique.MathUtility;
     using System.Xml.Serialization;
 
     /// <summary>

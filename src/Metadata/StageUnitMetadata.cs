@@ -97,6 +97,10 @@ namespace Metadata {
         protected virtual StageUnitMetadata CreateInstance() {
             return null;
         }
+
+        public virtual UnitType ToObjectType() {
+            return UnitType.UnitTypeNone;
+        }
     }
 
     [Serializable]
