@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using CALTAVIA;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The static config of gamedata/: read from XML through ConfigSerializer, written in the
+    /// binary form and read back into Config.
+    /// </summary>
+    public class ConfigTests
+    {
+        static string DataFolder()
+        {
+            var dir = AppContext.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "gamedata")))
+                dir = Path.GetDirectoryName(dir);
+            return Path.Combine(dir, "gamedata", "com.lorderex.ff");
+        }
+
+        static string UseTempData()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "config-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            AppConfig.path_context = ConfPathContext.CreateAndSetOsSettingByOs(folder, folder, "zhcn", "save", "", "", "cn");
+            return folder;
+        }
+
+        [Fact]
+        public void ShippedXml_WrittenAsBinaryAndReadBack_GivesTheSameTables()
+        {
+            UseTempData();
+            var xml = Path.Combine(DataFolder(), "config_override", "common", "config");
+            ConfigSerializer.ResetStaticFields(typeof(Config));
+            ConfigSerializer.ReadStaticFields(typeof(Config), xml, FFDataFormat.DATA_FORMAT_XML);
+            Assert.Equal("zhcn", Config.baselanguages[1].name);
+
+            Directory.CreateDirectory(AppConfig.path.InitialBinaryConfigFolder);
+            ConfigSerializer.WriteStaticFields(typeof(Config), null, FFDataFormat.DATA_FORMAT_CODEGEN);
+            ConfigSerializer.ResetStaticFields(typeof(Config));
+            ConfigSerializer.ReadStaticFields(typeof(Config), AppConfig.path.InitialBinaryConfigFolder, FFDataFormat.DATA_FORMAT_CODEGEN);
+
+            Assert.Equal("zhcn", Config.baselanguages[1].name);
+            Assert.Equal("FF_vo.pck", Config.audiopcks[2].pckName);
+            Assert.True(Config.audiopcks[2].isVoice);
+            Assert.Same(Config.audiopcks[1], Config.Get<ConfAudio>(1));
+        }
+
+        [Fact]
+        public void BinaryConfigOfAnotherLayout_IsRefused()
+        {
+            UseTempData();
+            var folder = AppConfig.path.InitialBinaryConfigFolder;
+            Directory.CreateDirectory(folder);
+            using (var writer = new BinaryWriter(File.Create(Path.Combine(folder, "config.conf"))))
+                writer.Write("not the layout md5");
+
+            var e = Assert.Throws<FFException>(() => ConfigSerializer.ReadStaticFields(typeof(Config), folder, FFDataFormat.DATA_FORMAT_CODEGEN));
+            Assert.Equal(FFResult.BadConfigSerializorMD5, e.result);
+        }
+    }
+}
