@@ -756,7 +756,7 @@ namespace CALTAVIA
 
 		public static TV Get_E<TK, TV>(TK id, bool warn = true) where TV : class
 		{
-			var dict = StaticTypeDictionary<Config, ObjectDictionary<TK, TV>>.value ?? (ObjectDictionary<TK, TV>)GetObjectDictForType(typeof(TV));
+			var dict = StaticTypeDictionary<Config, ObjectDictionary<TK, TV>>.value ?? GetObjectDictForType(typeof(TV)) as ObjectDictionary<TK, TV>;
 			if (dict != null && dict.ContainsKey(id))
 				return dict[id];
 			if (streamReader != null && streamReader.Contains(typeof(TV), Convert.ToInt32(id)))
