@@ -1,5 +1,4 @@
 using System;
-using CALTAVIA.UI;
 using UnityEngine;
 
 namespace CALTAVIA

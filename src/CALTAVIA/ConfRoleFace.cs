@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using CALTAVIA.UI;
 
 namespace CALTAVIA
 {

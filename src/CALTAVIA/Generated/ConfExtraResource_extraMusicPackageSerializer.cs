@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.IO;
-using GOEnum = GameObjectEnum;
 using CALTAVIA;
 using System.Xml.Serialization;
 namespace CALTAVIA.Generated {

@@ -1,3 +1,4 @@
+using Metadata;
 using System.IO;
 using System.Collections.Generic;
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Metadata;
+using Range = Metadata.Range;
 
 namespace CALTAVIA.Generated
 {

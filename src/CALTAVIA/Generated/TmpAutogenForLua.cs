@@ -1,3 +1,4 @@
+using Metadata;
 using System;
 using System.IO;
 using UnityEngine;
