@@ -82,6 +82,7 @@ namespace UnityEngine
 		internal bool isAsset;
 		Transform m_Transform;
 
+		public GameObject() : this("New Game Object") {}
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -115,6 +116,10 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
 		{
+			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
+				foreach (Type required in r.Types)
+					if (required != null && !required.IsAbstract && GetComponent(required) == null)
+						AddComponent(required);
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.gameObject = this;
 			components.Add(c);
@@ -144,6 +149,16 @@ namespace UnityEngine
 		{
 			List<T> l = EngineLoop.Collect<T>(this, true, includeInactive, false);
 			return l.Count > 0 ? l[0] : default(T);
+		}
+		public T GetComponentInParent<T>()
+		{
+			for (Transform t = m_Transform; t != null; t = t.parent)
+			{
+				List<T> l = EngineLoop.Collect<T>(t.gameObject, false, true, false);
+				if (l.Count > 0)
+					return l[0];
+			}
+			return default(T);
 		}
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return EngineLoop.Collect<T>(this, true, includeInactive, true).ToArray(); }
@@ -201,6 +216,7 @@ namespace UnityEngine
 		}
 		public T[] GetComponentsInChildren<T>() { return m_GameObject.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
+		public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
 		public void GetComponentsInChildren<T>(bool includeInactive, List<T> result)
 		{
 			result.Clear();
