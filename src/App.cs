@@ -2,11 +2,9 @@ using System.Threading;
 using System;
 using UnityEngine;
 using CALTAVIA;
-using CALTAVIA.Proto;
 using Unique;
 using Unique.Audio;
 using CALTAVIA.Unity;
-using CALTAVIA.Utils;
 using CALTAVIA.Fight;
 using CALTAVIA.Game;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Anim.Config;
-using Anim.Timeline;
 
 namespace Anim
 {

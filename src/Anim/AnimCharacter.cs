@@ -1,6 +1,5 @@
 using UnityEngine;
 using Anim.Config;
-using Anim.Timeline;
 using System.Collections.Generic;
 
 namespace Anim

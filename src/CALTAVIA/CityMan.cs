@@ -8,7 +8,6 @@ using Object = UnityEngine.Object;
 using Net = CALTAVIA.Net;
 using Client.Character;
 using Metadata;
-using Client.Stage;
 using CALTAVIA.Unity;
 
 namespace CALTAVIA

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using LANRAREL;
 using LANRAREL.Common;
-using LANRAREL.Client;
-using LANRAREL.Client.Task;
 using LANRAREL.Realm;
 
 namespace CALTAVIA

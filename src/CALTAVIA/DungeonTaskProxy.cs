@@ -1,7 +1,6 @@
 using LANRAREL.Common;
 using LANRAREL.Realm;
 using System.Linq;
-using LANRAREL.Client.Task;
 
 
 namespace CALTAVIA

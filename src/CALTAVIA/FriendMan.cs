@@ -3,15 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using UnityEngine;
-using CALTAVIA.Data.Infos;
-using LANRAREL.Realm.Data;
-using CALTAVIA.UI;
-using CALTAVIA.Protocol.Base;
 using LANRAREL.Realm;
-using CALTAVIA.Rpc;
 using System.Collections;
 using System.Runtime;
-using CALTAVIA.Pattern;
 
 namespace CALTAVIA {
     public class FriendMan : Bean<FriendMan> {

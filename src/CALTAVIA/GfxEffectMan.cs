@@ -5,7 +5,6 @@ using Client.Character;
 using CALTAVIA.Fight;
 using Metadata;
 using CALTAVIA.Unity;
-using Metadata.Scripts;
 using Unique;
 using UnityEngine;
 using Object = UnityEngine.Object;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System;
-using LANRAREL.Protocol;
 using LANRAREL;
 
 namespace CALTAVIA

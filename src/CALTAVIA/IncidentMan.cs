@@ -1,5 +1,4 @@
 using CALTAVIA;
-using LANRAREL.Game;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -2,7 +2,6 @@ using CALTAVIA;
 using LANRAREL.Realm;
 using UnityEngine;
 using System.Collections.Generic;
-using LANRAREL.Game;
 using LANRAREL.Common;
 
 namespace CALTAVIA

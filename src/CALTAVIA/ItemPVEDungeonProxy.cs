@@ -1,6 +1,5 @@
 using LANRAREL;
 using LANRAREL.Realm;
-using LANRAREL.ItemProp;
 
 namespace CALTAVIA
 {

@@ -6,9 +6,7 @@ using System.Reflection;
 using LuaInterface;
 
 using LANRAREL;
-using LANRAREL.Constants;
 using LANRAREL.Realm;
-using LANRAREL.Rpctask;
 namespace CALTAVIA
 {
 	/// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using LANRAREL;
 using LANRAREL.Realm;
-using LANRAREL.Marshal;
 
 namespace CALTAVIA
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using LANRAREL;
 using LANRAREL.Realm;
-using LANRAREL.Marshal;
 
 namespace CALTAVIA
 {

@@ -1,4 +1,3 @@
-using CALTAVIA.UI;
 using LuaInterface;
 using Metadata;
 using System;

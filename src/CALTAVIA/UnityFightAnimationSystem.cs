@@ -2,7 +2,6 @@ using Anim;
 using CALTAVIA;
 using CALTAVIA.Fight;
 using CALTAVIA.Game;
-using CALTAVIA.Metadata;
 using CALTAVIA.Unity;
 using Unique;
 using Unique.StageUnits;

@@ -2,7 +2,6 @@ using Client;
 using Client.Character;
 using CALTAVIA;
 using CALTAVIA.Game;
-using CALTAVIA.Metadata;
 
 namespace CALTAVIA
 {

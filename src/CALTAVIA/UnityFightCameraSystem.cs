@@ -4,7 +4,6 @@ using CALTAVIA;
 using Unique.Cameras;
 using Client.Character;
 using CALTAVIA.Fight;
-using CALTAVIA.Metadata;
 using Unique;
 
 namespace CALTAVIA

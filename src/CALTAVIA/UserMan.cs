@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using LANRAREL.Realm;
-using LANRAREL.Util;
 using CALTAVIA.Net;
 using CALTAVIA;
 

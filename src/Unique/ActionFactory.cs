@@ -1,22 +1,7 @@
 using System.Collections.Generic;
 
 using CALTAVIA;
-using CALTAVIA.Fmod;
-using CALTAVIA.UI.Controls;
-using CALTAVIA.Widgets;
 
-using Unique.Client;
-using Unique.Client.Character;
-using Unique.Client.Environment;
-using Unique.Client.StageUnits;
-using Unique.Client.StageUnits.Trigger;
-using Unique.Fight;
-using Unique.Metadata;
-using Unique.Services.Data;
-using Unique.Services.StageMission;
-using Unique.Settings;
-using Unique.Quests;
-using Unique.Client.Character.Pet;
 
 namespace Unique
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Unique.Metadata;
 
 namespace Unique {
     /// <summary>

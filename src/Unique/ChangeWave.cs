@@ -1,7 +1,5 @@
 using CALTAVIA;
 using CALTAVIA.Fight;
-using Unique.Client;
-using Unique.Client.StageUnits;
 
 namespace Unique {
     /// <summary>

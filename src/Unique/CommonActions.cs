@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using Metadata;
 using Unique.AIEngine;
-using Unique.AIEngine.AIAttachments;
 using Unique.StageUnits;
 using Client;
 using Client.Character;

@@ -1,5 +1,4 @@
 using CALTAVIA;
-using CALTAVIA.AI;
 using Client;
 using Unique.AIEngine;
 using Unique.StageUnits;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using CALTAVIA;
 using Unique;
-using CALTAVIA.System;
 using UnityEngine;
 
 namespace Unique {

@@ -2,9 +2,6 @@ using Metadata;
 using Client;
 using Client.Stages;
 using Unique.StageUnits;
-using Unique.Skills;
-using Unique.StageUnits.Bullets;
-using Unique.StageUnits.Monsters;
 
 namespace CALTAVIA.Fight
 {

@@ -1,8 +1,6 @@
 using System;
 using Client.Character;
-using Client.Content.Operations;
 using Client.StageUnits;
-using Metadata.ConfFight;
 using Unique;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using System;
 using Client.Character;
-using CALTAVIA.Game.Protocol;
 using Metadata;
 using Unique;
 using UnityEngine;

@@ -3,7 +3,6 @@ using Unique;
 using Unique.StageUnits;
 using Client;
 using Client.Stages;
-using Client.StageUnits.Monsters;
 
 namespace CALTAVIA.Fight
 {

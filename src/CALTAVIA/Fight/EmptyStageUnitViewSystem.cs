@@ -3,7 +3,6 @@ using Client.Character;
 using Client.StageUnits;
 using CALTAVIA.Fight;
 using Metadata;
-using Metadata.ConfFight;
 using System;
 using Unique;
 using Unique.StageUnits;

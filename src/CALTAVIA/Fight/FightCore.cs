@@ -2,17 +2,11 @@ using CALTAVIA.Fight;
 using UnityEngine;
 using System.Collections.Generic;
 using Unique;
-using Client.GameLog;
-using Client.GameLog.Metadata;
 using Client.Stages;
 using Client.Character;
 using Client;
 using Client.Simulator;
-using Client.DataAccessor;
 using Unique.StageUnits;
-using Client.Roles;
-using Client.Singles;
-using Client.Tutorial;
 using Metadata = Client.Metadata;
 
 namespace CALTAVIA.Fight{

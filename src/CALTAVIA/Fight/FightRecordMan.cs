@@ -1,8 +1,6 @@
 using FFFightServer;
-using FFFightServer.Character;
 using Client;
 using Client.Character;
-using Client.Character.Buff;
 
 namespace CALTAVIA.Fight
 {

@@ -13,10 +13,7 @@ using Unique.Cameras;
 using Client.Character;
 using Client.StageUnits;
 using Unique.StageUnits;
-using Client.Environment;
 
-using Metadata.ConfFight;
-using Unique.UI;
 
 namespace CALTAVIA.Fight
 {

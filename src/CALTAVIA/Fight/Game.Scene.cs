@@ -2,19 +2,16 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-using Unique.Resource;
 using Metadata;
 
 using CALTAVIA.Unity;
 
-using Client.SceneTrigger;
 using Unique;
 
 
 using Unique.Cameras;
 
 using Unique.StageUnits;
-using Client.Networking;
 using Client.Character;
 using Client.StageUnits;
 

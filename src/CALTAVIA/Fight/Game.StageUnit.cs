@@ -4,11 +4,9 @@ using UnityEngine;
 using Metadata;
 using CALTAVIA.Unity;
 using Unique;
-using Unique.Resource;
 using Unique.StageUnits;
 using Client.Character;
 using Client.StageUnits;
-using Metadata.ConfFight;
 
 namespace CALTAVIA.Fight
 {

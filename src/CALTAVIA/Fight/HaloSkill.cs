@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System;
 using Unique.Expression;
-using CALTAVIA.Unique;
 using Unique;
 using Client;
-using CALTAVIA.Behavior;
 
 namespace CALTAVIA.Fight
 {

@@ -1,8 +1,6 @@
 using Client;
 using Unique;
 using Unique.StageUnits;
-using Unique.Effects;
-using Unique.Effects.EffectDatas;
 using Client.Character;
 using Metadata;
 using Client.StageUnits;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using CALTAVIA.Fight.Detail;
-using Client.Battle;
 using Client.Character;
 
 

@@ -7,10 +7,7 @@ using System.IO;
 using Unique.Xml;
 using CALTAVIA;
 using Client;
-using CALTAVIA.Fight.Processors;
 using Client.Character;
-using Client.Missile;
-using Client.SFX;
 
 namespace CALTAVIA.Fight
 {

@@ -1,5 +1,4 @@
 using System;
-using CALTAVIA.Fight.Detail;
 
 
 namespace CALTAVIA.Fight

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 
-using CALTAVIA.Fight.Detail;
-using Client.Battle;
 using Client.Character;
-using Client.World;
 
 
 namespace CALTAVIA.Fight

@@ -1,17 +1,11 @@
 using System;
 using System.Collections.Generic;
-using CALTAVIA.Lua;
 using Metadata;
 using UnityEngine;
-using CALTAVIA.Lua.Extern;
 using Client;
 using Client.Character;
 using Client.StageUnits;
 using Unique;
-using Metadata.Lang;
-using Metadata.ConfFight;
-using CALTAVIA.Lua.Bridge;
-using Client.Media;
 using Unique.StageUnits;
 using CALTAVIA.Fight;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Metadata;
 using Client;
-using CALTAVIA.Presentation;
 using Client.Character;
 using Client.Stages;
 using Unique;

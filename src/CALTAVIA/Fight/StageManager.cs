@@ -5,17 +5,12 @@ using Client.Character;
 using Client;
 using CALTAVIA;
 using Client.Stages;
-using Client.Character.States;
 using Client.StageUnits;
 using Unique;
 using Unique.Collections;
-using Unique.SimpleBundleV2;
 using Fight;
-using Unique.GameObjects;
 using Unique.StageUnits;
 using Unique.Expression2;
-using Unique.Components;
-using Metadata.StageExtensions;
 namespace CALTAVIA.Fight
 {
     public class StageManager : ITickable, IDisposable

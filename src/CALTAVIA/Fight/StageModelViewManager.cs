@@ -1,7 +1,6 @@
 using Client;
 using Client.StageUnits;
 using Metadata;
-using Metadata.ConfFight;
 using Unique;
 using Unique.StageUnits;
 

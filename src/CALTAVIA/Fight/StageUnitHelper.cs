@@ -1,4 +1,3 @@
-using CALTAVIA.Stage;
 using System;
 using Unique.StageUnits;
 using Unique;

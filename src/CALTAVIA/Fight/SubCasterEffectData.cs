@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
-using CALTAVIA.System;
 using Unique.Xml;
 
 namespace CALTAVIA.Fight

@@ -1,5 +1,4 @@
 using System;
-using CALTAVIA.Fight.Common.Collision;
 using UnityEngine;
 
 namespace CALTAVIA.Fight {

@@ -1,13 +1,8 @@
 using System;
 using Client;
 using Client.Character;
-using Client.Data;
-using CALTAVIA.Common;
-using CALTAVIA.Dialogue;
 using CALTAVIA.FFFight;
 using CALTAVIA.Game;
-using CALTAVIA.Game.Core;
-using CALTAVIA.Game.Protocol;
 using CALTAVIA.Unity;
 using Metadata;
 using UnityEngine;

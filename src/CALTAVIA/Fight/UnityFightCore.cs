@@ -3,7 +3,6 @@ using Unique;
 using Client;
 using Client.Character;
 using Unique.Cameras;
-using Unique.Lightings;
 
 namespace CALTAVIA.Fight
 {

@@ -5,7 +5,6 @@ using Client.Character;
 using Client.StageUnits;
 using Client.Stages;
 using CALTAVIA;
-using CALTAVIA.Anim.Track;
 using CALTAVIA.Fight;
 using CALTAVIA.Unity;
 using Metadata;

@@ -1,4 +1,3 @@
-using CALTAVIA.Client.Character;
 using CALTAVIA.Unity;
 using System;
 using UnityEngine;

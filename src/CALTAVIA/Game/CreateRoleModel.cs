@@ -1,7 +1,6 @@
 using UnityEngine;
 using Client;
 using Client.Character;
-using Client.Behaviour;
 using Object = UnityEngine.Object;
 using UnityStandardAssets.ImageEffects;
 using Unique;

@@ -2,7 +2,6 @@ using CALTAVIA.Unity;
 using Unique.FSM;
 using UnityEngine;
 using System.IO;
-using Unique.Tween;
 
 namespace CALTAVIA.Game
 {

@@ -1,13 +1,10 @@
 using System.Collections.Generic;
 
 using CALTAVIA.Unity;
-using CALTAVIA.Unity.UITree;
-using Unique.Job;
 using UnityEngine;
 using Unique.FSM;
 using System;
 using System.IO;
-using Unique.Tween;
 
 namespace CALTAVIA.Game
 {

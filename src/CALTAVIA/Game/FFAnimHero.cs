@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using Client.Character;
 using Client;
-using CALTAVIA.Unique.UI;
 using Unique.Cameras;
-using Unique.GfxEffect;
 using Unique.StageUnits;
 
 namespace CALTAVIA.Game

@@ -1,5 +1,4 @@
 using System.Text;
-using CALTAVIA.Faction;
 
 namespace CALTAVIA.Game
 {

@@ -1,4 +1,3 @@
-using CALTAVIA.Event;
 using CALTAVIA.Unity;
 using UnityEngine;
 

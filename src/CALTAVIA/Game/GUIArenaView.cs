@@ -1,4 +1,3 @@
-using CALTAVIA.Event;
 using UnityEngine;
 using Unique;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using CALTAVIA;
 using Client.StageUnits;
 using Metadata;
-using Client.StageBehaviours;
 using CALTAVIA.Fight;
 using Unique.StageUnits;
 using CALTAVIA.Unity;

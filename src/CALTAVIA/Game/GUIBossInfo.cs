@@ -1,5 +1,4 @@
 using Unique;
-using Unique.Fight;
 using Client.Character;
 using CALTAVIA;
 using CALTAVIA.Fight;

@@ -1,6 +1,5 @@
 using System.Linq;
 using Client.Character;
-using Client.Network;
 using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game

@@ -1,4 +1,3 @@
-using CALTAVIA.AccessControl;
 using CALTAVIA.Unity;
 using Unique;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Client.Data;
 using UnityEngine;
 using CALTAVIA.Unity;
 using Unique;

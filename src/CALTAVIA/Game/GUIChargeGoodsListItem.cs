@@ -1,6 +1,5 @@
 using UnityEngine;
 using CALTAVIA.Unity;
-using Client.Data;
 
 namespace CALTAVIA.Game
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using CALTAVIA;
 using System.Collections.Generic;
 using LANRAREL;
-using LANRAREL.Constant;
 using CALTAVIA.Unity;
 namespace CALTAVIA.Game
 {

@@ -1,7 +1,6 @@
 using CALTAVIA;
 using LANRAREL;
 using System;
-using LANRAREL.Constant;
 using LANRAREL.Realm;
 using UnityEngine;
 using CALTAVIA.Unity;

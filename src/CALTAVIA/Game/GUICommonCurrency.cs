@@ -2,7 +2,6 @@
 
 using System;
 using System.Collections.Generic;
-using CALTAVIA.Utility.EntityComponent;
 using UnityEngine;
 
 using CALTAVIA.Unity;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CALTAVIA.Game.Client.Character;
 using CALTAVIA.Unity;
 using UnityEngine;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using System.Collections;
-using CALTAVIA.Foundation;
 
 namespace CALTAVIA.Game
 {

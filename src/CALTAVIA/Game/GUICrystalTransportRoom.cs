@@ -1,5 +1,4 @@
 using CALTAVIA.Game;
-using CALTAVIA.Game.Model;
 using CALTAVIA.Unity;
 using UnityEngine;
 

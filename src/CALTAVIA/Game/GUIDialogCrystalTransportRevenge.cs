@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CALTAVIA.Game.Model;
-using CALTAVIA.Service;
 using CALTAVIA.Unity;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using CALTAVIA.Unity;
-using CALTAVIA.Game.Unique.StageUnits;
 using UnityEngine;
 
 namespace CALTAVIA.Game

@@ -1,8 +1,6 @@
-using CALTAVIA.Pb;
 using CALTAVIA.Unity;
 using UnityEngine;
 using System;
-using Unique.GenericTweenProperties;
 using Unique.Audio;
 
 namespace CALTAVIA.Game

@@ -1,4 +1,3 @@
-using CALTAVIA.Pb;
 using CALTAVIA.Unity;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using CALTAVIA.Asset;
 using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using CALTAVIA.Unity;
-using CALTAVIA.Unity.Map;
 
 namespace CALTAVIA.Game
 {

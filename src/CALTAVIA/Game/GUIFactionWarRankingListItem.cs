@@ -1,7 +1,6 @@
 using System.Text;
 using CALTAVIA.Unity;
 using Unique;
-using Unique.UI;
 
 namespace CALTAVIA.Game
 {

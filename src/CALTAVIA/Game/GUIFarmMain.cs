@@ -4,7 +4,6 @@ using System.Linq;
 using CALTAVIA;
 using LANRAREL;
 using CALTAVIA.Unity;
-using CALTAVIA.Unity.Win;
 
 namespace CALTAVIA.Game
 {

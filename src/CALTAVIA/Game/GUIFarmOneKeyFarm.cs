@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using CALTAVIA;
 using CALTAVIA.Unity;
-using CALTAVIA.Unity.Win;
 using LANRAREL;
 
 namespace CALTAVIA.Game

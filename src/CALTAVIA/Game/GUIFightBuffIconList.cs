@@ -5,7 +5,6 @@ using CALTAVIA.Unity;
 
 using CharacterType = Metadata.CharacterType;
 using Client.Character;
-using Client.StageEvents;
 
 namespace CALTAVIA.Game
 {

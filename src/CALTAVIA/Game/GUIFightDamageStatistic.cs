@@ -1,5 +1,4 @@
 using Client;
-using Client.Buff;
 using CALTAVIA.Fight;
 using Metadata;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using Client;
-using CALTAVIA.Fight.GUI;
 using CALTAVIA.Unity;
 using LuaInterface;
 using Unique;
@@ -8,8 +7,6 @@ using UnityEngine;
 using Client.Character;
 using Metadata;
 using Client.StageUnits;
-using Client.Module;
-using Client.Com;
 using CALTAVIA.Fight;
 
 namespace CALTAVIA.Game

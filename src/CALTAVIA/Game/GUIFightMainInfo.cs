@@ -1,5 +1,4 @@
 using CALTAVIA.Fight;
-using CALTAVIA.Lua;
 using CALTAVIA.Unity;
 using LuaInterface;
 using System;

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using CALTAVIA.Unity;
-using CALTAVIA.Char;
 using Client.Character;
-using Client.Constants;
-using Client.UI.TIP;
 using CALTAVIA.Fight;
 using Metadata;
 using UnityEngine;

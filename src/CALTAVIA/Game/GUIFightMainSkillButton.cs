@@ -1,8 +1,6 @@
 using System;
 using Client;
 using Client.Character;
-using Client.Constants;
-using Client.UI.TIP;
 using CALTAVIA.Fight;
 using CALTAVIA.Unity;
 using Metadata;

@@ -2,7 +2,6 @@ using UnityEngine;
 using CALTAVIA.Unity;
 using Unity = CALTAVIA.Unity;
 using Client;
-using Unique.Unity.Ext;
 using GameObject = UnityEngine.GameObject;
 
 namespace CALTAVIA.Game

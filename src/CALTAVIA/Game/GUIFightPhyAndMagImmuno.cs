@@ -1,7 +1,6 @@
 using UnityEngine;
 using CALTAVIA.Unity;
 using Metadata;
-using CALTAVIA.Unity.Extension;
 using Unique;
 using Client;
 using Client.StageUnits;

@@ -7,7 +7,6 @@ using Unique;
 using Metadata;
 using Client.StageUnits;
 using Unique.StageUnits;
-using CALTAVIA.Unity.Extension;
 
 namespace CALTAVIA.Game
 {

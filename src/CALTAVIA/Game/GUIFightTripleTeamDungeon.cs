@@ -3,7 +3,6 @@ using CALTAVIA.Fight;
 using Client;
 using Client.Character;
 using CALTAVIA.Unity;
-using Client.Skill;
 using Client.StageUnits;
 using Metadata;
 using System.Collections.Generic;

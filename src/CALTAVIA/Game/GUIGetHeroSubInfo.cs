@@ -1,13 +1,8 @@
 using UnityEngine;
 using CALTAVIA;
-using CALTAVIA.Event;
-using CALTAVIA.UI;
-using CALTAVIA.Client;
 using Client;
 using CALTAVIA.Unity;
-using Client.Tutorial.Interface;
 using Metadata;
-using CALTAVIA.All;
 
 namespace CALTAVIA.Game
 {

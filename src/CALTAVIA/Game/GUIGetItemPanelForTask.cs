@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using CALTAVIA.Devs;
-using CALTAVIA.Data;
 using CALTAVIA.Unity;
 using UnityEngine;
 

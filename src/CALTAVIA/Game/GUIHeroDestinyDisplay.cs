@@ -1,4 +1,3 @@
-using CALTAVIA.Dbg;
 using CALTAVIA.Unity;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CALTAVIA.Dbg;
 using CALTAVIA.Unity;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using CALTAVIA.Unity;
-using CALTAVIA.Game.ConfInstance;
 using System;
 
 namespace CALTAVIA.Game

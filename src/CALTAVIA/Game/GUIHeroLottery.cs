@@ -6,7 +6,6 @@ using UnityEngine;
 
 using LANRAREL;
 using Client;
-using Client.Character.StateMachine;
 using Unique;
 using Unique.Cameras;
 using Cacher = MutiCacheLoadTool.SimpleObjectCache<ConfModel>;

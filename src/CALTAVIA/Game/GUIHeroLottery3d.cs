@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Unique.Tutorial;
 using System.Collections.Generic;
 using CALTAVIA.Unity;
 using UnityEngine;

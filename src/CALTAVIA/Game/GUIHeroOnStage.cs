@@ -1,5 +1,4 @@
 using Client.Character;
-using Client.Network;
 using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game

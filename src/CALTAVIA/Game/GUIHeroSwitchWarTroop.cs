@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CALTAVIA.Msg;
 using CALTAVIA.Unity;
 namespace CALTAVIA.Game
 {

@@ -1,6 +1,5 @@
 using CALTAVIA.Unity;
 using UnityEngine;
-using CALTAVIA.Unity.Audio;
 
 namespace CALTAVIA.Game
 {

@@ -1,8 +1,5 @@
 using UnityEngine;
 using CALTAVIA.Unity;
-using CALTAVIA.Unity.Audio;
-using CALTAVIA.Unity.Effect;
-using CALTAVIA.Unity.UI;
 
 namespace CALTAVIA.Game
 {

@@ -1,8 +1,5 @@
 using CALTAVIA.Unity;
 using UnityEngine;
-using CALTAVIA.Unity.Audio;
-using CALTAVIA.Unity.Effect;
-using CALTAVIA.Unity.UI;
 
 namespace CALTAVIA.Game
 {

@@ -1,13 +1,5 @@
 using UnityEngine;
-using Unique.Render;
-using CALTAVIA.Unity.Core;
-using CALTAVIA.Unity.Animation;
-using CALTAVIA.Unity.UIAnimation;
-using CALTAVIA.Unity.UMP;
-using CALTAVIA.Unity.UI;
-using CALTAVIA.Unity.Util;
 using CALTAVIA.Unity;
-using CALTAVIA.Unity.Audio;
 
 namespace CALTAVIA.Game
 {

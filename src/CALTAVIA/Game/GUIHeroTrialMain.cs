@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using CALTAVIA.Unity;
 using CALTAVIA.Game;
-using CALTAVIA.Game.Soltaro;
 
 namespace CALTAVIA.Game
 {

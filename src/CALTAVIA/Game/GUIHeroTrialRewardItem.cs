@@ -1,6 +1,5 @@
 using CALTAVIA.Unity;
 using CALTAVIA.Game;
-using CALTAVIA.Game.Soltaro;
 
 namespace CALTAVIA.Game
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using CALTAVIA.Unity;
 using UnityEngine;
-using CALTAVIA.Data;
 using Unique;
 using Client.Character;
 

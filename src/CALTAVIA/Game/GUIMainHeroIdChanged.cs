@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using CALTAVIA;
-using CALTAVIA.Message;
 using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game

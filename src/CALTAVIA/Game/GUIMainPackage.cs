@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CALTAVIA.Message;
 using UnityEngine;
 using CALTAVIA.Unity;
 

@@ -1,6 +1,5 @@
 using CALTAVIA.Unity;
 using UnityEngine;
-using CALTAVIA.Data;
 namespace CALTAVIA.Game
 {
     /// <summary>

@@ -10,8 +10,6 @@ namespace CALTAVIA.Game
     using Client.Character;
     using Client;
     using CALTAVIA.Fight;
-    using Client.GameEvent;
-    using CALTAVIA.Hero;
 
     /// <summary>
     /// Window that owns every floating name label in the main town, keyed by character ID in

@@ -1,14 +1,10 @@
-using CALTAVIA.Emotion;
 using CALTAVIA.Fight;
-using CALTAVIA.Hero;
 using CALTAVIA.Unity;
 using Unique;
-using Unique.Net.Http;
 using UnityEngine;
 
 using LitJson;
 using Unique.StageUnits;
-using Client.MainTown;
 using Client.StageUnits;
 using Client.Character;
 using Client;

@@ -4,7 +4,6 @@ using Client;
 using Client.Character;
 using Client.StageUnits;
 using UnityEngine;
-using Client.Character.RoleGroup;
 using Unique;
 
 namespace CALTAVIA.Game {

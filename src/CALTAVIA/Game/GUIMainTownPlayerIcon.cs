@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Client;
 using CALTAVIA.Unity;
-using CALTAVIA.Unity.UGUI;
 using UnityEngine;
 
 namespace CALTAVIA.Game

@@ -1,9 +1,6 @@
 using System.Linq;
 using CALTAVIA.Unity;
-using CALTAVIA.Framework;
 using CALTAVIA.Game;
-using CALTAVIA.Game.Shared;
-using CALTAVIA.Game.Client;
 using Client.Character;
 
 namespace CALTAVIA.Game

@@ -1,7 +1,4 @@
 using CALTAVIA.Unity;
-using CALTAVIA.Framework;
-using CALTAVIA.Game.Shared;
-using CALTAVIA.Game.Client;
 using Client.Character;
 
 namespace CALTAVIA.Game

@@ -1,8 +1,5 @@
 using CALTAVIA.Unity;
-using CALTAVIA.Framework;
 using CALTAVIA.Game;
-using CALTAVIA.Game.Client;
-using CALTAVIA.Platform;
 using Client.Character;
 
 namespace CALTAVIA.Game

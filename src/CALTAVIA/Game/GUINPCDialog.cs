@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using Unique;
 using Unique.Audio;
-using Unique.Action;
 using Unique.Cameras;
 using Metadata;
 using Client.Character;

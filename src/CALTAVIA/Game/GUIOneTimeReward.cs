@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using CALTAVIA.Unity;
-using CALTAVIA.Game.ConfInstance;
 
 namespace CALTAVIA.Game
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using CALTAVIA.Unity;
-using CALTAVIA.Game.ConfInstance;
 
 namespace CALTAVIA.Game
 {

@@ -1,4 +1,3 @@
-using CALTAVIA.Data;
 using UnityEngine;
 using CALTAVIA.Unity;
 using Unique;

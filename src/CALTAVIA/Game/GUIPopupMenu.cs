@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System;
-using CALTAVIA.Data;
 using CALTAVIA.Unity;
 using UnityEngine;
 

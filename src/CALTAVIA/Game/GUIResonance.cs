@@ -1,6 +1,5 @@
 using UnityEngine;
 using CALTAVIA.Unity;
-using CALTAVIA.UI;
 using CALTAVIA.Game;
 
 namespace CALTAVIA.Game

@@ -2,7 +2,6 @@ using UnityEngine;
 using CALTAVIA.Unity;
 using LANRAREL.Realm;
 using Client.Character;
-using Unique.Avatars;
 
 namespace CALTAVIA.Game
 {

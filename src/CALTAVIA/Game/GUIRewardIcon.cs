@@ -1,7 +1,6 @@
 using UnityEngine;
 using CALTAVIA.Unity;
 using Unique;
-using CALTAVIA.Event;
 
 namespace CALTAVIA.Game
 {

@@ -1,6 +1,5 @@
 using CALTAVIA.Game;
 using CALTAVIA.Unity;
-using CALTAVIA.Unity.Spine;
 using CALTAVIA;
 using System;
 using System.Collections;

@@ -1,7 +1,6 @@
 using CALTAVIA.Unity;
 using System;
 using System.Collections.Generic;
-using CALTAVIA.UnitySqlite;
 using UnityEngine;
 
 namespace CALTAVIA.Game

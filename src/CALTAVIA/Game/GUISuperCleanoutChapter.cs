@@ -1,7 +1,6 @@
 using CALTAVIA.Unity;
 using System;
 using System.Linq;
-using CALTAVIA.UnitySqlite;
 using Unique;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using CALTAVIA.Unity;
-using CALTAVIA.UnitySqlite;
 using UnityEngine;
 
 namespace CALTAVIA.Game

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CALTAVIA.Message;
 using CALTAVIA.Game;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using System;
 using CALTAVIA.Game;
 using CALTAVIA.Unity;
-using CALTAVIA.Unity.ZZ;
 using UnityEngine;
 namespace CALTAVIA.Game
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using CALTAVIA.Unity.ZZ;
 using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game

@@ -1,4 +1,3 @@
-using CALTAVIA.Unity.ZZ;
 using CALTAVIA.Unity;
 using CALTAVIA.Game;
 using UnityEngine;

@@ -3,7 +3,6 @@ using System.Linq;
 using System;
 using CALTAVIA.Game;
 using CALTAVIA.Unity;
-using CALTAVIA.Unity.ZZ;
 
 namespace CALTAVIA.Game
 {

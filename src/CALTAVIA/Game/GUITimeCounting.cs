@@ -2,7 +2,6 @@ using CALTAVIA.Fight;
 using CALTAVIA.Unity;
 using UnityEngine;
 using Unique;
-using Unique.SceneObject;
 
 namespace CALTAVIA.Game
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using CALTAVIA.Unity;
-using CALTAVIA.Protocol.Client;
 using CALTAVIA;
 using CALTAVIA.Game;
 

@@ -1,6 +1,4 @@
 using CALTAVIA.Unity;
-using CALTAVIA.Game.GUIDataManager;
-using CALTAVIA.Game.GUIViewEntityTransferDatas;
 using UnityEngine;
 
 namespace CALTAVIA.Game

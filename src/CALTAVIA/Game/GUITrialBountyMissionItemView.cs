@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CALTAVIA.Event;
 using CALTAVIA.Unity;
 using UnityEngine;
 

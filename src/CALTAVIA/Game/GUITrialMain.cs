@@ -1,5 +1,4 @@
 using CALTAVIA.Unity;
-using CALTAVIA.Game.ConfInstance;
 
 using Array = System.Array;
 

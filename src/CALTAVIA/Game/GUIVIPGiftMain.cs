@@ -1,8 +1,6 @@
 using UnityEngine;
 using CALTAVIA.Unity;
-using CALTAVIA.Unity.Actor;
 using System.Collections.Generic;
-using CALTAVIA.Unity.Rule;
 
 namespace CALTAVIA.Game
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using CALTAVIA.Unity.Rule;
 using UnityEngine;
 using CALTAVIA.Unity;
-using CALTAVIA.Unity.Actor;
 
 namespace CALTAVIA.Game
 {

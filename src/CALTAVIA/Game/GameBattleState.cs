@@ -3,7 +3,6 @@ namespace CALTAVIA.Game
     using System;
     using Unique.Cameras;
     using Unique.FSM;
-    using Unique.Util;
     using Anim;
     using Client;
     using Client.Character;

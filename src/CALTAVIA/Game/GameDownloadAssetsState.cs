@@ -4,17 +4,13 @@ using Unique;
 using Metadata;
 using Unique.FSM;
 using Client.Character;
-using Client.Behavior;
 using System.Collections.Generic;
 using CALTAVIA.Fight;
 using CALTAVIA.Unity;
-using Client.Network;
-using Unique.Debugging;
 using System;
 
 using ActorType = Client.Character.ActorType;
 using UIManager = CALTAVIA.Unity.UIMan;
-using CALTAVIA.Matchmaking;
 using Unique.Audio;
 using Event = Unique.FSM.Event;
 

@@ -4,13 +4,8 @@ using Unique;
 using Metadata;
 using Unique.FSM;
 using Client.Character;
-using Client.Behavior;
 using CALTAVIA.Fight;
 using CALTAVIA.Unity;
-using Client.Network;
-using Unique.Debugging;
-using Client.Quest;
-using Client.Shortcut;
 using Event = Unique.FSM.Event;
 
 namespace CALTAVIA.Game

@@ -3,17 +3,11 @@ using Client;
 using Unique;
 using Metadata;
 using Unique.FSM;
-using Client.Quest;
-using Client.Behavior;
 using CALTAVIA.Fight;
 using CALTAVIA.Unity;
-using Client.Network;
-using Unique.Debugging;
-using CALTAVIA.Matchmaking;
 using System;
 
 using UIManager = CALTAVIA.Unity.UIMan;
-using Unique.Assertion;
 using LitJson;
 using CALTAVIA.Game;
 using Event = Unique.FSM.Event;

@@ -1,9 +1,5 @@
 using UnityEngine;
-using CALTAVIA.Op;
 using System.Linq;
-using CALTAVIA.Res;
-using CALTAVIA.Data;
-using CALTAVIA.Csv;
 using System;
 using System.Diagnostics;
 using CALTAVIA.Net;

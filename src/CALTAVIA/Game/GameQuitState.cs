@@ -1,8 +1,6 @@
 using Client;
 using Unique.FSM;
 
-using Unique.Procedure;
-using CALTAVIA.Procedure.Flowchart;
 using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game

@@ -5,9 +5,6 @@ using EventType = GameEventType;
 using FiniteStateMachine = Unique.FSM.FiniteStateMachine<CALTAVIA.Game.Game>;
 using ResourceUsageType = CALTAVIA.Unity.ResourceUsage.UsageType;
 
-using CALTAVIA.Client.Stages;
-using CALTAVIA.Client.Character;
-using CALTAVIA.Corps;
 
 namespace CALTAVIA.Game
 {

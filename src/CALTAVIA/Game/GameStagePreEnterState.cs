@@ -2,14 +2,12 @@ using UnityEngine;
 using System.Collections.Generic;
 using Unique;
 using Unique.Cameras;
-using CALTAVIA.Corps;
 using CALTAVIA.Unity;
 using EventType = GameEventType;
 using FiniteStateMachine = Unique.FSM.FiniteStateMachine<CALTAVIA.Game.Game>;
 using StateType = CALTAVIA.Game.GameFSMStateType;
 
 using CALTAVIA.Fight;
-using CALTAVIA.Client.Character;
 
 namespace CALTAVIA.Game
 {

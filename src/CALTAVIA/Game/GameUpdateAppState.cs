@@ -3,7 +3,6 @@ using System.IO;
 using Unique;
 using Unique.Cameras;
 using CALTAVIA.Unity;
-using CALTAVIA.Client.Stages;
 using CALTAVIA;
 
 namespace CALTAVIA.Game

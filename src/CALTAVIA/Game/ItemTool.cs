@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using CALTAVIA.Unity;
-using CALTAVIA.Protocol;
-using CALTAVIA.DetourNavigation;
 
 namespace CALTAVIA.Game
 {

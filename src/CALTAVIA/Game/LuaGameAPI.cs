@@ -6,10 +6,6 @@ using System.Text;
 using System.Linq;
 using CALTAVIA;
 using CALTAVIA.Unity;
-using CALTAVIA.UI;
-using CALTAVIA.ExpressionParser;
-using CALTAVIA.Unity.NewbieGuide;
-using CALTAVIA.Function;
 
 using Anim;
 

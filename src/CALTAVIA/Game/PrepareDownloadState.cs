@@ -1,7 +1,5 @@
 using CALTAVIA.Unity;
-using CALTAVIA.Unity.UITree;
 using ICSharpCode.SharpZipLib.Zip;
-using Unique.Job;
 using UnityEngine;
 using Unique.FSM;
 using System;

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using CALTAVIA.Game.Client;
-using CALTAVIA.Game.Client.Character;
 using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game

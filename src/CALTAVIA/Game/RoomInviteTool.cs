@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using CALTAVIA.Unity;
-using CALTAVIA.Lua;
 
 namespace CALTAVIA.Game
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using CALTAVIA.Unity;
-using CALTAVIA.Lua;
 
 namespace CALTAVIA.Game
 {

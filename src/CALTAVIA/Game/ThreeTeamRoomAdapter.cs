@@ -1,6 +1,5 @@
 using System;
 using CALTAVIA.Net;
-using CALTAVIA.Pb;
 using CALTAVIA.Unity;
 using UnityEngine;
 

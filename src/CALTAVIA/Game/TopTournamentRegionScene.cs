@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CALTAVIA.Unique.Cameras;
 using CALTAVIA.Unity;
 using UnityEngine;
 

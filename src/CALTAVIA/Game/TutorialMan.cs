@@ -6,7 +6,6 @@ using CALTAVIA.Net;
 using System.Collections;
 using Client;
 using Client.Character;
-using Client.Render.SfxHelper;
 using Anim;
 using CALTAVIA;
 using UnityEngine;

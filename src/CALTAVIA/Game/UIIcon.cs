@@ -1,7 +1,6 @@
 using System;
 using CALTAVIA.Unity;
 using Unique;
-using CALTAVIA.Utility;
 using UnityEngine;
 
 namespace CALTAVIA.Game

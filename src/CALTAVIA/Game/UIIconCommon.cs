@@ -2,10 +2,8 @@ using System;
 using UnityEngine;
 using LitJson;
 using Unique;
-using CALTAVIA.Net.UnityEngine;
 using CALTAVIA.Unity;
 using CALTAVIA.Net;
-using Client.AugiteSystem;
 using Client;
 
 //类别：base

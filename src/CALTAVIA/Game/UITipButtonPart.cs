@@ -2,8 +2,6 @@ namespace CALTAVIA.Game
 {
     using System;
     using UnityEngine;
-    using CALTAVIA.Config;
-    using CALTAVIA.Utility;
     using CALTAVIA.Unity;
 
     /// <summary>

@@ -1,8 +1,6 @@
 namespace CALTAVIA.Game
 {
     using UnityEngine;
-    using CALTAVIA.Config;
-    using CALTAVIA.Utility;
     using CALTAVIA.Unity;
 
     /// <summary>

@@ -3,8 +3,6 @@ namespace CALTAVIA.Game
     using System;
     using System.Linq;
     using UnityEngine;
-    using CALTAVIA.Config;
-    using CALTAVIA.Utility;
     using CALTAVIA.Unity;
 
     /// <summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CALTAVIA.Net.Framework;
 using LANRAREL.IO;
 
 namespace CALTAVIA.Net

@@ -1,5 +1,4 @@
 using CALTAVIA.Game;
-using CALTAVIA.Unique.Cameras;
 using UnityEngine;
 
 namespace CALTAVIA.Unity

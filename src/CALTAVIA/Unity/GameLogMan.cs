@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using CALTAVIA.Unity.Bundle;
 
 namespace CALTAVIA.Unity {
     public class GameLogMan : Singleton<GameLogMan>

@@ -1,4 +1,3 @@
-using CALTAVIA.UI;
 using UnityEngine;
 
 namespace CALTAVIA.Unity {

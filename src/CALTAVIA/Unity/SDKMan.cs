@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 using System;
-using CALTAVIA.Unity.UI;
 using Anim;
 using Unique;
 

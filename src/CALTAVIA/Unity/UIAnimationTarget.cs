@@ -1,4 +1,3 @@
-using CALTAVIA.UI;
 using System;
 using UnityEngine;
 

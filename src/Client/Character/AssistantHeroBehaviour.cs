@@ -2,7 +2,6 @@ using CALTAVIA;
 using System;
 using Unique;
 using Client.StageUnits;
-using CALTAVIA.Demo;
 using CALTAVIA.Fight;
 using Metadata;
 using UnityEngine;

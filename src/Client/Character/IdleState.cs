@@ -1,6 +1,5 @@
 using Unique.FSM;
 using Unique;
-using Unique.AssetLoader;
 using CALTAVIA;
 using CALTAVIA.Fight;
 using UnityEngine;

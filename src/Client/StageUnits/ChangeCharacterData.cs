@@ -1,7 +1,6 @@
 using CALTAVIA;
 using CALTAVIA.Fight;
 using Client.Character;
-using Client.StageUnits.Tools;
 using Unique;
 using Unique.StageUnits;
 using Metadata;

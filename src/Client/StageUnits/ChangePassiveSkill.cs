@@ -1,7 +1,6 @@
 using Client.Character;
 using CALTAVIA;
 using CALTAVIA.Fight;
-using Client.StageUnits.Tools;
 using System.Collections.Generic;
 using Unique;
 using Unique.StageUnits;

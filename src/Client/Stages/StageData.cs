@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using CALTAVIA;
-using Client.Utils;
 using Unique;
 using CALTAVIA.Fight;
 using Client.Character;

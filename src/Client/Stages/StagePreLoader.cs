@@ -9,14 +9,12 @@ using Color = UnityEngine.Color;
 using Metadata;
 using Anim;
 using Client.Character;
-using Client.Sound;
 using CALTAVIA.Fight;
 using Unique;
 using Unique.StageUnits;
 using ModuleArea = Unique.StageUnits.Area;
 using CALTAVIA.Game;
 using CALTAVIA.Unity;
-using CALTAVIA.Unity.Avatar;
 using HeroPreloader = Client.Character.HeroPreloader;
 
 namespace Client.Stages

@@ -3,15 +3,10 @@ using System.ComponentModel;
 using ICSharpCode.SharpZipLib.Zip;
 using Unique;
 using CALTAVIA;
-using CALTAVIA.SplineUtils;
 using LitJson;
 using Client;
 using Client.Character;
-using Client.Skill;
-using CALTAVIA.SoundUtils;
 using Bullet = Client.Skill.Bullet;
-using Unique.Character;
-using Unique.Configuration;
 using Metadata;
 
 namespace Unique.Cameras

@@ -1,14 +1,11 @@
 using UnityEngine;
 
 using CALTAVIA;
-using CALTAVIA.Newbie;
 using CALTAVIA.Unity;
 using Game;
 using Client;
-using Client.Tables;
 
 using Unique.Scripts.GFX;
-using Client.Components;
 
 using Audio = Unique.Audio;
 

@@ -3,11 +3,9 @@ using System;
 
 using CALTAVIA;
 using CALTAVIA.Game;
-using CALTAVIA.Newbie;
 using CALTAVIA.Unity;
 using Game;
 using Client;
-using Client.Tables;
 
 namespace Unique.Scripts
 {

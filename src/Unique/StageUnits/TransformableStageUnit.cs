@@ -1,24 +1,12 @@
 using Client;
-using Client.Bullets;
-using Client.Characters;
 using Client.Character;
-using Client.Config;
 using CALTAVIA;
 using CALTAVIA.Fight;
 using CALTAVIA.Unity;
 using UnityEngine;
 using Unique.Scripts.GFX;
-using Unique.Scripts.UI;
-using Client.Tables;
-using Unique.PBVM;
-using Unique.Data;
 using Unique.Xml;
-using Client.Tile;
 using Unique.Audio;
-using Unique.Scripts.SelectTarget;
-using Client.Level;
-using Client.Data;
-using Unique.Client.Character;
 
 namespace Unique.StageUnits
 {
