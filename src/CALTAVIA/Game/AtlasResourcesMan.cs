@@ -3,8 +3,8 @@ using CALTAVIA.Unity;
 using System;
 using System.Text;
 
-using LogMan = CALTAVIA.Unity.LogMan;
-using Global = CALTAVIA.Unity.Global;
+using LogMan = CALTAVIA.LogMan;
+using Global = CALTAVIA.Global;
 
 namespace CALTAVIA.Game
 {

@@ -1,7 +1,6 @@
 #region
 
 using CALTAVIA.Unity;
-using Debug = CALTAVIA.Debug;
 
 #endregion
 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Unique;
+using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game
 {

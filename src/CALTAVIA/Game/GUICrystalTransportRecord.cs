@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using CALTAVIA;
+using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game
 {

@@ -12,7 +12,7 @@ namespace CALTAVIA.Game
         [SerializeField]
         UIRenderToTexture uiRenderTexture;
         private DataEidolon currentlyDisplaying;
-        private CALTAVIA.Game.Client.Character.DemoEidolon demo;
+        private global::Client.Character.DemoEidolon demo;
         private int sampleAnimCount;
         private int nextAnimIndex;
 

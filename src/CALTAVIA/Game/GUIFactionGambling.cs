@@ -1,4 +1,5 @@
 using CALTAVIA.Unity;
+using UnityEngine;
 using System.Collections.Generic;
 
 namespace CALTAVIA.Game

@@ -50,11 +50,11 @@ namespace CALTAVIA.Game
             }
             // Only NormalFail and TimeOut have texts; any other fail type leaves lbFailType
             // unchanged.
-            if (StageManager.Instance.CurrentStageData.StageFailType == CALTAVIA.Game.Client.Stages.FailType.NormalFail)
+            if (StageManager.Instance.CurrentStageData.StageFailType == global::Client.Stages.FailType.NormalFail)
             {
                 this.lbFailType.SetLocalTextEx("ui.stage.fail.dead");
             }
-            else if (StageManager.Instance.CurrentStageData.StageFailType == CALTAVIA.Game.Client.Stages.FailType.TimeOut)
+            else if (StageManager.Instance.CurrentStageData.StageFailType == global::Client.Stages.FailType.TimeOut)
             {
                 this.lbFailType.SetLocalTextEx("ui.stage.fail.time");
             }

@@ -8,9 +8,9 @@ namespace CALTAVIA.Game
     /// </summary>
     public class GUIFurnaceHeroItem:UIListItem
     {
-        public CALTAVIA.UILabel    level;
-        public CALTAVIA.UILabel    heroName;
-        public CALTAVIA.UIToggle   toggle;
+        public UILabel    level;
+        public UILabel    heroName;
+        public UIToggle   toggle;
         public UIUnifiedIcon  heroicon;
         public override bool IsRightItemForData(object d)
         {

@@ -20,12 +20,12 @@ namespace CALTAVIA.Game
         /// <summary>
         /// "经验提供"标语
         /// </summary>
-        public CALTAVIA.UILabel expProvider;
+        public UILabel expProvider;
 
         /// <summary>
         /// 经验值
         /// </summary>
-        public CALTAVIA.UILabel exp;
+        public UILabel exp;
 
         /// <summary>
         /// 垂直布局

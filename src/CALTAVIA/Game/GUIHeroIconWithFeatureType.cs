@@ -36,7 +36,7 @@ namespace CALTAVIA.Game
             heroIcon.SetActive(isActive);
         }
 
-        public void SetHeroIconData(Unity.HeroIconViewData data)
+        public void SetHeroIconData(HeroIconViewData data)
         {
             if (data == null)
             {

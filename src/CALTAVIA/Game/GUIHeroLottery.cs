@@ -8,8 +8,6 @@ using LANRAREL;
 using Client;
 using Unique;
 using Unique.Cameras;
-using Cacher = MutiCacheLoadTool.SimpleObjectCache<ConfModel>;
-using HotShowStates = HeroLotteryShowHotState.State;
 using CALTAVIA.Unity;
 #region 抽卡数据model
 namespace CALTAVIA.Game

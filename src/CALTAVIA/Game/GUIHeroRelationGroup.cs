@@ -261,8 +261,8 @@ namespace CALTAVIA.Game
             if(realIndex >= data.Conf.ids.Length)
                 return;
 
-            CALTAVIA.Game.ConfHeroRelation.HeroRelationType type = data.Conf.type;
-            if(type != CALTAVIA.Game.ConfHeroRelation.HeroRelationType.HRT_HERO)
+            CALTAVIA.ConfHeroRelation.HeroRelationType type = data.Conf.type;
+            if(type != CALTAVIA.ConfHeroRelation.HeroRelationType.HRT_HERO)
                 return;        
 
             int heroCfgId = data.Conf.ids[realIndex];
@@ -285,8 +285,8 @@ namespace CALTAVIA.Game
             if(realIndex >= data.Conf.ids.Length)
                 return;
 
-            CALTAVIA.Game.ConfHeroRelation.HeroRelationType type = data.Conf.type;
-            if(type != CALTAVIA.Game.ConfHeroRelation.HeroRelationType.HRT_GEM)
+            CALTAVIA.ConfHeroRelation.HeroRelationType type = data.Conf.type;
+            if(type != CALTAVIA.ConfHeroRelation.HeroRelationType.HRT_GEM)
                 return;        
 
             int heroGemId = data.Conf.ids[realIndex];
@@ -315,8 +315,8 @@ namespace CALTAVIA.Game
             if(realIndex >= data.Conf.ids.Length)
                 return;
 
-            CALTAVIA.Game.ConfHeroRelation.HeroRelationType type = data.Conf.type;
-            if(type != CALTAVIA.Game.ConfHeroRelation.HeroRelationType.HRT_EQUIPMENT)
+            CALTAVIA.ConfHeroRelation.HeroRelationType type = data.Conf.type;
+            if(type != CALTAVIA.ConfHeroRelation.HeroRelationType.HRT_EQUIPMENT)
                 return;        
 
             int equipCfgId = data.Conf.ids[realIndex];
@@ -352,8 +352,8 @@ namespace CALTAVIA.Game
                 return;
             }
 
-            CALTAVIA.Game.ConfHeroRelation.HeroRelationType type = data.Conf.type;
-            if(type != CALTAVIA.Game.ConfHeroRelation.HeroRelationType.HRT_TREASURE) {
+            CALTAVIA.ConfHeroRelation.HeroRelationType type = data.Conf.type;
+            if(type != CALTAVIA.ConfHeroRelation.HeroRelationType.HRT_TREASURE) {
                 return;
             }
 
@@ -442,7 +442,7 @@ namespace CALTAVIA.Game
 
         void SetContent()
         {
-            CALTAVIA.Game.ConfHeroRelation.HeroRelationType type = data.Conf.type;
+            CALTAVIA.ConfHeroRelation.HeroRelationType type = data.Conf.type;
 
             // Each entry is nonzero only for the matching type, so the sum is that type's 1-based
             // slot. Example: HRT_TREASURE gives 0+0+0+4+0+0 = 4, then 3 after the decrement, which
@@ -570,7 +570,7 @@ namespace CALTAVIA.Game
             }
         }
 
-        private string GetCombinedName(CALTAVIA.Game.ConfHeroRelation.HeroRelationType type, DataHero hero, int[] ids)
+        private string GetCombinedName(CALTAVIA.ConfHeroRelation.HeroRelationType type, DataHero hero, int[] ids)
         {
             if(ids == null || ids.Length == 0)
                 return string.Empty;
@@ -579,7 +579,7 @@ namespace CALTAVIA.Game
 
             switch(type)
             {
-                case CALTAVIA.Game.ConfHeroRelation.HeroRelationType.HRT_HERO:
+                case CALTAVIA.ConfHeroRelation.HeroRelationType.HRT_HERO:
                     foreach(int id in ids)
                     {
                         ConfHero conf = Bean<HeroMan>.Instance.GetRealHeroConfig(id);
@@ -593,7 +593,7 @@ namespace CALTAVIA.Game
                     // appended.
                     return sb.ToString(0, Math.Max(0, sb.Length - 1));
 
-                case CALTAVIA.Game.ConfHeroRelation.HeroRelationType.HRT_EQUIPMENT:
+                case CALTAVIA.ConfHeroRelation.HeroRelationType.HRT_EQUIPMENT:
                     foreach(int id in ids)
                     {
                         ConfItemEquipment conf = Config.Get<ConfItemEquipment>(id);
@@ -602,7 +602,7 @@ namespace CALTAVIA.Game
                     }
                     return sb.ToString(0, Math.Max(0, sb.Length - 1));
 
-                case CALTAVIA.Game.ConfHeroRelation.HeroRelationType.HRT_GEM:
+                case CALTAVIA.ConfHeroRelation.HeroRelationType.HRT_GEM:
                     // Only the first id is looked up. A suit is named by that gem's suit and
                     // coloured by its quality.
                     ConfItemGem gemConf = Config.Get<ConfItemGem>(ids[0]);
@@ -622,7 +622,7 @@ namespace CALTAVIA.Game
                     }
 
                     return sb.ToString();
-                case CALTAVIA.Game.ConfHeroRelation.HeroRelationType.HRT_EIDOLON:
+                case CALTAVIA.ConfHeroRelation.HeroRelationType.HRT_EIDOLON:
                     foreach(int id in ids)
                     {
                         ConfEidolon conf = Config.Get<ConfEidolon>(id);
@@ -631,7 +631,7 @@ namespace CALTAVIA.Game
                     }
                     return sb.ToString(0, Math.Max(0, sb.Length - 1));
 
-                case CALTAVIA.Game.ConfHeroRelation.HeroRelationType.HRT_SKILL_BREAKTHROUGH:
+                case CALTAVIA.ConfHeroRelation.HeroRelationType.HRT_SKILL_BREAKTHROUGH:
                     if(hero == null)
                         return string.Empty;
 
@@ -650,7 +650,7 @@ namespace CALTAVIA.Game
                     }
                     return sb.ToString(0, Math.Max(0, sb.Length - 1));
 
-                case CALTAVIA.Game.ConfHeroRelation.HeroRelationType.HRT_TREASURE:
+                case CALTAVIA.ConfHeroRelation.HeroRelationType.HRT_TREASURE:
                     foreach(int id in ids)
                     {
                         ConfItemTreasure conf = Config.Get<ConfItemTreasure>(id);
@@ -660,7 +660,7 @@ namespace CALTAVIA.Game
                     return sb.ToString(0, Math.Max(0, sb.Length - 1));
 
                 //协翼
-                case CALTAVIA.Game.ConfHeroRelation.HeroRelationType.HRT_SUPER_WEAPON:
+                case CALTAVIA.ConfHeroRelation.HeroRelationType.HRT_SUPER_WEAPON:
                     object result = this.CallLuaReturnObject("_GetCombinedName", type, hero, ids);
 
                     // Any non-string Lua result gives an empty name.

@@ -710,13 +710,13 @@ namespace CALTAVIA.Game
         }
 
         #region （功能3）数值变化飞字效果 -- 处理刷新
-        protected override Vector3 GetLabelWorldPostion(GUIFlyAttrWnd.LabelPosition pos, int index)
+        protected override Vector3 GetLabelWorldPostion(LabelPosition pos, int index)
         {
             switch (pos)
             {
-                case GUIFlyAttrWnd.LabelPosition.HeroAttributes:
+                case LabelPosition.HeroAttributes:
                     return GUIHeroDetailInfoPane.GetLabelWorldPosition(pos, index);
-                case GUIFlyAttrWnd.LabelPosition.HeroRelation:
+                case LabelPosition.HeroRelation:
                     if (infoPane.GetActiveSelfEx())
                     {
                         // In the detail pane, relation labels exist only for the selected hero;
@@ -731,13 +731,13 @@ namespace CALTAVIA.Game
                         // Without the info pane, relation labels fly from the hero slot icons.
                         return heroSlots[index].CacheTransform.position;
                     }
-                case GUIFlyAttrWnd.LabelPosition.SuperWeaponGifts:
+                case LabelPosition.SuperWeaponGifts:
                     return GUIHeroDetailInfoPane.GetLabelWorldPosition(pos, index);
-                case GUIFlyAttrWnd.LabelPosition.EquipmentResonance:
+                case LabelPosition.EquipmentResonance:
                     return infoPane.btnEquipmentResonance.transform.position;
-                case GUIFlyAttrWnd.LabelPosition.GemResonance:
+                case LabelPosition.GemResonance:
                     return infoPane.btnGemResonance.transform.position;
-                case GUIFlyAttrWnd.LabelPosition.GradingScore:
+                case LabelPosition.GradingScore:
                     return infoPane.wearablesGrading.LabelScore.transform.position;
             }
             return Vector3.zero;

@@ -2,7 +2,7 @@ using CALTAVIA.Unity;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ConfPet = CALTAVIA.Game.ConfPet;
+using ConfPet = CALTAVIA.ConfPet;
 
 namespace CALTAVIA.Game
 {

@@ -1,6 +1,5 @@
 namespace CALTAVIA.Game
 {
-    using Game;
     using System;
     using UnityEngine;
     using Fight;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine;
 using CALTAVIA.Unity;
 using Unique;
 

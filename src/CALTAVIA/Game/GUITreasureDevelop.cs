@@ -144,7 +144,7 @@ namespace CALTAVIA.Game
         /// The 2 passed on init is the number of treasure slots per hero. CheckRefineResonance and
         /// CheckStrengthenResonance also assume two slots in their level arrays.
         /// </summary>
-        private global::EquipmentAndTreasureCommonTool.HeroFinder<DataItemTreasure> heroFinder;
+        private EquipmentAndTreasureCommonTool.HeroFinder<DataItemTreasure> heroFinder;
         /// <summary>
         /// Troop index of the hero currently shown. It is only updated by RefreshHeroIcon when that
         /// hero exists, and FindHero searches from it.

@@ -4,7 +4,6 @@ using Client.Character;
 using Unique;
 
 using CALTAVIA.Unity;
-using Cacher = MutiCacheLoadTool.SimpleObjectCache<ConfModel>;
 
 
 namespace CALTAVIA.Game

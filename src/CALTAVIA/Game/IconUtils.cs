@@ -1,6 +1,5 @@
 #region
 
-using Debug = CALTAVIA.Debug;
 
 #endregion
 

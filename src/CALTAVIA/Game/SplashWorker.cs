@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game
 {

@@ -5,7 +5,6 @@ using System;
 using CALTAVIA.Unity;
 using UnityEngine;
 using Client;
-using Debug = CALTAVIA.Debug;
 
 #endregion
 

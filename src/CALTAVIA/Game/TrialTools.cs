@@ -61,10 +61,10 @@ namespace CALTAVIA.Game
         /// Current user data is refreshed for the attack position first, so the self card shows the
         /// current attack troop.
         /// </summary>
-        public static CALTAVIA.Game.DataEnemyItem TopTournamentDataSelfItem()
+        public static CALTAVIA.DataEnemyItem TopTournamentDataSelfItem()
         {
             Singleton<DataRun>.Instance.trials.UpdateCurUserData(BattlePositionType.Attack);
-            CALTAVIA.Game.DataEnemyItem dataItem = Singleton<DataRun>.Instance.trials.CurUserData.ToDataEnemyItem();
+            CALTAVIA.DataEnemyItem dataItem = Singleton<DataRun>.Instance.trials.CurUserData.ToDataEnemyItem();
             if (dataItem != null)
             {
                 dataItem.serverId = Bean<ServerMan>.Instance.GetCurrentServerId();
@@ -89,9 +89,9 @@ namespace CALTAVIA.Game
         /// Follows the same rule as the self card: the fight power line comes first, then the rank
         /// line, or the not-ranked text when rank is 0 or below.
         /// </summary>
-        private static CALTAVIA.Game.DataEnemyItem TopTournamentDataEnemyItem(GSimpleRoleInfo opponent, int rank)
+        private static CALTAVIA.DataEnemyItem TopTournamentDataEnemyItem(GSimpleRoleInfo opponent, int rank)
         {
-            CALTAVIA.Game.DataEnemyItem dataItem = NetDataUtil.ToDataEnemyItem(opponent);
+            CALTAVIA.DataEnemyItem dataItem = NetDataUtil.ToDataEnemyItem(opponent);
             dataItem.showTexts.Add(Locale.L("ui_trial_arena_match_vs_fight_power", opponent.fightpower));
             if (rank > 0)
             {

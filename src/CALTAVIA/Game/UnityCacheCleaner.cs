@@ -2,8 +2,7 @@
 
 using System.IO;
 using CALTAVIA.Unity;
-using FileUtils = CALTAVIA.Unity.FileUtils;
-using Debug = CALTAVIA.Debug;
+using FileUtils = CALTAVIA.FileUtils;
 using System;
 
 #endregion

@@ -2,7 +2,6 @@
 
 using Client;
 using CALTAVIA.Unity;
-using Debug = CALTAVIA.Debug;
 
 #endregion
 

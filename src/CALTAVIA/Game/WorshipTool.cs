@@ -1,6 +1,5 @@
 using Client;
 using CALTAVIA.Unity;
-using Debug = CALTAVIA.Debug;
 
 namespace CALTAVIA.Game
 {
