@@ -135,5 +135,43 @@ namespace Game.Tests
 			Assert.Equal(-50f, contents[0].baseClipRegion.y, 3);
 			Assert.Equal(500f, contents[1].baseClipRegion.w, 3);
 		}
+
+		[Fact]
+		public void TreeView_EntriesStackByTheirRows_FoldingOneByItsHeaderDropsItsRowsAndRestacks()
+		{
+			EngineLoop.Reset();
+			GameObject root = new GameObject("tree");
+			var view = root.AddComponent<GUITreeView>();
+			view.ChildItems = new List<GUITreeItem>();
+			for (int i = 0; i < 2; i++)
+			{
+				GameObject go = new GameObject("entry" + i);
+				go.transform.SetParent(root.transform);
+				var entry = go.AddComponent<GUITreeItem>();
+				entry.HeaderHeight = 40f;
+				entry.btnFold = go.AddComponent<BoxCollider>();
+				GameObject row = new GameObject("row");
+				row.transform.SetParent(go.transform);
+				var template = row.AddComponent<GUITreeSubItem>();
+				template.Height = 30f;
+				entry.Templates = new List<GUITreeSubItem> { template };
+				view.ChildItems.Add(entry);
+			}
+
+			// As the mini map's refreshers do: rows only while unfolded.
+			view.Init(e => { if (!e.IsFold) for (int r = 0; r < 3; r++) e.Spawn(0); },
+				e => { if (!e.IsFold) e.Spawn(0); });
+			Assert.Equal(-130f, view.ChildItems[1].transform.localPosition.y, 3);
+			Assert.Equal(-100f, view.ChildItems[0].transform.GetChild(3).localPosition.y, 3);
+
+			UICamera.Notify(view.ChildItems[0].btnFold.gameObject, "OnClick", null);
+			Assert.True(view.ChildItems[0].IsFold);
+			Assert.Equal(-40f, view.ChildItems[1].transform.localPosition.y, 3);
+			EngineLoop.RunFrame();
+			Assert.Equal(1, view.ChildItems[0].transform.childCount);
+
+			UICamera.Notify(view.ChildItems[0].btnFold.gameObject, "OnClick", null);
+			Assert.Equal(-130f, view.ChildItems[1].transform.localPosition.y, 3);
+		}
 	}
 }
