@@ -7,10 +7,10 @@ namespace CALTAVIA.Unity
     public enum ErrorBehaviour
     {
         Ignore = 0,
-        LogVerbose = LogMan.Tag.Verbose,
-        LogInfo = LogMan.Tag.Info,
-        LogWarn = LogMan.Tag.Warning,
-        LogError = LogMan.Tag.Error,
+        LogVerbose = (int)LogMan.Tag.Verbose,
+        LogInfo = (int)LogMan.Tag.Info,
+        LogWarn = (int)LogMan.Tag.Warning,
+        LogError = (int)LogMan.Tag.Error,
         Throw = 1 << 30,
     }
 }

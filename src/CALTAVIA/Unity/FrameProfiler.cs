@@ -443,7 +443,7 @@ namespace CALTAVIA.Unity
             for (int i = 0; i < capturers.Length; i++)
                 capturers[i].LogCaptured(sb, LogVerbose);
 
-            LogMan.LogWithLevel(LogLevel, sb.ToString());
+            LogMan.LogWithLevel(LogLevel, sb.ToString(), false);
         }
     }
 #if ENABLE_PROFILER

@@ -606,7 +606,7 @@ namespace CALTAVIA.Unity
                 case ErrorBehaviour.LogError:
                     // The first four values are cast straight to LogMan.Tag, so their numeric
                     // values must stay aligned with that enum.
-                    LogMan.LogWithLevel((LogMan.Tag)behaviour, info);
+                    LogMan.LogWithLevel((LogMan.Tag)behaviour, info, false);
                     break;
                 case ErrorBehaviour.Throw:
                     // Every failure kind is thrown as ArgumentNullException, including a missing
