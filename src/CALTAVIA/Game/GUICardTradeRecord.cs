@@ -1,6 +1,7 @@
 namespace CALTAVIA.Game
 {
 using UnityEngine;
+using CALTAVIA.Unity;
 
 using System.Collections.Generic;
     public class GUICardTradeRecord : GUIWindow
