@@ -9,7 +9,7 @@ namespace CALTAVIA
 	{
 		#region Members
 
-		private CaptainPrestigeAttributeMessage(HeroElement element) : base(AttributeSource.AS_4004_CAPTAIN_TALENT_PRESTIGE)
+		private CaptainPrestigeAttributeMessage(HeroElement element) : base(AttributeSource.CaptainPrestige)
 		{
 			this.PrestigeElement = (int)element;
 		}

@@ -10,7 +10,7 @@ namespace CALTAVIA
 		#region Members
 		
 		private EidolonCouplesAttributeMessage()
-			: base(AttributeSource.AS_4009_EIDOLON_COUPLES)
+			: base(AttributeSource.EidolonCouples)
 		{
 		}
 		

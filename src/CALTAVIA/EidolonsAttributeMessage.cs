@@ -10,7 +10,7 @@ namespace CALTAVIA
 		#region Members
 		
 		private EidolonsAttributeMessage()
-			: base(AttributeSource.AS_4006_EIDOLONS)
+			: base(AttributeSource.Eidolons)
 		{
 		}
 		

@@ -11,7 +11,7 @@ namespace CALTAVIA
 
 		private EquipmentAlchemyAttributeMessage(
 			TroopDataProvider troopDataProvider, int troopIndex, int slotIndex)
-			: base(AttributeSource.AS_3017_ALCHEMY, troopDataProvider, troopIndex, slotIndex)
+			: base(AttributeSource.EquipmentAlchemy, troopDataProvider, troopIndex, slotIndex)
 		{
 			
 		}

@@ -8,7 +8,7 @@ namespace CALTAVIA
 		#region Members
 		
 		protected EquipmentAttributeMessage(
-			AttributeSource source,
+			int source,
 			TroopDataProvider troopDataProvider, int troopIndex, int slotIndex)
 			: base(source, troopDataProvider, troopIndex, slotIndex)
 		{

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using EquipmentLotteryType = GCGame.Table.ConfEquipmentLottery.EquipmentLotteryType;
 using System;
 
 namespace CALTAVIA

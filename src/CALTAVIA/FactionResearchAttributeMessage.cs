@@ -10,7 +10,7 @@ namespace CALTAVIA
 		#region Members
 		
 		private FactionResearchAttributeMessage()
-			: base(AttributeSource.AS_4007_FACTION_RESEARCH)
+			: base(AttributeSource.FactionResearch)
 		{
 		}
 		

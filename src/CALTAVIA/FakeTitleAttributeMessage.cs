@@ -11,7 +11,7 @@ namespace CALTAVIA
 		#region Members
 
 		private FakeTitleAttributeMessage(int titleId)
-			: base(AttributeTarget.MainHero, AttributeSource.AS_2001_TITLE)
+			: base(AttributeTarget.MainHero, AttributeSource.Title)
 		{
 			this.TitleId = titleId;
 		}

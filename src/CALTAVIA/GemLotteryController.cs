@@ -212,7 +212,7 @@ namespace CALTAVIA
 
                     Bean<RoleMan>.Instance.AddGemLotteryWholeCount(result.mode < 3 ? 1 : 10);
 
-                    Bean<TaskMan>.Instance.RefreshOrUpdateTaskFinishValue(GCGame.Table.ObjectiveConditionType.OBJECTIVE_CONDITION_LOCAL_GEM_LOTTERY, 0, result.mode < 3 ? 1 : 10);//合作任务
+                    Bean<TaskMan>.Instance.RefreshOrUpdateTaskFinishValue(ObjectiveConditionType.OBJECTIVE_CONDITION_LOCAL_GEM_LOTTERY, 0, result.mode < 3 ? 1 : 10);//合作任务
 
                     // The main result is synced before tracking starts, so only harmoniousResult
                     // can yield the reported bonus.
@@ -225,7 +225,7 @@ namespace CALTAVIA
                     // The tracker list is read before StopTrack; it is null when no bonus changed.
                     ConfBonus gemlotteryBonus = (changedBonuses == null || changedBonuses.Count == 0) ? null : changedBonuses[0];
                     Bean<TrackerMan>.Instance.StopTrack();
-                    Bean<TaskMan>.Instance.PostObjectiveConditionMessage(ObjectiveConditionUniqueMessage.New(GCGame.Table.ObjectiveConditionType.OBJECTIVE_CONDITION_GLOBAL_GEM_LOTTERY, true));//每日任务
+                    Bean<TaskMan>.Instance.PostObjectiveConditionMessage(ObjectiveConditionUniqueMessage.New(ObjectiveConditionType.OBJECTIVE_CONDITION_GLOBAL_GEM_LOTTERY, true));//每日任务
 
                     DataItem[] items = null;
                     // Each pass overwrites items, so only the last bag's items are reported. With

@@ -10,7 +10,7 @@ namespace CALTAVIA
 		#region Members
 
 		private HeroAwakenMainHeroBuffAttributeMessage() : base(AttributeTarget.MainHero, 
-			AttributeSource.AS_2002_HEROAWAKENMAINHEROBUFFATTRIBUTEMESSAGE)
+			AttributeSource.HeroAwakenMainHeroBuff)
 		{
 		}
 

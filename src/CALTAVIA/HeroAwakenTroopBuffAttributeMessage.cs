@@ -9,7 +9,7 @@ namespace CALTAVIA
 	{
 		#region Members
 
-		private HeroAwakenTroopBuffAttributeMessage() : base(AttributeSource.AS_4005_HEROAWAKENTROOPAREABUFFATTRIBUTEMESSAGE)
+		private HeroAwakenTroopBuffAttributeMessage() : base(AttributeSource.HeroAwakenTroopBuff)
 		{
 		}
 

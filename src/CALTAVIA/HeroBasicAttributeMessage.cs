@@ -11,7 +11,7 @@ namespace CALTAVIA
 		#region Members
 
 		private HeroBasicAttributeMessage(DataHero hero)
-			: base(AttributeSource.AS_1001_HERO_BASIC)
+			: base(AttributeSource.HeroBasic)
 		{
 			this.Hero = hero;
 		}

@@ -10,7 +10,7 @@ namespace CALTAVIA
 	{
 		#region Members
 		
-		protected HeroFashionAttributeMessage(AttributeSource source)
+		protected HeroFashionAttributeMessage(int source)
 			: base(AttributeTarget.MainHero, source)
 		{
 		}
@@ -26,7 +26,7 @@ namespace CALTAVIA
 		#region Members
 		
 		protected HeroFashionBasicAttributeMessage()
-			: base(AttributeSource.AS_2003_HERO_FASHION_BASIC)
+			: base(AttributeSource.HeroFashionBasic)
 		{
 		}
 		
@@ -71,7 +71,7 @@ namespace CALTAVIA
 		#region Members
 		
 		protected HeroFashionStrengthenAttributeMessage()
-			: base(AttributeSource.AS_2004_HERO_FASHION_STRENGTHEN)
+			: base(AttributeSource.HeroFashionStrengthen)
 		{
 		}
 		

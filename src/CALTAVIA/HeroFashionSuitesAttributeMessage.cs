@@ -11,7 +11,7 @@ namespace CALTAVIA
 		#region Members
 		
 		private HeroFashionSuitesAttributeMessage()
-			: base(AttributeSource.AS_4008_HERO_FASHION_SUITES)
+			: base(AttributeSource.HeroFashionSuites)
 		{
 		}
 		

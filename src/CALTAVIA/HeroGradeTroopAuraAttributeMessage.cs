@@ -11,7 +11,7 @@ namespace CALTAVIA
 		#region Members
 
 		private HeroGradeTroopAuraAttributeMessage(DataHero hero)
-			: base(AttributeSource.AS_4003_HERO_GRADE_TROOP_AURA)
+			: base(AttributeSource.HeroGradeTroopAura)
 		{
 			this.Hero = hero;
 		}

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using PetLotteryType = GCGame.Table.ConfPetLottery.PetLotteryType;
 using System;
 
 namespace CALTAVIA
@@ -182,8 +181,8 @@ namespace CALTAVIA
                     }
                     Bean<ItemMan>.Instance.SynGCostOrBonusResultData(result.bonus);
 
-                    Bean<TaskMan>.Instance.RefreshOrUpdateTaskFinishValue(GCGame.Table.ObjectiveConditionType.OBJECTIVE_CONDITION_LOCAL_PET_LOTTERY, 0, result.mode < 3 ? 1 : 10);//合作任务
-                    Bean<TaskMan>.Instance.PostObjectiveConditionMessage(ObjectiveConditionUniqueMessage.New(GCGame.Table.ObjectiveConditionType.OBJECTIVE_CONDITION_GLOBAL_PET_LOTTERY, true));//每日任务
+                    Bean<TaskMan>.Instance.RefreshOrUpdateTaskFinishValue(ObjectiveConditionType.OBJECTIVE_CONDITION_LOCAL_PET_LOTTERY, 0, result.mode < 3 ? 1 : 10);//合作任务
+                    Bean<TaskMan>.Instance.PostObjectiveConditionMessage(ObjectiveConditionUniqueMessage.New(ObjectiveConditionType.OBJECTIVE_CONDITION_GLOBAL_PET_LOTTERY, true));//每日任务
 
                     returnState.innerCommit = innerCommit;
                     returnState.isAccept = true;

@@ -33,7 +33,7 @@ namespace CALTAVIA
 			
 		}
 		
-		public static string GetColoredStrFromQuality(string str, Int32 quality)
+		public static string GetColoredStrFromQuality(this string str, Int32 quality)
 		{
 			// Null or empty text, an invalid quality, or unset colours all return str unchanged
 			// and without a warning.

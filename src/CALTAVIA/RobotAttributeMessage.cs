@@ -7,7 +7,7 @@ namespace CALTAVIA
 		#region Members
 
 		private RobotAttributeMessage(int heroId, int level)
-			: base(AttributeTarget.Hero, AttributeSource.AS_1003_ROBOT)
+			: base(AttributeTarget.Hero, AttributeSource.Robot)
 		{
 			this.HeroId = heroId;
 			this.Level = level;

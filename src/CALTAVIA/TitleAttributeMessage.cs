@@ -10,7 +10,7 @@ namespace CALTAVIA
 	{
 		#region Members
 
-		private TitleAttributeMessage() : base(AttributeTarget.MainHero, AttributeSource.AS_2001_TITLE)
+		private TitleAttributeMessage() : base(AttributeTarget.MainHero, AttributeSource.Title)
 		{
 		}
 

@@ -9,7 +9,7 @@ namespace CALTAVIA
 	{
 		#region Members
 
-		private TroopAssistResonanceAttributeMessage() : base(AttributeSource.AS_4002_TROOP_ASSIST_RESONANCE)
+		private TroopAssistResonanceAttributeMessage() : base(AttributeSource.TroopAssistResonance)
 		{
 		}
 

@@ -5,7 +5,7 @@ namespace CALTAVIA
 	/// </summary>
 	public abstract class TroopEntireAttributeMessage : AttributeMessage
 	{
-		protected TroopEntireAttributeMessage(AttributeSource source) : base(AttributeTarget.TroopAll, source)
+		protected TroopEntireAttributeMessage(int source) : base(AttributeTarget.TroopAll, source)
 		{
 		}
 	}

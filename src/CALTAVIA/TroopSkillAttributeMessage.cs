@@ -10,7 +10,7 @@ namespace CALTAVIA
 		#region Members
 
 		private TroopSkillAttributeMessage(DataHero hero)
-			: base(AttributeSource.AS_4001_TROOP_SKILL)
+			: base(AttributeSource.TroopSkillAttribute)
 		{
 			this.Hero = hero;
 		}
