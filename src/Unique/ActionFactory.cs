@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 
 using CALTAVIA;
+using Metadata;
 
 
 namespace Unique
@@ -39,68 +40,65 @@ namespace Unique
             _factory.AddFactoryMethod<SpawnStageUnitByGroup, SpawnStageUnitByGroupDescriptor>(SpawnStageUnitByGroup.ApplyDescriptor);
             _factory.AddFactoryMethod<ChangeSceneRenderParam, ChangeSceneRenderParamDescriptor>(ChangeSceneRenderParam.ApplyDescriptor);
             _factory.AddFactoryMethod<ChangeCameraState, ChangeCameraStateDescriptor>(ChangeCameraState.ApplyDescriptor);
-            // Names in this run are written in full because several are given with their
-            // namespace; the usings include Unique.Client.StageUnits, so these spell out the exact
-            // type meant.
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.ChangeBlackBoardData, ChangeBlackBoardDataDescriptor>(Unique.Client.StageUnits.ChangeBlackBoardData.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.Move, MoveDescriptor>(Unique.Client.StageUnits.Move.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.MoveByIndicator, MoveByIndicatorDescriptor>(Unique.Client.StageUnits.MoveByIndicator.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.MoveToCharacter, MoveToCharacterDescriptor>(Unique.Client.StageUnits.MoveToCharacter.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.MoveToPosition, MoveToPositionDescriptor>(Unique.Client.StageUnits.MoveToPosition.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.RandomMove, RandomMoveDescriptor>(Unique.Client.StageUnits.RandomMove.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.RandomMoveTowardUnit, RandomMoveTowardUnitDescriptor>(Unique.Client.StageUnits.RandomMoveTowardUnit.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.MoveToIndicator, MoveToIndicatorDescriptor>(Unique.Client.StageUnits.MoveToIndicator.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.Rotate, RotateDescriptor>(Unique.Client.StageUnits.Rotate.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.RotateToCharacter, RotateToCharacterDescriptor>(Unique.Client.StageUnits.RotateToCharacter.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.RotateToPosition, RotateToPositionDescriptor>(Unique.Client.StageUnits.RotateToPosition.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.Idle, IdleDescriptor>(Unique.Client.StageUnits.Idle.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.SearchPlayer, SearchPlayerDescriptor>(Unique.Client.StageUnits.SearchPlayer.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.SearchTarget, SearchTargetDescriptor>(Unique.Client.StageUnits.SearchTarget.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.RandomSelectSkill, RandomSelectSkillDescriptor>(Unique.Client.StageUnits.RandomSelectSkill.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.CastSkill, CastSkillDescriptor>(Unique.Client.StageUnits.CastSkill.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.Suicide, SuicideDescriptor>(Unique.Client.StageUnits.Suicide.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.BackToBirthPoint, BackToBirthPointDescriptor>(Unique.Client.StageUnits.BackToBirthPoint.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.SelectSkill, SelectSkillDescriptor>(Unique.Client.StageUnits.SelectSkill.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.ChangeBuff, ChangeBuffDescriptor>(Unique.Client.StageUnits.ChangeBuff.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.ChangePassiveSkill, ChangePassiveSkillDescriptor>(Unique.Client.StageUnits.ChangePassiveSkill.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.GadgetChangeState, GadgetChangeStateDescriptor>(Unique.Client.StageUnits.GadgetChangeState.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.GadgetChangeStateByDirection, GadgetChangeStateByDirectionDescriptor>(Unique.Client.StageUnits.GadgetChangeStateByDirection.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.GadgetEnableChange, GadgetEnableChangeDescriptor>(Unique.Client.StageUnits.GadgetEnableChange.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.ShowDialogue, ShowDialogueDescriptor>(Unique.Client.StageUnits.ShowDialogue.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.ShowStageProgress, ShowStageProgressDescriptor>(Unique.Client.StageUnits.ShowStageProgress.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.ChangeStageProgress, ChangeStageProgressDescriptor>(Unique.Client.StageUnits.ChangeStageProgress.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.ChangeStageIndicator, ChangeStageIndicatorDescriptor>(Unique.Client.StageUnits.ChangeStageIndicator.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.KillAllPlayer, KillAllPlayerDescriptor>(Unique.Client.StageUnits.KillAllPlayer.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.ChangeFootStepEvent, ChangeFootStepEventDescriptor>(Unique.Client.StageUnits.ChangeFootStepEvent.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.PlayAction, PlayActionDescriptor>(Unique.Client.StageUnits.PlayAction.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.ChangeCharacterData, ChangeCharacterDataDescriptor>(Unique.Client.StageUnits.ChangeCharacterData.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.SelectTarget, SelectTargetDescriptor>(Unique.Client.StageUnits.SelectTarget.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.LoadPassenger, LoadPassengerDescriptor>(Unique.Client.StageUnits.LoadPassenger.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.PlayCutSceneAnim, PlayCutSceneAnimDescriptor>(Unique.Client.StageUnits.PlayCutSceneAnim.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.ChangeAnimationState, ChangeAnimationStateDescriptor>(Unique.Client.StageUnits.ChangeAnimationState.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.StopCutSceneAnim, StopCutSceneAnimDescriptor>(Unique.Client.StageUnits.StopCutSceneAnim.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.IdleMoveShowStealerUnit, IdleMoveShowStealerUnitDescriptor>(Unique.Client.StageUnits.IdleMoveShowStealerUnit.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.DoTriggerTutorial, DoTriggerTutorialDescriptor>(Unique.Client.StageUnits.DoTriggerTutorial.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.PostStageAudioEvent, PostStageAudioEventDescriptor>(Unique.Client.StageUnits.PostStageAudioEvent.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.PlayMovie, PlayMovieDescriptor>(Unique.Client.StageUnits.PlayMovie.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.GetRandomPostionAroundTarget, GetRandomPostionAroundTargetDescriptor>(Unique.Client.StageUnits.GetRandomPostionAroundTarget.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.GetVector3Distance, GetVector3DistanceDescriptor>(Unique.Client.StageUnits.GetVector3Distance.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.FinishStageMission, FinishStageMissionDescriptor>(Unique.Client.StageUnits.FinishStageMission.ApplyDescriptor);
+            // Names in this run are written with their namespace, Client.StageUnits.
+            _factory.AddFactoryMethod<Client.StageUnits.ChangeBlackBoardData, ChangeBlackBoardDataDescriptor>(Client.StageUnits.ChangeBlackBoardData.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.Move, MoveDescriptor>(Client.StageUnits.Move.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.MoveByIndicator, MoveByIndicatorDescriptor>(Client.StageUnits.MoveByIndicator.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.MoveToCharacter, MoveToCharacterDescriptor>(Client.StageUnits.MoveToCharacter.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.MoveToPosition, MoveToPositionDescriptor>(Client.StageUnits.MoveToPosition.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.RandomMove, RandomMoveDescriptor>(Client.StageUnits.RandomMove.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.RandomMoveTowardUnit, RandomMoveTowardUnitDescriptor>(Client.StageUnits.RandomMoveTowardUnit.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.MoveToIndicator, MoveToIndicatorDescriptor>(Client.StageUnits.MoveToIndicator.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.Rotate, RotateDescriptor>(Client.StageUnits.Rotate.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.RotateToCharacter, RotateToCharacterDescriptor>(Client.StageUnits.RotateToCharacter.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.RotateToPosition, RotateToPositionDescriptor>(Client.StageUnits.RotateToPosition.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.Idle, IdleDescriptor>(Client.StageUnits.Idle.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.SearchPlayer, SearchPlayerDescriptor>(Client.StageUnits.SearchPlayer.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.SearchTarget, SearchTargetDescriptor>(Client.StageUnits.SearchTarget.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.RandomSelectSkill, RandomSelectSkillDescriptor>(Client.StageUnits.RandomSelectSkill.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.CastSkill, CastSkillDescriptor>(Client.StageUnits.CastSkill.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.Suicide, SuicideDescriptor>(Client.StageUnits.Suicide.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.BackToBirthPoint, BackToBirthPointDescriptor>(Client.StageUnits.BackToBirthPoint.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.SelectSkill, SelectSkillDescriptor>(Client.StageUnits.SelectSkill.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.ChangeBuff, ChangeBuffDescriptor>(Client.StageUnits.ChangeBuff.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.ChangePassiveSkill, ChangePassiveSkillDescriptor>(Client.StageUnits.ChangePassiveSkill.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.GadgetChangeState, GadgetChangeStateDescriptor>(Client.StageUnits.GadgetChangeState.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.GadgetChangeStateByDirection, GadgetChangeStateByDirectionDescriptor>(Client.StageUnits.GadgetChangeStateByDirection.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.GadgetEnableChange, GadgetEnableChangeDescriptor>(Client.StageUnits.GadgetEnableChange.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.ShowDialogue, ShowDialogueDescriptor>(Client.StageUnits.ShowDialogue.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.ShowStageProgress, ShowStageProgressDescriptor>(Client.StageUnits.ShowStageProgress.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.ChangeStageProgress, ChangeStageProgressDescriptor>(Client.StageUnits.ChangeStageProgress.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.ChangeStageIndicator, ChangeStageIndicatorDescriptor>(Client.StageUnits.ChangeStageIndicator.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.KillAllPlayer, KillAllPlayerDescriptor>(Client.StageUnits.KillAllPlayer.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.ChangeFootStepEvent, ChangeFootStepEventDescriptor>(Client.StageUnits.ChangeFootStepEvent.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.PlayAction, PlayActionDescriptor>(Client.StageUnits.PlayAction.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.ChangeCharacterData, ChangeCharacterDataDescriptor>(Client.StageUnits.ChangeCharacterData.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.SelectTarget, SelectTargetDescriptor>(Client.StageUnits.SelectTarget.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.LoadPassenger, LoadPassengerDescriptor>(Client.StageUnits.LoadPassenger.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.PlayCutSceneAnim, PlayCutSceneAnimDescriptor>(Client.StageUnits.PlayCutSceneAnim.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.ChangeAnimationState, ChangeAnimationStateDescriptor>(Client.StageUnits.ChangeAnimationState.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.StopCutSceneAnim, StopCutSceneAnimDescriptor>(Client.StageUnits.StopCutSceneAnim.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.IdleMoveShowStealerUnit, IdleMoveShowStealerUnitDescriptor>(Client.StageUnits.IdleMoveShowStealerUnit.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.DoTriggerTutorial, DoTriggerTutorialDescriptor>(Client.StageUnits.DoTriggerTutorial.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.PostStageAudioEvent, PostStageAudioEventDescriptor>(Client.StageUnits.PostStageAudioEvent.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.PlayMovie, PlayMovieDescriptor>(Client.StageUnits.PlayMovie.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.GetRandomPostionAroundTarget, GetRandomPostionAroundTargetDescriptor>(Client.StageUnits.GetRandomPostionAroundTarget.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.GetVector3Distance, GetVector3DistanceDescriptor>(Client.StageUnits.GetVector3Distance.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.FinishStageMission, FinishStageMissionDescriptor>(Client.StageUnits.FinishStageMission.ApplyDescriptor);
             // These actions live in the Unique namespace itself, unlike the stage-unit actions
             // registered above.
             _factory.AddFactoryMethod<Unique.FinishBattle, FinishBattleDescriptor>(Unique.FinishBattle.ApplyDescriptor);
             _factory.AddFactoryMethod<Unique.IncreaseCountdown, IncreaseCountdownDescriptor>(Unique.IncreaseCountdown.ApplyDescriptor);
             _factory.AddFactoryMethod<Unique.ChangeWave, ChangeWaveDescriptor>(Unique.ChangeWave.ApplyDescriptor);
             _factory.AddFactoryMethod<Unique.IncreaseWave, IncreaseWaveDescriptor>(Unique.IncreaseWave.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.CastHealSkill, CastHealSkillDescriptor>(Unique.Client.StageUnits.CastHealSkill.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.HandleManuallyMoveSkill, HandleManuallyMoveSkillDescriptor>(Unique.Client.StageUnits.HandleManuallyMoveSkill.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.GetCharacterData, GetCharacterDataDescriptor>(Unique.Client.StageUnits.GetCharacterData.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.ShowWords, ShowWordsDescriptor>(Unique.Client.StageUnits.ShowWords.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.KillMonsterGroup, KillMonsterGroupDescriptor>(Unique.Client.StageUnits.KillMonsterGroup.ApplyDescriptor);
-            _factory.AddFactoryMethod<Unique.Client.StageUnits.SpawnRecommendPlayer, SpawnRecommendPlayerDescriptor>(Unique.Client.StageUnits.SpawnRecommendPlayer.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.CastHealSkill, CastHealSkillDescriptor>(Client.StageUnits.CastHealSkill.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.HandleManuallyMoveSkill, HandleManuallyMoveSkillDescriptor>(Client.StageUnits.HandleManuallyMoveSkill.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.GetCharacterData, GetCharacterDataDescriptor>(Client.StageUnits.GetCharacterData.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.ShowWords, ShowWordsDescriptor>(Client.StageUnits.ShowWords.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.KillMonsterGroup, KillMonsterGroupDescriptor>(Client.StageUnits.KillMonsterGroup.ApplyDescriptor);
+            _factory.AddFactoryMethod<Client.StageUnits.SpawnRecommendPlayer, SpawnRecommendPlayerDescriptor>(Client.StageUnits.SpawnRecommendPlayer.ApplyDescriptor);
             _factory.AddFactoryMethod<Unique.SpawnMonster, SpawnMonsterDescriptor>(Unique.SpawnMonster.ApplyDescriptor);
             _factory.AddFactoryMethod<ShowWarningTips, ShowWarningTipsDescriptor>(ShowWarningTips.ApplyDescriptor);
-            // Client resolves to Unique.Client because this code sits inside namespace Unique.
             _factory.AddFactoryMethod<Client.StageUnits.KillStageUnits, KillStageUnitsDescriptor>(Client.StageUnits.KillStageUnits.ApplyDescriptor);
             _factory.AddFactoryMethod<Client.StageUnits.ActiveAreaAnimTrigger, ActiveAreaAnimTriggerDescriptor>(Client.StageUnits.ActiveAreaAnimTrigger.ApplyDescriptor);
             // StartStagePlayMode and StopStagePlayMode pair with StartPlayModeDescriptor and

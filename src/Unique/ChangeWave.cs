@@ -5,7 +5,7 @@ namespace Unique {
     /// <summary>
     /// 转换波数
     /// </summary>
-    public class ChangeWave : ActionBase<Unique.Metadata.ChangeWaveDescriptor> {
+    public class ChangeWave : ActionBase<Metadata.ChangeWaveDescriptor> {
         public override ActionType type { get { return ActionType.ChangeWave; } }
 
         protected override void _OnStart() {

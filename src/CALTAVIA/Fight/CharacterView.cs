@@ -212,7 +212,7 @@ namespace CALTAVIA.Fight
 		/// </summary>
 		public void Load(DataCharacterSkin skin)
 		{
-			if (skin != null && skin.model != null && skin.model.combineType != Client.Character.CombineType.None)
+			if (skin != null && skin.model != null && skin.model.combineType != CALTAVIA.Fight.CombineType.C_None)
 			{
 				SetCombine();
 			}

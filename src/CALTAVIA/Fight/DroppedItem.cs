@@ -1,3 +1,4 @@
+using LootViewInfo = Metadata.ConfFight.LootViewInfo;
 using System;
 using Client.Character;
 using Client.StageUnits;

@@ -1,3 +1,4 @@
+using LootViewInfo = Metadata.ConfFight.LootViewInfo;
 using Client;
 using Client.Character;
 using Client.StageUnits;

@@ -6,7 +6,6 @@ using ICSharpCode.SharpZipLib.Zip;
 using Metadata;
 using CALTAVIA.Unity;
 using CALTAVIA.Fight;
-using Fight;
 using Unique;
 using Unique.Cameras;
 

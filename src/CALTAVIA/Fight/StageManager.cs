@@ -8,7 +8,6 @@ using Client.Stages;
 using Client.StageUnits;
 using Unique;
 using Unique.Collections;
-using Fight;
 using Unique.StageUnits;
 using Unique.Expression2;
 namespace CALTAVIA.Fight

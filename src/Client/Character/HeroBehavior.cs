@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using CALTAVIA;
+using CALTAVIA.FFFight;
 using CALTAVIA.Fight;
 using Metadata;
 using Unique;

@@ -1,5 +1,6 @@
 using CALTAVIA;
-using FFFight = CALTAVIA.Fight;
+using CALTAVIA.FFFight;
+using FFFight = CALTAVIA.FFFight;
 using Unique;
 
 namespace Client.Character

@@ -1,4 +1,5 @@
 using CALTAVIA;
+using FFFight = CALTAVIA.FFFight;
 using CALTAVIA.Fight;
 using Metadata;
 using Unique;

@@ -1,4 +1,5 @@
 using CALTAVIA;
+using CALTAVIA.FFFight;
 using Unique;
 using FFFight = CALTAVIA.Fight;
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 using CALTAVIA;
 using CALTAVIA.Unity;
-using Game;
+using CALTAVIA.Game;
 using Client;
 
 using Unique.Scripts.GFX;

@@ -4,7 +4,6 @@ using System;
 using CALTAVIA;
 using CALTAVIA.Game;
 using CALTAVIA.Unity;
-using Game;
 using Client;
 
 namespace Unique.Scripts
