@@ -1,6 +1,7 @@
 using Client;
 using Client.Character;
 using CALTAVIA;
+using Metadata;
 using CALTAVIA.Game;
 
 namespace CALTAVIA

@@ -1,6 +1,7 @@
 using Client;
 using Client.StageUnits;
 using CALTAVIA;
+using Metadata;
 using Unique.Cameras;
 using Client.Character;
 using CALTAVIA.Fight;

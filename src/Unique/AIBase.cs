@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using CALTAVIA;
-using MapMan = CALTAVIA.Singleton<CALTAVIA.MapHelper.MapMan>;
 using Unique.FSM;
+using Unique.AIEngine;
 using Unique.StageUnits;
 using Unique.BlackBoard.Expression;
 

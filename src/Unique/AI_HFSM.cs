@@ -4,7 +4,6 @@ using CALTAVIA;
 
 using Unique.FSM;
 using Unique.StageUnits;
-using MapMan = CALTAVIA.Singleton<CALTAVIA.MapHelper.MapMan>;
 using Metadata;
 using Unique.AIEngine;
 

@@ -7,7 +7,6 @@ using Client.Character;
 using Client;
 using Client.Simulator;
 using Unique.StageUnits;
-using Metadata = Client.Metadata;
 
 namespace CALTAVIA.Fight{
     //战斗模块。对战斗相关的核心功能的管理。

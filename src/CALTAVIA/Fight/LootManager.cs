@@ -245,7 +245,7 @@ public class LootManager : Singleton<LootManager>
         }
     }
 
-    public void InitServerLootData(Metadata.LootData loot)
+    public void InitServerLootData(CALTAVIA.LootData loot)
     {
         // The first entry with an ID goes to _lootDatas; a second moves both into a group list;
         // any further ones are appended to that list.
@@ -274,7 +274,7 @@ public class LootManager : Singleton<LootManager>
     /// 供insight浏览服务器loot数据
     /// </summary>
     /// <param name="loot"></param>
-    public void SetClientLootData(Metadata.LootData loot)
+    public void SetClientLootData(CALTAVIA.LootData loot)
     {
         int id = loot.GetClientUniqeID();
         _lootDatas[id] = loot;
@@ -285,18 +285,18 @@ public class LootManager : Singleton<LootManager>
     /// </summary>
     /// <param name="unitID"></param>
     /// <returns></returns>
-    public Metadata.LootData GetLootData(int unitID)
+    public CALTAVIA.LootData GetLootData(int unitID)
     {
         int id = LootData.GetClientUniqueID(StageManager.Instance.CurrentStageID, unitID);
-        Metadata.LootData data = null;
+        CALTAVIA.LootData data = null;
         _lootDatas.TryGetValue(id, out data);
         return data;
     }
 
-    public List<Metadata.LootData> GetMonsterGroupLootData(int unitID)
+    public List<CALTAVIA.LootData> GetMonsterGroupLootData(int unitID)
     {
         int id = LootData.GetClientUniqueID(StageManager.Instance.CurrentStageID, unitID);
-        List<Metadata.LootData> datas = null;
+        List<CALTAVIA.LootData> datas = null;
         _monsterGroupLootDatas.TryGetValue(id, out datas);
         return datas;
     }
@@ -343,7 +343,7 @@ public class LootManager : Singleton<LootManager>
         }
     }
 
-    private void _ShowDroppedItem(Metadata.LootData data, CALTAVIA.FFVector3 position, float initHeight, int killerID)
+    private void _ShowDroppedItem(CALTAVIA.LootData data, CALTAVIA.FFVector3 position, float initHeight, int killerID)
     {
         if (_battleFinished)
             return;

@@ -2,7 +2,6 @@ using System;
 using Unique.StageUnits;
 using Unique;
 using Client.Character;
-using Global = Client.Global;
 
 namespace CALTAVIA.Fight
 {

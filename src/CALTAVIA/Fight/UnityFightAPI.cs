@@ -6,7 +6,6 @@ using CALTAVIA.Game;
 using CALTAVIA.Unity;
 using Metadata;
 using UnityEngine;
-using Device = CALTAVIA.Unity.Device;
 using Random = UnityEngine.Random;
 
 namespace CALTAVIA.Fight {

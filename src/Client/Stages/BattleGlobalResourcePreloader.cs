@@ -6,7 +6,6 @@ using Client.Character;
 using CALTAVIA.Fight;
 using Unique;
 using Unique.StageUnits;
-using ModuleArea = Unique.StageUnits.Area;
 using CALTAVIA.Game;
 using Config = CALTAVIA.Config;
 

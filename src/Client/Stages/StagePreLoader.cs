@@ -12,7 +12,6 @@ using Client.Character;
 using CALTAVIA.Fight;
 using Unique;
 using Unique.StageUnits;
-using ModuleArea = Unique.StageUnits.Area;
 using CALTAVIA.Game;
 using CALTAVIA.Unity;
 using HeroPreloader = Client.Character.HeroPreloader;

@@ -6,7 +6,6 @@ using CALTAVIA;
 using LitJson;
 using Client;
 using Client.Character;
-using Bullet = Client.Skill.Bullet;
 using Metadata;
 
 namespace Unique.Cameras
