@@ -243,6 +243,11 @@ namespace LuaInterface
 		}
 	}
 
+	/// <summary>Marks a class or member the wrapper generator leaves out of Lua.</summary>
+	public class NoToLuaAttribute : Attribute
+	{
+	}
+
 	[AttributeUsage(AttributeTargets.Method)]
 	public class MonoPInvokeCallbackAttribute : Attribute
 	{
@@ -259,7 +264,8 @@ public interface ILuaFunctionParam
 {
 }
 
-public class NoToLuaAttribute : Attribute
+/// <summary>The same mark as LuaInterface.NoToLuaAttribute, for files that name it without the namespace.</summary>
+public class NoToLuaAttribute : LuaInterface.NoToLuaAttribute
 {
 }
 
