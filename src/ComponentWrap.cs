@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+using LuaInterface;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// Binds UnityEngine.Component into Lua (with Object as its base), for LuaBinder.Bind.
+/// </summary>
+public class ComponentWrap {
+	public static void Register(IntPtr L) {
+		LuaMethod[] regs ={
+            new LuaMethod("GetClassType", GetClassType),
+            };
+
+		LuaField[] fields ={
+            };
+
+		LuaScriptMgr.RegisterLib(L, "UnityEngine.Component", typeof(Component), regs, fields, typeof(Object));
+	}
+
+	static Type classType = typeof(Component);
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetClassType(IntPtr L) {
+		LuaScriptMgr.Push(L, classType);
+		return 1;
+	}
+}

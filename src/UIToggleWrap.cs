@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+using LuaInterface;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// Binds UIToggle into Lua (with MonoBehaviour as its base), for LuaBinder.Bind.
+/// </summary>
+public class UIToggleWrap {
+	public static void Register(IntPtr L) {
+		LuaMethod[] regs ={
+            new LuaMethod("GetClassType", GetClassType),
+            };
+
+		LuaField[] fields ={
+            };
+
+		LuaScriptMgr.RegisterLib(L, "UIToggle", typeof(UIToggle), regs, fields, typeof(MonoBehaviour));
+	}
+
+	static Type classType = typeof(UIToggle);
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetClassType(IntPtr L) {
+		LuaScriptMgr.Push(L, classType);
+		return 1;
+	}
+}

@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+using LuaInterface;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// Binds UITweener into Lua (with MonoBehaviour as its base), for LuaBinder.Bind.
+/// </summary>
+public class UITweenerWrap {
+	public static void Register(IntPtr L) {
+		LuaMethod[] regs ={
+            new LuaMethod("GetClassType", GetClassType),
+            };
+
+		LuaField[] fields ={
+            };
+
+		LuaScriptMgr.RegisterLib(L, "UITweener", typeof(UITweener), regs, fields, typeof(MonoBehaviour));
+	}
+
+	static Type classType = typeof(UITweener);
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetClassType(IntPtr L) {
+		LuaScriptMgr.Push(L, classType);
+		return 1;
+	}
+}
