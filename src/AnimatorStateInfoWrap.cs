@@ -4,7 +4,7 @@ using LuaInterface;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// Binds UnityEngine.AnimatorStateInfo into Lua (with no base as its base), for LuaBinder.Bind.
+/// Binds UnityEngine.AnimatorStateInfo into Lua, for LuaBinder.Bind.
 /// </summary>
 public class AnimatorStateInfoWrap {
 	public static void Register(IntPtr L) {

@@ -2,7 +2,7 @@ using System;
 using LuaInterface;
 
 /// <summary>
-/// Binds System.DateTime into Lua (with no base as its base), for LuaBinder.Bind.
+/// Binds System.DateTime into Lua, for LuaBinder.Bind.
 /// </summary>
 public class DateTimeWrap {
 	public static void Register(IntPtr L) {

@@ -2,7 +2,7 @@ using System;
 using LuaInterface;
 
 /// <summary>
-/// Binds LuaInterface.Debugger into Lua (with no base as its base), for LuaBinder.Bind.
+/// Binds LuaInterface.Debugger into Lua, for LuaBinder.Bind.
 /// </summary>
 public class DebuggerWrap {
 	public static void Register(IntPtr L) {

@@ -3,7 +3,7 @@ using System.Collections;
 using LuaInterface;
 
 /// <summary>
-/// Binds System.Collections.ICollection into Lua (with no base as its base), for LuaBinder.Bind.
+/// Binds System.Collections.ICollection into Lua, for LuaBinder.Bind.
 /// </summary>
 public class ICollectionWrap {
 	public static void Register(IntPtr L) {

@@ -3,7 +3,7 @@ using System.Collections;
 using LuaInterface;
 
 /// <summary>
-/// Binds System.Collections.IEnumerable into Lua (with no base as its base), for LuaBinder.Bind.
+/// Binds System.Collections.IEnumerable into Lua, for LuaBinder.Bind.
 /// </summary>
 public class IEnumerableWrap {
 	public static void Register(IntPtr L) {

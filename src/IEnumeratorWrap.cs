@@ -3,7 +3,7 @@ using System.Collections;
 using LuaInterface;
 
 /// <summary>
-/// Binds System.Collections.IEnumerator into Lua (with no base as its base), for LuaBinder.Bind.
+/// Binds System.Collections.IEnumerator into Lua, for LuaBinder.Bind.
 /// </summary>
 public class IEnumeratorWrap {
 	public static void Register(IntPtr L) {

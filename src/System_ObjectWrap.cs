@@ -2,7 +2,7 @@ using System;
 using LuaInterface;
 
 /// <summary>
-/// Binds System.Object into Lua (with no base as its base), for LuaBinder.Bind.
+/// Binds System.Object into Lua, for LuaBinder.Bind.
 /// </summary>
 public class System_ObjectWrap {
 	public static void Register(IntPtr L) {
