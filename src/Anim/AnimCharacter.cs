@@ -1,5 +1,6 @@
 using UnityEngine;
 using Anim.Config;
+using Vector3 = UnityEngine.Vector3;
 using System.Collections.Generic;
 
 namespace Anim

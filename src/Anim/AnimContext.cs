@@ -3,6 +3,7 @@ using System;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Collections.Generic;
 using Anim.Config;
+using Vector3 = UnityEngine.Vector3;
 
 namespace Anim
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Anim.Config;
+using Vector3 = UnityEngine.Vector3;
 using UnityEngine;
 
 namespace Anim

@@ -1,5 +1,6 @@
 using System;
 using Anim.Config;
+using Vector3 = UnityEngine.Vector3;
 using UnityEngine;
 
 namespace Anim

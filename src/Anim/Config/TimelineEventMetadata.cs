@@ -1,0 +1,94 @@
+using System;
+
+namespace Anim.Config
+{
+	/// <summary>
+	/// Parameters of a timeline event; each event kind has its own subclass.
+	/// </summary>
+	[Serializable]
+	public class TimelineEventParam
+	{
+	}
+
+	/// <summary>
+	/// An event on a unit's timeline, fired when play reaches its time.
+	/// </summary>
+	[Serializable]
+	public abstract class TimelineEventMetadata : IComparable<TimelineEventMetadata>
+	{
+		public float time;
+		public TimelineEventParam param;
+
+		/// <summary>
+		/// Events with the same key set the same state of a unit (e.g. its visibility).
+		/// </summary>
+		public abstract int StatusKey();
+
+		/// <summary>
+		/// Orders by time.
+		/// </summary>
+		public virtual int CompareTo(TimelineEventMetadata e)
+		{
+			return time.CompareTo(e.time);
+		}
+
+		public TimelineEventMetadata Clone()
+		{
+			return MemberwiseClone() as TimelineEventMetadata;
+		}
+	}
+
+	[Serializable]
+	public class TimelineCameraEvent : TimelineEventMetadata
+	{
+		public AnimCameraEventType evt = AnimCameraEventType.CameraEventNone;
+
+		public override int StatusKey() { return ((int)evt >> 4); }
+
+		public override int CompareTo(TimelineEventMetadata e)
+		{
+			int cmp = base.CompareTo(e);
+			if (cmp != 0 || !(e is TimelineCameraEvent))
+				return cmp;
+			return evt.CompareTo((e as TimelineCameraEvent).evt);
+		}
+	}
+
+	[Serializable]
+	public abstract class TimelineCharacterEvent : TimelineEventMetadata
+	{
+		public AnimCharacterEventType evt = AnimCharacterEventType.CharacterEventNone;
+
+		public override int StatusKey() { return ((int)evt >> 4); }
+
+		public override int CompareTo(TimelineEventMetadata e)
+		{
+			int cmp = base.CompareTo(e);
+			if (cmp != 0 || !(e is TimelineCharacterEvent))
+				return cmp;
+			return evt.CompareTo((e as TimelineCharacterEvent).evt);
+		}
+	}
+
+	[Serializable]
+	public class TimelineHeroEvent : TimelineCharacterEvent
+	{
+	}
+
+	[Serializable]
+	public class TimelineMonsterEvent : TimelineCharacterEvent
+	{
+	}
+
+	[Serializable]
+	public class TimelineNPCEvent : TimelineCharacterEvent
+	{
+	}
+
+	[Serializable]
+	public class SubtitleParam : TimelineEventParam
+	{
+		public string content;
+		public float duration;
+	}
+}

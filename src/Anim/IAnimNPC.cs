@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Anim
+{
+    public interface IAnimNPC : IAnimCharacter, IAnimImplement
+    {
+    }
+}
