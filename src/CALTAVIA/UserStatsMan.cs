@@ -132,7 +132,7 @@ namespace CALTAVIA
                 var log = new LANRAREL.Realm.LogPrint();
                 // Null values go out as empty strings and the rest as their ToString text.
                 foreach (var kv in args) log.logMap[kv.Key] = null == kv.Value ? String.Empty : kv.Value.ToString();
-                Bean<CALTAVIA.Net.NetworkMan>.Instance.SendIfOnline(log);
+                Bean<CALTAVIA.NetworkMan>.Instance.SendIfOnline(log);
             }
         }
     }
