@@ -37,7 +37,7 @@ namespace CALTAVIA.Unity
             get {
                 lock (PatchDownloadMan.mutex)
                 {
-                    return (CALTAVIA.Unity.PatchDownloadStatus)Bean<CALTAVIA.Unity.SettingsMan>.Instance.dataSaveGlobal.patch_download_status;
+                    return (CALTAVIA.PatchDownloadStatus)Bean<CALTAVIA.Unity.SettingsMan>.Instance.dataSaveGlobal.patch_download_status;
                 }
             }
         }
@@ -788,7 +788,7 @@ namespace CALTAVIA.Unity
             }
         }
 
-        private CALTAVIA.Unity.PatchDownloadStatus GetPatchInfoStatus(string filename) {
+        private CALTAVIA.PatchDownloadStatus GetPatchInfoStatus(string filename) {
             DataSavePatchInfo info = GetPatchInfo(filename);
 
             if (info != null)
@@ -796,7 +796,7 @@ namespace CALTAVIA.Unity
             return PatchDownloadStatus.UNKNOW;
         }
 
-        private CALTAVIA.Unity.PackageType GetPatchInfoType(string filename) {
+        private CALTAVIA.PackageType GetPatchInfoType(string filename) {
             DataSavePatchInfo info = GetPatchInfo(filename);
 
             if (info != null)
