@@ -9,6 +9,11 @@ namespace LANRAREL.Common
 	{
 		public static ILoggerSpi Spi;
 
+		public static void Init(ILoggerSpi spi)
+		{
+			Spi = spi;
+		}
+
 		public static void Log(string msg, long param1, long param2)
 		{
 			if (Spi != null)

@@ -36,6 +36,30 @@ namespace LANRAREL.Common
 			replace(o);
 		}
 
+		/// <summary>
+		/// The text in the default charset.
+		/// </summary>
+		public Octets(string s)
+		{
+			buffer = new byte[0];
+			replace(Encoding.GetEncoding(defaultCharset).GetBytes(s));
+		}
+
+		/// <summary>
+		/// A copy of size bytes from pos.
+		/// </summary>
+		public Octets(byte[] data, int pos, int size)
+		{
+			buffer = new byte[0];
+			replace(data, pos, size);
+		}
+
+		public Octets(Octets o, int pos, int size)
+		{
+			buffer = new byte[0];
+			replace(o, pos, size);
+		}
+
 		public static Octets wrap(byte[] data, int size)
 		{
 			Octets o = new Octets();
@@ -200,6 +224,11 @@ namespace LANRAREL.Common
 			return count - o.count;
 		}
 
+		public int CompareTo(object o)
+		{
+			return CompareTo((Octets)o);
+		}
+
 		public override bool Equals(object o)
 		{
 			return o is Octets && CompareTo((Octets)o) == 0;
@@ -231,6 +260,20 @@ namespace LANRAREL.Common
 				sb.Append(buffer[i].ToString("x2"));
 			}
 			return sb.Append(']');
+		}
+
+		public string dump()
+		{
+			return ToString();
+		}
+
+		/// <summary>
+		/// Writes each argument's bytes (default charset) as hex, one a line.
+		/// </summary>
+		public static void main(string[] args)
+		{
+			foreach (string s in args)
+				Console.WriteLine(new Octets(s).dump());
 		}
 
 		public byte[] getBytes()
