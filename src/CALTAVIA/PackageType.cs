@@ -1,15 +1,16 @@
 namespace CALTAVIA
 {
-	/// <summary>
-	/// What a misc patch package holds (its type name in the patch list); None for a name not known.
-	/// </summary>
-	public enum PackageType
-	{
-		None,
-		BGM,
-		Voice,
-		Painting,
-		Video,
-		Animation,
-	}
+    /// <summary>
+    /// Kind of an optional resource package, by the type name the package table gives
+    /// (MiscPatchVersionTable.ParseType); None for any other name.
+    /// </summary>
+    public enum PackageType
+    {
+        None,
+        BGM,
+        Voice,
+        Painting,
+        Video,
+        Animation,
+    }
 }

@@ -1,17 +1,18 @@
 namespace CALTAVIA
 {
-	/// <summary>
-	/// Where the download of the patch packages stands; kept as an int in the global save, where 0
-	/// (a fresh save) is NOT_START. UNKNOW is the answer for a package with no record.
-	/// </summary>
-	public enum PatchDownloadStatus
-	{
-		NOT_START,
-		ON_GOING,
-		PAUSE,
-		ON_EXTRACTING,
-		EXTRACRTED,
-		COMPLETED,
-		UNKNOW,
-	}
+    /// <summary>
+    /// Progress of the optional resource packages' download, saved as its number in
+    /// DataSaveGlobal.patch_download_status (0, the saved default, is a download not started).
+    /// UNKNOW answers for a package with no saved record.
+    /// </summary>
+    public enum PatchDownloadStatus
+    {
+        NOT_START,
+        ON_GOING,
+        PAUSE,
+        COMPLETED,
+        ON_EXTRACTING,
+        EXTRACRTED,
+        UNKNOW,
+    }
 }
