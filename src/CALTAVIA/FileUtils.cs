@@ -85,6 +85,24 @@ namespace CALTAVIA
 		}
 
 		/// <summary>
+		/// The name on disk of the file that matches file's name ignoring case, or null when its
+		/// folder holds none.
+		/// </summary>
+		public static string FindCaseSensitiveName(string file)
+		{
+			var folder = Path.GetDirectoryName(Path.GetFullPath(file));
+			if (!Directory.Exists(folder))
+				return null;
+			var name = Path.GetFileName(file);
+			foreach (var f in Directory.GetFiles(folder))
+			{
+				if (string.Equals(Path.GetFileName(f), name, StringComparison.OrdinalIgnoreCase))
+					return Path.GetFileName(f);
+			}
+			return null;
+		}
+
+		/// <summary>
 		/// Empties folder, keeping the folder itself.
 		/// </summary>
 		public static void ClearDirectory(string folder)

@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Text;
 
@@ -63,6 +65,22 @@ namespace CALTAVIA
 				return true;
 			}
 			return false;
+		}
+
+		/// <summary>
+		/// A config value as a designer reads it in a validation warning: null as "null", a
+		/// collection as its elements in brackets.
+		/// </summary>
+		public static string FormatForDesigner(object value)
+		{
+			if (value == null)
+				return "null";
+			if (value is string || !(value is IEnumerable))
+				return value.ToString();
+			var items = new List<string>();
+			foreach (var item in (IEnumerable)value)
+				items.Add(FormatForDesigner(item));
+			return "[" + string.Join(", ", items.ToArray()) + "]";
 		}
 
 		/// <summary>

@@ -112,7 +112,7 @@ namespace CALTAVIA
 			return IsGeneric(type, typeof(Dictionary<,>));
 		}
 
-		public static bool IsSubclassOfDictionary(Type type)
+		public static bool IsSubclassOfDictionary(this Type type)
 		{
 			return FindGenericBase(type, typeof(Dictionary<,>)) != null;
 		}
@@ -122,12 +122,12 @@ namespace CALTAVIA
 			return IsGeneric(type, typeof(ObjectDictionary<,>));
 		}
 
-		public static bool IsSubclassOfObjectDictionary(Type type)
+		public static bool IsSubclassOfObjectDictionary(this Type type)
 		{
 			return FindGenericBase(type, typeof(ObjectDictionary<,>)) != null;
 		}
 
-		public static bool IsSubclassOfList(Type type)
+		public static bool IsSubclassOfList(this Type type)
 		{
 			return FindGenericBase(type, typeof(List<>)) != null;
 		}
@@ -137,13 +137,13 @@ namespace CALTAVIA
 			return FindGenericBase(type, typeof(HashSet<>)) != null;
 		}
 
-		public static Type GetDictionaryKeyType(Type type)
+		public static Type GetDictionaryKeyType(this Type type)
 		{
 			var t = FindGenericBase(type, typeof(Dictionary<,>)) ?? FindGenericBase(type, typeof(ObjectDictionary<,>));
 			return t.GetGenericArguments()[0];
 		}
 
-		public static Type GetDictionaryValueType(Type type)
+		public static Type GetDictionaryValueType(this Type type)
 		{
 			var t = FindGenericBase(type, typeof(Dictionary<,>)) ?? FindGenericBase(type, typeof(ObjectDictionary<,>));
 			return t.GetGenericArguments()[1];
@@ -152,6 +152,29 @@ namespace CALTAVIA
 		public static Type GetHashSetValueType(Type type)
 		{
 			return FindGenericBase(type, typeof(HashSet<>)).GetGenericArguments()[0];
+		}
+
+		public static Type GetArrayValueType(this Type type)
+		{
+			return type.GetElementType();
+		}
+
+		public static Type GetListValueType(this Type type)
+		{
+			return FindGenericBase(type, typeof(List<>)).GetGenericArguments()[0];
+		}
+
+		/// <summary>
+		/// A list or a hash set (not an array, not a dictionary).
+		/// </summary>
+		public static bool IsCollection(this Type type)
+		{
+			return IsSubclassOfList(type) || IsSubclassOfHashSet(type);
+		}
+
+		public static Type GetCollectionValueType(this Type type)
+		{
+			return IsSubclassOfList(type) ? GetListValueType(type) : GetHashSetValueType(type);
 		}
 
 		/// <summary>
