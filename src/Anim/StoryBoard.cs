@@ -50,7 +50,6 @@ namespace Anim
             CurrentState = State.Playing;
             time = startTime;
             ApplyCurves();
-            FireEvents(startTime, startTime, true);
         }
 
         public void Pause()
