@@ -32,5 +32,13 @@ namespace Anim.Config
 		public AnimTickType ticking_type;
 		public float time_span;
 		public AnimUnit[] units;
+
+		/// <summary>
+		/// A copy of the settings that shares the units with this template.
+		/// </summary>
+		public AnimTemplate Clone()
+		{
+			return MemberwiseClone() as AnimTemplate;
+		}
 	}
 }
