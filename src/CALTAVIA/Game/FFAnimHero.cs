@@ -11,7 +11,7 @@ namespace CALTAVIA.Game
 		public string sex;
 	}
 
-	public class FFAnimHero : FFAnimCharacter, IAnimHero
+	public class FFAnimHero : FFAnimCharacter, Anim.IAnimHero
 	{
 		private readonly Hero hero;
 
