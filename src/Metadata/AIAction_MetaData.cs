@@ -467,6 +467,10 @@ namespace Metadata
     [Serializable]
     public class CameraPose
     {
+        // Which parts of a pose SmartCamera.SetCameraPose applies; both masks share one int.
+        public enum TransformMask { POSITION = 1, ROTATION = 2, DISTANCE = 4, HARD_FOLLOW = 8 }
+        public enum AttributeMask { FOV = 16, FAR = 32, NEAR = 64 }
+
         public bool followTarget = false;
         public bool lookAtTarget = false;
 

@@ -103,7 +103,7 @@ namespace Unique
             SetRotation(Quaternion.LookRotation(forward, up), Space.World);
         }
 
-        public void SetRotation(Quaternion rotation, Space space)
+        public void SetRotation(Quaternion rotation, Space space = Space.World)
         {
             if (IsDestroyed) return;
             if (space == Space.World) _UnityGameObject.transform.rotation = rotation;

@@ -124,6 +124,7 @@ namespace UnityEngine
 
 		public AnimationClip clip { get; set; }
 		public bool playAutomatically { get; set; } = true;
+		public AnimationCullingType cullingType { get; set; }
 		public bool isPlaying { get { return states.Exists(s => s.enabled); } }
 
 		public AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
@@ -133,7 +134,7 @@ namespace UnityEngine
 			RemoveClip(newName);
 			states.Add(new AnimationState(clip, newName));
 		}
-		void RemoveClip(string clipName) { states.RemoveAll(s => s.name == clipName); }
+		public void RemoveClip(string clipName) { states.RemoveAll(s => s.name == clipName); }
 
 		public bool Play() { return clip != null && Play(clip.name); }
 		public bool Play(PlayMode mode) { return Play(); }
@@ -240,6 +241,7 @@ namespace UnityEngine
 		public void SetFloat(int id, float value) { parameters[id] = value; }
 		public float GetFloat(string name) { object v; return parameters.TryGetValue(StringToHash(name), out v) ? (float)v : 0f; }
 		public void SetTrigger(string name) { parameters[StringToHash(name)] = true; }
+		public void ResetTrigger(string name) { parameters[StringToHash(name)] = false; }
 		public void SetTrigger(int id) { parameters[id] = true; }
 
 		internal override void EngineUpdate() { current.time += Time.deltaTime * speed; }

@@ -57,6 +57,7 @@ namespace UnityEngine
 		public void SetFloat(string name, float value) { values[name] = value; }
 		public void SetInt(string name, int value) { values[name] = value; }
 		public void SetVector(string name, Vector4 value) { values[name] = value; }
+		public void SetMatrix(string name, Matrix4x4 value) { values[name] = value; }
 		public Texture GetTexture(string name) { return Get<Texture>(name); }
 		public void SetTexture(string name, Texture value) { values[name] = value; }
 	}

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using CALTAVIA.Unity;
+using Unique.Cameras;
 using UnityEngine;
 
 namespace CALTAVIA.Game

@@ -1,4 +1,5 @@
 using CALTAVIA.Game;
+using Unique.Cameras;
 using UnityEngine;
 
 namespace CALTAVIA.Unity

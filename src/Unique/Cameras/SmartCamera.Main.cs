@@ -384,7 +384,7 @@ namespace Unique.Cameras
         {
             if (_alongFixedAxis)
             {
-                targetPosition = _fixedAxisOrigin + Vector3.Project(targetPosition - _fixedAxisOrigin, _fixedAxisDirection);
+                targetPosition = _fixedAxisOrigin + _fixedAxisDirection * Vector3.Dot(targetPosition - _fixedAxisOrigin, _fixedAxisDirection);
             }
             _Follow(targetPosition, targetRotation, distance, FollowSmoothTime);
         }
