@@ -1,5 +1,6 @@
 using CALTAVIA;
 using Unique.Scripts;
+using Unique.Scripts.GFX;
 using UnityEngine;
 
 namespace Unique

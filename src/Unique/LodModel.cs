@@ -60,7 +60,7 @@ namespace Unique
         {
             // Falls back to Face when nothing is loaded yet.
             get { return Skeleton != null
-                    ? Skeleton.Info.Type : ModelType.Face; }
+                    ? Skeleton.Info.Type : ModelType.FACE; }
         }
 
         public string Bundle
