@@ -8,16 +8,58 @@ namespace CALTAVIA
 	/// combined by ToTimeSpan.
 	/// </summary>
 	[Serializable]
-	public class SerializableTimeSpan
+	public class SerializableTimeSpan : IXmlSerializable
 	{
 		public int day;
 		public int hour;
 		public int minute;
 		public int second;
 
+		public SerializableTimeSpan()
+		{
+		}
+
+		public SerializableTimeSpan(long ticks)
+		{
+			Set(new TimeSpan(ticks));
+		}
+
+		public long Ticks { get { return ToTimeSpan().Ticks; } }
+
+		/// <summary>Whole seconds of the span.</summary>
+		public long Seconds { get { return Ticks / TimeSpan.TicksPerSecond; } }
+
 		public TimeSpan ToTimeSpan()
 		{
 			return new TimeSpan(day, hour, minute, second);
+		}
+
+		void Set(TimeSpan ts)
+		{
+			day = ts.Days;
+			hour = ts.Hours;
+			minute = ts.Minutes;
+			second = ts.Seconds;
+		}
+
+		public System.Xml.Schema.XmlSchema GetSchema()
+		{
+			return null;
+		}
+
+		/// <summary>Reads the span as element text ("d.hh:mm:ss" or an XML duration).</summary>
+		public void ReadXml(System.Xml.XmlReader reader)
+		{
+			string text = reader.ReadElementContentAsString().Trim();
+			TimeSpan ts;
+			if (!TimeSpan.TryParse(text, System.Globalization.CultureInfo.InvariantCulture, out ts))
+				ts = System.Xml.XmlConvert.ToTimeSpan(text);
+			Set(ts);
+		}
+
+		public void WriteXml(System.Xml.XmlWriter writer)
+		{
+			writer.WriteString(ToTimeSpan().ToString("c", System.Globalization.CultureInfo.InvariantCulture));
 		}
     }
 	

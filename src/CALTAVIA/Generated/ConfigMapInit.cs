@@ -641,7 +641,7 @@ public class ConfigMapInit
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfSystemIconGfx>>.value = Config.Config.systemicongfxes;
         // SerializableDictionary is a distinct type from ObjectDictionary, so a caller must
         // request SerializableDictionary<SystemIconType, String> to reach this table.
-        StaticTypeDictionary<Config.Config, Config.SerializableDictionary<Config.SystemIconType, System.String>>.value = Config.Config.systemicons;
+        StaticTypeDictionary<Config.Config, global::SerializableDictionary<Config.SystemIconType, System.String>>.value = Config.Config.systemicons;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, Config.ConfSystemTutorial>>.value = Config.Config.systemtutorials;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.TalkingNPCTemplate>>.value = Config.Config.talkingnpcs;
         StaticTypeDictionary<Config.Config, Config.ObjectDictionary<System.Int32, global::Metadata.TalkingNPCPresentTemplate>>.value = Config.Config.talknpcpresents;

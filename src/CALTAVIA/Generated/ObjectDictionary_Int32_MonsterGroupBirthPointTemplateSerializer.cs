@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using CALTAVIA.Generated;
 using Metadata;
+using Debug = UnityEngine.Debug;
 
 namespace CALTAVIA.Generated
 {
