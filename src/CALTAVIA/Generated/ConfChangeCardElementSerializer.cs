@@ -17,6 +17,25 @@ public class ConfChangeCardElementSerializer
 		o.Write(d.id);
 		StringSerializer.LuaWrite(o, d.name);
 	}
+	public static ConfChangeCardElement Read(BinaryReader o)
+	{
+		if(!o.ReadBoolean()) return null;
+		ConfChangeCardElement d = new ConfChangeCardElement();
+		d.desc = StringSerializer.Read(o);
+		d.icon_path = StringSerializer.Read(o);
+		d.id = o.ReadInt32();
+		d.name = StringSerializer.Read(o);
+		return d;
+	}
+	public static void Write(BinaryWriter o, ConfChangeCardElement d)
+	{
+		o.Write(d != null);
+		if(d == null) return;
+		StringSerializer.Write(o, d.desc);
+		StringSerializer.Write(o, d.icon_path);
+		o.Write(d.id);
+		StringSerializer.Write(o, d.name);
+	}
 }
 
 }

@@ -16,6 +16,23 @@ public class ConfChannelDirectlyRebateSerializer
 		o.Write(d.rebate_rate);
 		o.Write(d.recharge_rate);
 	}
+	public static ConfChannelDirectlyRebate Read(BinaryReader o)
+	{
+		if(!o.ReadBoolean()) return null;
+		ConfChannelDirectlyRebate d = new ConfChannelDirectlyRebate();
+		d.id = o.ReadInt32();
+		d.rebate_rate = o.ReadSingle();
+		d.recharge_rate = o.ReadSingle();
+		return d;
+	}
+	public static void Write(BinaryWriter o, ConfChannelDirectlyRebate d)
+	{
+		o.Write(d != null);
+		if(d == null) return;
+		o.Write(d.id);
+		o.Write(d.rebate_rate);
+		o.Write(d.recharge_rate);
+	}
 }
 
 }

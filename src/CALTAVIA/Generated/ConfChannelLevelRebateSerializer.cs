@@ -17,6 +17,25 @@ public class ConfChannelLevelRebateSerializer
 		o.Write(d.id);
 		o.Write(d.role_level);
 	}
+	public static ConfChannelLevelRebate Read(BinaryReader o)
+	{
+		if(!o.ReadBoolean()) return null;
+		ConfChannelLevelRebate d = new ConfChannelLevelRebate();
+		d.bonuses = ArrayConfBonusSerializer.Read(o);
+		d.history_payment = o.ReadInt32();
+		d.id = o.ReadInt32();
+		d.role_level = o.ReadInt32();
+		return d;
+	}
+	public static void Write(BinaryWriter o, ConfChannelLevelRebate d)
+	{
+		o.Write(d != null);
+		if(d == null) return;
+		ArrayConfBonusSerializer.Write(o, d.bonuses);
+		o.Write(d.history_payment);
+		o.Write(d.id);
+		o.Write(d.role_level);
+	}
 }
 
 }

@@ -17,6 +17,25 @@ public class ConfChannelRechargeRebateSerializer
 		o.Write(d.id);
 		o.Write(d.recharge);
 	}
+	public static ConfChannelRechargeRebate Read(BinaryReader o)
+	{
+		if(!o.ReadBoolean()) return null;
+		ConfChannelRechargeRebate d = new ConfChannelRechargeRebate();
+		d.bonuses = ArrayConfBonusSerializer.Read(o);
+		d.history_payment = o.ReadInt32();
+		d.id = o.ReadInt32();
+		d.recharge = o.ReadInt32();
+		return d;
+	}
+	public static void Write(BinaryWriter o, ConfChannelRechargeRebate d)
+	{
+		o.Write(d != null);
+		if(d == null) return;
+		ArrayConfBonusSerializer.Write(o, d.bonuses);
+		o.Write(d.history_payment);
+		o.Write(d.id);
+		o.Write(d.recharge);
+	}
 }
 
 }

@@ -516,6 +516,13 @@ public class ConfFactionFacilityUpgradeLevelRequirementSerializer : IConfigSeria
     {
         Write(writer, (ConfFactionFacilityUpgradeLevelRequirement)o);
     }
+    public static void LuaWrite(BinaryWriter o, ConfFactionFacilityUpgradeLevelRequirement d)
+    {
+        o.Write(d != null);
+        if (d == null) return;
+        o.Write((int)d.facility_type);
+        o.Write(d.level_required);
+    }
     public static ConfFactionFacilityUpgradeLevelRequirement Read(BinaryReader o)
     {
         if (!o.ReadBoolean()) return null;
@@ -552,6 +559,16 @@ public class ConfFactionFacilityUpgradeRequirementSerializer : IConfigSerializer
     void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
     {
         Write(writer, (ConfFactionFacilityUpgradeRequirement)o);
+    }
+    public static void LuaWrite(BinaryWriter o, ConfFactionFacilityUpgradeRequirement d)
+    {
+        o.Write(d != null);
+        if (d == null) return;
+        o.Write(d.construction_time_in_seconds);
+        StringSerializer.LuaWrite(o, d.description);
+        ArrayConfFactionFacilityUpgradeLevelRequirementSerializer.LuaWrite(o, d.facility_level_requirements);
+        o.Write(d.faction_fund_cost);
+        o.Write(d.level);
     }
     public static ConfFactionFacilityUpgradeRequirement Read(BinaryReader o)
     {
@@ -701,6 +718,13 @@ public class ConfFactionGamblingBonusSerializer : IConfigSerializer
     void IConfigSerializer.Write(System.IO.BinaryWriter writer, object o)
     {
         Write(writer, (ConfFactionGamblingBonus)o);
+    }
+    public static void LuaWrite(BinaryWriter o, ConfFactionGamblingBonus d)
+    {
+        o.Write(d != null);
+        if (d == null) return;
+        StringSerializer.LuaWrite(o, d.awardIcon);
+        o.Write(d.awardPercent);
     }
     public static ConfFactionGamblingBonus Read(BinaryReader o)
     {

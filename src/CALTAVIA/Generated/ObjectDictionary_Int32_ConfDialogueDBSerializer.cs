@@ -28,7 +28,7 @@ namespace CALTAVIA.Generated
                 var key = o.ReadInt32();
                 // Each record's bytes come right after its key, so the record reader must consume
                 // exactly what the record writer emitted.
-                var value = ConfigDialogueDBData.ConfDialogueDBSerializer.Read(o);
+                var value = ConfDialogueDBSerializer.Read(o);
                 d.Add(key, value);
             }
             return d;
@@ -46,7 +46,7 @@ namespace CALTAVIA.Generated
             // its record.
             foreach(var key in d.Keys) {
                 o.Write(key);
-                ConfigDialogueDBData.ConfDialogueDBSerializer.Write(o, d[key]);
+                ConfDialogueDBSerializer.Write(o, d[key]);
             }
         }
     }

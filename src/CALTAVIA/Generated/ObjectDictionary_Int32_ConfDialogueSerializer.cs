@@ -26,7 +26,7 @@ namespace CALTAVIA.Generated
             d = new ObjectDictionary<System.Int32, ConfDialogue>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
-                var value = ConfigDialogueData.ConfDialogueSerializer.Read(o);
+                var value = ConfDialogueSerializer.Read(o);
                 d.Add(key, value);
             }
             return d;
@@ -44,7 +44,7 @@ namespace CALTAVIA.Generated
             // write past its own fields.
             foreach(var key in d.Keys) {
                 o.Write(key);
-                ConfigDialogueData.ConfDialogueSerializer.Write(o, d[key]);
+                ConfDialogueSerializer.Write(o, d[key]);
             }
         }
     }

@@ -18,7 +18,7 @@ namespace CALTAVIA.Generated
                 o.Write(key);
                 // Only this call differs from Write, so the record bytes follow the layout of the
                 // record's LuaWrite.
-                ConfigDrawHeroEliteRankingListData.ConfDrawHeroEliteRankingListSerializer.LuaWrite(o, d[key]);
+                ConfDrawHeroEliteRankingListSerializer.LuaWrite(o, d[key]);
             }
         }
 
@@ -45,7 +45,7 @@ namespace CALTAVIA.Generated
             d = new ObjectDictionary<System.Int32, ConfDrawHeroEliteRankingList>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
-                var value = ConfigDrawHeroEliteRankingListData.ConfDrawHeroEliteRankingListSerializer.Read(o);
+                var value = ConfDrawHeroEliteRankingListSerializer.Read(o);
                 d.Add(key, value);
             }
             return d;
@@ -61,7 +61,7 @@ namespace CALTAVIA.Generated
             o.Write(count);
             foreach(var key in d.Keys) {
                 o.Write(key);
-                ConfigDrawHeroEliteRankingListData.ConfDrawHeroEliteRankingListSerializer.Write(o, d[key]);
+                ConfDrawHeroEliteRankingListSerializer.Write(o, d[key]);
             }
         }
     }

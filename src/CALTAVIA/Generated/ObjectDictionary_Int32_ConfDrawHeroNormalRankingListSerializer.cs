@@ -18,7 +18,7 @@ namespace CALTAVIA.Generated
                 o.Write(key);
                 // The record bytes come from LuaWrite, so their layout follows that method rather
                 // than Write.
-                ConfigDrawHeroNormalRankingListData.ConfDrawHeroNormalRankingListSerializer.LuaWrite(o, d[key]);
+                ConfDrawHeroNormalRankingListSerializer.LuaWrite(o, d[key]);
             }
         }
 
@@ -44,7 +44,7 @@ namespace CALTAVIA.Generated
             d = new ObjectDictionary<System.Int32, ConfDrawHeroNormalRankingList>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
-                var value = ConfigDrawHeroNormalRankingListData.ConfDrawHeroNormalRankingListSerializer.Read(o);
+                var value = ConfDrawHeroNormalRankingListSerializer.Read(o);
                 d.Add(key, value);
             }
             return d;
@@ -59,7 +59,7 @@ namespace CALTAVIA.Generated
             o.Write(count);
             foreach(var key in d.Keys) {
                 o.Write(key);
-                ConfigDrawHeroNormalRankingListData.ConfDrawHeroNormalRankingListSerializer.Write(o, d[key]);
+                ConfDrawHeroNormalRankingListSerializer.Write(o, d[key]);
             }
         }
     }

@@ -24,7 +24,7 @@ namespace CALTAVIA.Generated
             d = new ObjectDictionary<System.Int32, ConfDrop>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
-                var value = ConfigDropData.ConfDropSerializer.Read(o);
+                var value = ConfDropSerializer.Read(o);
                 d.Add(key, value);
             }
             return d;
@@ -41,7 +41,7 @@ namespace CALTAVIA.Generated
             // Pairs follow key enumeration order, each key immediately before its record.
             foreach(var key in d.Keys) {
                 o.Write(key);
-                ConfigDropData.ConfDropSerializer.Write(o, d[key]);
+                ConfDropSerializer.Write(o, d[key]);
             }
         }
     }

@@ -25,7 +25,7 @@ namespace CALTAVIA.Generated
                 var key = o.ReadInt32();
                 // The record reader must consume exactly the bytes its writer produced, or every
                 // later key is misread.
-                var value = ConfigDungeonChapterData.ConfDungeonChapterSerializer.Read(o);
+                var value = ConfDungeonChapterSerializer.Read(o);
                 d.Add(key, value);
             }
             return d;
@@ -41,7 +41,7 @@ namespace CALTAVIA.Generated
             // Each key is written just ahead of its record.
             foreach(var key in d.Keys) {
                 o.Write(key);
-                ConfigDungeonChapterData.ConfDungeonChapterSerializer.Write(o, d[key]);
+                ConfDungeonChapterSerializer.Write(o, d[key]);
             }
         }
     }

@@ -24,7 +24,7 @@ namespace CALTAVIA.Generated
             d = new ObjectDictionary<System.Int32, ConfDungeonLevelRepress>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
-                var value = ConfigDungeonLevelRepressData.ConfDungeonLevelRepressSerializer.Read(o);
+                var value = ConfDungeonLevelRepressSerializer.Read(o);
                 d.Add(key, value);
             }
             return d;
@@ -41,7 +41,7 @@ namespace CALTAVIA.Generated
             // Pairs go out in key enumeration order; Read does not rely on any particular order.
             foreach(var key in d.Keys) {
                 o.Write(key);
-                ConfigDungeonLevelRepressData.ConfDungeonLevelRepressSerializer.Write(o, d[key]);
+                ConfDungeonLevelRepressSerializer.Write(o, d[key]);
             }
         }
     }

@@ -24,7 +24,7 @@ namespace CALTAVIA.Generated
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
                 // The record bytes start immediately after the 4-byte key.
-                var value = ConfigDungeonMoneyDropData.ConfDungeonMoneyDropSerializer.Read(o);
+                var value = ConfDungeonMoneyDropSerializer.Read(o);
                 d.Add(key, value);
             }
             return d;
@@ -41,7 +41,7 @@ namespace CALTAVIA.Generated
             // Each key is followed directly by its record.
             foreach(var key in d.Keys) {
                 o.Write(key);
-                ConfigDungeonMoneyDropData.ConfDungeonMoneyDropSerializer.Write(o, d[key]);
+                ConfDungeonMoneyDropSerializer.Write(o, d[key]);
             }
         }
     }

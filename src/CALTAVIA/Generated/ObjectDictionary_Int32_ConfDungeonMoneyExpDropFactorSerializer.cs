@@ -24,7 +24,7 @@ namespace CALTAVIA.Generated
             d = new ObjectDictionary<System.Int32, ConfDungeonMoneyExpDropFactor>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
-                var value = ConfigDungeonMoneyExpDropFactorData.ConfDungeonMoneyExpDropFactorSerializer.Read(o);
+                var value = ConfDungeonMoneyExpDropFactorSerializer.Read(o);
                 d.Add(key, value);
             }
             return d;
@@ -41,7 +41,7 @@ namespace CALTAVIA.Generated
             // Keys are written in enumeration order, each one just before its record.
             foreach(var key in d.Keys) {
                 o.Write(key);
-                ConfigDungeonMoneyExpDropFactorData.ConfDungeonMoneyExpDropFactorSerializer.Write(o, d[key]);
+                ConfDungeonMoneyExpDropFactorSerializer.Write(o, d[key]);
             }
         }
     }

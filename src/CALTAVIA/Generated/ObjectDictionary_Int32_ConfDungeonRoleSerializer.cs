@@ -25,7 +25,7 @@ namespace CALTAVIA.Generated
                 var key = o.ReadInt32();
                 // The record reader starts right after the key and must stop exactly at the next
                 // key.
-                var value = ConfigDungeonRoleData.ConfDungeonRoleSerializer.Read(o);
+                var value = ConfDungeonRoleSerializer.Read(o);
                 d.Add(key, value);
             }
             return d;
@@ -41,7 +41,7 @@ namespace CALTAVIA.Generated
             // Each pair is a 4-byte key followed by its record.
             foreach(var key in d.Keys) {
                 o.Write(key);
-                ConfigDungeonRoleData.ConfDungeonRoleSerializer.Write(o, d[key]);
+                ConfDungeonRoleSerializer.Write(o, d[key]);
             }
         }
     }

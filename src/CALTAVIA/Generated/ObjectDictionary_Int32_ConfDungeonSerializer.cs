@@ -24,7 +24,7 @@ namespace CALTAVIA.Generated
             d = new ObjectDictionary<System.Int32, ConfDungeon>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
-                var value = ConfigDungeonData.ConfDungeonSerializer.Read(o);
+                var value = ConfDungeonSerializer.Read(o);
                 d.Add(key, value);
             }
             return d;
@@ -41,7 +41,7 @@ namespace CALTAVIA.Generated
             // Pairs are written in the table's key enumeration order.
             foreach(var key in d.Keys) {
                 o.Write(key);
-                ConfigDungeonData.ConfDungeonSerializer.Write(o, d[key]);
+                ConfDungeonSerializer.Write(o, d[key]);
             }
         }
     }

@@ -24,7 +24,7 @@ namespace CALTAVIA.Generated
             d = new ObjectDictionary<System.Int32, ConfEffectSequence>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
-                var value = ConfigEffectSequenceData.ConfEffectSequenceSerializer.Read(o);
+                var value = ConfEffectSequenceSerializer.Read(o);
                 d.Add(key, value);
             }
             return d;
@@ -41,7 +41,7 @@ namespace CALTAVIA.Generated
             // Each key immediately precedes its record, which Read relies on.
             foreach(var key in d.Keys) {
                 o.Write(key);
-                ConfigEffectSequenceData.ConfEffectSequenceSerializer.Write(o, d[key]);
+                ConfEffectSequenceSerializer.Write(o, d[key]);
             }
         }
     }

@@ -25,7 +25,7 @@ namespace CALTAVIA.Generated
             d = new ObjectDictionary<System.Int32, ConfEidolonCouple>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
-                var value = ConfigEidolonCoupleData.ConfEidolonCoupleSerializer.Read(o);
+                var value = ConfEidolonCoupleSerializer.Read(o);
                 d.Add(key, value);
             }
             return d;
@@ -42,7 +42,7 @@ namespace CALTAVIA.Generated
             // Keys follow enumeration order, each directly before its record.
             foreach(var key in d.Keys) {
                 o.Write(key);
-                ConfigEidolonCoupleData.ConfEidolonCoupleSerializer.Write(o, d[key]);
+                ConfEidolonCoupleSerializer.Write(o, d[key]);
             }
         }
     }

@@ -26,7 +26,7 @@ namespace CALTAVIA.Generated
                 var key = o.ReadInt32();
                 // The record bytes begin right after the key, so a mismatch between the record's
                 // reader and writer shifts every later entry.
-                var value = ConfigEidolonCumulatedCoinsDamageData.ConfEidolonCumulatedCoinsDamageSerializer.Read(o);
+                var value = ConfEidolonCumulatedCoinsDamageSerializer.Read(o);
                 d.Add(key, value);
             }
             return d;
@@ -43,7 +43,7 @@ namespace CALTAVIA.Generated
             // Each pair is written as key then record, in key enumeration order.
             foreach(var key in d.Keys) {
                 o.Write(key);
-                ConfigEidolonCumulatedCoinsDamageData.ConfEidolonCumulatedCoinsDamageSerializer.Write(o, d[key]);
+                ConfEidolonCumulatedCoinsDamageSerializer.Write(o, d[key]);
             }
         }
     }

@@ -24,7 +24,7 @@ namespace CALTAVIA.Generated
             d = new ObjectDictionary<System.Int32, ConfEidolonLevel>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
-                var value = ConfigEidolonLevelData.ConfEidolonLevelSerializer.Read(o);
+                var value = ConfEidolonLevelSerializer.Read(o);
                 d.Add(key, value);
             }
             return d;
@@ -40,7 +40,7 @@ namespace CALTAVIA.Generated
             // Each 4-byte key is followed directly by its record.
             foreach(var key in d.Keys) {
                 o.Write(key);
-                ConfigEidolonLevelData.ConfEidolonLevelSerializer.Write(o, d[key]);
+                ConfEidolonLevelSerializer.Write(o, d[key]);
             }
         }
     }

@@ -24,7 +24,7 @@ namespace CALTAVIA.Generated
             d = new ObjectDictionary<System.Int32, ConfEidolon>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
-                var value = ConfigEidolonData.ConfEidolonSerializer.Read(o);
+                var value = ConfEidolonSerializer.Read(o);
                 d.Add(key, value);
             }
             return d;
@@ -40,7 +40,7 @@ namespace CALTAVIA.Generated
             // Pairs follow key enumeration order, each key just before its record.
             foreach(var key in d.Keys) {
                 o.Write(key);
-                ConfigEidolonData.ConfEidolonSerializer.Write(o, d[key]);
+                ConfEidolonSerializer.Write(o, d[key]);
             }
         }
     }

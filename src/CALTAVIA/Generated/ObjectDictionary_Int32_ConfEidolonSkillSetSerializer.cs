@@ -24,7 +24,7 @@ namespace CALTAVIA.Generated
             d = new ObjectDictionary<System.Int32, ConfEidolonSkillSet>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
-                var value = ConfigEidolonSkillSetData.ConfEidolonSkillSetSerializer.Read(o);
+                var value = ConfEidolonSkillSetSerializer.Read(o);
                 d.Add(key, value);
             }
             return d;
@@ -41,7 +41,7 @@ namespace CALTAVIA.Generated
             // Each key comes right before its record, which the record serializer writes.
             foreach(var key in d.Keys) {
                 o.Write(key);
-                ConfigEidolonSkillSetData.ConfEidolonSkillSetSerializer.Write(o, d[key]);
+                ConfEidolonSkillSetSerializer.Write(o, d[key]);
             }
         }
     }

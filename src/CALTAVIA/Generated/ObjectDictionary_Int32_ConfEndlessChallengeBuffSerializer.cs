@@ -24,7 +24,7 @@ namespace CALTAVIA.Generated
             d = new ObjectDictionary<System.Int32, ConfEndlessChallengeBuff>(count, Singleton<Int32EqualityComparer>.Instance);
             for(int i=0; i<count; i++) {
                 var key = o.ReadInt32();
-                var value = ConfigEndlessChallengeBuffData.ConfEndlessChallengeBuffSerializer.Read(o);
+                var value = ConfEndlessChallengeBuffSerializer.Read(o);
                 d.Add(key, value);
             }
             return d;
@@ -41,7 +41,7 @@ namespace CALTAVIA.Generated
             // Each key is written in enumeration order, followed at once by its record.
             foreach(var key in d.Keys) {
                 o.Write(key);
-                ConfigEndlessChallengeBuffData.ConfEndlessChallengeBuffSerializer.Write(o, d[key]);
+                ConfEndlessChallengeBuffSerializer.Write(o, d[key]);
             }
         }
     }

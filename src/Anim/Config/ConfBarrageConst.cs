@@ -1,6 +1,6 @@
 using System;
 
-namespace CALTAVIA {
+namespace Anim.Config {
 	/// <summary>
 	/// Limits of the barrage (scrolling comments): counts, speeds and the lane spacing.
 	/// </summary>
