@@ -444,12 +444,12 @@ namespace CALTAVIA
         /// Returns null when the file is missing; non-dictionary fields are wrapped in a
         /// one-element array so AppendField can treat both kinds alike.
         /// </summary>
-        public static Array ReadXML(string file, FieldInfo field, bool useMultiThread = false)
+        public static Array ReadXML(string file, FieldInfo field, bool useMultiThread = false, bool ignoreMissing = false)
         {
             string path = Singleton<PriorityPathMan>.Instance.ExternalPathFirst(file);
             if (!FileUtils.FileExists(path))
             {
-                LogMan.Warning("ReadData {0} for type {1}: file not found", path, field.FieldType);
+                if (!ignoreMissing) LogMan.Warning("ReadData {0} for type {1}: file not found", path, field.FieldType);
                 return null;
             }
             if (IsDict(field))

@@ -12,6 +12,25 @@ namespace CALTAVIA
 	public static class StringUtil
 	{
 		/// <summary>
+		/// Removes one leading prefix: "UnitTypeHero".TrimLeft("UnitType") gives "Hero"; a string
+		/// not starting with it is returned as it is.
+		/// </summary>
+		public static string TrimLeft(this string str, string prefix)
+		{
+			if (str == null || string.IsNullOrEmpty(prefix) || !str.StartsWith(prefix, StringComparison.Ordinal)) return str;
+			return str.Substring(prefix.Length);
+		}
+
+		/// <summary>
+		/// Removes one trailing suffix: "MoveDescriptor".TrimRight("Descriptor") gives "Move".
+		/// </summary>
+		public static string TrimRight(this string str, string suffix)
+		{
+			if (str == null || string.IsNullOrEmpty(suffix) || !str.EndsWith(suffix, StringComparison.Ordinal)) return str;
+			return str.Substring(0, str.Length - suffix.Length);
+		}
+
+		/// <summary>
 		/// Replaces each {name} by the value of context's field or property of that name and each
 		/// {N} by args[N]; a name context doesn't hold is left as it is.
 		/// </summary>
