@@ -11,7 +11,7 @@ namespace CALTAVIA
             senderImpl = sender;
         }
 
-        public void SendBugReport(BugType type, string content, Action<bool> callback)
+        public void SendBugReport(BugType type, string content, Action<bool> callback = null)
         {
             // A report is sent at most once per instance; later calls return without invoking the
             // callback.

@@ -83,7 +83,7 @@ namespace CALTAVIA {
                 return true;
             }
 
-            var conf = Config.Get<ConfDungeon>(dungeonId, canBeNull: false);
+            var conf = Config.Get<ConfDungeon>(dungeonId, warn: true);
             if (conf == null)
             {
                 desc = Locale.L("ui.dungeon.conf.null");
@@ -352,7 +352,7 @@ namespace CALTAVIA {
 
             // The caches below read data.status, so they must be recomputed after the entry above
             // has been updated. Moving this block earlier would cache the old stars and clears.
-            var dungeonConf = Config.Get<ConfDungeon>(id, canBeNull:false);
+            var dungeonConf = Config.Get<ConfDungeon>(id, warn: true);
             if (null != dungeonConf) {
                 if (dungeonConf.playType == DungeonPlayType.Standard) {
                     var chapterConf = GetDungeonChapterConf(id);
@@ -738,7 +738,7 @@ namespace CALTAVIA {
         }
 
         public DungeonChaptersType GetDungeonChapterType(int dungeonChapterId) {
-            var conf = Config.Get<ConfDungeonChapter>(dungeonChapterId, canBeNull: false);
+            var conf = Config.Get<ConfDungeonChapter>(dungeonChapterId, warn: true);
             if (conf != null) {
                 return conf.type;
             }
@@ -751,7 +751,7 @@ namespace CALTAVIA {
         /// </summary>
         public bool IsNormalDungeon(int dungeonId) {
             var chapterId = GetDungeonChapterId(dungeonId);
-            var conf = Config.Get<ConfDungeonChapter>(chapterId, canBeNull: false);
+            var conf = Config.Get<ConfDungeonChapter>(chapterId, warn: true);
             return conf != null && conf.type == DungeonChaptersType.DUNGEONCHAPTERS_NORMAL;
         }
 
@@ -760,7 +760,7 @@ namespace CALTAVIA {
         /// </summary>
         public bool IsHardDungeon(int dungeonId) {
             var chapterId = GetDungeonChapterId(dungeonId);
-            var conf = Config.Get<ConfDungeonChapter>(chapterId, canBeNull: false);
+            var conf = Config.Get<ConfDungeonChapter>(chapterId, warn: true);
             return conf != null && conf.type == DungeonChaptersType.DUNGEONCHAPTERS_HARD;
         }
 
@@ -769,7 +769,7 @@ namespace CALTAVIA {
         /// </summary>
         public bool IsNightmareDungeon(int dungeonId) {
             var chapterId = GetDungeonChapterId(dungeonId);
-            var conf = Config.Get<ConfDungeonChapter>(chapterId, canBeNull: false);
+            var conf = Config.Get<ConfDungeonChapter>(chapterId, warn: true);
             return conf != null && conf.type == DungeonChaptersType.DUNGEONCHAPTERS_NIGHTMARE;
         }
 
@@ -1435,7 +1435,7 @@ namespace CALTAVIA {
         /// <param name="opponentId">挑战对手id</param>
         /// <param name="hireeId">雇佣英雄id</param>
         /// <param name="param">类型相关参数</param>
-        public void CommitDungeonEnter(DungeonPlayType type, int dungeonId, long opponentId, long hireeId, params object[] param) {
+        public void CommitDungeonEnter(DungeonPlayType type, int dungeonId, long opponentId, long hireeId = 0, params object[] param) {
             proxy.SendDungeonEnter(type, dungeonId, opponentId, hireeId, param);
         }
 
@@ -1875,7 +1875,7 @@ namespace CALTAVIA {
                 return 0;
             }
 
-            var dungeonMoneyExpFactor = Config.Get<ConfDungeonMoneyExpDropFactor>(conf.dungeonDropFactorId, canBeNull: false);
+            var dungeonMoneyExpFactor = Config.Get<ConfDungeonMoneyExpDropFactor>(conf.dungeonDropFactorId, warn: true);
             if (dungeonMoneyExpFactor == null) {
                 return 0;
             }
@@ -1892,7 +1892,7 @@ namespace CALTAVIA {
                 return 0;
             }
 
-            var dungeonMoneyExpFactor = Config.Get<ConfDungeonMoneyExpDropFactor>(conf.dungeonDropFactorId, canBeNull: false);
+            var dungeonMoneyExpFactor = Config.Get<ConfDungeonMoneyExpDropFactor>(conf.dungeonDropFactorId, warn: true);
             if (dungeonMoneyExpFactor == null) {
                 return 0;
             }

@@ -89,7 +89,7 @@ namespace CALTAVIA
 
         public int NumOfNewIndicator()
         {
-            List<DataHero> heroArray = Bean <HeroMan>.Instance.GetTroopCache(active: true);
+            List<DataHero> heroArray = Bean <HeroMan>.Instance.GetTroopCache(allow_null: true);
             int numOfArray = heroArray.Count;
 
             for (int i = 0; i < numOfArray; ++i)
@@ -173,7 +173,7 @@ namespace CALTAVIA
         /// <param name="troopIndex">Troop index.</param>
         public bool HasTroopIndexHasHeroAndCanEquipHighQualityEquipments(int troopIndex)
         {
-            List<DataHero> heroArray = Bean<HeroMan>.Instance.GetTroopCache(active: true);
+            List<DataHero> heroArray = Bean<HeroMan>.Instance.GetTroopCache(allow_null: true);
             DataHero hero = heroArray[troopIndex];
             if (hero != null)
             {
@@ -194,7 +194,7 @@ namespace CALTAVIA
 
         public bool HasTroopIndexHasHeroAndHasEquipmentCanAlchemized(int troopIndex)
         {
-            List<DataHero> heroArray = Bean<HeroMan>.Instance.GetTroopCache(active: true);
+            List<DataHero> heroArray = Bean<HeroMan>.Instance.GetTroopCache(allow_null: true);
             DataHero hero = heroArray[troopIndex];
             if (hero != null)
             {
@@ -213,7 +213,7 @@ namespace CALTAVIA
 
         public bool HasTroopIndexHasHeroAndHasEquipmentEquiped(int troopIndex)
         {
-            List<DataHero> heroArray = Bean<HeroMan>.Instance.GetTroopCache(active: true);
+            List<DataHero> heroArray = Bean<HeroMan>.Instance.GetTroopCache(allow_null: true);
             DataHero hero = heroArray[troopIndex];
             if (hero != null)
             {
@@ -699,7 +699,7 @@ namespace CALTAVIA
 
         public bool TroopEquipedEquipmentWhichCanAlchemized()
         {
-            List<DataHero> heroArray = Bean<HeroMan>.Instance.GetTroopCache(active: false);
+            List<DataHero> heroArray = Bean<HeroMan>.Instance.GetTroopCache(allow_null: false);
             int numOfArray = heroArray.Count;
 
             for (int i = 0; i < numOfArray; ++i)
@@ -1457,7 +1457,7 @@ namespace CALTAVIA
             {
                 TaskEquipmentPutOnBatch.Result result = (TaskEquipmentPutOnBatch.Result)task.GetResult();
 
-                List<DataHero> heroArray = Bean <HeroMan>.Instance.GetTroopCache(active: true);
+                List<DataHero> heroArray = Bean <HeroMan>.Instance.GetTroopCache(allow_null: true);
                 //how many slots
                 int numOfArray = heroArray.Count;
 

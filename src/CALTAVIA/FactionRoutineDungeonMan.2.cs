@@ -237,7 +237,7 @@ namespace CALTAVIA
 
                 // Faction is forbibben to change again today,
                 // the point ranking rewards will no longer available.
-                changedFactionToday = CALTAVIA.Bean<CALTAVIA.FactionBean.LocalUserFactionMan>.Instance.IsChangedFactionToday;
+                changedFactionToday = CALTAVIA.Bean<CALTAVIA.LocalUserFactionMan>.Instance.IsChangedFactionToday;
                 if (false == changedFactionToday)
                 {
                     badgeCount += this.data.AvailablePointRewardCount;
@@ -263,7 +263,7 @@ namespace CALTAVIA
             // instead of replacing them.
             syncLayer.OnUserOffline = (FFAction<RejectReason>)System.Delegate.Combine(syncLayer.OnUserOffline, new FFAction<RejectReason>(this.OnUserOffline));
 
-            var localMan = CALTAVIA.Bean<CALTAVIA.FactionBean.LocalUserFactionMan>.Instance;
+            var localMan = CALTAVIA.Bean<CALTAVIA.LocalUserFactionMan>.Instance;
             localMan.FetchedRoleData = localMan.FetchedRoleData + this.OnFetchedRoleData;
             localMan.GainedMembership = localMan.GainedMembership + this.OnGainMembership;
             localMan.LostMembership = localMan.LostMembership + this.OnLostMembership;
@@ -711,7 +711,7 @@ namespace CALTAVIA
 
         NetworkTask CommitFetchFactionRankings(int chapterId)
         {
-            var factionId = Bean<CALTAVIA.FactionBean.LocalUserFactionMan>.Instance.FactionId;
+            var factionId = Bean<CALTAVIA.LocalUserFactionMan>.Instance.FactionId;
             var request = new TaskFactionRoutineDungeonChapterRanking(
                   chapterId
                 , factionId);
@@ -721,7 +721,7 @@ namespace CALTAVIA
 
         NetworkTask CommitFetchMemberRankins()
         {
-            var factionId = Bean<CALTAVIA.FactionBean.LocalUserFactionMan>.Instance.FactionId;
+            var factionId = Bean<CALTAVIA.LocalUserFactionMan>.Instance.FactionId;
             var request = new TaskFactionRoutineDungeonPointRanking(factionId);
             return NetCommitTaskTools.CommitTask(request, this.RecvFetchMemberRankings);
         }

@@ -504,7 +504,7 @@ namespace CALTAVIA
 		/// <returns><c>true</c>, if hero with star by cfg identifier was hased, <c>false</c> otherwise.</returns>
 		/// <param name="heroCfgId">Hero config identifier.</param>
 		/// <param name="star">Star.</param>
-		public bool HasHeroWithStarByCfgId(int heroCfgId, int star)
+		public bool HasHeroWithStarByCfgId(int heroCfgId, int star = 0)
 		{
             HeroMan.CheckAugiteHero(heroCfgId, false);
             

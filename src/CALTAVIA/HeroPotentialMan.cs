@@ -21,7 +21,7 @@ namespace CALTAVIA
 				return false;
 			}
 
-			ConfHeroPotentialUnlock conf = Config.Get<ConfHeroPotentialUnlock>(id, throw_if_missing: true);
+			ConfHeroPotentialUnlock conf = Config.Get<ConfHeroPotentialUnlock>(id, warn: true);
 			// A config with no conditions array counts as complete, because the loop never runs
 			// and the result stays true.
 			ConfHeroPotentialSlotUnlockCondition[] conditions = conf?.conditions;

@@ -213,7 +213,7 @@ namespace CALTAVIA
             return Singleton<VirtualLuaMan>.Instance.CallStaticLuaFuncAndReturnBoolean("FF.Unity.UIMan", "IsLuaModule", (int)module);
         }
 
-        public int NumOfNewIndicator(ModuleName module, int id)
+        public int NumOfNewIndicator(ModuleName module, int id = 0)
         {
             var ret = Singleton<VirtualLuaMan>.Instance.CallStaticLuaFunc("FF.ModuleMan", "NumOfNewIndicator", (int)module, id);
             // Lua numbers come back as double; anything else, or no result, reads as 0.

@@ -3100,7 +3100,7 @@ namespace CALTAVIA
             return op;
         }
 
-        public static GPosition ToGPosition(FFVector3 pos)
+        public static GPosition ToGPosition(this FFVector3 pos)
         {
             GPosition p = new GPosition();
             // Positions are sent as integers in hundredths. Example: 1.257 becomes 125, truncated
@@ -3111,7 +3111,7 @@ namespace CALTAVIA
             return p;
         }
 
-        public static FFVector3 ToVector3(GPosition pos)
+        public static FFVector3 ToVector3(this GPosition pos)
         {
             return new FFVector3(1.0f * pos.x / 100, 1.0f * pos.y / 100,1.0f * pos.z / 100);
         }
@@ -3176,7 +3176,7 @@ namespace CALTAVIA
             return fixData;
         }        
        
-        public static TrialBountyMissionItem[] ToTrialBountyMissionItemArray(List<GBountyMission> bountyMissions)
+        public static TrialBountyMissionItem[] ToTrialBountyMissionItemArray(this List<GBountyMission> bountyMissions)
         {
             if (Config.roleconst.bounty_mission_default_num != bountyMissions.Count)
             {

@@ -54,7 +54,7 @@ namespace CALTAVIA
 				return null;
 
 			// Growth is not simulated here, only warned about.
-			if (robotMainConf.grow_up_type != RobotGrowUpType.None)
+			if (robotMainConf.grow_up_type != ERobotGrowUpType.None)
 			{
 				LogMan.Warning("机器人{0}存在成长，显示可能不准确", robotId);
 			}
@@ -131,7 +131,7 @@ namespace CALTAVIA
 			if(careerConf == null)
 				return null;
 
-			if (robotMainConf.grow_up_type != RobotGrowUpType.None)
+			if (robotMainConf.grow_up_type != ERobotGrowUpType.None)
 			{
 				LogMan.Warning("机器人{0}存在成长，显示可能不准确", robotId);
 			}

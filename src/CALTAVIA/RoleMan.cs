@@ -786,7 +786,7 @@ namespace CALTAVIA
             data.gem_lottery_whole_count += count;
         }
 
-        public void AddFarmHelpFriendHistoryNum(int count)
+        public void AddFarmHelpFriendHistoryNum(int count = 1)
         {
             data.farm_help_friend_history_num += count;
         }

@@ -92,5 +92,25 @@ namespace CALTAVIA
 			}
 			return null;
 		}
+
+		/// <summary>
+		/// Ordinal equality that compares from the last character back, which rejects paths with
+		/// a long common prefix sooner.
+		/// </summary>
+		public static bool ReversedEquals(this string str, string other)
+		{
+			if (ReferenceEquals(str, other)) return true;
+			if (str == null || other == null || str.Length != other.Length) return false;
+			for (int i = str.Length - 1; i >= 0; i--)
+			{
+				if (str[i] != other[i]) return false;
+			}
+			return true;
+		}
+
+		public static string F(this string format, params object[] args)
+		{
+			return string.Format(format, args);
+		}
 	}
 }

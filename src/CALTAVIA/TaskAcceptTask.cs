@@ -80,7 +80,7 @@ namespace CALTAVIA
                         else
                         {
                             res.JustAcceptedTaskItems.Add(NetDataUtil.ToAcceptedTaskItemData(p.tasks[i], false));
-                            if (d.vanish_type != TaskVanishCheckType.TASK_VANISH_CHECK_NONE)
+                            if (d.vanish_type != TaskVanishType.TASK_VANISH_NONE)
                                 Bean<TaskMan>.Instance.AddVanishCheck(d.id);
 
                             // The item just added is re-read so the NPC-accept check uses its own

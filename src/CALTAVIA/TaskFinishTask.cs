@@ -112,7 +112,7 @@ namespace CALTAVIA
                             res.changedTasks.Add(NetDataUtil.ToAcceptedTaskItemData(p.tasks[i], false));
                             res.changedTaskIds.Add(t.id);
 
-                            if (t.vanish_type != TaskVanishCheckType.TASK_VANISH_CHECK_NONE)
+                            if (t.vanish_type != TaskVanishType.TASK_VANISH_NONE)
                                 Bean<TaskMan>.Instance.AddVanishCheck(t.id);
 
                         }

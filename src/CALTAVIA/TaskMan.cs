@@ -598,7 +598,7 @@ namespace CALTAVIA
     /// under the aggregate keys: 0 is all standard chapters, -1 normal, -2 hard, -4 nightmare, -3
     /// daily. Daily dungeons skip key 0. Dungeon events with id ≤ 0 are ignored.
     /// </summary>
-    public void RefreshOrUpdateTaskFinishValue(ObjectiveConditionType objType, int id, int count)
+    public void RefreshOrUpdateTaskFinishValue(ObjectiveConditionType objType, int id = 0, int count = 1)
     {
       switch (objType)
       {
@@ -2025,7 +2025,7 @@ namespace CALTAVIA
     /// whether the battle was won or lost. DungeonUnhandledDirty is set first, so dungeon-trigger
     /// tasks are checked again on the next pass.
     /// </summary>
-    public void OnDungeonOver(int dungeonId, int count, bool win)
+    public void OnDungeonOver(int dungeonId, int count, bool win = false)
     {
       DungeonUnhandledDirty = true;
       ConfDungeon conf = Config.Get<ConfDungeon>(dungeonId);

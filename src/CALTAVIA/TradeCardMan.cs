@@ -515,8 +515,8 @@ namespace CALTAVIA
                     // second. With day_start 3 and day_end 7, the window runs from that midnight
                     // plus 3 days to that midnight plus 7 days.
                     var openServerBegin = Bean<TimeMan>.Instance.BeginningOfDay(Bean<RoleMan>.Instance.GetOpenServerTime());
-                    var startSev = openServerBegin + schedule.after_server_open_day_start * TimeManConst.SECONDS_PER_DAY;
-                    var endSev = openServerBegin + schedule.after_server_open_day_end * TimeManConst.SECONDS_PER_DAY;
+                    var startSev = openServerBegin + schedule.after_server_open_day_start * TimeUtil.TotalSecondsPreDay;
+                    var endSev = openServerBegin + schedule.after_server_open_day_end * TimeUtil.TotalSecondsPreDay;
                     var now2 = Bean<TimeMan>.Instance.Now;
                     return startSev < now2 && endSev > now2;
             }
@@ -589,7 +589,7 @@ namespace CALTAVIA
                         var openServerBegin =
                             Bean<TimeMan>.Instance.BeginningOfDay(Bean<RoleMan>.Instance.GetOpenServerTime());
                         var endSev = openServerBegin +
-                                     schedule.after_server_open_day_end * TimeManConst.SECONDS_PER_DAY;
+                                     schedule.after_server_open_day_end * TimeUtil.TotalSecondsPreDay;
                         var now2 = Bean<TimeMan>.Instance.Now;
                         return endSev - now2;
                     default:
