@@ -15,7 +15,7 @@ namespace CALTAVIA
         public readonly RemotePlayerCollection<DataRemotePlayer> CurrentRecs = new RemotePlayerCollection<DataRemotePlayer>();
         public readonly HashSet<PlayerId> HasRecommendedInDungeon = new HashSet<PlayerId>();
 
-        private readonly List<DataRemotePlayer> recommendations = new List<DataRemotePlayer>();
+        public readonly RemotePlayerCollection<DataRemotePlayer> Recommends = new RemotePlayerCollection<DataRemotePlayer>();
         private int recommendationPageStart;
 
         public int GainedGiftCountToday { get; set; }
@@ -27,9 +27,7 @@ namespace CALTAVIA
         /// </summary>
         public void SynRecommendations(List<DataRemotePlayer> recommends, long now)
         {
-            recommendations.Clear();
-            if (recommends != null)
-                recommendations.AddRange(recommends);
+            Recommends.SetData(recommends);
             recommendationPageStart = 0;
             LastRequestRecommendationsTime = now;
         }
@@ -40,11 +38,14 @@ namespace CALTAVIA
         /// </summary>
         public void RecommendNextPage()
         {
-            if (recommendationPageStart >= recommendations.Count)
-                recommendationPageStart = 0;
-            int count = System.Math.Min(Config.friendconst.recommendFriendShowCountPrePage, recommendations.Count - recommendationPageStart);
-            CurrentRecs.SetData(recommendations.GetRange(recommendationPageStart, System.Math.Max(count, 0)));
-            recommendationPageStart += System.Math.Max(count, 0);
+            using (TempList<DataRemotePlayer> recommendations = Recommends.All)
+            {
+                if (recommendationPageStart >= recommendations.Count)
+                    recommendationPageStart = 0;
+                int count = System.Math.Min(Config.friendconst.recommendFriendShowCountPrePage, recommendations.Count - recommendationPageStart);
+                CurrentRecs.SetData(recommendations.GetRange(recommendationPageStart, System.Math.Max(count, 0)));
+                recommendationPageStart += System.Math.Max(count, 0);
+            }
         }
 
         public void Clear()
@@ -55,7 +56,7 @@ namespace CALTAVIA
             WithGifts.Clear();
             CurrentRecs.Clear();
             HasRecommendedInDungeon.Clear();
-            recommendations.Clear();
+            Recommends.Clear();
             recommendationPageStart = 0;
             GainedGiftCountToday = 0;
             HasRequestRecommendations = false;

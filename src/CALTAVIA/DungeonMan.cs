@@ -640,7 +640,7 @@ namespace CALTAVIA {
                 }
             }
 
-            return (count > 0) ? AwardStatus.Close : AwardStatus.Got;
+            return (count > 0) ? AwardStatus.Close : AwardStatus.Empty;
         }
 
         public int[] GetDungeonChapterIds() {

@@ -315,12 +315,12 @@ namespace CALTAVIA
 	    	for (int i = data.GamblingPackets.Count - 1; i >= 0; i--)
 	    	{
 	    		var packet = datas[i];
-	    		if (packet.packetState != FactionGamblingPacketState.Running || (packet == CurrentPacket && PacketGeting))
+	    		if (packet.packetState != FactionGamblingPacketState.CanGet || (packet == CurrentPacket && PacketGeting))
 	    		{
 	    			continue;
 	    		}
 	    		packet.RefreshState(curTime);
-	    		if (packet.packetState != FactionGamblingPacketState.Running)
+	    		if (packet.packetState != FactionGamblingPacketState.CanGet)
 	    		{
 	    			haveNewState = true;
 	    		}
@@ -785,7 +785,7 @@ namespace CALTAVIA
 	    	sb.AppendFormat(Locale.L(LocaleFactionSendPacketBroadcast), packet.roleName, GetPacketQualityName(packet), param);
 	    	var ret = sb.ToString();
 	    	// The args carry the quality ID rather than the localized name.
-	    	CommitBroadcast(ret, BaseChatItemData.ChatContentType.GAMBLING_SENDPACKET, new List<string>(){packet.roleName, packet.qualityID.ToString(), param});
+	    	CommitBroadcast(ret, BaseChatItemData.ChatContentType.FactionGamblingPackSent5, new List<string>(){packet.roleName, packet.qualityID.ToString(), param});
 	    	ObjectPool<System.Text.StringBuilder>.Dealloc(sb);
 	    }
 
@@ -810,7 +810,7 @@ namespace CALTAVIA
 	    	sb.Length = 0;
 	    	sb.AppendFormat(Locale.L(LocaleFactionGetJackpotBroadcast), packetHistory.awardRoleName, cashIncrementPercent, packetHistory.cashGet, param);
 	    	var ret = sb.ToString();
-	    	CommitBroadcast(ret, BaseChatItemData.ChatContentType.GAMBLING_GETJACKTOP, new List<string>(){packetHistory.awardRoleName, cashIncrementPercent.ToString(), packetHistory.cashGet.ToString(), param});
+	    	CommitBroadcast(ret, BaseChatItemData.ChatContentType.FactionGamblingJacktop6, new List<string>(){packetHistory.awardRoleName, cashIncrementPercent.ToString(), packetHistory.cashGet.ToString(), param});
 	    	ObjectPool<System.Text.StringBuilder>.Dealloc(sb);
 	    }
 
@@ -837,7 +837,7 @@ namespace CALTAVIA
 	    	sb.Length = 0;
 	    	sb.AppendFormat(Locale.L(LocaleFactionGamblingIncrementBroadcast), packetHistory.awardRoleName, packetHistory.sourceRoleName, qualityName, cashIncrement, packetHistory.cashRemained, param);
 	    	var ret = sb.ToString();
-	    	CommitBroadcast(ret, BaseChatItemData.ChatContentType.GAMBLING_INCREMENT, new List<string>(){packetHistory.awardRoleName, packetHistory.sourceRoleName, conf.quality.ToString(), cashIncrement.ToString(), packetHistory.cashRemained.ToString(), param});
+	    	CommitBroadcast(ret, BaseChatItemData.ChatContentType.FactionGamblingIncreasement7, new List<string>(){packetHistory.awardRoleName, packetHistory.sourceRoleName, conf.quality.ToString(), cashIncrement.ToString(), packetHistory.cashRemained.ToString(), param});
 	    	ObjectPool<StringBuilder>.Dealloc(sb);
     	}
 

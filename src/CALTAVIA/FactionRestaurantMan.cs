@@ -80,7 +80,7 @@ namespace CALTAVIA
             string roleName = Bean<RoleMan>.Instance.GetRole().name;
             string hyperlinkText = VirtualUIMan.StringFormatChatHyperlinkParameters(ELabelHyperlinkType.FactionRestaurant, new List<object> { factionId, roleName });
             string chatText = Locale.L("ui.faction.chat.invite", hyperlinkText, roleName);
-            BaseChatItemData itemData = BaseChatItemData.Create(ChatChannel.World, chatText, BaseChatItemData.ChatContentType.Hyperlink, new List<string> { hyperlinkText, roleName });
+            BaseChatItemData itemData = BaseChatItemData.Create(ChatChannel.WORLD, chatText, BaseChatItemData.ChatContentType.FactionRestaurantInvite8, new List<string> { hyperlinkText, roleName });
             Bean<ChatMan>.Instance.SendPublicChat(itemData);
 
             return true;

@@ -110,6 +110,16 @@ namespace CALTAVIA
             SetMultiple(newItems);
         }
 
+        public bool Remove(PlayerId playerId)
+        {
+            T item;
+            if (!byId.TryGetValue(playerId, out item))
+                return false;
+            byId.Remove(playerId);
+            items.Remove(item);
+            return true;
+        }
+
         public void RemoveMultiple(IEnumerable<PlayerId> playerIds)
         {
             if (playerIds == null)

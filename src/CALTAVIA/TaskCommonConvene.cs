@@ -8,7 +8,7 @@ namespace CALTAVIA
     {
         public readonly string msg = null;
         public readonly System.Collections.Generic.List<string> args;
-        public readonly ChatChannel channel = ChatChannel.None;
+        public readonly ChatChannel channel = ChatChannel.TOTAL;
         public readonly Octets roleImageData;
 
 
@@ -31,7 +31,7 @@ namespace CALTAVIA
         {
             var req = new RoomOperate();
             // The chat channel travels as the room operation's first parameter.
-            req.operate = (int)RoomOperateType.Combat;
+            req.operate = (int)RoomOperateType.Convene;
             req.parameter1 = (int)channel;
             req.msg = msg;
             req.msgs = args;

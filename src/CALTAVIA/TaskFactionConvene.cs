@@ -10,7 +10,7 @@ namespace CALTAVIA
     public class TaskFactionConvene : NetworkCommitTask
     {
         public readonly string msg = null;
-        public readonly ChatChannel channel = ChatChannel.None;
+        public readonly ChatChannel channel = ChatChannel.TOTAL;
         public readonly long roleID;
         public readonly string roleName;
         public readonly int vipLevel;

@@ -28,7 +28,7 @@ namespace CALTAVIA
 		protected override void RemoteTaskBegin()
 		{
 			// The manual approval flag maps to one of two operation types sent as an int.
-			var op = manualApproval ? FactionApplyOperationType.ApproveOrReject : FactionApplyOperationType.AutoApprove;
+			var op = manualApproval ? FactionApplyOperationType.Manual : FactionApplyOperationType.Auto;
 
 			var p = new FactionRecruitConditionSet
 			{
