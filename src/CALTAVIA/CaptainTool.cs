@@ -45,7 +45,7 @@ namespace CALTAVIA
         {
             var desc = "";
             var confRelation = Config.Get<ConfHeroRelation>(heroRelationId, false);
-            if (confRelation != null && confRelation.type == EHeroRelationType.HERO_RELATION_SELF_HERO_ID 
+            if (confRelation != null && confRelation.type == ConfHeroRelation.HeroRelationType.HRT_HERO 
                 && confRelation.ids != null)
             {
                 var size = confRelation.ids.Length;
@@ -416,7 +416,7 @@ namespace CALTAVIA
                         if (confExp != null)
                         {
                             //获取当前等级升级到下一个等级需要多少点矿物性
-                            for(var i = captain.level, size = confExp.levelup_exps.Length; i < size; ++i)
+                            for(int i = captain.level, size = confExp.levelup_exps.Length; i < size; ++i)
                             {//for
                                 exp += confExp.levelup_exps[i];
                             }//for

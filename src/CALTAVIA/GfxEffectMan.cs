@@ -8,12 +8,13 @@ using CALTAVIA.Unity;
 using Unique;
 using UnityEngine;
 using Object = UnityEngine.Object;
+using Gfx = CALTAVIA.ConfGfxEffect.Gfx;
 
 namespace CALTAVIA
 {
     /// <summary>
     /// Pools, active lists and configs are all indexed by (int)GfxEffectType, with a length of
-    /// GfxEffectType.Max.
+    /// GfxEffectType.Count.
     /// </summary>
     public class GfxEffectMan : Singleton<GfxEffectMan>
     {
@@ -35,7 +36,7 @@ namespace CALTAVIA
         {
             Gfx[] configs = Config.gfxeffects.gfxs;
 
-            int len = (int)GfxEffectType.Max;
+            int len = (int)GfxEffectType.Count;
             gfxConfig = new Gfx[len];
             for (int k = 0; k < len; ++k)
             {
@@ -309,7 +310,7 @@ namespace CALTAVIA
         public void HideAllGfx()
         {
             // Starts at index 1, so effects of type 0 are left alone.
-            for (int i = 1; i < (int)GfxEffectType.Max; i++)
+            for (int i = 1; i < (int)GfxEffectType.Count; i++)
             {
                 HideGfx((GfxEffectType)i);
             }

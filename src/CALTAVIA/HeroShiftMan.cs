@@ -30,7 +30,7 @@ namespace CALTAVIA
 				if (optionalHeros == null)
 				{
 					optionalHeros = new Dictionary<int, List<ConfHero>>();
-					Dictionary<int, ConfHero>.ValueCollection heroList = Config.ReadFullDict<ConfHero>().Values;
+					IEnumerable<ConfHero> heroList = Config.ReadFullDict<ConfHero>().Values;
 					foreach (ConfHero confHero in heroList)
 					{
 						if (confHero.can_shift)

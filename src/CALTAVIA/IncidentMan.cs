@@ -46,7 +46,7 @@ namespace CALTAVIA
         {
             // Clearing first keeps a reload from appending a second copy of every type.
             incidentTypes.Clear();
-            ICollection<ConfIncidentType> allValues = CALTAVIA.Config.ReadFullDict<ConfIncidentType>().Values;
+            IEnumerable<ConfIncidentType> allValues = CALTAVIA.Config.ReadFullDict<ConfIncidentType>().Values;
 
             foreach (ConfIncidentType incidentType in allValues)
             {

@@ -82,7 +82,7 @@ namespace CALTAVIA
 		/// </summary>
 		public bool CheckModuleIsAudit(int id, ConfAppStoreAudit.ModuleType type)
 		{
-			System.Collections.Generic.Dictionary<int, ConfAppStoreAudit> allLoadedData = Config.ReadFullDict<ConfAppStoreAudit>();
+			ObjectDictionary<int, ConfAppStoreAudit> allLoadedData = Config.ReadFullDict<ConfAppStoreAudit>();
 			var enumerator = allLoadedData.Values.GetEnumerator();
 			while(enumerator.MoveNext())
 			{
