@@ -54,7 +54,7 @@ namespace CALTAVIA
             {
                 if (!Permanent)
                 {
-                    ObtainStatus = (ExpireTime > nowTime) ? TitleStatus.TITLE_OBTAINED : TitleStatus.TITLE_EXPIRE;
+                    ObtainStatus = (ExpireTime > nowTime) ? TitleStatus.TITLE_OBTAINED : TitleStatus.TITLE_OBTAINED_BUT_EXPIRED;
                 }
             }
         }
@@ -66,7 +66,7 @@ namespace CALTAVIA
             ExpireTime = expireTime;
             // A permanent title is always obtained; otherwise it is obtained only while ExpireTime
             // is later than nowTime.
-            ObtainStatus = isPermanent ? TitleStatus.TITLE_OBTAINED : (ExpireTime > nowTime) ? TitleStatus.TITLE_OBTAINED : TitleStatus.TITLE_EXPIRE;
+            ObtainStatus = isPermanent ? TitleStatus.TITLE_OBTAINED : (ExpireTime > nowTime) ? TitleStatus.TITLE_OBTAINED : TitleStatus.TITLE_OBTAINED_BUT_EXPIRED;
         }
     }
 }

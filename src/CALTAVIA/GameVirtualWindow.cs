@@ -13,12 +13,12 @@ namespace CALTAVIA
         /// </summary>
         public bool IsAlive()
         {
-            return UIMan.Instance.architectureMan.FindNode(cmd) != null;
+            return Unity.UIMan.Instance.architectureMan.FindNode(cmd) != null;
         }
 
         public void Close()
         {
-            UIMan.Instance.NavigateHide(cmd);
+            Unity.UIMan.Instance.NavigateHide(cmd);
         }
     }
 }
