@@ -2,6 +2,7 @@ using UnityEngine;
 using Unique;
 using System.Collections.Generic;
 using LuaInterface;
+using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game
 {

@@ -1,6 +1,7 @@
 using UnityEngine;
 using Client.Character;
 using CALTAVIA.Fight;
+using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game
 {

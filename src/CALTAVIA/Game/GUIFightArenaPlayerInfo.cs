@@ -2,6 +2,7 @@ using UnityEngine;
 using Client;
 using Client.Character;
 using Unique;
+using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game
 {

@@ -2,6 +2,7 @@ using Client;
 using CALTAVIA.Fight;
 using Metadata;
 using UnityEngine;
+using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game
 {

@@ -1,6 +1,7 @@
 using UnityEngine;
 using Unique;
 using Unique.Cameras;
+using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game
 {

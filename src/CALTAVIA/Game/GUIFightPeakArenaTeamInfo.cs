@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Client;
 using Client.Character;
+using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game {
     /// <summary>

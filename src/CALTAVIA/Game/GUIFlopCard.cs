@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using Unique;
+using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game
 {

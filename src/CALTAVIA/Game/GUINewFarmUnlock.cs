@@ -1,5 +1,6 @@
 using CALTAVIA;
 using UnityEngine;
+using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Client.Character;
 using CALTAVIA.Fight;
 using UnityEngine;
+using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game {
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game {
 

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using CALTAVIA.Game;
 using UnityEngine;
+using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game
 {

@@ -1,5 +1,6 @@
 using CALTAVIA.Fight;
 using UnityEngine;
+using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game {
 	/// <summary>

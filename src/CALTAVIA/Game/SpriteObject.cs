@@ -63,7 +63,7 @@ namespace CALTAVIA.Game
 					UISprite sprite = node.AddComponent<UISprite>();
 					node.layer = LayerMask.NameToLayer("UI");
 					SpriteObject so = new SpriteObject();
-					node.SetParentExAndResetLocal(null);
+					node.SetParentExAndResetLocal((Transform)null);
 					so.Node = node;
 					so.Sprite = sprite;
 					TemplateUISprite_ = so;

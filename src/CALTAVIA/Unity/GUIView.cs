@@ -20,6 +20,11 @@ namespace CALTAVIA.Unity
 
         protected UIAnimation mUIAnimation;
 
+        public void SetActiveEx(bool active)
+        {
+            CacheGameObject.SetActiveEx(active);
+        }
+
 
         void Awake()
         {

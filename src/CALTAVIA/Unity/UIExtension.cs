@@ -57,6 +57,18 @@ namespace CALTAVIA.Unity
             }
         }
 
+        /// <summary>
+        /// 换掉Label材质的shader（复制一份材质，不影响共用同一字体的其它Label）
+        /// </summary>
+        public static void ChangeShader(this UILabel label, string shaderName)
+        {
+            if (label == null) return;
+            Shader shader = Shader.Find(shaderName);
+            if (shader == null) return;
+            Material mat = label.material;
+            label.material = mat != null ? new Material(mat) { shader = shader } : new Material(shader);
+        }
+
         #endregion
 
         #region Button
@@ -290,7 +302,7 @@ namespace CALTAVIA.Unity
 
             // In locale debug mode the text may carry a "[Locale:" tracing prefix, which is
             // removed before splitting.
-            if (Locale.Debug && atlasAndSprite.StartsWith("[Locale:", StringComparison.Ordinal))
+            if (Locale.Debug == Locale.DebugMode.Trace && atlasAndSprite.StartsWith("[Locale:", StringComparison.Ordinal))
                 atlasAndSprite = LocaleTracer.RemoveInfo(atlasAndSprite);
             // "a/b" or "a\b" selects atlas a and sprite b; a bare name keeps the current atlas;
             // more separators are rejected.

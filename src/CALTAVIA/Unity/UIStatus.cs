@@ -24,7 +24,7 @@ namespace CALTAVIA.Unity
         /// <summary>
         /// 根据传入的key切换控件状态
         /// </summary>
-        public static void SetStatus(GameObject root, string key)
+        public static void SetStatus(this GameObject root, string key)
         {
             if (root == null)
                 return;
@@ -45,7 +45,7 @@ namespace CALTAVIA.Unity
         /// <summary>
         /// 根据传入的状态index切换控件状态
         /// </summary>
-        public static void SetStatus(GameObject root, int index)
+        public static void SetStatus(this GameObject root, int index)
         {
             // This index overload follows the same order and flag as the key overload.
             if (root == null)
