@@ -43,7 +43,7 @@ namespace CALTAVIA
 			return ContainsKey(key);
 		}
 
-		public static string L(string key)
+		public static string L(this string key)
 		{
 			string text;
 			if (key == null || !texts.TryGetValue(key, out text))
@@ -51,7 +51,7 @@ namespace CALTAVIA
 			return Debug == DebugMode.Trace ? LocaleTracer.AddInfo(text, key) : text;
 		}
 
-		public static string L(string key, params object[] args)
+		public static string L(this string key, params object[] args)
 		{
 			var text = L(key);
 			return text == null || args == null || args.Length == 0 ? text : string.Format(text, args);

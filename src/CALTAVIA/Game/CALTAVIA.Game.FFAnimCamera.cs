@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using Unique.Cameras;
 using Unique.StageUnits;
 using UnityEngine;
+using Vector3 = UnityEngine.Vector3;
 using UnityStandardAssets.ImageEffects;
 using Color = UnityEngine.Color;
 

@@ -550,7 +550,7 @@ namespace CALTAVIA.Game
                 // shifted sideways at random by up to 2 units either way.
                 hero.Position = host_leader.Position
                     + (1.0f + currentPlayerCount + i) * host_leader.Forward.ToVector3()
-                    + ((CALTAVIA.Unity.Rand.Random() - 0.5f) * 4.0f) * host_leader.Right.ToVector3();
+                    + ((CALTAVIA.Rand.Random() - 0.5f) * 4.0f) * host_leader.Right.ToVector3();
 
                 Singleton<Unique.StageUnits.StageUnitManager>.Instance.AddHeroUnit(hero.ID);
             }
@@ -587,10 +587,10 @@ namespace CALTAVIA.Game
             player_data.id += index;
             // Career, hair, hair colour and face are randomised. The upper bound depends on how
             // Rand.RandomInt treats it.
-            player_data.careerId = (int)Unity.Rand.RandomInt(1, 7);
-            player_data.hair_id = (int)Unity.Rand.RandomInt(1, 5);
-            player_data.hair_color_id = (int)Unity.Rand.RandomInt(1, 8);
-            player_data.face_id = (int)Unity.Rand.RandomInt(1, 5);
+            player_data.careerId = (int)CALTAVIA.Rand.RandomInt(1, 7);
+            player_data.hair_id = (int)CALTAVIA.Rand.RandomInt(1, 5);
+            player_data.hair_color_id = (int)CALTAVIA.Rand.RandomInt(1, 8);
+            player_data.face_id = (int)CALTAVIA.Rand.RandomInt(1, 5);
 
             int hero_id = 0;
             ConfRoleCareer career = Config.Get<ConfRoleCareer>(player_data.careerId, false);

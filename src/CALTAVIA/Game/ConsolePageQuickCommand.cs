@@ -396,7 +396,7 @@ namespace CALTAVIA.Game
             ConfigStreamReader.ResumeSizeWarning(ConfigStreamReader.Reasons.GUI); 
 
             // Shows the export folder, using "***" in place of a file name.
-            CALTAVIA.DialogCreator.ShowYesMessage("导出完成啦~它们在 \n" + AppConfig.path.ExternalIdQueryFile("***"));
+            CALTAVIA.Game.DialogCreator.ShowYesMessage("导出完成啦~它们在 \n" + AppConfig.path.ExternalIdQueryFile("***"));
         }
 
         private void ExportConfig(IObjectDictionary dict, string file_name)
@@ -1584,7 +1584,7 @@ namespace CALTAVIA.Game
 
             // The file is read from the internal command folder only; the external path is not
             // checked.
-            Bean<CALTAVIA.LuaMan>.Instance.DoLuaString(luaStr);
+            Bean<CALTAVIA.Game.LuaMan>.Instance.DoLuaString(luaStr);
         }
 
         void Help(string[] args)

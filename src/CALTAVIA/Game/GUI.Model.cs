@@ -225,7 +225,7 @@ namespace CALTAVIA.Game
 
 		public void AddModel (int modelId, LuaFunction func)
 		{
-			Metadata.ConfModel conf = Config.Get<Metadata.ConfModel> (modelId);
+			CALTAVIA.ConfModel conf = Config.Get<CALTAVIA.ConfModel> (modelId);
 			if (conf != null)
 			{
 				GameObject model = new GameObject ("model");

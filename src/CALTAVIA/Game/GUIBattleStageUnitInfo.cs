@@ -39,7 +39,7 @@ namespace CALTAVIA.Game
 
                 if (_unit.type == UnitType.UnitTypeMonster)
                 {
-                    NPCTemplate template = Unique.Config.Get<NPCTemplate>(id);
+                    NPCTemplate template = CALTAVIA.Config.Get<NPCTemplate>(id);
                     if (spIcon != null)
                     {
                         spIcon.SetSpriteEx(template.Present.MainIcon);

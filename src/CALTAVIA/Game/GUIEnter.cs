@@ -152,7 +152,7 @@ namespace CALTAVIA.Game
             {
                 // On this SDK and platform the login check runs after a 2-second delay instead of
                 // at once.
-                if (Bean<SDKMan>.Instance.IsRalviLor() && PlatformInfo.Platform == CALTAVIA.Unity.Platform.Android)
+                if (Bean<SDKMan>.Instance.IsRalviLor() && PlatformInfo.Platform == CALTAVIA.Platform.Android)
                 {
                     Bean<TimeMan>.Instance.AddWaitTimeAction(2.0f, () => {
                         if (Bean<SDKMan>.Instance.CheckNeedLogin())

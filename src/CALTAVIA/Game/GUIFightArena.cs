@@ -114,7 +114,7 @@ namespace CALTAVIA.Game
             base.OnShow();
 
             _peakArenaStartTime = Config.fightpeakarenaconst.peakPVPFightStartTime;
-            var pvp = Client.DataRun.Instance.pvp;
+            var pvp = CALTAVIA.DataRun.Instance.pvp;
  
             // If either side's role info is missing, every panel setup below is skipped.
             if (pvp.attackerFightRoleInfo == null || pvp.defenderFightRoleInfo == null)
@@ -243,7 +243,7 @@ namespace CALTAVIA.Game
         /// </summary>
         private void _SetTournamentInfo(UILabel rank, UILabel num, UISprite star, FightRoleInfo info)
         {
-            var conf = Bean<Client.TournamentMan>.Instance.GetConfTournamentRank(info.tournamentRank);
+            var conf = Bean<CALTAVIA.TournamentMan>.Instance.GetConfTournamentRank(info.tournamentRank);
             if (conf != null)
             {
                 rank.SetLocalTextEx(conf.name);

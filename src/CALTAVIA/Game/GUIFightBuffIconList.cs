@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using CALTAVIA.Fight;
 using CALTAVIA.Unity;
 
-using CharacterType = Metadata.CharacterType;
+using CharacterType = CALTAVIA.CharacterType;
 using Client.Character;
 
 namespace CALTAVIA.Game

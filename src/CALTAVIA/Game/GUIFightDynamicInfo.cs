@@ -8,6 +8,8 @@ using CALTAVIA.Fight;
 using CALTAVIA.Unity;
 using Metadata;
 using UnityEngine;
+using Color = UnityEngine.Color;
+using Vector3 = UnityEngine.Vector3;
 using Unique;
 using Unique.StageUnits;
 

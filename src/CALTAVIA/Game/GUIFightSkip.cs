@@ -50,7 +50,7 @@ namespace CALTAVIA.Game
          
             if (StageManager.Instance.IsPeakFight())
             {
-                var pvp = Client.DataRun.Instance.pvp;
+                var pvp = CALTAVIA.DataRun.Instance.pvp;
                 var fightRoleInfoA = pvp.attackerFightRoleInfo;
                 var fightRoleInfoD = pvp.defenderFightRoleInfo;
 
@@ -69,9 +69,9 @@ namespace CALTAVIA.Game
             }
             else
             {
-                if (Client.DataRun.Instance.dungeons != null
-                    && Client.DataRun.Instance.dungeons.curDungeon != null
-                    && Client.DataRun.Instance.dungeons.curDungeon.allow_skip)
+                if (CALTAVIA.DataRun.Instance.dungeons != null
+                    && CALTAVIA.DataRun.Instance.dungeons.curDungeon != null
+                    && CALTAVIA.DataRun.Instance.dungeons.curDungeon.allow_skip)
                 {
                     UIEventUtils.OnClick(btnSkip, _OnSkip);
                     gameObject.SetActiveEx(true);

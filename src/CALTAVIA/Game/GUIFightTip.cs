@@ -234,7 +234,7 @@ namespace CALTAVIA.Game
         /// <summary>
         /// 拾取道具的类型
         /// </summary>
-        private global::EGoodsType midAutumnPickItemType = EGoodsType.None;
+        private global::CALTAVIA.EGoodsType midAutumnPickItemType = EGoodsType.None;
 
         /// <summary>
         /// 拾取道具的Id

@@ -81,7 +81,7 @@ namespace CALTAVIA.Game
 
                 itemInfo.ShowEx(new ConfBonus
                 {
-                    bonus_type = Client.EGoodsType.GOODS_ITEM,
+                    bonus_type = CALTAVIA.EGoodsType.GOODS_ITEM,
                     bonus_count = cachedItemCount,
                     bonus_id = currentItem.itemId
                 });

@@ -170,7 +170,7 @@ namespace CALTAVIA.Game
                 {
                     // Only added when a trade-card schedule is active; its icon and localized name
                     // come from that schedule, not from the module config.
-                    GAME.ConfCardSchedule tradeCard = Bean<TradeCardMan>.Instance.GetMostSignificanceActivedSchedule(false);
+                    CALTAVIA.ConfCardSchedule tradeCard = Bean<TradeCardMan>.Instance.GetMostSignificanceActivedSchedule(false);
                     if (tradeCard != null)
                     {
                         part = new ModuleEntrance

@@ -112,7 +112,7 @@ namespace CALTAVIA.Game
 		{
 			base.OnInit();
 
-			cachedData = Singleton<global::DataRun>.Instance.trials;
+			cachedData = Singleton<global::CALTAVIA.DataRun>.Instance.trials;
 			cachedModule = Bean<TrialMan>.Instance.Tower as TrialTowerModule;
 
 			detail.InitUI();

@@ -231,10 +231,10 @@ namespace CALTAVIA.Game
             UIEventUtils.OnClick(select_default_icon_2, () => OnEquipTreasure(1));
             // These clicks go through the module access check, so a locked module never reaches
             // the tab handler.
-            UIEventUtils.OnAccessLimitedClick(GetPanel(DevelopTab.Strengthen).ToggleButton, global::ModuleName.MODULE_TREASURE_STRENGTHEN, OnTabStrengthenClicked);
-            UIEventUtils.OnAccessLimitedClick(GetPanel(DevelopTab.Casting).ToggleButton, global::ModuleName.MODULE_TREASURE_CASTING, OnTabCastingClicked);
-            UIEventUtils.OnAccessLimitedClick(GetPanel(DevelopTab.Refine).ToggleButton, global::ModuleName.MODULE_TREASURE_REFINE, OnTabRefineClicked);
-            UIEventUtils.OnAccessLimitedClick(equipment, global::ModuleName.MODULE_EQUIP_STRENGTHEN, OnGoToEquipment);
+            UIEventUtils.OnAccessLimitedClick(GetPanel(DevelopTab.Strengthen).ToggleButton, global::CALTAVIA.ModuleName.MODULE_TREASURE_STRENGTHEN, OnTabStrengthenClicked);
+            UIEventUtils.OnAccessLimitedClick(GetPanel(DevelopTab.Casting).ToggleButton, global::CALTAVIA.ModuleName.MODULE_TREASURE_CASTING, OnTabCastingClicked);
+            UIEventUtils.OnAccessLimitedClick(GetPanel(DevelopTab.Refine).ToggleButton, global::CALTAVIA.ModuleName.MODULE_TREASURE_REFINE, OnTabRefineClicked);
+            UIEventUtils.OnAccessLimitedClick(equipment, global::CALTAVIA.ModuleName.MODULE_EQUIP_STRENGTHEN, OnGoToEquipment);
 
             // 点击箭头换英雄机制
             UIEventUtils.OnClick(upArrow, () => OnClickShowHeroArrow(false));
@@ -397,19 +397,19 @@ namespace CALTAVIA.Game
         void MessengerOperator(bool addOrRemove){
             if (addOrRemove)
             {
-                Bean<global::TreasureMan>.Instance.OnTreasurePutOn += OnTreasurePutOn;
-                Bean<global::TreasureMan>.Instance.OnTreasureRefineSuccess += OnTreasureRefineSuccess;
-                Bean<global::TreasureMan>.Instance.OnTreasureStrengthenSuccess += OnTreasureStrengthenSuccess;
-                Bean<global::TreasureMan>.Instance.OnTreasureCastingComplete += OnTreasureCastingComplete;
-                Bean<global::TreasureMan>.Instance.OnTreasureBatchCastingComplete += OnTreasureBatchCastingComplete;
+                Bean<global::CALTAVIA.TreasureMan>.Instance.OnTreasurePutOn += OnTreasurePutOn;
+                Bean<global::CALTAVIA.TreasureMan>.Instance.OnTreasureRefineSuccess += OnTreasureRefineSuccess;
+                Bean<global::CALTAVIA.TreasureMan>.Instance.OnTreasureStrengthenSuccess += OnTreasureStrengthenSuccess;
+                Bean<global::CALTAVIA.TreasureMan>.Instance.OnTreasureCastingComplete += OnTreasureCastingComplete;
+                Bean<global::CALTAVIA.TreasureMan>.Instance.OnTreasureBatchCastingComplete += OnTreasureBatchCastingComplete;
             }
             else
             {
-                Bean<global::TreasureMan>.Instance.OnTreasurePutOn -= OnTreasurePutOn;
-                Bean<global::TreasureMan>.Instance.OnTreasureRefineSuccess -= OnTreasureRefineSuccess;
-                Bean<global::TreasureMan>.Instance.OnTreasureStrengthenSuccess -= OnTreasureStrengthenSuccess;
-                Bean<global::TreasureMan>.Instance.OnTreasureCastingComplete -= OnTreasureCastingComplete;
-                Bean<global::TreasureMan>.Instance.OnTreasureBatchCastingComplete -= OnTreasureBatchCastingComplete;
+                Bean<global::CALTAVIA.TreasureMan>.Instance.OnTreasurePutOn -= OnTreasurePutOn;
+                Bean<global::CALTAVIA.TreasureMan>.Instance.OnTreasureRefineSuccess -= OnTreasureRefineSuccess;
+                Bean<global::CALTAVIA.TreasureMan>.Instance.OnTreasureStrengthenSuccess -= OnTreasureStrengthenSuccess;
+                Bean<global::CALTAVIA.TreasureMan>.Instance.OnTreasureCastingComplete -= OnTreasureCastingComplete;
+                Bean<global::CALTAVIA.TreasureMan>.Instance.OnTreasureBatchCastingComplete -= OnTreasureBatchCastingComplete;
             }            
         }
 
@@ -690,7 +690,7 @@ namespace CALTAVIA.Game
                 cmd.action.OnRefresh(this);
             }
 
-            Bean<global::TutorialMan>.Instance.TryTriggerAnyWaitUIEventTutorialStep("PanelTreasureDevelopShow");
+            Bean<global::CALTAVIA.Game.TutorialMan>.Instance.TryTriggerAnyWaitUIEventTutorialStep("PanelTreasureDevelopShow");
         }
 
         // 开启铸造标签状态下转换图标未开启/开启状态

@@ -8,7 +8,6 @@ namespace CALTAVIA.Game
     using Client.Character;
     using Client.Stages;
     using CALTAVIA.Unity;
-    using Unit = Client.Character.Unit;
     using Stage = Fight.StageManager;
 
     public class GameBattleState : GameFSMState
@@ -434,7 +433,7 @@ namespace CALTAVIA.Game
 
         private void UnMarkGlobalResourece()
         {
-            var preloadfightFiles = CALTAVIA.Game.Config.fight.preload.preloadSoloFiles;
+            var preloadfightFiles = CALTAVIA.Config.fight.preload.preloadSoloFiles;
             // Empty entries in the preload list are skipped rather than passed to
             // UnmarkForPlaceholder.
             foreach (var path in preloadfightFiles)

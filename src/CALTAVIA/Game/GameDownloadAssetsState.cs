@@ -9,7 +9,6 @@ using CALTAVIA.Fight;
 using CALTAVIA.Unity;
 using System;
 
-using ActorType = Client.Character.ActorType;
 using UIManager = CALTAVIA.Unity.UIMan;
 using Unique.Audio;
 using Event = Unique.FSM.Event;

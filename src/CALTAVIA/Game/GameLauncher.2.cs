@@ -353,10 +353,10 @@ namespace CALTAVIA.Game
                 public WaitDeviceModel()
                 {
                     begin = DateTime.Now;
-                    if (!string.IsNullOrEmpty(CALTAVIA.Game.PlatformInfo.deviceModel))
+                    if (!string.IsNullOrEmpty(CALTAVIA.PlatformInfo.deviceModel))
                     {
                         SetFinish();
-                        LogMan.Log("TickDeviceModel done quickly, PlatformInfo.deviceModel:{0}", CALTAVIA.Game.PlatformInfo.deviceModel);
+                        LogMan.Log("TickDeviceModel done quickly, PlatformInfo.deviceModel:{0}", CALTAVIA.PlatformInfo.deviceModel);
                     }
                 }
 
@@ -370,12 +370,12 @@ namespace CALTAVIA.Game
                     TimeSpan usedTime = TimeSpan.Zero;
                     if (!string.IsNullOrEmpty(devModel))
                     {
-                        CALTAVIA.Game.PlatformInfo.DEBUG_SetDeviceModel(devModel, usedTime);
+                        CALTAVIA.PlatformInfo.DEBUG_SetDeviceModel(devModel, usedTime);
                         SetFinish();
                     }
                     else if ((usedTime = (DateTime.Now - begin)).TotalSeconds >= 2)
                     {
-                        CALTAVIA.Game.PlatformInfo.DEBUG_SetDeviceModel(null, usedTime);
+                        CALTAVIA.PlatformInfo.DEBUG_SetDeviceModel(null, usedTime);
                         SetFinish();
                     }
                 }

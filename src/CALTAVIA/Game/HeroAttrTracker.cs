@@ -31,7 +31,7 @@ namespace CALTAVIA.Game
             // earlier track.
             hero_Uuid = heroUuid;
 
-            var hero = CALTAVIA.Game.Bean<CALTAVIA.Game.HeroMan>.Instance.GetHeroFromUUID(heroUuid);
+            var hero = CALTAVIA.Bean<CALTAVIA.HeroMan>.Instance.GetHeroFromUUID(heroUuid);
             if (hero == null)
                 return;
             for (int i = 0, t = attrType.Length; i < t; i++ )
@@ -54,7 +54,7 @@ namespace CALTAVIA.Game
                 return false;
             }
 
-            var hero = CALTAVIA.Game.Bean<CALTAVIA.Game.HeroMan>.Instance.GetHeroFromUUID(heroUuid);
+            var hero = CALTAVIA.Bean<CALTAVIA.HeroMan>.Instance.GetHeroFromUUID(heroUuid);
             if (hero == null)
                 return false;
             

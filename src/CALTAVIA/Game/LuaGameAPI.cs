@@ -772,7 +772,7 @@ namespace CALTAVIA.Game
 		/// </summary>
 		public static void LuHanPlaySkillAction(GUIHeroModel model) {
             // For a female role the career id is lowered by one before the config lookup.
-            ConfRoleCareer carrerConf = Config.Get<ConfRoleCareer>(Bean<RoleMan>.Instance.GetRole().sex == LANRAREL.Gender.GENDERTYPE_FEMALE ? Bean<RoleMan>.Instance.GetRole().careerId - 1 : Bean<RoleMan>.Instance.GetRole().careerId);
+            ConfRoleCareer carrerConf = Config.Get<ConfRoleCareer>(Bean<RoleMan>.Instance.GetRole().sex == CALTAVIA.Gender.GENDERTYPE_FEMALE ? Bean<RoleMan>.Instance.GetRole().careerId - 1 : Bean<RoleMan>.Instance.GetRole().careerId);
             if(carrerConf!=null && carrerConf.skill_actions!=null && carrerConf.skill_actions.Length > 0){
                 // The upper bound passed is Length - 1; whether it is inclusive depends on
                 // Rand.RandomInt.
@@ -1288,7 +1288,7 @@ namespace CALTAVIA.Game
 
         public static void GoStockRankList()
         {
-            Client.TopRankingListTool.GoRankingListStock();
+            CALTAVIA.Game.TopRankingListTool.GoRankingListStock();
         }
 
         public static void ShowPetFragmentIcon(UIUnifiedIcon icon, int fragId)

@@ -1027,8 +1027,8 @@ namespace CALTAVIA.Game
 				BroadCastAutoPathFindStartEvent();
 				// The default arrival distance comes from role constants. If the gadget template
 				// exists, its interact radius is used instead.
-				var testEffectiveDistance = Metadata.Config.roleconst.auto_path_find_effective_distance;
-				var gadgetTemp = Metadata.Config.Get<Metadata.GadgetTemplate>(gadgetTemplateId);
+				var testEffectiveDistance = CALTAVIA.Config.roleconst.auto_path_find_effective_distance;
+				var gadgetTemp = CALTAVIA.Config.Get<Metadata.GadgetTemplate>(gadgetTemplateId);
 				if (gadgetTemp != null)
 				{
 					testEffectiveDistance = gadgetTemp.interactRadius;

@@ -13,17 +13,23 @@ namespace CALTAVIA.Unity
     public class ConsolePage
     {
         /// <summary>
-        /// A named button and what it does.
+        /// A named button, what it does, and its width in button widths.
         /// </summary>
         public class Cmd
         {
             public string name;
             public Action action;
+            public float width = 1f;
 
             public Cmd(string name, Action action)
             {
                 this.name = name;
                 this.action = action;
+            }
+
+            public Cmd(string name, Action action, float width) : this(name, action)
+            {
+                this.width = width;
             }
         }
 
@@ -78,6 +84,15 @@ namespace CALTAVIA.Unity
         protected void Button(string text, Action action)
         {
             if (GUILayout.Button(text) && action != null)
+                action();
+        }
+
+        /// <summary>
+        /// A button as wide as the given number of console button widths.
+        /// </summary>
+        protected void Button(string text, Action action, float width)
+        {
+            if (GUILayout.Button(text, GUILayout.Width(bw * width)) && action != null)
                 action();
         }
 
@@ -183,7 +198,7 @@ namespace CALTAVIA.Unity
             for (int i = 0; i < cmds.Length; i++)
             {
                 Cmd cmd = cmds[i];
-                draws[i] = () => Button(cmd.name, cmd.action);
+                draws[i] = () => Button(cmd.name, cmd.action, cmd.width);
             }
             DrawGrid(draws, columns);
         }

@@ -29,12 +29,12 @@ namespace CALTAVIA.Unity
 				// Text that does not parse as a float is ignored, so a blank or malformed amount
 				// sends no payment request.
 				if (float.TryParse(rmb, out tmp)) {
-					Bean<CALTAVIA.Game.SDKMan>.Instance.PayCash(tmp, 1, 1, "钻石", "一大堆钻石" , "PAY_GOOGLE");
+					Bean<CALTAVIA.Unity.SDKMan>.Instance.PayCash(tmp, 1, 1, "钻石", "一大堆钻石" , "PAY_GOOGLE");
 				}
 			}
 			if (GUILayout.Button ("Logout")) 
 			{
-				Bean<CALTAVIA.Game.SDKMan>.Instance.Logout();
+				Bean<CALTAVIA.Unity.SDKMan>.Instance.Logout();
 			}
 
 			if (GUILayout.Button("ShowBBS"))
@@ -43,7 +43,7 @@ namespace CALTAVIA.Unity
 				// nothing.
 				if (Bean<SDKMan>.Instance.IsOasis())
 				{
-					Bean<CALTAVIA.Game.SDKMan>.Instance.ShowBBS();
+					Bean<CALTAVIA.Unity.SDKMan>.Instance.ShowBBS();
 				}
 			}
 

@@ -30,14 +30,14 @@ namespace CALTAVIA.Unity
                 // accessors take the shared lock.
                 lock (PatchDownloadMan.mutex)
                 {
-                    Bean<CALTAVIA.Unity.SettingsMan>.Instance.dataSaveGlobal.patch_download_status = (int)value;
-                    Bean<CALTAVIA.Unity.SettingsMan>.Instance.SaveGlobal();
+                    Bean<CALTAVIA.SettingsMan>.Instance.dataSaveGlobal.patch_download_status = (int)value;
+                    Bean<CALTAVIA.SettingsMan>.Instance.SaveGlobal();
                 }
             }
             get {
                 lock (PatchDownloadMan.mutex)
                 {
-                    return (CALTAVIA.PatchDownloadStatus)Bean<CALTAVIA.Unity.SettingsMan>.Instance.dataSaveGlobal.patch_download_status;
+                    return (CALTAVIA.PatchDownloadStatus)Bean<CALTAVIA.SettingsMan>.Instance.dataSaveGlobal.patch_download_status;
                 }
             }
         }
@@ -121,7 +121,7 @@ namespace CALTAVIA.Unity
             if (Singleton<AutoUpdateMan>.Instance.HasStartAutoUpdate)
                 return;
 
-            if (!Bean<CALTAVIA.Unity.SettingsMan>.Instance.dataSaveGlobal.guienter_allowextradownload)
+            if (!Bean<CALTAVIA.SettingsMan>.Instance.dataSaveGlobal.guienter_allowextradownload)
                 return;
             
 
@@ -142,7 +142,7 @@ namespace CALTAVIA.Unity
                 && !PlatformInfo.IsEditor)
                 return;
 
-            Bean<CALTAVIA.Unity.SettingsMan>.Instance.PatchDownloadOnlyWifi = onlyWifi;
+            Bean<CALTAVIA.SettingsMan>.Instance.PatchDownloadOnlyWifi = onlyWifi;
 
             if (packagewilldownload.EmptyEx()) {
                 LogMan.Log("There is no patch package needs to be downloaded！");
@@ -182,7 +182,7 @@ namespace CALTAVIA.Unity
             if (!IsDiskSpaceEnough(totalsize))
                 return;
 
-            bool onlywifi = Bean<CALTAVIA.Unity.SettingsMan>.Instance.PatchDownloadOnlyWifi;
+            bool onlywifi = Bean<CALTAVIA.SettingsMan>.Instance.PatchDownloadOnlyWifi;
             // With no package downloader (for example after a restart or after extraction), Start
             // rebuilds the download from packagewilldownload.
             if (hwrDl == null) {
@@ -319,7 +319,7 @@ namespace CALTAVIA.Unity
         }
 
         public void Tick(float deltaTime) {
-            if (Bean<CALTAVIA.Unity.SettingsMan>.Instance.dataSaveGlobal == null)
+            if (Bean<CALTAVIA.SettingsMan>.Instance.dataSaveGlobal == null)
                 return;
 
             if (wwwDl != null)
@@ -341,7 +341,7 @@ namespace CALTAVIA.Unity
                 // Losing Wi-Fi pauses only Wi-Fi-only or automatic downloads. Others continue on
                 // mobile data.
                 if (!(Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork)) {
-                    if (Bean<CALTAVIA.Unity.SettingsMan>.Instance.PatchDownloadOnlyWifi || autodownload)
+                    if (Bean<CALTAVIA.SettingsMan>.Instance.PatchDownloadOnlyWifi || autodownload)
                         Pause();
                 }
 
@@ -783,7 +783,7 @@ namespace CALTAVIA.Unity
 
                 if (info != null) {
                     info.status = status;
-                    Bean<CALTAVIA.Unity.SettingsMan>.Instance.SaveGlobal();
+                    Bean<CALTAVIA.SettingsMan>.Instance.SaveGlobal();
                 }
             }
         }
@@ -807,7 +807,7 @@ namespace CALTAVIA.Unity
         private DataSavePatchInfo GetPatchInfo(string filename) {
             lock (PatchDownloadMan.mutex)
             {
-                Dictionary<string, DataSavePatchInfo> dic = Bean<CALTAVIA.Unity.SettingsMan>.Instance.dataSaveGlobal.patch_package_info;
+                Dictionary<string, DataSavePatchInfo> dic = Bean<CALTAVIA.SettingsMan>.Instance.dataSaveGlobal.patch_package_info;
                 DataSavePatchInfo result = null;
 
                 if (dic.TryGetValue(filename, out result))
@@ -823,7 +823,7 @@ namespace CALTAVIA.Unity
         private Dictionary<string, DataSavePatchInfo>.Enumerator GetPkgEnumerator() {
             lock (PatchDownloadMan.mutex)
             {
-                Dictionary<string, DataSavePatchInfo> dic = Bean<CALTAVIA.Unity.SettingsMan>.Instance.dataSaveGlobal.patch_package_info;
+                Dictionary<string, DataSavePatchInfo> dic = Bean<CALTAVIA.SettingsMan>.Instance.dataSaveGlobal.patch_package_info;
                 return dic.GetEnumerator();
             }
         }
@@ -831,7 +831,7 @@ namespace CALTAVIA.Unity
         private void ChangePatchInfo(string filename, DataSavePatchInfo info) {
             lock (PatchDownloadMan.mutex)
             {
-                Dictionary<string, DataSavePatchInfo> dic = Bean<CALTAVIA.Unity.SettingsMan>.Instance.dataSaveGlobal.patch_package_info;
+                Dictionary<string, DataSavePatchInfo> dic = Bean<CALTAVIA.SettingsMan>.Instance.dataSaveGlobal.patch_package_info;
 
                 // Inserts the entry, or replaces it if one already exists.
                 if (dic.ContainsKey(filename))
@@ -884,7 +884,7 @@ namespace CALTAVIA.Unity
             if(!IsDiskSpaceEnough(totalsize, false)) {
                 Pause();
             } else {
-                bool onlywifi = Bean<CALTAVIA.Unity.SettingsMan>.Instance.PatchDownloadOnlyWifi;
+                bool onlywifi = Bean<CALTAVIA.SettingsMan>.Instance.PatchDownloadOnlyWifi;
                 showExtractMsg = false;
                 // Treated as automatic: no completion message, no extract error dialog, and a
                 // pause when Wi-Fi is lost.
@@ -910,7 +910,7 @@ namespace CALTAVIA.Unity
                 }
             }
 
-            Bean<CALTAVIA.Unity.SettingsMan>.Instance.SaveGlobal();
+            Bean<CALTAVIA.SettingsMan>.Instance.SaveGlobal();
         }
 
         private void DoAfterUnzip(PackageType type, string path, bool ifforce) {

@@ -1361,7 +1361,7 @@ namespace CALTAVIA.Unity
             long roleId = long.Parse(roleIdStr);
 
             // 显示玩家信息
-            RemotePlayerTool.ShowInfo(roleId, serverId, LANRAREL.CmdID.CmdSimplePlayerInfo);
+            RemotePlayerTool.ShowInfo(roleId, serverId, CALTAVIA.CmdID.CmdSimplePlayerInfo);
         }
 
         public void Share(string channel, string content, string imagePath, string shareLinkUrl)

@@ -176,6 +176,11 @@ namespace CALTAVIA.Unity
             animationMan.Tick();
         }
 
+        public void NavigateShow(CmdBase cmd, bool skipAni)
+        {
+            NavigateShow(cmd, null, skipAni);
+        }
+
         public void NavigateShow(int cmdId, CmdBase cmd, LuaTable listener, bool skipAnim)
         {
             var nodeListener = CreateNodeListener(listener);
