@@ -13,6 +13,11 @@ namespace CALTAVIA
         /// </summary>
         private bool disposed;
 
+        /// <summary>
+        /// The list itself, for callers that hand the pooled list on as a plain list.
+        /// </summary>
+        public List<T> Value { get { return this; } }
+
         static TempList()
         {
             if (PlatformInfo.IsEditor)

@@ -1,4 +1,5 @@
 using UnityEngine;
+using CALTAVIA.Unity;
 using Unique;
 using System.Collections.Generic;
 using LuaInterface;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game {
 

@@ -44,7 +44,7 @@ namespace CALTAVIA.Unity
         /// Paths with no locale segment always match. Only a locale different from the configured
         /// one is rejected.
         /// </summary>
-        public static bool IsLocaleMatch(string path)
+        public static bool IsLocaleMatch(this string path)
         {
             string locale = GetLocale(path);
             if (locale != null && locale != AppConfig.path_context.locale)
@@ -58,14 +58,14 @@ namespace CALTAVIA.Unity
         /// Compares the file name without its extension against the configured global bundle names.
         /// Example: "dir/ui.bundle" is looked up as "ui".
         /// </summary>
-        public static bool IsGlobalBundle(string path)
+        public static bool IsGlobalBundle(this string path)
         {
             string[] globalBundles = AppConfig.path.GlobalBundles;
             string name = Path.GetFileNameWithoutExtension(path);
             return ArrayExtension.IndexOfEx<string>(globalBundles, name) > -1;
         }
 
-        public static bool IsAssetBundleFile(string path)
+        public static bool IsAssetBundleFile(this string path)
         {
             if (path != null)
             {
@@ -74,7 +74,7 @@ namespace CALTAVIA.Unity
             return false;
         }
 
-        public static bool IsAssetDependFile(string path)
+        public static bool IsAssetDependFile(this string path)
         {
             if (path != null)
             {
@@ -83,44 +83,44 @@ namespace CALTAVIA.Unity
             return false;
         }
 
-        public static bool IsBootAssets(string path)
+        public static bool IsBootAssets(this string path)
         {
             // This is a plain substring test, so any path containing "boot" anywhere counts,
             // including "bootconfig" paths.
             return path.Contains("boot");
         }
 
-        public static bool IsBootConfigXML(string path)
+        public static bool IsBootConfigXML(this string path)
         {
             return path.Contains("bootconfig");
         }
 
-        public static bool IsDLL(string path)
+        public static bool IsDLL(this string path)
         {
             return path.EndsWith("Assembly-CSharp.dll", StringComparison.Ordinal);
         }
 
-        public static bool IsDLLPatch(string path)
+        public static bool IsDLLPatch(this string path)
         {
             return path.EndsWith(".dpatch", StringComparison.Ordinal);
         }
 
-        public static bool IsConfig(string path)
+        public static bool IsConfig(this string path)
         {
             return path.EndsWith(AppConfig.path.ConfigFullFile, StringComparison.Ordinal);
         }
 
-        public static bool IsConfigPatch(string path)
+        public static bool IsConfigPatch(this string path)
         {
             return path.EndsWith(".cpatch", StringComparison.Ordinal);
         }
 
-        public static bool IsDllPatchHistory(string path)
+        public static bool IsDllPatchHistory(this string path)
         {
             return path.EndsWith(AppConfig.path.DllHistoryFile, StringComparison.Ordinal);
         }
 
-        public static bool IsConfigPatchHistory(string path)
+        public static bool IsConfigPatchHistory(this string path)
         {
             return path.EndsWith(AppConfig.path.ConfigHistoryFile, StringComparison.Ordinal);
         }

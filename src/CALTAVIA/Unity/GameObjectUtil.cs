@@ -60,7 +60,7 @@ namespace CALTAVIA.Unity
             }
         }
 
-        public static void ChangeLayer(GameObject gameObject, string layerName)
+        public static void ChangeLayer(this GameObject gameObject, string layerName)
         {
             if (gameObject == null || layerName == null)
                 return;
@@ -73,7 +73,7 @@ namespace CALTAVIA.Unity
         /// Recurses through every descendant; the id from the name overload is applied even when
         /// NameToLayer returns -1.
         /// </summary>
-        public static void ChangeLayer(GameObject gameObject, int layerId)
+        public static void ChangeLayer(this GameObject gameObject, int layerId)
         {
             if (gameObject == null)
                 return;
@@ -121,7 +121,7 @@ namespace CALTAVIA.Unity
             return go;
         }
 
-        public static void SetParent(GameObject go, Transform parent, bool preserveLocalTransform = false)
+        public static void SetParent(this GameObject go, Transform parent, bool preserveLocalTransform = false)
         {
             // Reparenting is skipped during app exit.
             if (App.IsExiting)

@@ -22,6 +22,7 @@ namespace CALTAVIA.Unity
         public static void OnRelease(this Component comp, Action act) { UIEventUtils.OnRelease(comp, act); }
         public static void OnRelease(this GameObject obj, Action act) { UIEventUtils.OnRelease(obj, act); }
         public static void OnDrag(this Component obj, Action<Vector2> action) { UIEventUtils.OnDrag(obj, action); }
+        public static void ResetOnDrag(this Component obj) { UIEventUtils.ResetOnDrag(obj); }
         public static void OnDrop(this Component obj, Action<GameObject> action) { UIEventUtils.OnDrop(obj, action); }
         public static void OnAccessLimitedClick(this Component obj, ModuleName module, Action action) { UIEventUtils.OnAccessLimitedClick(obj, module, action); }
         public static void OnAccessLimitedClick(this GameObject obj, ModuleName module, Action action) { UIEventUtils.OnAccessLimitedClick(obj, module, action); }
