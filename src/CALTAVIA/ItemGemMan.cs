@@ -500,7 +500,7 @@ public class ItemGemMan : Bean<ItemGemMan>, IGemModifier {
 		return 1;
 	}
 	// 输入武将de位置（null 装备）
-	public TempList<long> GetHeroEquipedGems(int troopIdx, bool includeEmpty)
+	public TempList<long> GetHeroEquipedGems(int troopIdx, bool includeEmpty = false)
 	{
 		var temp = TempList<long>.Alloc();
 		for (int i = 0; i < Config.itemgemconst.hero_max_slots; ++i)

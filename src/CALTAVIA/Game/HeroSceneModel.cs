@@ -688,7 +688,7 @@ namespace CALTAVIA.Game
             }
         }
 
-        public static void AddEffectPlayerCallback(Action<float, int, int> playing_callback, Action stop_callback)
+        public static void AddEffectPlayerCallback(Action<float, int, int> playing_callback, Action stop_callback = null)
         {
             if (playing_callback != null)
             {
@@ -700,7 +700,7 @@ namespace CALTAVIA.Game
             }
         }
 
-        public static void DelEffectPlayerCallback(Action<float, int, int> playing_callback, Action stop_callback)
+        public static void DelEffectPlayerCallback(Action<float, int, int> playing_callback, Action stop_callback = null)
         {
             if (playing_callback != null)
             {

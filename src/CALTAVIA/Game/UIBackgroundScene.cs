@@ -57,7 +57,7 @@ namespace CALTAVIA.Game
 		/// Must run before LoadScene, because LoadScene instantiates using the situation and scale
 		/// stored here.
 		/// </summary>
-		public static void PreloadBeforeShow(IList<IBundleLoadOperation> operations, UISceneModelSituation modelSituation, float scale)
+		public static void PreloadBeforeShow(IList<IBundleLoadOperation> operations, UISceneModelSituation modelSituation, float scale = 1f)
 		{
 			sceneScale = scale;
 			situation = modelSituation;

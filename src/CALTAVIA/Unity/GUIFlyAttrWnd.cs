@@ -133,11 +133,11 @@ namespace CALTAVIA.Unity
         #endregion
 
     	#region 缓动动画
-        public void AddFlyLabel(string content, LabelType type, LabelPosition pos, int index = 0)
+        public void AddFlyLabel(string content, LabelType type, LabelPosition pos = LabelPosition.None, int index = 0)
         {
             contents.Add(new FlyContent { type = type, content = content, pos = pos, index = index });
         }
-        public void PlayFlyLabelAnimations(Action finishCallback, float delay = 0)
+        public void PlayFlyLabelAnimations(Action finishCallback = null, float delay = 0)
         {
             flyAnimationNoCancel = true;
             isPlaying = true;
