@@ -7,14 +7,25 @@ namespace UnityEngine
 	public partial class Shader : Object
 	{
 		static readonly Dictionary<string, int> ids = new Dictionary<string, int>();
+		static readonly Dictionary<int, string> names = new Dictionary<int, string>();
 
 		public static Shader Find(string name) { return new Shader { name = name }; }
 		public static int PropertyToID(string name)
 		{
 			int id;
 			if (!ids.TryGetValue(name, out id))
+			{
 				ids[name] = id = ids.Count + 1;
+				names[id] = name;
+			}
 			return id;
+		}
+
+		// The property name an id from PropertyToID stands for.
+		internal static string NameOfID(int id)
+		{
+			string name;
+			return names.TryGetValue(id, out name) ? name : "#" + id;
 		}
 	}
 
@@ -60,6 +71,8 @@ namespace UnityEngine
 		public void SetMatrix(string name, Matrix4x4 value) { values[name] = value; }
 		public Texture GetTexture(string name) { return Get<Texture>(name); }
 		public void SetTexture(string name, Texture value) { values[name] = value; }
+		public Texture GetTexture(int nameID) { return GetTexture(Shader.NameOfID(nameID)); }
+		public void SetTexture(int nameID, Texture value) { SetTexture(Shader.NameOfID(nameID), value); }
 	}
 
 	public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }

@@ -99,7 +99,7 @@ namespace CALTAVIA.Game
         /// Overload for the summon-coin buy dialog. onBuySuccess and the toggle callbacks are
         /// handed to that dialog only, and the other cost types ignore them.
         /// </summary>
-        public static bool CheckCostAndCondition(ConfCost cost, System.Action onBuySuccess, bool defaultToggleValue, System.Action<bool> applyToggleValue, bool prompt = true, int multiplicator = 1)
+        public static bool CheckCostAndCondition(ConfCost cost, System.Action onBuySuccess, bool defaultToggleValue = false, System.Action<bool> applyToggleValue = null, bool prompt = true, int multiplicator = 1)
         {
             return CheckCostCore(cost, prompt, multiplicator, onBuySuccess, defaultToggleValue, applyToggleValue);
         }

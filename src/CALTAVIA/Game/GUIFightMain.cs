@@ -134,7 +134,7 @@ namespace CALTAVIA.Game
 			if (pe != null)
 			{
 				var info = pe.roleInfo;
-				_ShowWords(Locale.L(factionbossconst.new_player_enter_tip, info.name), 1f, new Color(1f, 0.8f, 0f, 1f), new Color(1f, 1f, 0.5f, 1f));
+				_ShowWords(Locale.L(Config.factionbossconst.new_player_enter_tip, info.name), 1f, new Color(1f, 0.8f, 0f, 1f), new Color(1f, 1f, 0.5f, 1f));
 			}
 		}
 
@@ -172,7 +172,7 @@ namespace CALTAVIA.Game
 					// every tick. A report then comes out as soon as any damage is dealt.
 					if(damageDiff > 0)
 					{
-						_ShowWords(Locale.L(factionbossconst.player_damage_tip, fs.RoleName, damageDiff), 1f, new Color(1f, 0.8f, 0f, 1f), new Color(1f, 1f, 0.5f, 1f));
+						_ShowWords(Locale.L(Config.factionbossconst.player_damage_tip, fs.RoleName, damageDiff), 1f, new Color(1f, 0.8f, 0f, 1f), new Color(1f, 1f, 0.5f, 1f));
 						_PlayerDamageCDs[id].damage = fs.GetStatistic(FightStatisticsType.Damage, false);
 						_PlayerDamageCDs[id].timer.Redefine(Config.factionbossconst.player_damage_show_cd);
 					}
@@ -1042,7 +1042,7 @@ namespace CALTAVIA.Game
 
 		private void CheckTutorialThings() {
 			var needHideUI = _HideUI();
-			var isDisableTutorial = tutorialconst.disable_tutorial;
+			var isDisableTutorial = Config.tutorialconst.disable_tutorial;
 
 			SetCommonAttackIconShow(!needHideUI);
 			SetActivePassiveSkillsIconShow(!needHideUI);
@@ -1096,7 +1096,7 @@ namespace CALTAVIA.Game
 
 		private bool _HideUI() {
 			int dungeonID = StageManager.Instance.CurrentDungeonID;
-			return rolecreateprocess.IsLongProcessFakeDungeon(dungeonID) || rolecreateprocess.IsShortProcessNewBieDungeon1(dungeonID);
+			return Config.rolecreateprocess.IsLongProcessFakeDungeon(dungeonID) || Config.rolecreateprocess.IsShortProcessNewBieDungeon1(dungeonID);
 		}
 
 		public void SetCommonAttackIconShow(bool bShow) {

@@ -182,7 +182,7 @@ namespace CALTAVIA.Game
 			Bean<TimeMan>.Instance.AddWaitTimeAction(0.1f, () =>
 			{
 				Bean<TutorialMan>.Instance.TryTriggerAnyWaitUIEventTutorialStep("PageHeroListShow");
-			}, addIfExists: true);
+			}, allowDuplicate: true);
 		}
 
 		public override GameObject GetButton(string buttonAlias, int param)

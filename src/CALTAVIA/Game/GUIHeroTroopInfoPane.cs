@@ -1022,7 +1022,7 @@ namespace CALTAVIA.Game
 			var uiMan = Bean<UIMan>.Instance;
 			uiMan.UpdateCmd<GUIHeroDetailInfoPane.Cmd>(CmdID.CmdHeroInfoDetailOnTroop, cmd =>
 			{
-				cmd.mode = model.IsShowDetail ? GUIHeroDetailInfoPane.Mode.Details : GUIHeroDetailInfoPane.Mode.Default;
+				cmd.mode = model.IsShowDetail ? GUIHeroDetailInfoPane.Mode.Detail : GUIHeroDetailInfoPane.Mode.Simple;
 				cmd.hero = model.DataHero;
 				// Click zones in the detail pane are enabled only for the local player's own
 				// troop.

@@ -151,7 +151,7 @@ namespace CALTAVIA.Game
 				});
 		}
 
-		public static void OpenHeroInfoDialog(int id, int tabIndex, int upStar)
+		public static void OpenHeroInfoDialog(int id, int tabIndex = 1, int upStar = 0)
 		{
 			// Show-or-update reuses an open dialog and swaps its action, instead of stacking a
 			// second dialog.
@@ -186,7 +186,7 @@ namespace CALTAVIA.Game
 			});
 		}
 
-		public static void OpenHeroInfoDialog(DataHero hero, int tabIndex)
+		public static void OpenHeroInfoDialog(DataHero hero, int tabIndex = 1)
 		{
 			UIMan.Instance.NavigateShowOrUpdate(new GUIHeroInfoDialog.Cmd(), cmd => {
 				cmd.SetAction(new GUIHeroInfoDialog.CmdActionOpenWithDataHero {

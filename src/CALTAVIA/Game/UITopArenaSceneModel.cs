@@ -128,7 +128,7 @@ namespace CALTAVIA.Game
                 Instance.chairViews[index] = null;
             }
             var view = new CharacterView(Unique.ResourceGameObjectTag.UI, "chair") { UsePrefabPool = true };
-            var info = new ModelInfo { Model = toparenaconst.chairModelPath, Scale = 1f };
+            var info = new ModelInfo { Model = Config.toparenaconst.chairModelPath, Scale = 1f };
             view.LoadModel(info);
 
             Transform tr = Instance.playerPoses[index];

@@ -19,6 +19,13 @@ namespace CALTAVIA.Unity
 			this.allowNonSelected = allowNonSelected;
 		}
 
+		/// <summary>
+		/// With no list yet (it comes later through Set) and nothing selected.
+		/// </summary>
+		public UILayoutViewSingleSelectableDataProvider(UILayoutViewOption option = UILayoutViewOption.None) : base(option)
+		{
+		}
+
 		public override bool IsFeatureEnabled(UILayoutViewOption op)
 		{
 			if (op == UILayoutViewOption.Selectable) return true;
@@ -57,6 +64,11 @@ namespace CALTAVIA.Unity
 				if (onChange != null) onChange(index, false);
 				changed = true;
 			}
+		}
+
+		public void SetSelected(int index)
+		{
+			SetSelected(index, true);
 		}
 
 		public void UnselectAll()

@@ -322,7 +322,7 @@ namespace CALTAVIA.Unity
             architectureMan.UpdateCmd(id);
         }
 
-        public IDisposable HideWindowTemporarily(CmdID id, bool includeChildren)
+        public IDisposable HideWindowTemporarily(CmdID id, bool includeChildren = false)
         {
             return architectureMan.HideWindowTemporarily(id, includeChildren);
         }

@@ -245,6 +245,17 @@ namespace CALTAVIA.Unity
             FirstBattle,
 
             WanmodianLoading,
+
+            // The reasons GUIWaiting also sets a lock type for.
+            ModuleLoading,
+
+            NetworkTaking,
+
+            Start,
+
+            Login,
+
+            Logout,
         }
         public enum Type
         {

@@ -8,6 +8,10 @@ namespace CALTAVIA.Unity {
         /// sign gives the direction.
         /// </summary>
         Refresh = 0,
+        /// <summary>
+        /// No animation: the zero that the Show (positive) and Hide (negative) values are told by.
+        /// </summary>
+        None = 0,
 
         ShowNormal = 1,
         HideNormal = -1,
