@@ -23,7 +23,7 @@ namespace CALTAVIA {
         /// <summary>
         /// Any index outside 1..4, including 0 and negatives, comes back as NONE.
         /// </summary>
-        public static HeroElement ToElement (int index) {
+        public static HeroElement ToElement (this int index) {
             switch (index) {
                 case 1: return HeroElement.HERO_ELEMENT_ICE;
                 case 2: return HeroElement.HERO_ELEMENT_FIRE;
@@ -37,7 +37,7 @@ namespace CALTAVIA {
         /// Same mapping as ToElement but yields the raw enum integer, for callers that store the
         /// element as an int.
         /// </summary>
-        public static int ToElementInt (int index) {
+        public static int ToElementInt (this int index) {
             switch (index) {
                 case 1: return (int)HeroElement.HERO_ELEMENT_ICE;
                 case 2: return (int)HeroElement.HERO_ELEMENT_FIRE;

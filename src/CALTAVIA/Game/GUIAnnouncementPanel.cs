@@ -1,5 +1,6 @@
 using CALTAVIA;
 using CALTAVIA.Unity;
+using System.Linq;
 using UnityEngine;
 
 namespace CALTAVIA.Game

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using CALTAVIA.Fight;
 using UnityEngine;
 using CALTAVIA.Unity;
+using Unique;
 using Client;
 using Client.Character;
 

@@ -1,5 +1,6 @@
 using System;
 using CALTAVIA.Unity;
+using System.Linq;
 
 namespace CALTAVIA.Game
 {
