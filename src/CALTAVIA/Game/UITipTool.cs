@@ -13,7 +13,7 @@ namespace CALTAVIA.Game
         /// Only currency-like goods types get a tip; any other EGoodsType returns null, so callers
         /// must handle a null creator.
         /// </summary>
-        public static TipCmdCreator CreateCommonTip(EGoodsType type, int count, bool showCount)
+        public static TipCmdCreator CreateCommonTip(EGoodsType type, int count, bool showCount = true)
         {
             // When showCount is false the tip shows no count text at all, not "0".
             string info = showCount ? count.ToString() : string.Empty;

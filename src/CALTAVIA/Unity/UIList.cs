@@ -204,7 +204,7 @@ namespace CALTAVIA.Unity {
         /// Moves by the difference from the current position, so value is absolute; needs a
         /// container.
         /// </summary>
-        public void ScrollTo(float value) {
+        public void ScrollTo(float value = 0) {
             if (movement == Movement.Horizontal)
                 MoveRelative(new Vector3(value - ScrollPosition, 0, 0));
             else
