@@ -21,6 +21,8 @@ namespace CALTAVIA.Unity
             public Action action;
             public float width = 1f;
 
+            public string Label { get { return name; } }
+
             public Cmd(string name, Action action)
             {
                 this.name = name;
