@@ -121,7 +121,7 @@ namespace CALTAVIA.Unity
             return go;
         }
 
-        public static void SetParent(GameObject go, Transform parent, bool preserveLocalTransform = false)
+        public static void SetParent(this GameObject go, Transform parent, bool preserveLocalTransform = false)
         {
             // Reparenting is skipped during app exit.
             if (App.IsExiting)

@@ -176,6 +176,11 @@ namespace CALTAVIA.Unity
             animationMan.Tick();
         }
 
+        public void NavigateShow(CmdBase cmd, bool skipAni)
+        {
+            NavigateShow(cmd, null, skipAni);
+        }
+
         public void NavigateShow(int cmdId, CmdBase cmd, LuaTable listener, bool skipAnim)
         {
             var nodeListener = CreateNodeListener(listener);
@@ -317,7 +322,7 @@ namespace CALTAVIA.Unity
             architectureMan.UpdateCmd(id);
         }
 
-        public IDisposable HideWindowTemporarily(CmdID id, bool includeChildren)
+        public IDisposable HideWindowTemporarily(CmdID id, bool includeChildren = false)
         {
             return architectureMan.HideWindowTemporarily(id, includeChildren);
         }
