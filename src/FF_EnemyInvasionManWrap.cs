@@ -85,7 +85,7 @@ public class FF_EnemyInvasionManWrap
 		if (obj == null) LuaScriptMgr.NilTargetError(L, "Invaders");
 		// Invaders is pushed as a list of FF.HeroIconViewData; the field has no setter, so scripts
 		// cannot replace the list.
-		LuaScriptMgr.PushList<System.Collections.Generic.List<CALTAVIA.HeroIconViewData>, CALTAVIA.HeroIconViewData>(L, obj.Invaders);
+		LuaScriptMgr.PushList<System.Collections.Generic.List<CALTAVIA.EnemyInvasionMan.InvaderData>, CALTAVIA.EnemyInvasionMan.InvaderData>(L, obj.Invaders);
 		return 1;
 	}
 

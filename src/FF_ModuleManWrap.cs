@@ -543,7 +543,7 @@ public class FF_ModuleManWrap
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		CALTAVIA.ModuleMan obj = (CALTAVIA.ModuleMan)LuaScriptMgr.GetNetObjectSelf(L, 1, "FF.ModuleMan");
 		CALTAVIA.ModuleName arg0 = (CALTAVIA.ModuleName)(int)LuaScriptMgr.GetNumber(L, 2);
-		CALTAVIA.ConfAccess.ConfCondition o = obj.GetModuleCondition(arg0);
+		CALTAVIA.ConfAccess o = obj.GetModuleCondition(arg0);
 		// The condition is pushed as a .NET object, so scripts can pass it back to
 		// IsConditionAchieved.
 		LuaScriptMgr.PushObject(L, o);
