@@ -23,6 +23,13 @@ namespace CALTAVIA.Game
         protected UIRenderToTextureSettings settingsInstance;
         protected Camera textureCamera;
         private bool started;
+        private GameObject objectsGroup;
+
+        /// <summary>
+        /// When on, the 3D setup (camera, render texture, settings) is let go as soon as the
+        /// component is disabled, not only when it is destroyed.
+        /// </summary>
+        public bool AllowAutoRelease { get; set; }
 
         public UITexture Texture { get { Start(); return uiTexture; } }
 
@@ -46,10 +53,25 @@ namespace CALTAVIA.Game
         {
         }
 
+        protected virtual void OnDisable()
+        {
+            if (!AllowAutoRelease)
+                return;
+            ClearCamera();
+            ClearSettings();
+        }
+
         protected virtual void OnDestroy()
         {
             ClearCamera();
             ClearSettings();
+            if (objectsGroup != null)
+            {
+                // The gathered objects stay their owners' to destroy; only the group goes.
+                for (int i = objectsGroup.transform.childCount - 1; i >= 0; i--)
+                    objectsGroup.transform.GetChild(i).SetParent(null, false);
+                Destroy(objectsGroup);
+            }
         }
 
         public virtual void Set3dObject(GameObject obj, string settingsName, bool cacheImage = false)
@@ -67,6 +89,36 @@ namespace CALTAVIA.Game
                 return;
             settingsInstance.Set3dObjectInBox(obj, uiTexture, index);
             SetupCamera(true, cacheImage);
+        }
+
+        /// <summary>
+        /// Shows several objects in this box together: they are gathered under one group object
+        /// that takes the box's place.
+        /// </summary>
+        public void Set3dObjects(GameObject[] objs, string settingsName)
+        {
+            if (objs == null || objs.Length == 0)
+            {
+                Set3dObject(null, settingsName);
+                return;
+            }
+            if (objectsGroup == null)
+                objectsGroup = new GameObject(name + "_3dObjects");
+            foreach (GameObject obj in objs)
+            {
+                if (obj != null)
+                    obj.transform.SetParent(objectsGroup.transform, false);
+            }
+            Set3dObject(objectsGroup, settingsName);
+        }
+
+        /// <summary>
+        /// The root of the 3D setup (the settings instance that holds the camera and the boxes),
+        /// null before an object is set.
+        /// </summary>
+        public GameObject Get3dRoot()
+        {
+            return settingsInstance != null ? settingsInstance.gameObject : null;
         }
 
         public void SetTextureCameraFOV(float fov)
