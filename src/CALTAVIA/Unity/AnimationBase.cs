@@ -227,11 +227,18 @@ namespace CALTAVIA.Unity {
     }
 
     /// <summary>
+    /// The step between AnimationBase and AnimationBase&lt;T&gt; (the Lua bindings name it as
+    /// the parent of AnimationBase&lt;T&gt;); it adds no members.
+    /// </summary>
+    public abstract class AnimationBaseIntermediate<T> : AnimationBase {
+    }
+
+    /// <summary>
     /// An animation of one value of type T from fromValue to toValue. The target's value when the
     /// animation prepares is kept as originValue; subclasses say how the value is read and
     /// written and how the eased share of the way turns into a value.
     /// </summary>
-    public abstract class AnimationBase<T> : AnimationBase {
+    public abstract class AnimationBase<T> : AnimationBaseIntermediate<T> {
         protected T fromValue;
         protected T toValue;
         protected T originValue;
