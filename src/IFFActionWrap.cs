@@ -1,5 +1,6 @@
 using System;
 using LuaInterface;
+using CALTAVIA;
 
 /// <summary>
 /// Binds IFFAction into Lua, for LuaBinder.Bind. A Lua function given where the interface takes
@@ -21,7 +22,7 @@ public class IFFActionWrap
 		{
 		};
 
-		LuaScriptMgr.RegisterLib(L, "IFFAction", typeof(IFFAction), regs, fields, null);
+		LuaScriptMgr.RegisterLib(L, "FF.IFFAction", typeof(IFFAction), regs, fields, null);
 	}
 
 	static Type classType = typeof(IFFAction);
@@ -37,7 +38,7 @@ public class IFFActionWrap
 	static int CombineLuaAction(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
-		IFFAction obj = (IFFAction)LuaScriptMgr.GetNetObjectSelf(L, 1, "IFFAction");
+		IFFAction obj = (IFFAction)LuaScriptMgr.GetNetObjectSelf(L, 1, "FF.IFFAction");
 		IFFAction o;
 		if (LuaScriptMgr.CheckTypes(L, 2, typeof(IFFAction)))
 			o = obj.CombineLuaAction((IFFAction)LuaScriptMgr.GetNetObject(L, 2, typeof(IFFAction)));
@@ -51,7 +52,7 @@ public class IFFActionWrap
 	static int RemoveLuaAction(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
-		IFFAction obj = (IFFAction)LuaScriptMgr.GetNetObjectSelf(L, 1, "IFFAction");
+		IFFAction obj = (IFFAction)LuaScriptMgr.GetNetObjectSelf(L, 1, "FF.IFFAction");
 		IFFAction o;
 		if (LuaScriptMgr.CheckTypes(L, 2, typeof(IFFAction)))
 			o = obj.RemoveLuaAction((IFFAction)LuaScriptMgr.GetNetObject(L, 2, typeof(IFFAction)));
@@ -65,7 +66,7 @@ public class IFFActionWrap
 	static int GetActionType(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 1);
-		IFFAction obj = (IFFAction)LuaScriptMgr.GetNetObjectSelf(L, 1, "IFFAction");
+		IFFAction obj = (IFFAction)LuaScriptMgr.GetNetObjectSelf(L, 1, "FF.IFFAction");
 		System.Type o = obj.GetActionType();
 		LuaScriptMgr.Push(L, o);
 		return 1;
