@@ -20,6 +20,11 @@ namespace CALTAVIA.Fight
         private float currentTime;
         private float intervalTime;
 
+        /// <summary>
+        /// The visual played for the effect when it was created, if any.
+        /// </summary>
+        public Unique.IGFX EffectGFX { get; set; }
+
         public EffectData Data
         {
             get { return data; }
@@ -151,6 +156,7 @@ namespace CALTAVIA.Fight
             _skill = null;
             _caster = null;
             _receiver = null;
+            EffectGFX = null;
             effecting = false;
         }
 

@@ -56,6 +56,7 @@ namespace CALTAVIA.Fight
         EffectProcessor GetEffectProcessor();
         BuffProcessor GetBuffProcessor();
         HaloProcessor GetHaloProcessor();
+        Unique.IGFX PlayGFXSFX(string path, float lifeTime, float disapperTime, string bone, string sfx);
         /// <summary>
         /// Called before an effect is applied, so a receiver can turn it away.
         /// </summary>

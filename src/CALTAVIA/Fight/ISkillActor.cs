@@ -17,6 +17,7 @@ namespace CALTAVIA.Fight
         bool IsNPC();
         bool IsEidolon();
         bool IsHostPlayerHero();
+        bool IsActive();
         BuffProcessor GetBuffProcessor();
     }
 }

@@ -9,6 +9,7 @@ namespace CALTAVIA.Fight
         float GetSkillCastSpeed();
         float GetSkillCoolSpeed();
         SkillProcessor GetSkillProcessor();
+        EffectProcessor GetEffectProcessor();
         FFResult CanCastSkill(ISkill skill, ISkillReceiver receiver);
         FFResult CastSkill(int id, ISkillReceiver receiver);
         Unique.IGFX PlayGFXSFX(string path, float lifeTime, float disapperTime, string bone, string sfx);

@@ -232,6 +232,15 @@ namespace CALTAVIA.Fight
             return null;
         }
 
+        public EffectProcessor GetEffectProcessor()
+        {
+            if (null != _casterCharacter)
+            {
+                return _casterCharacter.GetEffectProcessor();
+            }
+            return null;
+        }
+
         public BuffProcessor GetBuffProcessor()
         {
             if (null != _casterCharacter)
