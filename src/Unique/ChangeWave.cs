@@ -1,5 +1,6 @@
 using CALTAVIA;
 using CALTAVIA.Fight;
+using Client;
 
 namespace Unique {
     /// <summary>

@@ -12,5 +12,12 @@ namespace Unique {
                 UnityEngine.Object.Destroy(obj);
             }
         }
+
+        /// <summary>
+        /// The same as DestroyEx, under the name most callers use.
+        /// </summary>
+        static public void Destroy(this UnityEngine.Object obj) {
+            DestroyEx(obj);
+        }
     }
 }

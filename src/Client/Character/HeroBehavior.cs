@@ -9,6 +9,7 @@ using Unique;
 using Unique.StageUnits;
 using Client.StageUnits;
 using System.Linq;
+using FFRotation = CALTAVIA.FFRotation1;
 
 
 namespace Client.Character

@@ -7,6 +7,7 @@ using Unique;
 using Unique.StageUnits;
 using Client.StageUnits;
 using Client;
+using FFRotation = CALTAVIA.FFRotation1;
 
 namespace Client.Simulator
 {
