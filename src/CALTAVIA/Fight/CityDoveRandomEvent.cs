@@ -78,7 +78,7 @@ namespace CALTAVIA.Fight
 
 		public void OnEnter()
 		{
-			var leader = Client.HeroManager.Instance.GetHostLeader();
+			var leader = Client.Character.HeroManager.Instance.GetHostLeader();
 
             float value = FightRandomMan.Instance.RandomSingle();
 
@@ -138,7 +138,7 @@ namespace CALTAVIA.Fight
                 return true;
             }
 
-            var leader = Client.HeroManager.Instance.GetHostLeader();
+            var leader = Client.Character.HeroManager.Instance.GetHostLeader();
 
 
             if (leader != null)

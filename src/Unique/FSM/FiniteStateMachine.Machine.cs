@@ -33,6 +33,14 @@ namespace Unique.FSM
                 _timer.Redefine(total);
             }
 
+            /// <summary>
+            /// The state's timer has run out.
+            /// </summary>
+            public bool IsTimeOut()
+            {
+                return _timer.IsExceed();
+            }
+
             public virtual void Enter(Event e, State lastState)
             {
                 _OnReset();
