@@ -35,7 +35,7 @@ namespace CALTAVIA.Fight
             if (!DataRun.Instance.graphics.skillPostEffectSwitchOn)
                 return false;
 
-            if (!IsEffectEffective(caster, skilleffectconst.camera_damping))
+            if (!IsEffectEffective(caster, Config.skilleffectconst.camera_damping))
             {
                 return false;
             }

@@ -455,7 +455,7 @@ namespace CALTAVIA.Fight
 			
 			// Zoom is checked against the caster's effectiveness rule before anything is added; a
 			// failed check returns false with no effect started.
-			if(!IsEffectEffective(caster, skilleffectconst.zoom))
+			if(!IsEffectEffective(caster, Config.skilleffectconst.zoom))
 			{
 				return false;
 			}

@@ -25,7 +25,7 @@ namespace CALTAVIA.Fight
 
         public override bool ProcessEffect(ISkill skill, ISkillCaster caster, ISkillReceiver receiver, bool watch)
         {
-            if (!IsEffectEffective(caster, skilleffectconst.slow_motion))
+            if (!IsEffectEffective(caster, Config.skilleffectconst.slow_motion))
             {
                 return false;
             }
