@@ -1,5 +1,6 @@
 using UnityEngine;
 
+using CALTAVIA;
 using CALTAVIA.Unity;
 
 namespace Unique.Scripts
