@@ -1,6 +1,7 @@
 // Stand-in for the uLua runtime's LuaState and ObjectTranslator: one Lua 5.1 state from liblua5.1,
 // the loader hook for scripts, and the table of C# objects pushed to Lua as userdata.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Text;
@@ -95,7 +96,7 @@ namespace LuaInterface
 			{
 				int id = ObjectTranslator.FromState(L).id;
 				LuaDLL.lua_close(L);
-				ObjectTranslator.states.Remove(id);
+				ObjectTranslator.states.TryRemove(id, out _);
 				L = IntPtr.Zero;
 			}
 		}
@@ -113,7 +114,7 @@ namespace LuaInterface
 	/// </summary>
 	public class ObjectTranslator
 	{
-		internal static readonly Dictionary<int, ObjectTranslator> states = new Dictionary<int, ObjectTranslator>();
+		internal static readonly ConcurrentDictionary<int, ObjectTranslator> states = new ConcurrentDictionary<int, ObjectTranslator>();
 		static int nextId;
 		const string StateKey = "luanet_translator";
 
@@ -132,7 +133,7 @@ namespace LuaInterface
 		{
 			IntPtr L = state.L;
 			this.state = state;
-			id = ++nextId;
+			id = System.Threading.Interlocked.Increment(ref nextId);
 			states[id] = this;
 			LuaDLL.lua_pushnumber(L, id);
 			LuaDLL.lua_setfield(L, LuaIndexes.LUA_REGISTRYINDEX, StateKey);

@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
+    [Collection("lua")]
     public class LuaTests
     {
         [Fact]

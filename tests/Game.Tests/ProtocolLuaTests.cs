@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
+    [Collection("lua")]
     public class ProtocolLuaTests
     {
         [Fact]
