@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 
-public static class NGUIText
+public static partial class NGUIText
 {
 	public enum Alignment
 	{

@@ -37,6 +37,14 @@ public class UIInput : MonoBehaviour
 
 	public delegate char OnValidate (string text, int charIndex, char addedChar);
 
+	/// How many characters a key takes at the caret (removes or steps over) when nothing is selected;
+	/// the game swaps in hooks that take a symbol's whole sequence.
+	public delegate int DoSymbolImpl (string text, int selectionStart, int selectionEnd);
+	public static DoSymbolImpl DoBackspaceImpl = (t, s, e) => 1;
+	public static DoSymbolImpl DoDeleteImpl = (t, s, e) => 1;
+	public static DoSymbolImpl DoLeftArrowImpl = (t, s, e) => 1;
+	public static DoSymbolImpl DoRightArrowImpl = (t, s, e) => 1;
+
 	/// The field that has the focus.
 	public static UIInput selection;
 	public static UIInput current;
@@ -222,6 +230,28 @@ public class UIInput : MonoBehaviour
 	}
 
 	public void RemoveFocus () { isSelected = false; }
+
+	/// Backspace, Delete and the arrow keys on the selected field, through the hooks above (the engine's
+	/// key events are not read: the key is handed in). A selection is removed or collapsed whole.
+	public bool ProcessKey (KeyCode key)
+	{
+		if (!isSelected) return false;
+		string t = value;
+		int start = Mathf.Min(mSelectionStart, mSelectionEnd), end = Mathf.Max(mSelectionStart, mSelectionEnd), caret;
+		bool none = start == end;
+		if (key == KeyCode.Backspace || key == KeyCode.Delete)
+		{
+			if (none && key == KeyCode.Backspace) start = Mathf.Max(0, start - DoBackspaceImpl(t, start, end));
+			else if (none) end = Mathf.Min(t.Length, end + DoDeleteImpl(t, start, end));
+			value = t.Remove(start, end - start);
+			caret = start;
+		}
+		else if (key == KeyCode.LeftArrow) caret = none ? Mathf.Max(0, start - DoLeftArrowImpl(t, start, end)) : start;
+		else if (key == KeyCode.RightArrow) caret = none ? Mathf.Min(t.Length, end + DoRightArrowImpl(t, start, end)) : end;
+		else return false;
+		mSelectionStart = mSelectionEnd = caret;
+		return true;
+	}
 
 	/// Shows the value on the label, or the default text in the default colour when it is empty.
 	public void UpdateLabel ()

@@ -360,29 +360,7 @@ public class UILabel : UIWidget
 		BetterList<Vector3> verts = new BetterList<Vector3>();
 		BetterList<int> indices = new BetterList<int>();
 		NGUIText.PrintExactCharacterPositions(text, verts, indices);
-		float x = 0f, y = 0f;
-		for (int i = 0; i < indices.size; ++i)
-		{
-			int idx = indices[i];
-			Vector3 tl = verts[i << 1];
-			Vector3 br = verts[(i << 1) + 1];
-			if (idx < start) { x = br.x; y = tl.y; }
-			else if (idx == start) { x = tl.x; y = tl.y; }
-			if (highlight != null && idx >= Mathf.Min(start, end) && idx < Mathf.Max(start, end))
-			{
-				highlight.Add(new Vector3(tl.x, br.y));
-				highlight.Add(tl);
-				highlight.Add(new Vector3(br.x, tl.y));
-				highlight.Add(br);
-			}
-		}
-		if (caret != null)
-		{
-			caret.Add(new Vector3(x, y - NGUIText.lineHeight));
-			caret.Add(new Vector3(x, y));
-			caret.Add(new Vector3(x + 1f, y));
-			caret.Add(new Vector3(x + 1f, y - NGUIText.lineHeight));
-		}
+		NGUIText.PrintCaretAndSelection(verts, indices, start, end, caret, highlight);
 	}
 
 	/// The label's text as printed, offset to the widget's rect.

@@ -45,7 +45,7 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		Return = 13, Escape = 27, Space = 32,
+		Backspace = 8, Return = 13, Escape = 27, Space = 32, Delete = 127,
 		Alpha1 = 49, Alpha2 = 50, Alpha3 = 51, Alpha4 = 52,
 		A = 97, B = 98, D = 100, E = 101, J = 106, K = 107, L = 108, Q = 113, S = 115, U = 117, W = 119,
 		Keypad1 = 257, Keypad2 = 258, Keypad3 = 259, Keypad4 = 260, KeypadEnter = 271,

@@ -9,7 +9,7 @@ namespace CALTAVIA.Unity
     /// occupies in a line of text.
     /// </summary>
     [Serializable]
-    public class EmoticonSymbol
+    public class EmoticonSymbol : ITextSymbol
     {
         public ESymbolType type;
         private int mLength = 0;
@@ -23,6 +23,8 @@ namespace CALTAVIA.Unity
         public int ResourceId;
         public string Sequence;
         public string Emotname;
+
+        string ITextSymbol.sequence { get { return Sequence; } }
 
         public bool IsEmptySymbol
         {
@@ -77,9 +79,11 @@ namespace CALTAVIA.Unity
     }
 
     [Serializable]
-    public class EmoticonSymbolInfo
+    public class EmoticonSymbolInfo : ITextSymbolInfo
     {
         public int idx;
         public Rect rect;
+
+        void ITextSymbolInfo.Set(int symbolIndex, Rect symbolRect) { idx = symbolIndex; rect = symbolRect; }
     }
 }
