@@ -1,4 +1,5 @@
 using System;
+using CALTAVIA;
 using LuaInterface;
 
 public class SerializableTimeSpanWrap

@@ -248,3 +248,11 @@ namespace UnityEngine
 	}
 
 }
+
+namespace UnityEngine.Experimental.Director
+{
+	// The engine's playable director component; the Lua wrappers name it, nothing plays.
+	public class DirectorPlayer : Behaviour
+	{
+	}
+}
