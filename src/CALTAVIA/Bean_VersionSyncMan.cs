@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using LANRAREL;
 using LANRAREL.Realm;
 using UnityEngine;
-using Delta = ArkCrossEngine.Delta;
 using CALTAVIA.Net;
 using LANRAREL.IO;
 

@@ -7,7 +7,7 @@ namespace CALTAVIA
 	/// <summary>
 	/// File system helpers over the desktop file system: paths are plain files and folders.
 	/// </summary>
-	public static class FileUtils
+	public static partial class FileUtils
 	{
 		public static bool FileExists(string path)
 		{

@@ -33,7 +33,9 @@ namespace CALTAVIA
 		private readonly Queue<Job> waiting = new Queue<Job>();
 		private readonly List<Job> running = new List<Job>();
 		private readonly ConcurrentQueue<Job> done = new ConcurrentQueue<Job>();
-		private readonly CancellationTokenSource cancel = new CancellationTokenSource();
+		private CancellationTokenSource cancel = new CancellationTokenSource();
+		private readonly List<Job> paused = new List<Job>();
+		private bool isPaused;
 		private int total;
 		private int finished;
 		private bool recordingBunch;
@@ -53,7 +55,7 @@ namespace CALTAVIA
 			this.retryTimes = Math.Max(1, retryTimes);
 		}
 
-		public bool IsDownloading { get { return waiting.Count > 0 || running.Count > 0; } }
+		public bool IsDownloading { get { return waiting.Count > 0 || running.Count > 0 || paused.Count > 0; } }
 
 		/// <summary>
 		/// Files done of the files asked for since the last idle moment (or the bunch), 0 to 1.
@@ -81,6 +83,14 @@ namespace CALTAVIA
 			Download(new FileMeta(filename, url), hosts);
 		}
 
+		/// <summary>
+		/// A file at a whole url, asked of no host.
+		/// </summary>
+		public void Download(string filename, string url)
+		{
+			Download(new FileMeta(filename, url), new[] { string.Empty });
+		}
+
 		public void Download(FileMeta file, string[] hosts)
 		{
 			if (!IsDownloading)
@@ -99,7 +109,9 @@ namespace CALTAVIA
 			Job job;
 			while (done.TryDequeue(out job))
 			{
-				running.Remove(job);
+				// A file that came in just as it was paused counts as done.
+				if (!running.Remove(job))
+					paused.Remove(job);
 				++finished;
 				if (job.error == null)
 				{
@@ -120,16 +132,47 @@ namespace CALTAVIA
 			StartWaiting();
 		}
 
+		/// <summary>
+		/// Stops the files under way (they start again on Resume, from the bytes already saved when
+		/// pausing is supported) and starts no new ones.
+		/// </summary>
+		public void Pause()
+		{
+			if (isPaused)
+				return;
+			isPaused = true;
+			cancel.Cancel();
+			cancel = new CancellationTokenSource();
+			paused.AddRange(running);
+			running.Clear();
+		}
+
+		public void Resume()
+		{
+			if (!isPaused)
+				return;
+			isPaused = false;
+			var rest = waiting.ToArray();
+			waiting.Clear();
+			foreach (var job in paused)
+				waiting.Enqueue(job);
+			foreach (var job in rest)
+				waiting.Enqueue(job);
+			paused.Clear();
+			StartWaiting();
+		}
+
 		public void Close()
 		{
 			cancel.Cancel();
 			waiting.Clear();
 			running.Clear();
+			paused.Clear();
 		}
 
 		private void StartWaiting()
 		{
-			while (!recordingBunch && running.Count < maxConcurrent && waiting.Count > 0)
+			while (!recordingBunch && !isPaused && running.Count < maxConcurrent && waiting.Count > 0)
 			{
 				Job job = waiting.Dequeue();
 				running.Add(job);
@@ -140,13 +183,14 @@ namespace CALTAVIA
 		private async Task Fetch(Job job)
 		{
 			string path = string.IsNullOrEmpty(job.file.filename) ? null : job.file.filename.ToExternalPath();
+			CancellationToken token = cancel.Token;
 			foreach (string host in job.hosts)
 			{
 				for (int i = 0; i < retryTimes; ++i)
 				{
 					try
 					{
-						job.content = await Get(host + job.file.url, path);
+						job.content = await Get(host + job.file.url, path, token);
 						job.error = null;
 						done.Enqueue(job);
 						return;
@@ -154,7 +198,7 @@ namespace CALTAVIA
 					catch (Exception e)
 					{
 						job.error = e.Message;
-						if (cancel.IsCancellationRequested)
+						if (token.IsCancellationRequested)
 							return;
 					}
 				}
@@ -164,13 +208,13 @@ namespace CALTAVIA
 			done.Enqueue(job);
 		}
 
-		private async Task<byte[]> Get(string url, string path)
+		private async Task<byte[]> Get(string url, string path, CancellationToken token)
 		{
 			long have = IsPauseSupport && path != null && File.Exists(path) ? new FileInfo(path).Length : 0;
 			var request = new HttpRequestMessage(HttpMethod.Get, url);
 			if (have > 0)
 				request.Headers.Range = new System.Net.Http.Headers.RangeHeaderValue(have, null);
-			using (HttpResponseMessage response = await client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancel.Token))
+			using (HttpResponseMessage response = await client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, token))
 			{
 				response.EnsureSuccessStatusCode();
 				if (response.StatusCode != System.Net.HttpStatusCode.PartialContent)
@@ -185,7 +229,7 @@ namespace CALTAVIA
 				{
 					byte[] buffer = new byte[16384];
 					int n;
-					while ((n = await s.ReadAsync(buffer, 0, buffer.Length, cancel.Token)) > 0)
+					while ((n = await s.ReadAsync(buffer, 0, buffer.Length, token)) > 0)
 					{
 						ms.Write(buffer, 0, n);
 						Interlocked.Add(ref receivedBytes, n);

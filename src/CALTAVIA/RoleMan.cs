@@ -1,14 +1,9 @@
 using System;
 using UnityEngine;
 using UnityEngine.Events;
-using GReconnector = LANRAREL.Reconnector;
-using GEncoder = LANRAREL.Encoder;
-using GDecoder = LANRAREL.Decoder;
 using GOctets = LANRAREL.Common.Octets;
-using GError = LANRAREL.Common.Error;
 using GOctetsList = System.Collections.Generic.List<LANRAREL.Common.Octets>;
 using GOctetsStream = LANRAREL.Common.OctetsStream;
-using GSGoods = LANRAREL.Realm.GSGoods;
 using System.Collections.Generic;
 using LANRAREL.Realm;
 using LuaInterface;

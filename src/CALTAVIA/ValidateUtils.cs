@@ -13,7 +13,7 @@ using System.Text.RegularExpressions;
 
 namespace CALTAVIA
 {
-	public class ValidateUtils
+	public static class ValidateUtils
 	{
 		/// <summary>
 		/// Bundle names from boot.atlas_split_names, compared by exact ordinal match.
@@ -79,7 +79,7 @@ namespace CALTAVIA
 		/// Runs checker on each element of an array, list or dictionary's values, or on the value
 		/// itself. Stops at the first false; an empty collection passes.
 		/// </summary>
-		public static bool CheckElements(object value, Func<object, bool> checker)
+		public static bool CheckElements(this object value, Func<object, bool> checker)
 		{
 			if (value is Array)
 			{

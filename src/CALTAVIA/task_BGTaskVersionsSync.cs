@@ -1,5 +1,6 @@
 using System;
 using LANRAREL.Realm;
+using LANRAREL.IO;
 using Unique;
 
 namespace CALTAVIA

@@ -43,6 +43,7 @@ namespace UnityEngine
 				Console.WriteLine(text);
 			else
 				Console.Error.WriteLine(type + ": " + text);
+			Application.RaiseLogMessage(text, type);
 		}
 
 		public static void Log(object message) { Write(LogType.Log, message); }

@@ -105,7 +105,7 @@ namespace CALTAVIA.Game
                             // The type token is cast to the enum without a range check.
                             DungeonPlayType dungeonType = (DungeonPlayType)int.Parse(current_command[1]);
                             int stageId = int.Parse(current_command[2]);
-                            Bean<DungeonMan>.Instance.CommitDungeonEnter(dungeonType, stageId);
+                            Bean<DungeonMan>.Instance.CommitDungeonEnter(dungeonType, stageId, 0);
                             this.status = ExecutorStatus.Running;
                         }
                     }
@@ -118,12 +118,12 @@ namespace CALTAVIA.Game
                 if (state == GameFSMStateType.Battle)
                 {
                     Bean<TutorialMan>.Instance.ConsoleForbidOrOpenFightTutorials(true);
-                    var host_player = CALTAVIA.Client.Character.PlayerManager.Instance.GetHostPlayer();
+                    var host_player = global::Client.Character.PlayerManager.Instance.GetHostPlayer();
                     host_player.SetFightStatus(FightStatus.AutoSkill);
                     Singleton<DialogueMan>.Instance.StopAllDialog();
                     if (Anim.AnimManager.Instance.HasAnimPlayingWithCamera())
                     {
-                        var controllers = Anim.AnimManager.Instance.GetPlayingControllers();
+                        var controllers = Anim.AnimManager.Instance.GetPlayingControllers(0);
                         for (int i = 0, max = controllers.Count; i < max; ++i)
                         {
                             var controller = controllers[i];

@@ -139,7 +139,7 @@ namespace CALTAVIA.Game
             {
                 Singleton<UIAppendedModelMan>.Instance.PreloadBundles(UISceneModelSituation.CreateRole, list);
 
-                list.Add(Singleton<ResourceManAsync>.Instance.LoadSoloObject("t_black"));
+                list.Add(Singleton<ResourceManAsync>.Instance.LoadSoloObject("t_black", null));
 
                 CreateRoleModel.InitConf();
                 ConfRoleCareer[] confCareers = CreateRoleModel.ConfCareers;
@@ -156,7 +156,7 @@ namespace CALTAVIA.Game
                     playerInfo.HairStyle = careerInfo.gender == Gender.GENDERTYPE_MALE ? menHairs[0].id : hairs[0].id;
                     playerInfo.FaceStyle = careerInfo.gender == Gender.GENDERTYPE_MALE ? menFaces[0].id : faces[0].id;
 
-                    HeroPreloader.PreloadCreateRoleModel(playerInfo, list);
+                    global::Client.Character.HeroPreloader.PreloadCreateRoleModel(playerInfo, list);
                 }
 
                 list.AddIfNotNull(Singleton<ResourceManAsync>.Instance.LoadMainAndDepend("ui_createrole_navigator"));

@@ -48,7 +48,7 @@ namespace CALTAVIA.Game
             // Random names are chosen by the sex of the role that was already created.
             currentGender = Bean<RoleMan>.Instance.GetRole().sex;
 
-            Bean<UIMan>.Instance.UpdateCmd<GUIAnim.Cmd>(CmdID.CmdAnim, cmd => cmd.SetSkipEnable());
+            Bean<UIMan>.Instance.UpdateCmd<GUIAnim.Cmd>(CmdID.CmdAnim, cmd => cmd.SetSkipEnable(null));
 
             bool isUnRandom = AppConfig.functionswitchconst.shield_randomname;
             if (!isUnRandom)

@@ -880,7 +880,7 @@ namespace CALTAVIA.Game
 			string message = Locale.L("ui.enter.fail.versionfile");
 			string confirm = Locale.L("ui.enter.confirm");
 
-			DialogCreator.ShowYesMessageOverLockUI(message, confirm, null);
+			DialogCreator.ShowYesMessageOverLockUI(message, confirm);
         }
 
 		private void StartDownload(string filename, string url, string[] hosts = null)

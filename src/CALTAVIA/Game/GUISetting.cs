@@ -283,17 +283,17 @@ namespace CALTAVIA.Game
         
         private void OnClickMeldanixQuestion()
         {
-            if (!string.IsNullOrEmpty(AppConfig.functionswitchconst.meldanix_question_url))
+            if (!string.IsNullOrEmpty(AppConfig.functionswitchconst.flmobile_question_url))
             {
-                Application.OpenURL(AppConfig.functionswitchconst.meldanix_question_url);
+                Application.OpenURL(AppConfig.functionswitchconst.flmobile_question_url);
             }
         }
 
         private void OnClickMeldanixGuide()
         {
-            if (!string.IsNullOrEmpty(AppConfig.functionswitchconst.meldanix_guide_url))
+            if (!string.IsNullOrEmpty(AppConfig.functionswitchconst.flmobile_guide_url))
             {
-                Application.OpenURL(AppConfig.functionswitchconst.meldanix_guide_url);
+                Application.OpenURL(AppConfig.functionswitchconst.flmobile_guide_url);
             }
         }
 

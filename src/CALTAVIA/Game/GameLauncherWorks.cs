@@ -3,7 +3,6 @@ using System.Linq;
 using System;
 using System.Diagnostics;
 using CALTAVIA.Net;
-using Debug = CALTAVIA.Data.Debug;
 
 namespace CALTAVIA.Game {
 	/// <summary>
@@ -61,7 +60,7 @@ namespace CALTAVIA.Game {
                 return;
 			}
 			
-			Bean<SettingsMan> settings = Bean<SettingsMan>.Instance;
+			SettingsMan settings = Bean<SettingsMan>.Instance;
 			settings.Locale = locale;
 			
 			// During login the FSM handles the change. Otherwise the user is logged out and the

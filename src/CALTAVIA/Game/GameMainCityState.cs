@@ -72,7 +72,7 @@ namespace CALTAVIA.Game
             {
                 var hero = hostPlayer.Avatar;
                 hero.Position = StageManager.GetCharacterPositionOnGround(savedData.playerPosition, hero.SkinWidth);
-                hero.Rotation = savedData.playerRotation;
+                hero.Rotation = FFRotation1.Quaternion(savedData.playerRotation);
                 _SetCityCameraData(savedData);
             }
 
@@ -289,7 +289,7 @@ namespace CALTAVIA.Game
                 var hostplayer = PlayerManager.Instance.GetHostPlayer();
                 if (!_changeStage.useDefaultBirthPoint) 
                 {
-                    hostplayer.SetRotationOfAllHero(_changeStage.bornRot);
+                    hostplayer.SetRotationOfAllHero(FFRotation1.Quaternion(_changeStage.bornRot));
                     hostplayer.SetPositionOfAllHero(_changeStage.bornPos);
                     HeroManager.Instance.GetHostLeader().Enable(CharacterViewFlag.FootGfx);
                     _SetCityCameraData(Bean<CityMan>.Instance.GetSaveData());

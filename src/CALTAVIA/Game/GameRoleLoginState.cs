@@ -36,7 +36,7 @@ namespace CALTAVIA.Game
 
         void RecvRoleLogin(NetRoleData data)
         {
-            CALTAVIA.Client.Character.PlayerManager.Instance.Init();
+            global::Client.Character.PlayerManager.Instance.Init();
             Content.RoleLoginSucceed();
         }
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Anim;
 using CALTAVIA.Unity;
-using EventType = GameEventType;
+using EventType = CALTAVIA.Game.GameEventType;
 using FiniteStateMachine = Unique.FSM.FiniteStateMachine<CALTAVIA.Game.Game>;
 using ResourceUsageType = CALTAVIA.Unity.ResourceUsage.UsageType;
 
@@ -159,7 +159,7 @@ namespace CALTAVIA.Game
 
                 // 战斗主英雄
                 ResourceUsage.CurUsage = ResourceUsageType.Hero;
-                HeroPreloader.PreloadMainCityMainHero(bundles);
+                global::Client.Character.HeroPreloader.PreloadMainCityMainHero(bundles);
                 ResourceUsage.CurUsage = ResourceUsageType.None;
 
                 // One combined operation, so loading progress and isDone cover all preloaded

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Unique;
 using Unique.Cameras;
 using CALTAVIA.Unity;
-using EventType = GameEventType;
+using EventType = CALTAVIA.Game.GameEventType;
 using FiniteStateMachine = Unique.FSM.FiniteStateMachine<CALTAVIA.Game.Game>;
 using StateType = CALTAVIA.Game.GameFSMStateType;
 
@@ -176,7 +176,7 @@ namespace CALTAVIA.Game
                 towerAttrFix = Bean<TrialMan>.Instance.GetTowerAttrFixData();
 
             List<FightRoleInfo> list = new List<FightRoleInfo>();
-            UnityFightRoleProvider.GetFightRoleInfoList(dungeon.playType, list);
+            global::Client.Character.UnityFightRoleProvider.GetFightRoleInfoList(dungeon.playType, list);
 
             // 准备倒计时
             float countdown = 0f;
@@ -192,7 +192,7 @@ namespace CALTAVIA.Game
         void _StopAI()
         {
             DungeonPlayType palayType = StageManager.Instance.GetPlayType();
-            PlayerManager.Instance.EnableControl(false, true, true);
+            global::Client.Character.PlayerManager.Instance.EnableControl(false, true, true);
 
             // Player control is always disabled; AI is paused only for PVP and coop battles.
             if (DungeonPlayTypeUtility.IsPVP(palayType) || DungeonPlayTypeUtility.IsCoopBattle(palayType))

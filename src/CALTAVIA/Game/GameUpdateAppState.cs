@@ -102,12 +102,12 @@ namespace CALTAVIA.Game
             // GameQuitState.
             evt.onNodeFinish = o => { quit = true; };
 
-            DialogCreator.ShowYesMessage(msg, evt: evt);
+            DialogCreator.ShowYesMessage(msg, null, listener: evt);
         }
 
         void DestroyResourceResidue()
         {
-            StagePreLoader.ClearAllCachedAsset();
+            global::Client.Stages.StagePreLoader.ClearAllCachedAsset();
             SmartCamera.Instance.DestroyResourceResidue();
             ResourceManAsync.Instance.DestroyResourceResidue();
             UIMan.Instance.DestroyResourceResidue();

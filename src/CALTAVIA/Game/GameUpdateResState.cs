@@ -447,7 +447,7 @@ namespace CALTAVIA.Game
 					long bytes = CountFileSizeToUpdate();
 					VirtualUIMan.Instance.ShowYesNoMessage(
 						Locale.L("game.tip"),
-						Locale.L("boot.update.confirm", bytes <= 1024 ? "1KB" : bytes.BytesFormatString()),
+						Locale.L("boot.update.confirm", bytes <= 1024 ? "1KB" : StringUtil.BytesFormatString(bytes)),
 						Locale.L("boot.update"),
 						Locale.L("game.quit"),
 						OnYesOrNoUpdate
@@ -624,7 +624,7 @@ namespace CALTAVIA.Game
 		private void IfNeedReloadLocale(string file)
 		{
 			file = file.ToExternalPath();
-			if (file.IsLocaleFile() || file.IsBootLocaleFile())
+			if (ConfPath.IsLocaleFile(file) || ConfPath.IsBootLocaleFile(file))
 			{
 				localeChanged = true;
 				LocaleReader.AddLocaleFromFile(file);
@@ -1011,7 +1011,7 @@ namespace CALTAVIA.Game
 					quit = true;
 				}
 			};
-			DialogCreator.ShowYesMessage(message, listener:listener);
+			DialogCreator.ShowYesMessage(message, null, listener:listener);
 		}
 		
 		private void RetryDownloadResList()

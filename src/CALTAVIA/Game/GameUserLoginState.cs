@@ -197,7 +197,7 @@ namespace CALTAVIA.Game {
         void PlayLogoMovie() {
             WaitAndPlayMovie(Config.rolecreateprocess.short_process.before_create_role_logo_cg,
                 StartCreateRole,
-                sound: new SoundTrack("Play_Anim_Enter_logo", 0));
+                sound: new GUIMoviePlayer.SoundTrack("Play_Anim_Enter_logo", 0));
         }
 
         void StartCreateRole() {

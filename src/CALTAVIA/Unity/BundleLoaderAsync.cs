@@ -660,6 +660,23 @@ namespace CALTAVIA.Unity
 
                 return req;
             }
+
+            /// <summary>
+            /// A plain load is as far as its download; an async load counts the download as the
+            /// first half and the asset request, made once the bundle is in, as the second.
+            /// </summary>
+            protected static float GetProgress(WWW www, AssetBundleRequest req, bool isAsyncLoad)
+            {
+                if (www == null)
+                    return 0f;
+                if (!isAsyncLoad)
+                    return www.progress;
+                if (!www.isDone)
+                    return www.progress * 0.5f;
+                if (req == null)
+                    return 0.5f;
+                return 0.5f + req.progress * 0.5f;
+            }
         }
         
         private interface IAsyncLoader

@@ -103,7 +103,7 @@ namespace CALTAVIA.Unity
     {
       {
         var toremove = 0;
-        for (var i = 0, n = this.loadCallbackRegisterList.size; i < n; ++i)
+        for (int i = 0, n = this.loadCallbackRegisterList.size; i < n; ++i)
         {
           var item = this.loadCallbackRegisterList[i];
           this.loadCallbackUpdateList.Add(item);
@@ -111,7 +111,7 @@ namespace CALTAVIA.Unity
 
         this.loadCallbackRegisterList.Clear();
 
-        for (var i = 0, n = this.loadCallbackUpdateList.size; i < n; ++i)
+        for (int i = 0, n = this.loadCallbackUpdateList.size; i < n; ++i)
         {
           var item = this.loadCallbackUpdateList[i];
 
@@ -167,7 +167,7 @@ namespace CALTAVIA.Unity
         if (toremove > 0)
         {
           // The range is inclusive: with toremove 3, indexes 0 to 2 are removed.
-          this.loadCallbackUpdateList.RemoveAt(0, toremove - 1);
+          for (int r = 0; r < toremove; ++r) this.loadCallbackUpdateList.RemoveAt(0);
         }
       }
     }

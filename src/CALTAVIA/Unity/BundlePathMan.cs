@@ -41,7 +41,7 @@ namespace CALTAVIA.Unity
 				if (App.Instance != null)
 				{
 					var type = App.Instance.editorDebug.resType;
-					if (type != ConfEditorDebug.ResType.Invalid)
+					if (type != ConfEditorDebug.ResType.Random)
 						return type;
 					// With no platform picked yet, one is chosen from the clock's millisecond
 					// parity and stored, so later calls keep returning the same type.

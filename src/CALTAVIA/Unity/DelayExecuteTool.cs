@@ -157,7 +157,7 @@ namespace CALTAVIA.Unity
             public void Add(Tag tag, Action action)
             {
                 var task = ObjectPool<Task>.Alloc();
-                Global.Assert(task != null, FFResult.ArgumentIsNull);
+                Global.Assert(task != null, FFResult.ArgumentIsNull.ToString());
                 task.Tag = tag;
                 task.Action = action;
                 Tasks_.Enqueue(task);
@@ -192,7 +192,7 @@ namespace CALTAVIA.Unity
             /// </summary>
             public void Recycle(Task task)
             {
-                Global.Assert(task != null, FFResult.ArgumentIsNull);
+                Global.Assert(task != null, FFResult.ArgumentIsNull.ToString());
 
                 TaskAddedQuery_.Remove(task.Action.Method.MethodHandle.Value);
                 // Fields are cleared before pooling so a reused task holds no stale delegate.

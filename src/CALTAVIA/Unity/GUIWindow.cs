@@ -187,7 +187,7 @@ namespace CALTAVIA.Unity
                 OnHide();
                 this.CallLua("_Hide");
                 // Unused atlases are released after the window's hide hooks have run.
-                AtlasResourcesMan.Instance.UnloadUnused();
+                CALTAVIA.Game.AtlasResourcesMan.Instance.UnloadUnused();
             }
         }
 

@@ -506,6 +506,14 @@ namespace CALTAVIA.Unity
             return ralvilor_channels.Contains(sdkInfo.channel);
         }
 
+        /// <summary>
+        /// The publisher's own channels, which need their own handling: the RalviLor group.
+        /// </summary>
+        public bool IsRalletix()
+        {
+            return IsRalviLor();
+        }
+
         public bool IsOasis()
         {
             return oasis_channels.Contains(sdkInfo.channel);
@@ -1041,14 +1049,14 @@ namespace CALTAVIA.Unity
 
                 {
                     TaskBillingUcEncryption task = new TaskBillingUcEncryption(
-                        gameUserId: role.id.ToString(),
+                        roleId: role.id.ToString(),
                         roleName: role.name,
-                        level: role.level.ToString(),
-                        gameZoneId: selectserver.serverid.ToString(),
+                        grade: role.level.ToString(),
+                        serverId: selectserver.serverid.ToString(),
                         amount: payOrder.price.ToString("F2"),
-                        zoneName: selectserver.serverid.ToString(),
-                        cpUserInfo: null,
-                        channelOrderId: payOrder.GameOrderId);
+                        notifyUrl: "",
+                        callbackInfo: null,
+                        cpOrderId: payOrder.GameOrderId);
 
                     NetCommitTaskTools.CommitTask<TaskBillingUcEncryption>(task, RecvBillingUcEncryption);
                 }

@@ -902,7 +902,7 @@ namespace CALTAVIA.Unity
                     {
                         // An EmptyAnimation stands in so the start/finish callbacks and the chain
                         // of animations still work when a window has no animation of its own.
-                        if (anim == null) anim = new EmptyAnimation();
+                        if (anim == null) anim = new EmptyAnimation(0f);
 
                         anim.AddAnimationListener(new AnimationEventListener { onStart = onStart, onFinish = onFinish });
                         anim.SetSpeedFactor(uiAnimationSpeed);
@@ -1267,7 +1267,7 @@ namespace CALTAVIA.Unity
             int count = 0;
             for (int i = 0; i < mNodes.Count; ++i)
             {
-                if (mNodes[i].WindowConf != null && IsCmdActive(mNodes[i].cmdId) && mNodes[i].WindowConf.visibility_3d_camera != WinCameraVisibilityValue.None)
+                if (mNodes[i].WindowConf != null && IsCmdActive(mNodes[i].cmdId) && mNodes[i].WindowConf.visibility_3d_camera != ConfWindow.CameraVisibility.NoNeed)
                 {
                     count++;
                 }

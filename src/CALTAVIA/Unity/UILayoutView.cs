@@ -425,7 +425,7 @@ namespace CALTAVIA.Unity
                     // of its instance while the widget is still attached.
                     for (var i = itemLayouts.Length - 1; i >= 0; i--)
                     {
-                        for (var aa = itemLayouts[i]; aa != null; aa = aa.nextWithSameIndex)
+                        for (LayoutItem aa = itemLayouts[i]; aa != null; aa = aa.nextWithSameIndex)
                         {
                             if (aa.item != null)
                             {
@@ -718,7 +718,7 @@ namespace CALTAVIA.Unity
         {
             // Applies the selection to the head and every loop copy of the slot, so all copies
             // stay in sync.
-            for (var item = itemLayouts[dataIndex]; item != null; item = item.nextWithSameIndex)
+            for (LayoutItem item = itemLayouts[dataIndex]; item != null; item = item.nextWithSameIndex)
             {
                 if (item.layoutViewItem != null)
                     item.layoutViewItem.ChangeSelect(select);
@@ -740,7 +740,7 @@ namespace CALTAVIA.Unity
             if (itemLayouts != null)
             {
                 int dataIndex = ItemIndexToDataIndex(itemIndex);
-                for (var item = itemLayouts[dataIndex]; item != null; item = item.nextWithSameIndex)
+                for (LayoutItem item = itemLayouts[dataIndex]; item != null; item = item.nextWithSameIndex)
                 {
                     if(item.itemIndex == itemIndex && item.visible)
                         return item;
@@ -951,7 +951,7 @@ namespace CALTAVIA.Unity
 
             for (var i = 0; i < itemLayouts.Length; ++i)
             {
-                for (var item = itemLayouts[i]; item != null; item = item.nextWithSameIndex)
+                for (LayoutItem item = itemLayouts[i]; item != null; item = item.nextWithSameIndex)
                 {
                     var typeOfButton = false;
                     if (ignore == 2 && item.layoutViewItem != null)
@@ -1290,7 +1290,7 @@ namespace CALTAVIA.Unity
             bool needUpdateAgain = false;
             for (var i = itemLayouts.Length - 1; i >= 0; --i)
             {
-                for (var item = itemLayouts[i]; item != null; item = item.nextWithSameIndex)
+                for (LayoutItem item = itemLayouts[i]; item != null; item = item.nextWithSameIndex)
                 {
                     // First pass returns widgets that are no longer visible or active; it runs
                     // before allocation so freed widgets can be reused in the same pass.
@@ -1450,7 +1450,7 @@ namespace CALTAVIA.Unity
                 itemLayouts[i].order += RelocateToFirstVisiblePos(itemLayouts[i]);
                 itemLayouts[i].visible = IsItemVisible(itemLayouts[i].position, itemLayouts[i].angle, itemLayouts[i]);
 
-                var itemLayout = itemLayouts[i];
+                LayoutItem itemLayout = itemLayouts[i];
                 while(itemLayout != null)
                 {
                     var nextLayout = itemLayout.nextWithSameIndex;

@@ -59,15 +59,15 @@ namespace CALTAVIA.Unity
                             var header = items.FirstOrDefault(x => x.key == "header");
                             if (header != null && header.value != null)
                             {
-                                var left = header.value.transform.Find("header_left");
+                                var left = ((GameObject)header.value).transform.Find("header_left");
                                 if (left != null) iPhoneXHeaderLeft = left.gameObject;
 
-                                var right = header.value.transform.Find("header_right");
+                                var right = ((GameObject)header.value).transform.Find("header_right");
                                 if (right != null) iPhoneXHeaderRight = right.gameObject;
                             }
 
                             var corners = items.FirstOrDefault(x => x.key == "corners");
-                            if (corners != null && corners.value != null) iPhoneXCornors = corners.value;
+                            if (corners != null && corners.value != null) iPhoneXCornors = corners.value as GameObject;
                         }
                     }
                 }

@@ -724,8 +724,8 @@ namespace CALTAVIA.Unity
             if (temporarilyHiddenCount > 0) return retNode;
             
             if (CmdConf.navigation_escape == ConfCmd.Escape.Enable
-                || ((CmdConf.navigation_escape == ConfCmd.Escape.Config) && (parentNode != null && parentNode.Category == ConfCmd.Category.Group && parentNode.CmdConf.children_navigation_escape == ConfCmd.Escape.Enable))
-                || (CmdConf.navigation_escape == ConfCmd.Escape.Config && Category == ConfCmd.Category.Window && CmdConf.lock_back && CmdConf.click_back_to_close)
+                || ((CmdConf.navigation_escape == ConfCmd.Escape.Default) && (parentNode != null && parentNode.Category == ConfCmd.Category.Group && parentNode.CmdConf.children_navigation_escape == ConfCmd.Escape.Enable))
+                || (CmdConf.navigation_escape == ConfCmd.Escape.Default && Category == ConfCmd.Category.Window && CmdConf.lock_back && CmdConf.click_back_to_close)
                 )
             {
                 retNode = this;
@@ -741,7 +741,7 @@ namespace CALTAVIA.Unity
                     retNode = escapableNode;
                 }
                 else if (node.CmdConf.navigation_escape != ConfCmd.Escape.Disable
-                    && (node.CmdConf.navigation_escape != ConfCmd.Escape.Config || childList.Count > 1))
+                    && (node.CmdConf.navigation_escape != ConfCmd.Escape.Default || childList.Count > 1))
                 {
                     retNode = node;
                 }
