@@ -23,7 +23,7 @@ namespace CALTAVIA.Unity
 
         static void OnLog(LogLine line)
         {
-            if (!EnableConsoleLog)
+            if (!EnableConsoleLog || UnityConsoleToLog.IsForwarding)
                 return;
             var text = line.stack == null ? line.msg : line.msg + "\n" + line.stack;
             if (line.tag >= LogMan.Tag.Error)

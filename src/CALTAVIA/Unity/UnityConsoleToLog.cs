@@ -10,6 +10,15 @@ namespace CALTAVIA.Unity
     {
         static bool redirected;
 
+        /// <summary>
+        /// True while an engine message is being handed to LogMan; LogToUnityConsole doesn't write
+        /// such a line back to the console it came from.
+        /// </summary>
+        public static bool IsForwarding { get { return forwarding; } }
+
+        [System.ThreadStatic]
+        static bool forwarding;
+
         public static void RedirectUnityLogs()
         {
             if (redirected)
@@ -19,6 +28,19 @@ namespace CALTAVIA.Unity
         }
 
         static void OnUnityLog(string condition, string stackTrace, LogType type)
+        {
+            forwarding = true;
+            try
+            {
+                Forward(condition, stackTrace, type);
+            }
+            finally
+            {
+                forwarding = false;
+            }
+        }
+
+        static void Forward(string condition, string stackTrace, LogType type)
         {
             switch (type)
             {
