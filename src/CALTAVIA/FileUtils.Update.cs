@@ -12,25 +12,24 @@ namespace CALTAVIA
 	{
 		/// <summary>
 		/// True when the drive holding folder has at least size bytes free. With dirMustExist a
-		/// missing folder fails the check; otherwise its nearest existing parent is measured.
+		/// missing folder is made first (false when it can't be); otherwise its nearest existing
+		/// parent is measured.
 		/// </summary>
 		public static bool CheckStorage(string folder, long size, bool dirMustExist)
 		{
 			if (string.IsNullOrEmpty(folder))
 				return false;
 			var dir = Path.GetFullPath(folder);
-			if (!Directory.Exists(dir))
+			try
 			{
 				if (dirMustExist)
-					return false;
+					CreateDirectoryIfNeed(dir);
 				while (dir != null && !Directory.Exists(dir))
 					dir = Path.GetDirectoryName(dir);
 				if (dir == null)
 					return false;
-			}
-			try
-			{
-				var drive = new DriveInfo(Path.GetPathRoot(dir));
+				// Off Windows the folder itself names the file system it is on.
+				var drive = new DriveInfo(OperatingSystem.IsWindows() ? Path.GetPathRoot(dir) : dir);
 				return drive.AvailableFreeSpace >= size;
 			}
 			catch (Exception e)
