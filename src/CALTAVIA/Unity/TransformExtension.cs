@@ -62,11 +62,6 @@ namespace CALTAVIA.Unity
             target.transform.parent = parent;
             target.ResetLocalEx();
         }
-        public static void SetParent(this GameObject target, Transform parent, bool worldPositionStays)
-        {
-            if (target == null) return;
-            target.transform.SetParent(parent, worldPositionStays);
-        }
         public static void SetParentExAndResetLocal(this GameObject target, GameObject parent)
         {
             if (target == null || parent == null) return;
