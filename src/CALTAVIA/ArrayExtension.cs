@@ -63,5 +63,17 @@ namespace CALTAVIA
 			if (list == null || list.Length == 0) return false;
 			return Array.IndexOf(list, target) >= 0;
 		}
+
+		/// <summary>
+		/// Runs action on each element that is not null, in order. A null array does nothing.
+		/// </summary>
+		public static void ForEachNotNullEx<T>(this T[] list, Action<T> action) where T : class
+		{
+			if (list == null || action == null) return;
+			for (int i = 0; i < list.Length; ++i)
+			{
+				if (list[i] != null) action(list[i]);
+			}
+		}
 	}
 }

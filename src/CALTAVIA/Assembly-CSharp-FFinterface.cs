@@ -800,6 +800,10 @@ public enum EffectCampType
     VaseNPC = 1 << 11,
     // 盟友
     ShadowTeammate = 1 << 12,
+
+    // The camps a co-op avatar may take, Shadow up to (not including) Max: Shadow1..Shadow3.
+    Shadow = Shadow1,
+    Max = ShadowEtc,
 }
 
 /// <summary>
@@ -1523,11 +1527,20 @@ public enum GfxEffectType
     HeroModelQ6,
     HeroModelQ7,
 
+    // Foot marks of the host player's heroes (Hero.GetFootGfx): the fighting avatar, the others.
+    AvatarHero,
+    MinorHero,
+
+    // Battle-wide effects, kArcBloFlower up to kCount, are preloaded once for each battle
+    // (BattleGlobalResourcePreloader). Values placed at the end: no caller fixes them.
+    kArcBloFlower,
+
     /// <summary>
-    /// Count equals the number of values 0 up to HeroModelQ7, including the unnamed 11, so an array
+    /// Count equals the number of values 0 up to the last one, including the unnamed 11, so an array
     /// sized by Count has one slot per value.
     /// </summary>
-    Count
+    Count,
+    kCount = Count,
 }
 
 /// <summary>礼包码类型</summary>

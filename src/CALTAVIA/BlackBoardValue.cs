@@ -11,6 +11,14 @@ namespace CALTAVIA
     {
         public static readonly BlackBoardValue DefaultValue = new BlackBoardValue();
 
+        /// <summary>
+        /// A copy of this value of the same kind, so changing one leaves the other as it was.
+        /// </summary>
+        public virtual BlackBoardValue Clone()
+        {
+            return (BlackBoardValue)MemberwiseClone();
+        }
+
         public virtual bool LessThan(BlackBoardValue rhs)
         {
             LogMan.Error("{0} < {1} not implemented.", GetType(), rhs.GetType());

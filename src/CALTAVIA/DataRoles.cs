@@ -62,15 +62,15 @@ namespace CALTAVIA
 	/// </summary>
 	public static class DungeonPlayTypeUtility
 	{
-        public static bool IsCoopBattle(DungeonPlayType type) { return null != Config.dungeonclassify  && ArrayExtension.ContainsEx(Config.dungeonclassify.coop_dungeons, type); }
+        public static bool IsCoopBattle(this DungeonPlayType type) { return null != Config.dungeonclassify  && ArrayExtension.ContainsEx(Config.dungeonclassify.coop_dungeons, type); }
         /// <summary>
         /// Both team dungeon types count as room battles. The two checks below split them apart.
         /// </summary>
         public static bool IsTeamRoomBattle(DungeonPlayType type) { return type == DungeonPlayType.TeamCoopBattle || type == DungeonPlayType.TeamRandomDungeon; }
         public static bool IsTeamCoopBattle(DungeonPlayType type) { return type == DungeonPlayType.TeamCoopBattle; }
         public static bool IsTeamRandomBattle(DungeonPlayType type) { return type == DungeonPlayType.TeamRandomDungeon; }
-        public static bool IsCoopBossBattle(DungeonPlayType type) { return null != Config.dungeonclassify && ArrayExtension.ContainsEx(Config.dungeonclassify.coop_boss_dungeons, type); }
-        public static bool IsPVP(DungeonPlayType type) { return null != Config.dungeonclassify && ArrayExtension.ContainsEx(Config.dungeonclassify.pvp_dungeons, type); }
+        public static bool IsCoopBossBattle(this DungeonPlayType type) { return null != Config.dungeonclassify && ArrayExtension.ContainsEx(Config.dungeonclassify.coop_boss_dungeons, type); }
+        public static bool IsPVP(this DungeonPlayType type) { return null != Config.dungeonclassify && ArrayExtension.ContainsEx(Config.dungeonclassify.pvp_dungeons, type); }
         public static bool IsCrystalTransport(DungeonPlayType type) { return type == DungeonPlayType.CrystalTransport; }
         public static bool IsTower(DungeonPlayType type) { return type == DungeonPlayType.Tower; }
         public static bool IsTripleRoomFight(DungeonPlayType type) { return null != Config.dungeonclassify && ArrayExtension.ContainsEx(Config.dungeonclassify.triple_room_dungeons, type); }
@@ -85,7 +85,7 @@ namespace CALTAVIA
         /// Matches only CoopBossBattle, while IsCoopBossBattle uses the configured list.
         /// </summary>
         public static bool IsWorldBossBattle(DungeonPlayType type) { return type == DungeonPlayType.CoopBossBattle; }
-        public static bool IsStripped(DungeonPlayType type) { return null != Config.dungeonclassify && ArrayExtension.ContainsEx(Config.dungeonclassify.stripped_dungeons, type); }
+        public static bool IsStripped(this DungeonPlayType type) { return null != Config.dungeonclassify && ArrayExtension.ContainsEx(Config.dungeonclassify.stripped_dungeons, type); }
         public static bool IsTournamentFight(DungeonPlayType type) { return type == DungeonPlayType.PeakTournament || type == DungeonPlayType.Tournament; }
         public static bool IsServerBattle(DungeonPlayType type) { return type == DungeonPlayType.ServerBattle; }
         public static bool IsTopTournament(DungeonPlayType type) { return type == DungeonPlayType.TopTournament; }

@@ -57,6 +57,14 @@ namespace CALTAVIA
             return (this - other).IsZero();
         }
 
+        /// <summary>
+        /// The point on the ground plane: x stays x, y becomes z, height 0.
+        /// </summary>
+        public FFVector3 ToVector3WithoutHeight()
+        {
+            return new FFVector3(x, 0f, y);
+        }
+
         public static float Dot(FFVector2 a, FFVector2 b)
         {
             return a.x * b.x + a.y * b.y;

@@ -172,6 +172,14 @@ namespace CALTAVIA
 			value.Assign(v);
 		}
 
+		/// <summary>
+		/// The copy owns its own ObjectData.
+		/// </summary>
+		public override BlackBoardValue Clone()
+		{
+			return new BlackBoardValue_ObjectData(value);
+		}
+
 		public override bool Equals(object obj)
 		{
 			if (obj == null)

@@ -251,7 +251,7 @@ namespace Client
             }
             // 由于移动副本时需要加载大量的部署和模型，会造成卡顿，大部分卡顿都是由于动画卡住导致的。
             // 因此暂时找到问题最可能的地方，动画系统，一口气杀死所有已经开始播放的动画。创建新副本必定杀死之外面的一切动画。旧副本也卡不了太久了。
-            AnimController[] controllers = AnimManager.Instance.GetPlayingControllers(AnimState.Playing);
+            AnimController[] controllers = AnimManager.Instance.GetPlayingControllers(0).ToArray();
             for (int i = 0; i < controllers.Length; ++i)
                 controllers[i].Finish();
 

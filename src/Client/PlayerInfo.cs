@@ -197,7 +197,7 @@ namespace Client
 			this.playerId = role.playerId;
 			this.petId = role.petId;
 			this.petStar = role.petStar;
-			this.IsRobot = role.roleType == FightConstHead.FightPlayerType.robot;
+			this.IsRobot = role.roleType == (int)FightRoleInfo.RoleType.Robot;
 
 			this.Level = role.level;
 			this.CareerId = role.careerId;

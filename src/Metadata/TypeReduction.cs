@@ -172,6 +172,7 @@ namespace Metadata
 	public enum StageAudioEvent
 	{
 		ChangeBGM,
+		StageBGMInit,	// the stage's background music set up as it starts
 	}
 	
 	/// <summary>

@@ -1,5 +1,6 @@
 using UnityEngine;
 using CALTAVIA;
+using Metadata;
 
 namespace Unique {
     /// <summary>
@@ -18,7 +19,7 @@ namespace Unique {
             // With useTemplate, a monster owner takes its AI id from its NPC template. Any other
             // owner falls back to desc.AI_ID.
             if (desc.useTemplate) {
-                var monster = _owner as Unique.Client.StageUnits.Monster;
+                var monster = _owner as global::Client.StageUnits.Monster;
                 if (monster != null) {
                     var npc = monster.npc;
                     // Only the monster cast is null-checked. A missing npc, TemplateData or AIInfo

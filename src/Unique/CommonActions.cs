@@ -139,7 +139,7 @@ namespace Unique
 				heroData = Bean<HeroMan>.Instance.GetTroopInBattleHeroData(BattlePositionType.Attack, _descriptor.index);
 			}
 
-			Hero hero = host.AddTroopHero(heroData, _descriptor.position, FFRotation1.Euler(_descriptor.rotation));
+			Hero hero = host.AddTroopHero(heroData, _descriptor.position, FFRotation1.Euler(_descriptor.rotation), false, false);
 			if (hero == null)
 			{
 				_Complete();

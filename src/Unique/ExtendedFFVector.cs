@@ -35,7 +35,7 @@ namespace Unique
         /// <summary>
         /// The direction on the ground plane (y dropped), of unit length; zero stays zero.
         /// </summary>
-        public static FFVector3 NormalizedWithoutHeight(FFVector3 v)
+        public static FFVector3 NormalizedWithoutHeight(this FFVector3 v)
         {
             return v.ToVector3WithoutHeight().normalized;
         }

@@ -2,6 +2,7 @@ using CALTAVIA;
 using System;
 using System.Collections.Generic;
 using Metadata;
+using CALTAVIA.Fight;
 
 namespace Unique
 {

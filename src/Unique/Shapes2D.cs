@@ -9,6 +9,7 @@ namespace Unique
     {
         public FFVector2 center;
         public float radius;
+        public FFVector2 dir;   // the way the circle faces (unit length); its area does not depend on it
     }
 
     /// <summary>

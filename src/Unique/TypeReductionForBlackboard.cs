@@ -163,7 +163,12 @@ namespace Unique
 	    Gadget,
 	    UI,
 	    Anim,
-        Editor
+        Editor,
+
+	    // Names the callers use for "no particular tag": the same value as Unkonwn.
+	    Default = Unkonwn,
+	    INVALID = Unkonwn,
+	    GameObjectTagNone = Unkonwn,
 	}
 	
 	public enum SystemEvent
@@ -199,7 +204,12 @@ namespace Unique
 		/// Count follows the last key and gives the key total, 10, for sizing arrays; keys added
 		/// after S must go before it.
 		/// </summary>
-		Count
+		Count,
+
+		// The hero-switch keys (keyboard 1..3 and the hero portraits) are U1..U3, read as
+		// F1 + slot and UIKeyButton1 + slot.
+		F1 = U1,
+		UIKeyButton1 = U1,
 	}
 	
 }

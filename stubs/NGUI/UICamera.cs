@@ -27,6 +27,12 @@ public class UICamera : MonoBehaviour
 		public bool touchBegan = true;
 		public bool pressStarted = false;
 		public bool dragStarted = false;
+
+		/// Whether the touch is over a widget of the UI (an object under a UIRoot).
+		public bool isOverUI
+		{
+			get { return current != null && NGUITools.FindInParents<UIRoot>(current) != null; }
+		}
 	}
 
 	public delegate void VoidDelegate (GameObject go);

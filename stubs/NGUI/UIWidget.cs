@@ -255,6 +255,13 @@ public class UIWidget : UIRect
 		mUpdateFrame = -1;
 	}
 
+	/// Asks for the widget's geometry to be rebuilt on the next fill, or joins a panel if it has none yet.
+	public void SetDirty ()
+	{
+		if (panel != null) MarkAsChanged();
+		else CreatePanel();
+	}
+
 	/// Places the widget's rect at (x, y) of its parent's space with the given size.
 	public void SetRect (float x, float y, float width, float height)
 	{

@@ -33,6 +33,10 @@ namespace CALTAVIA.Fight
             public EffectCampType Camp { get; private set; }
             public bool IsSummoned { get; private set; }
             public double HPMax { get; private set; }
+
+            // The same values under the names other callers use.
+            public int Group { get { return GroupID; } }
+            public long MaxHp { get { return (long)HPMax; } }
         }
 
         public DeadMonsterInfo Info { get; private set; }

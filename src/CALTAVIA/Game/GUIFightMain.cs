@@ -6,6 +6,7 @@ using UnityEngine;
 using Client.StageUnits;
 using Client.Character;
 using Metadata;
+using Client;
 
 namespace CALTAVIA.Game
 {
@@ -815,7 +816,7 @@ namespace CALTAVIA.Game
 					// UI event.
 					Bean<TimeMan>.Instance.AddWaitTimeAction(1.25f, () =>
 						                                         {
-							Bean<TutorialMan>.Instance.CheckAndForceUIEventTriggerTutorial(ff.tutorial.TutorialTriggerUIEvent.TUTORIAL_TRIGGER_UI_EVENT_BATTLE_EIDOLON);
+							Bean<TutorialMan>.Instance.CheckAndForceUIEventTriggerTutorial(TutorialTriggerUIEvent.TUTORIAL_TRIGGER_UI_EVENT_BATTLE_EIDOLON);
 						});
 				}
 

@@ -4,6 +4,7 @@ using CALTAVIA.Unity;
 using Client.Character;
 using Metadata;
 using CALTAVIA.Fight;
+using Client;
 
 namespace CALTAVIA.Game
 {

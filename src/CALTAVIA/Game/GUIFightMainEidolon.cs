@@ -4,6 +4,7 @@ using Client;
 using Client.Character;
 using Client.StageUnits;
 using CALTAVIA.Unity;
+using CALTAVIA.Fight;
 
 namespace CALTAVIA.Game
 {

@@ -213,7 +213,7 @@ namespace CALTAVIA.Game
 
         void OnCastEidolonSkill(StageEvent e)
         {
-            CastSkillEvent data = e as CastSkillEvent;
+            Fight.CastSkillEvent data = e as Fight.CastSkillEvent;
             if(data != null)
             {
 				// 是否为召唤的怪物

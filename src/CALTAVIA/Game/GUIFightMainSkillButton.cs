@@ -125,9 +125,9 @@ namespace CALTAVIA.Game
             var hero = _host.Avatar;
             var isHeroDestinyActive = Bean<HeroMan>.Instance.IsHeroDestinyActive(hero.Data.uuid);
             if (!_futureSkill)
-                Bean<UITipMan>.Instance.ShowSkillTip(_skillID, hero.Data, hero.GetSkillLevelBySkillId(_skillID), hero.Data.Star, hero.Data.Star, _tipArea, isHeroDestinyActive, realStar: true, isEidolonSkill: _key == VirtualJoystickKey.E);
+                Bean<UITipMan>.Instance.ShowSkillTip(_skillID, hero.Data, hero.GetSkillLevelBySkillId(_skillID), hero.Data.Star, hero.Data.Star, _tipArea, isHeroDestinyActive);
             else
-                Bean<UITipMan>.Instance.ShowSkillTip(skillID: _skillID, dataHero: hero.Data, skillLevel: hero.GetSkillLevelBySkillId(_skillID), star: _unlockStar, constStar: hero.Data.Star, parent: _tipArea, destinyTrigger: isHeroDestinyActive, realStar: true, isEidolonSkill: _key == VirtualJoystickKey.E);
+                Bean<UITipMan>.Instance.ShowSkillTip(_skillID, hero.Data, hero.GetSkillLevelBySkillId(_skillID), _unlockStar, hero.Data.Star, _tipArea, isHeroDestinyActive);
         }
 
         private void _HideSkillTips()
@@ -246,7 +246,7 @@ namespace CALTAVIA.Game
 
         void _UpdatePassiveSkill()
         {
-            var skillId = _host.Avatar.GetPassiveSkillInSkillList();
+            var skillId = _host.Avatar.GetPassiveSkillInSkillList(0);
             var skill = _host.Avatar.GetHaloProcessor().GetHalo(skillId);
             if (skill == null)
             {

@@ -49,7 +49,7 @@ namespace CALTAVIA.Game {
 
         private void OnCastUtilsSkill(StageEvent e)
         {
-            if (e is CastSkillEvent eCastSkill)
+            if (e is Fight.CastSkillEvent eCastSkill)
             {
                 var caster = Singleton<HeroManager>.Instance.GetHero(eCastSkill.CasterID);
                 var isHostCaster = caster != null ? caster.GetOwnerPlayer() == PlayerManager.Instance.GetHostPlayer() : false;

@@ -9,7 +9,6 @@ using System;
 using Client.Character;
 using Client.StageUnits;
 using Metadata;
-using CharacterFunc = Client.Character.CharacterFunctions;
 
 namespace CALTAVIA.Game
 {

@@ -55,7 +55,7 @@ namespace CALTAVIA.Game
 
         private void _OnSkillCasted(StageEvent e)
         {
-            CastSkillEvent castEvent = e as CastSkillEvent;
+            Fight.CastSkillEvent castEvent = e as Fight.CastSkillEvent;
 
             // Only one warning at a time; casts during a visible warning are ignored.
             if (!_isShowing && castEvent.Skill.HasSlider && castEvent.Skill.ShowSlider)

@@ -138,7 +138,7 @@ namespace CALTAVIA.Game
                 GamePeakArenaState.Current.Input(PeakArenaFSMEvent.QuitFight);
             }
             else
-                StageManager.Instance.NotifyBattleComplete();
+                StageManager.Instance.NotifyBattleComplete(false, false);
         }
 
         void OnClickSetting()

@@ -1,6 +1,7 @@
 using CALTAVIA.Fight;
 using CALTAVIA.FFFight;
 using CALTAVIA.Unity;
+using Metadata;
 using System.Collections.Generic;
 using Unique;
 using UnityEngine;

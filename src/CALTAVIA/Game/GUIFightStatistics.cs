@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using CALTAVIA.Unity;
+using CALTAVIA.Fight;
 using Client.Character;
 
 

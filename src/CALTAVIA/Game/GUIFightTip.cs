@@ -160,7 +160,7 @@ namespace CALTAVIA.Game
         }
         private void LimitedSurvivalTick()
         {
-            long cd = Bean<CALTAVIA.Fight.UnityFightMan>.Instance.Core.GetCountdown();
+            float cd = Bean<CALTAVIA.Fight.UnityFightMan>.Instance.Core.GetCountdown();
             // Remaining seconds are the total less the countdown elapsed since the baseline,
             // rounded up. With a total of 120, a baseline of 300 and a countdown of 250.4, this
             // gives ceil(120 - 49.6) = 71.

@@ -180,7 +180,7 @@ public class ActionState : CharacterFSMState
 
     private void PlayAction()
     {
-        actionPlayed = Content.PlayAnimation(actionName, normalizedTime: 0.0f, fade: this.fade);
+        actionPlayed = Content.PlayAnimation(actionName, start: 0.0f, fade: this.fade);
     }
 
     private void _Load(ActionEvent e)

@@ -100,7 +100,7 @@ namespace Client.Character
 
         private void _CreateNormalFightBehavior()
         {
-            _bevRoot = BevNodeSimpleFactory.CreatePrioritySelectorNode();
+            _bevRoot = BevNodeSimpleFactory.CreatePrioritySelectorNode(null);
             _CreateNonLeaderBehavior(_bevRoot);
         }
 
@@ -126,7 +126,7 @@ namespace Client.Character
             BevNodeSimpleFactory.CreateTerminalNode<RunAwayFromEnemyIfNeed>(seq_search)
                 .SetBehavior(this, MoveToTargetStrategy.NoNavigation);
             BevNodeSimpleFactory.CreateTerminalNode<SearchEnemy>(seq_search)
-                .SetBehavior(this, shortestRange:true);
+                .SetBehavior(this);
             BevNodeSimpleFactory.CreateTerminalNode<SelectSkill>(seq_search)
                 .SetBehavior(this, canCastSkill, canCastEidolon);
             BevNodeSimpleFactory.CreateTerminalNode<MoveToEnemy>(seq_search)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Client;
 using Client.Character;
 using CALTAVIA;
+using CALTAVIA.Fight;
 using Metadata;
 using Unique;
 using UnityEngine;

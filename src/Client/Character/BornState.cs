@@ -19,7 +19,7 @@ public class BornState : CharacterFSMState
     {
         float length = Content.GetActionLength(Content.BornAction);
         this.RedefineTimer(length);
-        Content.PlayAnimation(Content.BornAction, normalizedTime : 0, fade: 0.0f, isConvertCameraRay: Content.Visible);
+        Content.PlayAnimation(Content.BornAction, start : 0, fade: 0.0f);
         //在进场表演动画过程中，不要响应受击之类的AI
         if(Timer.Total > 0 && Content.stageUnit != null)
             Content.stageUnit.SetAIActive(false);

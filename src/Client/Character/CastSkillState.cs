@@ -338,7 +338,7 @@ public class CastSkillState : CharacterFSMState
         }
         if (freshAction != null)
         {
-            Content.PlayAttackAction(freshAction.ActionName, this._skill.IsUseAttackSpeed, this._skill.IsUseCastSpeed, fade: freshAction.FadeLength);
+            Content.PlayAttackAction(freshAction.ActionName, this._skill.IsUseAttackSpeed, this._skill.IsUseCastSpeed, fadeLength: freshAction.FadeLength);
         }
 
         // Kept fresh each tick so the attack-chain timer does not expire while a normal attack is

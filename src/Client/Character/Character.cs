@@ -2547,6 +2547,11 @@ namespace Client.Character
             GetSkillProcessor().ClearSkills(skills);
         }
 
+        public void ClearSkills(int skill)
+        {
+            ClearSkills(new int[] { skill });
+        }
+
         public void ClearPassiveSkills(int[] passiveSkills)
         {
             GetSkillProcessor().ClearPassiveSkills(passiveSkills);
@@ -3455,7 +3460,7 @@ if(!collisionAgent.IsGround)
                 gravity.verticalSpeed += G * deltaTime;
                 pos = collisionAgent.VerticalMove(gravity.verticalSpeed * deltaTime);
                 var bIsColliderHit = true;
-                FFVector3 hitPoint = CALTAVIA.Fight.StageManager.GetCharacterPositionOnGroundWithHit(pos, out bIsColliderHit);
+                FFVector3 hitPoint = CALTAVIA.Fight.StageManager.GetCharacterPositionOnGroundWithHit(pos, out bIsColliderHit, 0f);
                 if (pos.y < hitPoint.y || bIsColliderHit == false)
                 {
                     if (bIsColliderHit == false)

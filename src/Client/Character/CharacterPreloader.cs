@@ -294,7 +294,7 @@ namespace Client.Character
 		{
 			for(int i = 0; i < data.shaderParams.Count; i++)
 			{
-				if(data.shaderParams[i].type == GFXShaderData.ValueType.Texture && !string.IsNullOrEmpty(data.shaderParams[i].tex))
+				if(data.shaderParams[i].type == GFXShaderData.ShaderValueType.Texture && !string.IsNullOrEmpty(data.shaderParams[i].tex))
 				{
 					oplist.Add(new PreloadResourceData(data.shaderParams[i].tex, PreloadResourceData.ResourceType.Solo));
 				}

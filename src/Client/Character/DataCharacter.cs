@@ -35,7 +35,7 @@ namespace Client.Character
 
     public class DataCharacterModel
     {
-        public ModelInfo main = null;
+        public ModelInfo main;
         public float physicsHeight = 0.0f;
         public float physicsRadius = 0.0f;
         public bool useLod = false;

@@ -53,7 +53,7 @@ namespace Client.Character
             // Only roles other than the host can count as virtual, so the host is always built as
             // a local role.
             var isHostRole = role.playerId == hostRoleID;
-            var isVirtual = !isHostRole && role.roleType == RoleType.Virtual;
+            var isVirtual = !isHostRole && role.roleType == (int)FightRoleInfo.RoleType.Robot;
 
             // ReSharper disable once ConvertIfStatementToConditionalTernaryExpression
             if (isHostRole)
@@ -114,7 +114,7 @@ namespace Client.Character
         {
             // Camps from Shadow up to Max are tried in order; ShadowEtc is returned once every one
             // is held by an avatar.
-            for (var i = (int)EffectCampType.Shadow; i < (int)EffectCampType.Max; i++)
+            for (var i = (int)EffectCampType.Shadow; i < (int)EffectCampType.Max; i <<= 1)
             {
                 var campType = (EffectCampType) i;
                 var used = false;
@@ -195,7 +195,7 @@ namespace Client.Character
             player.FightPower = role.fightPower;
 
             // Skins are used only for real roles while the current stage is a co-op battle.
-            var useSkin = role.roleType == RoleType.Real && CALTAVIA.Fight.StageManager.Instance.IsCoopBattle() ;
+            var useSkin = role.roleType == (int)FightRoleInfo.RoleType.Player && CALTAVIA.Fight.StageManager.Instance.IsCoopBattle() ;
             player.CreateTroops(role.dataHeros, isRemoteRole, useSkin);
 
             player.SetCamp(camp);
@@ -214,7 +214,7 @@ namespace Client.Character
             player.SetEidolonPower(0);
             player.FightPower = role.fightPower;
 
-            var useSkin = role.roleType == RoleType.Real && CALTAVIA.Fight.StageManager.Instance.IsCoopBattle();
+            var useSkin = role.roleType == (int)FightRoleInfo.RoleType.Player && CALTAVIA.Fight.StageManager.Instance.IsCoopBattle();
 
             // Only the first limit heroes are kept, in list order; with a list no longer than
             // limit it is passed whole.

@@ -419,7 +419,7 @@ namespace Client.Character
                         var hero = host.GetHero(i);
                         if (hero != null)
                         {
-                            totalHP += hero.GetHPMax();
+                            totalHP += (long)hero.GetHPMax();
                         }
                     }
                 }
@@ -451,7 +451,7 @@ namespace Client.Character
                         var hero = host.GetHero(i);
                         if (hero != null)
                         {
-                            totalHP += hero.GetHPMax();
+                            totalHP += (long)hero.GetHPMax();
                         }
                     }
                 }

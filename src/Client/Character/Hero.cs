@@ -765,6 +765,11 @@ namespace Client.Character
             return GetActiveSkills().GetItemEx(index);
         }
 
+        public int GetActiveSkill(ActiveSkillIndex index)
+        {
+            return GetActiveSkill((int)index);
+        }
+
         public int[] GetNormalAttackSkills()
         {
             if (IsTransformating()) return _skillList.GetTransAttackSkills() ?? _skillList.GetNormalAttackSkills();//added for [#18182] 变身防御(还是没有动画,下去再查。不是动作组的问题，事件没有发。动画设置了普通攻击是0,由于fsm没有关系，所以变身的时候会获取客户端上次的动作组Id , stateUpdate的时候以为是攻击，就攻击了 修改为getTransAttackSkills()（其实和getTransActiveSkills()是一样的）

@@ -348,7 +348,7 @@ namespace Client.Character
                     ret = Host.CastSkill(effectingSkill.ID, target) == FFResult.Success;
                     if (ret)
                     {
-                        using (var evt = CastSkillEvent.Create(Host.ID, target.ID, effectingSkill))
+                        using (var evt = CALTAVIA.Fight.CastSkillEvent.Create(Host.ID, target.ID, effectingSkill))
                         {
                             StageEventManager.Instance.FireEvent(evt, StageEventManager.Usage.Immediate);
                         }
@@ -517,7 +517,7 @@ namespace Client.Character
             }
             // Self-target skills ignore enemies. Otherwise try in order: the given target, the
             // current enemy, a fresh search; AOE skills finally fall back to casting on the host.
-            if (skill.TargetType == EffectTargetType.Self) return CastSkill(skillID, Host);
+            if (skill.TargetType == (int)EffectTargetType.Self) return CastSkill(skillID, Host);
 
             if (targetID != 0)
             {

@@ -17,7 +17,10 @@ namespace Client.Character
 		RollSkill,
 		EidolonSkill,
 		NormalAttack, 
-		Count
+		Count,
+
+		// The skills cast from their own key; NormalAttack (held) and after are not.
+		MaxKeySkill = NormalAttack,
 	}
 	
 	/// <summary>

@@ -139,7 +139,7 @@ namespace Client.Character
                 {
                     // Entering combat removes the out-of-combat buffs and the healing buff, which
                     // LeaveFightState added.
-                    hero.GetBuffProcessor().DisperseBuffs(leaveFightBuffIDs);
+                    hero.GetBuffProcessor().DisperseBuffs(leaveFightBuffIDs, null);
                     hero.GetBuffProcessor().DisperseBuff(leaveFightAddHPBuffID);
                     if (!hero.IsAvatar())
                     {

@@ -110,7 +110,7 @@ namespace Client.Character
         {
             var indicator = Singleton<Stages.StageHintManager>.Instance.GetIndicator();
             _isIndicatorValid = Stages.ExtendStageIndicatorMetadata.GetPosition(
-                indicator, out _targetPos);
+                indicator, ref _targetPos);
             // Any refresh, timed or event-driven, restarts the poll interval.
             _updateIndicatorTimer.Reset();
         }

@@ -130,7 +130,7 @@ namespace Client.Character
                     // must supply at least an empty array.
                     for (int i = 0; i < templateData.resistanceEffectType.Length; ++i)
                     {
-                        EffectType type = templateData.resistanceEffectType[i];
+                        int type = templateData.resistanceEffectType[i];
                         AddEffectResistance(type);
                     }
                 }

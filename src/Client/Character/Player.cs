@@ -559,6 +559,10 @@ namespace Client.Character
 		{
 			return heroes.GetItemEx(index);
 		}
+		public Hero GetHero(HeroIndex index)
+		{
+			return GetHero((int)index);
+		}
 		public Hero GetHeroByUUID(long uuid)
 		{
 			for (int index = 0; index < HeroNum; ++index)
@@ -626,7 +630,7 @@ namespace Client.Character
             FFResult castResult = FFResult.None;
             // A hostile-target cast is attempted only for non-self skills with a target; on any
             // failure the cast is retried on the current leader.
-            if (eidolonSkill.TargetType != SkillTargetType.Self && target != null)
+            if (eidolonSkill.TargetType != (int)EffectTargetType.Self && target != null)
 			{
 				castResult = substituteLeader.CastSkill(eidolonSkill.ID, target);
 			}
@@ -1141,7 +1145,7 @@ namespace Client.Character
 				teamPosData.SetDistance(distance.min, distance.max);
 				//计算正方向
 				int director = 0;	// 1 => 队长前方   -1 => 队长后方
-				if (hero.AttackType == AttackType.Melee && avatar.Data.Conf.feature != HeroFeatureType.HERO_FEATURE_TANK)
+				if (hero.AttackType == HeroAttackType.Near && avatar.Data.Conf.feature != HeroFeatureType.HERO_FEATURE_TANK)
 					director = 1;
 				else
 					director = -1;
@@ -1187,7 +1191,7 @@ namespace Client.Character
 				teamPosData.SetDistance(distance.min, distance.max);
 				//计算正方向
 				int director = 0;	// 1 => 队长前方   -1 => 队长后方
-				if (hero.AttackType == AttackType.Melee && avatar.Data.Conf.feature != HeroFeatureType.HERO_FEATURE_TANK)
+				if (hero.AttackType == HeroAttackType.Near && avatar.Data.Conf.feature != HeroFeatureType.HERO_FEATURE_TANK)
 					director = 1;
 				else
 					director = -1;
@@ -1667,7 +1671,7 @@ namespace Client.Character
 					}
 					Singleton<PetManager>.Instance.DestroyPet(pet);
 				}
-				var petUnit = Singleton<StageUnitManager>.Instance.AddPetUnit(Avatar.stageUnit as BattleStageUnit, templateId, star, info.PetName);
+				var petUnit = Singleton<StageUnitManager>.Instance.AddPetUnit(Avatar.stageUnit as BattleStageUnit, templateId, star, info.PetName, false);
 				this.SetPet(petUnit.pet);
 			}
 		}

@@ -10,7 +10,7 @@ namespace Client.Character
         /// <summary>
         /// Read once when the node is created.
         /// </summary>
-        float low_hp_rate = coopbattleconst.robot_switch_hero_hp_rate;
+        float low_hp_rate = Config.coopbattleconst.robot_switch_hero_hp_rate;
         HeroBehavior _behavior;
         Player _player;
         public void SetBehavior(RobotAvatarHeroBehaviour behavior)

@@ -66,7 +66,7 @@ namespace Client.StageUnits
         /// <summary>
         /// Unlike GetCharacter, this does not check target for null before reading its type.
         /// </summary>
-        public static ITransformObject GetSimpleTransform(ObjectData target)
+        public static ITransformObject GetSimpleTransform(this ObjectData target)
         {
             if (target.type == UnitType.UnitTypeLeaderHero)
             {

@@ -37,7 +37,7 @@ namespace Client.StageUnits
 				// target.
 				if (target == null)
 				{
-					StageUnits.Tools.SearchTarget.Search(
+					StageUnits.SearchTarget.Search(
 						_actor, UnitTypeHelper.PlayerAndNPC,
 						EffectTargetType.Enemy, _context.targetObject
 					);

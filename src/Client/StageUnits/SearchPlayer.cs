@@ -82,7 +82,7 @@ namespace Client.StageUnits
 						{
 							_context.targetObject.Clear();
 						}
-						StageUnits.Tools.SearchTarget.SetPreceptionContext(_preceptionContext, _context.targetObject);
+						StageUnits.SearchTarget.SetPreceptionContext(_preceptionContext, _context.targetObject);
 						_Complete();
 						// The shared static list is cleared after each search so no character
 						// references carry over to other instances.
@@ -90,8 +90,8 @@ namespace Client.StageUnits
 						return;
 				}
 			}
-			var result = Tools.SearchTarget.GetFilterResult(_actor, _tempResult);
-			Tools.SearchTarget.SetPreceptionContext(_preceptionContext, result);
+			var result = SearchTarget.GetFilterResult(_actor, _tempResult);
+			SearchTarget.SetPreceptionContext(_preceptionContext, result);
 			_context.targetObject.Assign(_preceptionContext.NearestTarget);
 			_Complete();
 			_tempResult.Clear();

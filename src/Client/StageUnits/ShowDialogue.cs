@@ -1,5 +1,6 @@
 using CALTAVIA;
 using Unique;
+using CALTAVIA.Fight;
 
 namespace Client.StageUnits
 {

@@ -10,6 +10,7 @@ namespace Client.StageUnits
     using FFRotation = CALTAVIA.FFRotation1;
     using Metadata;
     using UnitType = Unique.StageUnits.UnitType;
+    using StageUnitManager = Unique.StageUnits.StageUnitManager;
 
     /// <summary>
     /// 被召唤的怪物

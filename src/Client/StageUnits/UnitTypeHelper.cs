@@ -67,7 +67,7 @@ namespace Client.StageUnits
         /// </summary>
         /// <param name="data"></param>
         /// <returns></returns>
-        public static int EncodeInstanceId(ObjectData data)
+        public static int EncodeInstanceId(this ObjectData data)
         {
             // Same packing as the overload above, read from the object's own type and id.
             return (int)data.type * MaxCountEachType + data.id;

@@ -793,7 +793,7 @@ namespace Client.Stages
 			else
 			{
 				_agent.OnMoved(from);
-				_agent.UpdateTargetPos(deltaTime, to);
+				_agent.UpdateTargetPos(deltaTime, to, false);
 			}
 
 			CALTAVIA.FFVector3 npcPos = _agent.MoveStep(moggleNearesetDistance);
@@ -846,7 +846,7 @@ namespace Client.Stages
 					// passes false to keep its current target.
 					if(lastAwayFromPlayer != awayFromPlayer)
 					{
-						_agent.UpdateTargetPos(deltaTime, npcTargetPos);
+						_agent.UpdateTargetPos(deltaTime, npcTargetPos, true);
 						lastAwayFromPlayer = awayFromPlayer;
 					}
 					else
@@ -888,7 +888,7 @@ namespace Client.Stages
 
 		private void _UpdateIndicatorGfx( CALTAVIA.FFVector3 from, CALTAVIA.FFVector3 to )
 		{
-			Singleton<FightGFXManager>.Instance.ShowGFX( GfxEffectType.StageIndicator, from, FFRotation1.LookAt(to - from) );
+			Singleton<FightGFXManager>.Instance.ShowGFX( GfxEffectType.StageIndicator, from, FFRotation1.LookAt(to - from), false );
 		}
 
 		private void _HideIndicator()

@@ -2,7 +2,6 @@ using System;
 using CALTAVIA;
 using System.Collections.Generic;
 using Config=CALTAVIA.Config;
-using ConfAppModule = CALTAVIA.AppConfig.AppModule;
 using GMath = UnityEngine.Mathf;
 using Vector3 = UnityEngine.Vector3;
 using Color = UnityEngine.Color;

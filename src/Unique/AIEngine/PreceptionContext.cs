@@ -47,15 +47,15 @@ namespace Unique.AIEngine
             return null;
         }
 
-        public readonly Metadata.ObjectData HighestHPTarget_Relative = new Net.Metadata.ObjectData();
-        public readonly Metadata.ObjectData HighestHPTarget_Absolute = new Net.Metadata.ObjectData();
+        public readonly Metadata.ObjectData HighestHPTarget_Relative = new Metadata.ObjectData();
+        public readonly Metadata.ObjectData HighestHPTarget_Absolute = new Metadata.ObjectData();
 
         private Metadata.ObjectData _lastAttacker = new Metadata.ObjectData();
 
-        public readonly Metadata.ObjectData LowesetHPTarget_Relative = new Net.Metadata.ObjectData();
-        public readonly Metadata.ObjectData LowesetHPTarget_Absolute = new Net.Metadata.ObjectData();
+        public readonly Metadata.ObjectData LowesetHPTarget_Relative = new Metadata.ObjectData();
+        public readonly Metadata.ObjectData LowesetHPTarget_Absolute = new Metadata.ObjectData();
 
-        private Metadata.ObjectData _nearestTarget = new Net.Metadata.ObjectData();
+        private Metadata.ObjectData _nearestTarget = new Metadata.ObjectData();
 
         private int _receiveDamageCount = 0;
 

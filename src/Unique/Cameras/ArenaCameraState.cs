@@ -96,7 +96,7 @@ namespace Unique.Cameras {
                     continue;
 
                 ++cnt;
-                avgPos += hero.Position;
+                avgPos += (Vector3)hero.Position;
             }
 
             if (cnt > 0)

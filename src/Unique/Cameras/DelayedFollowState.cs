@@ -75,7 +75,7 @@ namespace Unique.Cameras {
             }
             // This compares against last frame's position, so it must run before lastTargetPos is
             // updated.
-            var isZero = (this.Content.GetFollowTarget().GetPosition() - this.lastTargetPos).IsZero();
+            var isZero = (this.Content.GetFollowTarget().GetPosition() - (CALTAVIA.FFVector3)this.lastTargetPos).IsZero();
             this.lastTargetPos = this.Content.GetFollowTarget().GetPosition();
 
             // If the delay counter reads zero and the target is still, the block is skipped and

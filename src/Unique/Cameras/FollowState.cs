@@ -511,7 +511,7 @@ namespace Unique.Cameras
                     var newPos = targetHost.GetPosition();
                     // Offset from the current target back to the last focus. It is eased to zero
                     // over distance divided by speed: 4 units at speed 8 takes 0.5 seconds.
-                    this.cameraMoveOffset = oldPos - newPos;
+                    this.cameraMoveOffset = oldPos - (UnityEngine.Vector3)newPos;
                     this.cameraMoveTimer.Redefine(this.cameraMoveOffset.magnitude / this.cameraMoveSpeed);
                 }
             }

@@ -22,7 +22,7 @@ namespace Unique.Collections
             return new Enumerator(this);
         }
 
-        public struct Enumerator
+        public struct Enumerator : IEnumerator<KeyValuePair<TKey, TValue>>
         {
             private readonly SortedTable<TKey, TValue> _table;
             private int _index;
@@ -44,6 +44,19 @@ namespace Unique.Collections
             }
 
             public void Reset()
+            {
+                _index = -1;
+            }
+
+            object System.Collections.IEnumerator.Current
+            {
+                get { return Current; }
+            }
+
+            /// <summary>
+            /// Holds nothing to release; the walk is over, so it goes back before the first pair.
+            /// </summary>
+            public void Dispose()
             {
                 _index = -1;
             }

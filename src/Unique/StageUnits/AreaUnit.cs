@@ -265,7 +265,7 @@ namespace Unique.StageUnits
                     {
                         // Both branches set Active to true; a status change only switches
                         // visibility.
-                        if (tp.status == Metadata.NPCStatus.NORMAL && !Visible)
+                        if (tp.status == Metadata.NPCStatus.SHOW && !Visible)
                         {
                             Active = true;
                             Visible = true;

@@ -526,6 +526,15 @@ namespace Unique.StageUnits
 		}
 
 		/// <summary>
+		/// AddUnit that hands the unit back as its own type.
+		/// </summary>
+		public T AddUnit<T>(int unitId, T unit, Action<StageUnit> beforeAddUnit = null) where T : StageUnit
+		{
+			AddUnit(unitId, (StageUnit)unit, beforeAddUnit);
+			return unit;
+		}
+
+		/// <summary>
 		/// 从配置创建一个StageUnit
 		/// </summary>
 		/// <param name="unitId">Unit.</param>
