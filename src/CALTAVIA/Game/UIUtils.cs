@@ -48,7 +48,7 @@ public static class UIUtils
 	}
 
 	/// 在UIRoot坐标系中组件的矩形位置
-	public static Rect WidgetRectInUIRoot(GameObject go)
+	public static Rect WidgetRectInUIRoot(this GameObject go)
 	{
 		// Starts inverted so the first widget's bounds replace it outright; with no UIWidget under
 		// go the inverted rect is returned as is.

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace CALTAVIA.Unity
@@ -18,6 +19,42 @@ namespace CALTAVIA.Unity
             if (comp == null)
                 comp = go.AddComponent<T>();
             return comp;
+        }
+
+        /// <summary>
+        /// Whether the object itself is set active (activeSelf); false for a null or destroyed one.
+        /// </summary>
+        public static bool GetActiveSelfEx(this GameObject go)
+        {
+            return go != null && go.activeSelf;
+        }
+
+        /// <summary>
+        /// Puts child under go, keeping the child's local placement (OUTools.AddChild).
+        /// </summary>
+        public static void AddChild(this GameObject go, GameObject child)
+        {
+            OUTools.AddChild(go, child);
+        }
+
+        /// <summary>
+        /// The T components of the object and everything under it; with includeSelf false the
+        /// object's own are left out, with includeInactive the inactive children's are counted.
+        /// </summary>
+        public static T[] GetComponentsInChildrenEx<T>(this GameObject go, bool includeSelf = true, bool includeInactive = false) where T : Component
+        {
+            if (go == null)
+                return new T[0];
+            T[] all = go.GetComponentsInChildren<T>(includeInactive);
+            if (includeSelf)
+                return all;
+            List<T> others = new List<T>(all.Length);
+            for (int i = 0; i < all.Length; ++i)
+            {
+                if (all[i] != null && all[i].gameObject != go)
+                    others.Add(all[i]);
+            }
+            return others.ToArray();
         }
 
         /// <summary>
