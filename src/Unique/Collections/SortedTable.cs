@@ -22,7 +22,7 @@ namespace Unique.Collections
             return new Enumerator(this);
         }
 
-        public struct Enumerator : IEnumerator<KeyValuePair<TKey, TValue>>
+        public struct Enumerator : System.IDisposable
         {
             private readonly SortedTable<TKey, TValue> _table;
             private int _index;
@@ -48,17 +48,11 @@ namespace Unique.Collections
                 _index = -1;
             }
 
-            object System.Collections.IEnumerator.Current
-            {
-                get { return Current; }
-            }
-
             /// <summary>
-            /// Holds nothing to release; the walk is over, so it goes back before the first pair.
+            /// Holds nothing to release; lets callers walk the table in a using block.
             /// </summary>
             public void Dispose()
             {
-                _index = -1;
             }
         }
     }
