@@ -70,6 +70,29 @@ namespace Anim
             return controller;
         }
 
+        /// <summary>
+        /// Plays the template even if its play-once record says it was seen (no CanPlayAnim check);
+        /// a missing template, or a second instance of one that allows only one, still ends at once
+        /// through onFinish.
+        /// </summary>
+        public static AnimController ForcePlay(int id, AnimRuntimeContext context = null, float startTime = 0f,
+            Action<AnimController> onStartPlay = null, Action onFinish = null,
+            Func<AnimController, string, AnimReaction> onMessage = null)
+        {
+            AnimOverrideConfig overrideConfig;
+            AnimTemplate template = AnimManager.Instance.API.GetAnimTemplateWithId(id, out overrideConfig);
+            if (template == null || (!template.allow_multi_instances && AnimManager.Instance.GetPlayingControllers(id).Count > 0))
+            {
+                if (onFinish != null) onFinish();
+                return null;
+            }
+            AnimController controller = new AnimController(template, overrideConfig, context ?? new AnimRuntimeContext(), startTime,
+                onStartPlay, onFinish, onMessage, null, null);
+            if (AnimManager.Instance.AddControllerAndCheckPlayable(controller))
+                controller.InitializeAndPlay();
+            return controller;
+        }
+
         public void InitializeAndPlay()
         {
             AnimManager.Instance.API.SavePlayRecord(ID, overrideConfig != null ? overrideConfig.play_once : template.play_once);

@@ -133,7 +133,7 @@ namespace CALTAVIA
                 // Counts down from startShowPassTime, not from the server clock, so the main view
                 // stays in step with the delayed animation, even if that differs from
                 // FormatCarrierLeftTime.
-                long leftTime =  Config.crystaltransportconst.shippingTime - carrierData.startShowPassTime;
+                long leftTime =  (long)(Config.crystaltransportconst.shippingTime - carrierData.startShowPassTime);
                 if (leftTime > 0)
                 {
                     return TimeUtil.FormatTimeSpanDetailSecondSignificant(leftTime);
@@ -293,7 +293,7 @@ namespace CALTAVIA
                     var all = TempLineList.Except(nowlineList);
                     // Picks at random from the lanes 1-4 not yet taken. Duplicates in nowlineList
                     // are removed by Except.
-                    return Rand.RandomSelect(all);
+                    return Rand.RandomSelect(all.ToList());
                 }
                 else    // 全满额则随便一个
                 {

@@ -6,7 +6,7 @@ namespace CALTAVIA
 	/// What the client knows of another player: the looks, level, power and online state the
 	/// server sent, and the features (item feature ids) the player shows.
 	/// </summary>
-	public class DataRemotePlayer
+	public class DataRemotePlayer : IRemoteName
 	{
 		private readonly List<int> features = new List<int>();
 
@@ -31,6 +31,9 @@ namespace CALTAVIA
 		public int VipLevel { get; set; }
 		public int MainHeroId { get; set; }
 		public int UpStar { get; set; }
+
+		string IRemoteName.Name { get { return PlayerName; } }
+		int IRemoteName.ServerId { get { return PlayerId.serverId; } }
 
 		public List<int> Features
 		{

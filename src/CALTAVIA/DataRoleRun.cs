@@ -489,7 +489,7 @@ namespace CALTAVIA
 		{
 			this.lastUpdateSpiritTime = this.last_update_spirit_time;
 			//体力恢复时间 = 上一次更新体力时间 + 令牌恢复间隔
-            this.nextUpdateSpiritTime = last_update_spirit_time + Config.roleconst.spirit_recover_elapse;
+            this.nextUpdateSpiritTime = last_update_spirit_time + (long)Config.roleconst.spirit_recover_elapse;
 		}
 
 		//更新精力下次恢复时间
@@ -497,7 +497,7 @@ namespace CALTAVIA
 		{
 			this.lastUpdateStaminaTime = this.last_update_stamina_time;
 			//精力恢复时间 = 上一次更新精力时间 + 精力恢复间隔
-            this.nextUpdateStaminaTime = last_update_stamina_time + Config.roleconst.stamina_recover_elapse;
+            this.nextUpdateStaminaTime = last_update_stamina_time + (long)Config.roleconst.stamina_recover_elapse;
 		}
 
 		//更新PK蓄力下次恢复时间

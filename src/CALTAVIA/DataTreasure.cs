@@ -72,7 +72,7 @@ namespace CALTAVIA
                 if ( conf == null )
                     continue;
 
-                var treasure = Config.Get<ConfItemTreasure>( conf.target_treasure_id, trim: true );
+                var treasure = Config.Get<ConfItemTreasure>( conf.target_treasure_id, warn: true );
 
                 if ( treasure == null )
                     continue;
@@ -104,7 +104,7 @@ namespace CALTAVIA
             // be composed are moved to the end in their configured order, past the sorted ones.
             for ( var i = 0; i < Config.treasureplunderconst.default_treasures.Length; i++ )
             {
-                var treasure = Config.Get<ConfItemTreasure>( Config.treasureplunderconst.default_treasures[i], trim: true );
+                var treasure = Config.Get<ConfItemTreasure>( Config.treasureplunderconst.default_treasures[i], warn: true );
                 if ( treasure == null )
                     continue;
 

@@ -175,7 +175,7 @@ namespace CALTAVIA
                     {
                         // The dungeon is entered at once only when this returns true; both
                         // handlers are also passed in as callbacks.
-                        if (dungeonData.JudgeFightPowerPVE(SwtichGrowAdvice, CommitEnterDungeon))
+                        if (DungeonTool.JudgeFightPowerPVE(dungeonData, SwtichGrowAdvice, CommitEnterDungeon))
                             CommitEnterDungeon(null, null);
                     }
                 }

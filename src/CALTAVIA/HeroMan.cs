@@ -165,7 +165,7 @@ namespace CALTAVIA
             return CreateFakeHero(heroId, augiteId, 1, 0, 0, true);
         }
 
-        public DataHero CreateFakeHero(int heroId, int augiteId, int level, int grade, int upStars, bool setAttribute)
+        public DataHero CreateFakeHero(int heroId, int augiteId, int level, int grade, int upStars, bool setAttribute = true)
         {
             DataHero ret = null;
         

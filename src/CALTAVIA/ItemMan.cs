@@ -1556,6 +1556,16 @@ namespace CALTAVIA
             }
         }
 
+        /// <summary>
+        /// Deletes the whole expired stack of the item with this uuid.
+        /// </summary>
+        public void DeleteExpiredItem(long uuid)
+        {
+            DataItem item = GetItemByUuid(uuid);
+            if (item != null)
+                DeleteExpiredItem(uuid, item.count);
+        }
+
         public void DeleteExpiredItem(long uuid, int count)
         {
             // The server's bag changes are applied when the task is accepted, and any resulting

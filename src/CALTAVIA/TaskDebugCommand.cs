@@ -725,7 +725,7 @@ namespace CALTAVIA
             });
         }
 
-        public void QueuePet(int id, string uuid)
+        public void QueuePet(long id, string uuid)
         {
             entries.Add(new LANRAREL.Realm.GDebugCommandEntry()
             {

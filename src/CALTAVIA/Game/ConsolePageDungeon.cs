@@ -263,10 +263,10 @@ namespace CALTAVIA.Game
 			// chapter unless a chapter type equals -1.
 			switch (difficulty) {
 			case 0:
-				difficulty = (int)DungeonChaptersType.DUNGEON_CHAPTERS_TYPE_NORMAL;
+				difficulty = (int)DungeonChaptersType.DUNGEONCHAPTERS_NORMAL;
 				break;
 			case 1:
-				difficulty = (int)DungeonChaptersType.DUNGEON_CHAPTERS_TYPE_ELITE;
+				difficulty = (int)DungeonChaptersType.DUNGEONCHAPTERS_HARD;
 				break;
 			default:
 				difficulty = -1;

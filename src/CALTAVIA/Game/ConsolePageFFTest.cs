@@ -416,7 +416,7 @@ namespace CALTAVIA.Game
                 player.DestroyAllHeros();
                 player.EndFight();
 
-                player.CreateTroops(heros_data_list);
+                player.CreateTroops(heros_data_list, false, false);
 
                 for (int i = 0; i < Client.Character.Player.HeroNum; ++i)
                 {
@@ -439,7 +439,7 @@ namespace CALTAVIA.Game
 
         static public void PlayAudio(string name)
         {
-            CALTAVIA.Unique.Audio.AudioEngine.SetBGMState(name);
+            Unique.Audio.AudioEngine.SetBGMState(name);
         }
 
         /// <summary>
@@ -458,7 +458,7 @@ namespace CALTAVIA.Game
 
                 if (child.name.StartsWith("[Model]p0001_clothing_"))
                 {
-                    string event_name = CALTAVIA.Unique.ExtendedString.IsNullOrEmpty(name) ? "Play_Enchanter_Skill_02" : name;
+                    string event_name = Unique.ExtendedString.IsNullOrEmpty(name) ? "Play_Enchanter_Skill_02" : name;
                     // A PostEvent result of 0 means the post failed, which is why that case is
                     // logged as failed.
                     uint result = AkSoundEngine.PostEvent(event_name, child.gameObject);

@@ -178,7 +178,7 @@ namespace CALTAVIA.Game
                         // 先退出战斗
                         if (Singleton<Game>.Instance.GetFSMState () == GameFSMStateType.Battle)
                         {
-                            Bean<DungeonMan>.Instance.DoCommonDungeonOver (true);
+                            Bean<DungeonMan>.Instance.DoCommonDungeonOver (true, false);
                         }
 
                         // Class id packs the career index and gender: index*2 plus 1 for male or 2

@@ -137,7 +137,7 @@ namespace CALTAVIA.Game
 			{
 				// The toggle writes straight back to the manager, so the state outlives this page;
 				// the block below is drawn only while it is on.
-				Bean<TaskTestMan>.Instance.YanSongTaskTest = base.ToggleField<bool>("吴枫测试用", Bean<TaskTestMan>.Instance.YanSongTaskTest);
+				Bean<TaskTestMan>.Instance.YanSongTaskTest = base.ToggleField("吴枫测试用", Bean<TaskTestMan>.Instance.YanSongTaskTest);
 			}
 			// Tester-only controls: hidden unless the flag above is set.
 			if (Bean<TaskTestMan>.Instance.YanSongTaskTest)

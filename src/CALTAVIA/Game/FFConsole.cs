@@ -68,7 +68,7 @@ namespace CALTAVIA.Game
         /// </summary>
         void OnLoginSuccess(DataServer server, DataUserVersion version)
         {
-            if (server.mode != DataServer.Mode.Formal)
+            if (server.mode != DataServer.ModeNormal)
             {
                 LoadCompleteConsole();
             }

@@ -437,7 +437,7 @@ namespace CALTAVIA.Game
 			if (demoPlayer != null)
 			{
 				if (noGfx)
-					demoPlayer.View.PlayNoGfxActionWithStartTime(action, 0, 0.2f);
+					demoPlayer.View.PlayNoGfxActionWithStartTime(action, 0, 0.2f, 1f);
 				else
 					demoPlayer.PlayAction(action);
 			}

@@ -332,7 +332,7 @@ namespace CALTAVIA.Game
       if (screenFadeCurveUpdated)
         return;
 
-      if (!CALTAVIA.Anim.AnimManager.Instance.HasAnimPlayingWithCamera())
+      if (!Anim.AnimManager.Instance.HasAnimPlayingWithCamera())
         Finish();
     }
   }

@@ -276,7 +276,7 @@ namespace CALTAVIA.Game
             {
                 if (conf.HasGetAnimation)
                 {
-                    GUIGetHeroNew.ShowGetNewHero(conf, false);
+                    GUIGetHeroNew.ShowGetNewHero(conf, false, null);
                 }
             }
         }
@@ -555,7 +555,7 @@ namespace CALTAVIA.Game
         {
             if (luaTable != null)
             {
-                object[] datas = luaTable.ToArray<object>();
+                object[] datas = luaTable.ToArray();
                 return new CALTAVIA.Unity.ListProvider(datas);
             }
             return null;
@@ -777,7 +777,7 @@ namespace CALTAVIA.Game
                 // The upper bound passed is Length - 1; whether it is inclusive depends on
                 // Rand.RandomInt.
                 int idx = Rand.RandomInt(0, carrerConf.skill_actions.Length - 1);
-                model.PlayAction(carrerConf.skill_actions[idx]);
+                model.PlayAction(carrerConf.skill_actions[idx], false);
             }
         }
 

@@ -15,7 +15,7 @@ namespace CALTAVIA.Game
             if (StageManager.Instance != null && Bean<UserMan>.Instance != null &&
                 Bean<UserMan>.Instance.HasRole())
             {
-                if (Singleton<Game>.Instance.IsInMainCity() && !AnimManager.Instance.HasAnimPlayingWithCamera())
+                if (Singleton<Game>.Instance.IsInMainCity() && !Anim.AnimManager.Instance.HasAnimPlayingWithCamera())
                 {
                     GUIUrgentMsg.TryShowSpecialRollMsg();
                 }
