@@ -649,6 +649,8 @@ public enum TaskStatus {
 		TASK_HAS_ACCEPTED,	//已经接取
 		TASK_HAS_FINISHED, 	//已经完成
 		TASK_OVER,	//任务结束，不需要再说话
+		TASK_NONE,	// no state
+		TASK_NEW = 0,	// the server's GTask.task_status of a task just given (0), as NetDataUtil reads it
 	}
 public enum TaskStepType
 { 

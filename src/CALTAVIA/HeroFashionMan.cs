@@ -82,7 +82,7 @@ namespace CALTAVIA
 						// when a further level exists.
 						bool isStrengthenable = Bean<ModuleMan>.Instance.IsModuleUnlocked(ModuleName.MODULE_NAME_HERO_FASHION) &&
 												dhf.HasOwned && !dhf.HasMaxStrengthened &&
-												Bean<ItemMan>.Instance.CheckCostEnough(dhf.ConfFashion.GetConfStrengthen(dhf.StrengthenLevel + 1).Costs, true);
+												Bean<ItemMan>.Instance.CheckCostEnough(dhf.ConfFashion.GetConfStrengthen(dhf.StrengthenLevel + 1).Costs, 1);
 
 						StrengthenableQuery_[dhf.id] = isStrengthenable;
 					}

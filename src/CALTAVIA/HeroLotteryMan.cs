@@ -132,7 +132,7 @@ namespace CALTAVIA
 				return 1;
 			
 			ConfHeroLotteryCost cost = GetConfCost(LotteryCurrencyMode.CASH_LOTTERY);
-			if (cost != null && cost.LotteryCostOnceItem != null && Bean<ItemMan>.Instance.CheckCostEnough(cost.LotteryCostOnceItem, true))
+			if (cost != null && cost.LotteryCostOnceItem != null && Bean<ItemMan>.Instance.CheckCostEnough(cost.LotteryCostOnceItem, 1))
 			{
 				return 1;
 			}
@@ -196,7 +196,7 @@ namespace CALTAVIA
 			ConfHeroLotteryCost cost = GetConfCost(cm);
 			// Half price applies only when the item cost for a single draw cannot be paid, a
 			// currency cost exists, and half price has not been used.
-			if (cost != null && cost.LotteryCostOnceCurrency != null && !Bean<ItemMan>.Instance.CheckCostEnough(cost.LotteryCostOnceItem, true))
+			if (cost != null && cost.LotteryCostOnceCurrency != null && !Bean<ItemMan>.Instance.CheckCostEnough(cost.LotteryCostOnceItem, 1))
 			{
 				HeroLotteryStatistic statistic = Bean<RoleMan>.Instance.GetHeroLotteryStatistics(cm);
 				if( statistic != null)
@@ -213,7 +213,7 @@ namespace CALTAVIA
 		public bool HasLotteryMultipleDiscount(LotteryCurrencyMode cm)
 		{
 			ConfHeroLotteryCost cost = GetConfCost(cm);
-			if (cost != null && cost.LotteryCostMultipleCurrency != null && !Bean<ItemMan>.Instance.CheckCostEnough(cost.LotteryCostMultipleItem, true))
+			if (cost != null && cost.LotteryCostMultipleCurrency != null && !Bean<ItemMan>.Instance.CheckCostEnough(cost.LotteryCostMultipleItem, 1))
 				return true;
 			
 			return false;

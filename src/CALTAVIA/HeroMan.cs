@@ -609,7 +609,7 @@ namespace CALTAVIA
 		/// <returns>the assist able heroes.</returns>
 		public TempList<DataHero> GetAssistCandicates(bool should_sort = true)
 		{
-			var comparison = should_sort ? SortMan.Instance.SortHeroAssistCandidates : null;
+			Comparison<DataHero> comparison = should_sort ? SortMan.Instance.SortHeroAssistCandidates : null;
 			// A hero qualifies when no copy of its cfgId is in the troop and no other copy is in
 			// assists. The assisting copy itself stays selectable.
 			return GetHeroes(x => !IsInTroopByCfgId(x.cfgId) && ( !IsInAssistsByCfgId(x.cfgId) || IsInAssists(x.uuid) ), comparison);
@@ -622,7 +622,7 @@ namespace CALTAVIA
         public TempList<DataHero> GetAllHeroesCanBeFurnaced(bool reborn)
         {
             int invisibleQuality = Bean<FurnaceMan>.Instance.GetConfCapability(FurnaceCapability.HeroResolve).invisible_quality;
-            var comparison = reborn ? SortMan.Instance.DataHeroCompAsend : SortMan.Instance.DataHeroCompDesend;
+            Comparison<DataHero> comparison = reborn ? SortMan.Instance.DataHeroCompAsend : SortMan.Instance.DataHeroCompDesend;
             var puuids = HeroPotentialMan.Instance.GetPotentialHeroUUIDs();
             // Dismantling skips lineup and potential heroes, and an invisible_quality of 0 or less
             // disables the quality limit. Reborn only needs a hero above level 1 outside the

@@ -9,7 +9,7 @@ namespace CALTAVIA
 
         public ItemPVEDungeonProxy() : base(DungeonPlayType.ItemPVEDungeon) { }
 
-        protected override Common.MarshalData EnterRequest 
+        protected override LANRAREL.Common.MarshalData EnterRequest 
         {
             get {
                 GItemPVEDungeonRequest req = new GItemPVEDungeonRequest();

@@ -62,6 +62,16 @@ namespace CALTAVIA
             get => this.dict.Keys.Count;
         }
 
+        /// <summary>
+        /// The entries as key and typed value, in dictionary order; a value of another type comes
+        /// out as null, as in Values.
+        /// </summary>
+        public IEnumerator<KeyValuePair<TK, TV>> GetEnumerator()
+        {
+            foreach (var pair in this.dict)
+                yield return new KeyValuePair<TK, TV>(pair.Key, pair.Value as TV);
+        }
+
         public void Add(TK key, TV value)
         {
             // A duplicate key throws, unlike SetElem, which overwrites.

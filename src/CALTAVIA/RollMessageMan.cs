@@ -105,7 +105,7 @@ namespace CALTAVIA
                             if (conf.display_type == RollMsgDisplayType.Common)
                                 _rollMessageRun.PushRealTimeRollMessage(worldChatNotify, (int)conf.event_type, conf, msg);
                             else if (conf.display_type == RollMsgDisplayType.Special)
-                                _rollMessageRun.PushSpecialRollMessage(new RollMessageItem(worldChatNotify, (int)conf.event_type, conf, msg));
+                                _rollMessageRun.PushSpecialRollMessage(new RollMessageItem(worldChatNotify, (int)conf.event_type, conf, msg, -1));
                         }
 
                         if (conf.chat_echo)

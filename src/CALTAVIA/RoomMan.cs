@@ -1083,7 +1083,7 @@ namespace CALTAVIA
             item.IsFirstMainPartner = true;
             // For the local player, the hero shown first is the one in the attack battle position,
             // if any.
-            DataHero fightheroData_a = Bean<HeroMan>.Instance.GetTroopInBattleHeroData(BattlePositionType.Attack);
+            DataHero fightheroData_a = Bean<HeroMan>.Instance.GetTroopInBattleHeroData(BattlePositionType.Attack, 0);
             if (fightheroData_a != null)
             {
                 item.FirstHeroid = fightheroData_a.cfgId;

@@ -575,7 +575,7 @@ namespace CALTAVIA
             return true;
           break;
         case TaskTriggerType.TASK_TRIGGER_ACTIVITY_OPEN:
-          if (triggerRequirement.activity_param != EActivityType.ActivityNULL)
+          if (triggerRequirement.activity_param != ActivityType.NONE)
           {
             return Bean<ActivityMan>.Instance.IsActivityOpened(triggerRequirement.activity_param);
           }

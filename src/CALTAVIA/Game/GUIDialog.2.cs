@@ -296,7 +296,7 @@ namespace CALTAVIA.Game
                 if (stc.left)
                     leftModel.Show(mConf, true);
                 else
-                    rightModel.Show(mConf);
+                    rightModel.Show(mConf, false);
                 PrepareForOption(dlg.SentenceNeedShowOption());
             }
 

@@ -53,7 +53,7 @@ namespace CALTAVIA.Game
             // The status index is the module count minus one, clamped to the icon range. Three
             // modules with five icons selects status 2; eight modules selects status 4.
             if (gotModulesStatus != null && modulesCount > 0)
-                UIStatus.SetStatus(gotModulesStatus, (modulesCount - 1).Clamp(0, length - 1));
+                UIStatus.SetStatus(gotModulesStatus, FFMathf.Clamp(modulesCount - 1, 0, length - 1));
             
             var index = 0;
             var iname = 0;

@@ -308,12 +308,12 @@ namespace CALTAVIA.Game
                         Bean<UIMan>.Instance.NavigateShow(new GUIFarmStart.Cmd
                         {
                             areaId = areaData.id,
-                        }, topLayer: true);
+                        });
                         break;
                     case DataFarmRun.FarmState.FS_FARMING:
                         Bean<UIMan>.Instance.NavigateShow(new GUIFarmStart.Cmd {
                             areaId = areaData.id,
-                        }, topLayer:true);
+                        });
                         break;
                     case DataFarmRun.FarmState.FS_HARVEST:
                         using (var list = TempList<int>.Alloc())

@@ -94,7 +94,7 @@ namespace CALTAVIA.Game
 		/// </summary>
 		private void OnDispatchAllClick()
 		{
-			IDictionary<int, ConfFarmArea> area = Config.ReadFullDict<ConfFarmArea>();
+			ObjectDictionary<int, ConfFarmArea> area = Config.ReadFullDict<ConfFarmArea>();
             bool canUse = false;
             foreach (var confFarmArea in area.Values)
             {

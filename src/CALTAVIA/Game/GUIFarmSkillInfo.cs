@@ -151,8 +151,8 @@ namespace CALTAVIA.Game
                 if (Bean<FarmMan>.Instance.IsDungeonOpenAssistant (cachedConf)) {
                     GUIFarmAttackPrepare.Cmd cmd = new GUIFarmAttackPrepare.Cmd (
                         areaId: farmAreaData.id, 
-                        conditionDungeonId: cachedConf.assistant_id,
-                        targetCmdId: CmdID.CmdFarmAssistantBattle);
+                        assistantId: cachedConf.assistant_id,
+                        cmd: CmdID.CmdFarmAssistantBattle);
 
                     Bean<UIMan>.Instance.NavigateShow (cmd);
 

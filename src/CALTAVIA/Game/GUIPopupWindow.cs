@@ -152,7 +152,7 @@ namespace CALTAVIA.Game
 		{
 			// Payment takes the price, id and buy type from the command; the window closes later
 			// through PayFinish.
-			Bean<SDKMan>.Instance.PayCash (Command.price, Command.id, (int)Bean<ChargeMan>.Instance.CurBuyType, Locale.L(Command.title));	
+			Bean<SDKMan>.Instance.PayCash (Command.price, Command.id, (int)Bean<ChargeMan>.Instance.CurBuyType, Locale.L(Command.title), Locale.L(Command.desc));	
 		}
 
 	}

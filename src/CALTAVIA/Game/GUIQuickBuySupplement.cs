@@ -111,7 +111,7 @@ namespace CALTAVIA.Game
 				// Exactly one item is bought, and only once the cost check passes. With
 				// jumpTurnOn, a failed check can offer a jump, and OnJumpComfirmCallBack then
 				// closes this window.
-				if (CostOrConditionCheckTool.CheckCostAndCondition(needCosts.ToArray(), jumpTurnOn:true))
+				if (CostOrConditionCheckTool.CheckCostAndCondition(needCosts.ToArray(), prompt: true))
 				{
 					Bean<ShopMan>.Instance.BuyShopItem((int) cmd.confShop.type, cmd.confShop.id, 1);
 				}

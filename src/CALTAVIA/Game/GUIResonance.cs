@@ -131,12 +131,12 @@ namespace CALTAVIA.Game
         {
             if (cmd.curPage == Page.EquipRefine || cmd.curPage == Page.EquipStrengthen)
             {
-                int index = Bean<EquipmentMan>.Instance.GetPosIndex(cmd.indexPos);
+                int index = Bean<EquipmentMan>.Instance.GetPosIndex(cmd.indexPos, 0);
                 return Bean<EquipmentMan>.Instance.GetEquipmentOfPos(index);
             }
             else
             {
-                int index = Bean<TreasureMan>.Instance.GetPosIndex(cmd.indexPos);
+                int index = Bean<TreasureMan>.Instance.GetPosIndex(cmd.indexPos, 0);
                 return Bean<TreasureMan>.Instance.GetTreasureOfPos(index);
             }
         }

@@ -138,7 +138,7 @@ namespace CALTAVIA.Game
                     {
                         int quality = Config.heroconst.GetHeroQualityByStar(star);
                         int count = Config.heroconst.GetHeroStarDisplayCount(star);
-                        string sp = Config.heroconst.GetHeroStarByQuality(quality);
+                        string sp = Config.heroconst.GetHeroStarByQuality(quality, true);
 
                         SetLeftBottomStarSprite(sp);
                         SetLeftBottomStarProgress(count, 4);
@@ -150,7 +150,7 @@ namespace CALTAVIA.Game
                     {
                         int quality = Config.heroconst.GetHeroQualityByStar(star);
                         int count = Config.heroconst.GetHeroStarDisplayCount(star);
-                        string sp = Config.heroconst.GetHeroStarByQuality(quality);
+                        string sp = Config.heroconst.GetHeroStarByQuality(quality, true);
 
                         SetLeftBottomStarSprite(sp);
                         SetLeftBottomStarProgress(count, 4);
@@ -162,7 +162,7 @@ namespace CALTAVIA.Game
                 case 3://宠物升星
                     {
                         int count = star;
-                        string sp = Config.heroconst.GetHeroStarByQuality(7);
+                        string sp = Config.heroconst.GetHeroStarByQuality(7, true);
 
                         SetLeftBottomStarSprite(sp);
                         SetLeftBottomStarProgress(count, 5);

@@ -100,7 +100,7 @@ namespace CALTAVIA.Game
         {
             // Extra reward counts are bought through a hidden shop entry; the buy window is
             // limited by VIP level.
-            long shopID = Config.teamrandomdungeonconst.reward_count_shop_hide_id;
+            int shopID = Config.teamrandomdungeonconst.reward_count_shop_hide_id;
             var cmd = new GUIShopBuyTimes.Cmd(shopID);
             cmd.vipConstrained = true;
             Bean<CALTAVIA.Unity.UIMan>.Instance.NavigateShow(cmd, null, true);

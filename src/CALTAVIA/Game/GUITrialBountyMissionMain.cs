@@ -476,7 +476,7 @@ namespace CALTAVIA.Game
                 {
                     return;
                 }
-                BountyMissionCleanoutController controller = new BountyMissionCleanoutController(index, configure.dungeon_id);
+                BountyMissionCleanoutController controller = new BountyMissionCleanoutController(index, configure.dungeon_id, 1);
                 controller.Request();
             }
         }

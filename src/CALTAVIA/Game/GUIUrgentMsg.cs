@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using CALTAVIA.Unity;
+using Unique;
 
 namespace CALTAVIA.Game
 {
@@ -160,7 +161,7 @@ namespace CALTAVIA.Game
 					effectShowing = Singleton<ResourceManAsync>.Instance.CloneLoadedWithReference(currentEffectName);
 					if (effectShowing)
 					{
-						effectShowing.SetParent(effectRoot, false);
+						effectShowing.transform.SetParent(effectRoot, false);
 					}
 				}
 			}

@@ -152,7 +152,7 @@ namespace CALTAVIA.Game
             }
             // The rarity effect is chosen by the config's InitQuality, not by the hero's current
             // quality; qualities with no entry in HeroEffectDic get no effect.
-            ConfHero confHero = CALTAVIA.Event.Config.Get<ConfHero>(currentHero.cfgId, true);
+            ConfHero confHero = CALTAVIA.Config.Get<ConfHero>(currentHero.cfgId, true);
             int num = confHero.InitQuality;
             string effect;
             if (HeroShift3D.HeroEffectDic.TryGetValue(num, out effect))

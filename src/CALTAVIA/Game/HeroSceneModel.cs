@@ -342,7 +342,7 @@ namespace CALTAVIA.Game
             {
                 return;
             }
-            var monsterStyle = CALTAVIA.Event.Config.Get<NPCPresentTemplate>(model_id, true);
+            var monsterStyle = CALTAVIA.Config.Get<NPCPresentTemplate>(model_id, true);
             if (monsterStyle == null)
             {
                 return;
@@ -351,7 +351,7 @@ namespace CALTAVIA.Game
             Instance.ChangeDemoHeroParent();
         }
 
-        public static void ShowHero(CALTAVIA.RemotePlayerData.RemotePlayerDataHero remoteDataHero)
+        public static void ShowHero(CALTAVIA.RemotePlayerDataHero remoteDataHero)
         {
             if (Instance == null)
             {
@@ -631,7 +631,7 @@ namespace CALTAVIA.Game
             // only if the current situation has lightmap data configured.
             if (visible == false && Instance != null)
             {
-                var data = CALTAVIA.Event.Config.Get_E<UISceneModelSituation, ConfUiSceneModel>(ModelSituation_, true);
+                var data = CALTAVIA.Config.Get_E<UISceneModelSituation, ConfUiSceneModel>(ModelSituation_, true);
                 string lightMapData = data == null ? null : data.lightmap_data;
                 if (string.IsNullOrEmpty(lightMapData))
                 {

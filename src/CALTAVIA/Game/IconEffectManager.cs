@@ -104,7 +104,7 @@ namespace CALTAVIA.Game
             //特效深度 = 配置偏移 + 父对象深度 + 图标本身偏移(保证特效可被图标遮盖)
             dep.Depth = get.depth_offset + (get.is_abs_depth ? 0 : Widget_.depth + UIUnifiedIcon.GetSpriteDepthOffset(get.ref_sprite));
             
-            effect.SetScale(get.scale_x, get.scale_y);
+            effect.SetScale(get.scale_x, get.scale_y, 1f);
 
         }
 

@@ -34,7 +34,7 @@ namespace CALTAVIA.Game
             } else {
                 _transform.SetActiveEx(true);
             }
-            _transform.position = _transObj.GetPosition() + _offset;
+            _transform.position = (Vector3)_transObj.GetPosition() + _offset;
             // Copies the camera's rotation so the object always faces the camera.
             _transform.rotation = mainCam.transform.rotation;
         }

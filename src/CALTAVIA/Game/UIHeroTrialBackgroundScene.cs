@@ -16,7 +16,7 @@ namespace CALTAVIA.Game
 
         #region Load And Show
 
-        private static UISceneModelSituation situation = null;
+        private static UISceneModelSituation situation = UISceneModelSituation.None;
         private static float sceneScale = 1f;
 
         #region PreloadBeforeShow

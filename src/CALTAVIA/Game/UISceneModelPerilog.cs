@@ -124,7 +124,7 @@ namespace CALTAVIA.Game
                 //fog settings
                 RenderSettings.fog = conf.fog_settings.useFog;
                 RenderSettings.fogColor = conf.fog_settings.fogColor;
-                RenderSettings.fogMode = conf.fog_settings.fogMode;
+                RenderSettings.fogMode = (FogMode)conf.fog_settings.fogMode;
                 RenderSettings.fogDensity = conf.fog_settings.fogDensity;
                 RenderSettings.fogStartDistance = conf.fog_settings.fogStartDistance;
                 RenderSettings.fogEndDistance = conf.fog_settings.fogEndDistance;
