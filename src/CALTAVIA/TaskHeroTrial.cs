@@ -225,7 +225,7 @@ namespace CALTAVIA
             // 服务端指定0表示离线状态
             switch(retCode)
             {
-                case 0 : return (int)RetCode.OFFLINE;
+                case 0 : return (int)TaskHeroTrialAssistRequest.RetCode.OFFLINE;
             }
             return retCode;
         }
