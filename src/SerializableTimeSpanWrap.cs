@@ -1,5 +1,6 @@
 using System;
 using LuaInterface;
+using CALTAVIA;
 
 public class SerializableTimeSpanWrap
 {

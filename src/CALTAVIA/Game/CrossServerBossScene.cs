@@ -68,7 +68,7 @@ namespace CALTAVIA.Game
             }
             // Parented after loading, with the local transform kept, so the model sits at
             // bossTrans's local pose.
-            monsterCurrent.Root.SetParent(bossTrans, false);
+            monsterCurrent.Root.transform.SetParent(bossTrans, false);
         }
 
         private void SwitchCamera(Transform t)

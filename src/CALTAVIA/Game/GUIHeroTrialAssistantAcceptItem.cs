@@ -38,7 +38,7 @@ namespace CALTAVIA.Game
         void OnClickCancelBtn()
         {
             Bean<HeroTrialMan>.Instance.RemoveAssistApplicantData(uuid);
-            Bean<UIMan>.Instance.UpdateCmd<GUIHeroTrialAssistantAccept.Cmd>(CmdID.CmdHeroTrialAssistantAccept);
+            Bean<UIMan>.Instance.UpdateCmd<GUIHeroTrialAssistantAccept.Cmd>(CmdID.CmdHeroTrialAssistantAccept, null);
         }
 
         protected override void OnItemDataUpdated(int i, object d)

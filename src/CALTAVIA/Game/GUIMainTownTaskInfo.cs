@@ -147,19 +147,19 @@ namespace CALTAVIA.Game
 					var hide = new MoveOffScreenAnimation(
 						this.taskList.LayoutView.cachedGameObject,
 						PredefinedDirection.ToLeft,
-						backwardToShow: false,
-						animTime: 0.18f,
-						delayTime: 0.0f,
-						animCurve: Curve.Linear
+						moveIn: false,
+						duration: 0.18f,
+						delay: 0.0f,
+						curve: Curve.Linear
 					);
 					hide.SetResetToOriginalAfterAnim(true);
 					var show = new MoveOffScreenAnimation(
 						this.taskList.LayoutView.cachedGameObject,
 						PredefinedDirection.ToRight,
-						backwardToShow: true,
-						animTime: 0.18f,
-						delayTime: 0.0f,
-						animCurve: Curve.Linear
+						moveIn: true,
+						duration: 0.18f,
+						delay: 0.0f,
+						curve: Curve.Linear
 					);
 					show.AddAnimationListener(refreshListener);
 					// Chains show after hide, so the data swap happens while the list is off
@@ -185,8 +185,7 @@ namespace CALTAVIA.Game
 			{
 				using (var taskPack = taskMan.GetTaskPack())
 				{
-					this.taskList.SetData(new UILayoutViewDataProvider(taskPack.ToList(), UILayoutViewOption.None),
-						refreshView: true);
+					this.taskList.SetData(new UILayoutViewDataProvider(taskPack.ToList(), UILayoutViewOption.None));
 					// The down-arrow flag is shown only when there are more than two tasks; e.g. 3
 					// tasks shows it, 2 hides it. The value is cached so RefreshPosition can
 					// reapply it after a fold.

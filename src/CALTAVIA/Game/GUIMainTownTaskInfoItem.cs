@@ -110,7 +110,7 @@ namespace CALTAVIA.Game
 										// A dungeon counts as locked when its open level is above
 										// the role's current level; e.g. open level 30 at role
 										// level 25 shows the label.
-										var level = Config.Get<ConfDungeon>(this.taskShowItem.taskConf.finish_conditions[0].key, noException: false);
+										var level = Config.Get<ConfDungeon>(this.taskShowItem.taskConf.finish_conditions[0].key, warn: true);
 										if (level != null && level.open_role_level > Bean<RoleMan>.Instance.GetLevel())
 										{
 											isLocked = true;

@@ -358,7 +358,7 @@ namespace CALTAVIA.Game
       position += _MapCenter;
       position.y = 0.2f;
 
-      position = StageManager.GetCharacterPositionOnGround(position);
+      position = StageManager.GetCharacterPositionOnGround(position, 0f);
 
       return position;
     }
@@ -720,7 +720,7 @@ namespace CALTAVIA.Game
       // Only clicks strictly inside the map texture, measured from its centre, are taken.
       if (clickPosition.x > -width && clickPosition.x < width && clickPosition.y > -height && clickPosition.y < height)
       {
-        goClickSignal.transform.SetLocalPositionEx(clickPosition);
+        goClickSignal.SetLocalPositionEx(clickPosition);
         goClickSignal.SetActiveEx(true);
 
         _ClickEscape.Reset();

@@ -457,7 +457,7 @@ namespace CALTAVIA.Game
 				var virtualItemConf = conf as ConfItemVirtual;
 				if (virtualItemConf != null && virtualItemConf.goods_type == EGoodsType.GOODS_TITLE)
 				{
-					var titleConf = Config.Get<ConfTitle>(virtualItemConf.goods_id, noexception:false);
+					var titleConf = Config.Get<ConfTitle>(virtualItemConf.goods_id, warn: true);
 					if (titleConf != null)
 					{
 						RefreshTitlePartsByConf(titleConf);

@@ -1,5 +1,6 @@
 using UnityEngine;
 using CALTAVIA.Unity;
+using Unique;
 
 namespace CALTAVIA.Game
 {

@@ -157,7 +157,7 @@ namespace CALTAVIA.Game
             if (hero == null)
                 return;
 
-            var tip = UITipTool.CreateSkillTip(hero, hero.Star, 0, skillConf.id);
+            var tip = UITipTool.CreateSkillTip(hero, hero.Star, 0, skillConf.id, hero.GetSkillLevelById(skillConf.id), false);
 
             if (tip != null)
             {

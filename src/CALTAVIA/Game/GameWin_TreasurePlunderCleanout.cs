@@ -131,7 +131,7 @@ namespace CALTAVIA.Game
             // new run's data.
             cleanoutController.Reset(cleanoutController.CleanoutAgainCount);
 
-            RefreshGrid();
+            RefreshGrid(false);
             provider.Set(cleanoutController.DataList, null);
             resultList.SetData(provider);
             ScrollToBottom();
@@ -171,7 +171,7 @@ namespace CALTAVIA.Game
             if (controller != null && controller.GotFragments())
             {
                 Bean<UIMan>.Instance.NavigateHide(CmdID.CmdTreasurePlunderOpponentList);
-                Bean<UIMan>.Instance.UpdateCmd(CmdID.CmdTreasurePlunderMain);
+                Bean<UIMan>.Instance.UpdateCmd<CmdBase>(CmdID.CmdTreasurePlunderMain, null);
             }
             if (Command != null)
             {
@@ -189,7 +189,7 @@ namespace CALTAVIA.Game
                 if (controller != null && controller.GotFragments())
                 {
                     Bean<UIMan>.Instance.NavigateHide(CmdID.CmdTreasurePlunderOpponentList);
-                    Bean<UIMan>.Instance.UpdateCmd(CmdID.CmdTreasurePlunderMain);
+                    Bean<UIMan>.Instance.UpdateCmd<CmdBase>(CmdID.CmdTreasurePlunderMain, null);
                 }
                 Bean<UIMan>.Instance.NavigateHide(Command.ID);
             }

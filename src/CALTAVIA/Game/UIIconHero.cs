@@ -172,7 +172,7 @@ namespace CALTAVIA.Game
                 FFColor color = FFColor.white;
                 // The colour is applied only when the config provides one; otherwise the sprite
                 // keeps its previous tint.
-                if (heroConf.GetHairColor(out color))
+                if (heroConf.GetHairColor(ref color))
                 {
                     iconHair.SetColorEx(color);
                 }

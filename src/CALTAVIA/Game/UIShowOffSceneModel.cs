@@ -148,7 +148,7 @@ namespace CALTAVIA.Game
 			info.Scale = 1.0f;
 			chair.LoadModel(info);
 			var pos = Instance.playerPoses[index];
-			chair.Root.SetParent(pos, false);
+			chair.Root.transform.SetParent(pos, false);
 			chair.transform.position = pos.transform.position;
 			chair.transform.rotation = pos.transform.rotation;
 			Instance.chairViews[index] = chair;

@@ -134,7 +134,7 @@ namespace CALTAVIA.Game
             Transform tr = Instance.playerPoses[index];
 
 			// Parented without keeping world position, then snapped to the pose transform.
-			view.Root.SetParent(tr, false);
+			view.Root.transform.SetParent(tr, false);
 			view.transform.position = tr.transform.position;
 			view.transform.rotation = tr.transform.rotation;
             Instance.chairViews[index] = view;
