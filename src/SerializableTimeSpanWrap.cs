@@ -1,6 +1,7 @@
 using System;
 using CALTAVIA;
 using LuaInterface;
+using CALTAVIA;
 
 public class SerializableTimeSpanWrap
 {
