@@ -1,5 +1,8 @@
+using System;
+using System.Collections.Generic;
 using CALTAVIA.Net;
 using LANRAREL.IO;
+using LANRAREL.Realm;
 using UnityEngine;
 
 namespace CALTAVIA
@@ -16,6 +19,13 @@ namespace CALTAVIA
 		public bool AutoReconnect = true;
 
 		public bool IsOnline { get { return Bean<SyncLayer>.Instance.IsUserOnline; } }
+
+		/// <summary>
+		/// Names of the Lua protocols whose answers Lua decodes and hands back through
+		/// OnReceiveLuaResponseProtocol and OnReceiveLuaError. Lua fills it: the wrapper hands Lua
+		/// this very set.
+		/// </summary>
+		public readonly HashSet<string> ProtocolWhitelist = new HashSet<string>();
 
 		public override void OnInit()
 		{
@@ -52,6 +62,51 @@ namespace CALTAVIA
 		{
 			if (IsOnline)
 				Bean<SyncLayer>.Instance.Send(p, null, SyncLayer.LockUILevel.None);
+		}
+
+		/// <summary>
+		/// An answer Lua decoded for the protocol name goes to the running Lua tasks waiting for that
+		/// name, as the task layer gives a server answer to its task.
+		/// </summary>
+		public void OnReceiveLuaResponseProtocol(string name, LuaProtocol p)
+		{
+			ForWaitingLuaTasks(name, task => task.OnResponse(p));
+		}
+
+		/// <summary>
+		/// An error Lua got for the protocol name reaches the waiting Lua tasks as the server's
+		/// ErrorInfo would (their OnErrorInfo: Lua's hook, else the task is rejected).
+		/// </summary>
+		public void OnReceiveLuaError(string name, int retcode, string msg)
+		{
+			ForWaitingLuaTasks(name, task => task.Process(new ErrorInfo { retcode = retcode, msg = msg }));
+		}
+
+		/// <summary>
+		/// Names outside ProtocolWhitelist are dropped with a warning. The tasks are gathered first:
+		/// a task's Lua may commit new tasks while it handles the answer.
+		/// </summary>
+		private void ForWaitingLuaTasks(string name, Action<NetworkLuaTask> handle)
+		{
+			if (!ProtocolWhitelist.Contains(name))
+			{
+				LogMan.Warning("Lua protocol {0} is not in NetworkMan.ProtocolWhitelist", name);
+				return;
+			}
+			using (var waiting = TempList<NetworkLuaTask>.Alloc())
+			{
+				foreach (NetworkTask task in Bean<TaskLayer>.Instance.GetTasks())
+				{
+					var luaTask = task as NetworkLuaTask;
+					if (luaTask != null && luaTask.receivedProtocol == name)
+						waiting.Add(luaTask);
+				}
+				for (int i = 0; i < waiting.Count; ++i)
+				{
+					if (!waiting[i].IsFinished)
+						handle(waiting[i]);
+				}
+			}
 		}
 
 		public void Update()

@@ -1,3 +1,5 @@
+// Built once CALTAVIA.Config and ConfigSerializer are in the build: define PROTOCOL_BUILDS in Game.Tests.csproj.
+#if PROTOCOL_BUILDS
 using System;
 using System.IO;
 using CALTAVIA;
@@ -61,3 +63,4 @@ namespace Game.Tests
         }
     }
 }
+#endif

@@ -710,6 +710,15 @@ namespace CALTAVIA.Game
                     // from the name.
                     fullname = fullname.Replace("NoNamespace.", "");
 
+                    // The join to the wrappers: the type's wrapper registers its table (into this
+                    // namespace table) on the first lookup; LuaBinder's key is the name with dots as underscores.
+                    LuaBinder.Bind(L, fullname.Replace('.', '_'));
+                    LuaDLL.lua_pushvalue(L, 2);
+                    LuaDLL.lua_rawget(L, 1);
+                    if (!LuaDLL.lua_isnil(L, -1))
+                        return 1;
+                    LuaDLL.lua_pop(L, 1);
+
                     Type t = Type.GetType(ConvertToTypeName(fullname));
 
                     if (t == null)

@@ -1,0 +1,35 @@
+// Built once LuaMan, LuaBinder and the Config/LogMan/protocol core are in the build (see Game.Tests.csproj):
+// define PROTOCOL_BUILDS there.
+#if PROTOCOL_BUILDS
+using CALTAVIA;
+using CALTAVIA.Game;
+using LuaInterface;
+using Xunit;
+
+namespace Game.Tests
+{
+	[Collection("lua")]
+	public class LuaManTests
+	{
+		[Fact]
+		public void ALuaLookupBindsTheWrapper_ItsMethodAnswers_AndAWrongArgumentCountIsTheWrappersError()
+		{
+			// As App.Init and the launcher's steps do; the game's scripts are not there, so LoadLua
+			// takes its missing-file path and leaves the fresh script state.
+			Singleton<BeanMan>.Instance.RegisterBean(Bean<LuaMan>.CreateInstance());
+			Singleton<BeanMan>.Instance.InitAllBeans();
+			AppMan.InitAppPath();
+			Bean<LuaMan>.Instance.LoadLua(null);
+			// What a script's FF.Game.LuaGameAPI.RegisterNamespace('FF.Game') does.
+			Bean<LuaMan>.Instance.RegisterNamespace("FF.Game");
+
+			Bean<LuaMan>.Instance.DoLuaString("sum = FF.Game.LuaGameAPI.CSharpStringFormat('{0}+{1}={2}', 2, 3, 2 + 3)");
+			Assert.Equal("2+3=5", LuaScriptMgr.Instance.lua["sum"]);
+
+			var e = Assert.Throws<LuaScriptException>(() => Bean<LuaMan>.Instance.DoLuaString("FF.Game.LuaGameAPI.RegisterNamespace()"));
+			Assert.Contains("invalid arguments to method: FF.Game.LuaGameAPI.RegisterNamespace", e.Message);
+			Bean<LuaMan>.Instance.OnApplicationQuit();
+		}
+	}
+}
+#endif
