@@ -1646,6 +1646,10 @@ public enum HeroElement
     /// 自然
     /// </summary>
     HERO_ELEMENT_NATURE = 16,
+    /// <summary>
+    /// 水: the older name of the ice element (冰), kept for the captain screens that still name it.
+    /// </summary>
+    HERO_ELEMENT_SHUI = HERO_ELEMENT_ICE,
 }
 
 /// <summary>

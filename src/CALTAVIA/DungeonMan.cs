@@ -319,6 +319,19 @@ namespace CALTAVIA {
             }
         }
 
+        /// <summary>
+        /// Refreshes a dungeon after a run whose result carries no star mask. A hero trial run only
+        /// adds to today's tries; a cleanout of any other dungeon counts as one clear and keeps
+        /// the stars it has.
+        /// </summary>
+        public void RefreshStatus(int id, DungeonPlayType type, DungeonStatus status, bool finished, bool cleanRanks) {
+            if (type == DungeonPlayType.HeroTrial) {
+                RefreshHeroTrialStatue(id);
+                return;
+            }
+            RefreshStatus(id, status == DungeonStatus.Cleanout ? 1 : 0, 0, finished, cleanRanks);
+        }
+
         //刷新此副本的挑战次数
         public void RefreshStatus(int id, int count, int star = 1, bool finished = true, bool cleanRanks = false) {
             if (data.status == null) {
@@ -1435,7 +1448,7 @@ namespace CALTAVIA {
         /// <param name="opponentId">挑战对手id</param>
         /// <param name="hireeId">雇佣英雄id</param>
         /// <param name="param">类型相关参数</param>
-        public void CommitDungeonEnter(DungeonPlayType type, int dungeonId, long opponentId, long hireeId = 0, params object[] param) {
+        public void CommitDungeonEnter(DungeonPlayType type, int dungeonId, long opponentId = 0, long hireeId = 0, params object[] param) {
             proxy.SendDungeonEnter(type, dungeonId, opponentId, hireeId, param);
         }
 

@@ -425,6 +425,7 @@ namespace CALTAVIA
         PetScore,//评分
         AugiteStarUpAttrs,//圣器属性
         WeddingRingAttrs,//婚戒属性
+        BelowWnd,            // 窗口下方: below the window that shows the labels
     }
 
     /// <summary>
@@ -433,7 +434,11 @@ namespace CALTAVIA
     public enum LabelType
     {
         Title,
-        Content
+        Content,
+        /// <summary>
+        /// A plain line, drawn with the content label.
+        /// </summary>
+        Common = Content
     }
 
     /// <summary>

@@ -235,6 +235,16 @@ namespace CALTAVIA
             public long uuid;
             public int retCode;
         }
+
+        /// <summary>
+        /// Result.retCode values the list item tells the player about; they are the matching
+        /// AssistStatus numbers.
+        /// </summary>
+        public enum RetCode
+        {
+            ASSISTING = AssistStatus.ASSISTING,
+            OFFLINE = AssistStatus.OFFLINE,
+        }
     }
 
     public class TaskHeroTrialCancelPartner : NetworkCommitTask

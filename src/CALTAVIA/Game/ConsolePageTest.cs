@@ -882,7 +882,7 @@ namespace CALTAVIA.Game
             // game and the file hold the same setting.
             var originDebug = AppConfig.debug;
             originDebug.debugPostEvent = ifdebug;
-            XMLUtil.Write<ConfDebug>(xmlPath, originDebug, typeof(ConfDebug), "debug");
+            XMLUtil.Write(xmlPath, originDebug, typeof(ConfDebug), "debug");
         }
 
 

@@ -2,6 +2,7 @@ using UnityEngine;
 using Client.Character;
 using CALTAVIA.Fight;
 using CALTAVIA.Unity;
+using Unique;
 
 namespace CALTAVIA.Game
 {

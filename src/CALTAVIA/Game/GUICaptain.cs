@@ -192,7 +192,7 @@ namespace CALTAVIA.Game
         {
             Bean<UIMan>.Instance.NavigateShow(
                 new GUIInnerTopRankingList.Cmd(CmdID.CmdCaptainLeaderboard, CmdID.CmdCaptainLeaderboardSimplePlayerInfo,
-                    new int[] {(int)RankType.RANK_TYPE_CAPTAIN_POWER}));
+                    new int[] {(int)RankingType.RankingCaptain}));
         }
 
         public void OnIndicatorsChanged()

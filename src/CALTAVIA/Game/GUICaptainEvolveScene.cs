@@ -97,7 +97,7 @@ namespace CALTAVIA.Game
             HeroSceneModel.ShowHero(hero, false, false);
             HeroSceneModel.PlayFadeIn();
             HeroSceneModel.AddEffectPlayerCallback(OnPlayingEffectSequence);
-            HeroSceneModel.PlayEffectSequence(2);
+            HeroSceneModel.PlayEffectSequence(2, HeroSceneModel.Target.Hero);
             // The tap-to-close area only appears 2 seconds after the panels.
             objective.SetActiveEx(false);
         }

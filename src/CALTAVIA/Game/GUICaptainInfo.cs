@@ -165,10 +165,10 @@ namespace CALTAVIA.Game
             // oldPrestige is set only on the direct upgrade path in OnClickBtnUpgrade; after the
             // confirm-page path it still holds the last recorded value, so the difference shown
             // may span more than this upgrade.
-            if (oldPrestige != Bean<RoleMan>.Instance.GetPrestige<HeroElement>(HeroElement.HERO_ELEMENT_NONE))
+            if (oldPrestige != Bean<RoleMan>.Instance.GetPrestige(HeroElement.HERO_ELEMENT_NONE))
                 AddFlyLabel(
                     Locale.L("ui.fly.captain.prestige", 
-                        Bean<RoleMan>.Instance.GetPrestige<HeroElement>(HeroElement.HERO_ELEMENT_NONE) - oldPrestige, 
+                        Bean<RoleMan>.Instance.GetPrestige(HeroElement.HERO_ELEMENT_NONE) - oldPrestige, 
                         CaptainTool.HeroElementName((HeroElement)(captain != null ? captain.HeroElement : (int)HeroElement.HERO_ELEMENT_SHUI))),
                     LabelType.Content,
                     LabelPosition.CaptainPrestige,
@@ -328,7 +328,7 @@ namespace CALTAVIA.Game
 
             // Prestige is read before the commit so the prestige gain can be worked out later in
             // FlyTextAfterGradeUp.
-            int roleprestige = Bean<RoleMan>.Instance.GetPrestige<HeroElement>(HeroElement.HERO_ELEMENT_NONE);
+            int roleprestige = Bean<RoleMan>.Instance.GetPrestige(HeroElement.HERO_ELEMENT_NONE);
             // The check is for the next grade, for example grade 2 compares against the need for
             // grade 3.
             int upgradeprestigeneed = CaptainTool.UpgradePrestigeNeed(captain.grade + 1);
@@ -463,10 +463,10 @@ namespace CALTAVIA.Game
                         );
 
                     // prestige
-                    if (r.old_prestige != Bean<RoleMan>.Instance.GetPrestige<HeroElement>(HeroElement.HERO_ELEMENT_NONE))
+                    if (r.old_prestige != Bean<RoleMan>.Instance.GetPrestige(HeroElement.HERO_ELEMENT_NONE))
                         AddFlyLabel(
                             Locale.L("ui.fly.captain.prestige", 
-                                Bean<RoleMan>.Instance.GetPrestige<HeroElement>(HeroElement.HERO_ELEMENT_NONE) - r.old_prestige, 
+                                Bean<RoleMan>.Instance.GetPrestige(HeroElement.HERO_ELEMENT_NONE) - r.old_prestige, 
                                 CaptainTool.HeroElementName((HeroElement)(captain != null ? captain.HeroElement : (int)HeroElement.HERO_ELEMENT_SHUI))),
                             LabelType.Content,
                             LabelPosition.CaptainPrestige,

@@ -244,7 +244,7 @@ namespace CALTAVIA.Game {
 			// The index itself is only clamped.
 			ConfEndlessChallengeMain conf = GetFakedFloorConfIfNeed();
 			if (conf != null) {
-				ConfModelForDialogue modelDialogConf = Config.Get<ConfModelForDialogue>(conf.modelForDialogue_id,expectValid:true);
+				ConfModelForDialogue modelDialogConf = Config.Get<ConfModelForDialogue>(conf.modelForDialogue_id, warn: true);
 				if (modelDialogConf != null) {
 					demoModel = new Client.Character.DemoModel(DemoModelStr);
 					demoModel.ShowModel (modelDialogConf, true);
@@ -293,7 +293,7 @@ namespace CALTAVIA.Game {
 			// starAwardIndex is filled in by RefreshTreasureBox, which RefreshAll calls before
 			// this method. If no star award config is found, the largest min_star among all
 			// configs is used as the goal.
-			var max = Config.Get<ConfEndlessChallengeStarAward>(starAwardIndex,expectValid:true);
+			var max = Config.Get<ConfEndlessChallengeStarAward>(starAwardIndex, warn: true);
 			var maxvalue = max != null?max.min_star:GetMaxStarCount();
 			// If maxvalue is 0, this float division yields infinity or NaN rather than throwing an
 			// exception.
@@ -305,7 +305,7 @@ namespace CALTAVIA.Game {
 			var levelConf = GetFakedFloorConfIfNeed ();
 			if (levelConf != null) {
 				// The title and description come only from the first entry in level_infoes.
-				var dungeonConf = levelConf.level_infoes [0].dungeon_id.Get<ConfDungeon> (expectValid: true);
+				var dungeonConf = Config.Get<ConfDungeon> (levelConf.level_infoes [0].dungeon_id, warn: true);
 				if (dungeonConf != null) {
 					DungeonTitle.SetTextEx (dungeonConf.Name);
 					DungeonDes.SetTextEx (dungeonConf.desc.L ());
@@ -320,7 +320,7 @@ namespace CALTAVIA.Game {
 			// outside the array's range hides them all.
 			var index = cachedMan.GetLowestCanGetStarAwardId (out starAwardIndex);
 			for (int i = 0; i < treasureState.Length; i++)
-				treasureState [ i ].SetActiveEx (i == index);
+				treasureState [ i ].SetActiveEx (i == (int)index);
 		}
 
         bool buffing = false;
@@ -369,7 +369,7 @@ namespace CALTAVIA.Game {
 
 		public static void SetBuffLab(UILabel title,UILabel num,int buffId,int buffCount)
 		{
-			var conf = Config.Get<ConfEndlessChallengeBuff> (buffId, expectValid: true);
+			var conf = Config.Get<ConfEndlessChallengeBuff> (buffId, warn: true);
 			if (conf != null) {
 				title.SetTextEx (conf.Name);
 				// The shown percentage is the summed buff count multiplied by fake_buff_ratio; for

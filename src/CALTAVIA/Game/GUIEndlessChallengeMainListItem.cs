@@ -39,7 +39,7 @@ namespace CALTAVIA.Game
 				cmd.title = Locale.L("ui.hero.trial.chapter.first.pass.award");
 				// The config is fetched at click time from the current floorId, because the item
 				// may have been bound to another floor since Init ran.
-				var conf = Config.Get<ConfEndlessChallengeMain>(floorId,expectValid:true);
+				var conf = Config.Get<ConfEndlessChallengeMain>(floorId, warn: true);
 				if (conf == null)
 					return;
 				cmd.bonus_list = new List<ConfBonus>(conf.first_pass_awards);
@@ -78,7 +78,7 @@ namespace CALTAVIA.Game
 
 		public void Refresh()
 		{
-			var conf = Config.Get<ConfEndlessChallengeMain>(floorId,expectValid:true);
+			var conf = Config.Get<ConfEndlessChallengeMain>(floorId, warn: true);
 			// Reset runs before the null check, so that a recycled item never keeps the select,
 			// finish or darken state of a previous floor.
 			Reset ();

@@ -30,7 +30,7 @@ namespace CALTAVIA.Game
             heroName.SetTextEx(hero.NameWithColor);
             // Shows the config's initial star count, not the owned hero's.
             stars.SetStarsNew(hero.InitStar, false);
-            desc.SetTextEx(Locale.L(hero.desc));
+            desc.SetTextEx(Locale.L(hero.desc1));
         }
     }
 }

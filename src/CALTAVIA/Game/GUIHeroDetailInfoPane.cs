@@ -464,8 +464,8 @@ namespace CALTAVIA.Game
             if (DataFashion_ == null || !subInfo.Flag.HasFlag(SubInfo.ShowFlag.FashionAttribute))
                 return;
 
-            fashionAttrs.Base.ShowEx(DataFashion_.BaseAttrs);
-            fashionAttrs.Strengthen.ShowEx(DataFashion_.PersonalAttrs);
+            fashionAttrs.Base.ShowEx(DataFashion_.BaseAttrs, true);
+            fashionAttrs.Strengthen.ShowEx(DataFashion_.PersonalAttrs, true);
             fashionAttrs.Qualification.ShowEx(Locale.L("ui.hero.fashion.qulification.name"), DataFashion_.ConfHero.InitQualification);
         }
 

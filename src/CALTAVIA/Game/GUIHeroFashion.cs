@@ -226,7 +226,7 @@ namespace CALTAVIA.Game
         /// </summary>
         void OnStrengthenDoneFlyTextAnimation()
         {
-            if (!StrengthenPanel.activeSelf)
+            if (!StrengthenPanel.gameObject.activeSelf)
                 return;
             int totol = StrengthenPanel.AttributeChanges.Length;
             for (int i = 0; i < totol; i++)

@@ -43,13 +43,13 @@ namespace CALTAVIA.Game
     void OnClickHeroFragmentInfo()
     {
       if (null != fragment)
-        HeroTool.OpenHeroFragmentInfoFromBag(fragment.uuid, (int)HeroFragmentInfoDialog.State.Owned);
+        HeroTool.OpenHeroFragmentInfoFromBag(fragment.uuid, (int)GUIHeroFragmentInfo.State.Owned);
     }
 
     void OnClickGetFragment()
     {
       if (null != fragment)
-        HeroTool.OpenHeroFragmentInfoFromBag(fragment.uuid, (int)HeroFragmentInfoDialog.State.UnOwned);
+        HeroTool.OpenHeroFragmentInfoFromBag(fragment.uuid, (int)GUIHeroFragmentInfo.State.UnOwned);
     }
 
     public void OnClickCompose()

@@ -118,7 +118,7 @@ namespace CALTAVIA.Game
                     return;
                 }
                 Bean<HeroMan>.Instance.GetHeroLevelUpCosts(data, out costs, out consumeConf);
-                if (!CostOrConditionCheckTool.CheckCostAndCondition(data, need_throw: true))
+                if (!CostOrConditionCheckTool.CheckCostAndCondition(data, prompt: true))
                 {
                     return;
                 }

@@ -57,7 +57,7 @@ namespace CALTAVIA.Game
 
         void EnableNextLongPressEvent()
         {
-            LongPressTool.EnableExecute(LevelUpButton.gameObject);
+            LongPressTool.EnableExecute(LevelUpButton.gameObject, true);
         }
 
         public void OnPressLevelUp()

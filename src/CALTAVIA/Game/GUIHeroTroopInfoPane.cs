@@ -1113,7 +1113,7 @@ namespace CALTAVIA.Game
                 if (strengthened_index < 0 || strengthened_index >= EquipmentSlots.Length)
                     continue;
                 var icon = EquipmentSlots[strengthened_index];
-                icon.EffectManager.Show(GfxEffectType.QuickStrengthenSuccess,cycle:false);
+                icon.EffectManager.Show(GfxEffectType.QuickStrengthenSuccess, startAgain: false);
             }
         }
 

@@ -641,7 +641,7 @@ namespace CALTAVIA.Game {
 		{
 			bool isFactionActived = goFactionName != null && goFactionName.activeSelf;
 			bool isTitleActived = goPlayerTitle != null && goPlayerTitle.GetActiveSelfEx();
-			bool isBattleActived = goBattleRoot.GetActiveSelfEx();
+			bool isBattleActived = goBattleRoot != null && goBattleRoot.activeSelf;
 			
 			// The status keys place each element by which others are shown. The title uses "1"
 			// under a faction and otherwise "2". The battle tag uses "3" when both are shown, "1"

@@ -33,7 +33,7 @@ namespace CALTAVIA.Game
         {
             // Missing config is expected for some modules, so the warning is suppressed; with no
             // related main-town module, or no button for it, the result is Vector3.zero.
-            ConfAccess conf = Config.Get_E<ModuleName, ConfAccess>(module, issueWarning: false);
+            ConfAccess conf = Config.Get_E<ModuleName, ConfAccess>(module, warn: false);
             if (conf != null && conf.related_main_town_module != ModuleName.MODULE_NAME_NONE)
             {
                 GameObject btn = GetButton(conf.related_main_town_module);

@@ -176,7 +176,7 @@ namespace CALTAVIA.Game
 			});
 		}
 
-		public static void OpenHeroInfoDialogWithInsufficientStatus(int id, int tabIndex)
+		public static void OpenHeroInfoDialogWithInsufficientStatus(int id, int tabIndex = GUIHeroInfoDialog.TabObtainWay)
 		{
 			UIMan.Instance.NavigateShowOrUpdate(new GUIHeroInfoDialog.Cmd(), cmd => {
 				cmd.SetAction(new GUIHeroInfoDialog.CmdActionOpenWithInsufficientStatus {

@@ -333,7 +333,7 @@ namespace CALTAVIA.Game
 					return;
 
 				case ConfObtainWay.WayType.GEM_SYNTH:
-					GemTool.OpenGemCompose();
+					GemTool.OpenGemCompose(null);
 					return;
 
 				case ConfObtainWay.WayType.FURNACE_DECOMPOSE:
@@ -1178,7 +1178,7 @@ namespace CALTAVIA.Game
 					return false;
 
 				case ModuleName.MODULE_NAME_GEM_EXCHANGE:		// 神石转换
-					GemTool.OpenGemExchange();
+					GemTool.OpenGemExchange(null);
 					return true;
 
                 case ModuleName.MODULE_NAME_STOCK:				// 资产变动

@@ -506,7 +506,7 @@ namespace CALTAVIA.Game
 					else UIUtils.ShowSystemNormalMessage(Locale.L(conf.desc));
 					break;
 				case PathFindType.PATH_FIND_UI_CREATE_ROOM_DUNGEON:
-					  Bean<RoomMan>.Instance.CommitDuplicateRoomCreate(Proto.RoomType.TaskMultiBattle, taskId);
+					  Bean<RoomMan>.Instance.CommitDuplicateRoomCreate(RoomType.TaskMultiBattle, taskId);
 				break;
 			}
 		}
@@ -931,7 +931,7 @@ namespace CALTAVIA.Game
 			{
 				UIUtils.ShowSystemErrorMessage("Cannot Find NPC(" + npcTemplateId + ")In Stage(" + stage + ")");
 				LogMan.Warning("策划配置问题，任务{0}目标NPC未加载", npcTemplateId);
-				if(task > 0) Singleton<DialogueMan>.Instance.TryShowTaskInteractiveProcess(task);
+				if(task > 0) Singleton<DialogueMan>.Instance.TryShowTaskInteractiveProcess(task, null);
 				return;
 			}
 			
@@ -966,7 +966,7 @@ namespace CALTAVIA.Game
 			else
 			{
 				LogMan.Log("UIPathFindingMan--unitAutoFindTarget == null -- task:" + task);
-				if(task > 0) Singleton<DialogueMan>.Instance.TryShowTaskInteractiveProcess(task);
+				if(task > 0) Singleton<DialogueMan>.Instance.TryShowTaskInteractiveProcess(task, null);
 				SetNPCTaskFindID(0);
 			}
 		}
@@ -1495,7 +1495,7 @@ namespace CALTAVIA.Game
 
 				if(taskID > 0)
 				{
-					Singleton<DialogueMan>.Instance.TryShowTaskInteractiveProcess(taskID);
+					Singleton<DialogueMan>.Instance.TryShowTaskInteractiveProcess(taskID, null);
 					SetNPCTaskFindID(0);
 				}
 

@@ -30,7 +30,12 @@ namespace Client.Character
 		ECAT_DIZZY = ACTION_DIZZY,
 		ECAT_WEAK = ACTION_WEAK,
 		ECAT_WIN = ACTION_VICTORY,
-		ECAT_SELECT = ACTION_SELECTION
+		ECAT_SELECT = ACTION_SELECTION,
+
+		// The display poses of the hero trial chapter models: ready for the current chapter, the
+		// relaxed town stand for the others.
+		Idle_Ready = ACTION_STAND,
+		Gallery = ACTION_TOWN_STAND
 	}
 	
 	/// <summary>
