@@ -242,8 +242,8 @@ namespace CALTAVIA
         /// </summary>
         public enum RetCode
         {
-            ASSISTING = AssistStatus.ASSISTING,
-            OFFLINE = AssistStatus.OFFLINE,
+            ASSISTING = (int)AssistStatus.ASSISTING,
+            OFFLINE = (int)AssistStatus.OFFLINE,
         }
     }
 

@@ -50,6 +50,7 @@ namespace CALTAVIA.Game
         public float npcTalkLeftShift;
 
         private Vector3 npcTalkOriginPos;
+        private float secondsTimer;
 
         protected override void OnInit()
         {
@@ -66,7 +67,16 @@ namespace CALTAVIA.Game
                 taskInfo.OnShow();
                 Bean<TaskMan>.Instance.OnTasksChanged += taskInfo.OnTasksChanged;
             }
-            if (npcTalk != null) npcTalk.OnShow();
+            if (npcTalk != null)
+            {
+                npcTalk.OnShow();
+                Singleton<DialogueMan>.Instance.OnNearbyNPCChange += npcTalk.OnNearbyNPCChange;
+            }
+            if (topInfo != null)
+            {
+                topInfo.OnRefresh();
+                Bean<RoleMan>.Instance.OnRoleStatusChange += topInfo.OnRefresh;
+            }
         }
 
         protected override void OnHide()
@@ -77,6 +87,20 @@ namespace CALTAVIA.Game
                 Bean<TaskMan>.Instance.OnTasksChanged -= taskInfo.OnTasksChanged;
                 taskInfo.OnHide();
             }
+            if (npcTalk != null) Singleton<DialogueMan>.Instance.OnNearbyNPCChange -= npcTalk.OnNearbyNPCChange;
+            if (topInfo != null) Bean<RoleMan>.Instance.OnRoleStatusChange -= topInfo.OnRefresh;
+        }
+
+        /// <summary>
+        /// The clock, stamina and spirit on the top bar move once a second.
+        /// </summary>
+        protected override void _OnLateUpdate()
+        {
+            base._OnLateUpdate();
+            secondsTimer += Time.deltaTime;
+            if (secondsTimer < 1f) return;
+            secondsTimer = 0f;
+            if (topInfo != null) topInfo.RefreshBySeconds();
         }
 
         protected override void OnRefresh()
