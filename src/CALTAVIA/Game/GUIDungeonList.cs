@@ -23,6 +23,8 @@ namespace CALTAVIA.Game
         {
             public CmdCommonCurrency() : base(CmdID.CmdDungeonCommonCurrency)
             {
+                // Dungeons cost stamina, so the bar shows it in place of spirit.
+                info = GUICommonCurrency.LayoutDefaultStamina;
             }
         }
 

@@ -29,6 +29,7 @@ namespace CALTAVIA.Game
         {
             public CmdCommonCurrency() : base(CmdID.CmdArenaMatchVsCommonCurrency)
             {
+                info = GUICommonCurrency.LayoutArenaMoneyAndCash;
             }
         }
 
