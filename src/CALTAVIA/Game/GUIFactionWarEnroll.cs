@@ -99,18 +99,13 @@ namespace CALTAVIA.Game
         {
             var man = Bean<FactionWarMan>.Instance;
             goApplied.SetActiveEx(man.AppliedCurSeason);
-            btnEnroll.SetActiveEx(!man.AppliedCurSeason);
+            // The button is there only inside the apply period and before the faction applied.
+            btnEnroll.SetActiveEx(man.CanApplyFactionWar());
         }
 
         void OnClickEnroll()
         {
-            var man = Bean<FactionWarMan>.Instance;
-            if (!man.ApplyDatePeriod.Within(Bean<TimeMan>.Instance.Now) || !man.CanApplyFactionWar())
-            {
-                UIUtils.ShowSystemErrorMessage(Locale.L(man.notInWarPeroidStr));
-                return;
-            }
-            man.CommitEnroll();
+            Bean<FactionWarMan>.Instance.CommitEnroll();
         }
 
         void OnWarReportsRecved(List<FactionWarMan.WarGroupReportsInfo> reports)
