@@ -4,15 +4,17 @@ using UnityEngine;
 namespace CALTAVIA.Game
 {
     /// <summary>
-    /// Growth grading of one troop slot's worn items: a score per treasure slot and their total.
+    /// Growth grading of one troop slot's worn equipment and treasures: a score per treasure slot,
+    /// the total and its grade sprite (WearablesGradingMan), as GUIGemGrading does for gems.
     /// </summary>
     public class GUIEquipmentGrading : GUIWindow
     {
         public class Cmd : CmdBase
         {
             /// <summary>
-            /// The troop slot (hero index) whose items are graded.
+            /// Whose troop is graded; the player's own when not set.
             /// </summary>
+            public TroopDataProvider TroopData;
             public int TroopIndex;
 
             public Cmd() : base(CmdID.CmdEquipmentGrading)
@@ -29,6 +31,7 @@ namespace CALTAVIA.Game
         /// </summary>
         public GUITreasureScoreItem[] treasureItems;
         public UILabel labelTotalScore;
+        public UISprite gradeSprite;
         public Collider btnClose;
 
         protected override void OnInit()
@@ -37,37 +40,39 @@ namespace CALTAVIA.Game
             if (btnClose != null) btnClose.OnClick(OnClickLockBack);
         }
 
-        protected override void OnShow()
-        {
-            base.OnShow();
-            Refresh();
-        }
-
         protected override void OnRefresh()
         {
             base.OnRefresh();
-            Refresh();
-        }
-
-        void Refresh()
-        {
             var cmd = GetCmd<Cmd>();
-            int troopIndex = cmd != null ? cmd.TroopIndex : 0;
-            int total = 0;
+            if (cmd == null)
+            {
+                return;
+            }
+            TroopDataProvider troop = cmd.TroopData ?? SelfTroopDataProvider.Default;
+            int troopIndex = cmd.TroopIndex;
+            var grading = Bean<WearablesGradingMan>.Instance;
+
             for (int slot = 0; slot < treasureItems.Length; slot++)
             {
-                var treasure = Bean<TreasureMan>.Instance.GetDataItemTreasureByPositionIndex(troopIndex, slot);
-                var item = new TreasureItem
+                var viewer = treasureItems[slot].TreasureViewer;
+                if (slot >= grading.TreasureSlotCount)
+                {
+                    viewer.Clear();
+                    continue;
+                }
+                var treasure = troop.FindTreasureAt(troopIndex, slot);
+                viewer.ViewItem(new TreasureItem
                 {
                     TroopIndex = troopIndex,
                     SlotIndex = slot,
                     Item = treasure,
-                    Score = treasure != null ? Bean<WearablesGradingMan>.Instance.CalcTreasureScore(treasure) : 0,
-                };
-                total += item.Score;
-                treasureItems[slot].TreasureViewer.ViewItem(item);
+                    Score = treasure != null ? grading.CalcTreasureScore(troop, troopIndex, slot) : 0,
+                });
             }
-            labelTotalScore.SetTextEx(total);
+
+            int score = grading.CalcEquipmentsScore(troop, troopIndex);
+            labelTotalScore.SetTextEx(score);
+            gradeSprite.SetSpriteEx(grading.GetEquipmentGradeSprite(grading.GradeEquipmentsAndTreasures(score)));
         }
     }
 }
