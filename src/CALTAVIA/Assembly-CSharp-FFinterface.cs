@@ -521,6 +521,8 @@ public enum EFriendSortType
 /// </summary>
 public enum EGoodsType
 {
+    GOODS_NONE = 0, // no goods: the value an unset type field reads as
+    None = GOODS_NONE,
     GOODS_CASH = 1,
     GOODS_MONEY = 2,
     GOODS_ITEM = 3,

@@ -5,7 +5,7 @@ namespace CALTAVIA {
 	/// One reward entry: bonus_count of the goods bonus_type/bonus_id.
 	/// </summary>
 	[Serializable]
-	public class ConfBonus {
+	public partial class ConfBonus {
 		public EGoodsType bonus_type;
 		public int bonus_id;
 		public int bonus_count;

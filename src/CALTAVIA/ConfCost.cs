@@ -5,7 +5,7 @@ namespace CALTAVIA {
 	/// One cost entry: cost_count of the goods cost_type/cost_id.
 	/// </summary>
 	[Serializable]
-	public class ConfCost {
+	public partial class ConfCost {
 		public EGoodsType cost_type;
 		public int cost_id;
 		public int cost_count;
@@ -20,7 +20,10 @@ namespace CALTAVIA {
 			return cost == null ? null : cost.Clone();
 		}
 
-		public static ConfCost NewConfCost(EGoodsType type, int id, int count)
+		/// <summary>
+		/// Callers pass the count before the id; currencies leave the id out (0).
+		/// </summary>
+		public static ConfCost NewConfCost(EGoodsType type, int count, int id = 0)
 		{
 			return new ConfCost { cost_type = type, cost_id = id, cost_count = count };
 		}

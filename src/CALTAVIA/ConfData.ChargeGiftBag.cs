@@ -45,6 +45,10 @@ namespace CALTAVIA {
             /// 特色礼包
             /// </summary>
             Feature,
+            /// <summary>
+            /// 基础礼包: the head of a chain of bags (ChargeMan lists only those).
+            /// </summary>
+            BaseGiftBag,
         }
 
         /// <summary>

@@ -142,6 +142,16 @@ namespace CALTAVIA
         }
 
         /// <summary>
+        /// How a shop refresh was asked for (RefreshShop's refreshType): the daily refresh sends 0,
+        /// the player's refresh button REFRESH_TYPE_HAND.
+        /// </summary>
+        public enum RefershType
+        {
+            REFRESH_TYPE_AUTO = 0,
+            REFRESH_TYPE_HAND = 1,
+        }
+
+        /// <summary>
         /// 配置刷新产生额外花销的金额补偿
         /// 后端会自动阶梯形增加花费的数目。
         /// 例如定义: cost_id=钻石，cost_count=100， 每次刷新后会增加100钻石的花费。

@@ -26,7 +26,7 @@ namespace CALTAVIA
             for (int i = 0; i < mail.costs.Count; ++i)
             {
                 GMailCostTriple cost = mail.costs[i];
-                costs.Add(ConfCost.NewConfCost((EGoodsType)cost.goodsType, cost.goodsId, cost.goodsCount));
+                costs.Add(ConfCost.NewConfCost((EGoodsType)cost.goodsType, cost.goodsCount, cost.goodsId));
             }
         }
 

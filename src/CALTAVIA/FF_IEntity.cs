@@ -532,7 +532,11 @@ namespace CALTAVIA
         /// Tells which currency pays for the draw.
         /// </summary>
         MONEY_LOTTERY = 0,
-        CASH_LOTTERY = 1
+        CASH_LOTTERY = 1,
+        /// <summary>
+        /// Paid with the lottery's item cost only.
+        /// </summary>
+        DARK_MATTER_LOTTERY = 2
     }
 
     /// <summary>

@@ -70,6 +70,20 @@ namespace CALTAVIA
 		}
 
 		/// <summary>
+		/// A time of day on the server clock ("HH:mm[:ss]", as the configs give refresh times),
+		/// shown as the same moment on the device's clock, "HH:mm". Text that is not a time comes
+		/// back as it is.
+		/// </summary>
+		public static string GetLocalizedTime(string serverClockTime)
+		{
+			TimeSpan timeOfDay;
+			if (!TimeSpan.TryParse(serverClockTime, out timeOfDay))
+				return serverClockTime;
+			long utc = Bean<TimeMan>.Instance.BeginningOfToday() + (long)timeOfDay.TotalSeconds;
+			return DateTimeOffset.FromUnixTimeSeconds(utc).ToLocalTime().ToString("HH:mm");
+		}
+
+		/// <summary>
 		/// The currency mark of the current language (ConfLanguage.currencyMark).
 		/// </summary>
 		public static string GetCurrencyMark()

@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace CALTAVIA.Game
 {
-    public class CommonTools
+    public static class CommonTools
     {
         public static void SetParent(Transform transform, Transform parent)
         {
@@ -28,7 +28,7 @@ namespace CALTAVIA.Game
             }
         }
 
-        public static void ResetTransform(Transform transform)
+        public static void ResetTransform(this Transform transform)
         {
             if (transform == null)
                 return;
@@ -38,7 +38,7 @@ namespace CALTAVIA.Game
             transform.localScale = Vector3.one;
         }
 
-        public static T CreateFromExample<T>(Transform parent, T source) where T : GUIView
+        public static T CreateFromExample<T>(this Transform parent, T source) where T : GUIView
         {
             if (source == null)
             {
@@ -96,7 +96,7 @@ namespace CALTAVIA.Game
             return string.Empty;
         }
 
-        public static Color GetCommonQualityColor(int quality)
+        public static Color GetCommonQualityColor(this int quality)
         {
             string key = string.Format("quality.color.lv{0}",quality);
             return ColorPaletteTool.GetColor(key);

@@ -339,7 +339,7 @@ namespace CALTAVIA.Game
                         {
                             if (prompt)
                             {
-                                HeroTool.OpenHeroInfoDialogWithInsufficientStatus(cost.cost_id);
+                                HeroTool.OpenHeroInfoDialogWithInsufficientStatus(cost.cost_id, 1);
                             }
                             return false;
                         }
@@ -493,7 +493,7 @@ namespace CALTAVIA.Game
                 DialogCreator.ShowYesMessageOverLockUI(
                                content,
                                Locale.L("ui.dialog.common.button.confirm"),
-                               null);
+                               (System.Action)null);
             }
             else
             {

@@ -404,7 +404,7 @@ namespace CALTAVIA.Game
                             {
                                 switch (temp.batch_stop_condition.type)
                                 {
-                                    case ConfItemGift.BatchStopType.Rare:
+                                    case ConfItemGift.BatchStopType.Quality:
                                         return confGetItem.quality >= temp.batch_stop_condition.value;
                                 }
                             }

@@ -92,7 +92,7 @@ namespace CALTAVIA.Game {
 
 				// Always started, but shown only when time is left and the bag is not a permanent
 				// one.
-				btnTimelabel.On = (leftTime > 0 && giftbag.timeLimitType != ConfChargeGiftBag.TimeLimitType.Forever);
+				btnTimelabel.On = (leftTime > 0 && giftbag.timeLimitType != ConfChargeGiftBag.GetTimeLimitType.Regular);
 				btnTimelabel.Begin( leftTime );
 			}
 

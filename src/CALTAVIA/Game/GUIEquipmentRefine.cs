@@ -211,7 +211,7 @@ namespace CALTAVIA.Game
         {
             if (refineAddAttrPool == null) refineAddAttrPool = new GameObjectPool(indicator.gameObject);
             GameObject go = refineAddAttrPool.Alloc();
-            go.SetParent(indicatorParent.transform, false);
+            go.transform.SetParent(indicatorParent.transform, false);
             go.SetActiveEx(true);
             GUIEquipmentRefineAttrIndicator comp = go.GetComponent<GUIEquipmentRefineAttrIndicator>();
             // The tween is reset before the content is set so a reused instance restarts from its
@@ -404,7 +404,7 @@ namespace CALTAVIA.Game
                         }
 
                         ProgressAnimation animSlider = new ProgressAnimation(
-                            progress, progress.value, fillTime, errorTolerance: 0);
+                            progress, progress.value, fillTime);
 
                         AnimationEventListener listener = new AnimationEventListener()
                         {

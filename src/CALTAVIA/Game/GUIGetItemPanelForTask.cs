@@ -177,7 +177,7 @@ namespace CALTAVIA.Game {
                 if (partScript != null) {
                     partScript.SetDate(bonus);
                     _activeItems.Add(partScript);
-                    root.gameObject.AddChild(part);
+                    OUTools.AddChild(root.gameObject, part);
                     part.SetActiveEx(true);
                 }
             }

@@ -79,7 +79,7 @@ namespace CALTAVIA.Game
         {
             if (null != cacehdTipCreater)
             {
-                UIMan.Instance.NavigateShow(cacehdTipCreater(null, CacheGameObject.WidgetRectInUIRoot()));
+                UIMan.Instance.NavigateShow(cacehdTipCreater(null, UIUtils.WidgetRectInUIRoot(CacheGameObject)));
             }
         }
 

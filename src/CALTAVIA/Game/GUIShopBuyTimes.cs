@@ -171,7 +171,7 @@ namespace CALTAVIA.Game
             // OnBoughtSuccess.
             if (CostOrConditionCheckTool.CheckCostAndCondition(reaCosts, true))
             {
-                Bean<ShopMan>.Instance.BuyShopItem(ConfShopConst.ShopType.SHOP_TYPE_ATTACK_ITEM, shopItem.id, buyCount);
+                Bean<ShopMan>.Instance.BuyShopItem((int)shopItem.type, shopItem.id, buyCount);
                 Finish();
             }
         }

@@ -88,7 +88,7 @@ namespace CALTAVIA.Game
             // Odd slots take DingGuZhou treasures and even slots take XiWangJue, e.g. slot 3 maps
             // to DingGuZhou.
             var v = cmd.treasurePos % 2;
-            var position = v == 1 ? ConfItemTreasure.TreasurePosition.DingGuZhou : ConfItemTreasure.TreasurePosition.XiWangJue;
+            var position = v == 1 ? ConfItemTreasure.TreasurePosition.Left : ConfItemTreasure.TreasurePosition.Right;
             for (var i = 0; i < bagCells.Count; i++) {
                 // Every cell in the treasure pack is assumed to hold a DataItemTreasure; any other
                 // item type would be null here.

@@ -127,7 +127,7 @@ namespace CALTAVIA.Game
             var dyCost = ConfCost.NewConfCost(EGoodsType.GOODS_CASH, costTotal, 0);
             var text = Locale.L("ui.item.buy.chat_energy", bonus.bonus_count);
 
-            EventHandler callBack = (sender, args) =>
+            System.EventHandler callBack = (sender, args) =>
             {
                 if (CostOrConditionCheckTool.CheckCostAndCondition(dyCost))
                 {

@@ -27,7 +27,7 @@ namespace CALTAVIA.Game
 		
 		private void FindScrollView()
 		{
-			UIScrollView findResult = NGUITools.FindInParents<UIScrollView>(base.transform);
+			UIScrollView findResult = NGUITools.FindInParents<UIScrollView>(base.gameObject);
 			// A scroll view set in the inspector is kept; the parent search only fills an empty
 			// slot.
 			if (findResult != null && this.scrollView == null)

@@ -903,13 +903,13 @@ namespace CALTAVIA.Game
 				for (int i = 0; i < cs_len; ++i)
 				{
 					ConfCommonIcon ci = cs[i];
-					SpriteType type = ci.sprite_usage;
-					if (ConfCommonIcons_.ContainsKey(type))
+					SpriteType usage = ci.sprite_usage;
+					if (ConfCommonIcons_.ContainsKey(usage))
 					{
-						LogMan.Error("sprite_usage = {0}，重复的枚举", type);
+						LogMan.Error("sprite_usage = {0}，重复的枚举", usage);
 					}
 					else
-						ConfCommonIcons_.Add(type, ci);
+						ConfCommonIcons_.Add(usage, ci);
 				}
 			}
 
@@ -1067,6 +1067,13 @@ namespace CALTAVIA.Game
 			Widget.SetActiveEx(active);
 			SetAllTextsActive(active);
 			return this;
+		}
+		/// <summary>
+		/// As UIUnifiedIconExtension.SetActiveEx, so calls chain (GUIView's returns nothing).
+		/// </summary>
+		public new UIUnifiedIcon SetActiveEx(bool active)
+		{
+			return SetActive(active);
 		}
 		public UIUnifiedIcon SetDarken(bool darken)
 		{

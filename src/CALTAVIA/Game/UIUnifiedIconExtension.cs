@@ -270,7 +270,7 @@ namespace CALTAVIA.Game
 		{
 			if (icon != null && data != null)
 				icon.Show(data).SetName(data.NameWithColor)
-					.SetText(UIUnifiedIcon.LabelUsage.Count);
+					.SetTextEmpty(UIUnifiedIcon.LabelUsage.Count);
 			return icon;
 		}
 

@@ -80,6 +80,13 @@ namespace CALTAVIA.Unity
                 obj.transform.localPosition = pos;
             }
         }
+        public static void SetLocalPositionEx(this Transform trans, Vector3 pos)
+        {
+            if (trans != null)
+            {
+                trans.localPosition = pos;
+            }
+        }
         public static void SetXEx(this Transform trans, float x)
         {
             if (trans)

@@ -143,7 +143,7 @@ namespace CALTAVIA.Unity
             }
         }
 
-        public static void SetSliderTweenValueEx(this UISlider slider, float value, float onceTime)
+        public static void SetSliderTweenValueEx(this UISlider slider, float value, float onceTime = 1f)
         {
             if (slider != null)
             {
@@ -205,6 +205,13 @@ namespace CALTAVIA.Unity
             if (widget != null)
             {
                 widget.enabled = enable;
+            }
+        }
+        public static void SetEnabledEx(this Animator animator, bool enable)
+        {
+            if (animator != null)
+            {
+                animator.enabled = enable;
             }
         }
         public static void SetButtonLabelEx(this Collider col, string text)
