@@ -280,12 +280,13 @@ namespace CALTAVIA
 		}
 
 		/// <summary>
-		/// Score of a fresh item of this config (no strengthening, refining or stars).
+		/// Score of a fresh item of this config: strengthen level 1 (unstrengthened), no refining
+		/// or stars.
 		/// </summary>
 		public int CalcEquipmentScore(ConfItemEquipment conf)
 		{
 			if (conf == null) return 0;
-			return CalcEquipmentScore(new DataItemEquipment { id = conf.id, Extra = new ItemExtraEquipment() });
+			return CalcEquipmentScore(new DataItemEquipment { id = conf.id, Extra = new ItemExtraEquipment { strengthen_level = 1 } });
 		}
 
 		public int CalcTreasureScore(TroopDataProvider provider, int troopIndex, int slotIndex)
@@ -305,12 +306,12 @@ namespace CALTAVIA
 		}
 
 		/// <summary>
-		/// Score of a fresh treasure of this config (level 0, unrefined).
+		/// Score of a fresh treasure of this config: strengthen level 1 (unstrengthened), unrefined.
 		/// </summary>
 		public int CalcTreasureScore(ConfItemTreasure conf)
 		{
 			if (conf == null) return 0;
-			return CalcTreasureScore(new DataItemTreasure { id = conf.id, Extra = new ItemExtraTreasure() });
+			return CalcTreasureScore(new DataItemTreasure { id = conf.id, Extra = new ItemExtraTreasure { strengthen_level = 1 } });
 		}
 
 		public int CalcTreasureScoreByUuid(long uuid)
@@ -368,12 +369,12 @@ namespace CALTAVIA
 		}
 
 		/// <summary>
-		/// Score of a level-0 gem of this config.
+		/// Score of a gem of this config at level 1, the level a gem starts at.
 		/// </summary>
 		public int CalcGemScore(ConfItemGem conf)
 		{
 			if (conf == null) return 0;
-			return CalcGemScore(new DataItemGem { id = conf.id, Extra = new ItemGemExtra() });
+			return CalcGemScore(new DataItemGem { id = conf.id, Extra = new ItemGemExtra { level = 1 } });
 		}
 
 		#endregion

@@ -66,7 +66,7 @@ namespace CALTAVIA.Game
                     // from the list.
                     if (Bean<ItemMan>.Instance.IsItemExpired(d))
                     {
-                        Bean<ItemMan>.Instance.DeleteExpiredItem(d.uuid);
+                        Bean<ItemMan>.Instance.DeleteExpiredItem(d.uuid, d.count);
                     }
                     else
                     {

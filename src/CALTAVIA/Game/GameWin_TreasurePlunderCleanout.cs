@@ -131,7 +131,7 @@ namespace CALTAVIA.Game
             // new run's data.
             cleanoutController.Reset(cleanoutController.CleanoutAgainCount);
 
-            RefreshGrid();
+            RefreshGrid(false);
             provider.Set(cleanoutController.DataList, null);
             resultList.SetData(provider);
             ScrollToBottom();

@@ -27,7 +27,7 @@ namespace CALTAVIA.Game
             if (item != null)
             {
                 icon.ShowEx(item);
-                attrs.SetValues(item);
+                attrs.SetValues(item, 1);
             }
         }
 
