@@ -318,7 +318,7 @@ public class FF_ConfItemGiftWrap
 		if (obj == null) LuaScriptMgr.NilTargetError(L, "intervalTime");
 		// Casting to SerializableTimeSpan requires the script to pass that exact type. A plain
 		// TimeSpan or a number will not satisfy the cast.
-		obj.intervalTime = (SerializableTimeSpan)LuaScriptMgr.GetNetObject(L, 3, typeof(SerializableTimeSpan));
+		obj.intervalTime = (CALTAVIA.SerializableTimeSpan)LuaScriptMgr.GetNetObject(L, 3, typeof(CALTAVIA.SerializableTimeSpan));
 		return 0;
 	}
 	

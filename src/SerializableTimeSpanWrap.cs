@@ -23,7 +23,7 @@ public class SerializableTimeSpanWrap
 		};
 
 		// The registered name must match the type name passed to GetNetObjectSelf below.
-		LuaScriptMgr.RegisterLib(L, "SerializableTimeSpan", typeof(SerializableTimeSpan), methods, fields, null);
+		LuaScriptMgr.RegisterLib(L, "SerializableTimeSpan", typeof(CALTAVIA.SerializableTimeSpan), methods, fields, null);
 	}
 
 	/// <summary>
@@ -39,13 +39,13 @@ public class SerializableTimeSpanWrap
 		if (count == 1)
 		{
 			long arg0 = LuaScriptMgr.GetLong(L, 1);
-			SerializableTimeSpan obj = new SerializableTimeSpan(arg0);
+			CALTAVIA.SerializableTimeSpan obj = new CALTAVIA.SerializableTimeSpan(arg0);
 			LuaScriptMgr.PushValue(L, obj);
 			return 1;
 		}
 		else if (count == 0)
 		{
-			LuaScriptMgr.PushValue(L, new SerializableTimeSpan());
+			LuaScriptMgr.PushValue(L, new CALTAVIA.SerializableTimeSpan());
 			return 1;
 		}
 		else
@@ -73,7 +73,7 @@ public class SerializableTimeSpanWrap
 			LuaScriptMgr.NilTargetError(L, "Ticks");
 		}
 
-		SerializableTimeSpan obj = (SerializableTimeSpan)o;
+		CALTAVIA.SerializableTimeSpan obj = (CALTAVIA.SerializableTimeSpan)o;
 		LuaScriptMgr.Push(L, obj.Ticks);
 		return 1;
 	}
@@ -88,7 +88,7 @@ public class SerializableTimeSpanWrap
 			LuaScriptMgr.NilTargetError(L, "Seconds");
 		}
 
-		SerializableTimeSpan obj = (SerializableTimeSpan)o;
+		CALTAVIA.SerializableTimeSpan obj = (CALTAVIA.SerializableTimeSpan)o;
 		LuaScriptMgr.Push(L, obj.Seconds);
 		return 1;
 	}
@@ -97,7 +97,7 @@ public class SerializableTimeSpanWrap
 	static int ToTimeSpan(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 1);
-		SerializableTimeSpan obj = (SerializableTimeSpan)LuaScriptMgr.GetNetObjectSelf(L, 1, "SerializableTimeSpan");
+		CALTAVIA.SerializableTimeSpan obj = (CALTAVIA.SerializableTimeSpan)LuaScriptMgr.GetNetObjectSelf(L, 1, "SerializableTimeSpan");
 		System.TimeSpan o = obj.ToTimeSpan();
 		LuaScriptMgr.PushValue(L, o);
 		return 1;
@@ -107,7 +107,7 @@ public class SerializableTimeSpanWrap
 	static int GetSchema(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 1);
-		SerializableTimeSpan obj = (SerializableTimeSpan)LuaScriptMgr.GetNetObjectSelf(L, 1, "SerializableTimeSpan");
+		CALTAVIA.SerializableTimeSpan obj = (CALTAVIA.SerializableTimeSpan)LuaScriptMgr.GetNetObjectSelf(L, 1, "SerializableTimeSpan");
 		System.Xml.Schema.XmlSchema o = obj.GetSchema();
 		LuaScriptMgr.PushObject(L, o);
 		return 1;
@@ -118,7 +118,7 @@ public class SerializableTimeSpanWrap
 	{
 		// Expects self plus an XmlReader.
 		LuaScriptMgr.CheckArgsCount(L, 2);
-		SerializableTimeSpan obj = (SerializableTimeSpan)LuaScriptMgr.GetNetObjectSelf(L, 1, "SerializableTimeSpan");
+		CALTAVIA.SerializableTimeSpan obj = (CALTAVIA.SerializableTimeSpan)LuaScriptMgr.GetNetObjectSelf(L, 1, "SerializableTimeSpan");
 		System.Xml.XmlReader arg0 = (System.Xml.XmlReader)LuaScriptMgr.GetNetObject(L, 2, typeof(System.Xml.XmlReader));
 		obj.ReadXml(arg0);
 		// Writes obj back into argument slot 1 so the Lua value keeps the state ReadXml loaded,
@@ -131,12 +131,12 @@ public class SerializableTimeSpanWrap
 	static int WriteXml(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
-		SerializableTimeSpan obj = (SerializableTimeSpan)LuaScriptMgr.GetNetObjectSelf(L, 1, "SerializableTimeSpan");
+		CALTAVIA.SerializableTimeSpan obj = (CALTAVIA.SerializableTimeSpan)LuaScriptMgr.GetNetObjectSelf(L, 1, "SerializableTimeSpan");
 		System.Xml.XmlWriter arg0 = (System.Xml.XmlWriter)LuaScriptMgr.GetNetObject(L, 2, typeof(System.Xml.XmlWriter));
 		obj.WriteXml(arg0);
 		LuaScriptMgr.SetValueObject(L, 1, obj);
 		return 0;
 	}
 
-	static Type classType = typeof(SerializableTimeSpan);
+	static Type classType = typeof(CALTAVIA.SerializableTimeSpan);
 }
