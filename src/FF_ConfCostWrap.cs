@@ -169,7 +169,7 @@ public class FF_ConfCostWrap
 	static int NewConfCost(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 3);
-		// Arguments are positional: goods type, then id, then count, matching the order
+		// Arguments are positional: goods type, then count, then id, matching the order
 		// NewConfCost takes them.
 		CALTAVIA.EGoodsType arg0 = (CALTAVIA.EGoodsType)(int)LuaScriptMgr.GetNumber(L, 1);
 		int arg1 = (int)LuaScriptMgr.GetNumber(L, 2);
