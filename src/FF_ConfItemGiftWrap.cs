@@ -1,5 +1,4 @@
 using System;
-using CALTAVIA;
 using LuaInterface;
 
 /// <summary>
