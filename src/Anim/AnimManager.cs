@@ -114,6 +114,27 @@ namespace Anim
             return res;
         }
 
+        /// <summary>
+        /// Which playing controllers GetPlayingControllers(FilterMode) lists.
+        /// </summary>
+        public enum FilterMode
+        {
+            All,
+        }
+
+        /// <summary>
+        /// Every unfinished controller.
+        /// </summary>
+        public List<AnimController> GetPlayingControllers()
+        {
+            return GetPlayingControllers(0);
+        }
+
+        public List<AnimController> GetPlayingControllers(FilterMode mode)
+        {
+            return GetPlayingControllers(0);
+        }
+
         public bool HasAnimPlayingWithCamera()
         {
             for (int i = 0; i < controllers.Count; i++)

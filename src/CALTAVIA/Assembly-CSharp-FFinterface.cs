@@ -809,6 +809,8 @@ public enum EffectCampType
 [System.Flags]
 public enum EffectTargetType
 {
+    // 无目标
+    None = 0,
     // 自身
     Self = 1,
     // 敌人，服务器判断，暂时没用
@@ -963,6 +965,7 @@ public enum FFResult
     SkillCastFail_CharacterFSMReject = 3106,        // Character's state machine doesn't accept the command
     SkillCastFail_CharacterNoSuchSkill = 3107,      // Character doesn't have the skill
     SkillCastFail_NoActor = 3108,                   // No valid skill active receiver found
+    SubCasterStateError = 3109,                     // SubCaster's state machine doesn't accept the command (3109 chosen: next free skill code)
 }
 
 /// <summary>派系操作类型</summary>
@@ -1259,6 +1262,10 @@ public enum FightStatus
     /// 强制自动释放技能.
     /// </summary>
     ForceAutoSkill,
+    /// <summary>
+    /// 自动 (the last of the statuses a saved fight status may hold).
+    /// </summary>
+    Auto,
     /// <summary>
     /// the count of FightStatus.
     /// </summary>

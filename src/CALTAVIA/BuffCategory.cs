@@ -8,6 +8,7 @@ namespace CALTAVIA
 	[FlagsAttribute]
 	public enum BuffCategory
 	{
+		NONE = 0,
 		Normal = 1,
 		DeBuff = 2,
 		Other = 4,

@@ -363,6 +363,7 @@ public enum SkillType
 	RollSkill = 0x6,
 	AttributeSkill = 0x7,
 	SuperWeaponSkill = 0x8, //客户端仿佛没使用
+	SGTYPE_NORMAL,	// what a slot without a configured skill reports
 }
 public enum SocialButtonName
 {

@@ -987,7 +987,7 @@ namespace CALTAVIA
 
         private void _OnCastSkillImpl(StageEvent stageEvent)
         {
-            var evnt = stageEvent as CastSkillEvent;
+            var evnt = stageEvent as Fight.CastSkillEvent;
 
             if (evnt != null)
             {

@@ -562,7 +562,7 @@ namespace CALTAVIA
         /// </summary>
         void _OnSkillCasted(Client.StageEvent e)
         {
-            CastSkillEvent skillEvent = e as CastSkillEvent;
+            Fight.CastSkillEvent skillEvent = e as Fight.CastSkillEvent;
             // Only CastSkill events are subscribed, so the cast is expected to succeed.
             int skillId = skillEvent.Skill.ID;
             ConfSkill skillCfg = Config.Get<ConfSkill>(skillId, true);

@@ -9,7 +9,7 @@ namespace CALTAVIA
 	/// <summary>
 	/// String helpers: path templates such as "{external_folder}/{os}/assets/{0}" and byte sizes.
 	/// </summary>
-	public static class StringUtil
+	public static partial class StringUtil
 	{
 		/// <summary>
 		/// Removes one leading prefix: "UnitTypeHero".TrimLeft("UnitType") gives "Hero"; a string

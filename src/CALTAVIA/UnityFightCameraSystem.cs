@@ -70,7 +70,7 @@ namespace CALTAVIA
             ZoomPose target = new ZoomPose()
             {
                 FollowDistance = zoomData.FollowDistance,
-                FollowRelativePosition = SmartCamera.Instance.GetFollowRelativePosition() + zoomData.FollowRelativePosition,
+                FollowRelativePosition = SmartCamera.Instance.GetFollowRelativePosition() + (UnityEngine.Vector3)zoomData.FollowRelativePosition,
                 FollowRelativeRotation = UnityEngine.Quaternion.LookRotation(SmartCamera.Instance.GetFollowRelativeRotation() *
                     zoomData.FollowRelativeRotation),
                 FOV = zoomData.FOV

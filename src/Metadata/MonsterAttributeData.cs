@@ -73,6 +73,18 @@ namespace Metadata
             return field != null ? (float)field.GetValue(this) : 0d;
         }
 
+        /// <summary>
+        /// The value of a real attribute: REAL_X reads field x; a type with no field here reads
+        /// as 0.
+        /// </summary>
+        public double GetRealAttributeValue(RealAttributeType type)
+        {
+            string name = type.ToString();
+            if (name.StartsWith("REAL_")) name = name.Substring(5);
+            FieldInfo field = typeof(MonsterAttributeData).GetField(name.ToLowerInvariant());
+            return field != null ? (float)field.GetValue(this) : 0d;
+        }
+
         public void SetAttributeValue(AttributeType type, double value)
         {
             FieldInfo field = _Field(type);

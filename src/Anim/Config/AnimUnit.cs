@@ -26,5 +26,21 @@ namespace Anim.Config
 		public string path;
 		public AnimUnitProperty property;
 		public AnimUnitType type;
+
+		/// <summary>
+		/// The recorded finish state of a key ("" the state at the end of the template, otherwise
+		/// the state at the named message event); null when none was recorded.
+		/// </summary>
+		public AnimTransformProperty FindFinishState(string stateKey)
+		{
+			if (finish_state == null || finish_state_keys == null)
+				return null;
+			for (int i = 0; i < finish_state_keys.Length && i < finish_state.Length; i++)
+			{
+				if (finish_state_keys[i] == stateKey)
+					return finish_state[i];
+			}
+			return null;
+		}
 	}
 }

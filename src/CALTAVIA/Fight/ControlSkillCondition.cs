@@ -56,7 +56,7 @@ namespace CALTAVIA.Fight
 			base.ReadXml (element);
 			Has = Unique.Xml.XmlIO.ImportBooleanAttribute (element, "Has");
 			// The XML stores the control type as its integer value, not its name.
-			Controlled = (CALTAVIA.Fight.ControlType)Unique.Xml.XmlIO.ImportInt32Attribute (element, "Controlled");
+			Controlled = (CALTAVIA.ControlType)Unique.Xml.XmlIO.ImportInt32Attribute (element, "Controlled");
 		}
 		
 		public override void WriteXml(System.Xml.XmlDocument doc, System.Xml.XmlElement element)

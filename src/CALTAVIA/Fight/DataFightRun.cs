@@ -53,7 +53,7 @@ namespace CALTAVIA.Fight
                     {
                         MonsterId = monster.UnitId,
                         RemainingHp = monster.npc.GetCurrentHP(),
-                        TotalHp = monster.npc.GetHPMax(),
+                        TotalHp = (long)monster.npc.GetHPMax(),
                     });
                 }
 
@@ -78,7 +78,7 @@ namespace CALTAVIA.Fight
                         {
                             MonsterId = bossInfo.MonsterID,
                             RemainingHp = 0,
-                            TotalHp = bossInfo.MaxHp,
+                            TotalHp = (long)bossInfo.HPMax,
                         });
                     }
                 }

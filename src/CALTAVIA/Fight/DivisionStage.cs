@@ -28,7 +28,7 @@ public class DivisionStage : Stage
 
     public TaskStepType TaskType
     {
-        get { return (_taskData != null)?_taskData.step_type: TaskStepType.TASK_STEP_BATTLE; }
+        get { return (_taskData != null)?_taskData.step_type: TaskStepType.TASK_STEP_NPC_BATTLE; }
     }
 
     public DivisionStage(StageTemplate template, int taskId, ConfTaskStep task)

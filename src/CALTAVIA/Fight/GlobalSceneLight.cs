@@ -138,7 +138,7 @@ namespace CALTAVIA.Fight
             
             finalLightRender.fogRender.fog = lr.Fog;
             finalLightRender.fogRender.color = lr.FogColor;
-            finalLightRender.fogRender.mode = lr.FogModeID;
+            finalLightRender.fogRender.mode = (FogMode)lr.FogModeID;
             finalLightRender.fogRender.density = lr.FogDensity;
             finalLightRender.fogRender.linearStart = lr.LinearFogStart;
             finalLightRender.fogRender.linearEnd = lr.LinearFogEnd;
@@ -178,7 +178,7 @@ namespace CALTAVIA.Fight
 
             RenderSettings.fog = lr.Fog;
             RenderSettings.fogColor = lr.FogColor;
-            RenderSettings.fogMode = lr.FogModeID;
+            RenderSettings.fogMode = (FogMode)lr.FogModeID;
             RenderSettings.fogDensity = lr.FogDensity;
             RenderSettings.fogStartDistance = lr.LinearFogStart;
             RenderSettings.fogEndDistance = lr.LinearFogEnd;

@@ -58,8 +58,8 @@ namespace CALTAVIA.Fight
             }
             // The caster's rotation goes in as the source and its position as the target, in that
             // argument order.
-            Wesnoth.Location sourceLocation = caster.GetActorRotation();
-            Wesnoth.Location targetLocation = caster.GetActorPosition();
+            FFRotation1 sourceLocation = caster.GetActorRotation();
+            FFVector3 targetLocation = caster.GetActorPosition();
             Singleton<FightAnimationManager>.Instance.PlaySkillCameraAnimation(caster, skill.ID, AnimationID, sourceLocation, targetLocation);
             return true;
         }

@@ -84,7 +84,7 @@ namespace CALTAVIA.Fight
                     oldPosition,
                     hoster.GetActorPosition(),
                     _caster, 
-                    data.TargetType, 
+                    (EffectTargetType)data.TargetType, 
                     data.AreaType, 
                     data.AreaRadius, 
                     data.AreaRange, 

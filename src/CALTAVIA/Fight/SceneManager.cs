@@ -156,7 +156,7 @@ namespace CALTAVIA.Fight
         {
             if (currentScene != null)
             {
-                SceneLightRendererData lightMap = currentScene.GetLightRendererMetadata(index);
+                LightRenderMetadata lightMap = currentScene.GetLightRendererMetadata(index);
                 globalLight.SetLightRender(lightMap, tweenTime);
             }
         }

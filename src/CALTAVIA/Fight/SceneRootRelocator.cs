@@ -13,7 +13,7 @@ namespace CALTAVIA.Fight
         public void Attach(Scene scene)
         {
             GameObject root = AllocRoot();
-            scene.Root.SetParent(root.transform, false);
+            GameObjectUtil.SetParent(scene.Root, root.transform, false);
             // Dictionary.Add throws if the same scene is attached twice.
             sceneToRoot.Add(scene, root);
         }

@@ -608,7 +608,7 @@ namespace CALTAVIA.Fight
                         }
                         break;
                     case Client.Character.CharacterFSMEventType.CastSkill:
-                        if ((type & (int)SkillInterruptType.Skill) != 0)
+                        if ((type & (int)SkillInterruptType.UseSkill) != 0)
                         {
                             return true;
                         }

@@ -221,7 +221,7 @@ namespace CALTAVIA.Fight
             {
                 if (node.Name == "SkillAction")
                 {
-                    SkillAction act = new SkillAction();
+                    SkillAction act = new SkillAction(null, 0f);
                     act.ActionName = XmlIO.ImportStringAttribute(node as XmlElement, "ActionName");
                     act.ActionStartTime = XmlIO.ImportSingleAttribute(node as XmlElement, "ActionStartTime");
                     act.FadeLength = XmlIO.ImportSingleAttribute(node as XmlElement, "FadeLength");

@@ -653,8 +653,8 @@ namespace CALTAVIA.Fight
                 result *= skillData.TopArenaSkillDamageRate;
             }
 
-            result += caster.GetVariableValue(skillData.DamageAttributeType1)*skillData.DamageAttributeParam1;
-            result += caster.GetVariableValue(skillData.DamageAttributeType2)*skillData.DamageAttributeParam2;
+            result += (float)(caster.GetVariableValue(skillData.DamageAttributeType1)*skillData.DamageAttributeParam1);
+            result += (float)(caster.GetVariableValue(skillData.DamageAttributeType2)*skillData.DamageAttributeParam2);
 
             //英雄上阵经过了一段时间
             if (CaptainUnlocked(caster, skillData))
@@ -686,8 +686,8 @@ namespace CALTAVIA.Fight
                 result *= skillData.TopArenaBuffDamageRate;
             }
 
-            result += caster.GetVariableValue(skillData.BuffDamageAttribute1)*skillData.BuffDamageAttribute1Param;
-            result += caster.GetVariableValue(skillData.BuffDamageAttribute2)*skillData.BuffDamageAttribute2Param;
+            result += (float)(caster.GetVariableValue(skillData.BuffDamageAttribute1)*skillData.BuffDamageAttribute1Param);
+            result += (float)(caster.GetVariableValue(skillData.BuffDamageAttribute2)*skillData.BuffDamageAttribute2Param);
 
             //英雄上阵一定时间后
             if (CaptainUnlocked(caster, skillData))

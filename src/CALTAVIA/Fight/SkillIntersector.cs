@@ -1,4 +1,5 @@
 using System;
+using Client.Character;
 
 
 namespace CALTAVIA.Fight

@@ -571,7 +571,7 @@ public static class SkillUtil{
     /// valid target in the area. OnSkillEffectHit fires only when a receiver other than the caster
     /// was hit.
     /// </summary>
-    public static void ProcessEffect(ISkill skill, ISkillCaster caster, ISkillReceiver receiver, EffectData data, bool watch)
+    public static void ProcessEffect(ISkill skill, ISkillCaster caster, ISkillReceiver receiver, EffectData data, bool watch = false)
     {
         if (data == null || caster == null)
         {
@@ -614,11 +614,11 @@ public static class SkillUtil{
             bool hit = false;
             // A self effect lands on the caster if its element matches, but this does not count as
             // a hit.
-            if (EffectData.IsTargetType(data.TargetType, EffectTargetType.Self))
+            if (EffectData.IsTargetType((EffectTargetType)data.TargetType, EffectTargetType.Self))
             {
                 Client.Character.Character character = caster as Client.Character.Character;
                 if (character != null && EffectData.IsElementMatch(
-                        character.GetElementType(), data.ElementType))
+                        character.GetElementType(), (HeroElement)data.ElementType))
                 {
                     data.CastEffect(skill, caster, character, watch);
                 }
@@ -626,8 +626,8 @@ public static class SkillUtil{
 
             //自己是否命中受击者
             if (receiver != null && EffectData.IsTarget(
-                    data.TargetType, caster.GetCampType(), receiver.GetCampType())
-                 && EffectData.IsElementMatch(receiver.GetElementType(), data.ElementType))
+                    (EffectTargetType)data.TargetType, caster.GetCampType(), receiver.GetCampType())
+                 && EffectData.IsElementMatch(receiver.GetElementType(), (HeroElement)data.ElementType))
             {
                 // The caster is skipped here because the self branch above already handles it.
                 if (caster.GetID() != receiver.GetID() &&
@@ -639,7 +639,7 @@ public static class SkillUtil{
             }
 
             if (data.AreaType != EffectAreaType.None &&
-                EffectData.IsTargetType(data.TargetType, EffectTargetType.Enemy | EffectTargetType.Partner))
+                EffectData.IsTargetType((EffectTargetType)data.TargetType, EffectTargetType.Enemy | EffectTargetType.Partner))
             {
                 // TargetList is a shared static buffer, so it is cleared before collecting and
                 // again afterwards to drop references to receivers.
@@ -647,12 +647,12 @@ public static class SkillUtil{
                 SkillReceiverCollector.Collect(caster.GetActorPosition(),
                     caster.GetActorPosition(),
                     caster,
-                    data.TargetType,
+                    (EffectTargetType)data.TargetType,
                     data.AreaType,
                     data.AreaRadius,
                     data.AreaRange,
                     TargetList,
-                    data.ElementType,
+                    (HeroElement)data.ElementType,
                     data.IgnoreTargetable);
 
                 for (int i = 0; i < TargetList.Count; ++i)
@@ -663,7 +663,7 @@ public static class SkillUtil{
                     if (target.GetID() != caster.GetID()
                      && (receiver == null || target.GetID() != receiver.GetID()))
                     {
-                        if (EffectData.IsTarget(data.TargetType, caster.GetCampType(), target.GetCampType()))
+                        if (EffectData.IsTarget((EffectTargetType)data.TargetType, caster.GetCampType(), target.GetCampType()))
                         {
                             if (target.CanReceiveEffect(caster, data))
                             {
@@ -728,8 +728,8 @@ public static class SkillUtil{
 
             if (data.AreaType == EffectAreaType.None) {
                 if (receiver != null && EffectData.IsTarget(
-                        data.TargetType, subCaster.GetCampType(), receiver.GetCampType()) && EffectData.IsElementMatch(
-                        receiver.GetElementType(), data.ElementType)) {
+                        (EffectTargetType)data.TargetType, subCaster.GetCampType(), receiver.GetCampType()) && EffectData.IsElementMatch(
+                        receiver.GetElementType(), (HeroElement)data.ElementType)) {
                     if (receiver.CanReceiveEffect(subCaster, data)) {
                         data.CastEffect(subCaster.Skill, subCaster, receiver, subCaster.Watch);
                         hit = true;
@@ -741,12 +741,12 @@ public static class SkillUtil{
                 SkillReceiverCollector.Collect(subCaster.GetActorPosition(),
                     dst,
                     subCaster,
-                    data.TargetType,
+                    (EffectTargetType)data.TargetType,
                     data.AreaType,
                     data.AreaRadius,
                     data.AreaRange,
                     TargetList,
-                    data.ElementType,
+                    (HeroElement)data.ElementType,
                     data.IgnoreTargetable);
 
                 for (int i = 0; i < TargetList.Count; ++i)
@@ -756,7 +756,7 @@ public static class SkillUtil{
                     // redirected to the owning character and is not counted as a hit.
                     if (subCaster.GetID() == skillReceiver.GetID())
                     {
-                        if (EffectData.IsTargetType(data.TargetType, EffectTargetType.Self))
+                        if (EffectData.IsTargetType((EffectTargetType)data.TargetType, EffectTargetType.Self))
                         {
                             Client.Character.Character caster = subCaster.Caster;
                             if (caster != null)
@@ -767,7 +767,7 @@ public static class SkillUtil{
                     }
                     else
                     {
-                        if (EffectData.IsTarget(data.TargetType, subCaster.GetCampType(), skillReceiver.GetCampType()))
+                        if (EffectData.IsTarget((EffectTargetType)data.TargetType, subCaster.GetCampType(), skillReceiver.GetCampType()))
                         {
                             if (skillReceiver.CanReceiveEffect(subCaster, data))
                             {

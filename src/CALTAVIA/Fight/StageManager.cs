@@ -398,7 +398,7 @@ namespace CALTAVIA.Fight
                 !IsCoopBattle() &&  
                 type != DungeonPlayType.Tournament && 
                 !IsPVP() && 
-                type != Client.DungeonPlayType.FactionRoutineDungeon;
+                type != DungeonPlayType.FactionRoutineDungeon;
         }
 
         public bool IsCoopBossBattle()

@@ -227,7 +227,7 @@ namespace CALTAVIA.Fight
                     Content.GetActorPosition(), 
                     dstPosition, 
                     Content, 
-                    Content.CollisionsTargetType, 
+                    (EffectTargetType)Content.CollisionsTargetType, 
                     Content.CollisionsAreaType, 
                     Content.CollisionsAreaRadius, 
                     Content.CollisionsAreaRange, 

@@ -51,6 +51,9 @@ namespace CALTAVIA.Fight
         Sin = 2, //波浪线飞行
         Parabola = 3, //抛物线飞行
         Vertical = 4, //垂直飞行
+        Paralleline = 5, // not realized by the client (values 5 to 7 chosen: the gap before Circling)
+        Quartic = 6,
+        MoveAndWait = 7,
 
         Circling = 8, //原地盘旋
         Follow = 17, //跟踪飞行

@@ -2,6 +2,7 @@ using System;
 using Metadata;
 using Unique;
 using Unique.StageUnits;
+using Client.Character;
 
 namespace CALTAVIA.Fight
 {

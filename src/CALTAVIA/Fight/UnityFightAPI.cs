@@ -106,7 +106,7 @@ namespace CALTAVIA.Fight {
             StageTemplate template = stage.template;
             SceneDataTemplate data = Config.Get<SceneDataTemplate>(sceneId);
             scene = SceneManager.Instance.Load(data, null);
-            SceneManager.Instance.SetMainScene(scene);
+            SceneManager.Instance.SetMainScene(scene, 0);
 
 
             // A stage-level navmesh override takes precedence over the scene's own navmesh; an

@@ -719,7 +719,7 @@ namespace CALTAVIA.Game
 				// wait.
 				if (IsInBattleOrBattleResult() && !StageManager.Instance.HasFinished)
 				{
-					StageManager.Instance.NotifyBattleComplete(true);
+					StageManager.Instance.NotifyBattleComplete(true, true);
 				}
 			});
 
@@ -960,7 +960,7 @@ namespace CALTAVIA.Game
 				Vector3 spawn_pos = (Vector3.right * Mathf.Sin(random_yaw) + Vector3.forward * Mathf.Cos(random_yaw)) * radius + default_pos;
 
 				// A 86400 s lifetime keeps spawned monsters for the whole fight.
-				StageUnitManager.Instance.SummonMonster(id, spawn_pos, FFRotation1.identity, 86400f);
+				StageUnitManager.Instance.SummonMonster(id, spawn_pos, FFRotation1.identity, 86400f, 0, true);
 			}
 		}
 
@@ -1502,7 +1502,7 @@ namespace CALTAVIA.Game
 		{
 			if (!isCollecting)
 				return;
-			var e = args as CastSkillEvent;
+			var e = args as CALTAVIA.Fight.CastSkillEvent;
 			if (e == null)
 				return;
             var skill = e.Skill;

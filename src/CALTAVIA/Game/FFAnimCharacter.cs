@@ -522,7 +522,7 @@ namespace CALTAVIA.Game
 			}
 			else if (SmartCamera.Instance.Visible)
 			{
-				dist = (SmartCamera.Instance.GetPosition() - pos).magnitude;
+				dist = ((Vector3)SmartCamera.Instance.GetPosition() - pos).magnitude;
 			}
 
 			return dist < Config.systemconst.anim_dialogue_visible_distance;

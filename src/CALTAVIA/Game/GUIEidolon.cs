@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using CALTAVIA.Unity;
 using UnityEngine;
+using Unique.StageUnits;
 
 namespace CALTAVIA.Game
 {

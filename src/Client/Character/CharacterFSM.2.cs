@@ -55,6 +55,7 @@ namespace Client.Character
 		HIT,
 		ROTATE,
 		PET_IDLE,
-		PET_FOLLOW
+		PET_FOLLOW,
+		UNEXIST		// not in the stage (appended so the stored numbers stay)
 	}
 }

@@ -22,7 +22,7 @@ namespace Unique.Collections
             return new Enumerator(this);
         }
 
-        public struct Enumerator
+        public struct Enumerator : System.IDisposable
         {
             private readonly SortedTable<TKey, TValue> _table;
             private int _index;
@@ -46,6 +46,13 @@ namespace Unique.Collections
             public void Reset()
             {
                 _index = -1;
+            }
+
+            /// <summary>
+            /// Holds nothing to release; lets callers walk the table in a using block.
+            /// </summary>
+            public void Dispose()
+            {
             }
         }
     }

@@ -41,6 +41,14 @@ namespace Unique.FSM
                 return _timer.IsExceed();
             }
 
+            /// <summary>
+            /// Runs the state's timer out at once, so IsTimeOut holds from now on.
+            /// </summary>
+            public void TimeOut()
+            {
+                _timer.Exceed();
+            }
+
             public virtual void Enter(Event e, State lastState)
             {
                 _OnReset();
