@@ -225,7 +225,7 @@ namespace CALTAVIA
                     Model model = characterView.GetModel();
                     if (model != null)
                     {
-                        var boneLinker = gfx.GetGameObject().GetComponentsInChildren<MBBoneLinker>(true);
+                        var boneLinker = gfx.GetGameObject().GetComponentsInChildren<Unique.Scripts.GFX.MBBoneLinker>(true);
                         if (boneLinker.Length > 0)
                         {
                             for (int i = 0; i < boneLinker.Length; i++)

@@ -152,7 +152,7 @@ namespace CALTAVIA
                 anim = true;
             }
 
-            WeatherMetadata w = StageManager.Instance.CurrentStage.weather;
+            Metadata.WeatherMetadata w = StageManager.Instance.CurrentStage.weather;
             if (w != null && w.animIds != null)
             {
                 for (int i = 0; i < w.animIds.Length; i++)
@@ -178,7 +178,7 @@ namespace CALTAVIA
                     AppConfig.path.GetVideoFile(moviePath),
                     enableSubtitle ? AppConfig.path.GetSubtitleFile(moviePath) : null,
                     null,
-                    skipable: true));
+                    canSkip: true));
             }
         }
 

@@ -203,7 +203,7 @@ namespace CALTAVIA.Game
             }
 
             // The description is fetched even when no skill config is found.
-            desc                            = HeroUtils.GetSkillDesc(summondSkillId, Bean<EidolonMan>.Instance);
+            desc                            = HeroUtils.GetSkillDesc(summondSkillId, Bean<EidolonMan>.Instance, 1, false);
             
             activeSkillData.On              = activated;
             activeSkillData.Name            = name;

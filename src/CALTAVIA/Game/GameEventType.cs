@@ -26,5 +26,6 @@ namespace CALTAVIA.Game
         EnterWedding,
         ExitWedding,
         ChangeLang,
+        BackToLogin,
     }
 }

@@ -10,7 +10,6 @@ using CALTAVIA.Unity;
 using Unique.FSM;
 using Unique;
 using UnityEngine;
-using ConfResName = Unique.ConfResName;
 
 namespace CALTAVIA.Game
 {

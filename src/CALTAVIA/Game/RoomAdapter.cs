@@ -2,6 +2,8 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using CALTAVIA.Unity;
+using Client;
+using Client.Character;
 
 namespace CALTAVIA.Game
 {

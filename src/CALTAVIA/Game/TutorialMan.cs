@@ -719,7 +719,7 @@ namespace CALTAVIA.Game
                 }
             }
         }
-        public void TryTriggerAnyTutorial(TutorialTrigger trigger, int param1, int param2)
+        public void TryTriggerAnyTutorial(TutorialTrigger trigger, int param1, int param2 = 0)
         {
             if (fightTutorialForbid)
                 return;

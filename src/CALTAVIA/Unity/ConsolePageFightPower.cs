@@ -421,7 +421,7 @@ namespace CALTAVIA.Unity
 		}
 
 
-		public WarfareBridge.FightPowerSummarizer.ParameterPackage GetFightPowerParameterPackage(DataHero hero)
+		public FightPowerSummarizer.ParameterPackage GetFightPowerParameterPackage(DataHero hero)
 		{
 			var fightPowerSummarizer = hero == null ? null : hero.FightPowerSummarizer;
 			// Returns null when the hero or its summarizer is missing; callers read fields from it

@@ -155,7 +155,7 @@ namespace Client.Character
         /// <summary>
         /// 控制角色
         /// </summary>
-        public void EnableControl(bool state, bool clearMoveEvent = false, bool isAllPlayer = true)
+        public void EnableControl(bool state = true, bool clearMoveEvent = false, bool isAllPlayer = true)
         {
             if (isAllPlayer)
             {
