@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using LuaInterface;
+using DataInspector;
+using DataInspector.Visualizer;
 using System.Reflection;
 using CALTAVIA.Game;
 using CALTAVIA.Unity;

@@ -90,6 +90,12 @@ namespace LuaInterface
 			}
 		}
 
+		/// <summary>The table at a dotted path ("_G.Config"); null when the path holds no table.</summary>
+		public LuaTable GetTable(string fullPath)
+		{
+			return this[fullPath] as LuaTable;
+		}
+
 		public void Close()
 		{
 			if (L != IntPtr.Zero)

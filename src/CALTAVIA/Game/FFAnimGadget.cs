@@ -31,7 +31,7 @@ namespace CALTAVIA.Game
 			{
 				if (this.gadget != null)
 				{
-					var view = this.gadget.GetView() as GadgetView;
+					var view = this.gadget.GetView() as CALTAVIA.Fight.GadgetView;
 					return view != null ? view.Root : null;
 				}
 
