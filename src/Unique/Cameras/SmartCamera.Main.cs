@@ -558,6 +558,7 @@ namespace Unique.Cameras
         public void SetFollowRelativePosition(Vector3 position, float smoothTime = 0f) { _attribute.SetFollowRelativePosition(position, smoothTime); }
         public void SetFollowRelativeRotation(Quaternion rotation, float smoothTime = 0f) { _attribute.SetFollowRelativeRotation(rotation, smoothTime); }
         public void SetCameraPose(int mask, CameraPose pose, float smoothTime) { _attribute.SetCameraPose(mask, pose, smoothTime); }
+        public void GetCameraPose(CameraPose pose) { _attribute.GetCameraPose(pose); }
 
         public void RedefineSmoothTime(float smoothTime)
         {
