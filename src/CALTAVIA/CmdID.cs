@@ -293,6 +293,7 @@ namespace CALTAVIA
 		CmdFortuneCellphoneBind,
 		CmdFortuneLuhanFlowerRule,
 		CmdFortuneTimeLimitedCharge,
+		CmdFortuneTips,
 		CmdFriend,
 		CmdFriendCurrency,
 		CmdFriendFarm,

@@ -35,7 +35,7 @@ namespace CALTAVIA
 					// Without a localized entry, the message falls back to the enum name plus the
 					// arguments.
 					if (args != null)
-						return string.Format("FF Exception {0} {1}", result, StringUtil.Format(args));
+						return string.Format("FF Exception {0} {1}", result, StringUtil.FormatForDesigner(args));
 					else
 						return string.Format("FF Exception {0}", result); 
 				}

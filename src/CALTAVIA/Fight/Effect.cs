@@ -112,6 +112,15 @@ namespace CALTAVIA.Fight
         }
 
         /// <summary>
+        /// Counts the effect's time again from nought, as a buff's Reset restarts its timer.
+        /// </summary>
+        public void Reset()
+        {
+            currentTime = 0f;
+            intervalTime = 0f;
+        }
+
+        /// <summary>
         /// Ends a running effect at once; returns false when it had already ended.
         /// </summary>
         public bool Stop()

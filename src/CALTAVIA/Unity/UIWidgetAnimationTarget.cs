@@ -5,7 +5,7 @@ namespace CALTAVIA.Unity {
     /// Animates a widget: relative offsets are in units of the widget's size, and off screen is a
     /// whole screen (in the UI root's units) away in the direction of travel.
     /// </summary>
-    public class UIWidgetAnimationTarget : UIRectAnimationTarget, MoveOffScreenAnimation.IMoveOffScreenAnimationTarget {
+    public class UIWidgetAnimationTarget : UIRectAnimationTarget, MoveOffScreenAnimation.IMoveOffScreenAnimationTarget, CALTAVIA.Game.RotateAnimation.IRotateAnimationTarget {
         protected UIWidget widget;
 
         public UIWidgetAnimationTarget(UIWidget widget) : base(widget) {
@@ -18,6 +18,18 @@ namespace CALTAVIA.Unity {
 
         public override Vector2 RelativeOffsetToLocalOffset(Vector2 offset) {
             return widget != null ? new Vector2(offset.x * widget.width, offset.y * widget.height) : offset;
+        }
+
+        /// <summary>
+        /// The widget's turn around Z in degrees (its transform's local Euler angle).
+        /// </summary>
+        public float RotateZ {
+            get { return Transform != null ? Transform.localEulerAngles.z : 0f; }
+            set {
+                if (Transform == null) return;
+                Vector3 euler = Transform.localEulerAngles;
+                Transform.localEulerAngles = new Vector3(euler.x, euler.y, value);
+            }
         }
 
         public Vector2 GetOffScreenPosition(bool moveIn, PredefinedDirection direction) {
