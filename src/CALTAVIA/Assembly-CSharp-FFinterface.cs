@@ -1159,6 +1159,7 @@ public enum FactionWarAreaType
   /// <summary>
   /// Starts at 1, so 0 names no area.
   /// </summary>
+  None = 0,
   Dragon = 1,
   Tiger = 2,
   Brid = 3,

@@ -256,7 +256,7 @@ namespace CALTAVIA
         {
             // Only normal-type roles that are not already friends are stored; a later push
             // replaces an earlier one.
-            if (!Bean<FriendMan>.Instance.IsFriend(new PlayerId(info.roleid, info.serverId)) && info.roletype == (int)EnumGRoleType.NORMAL)
+            if (!Bean<FriendMan>.Instance.IsFriend(new PlayerId(info.roleid, info.serverId)) && info.roletype == (int)RoleType.Player)
             {
                 _battleFriendRecommend = NetDataUtil.ToDataRemotePlayer(info);
             }

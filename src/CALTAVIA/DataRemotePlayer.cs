@@ -6,9 +6,19 @@ namespace CALTAVIA
 	/// What the client knows of another player: the looks, level, power and online state the
 	/// server sent, and the features (item feature ids) the player shows.
 	/// </summary>
-	public class DataRemotePlayer
+	public class DataRemotePlayer : IRemoteName
 	{
 		private readonly List<int> features = new List<int>();
+
+		string IRemoteName.Name
+		{
+			get { return PlayerName; }
+		}
+
+		int IRemoteName.ServerId
+		{
+			get { return PlayerId.serverId; }
+		}
 
 		public DataRemotePlayer(PlayerId playerId)
 		{

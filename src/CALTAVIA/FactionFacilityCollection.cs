@@ -170,7 +170,7 @@ namespace CALTAVIA
             // A second upgrade while one is active is logged but still replaces the current one.
             if (currentlyUpgrading != null && currentlyUpgrading.IsUpgrading)
             {
-                LogMan.Error();
+                LogMan.Error("SetUpgrading: a facility is already upgrading");
             }
 
             var type = (FactionFacilityType)typeValue;

@@ -186,7 +186,7 @@ namespace CALTAVIA {
         public ConfFactionDonation GetDonationByLevelEnum(FactionDonationLevel level) {
             return Config.Get_E<FactionDonationLevel, ConfFactionDonation>(
                 level,
-                level != FactionDonationLevel.Default);
+                level != FactionDonationLevel.None);
         }
         /// <summary>
         /// A level with no donation entry yields 0 progress instead of null.

@@ -765,7 +765,7 @@ namespace CALTAVIA
                 {
                     // An occupied point is taken through the battle result flow. An empty point is
                     // claimed directly using AttackingResrcPtPosition, which must already be set.
-                    Bean<DungeonMan>.Instance.CommitDungeonOver(DungeonPlayType.FactionBattle);
+                    Bean<DungeonMan>.Instance.CommitDungeonOver(DungeonPlayType.FactionBattle, true, true, false, 0, 0, null);
                 }
                 else
                 {
@@ -987,7 +987,7 @@ namespace CALTAVIA
             // bonuses are added either way.
             if (BattleObtainScore > 0 && win)
             {
-                allBonus.Add(new GSpecificalBonus { type = (int)GBonusType.BONUS_FACTION_BATTLE_POINT, count = BattleObtainScore });
+                allBonus.Add(new GSpecificalBonus { type = (int)EGoodsType.GOODS_FACTION_WAR_SCORE, count = BattleObtainScore });
             }
             ConfBonus[] conf = win ? Config.factionwarconst.winBonuses : Config.factionwarconst.loseBonuse;
             for (int i = 0; i < conf.Length; ++i)

@@ -83,7 +83,7 @@ namespace CALTAVIA
 
 				// CommonDungeon and Transport share the room-invite event. Other kinds raise
 				// nothing here.
-				if (result.inviteType == InviteType.CommonDungeon || result.inviteType == InviteType.Transport)
+				if (result.inviteType == InviteType.Room || result.inviteType == InviteType.Transport)
 				{
 					if (OnSendRoomInvite != null)
 					{

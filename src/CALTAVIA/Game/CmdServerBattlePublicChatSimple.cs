@@ -1,4 +1,5 @@
 using System;
+using CALTAVIA.Unity;
 
 namespace CALTAVIA.Game
 {

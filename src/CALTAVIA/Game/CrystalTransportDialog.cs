@@ -48,19 +48,19 @@ namespace CALTAVIA.Game
 
             if (Bean<CrystalTransportMan>.Instance.endRob)
             {
-                propsList = NetDataUtil.GetRobIncome(Singleton<DataRun>.Instance.crystalTransportData.plunderColor1, Bean<CrystalTransportMan>.Instance.factionLevel);
+                propsList = NetDataUtil.GetRobIncome(Singleton<DataRun>.Instance.crystalTransportData.plunderColor1, Bean<CrystalTransportMan>.Instance.factionLevel, 0L);
                 // A second plunder colour's income is merged in only when teams need more than one
                 // member.
                 if (Config.crystaltransportconst.teamMemberMinCount > 1)
                 {
-                    propsList = NetDataUtil.MergeBonusList(propsList, NetDataUtil.GetRobIncome(Singleton<DataRun>.Instance.crystalTransportData.plunderColor2, Bean<CrystalTransportMan>.Instance.factionLevel));
+                    propsList = NetDataUtil.MergeBonusList(propsList, NetDataUtil.GetRobIncome(Singleton<DataRun>.Instance.crystalTransportData.plunderColor2, Bean<CrystalTransportMan>.Instance.factionLevel, 0L));
                 }
 
                 message = NetDataUtil.AutoLocale("ui_crystal_transport_rob_win", string.Empty, string.Empty, string.Empty, propsList);
             }
             else
             {
-                propsList = NetDataUtil.GetRobFailIncome(Bean<CrystalTransportMan>.Instance.factionLevel);
+                propsList = NetDataUtil.GetRobFailIncome(Bean<CrystalTransportMan>.Instance.factionLevel, 0L);
                 message = NetDataUtil.AutoLocale("ui_crystal_transport_rob_lose", string.Empty, string.Empty, string.Empty, propsList);
             }
         }

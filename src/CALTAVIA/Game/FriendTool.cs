@@ -1,4 +1,5 @@
 using System;
+using CALTAVIA.Unity;
 using System.Collections.Generic;
 
 namespace CALTAVIA.Game
@@ -31,7 +32,7 @@ public static class FriendTool
         // The recommendation dialog opens only when the player can still add friends, is not
         // already a friend and was not already recommended in the dungeon.
         if (player_info != null &&
-            Bean<FriendMan>.Instance.CanAddFriend(EFriendReqError.PlayerName) &&
+            Bean<FriendMan>.Instance.CanAddFriend() &&
             !Bean<FriendMan>.Instance.IsFriend(player_info.PlayerId) &&
             !Bean<FriendMan>.Instance.HasRecommendedInDungeon(player_info.PlayerId))
         {

@@ -622,7 +622,7 @@ namespace CALTAVIA.Game
                 dataCarrier.hasYLined = true;
                 // A line below 1 means no lane has been assigned, so a random one is picked. Lines
                 // are 1-based, which is why linePos is read at line - 1.
-                if (dataCarrier.line < 1) dataCarrier.line = CrystalTransportTool.GetRandomDataCarrierLine();
+                if (dataCarrier.line < 1) dataCarrier.line = CrystalTransportTool.GetRandomDataCarrierLine(1, 4);
                 dataCarrier.randFloat = CrystalTransportTool.GetRandomLittleFloatForLine(Config.crystaltransportconst.showAirshipRandFloatMin, Config.crystaltransportconst.showAirshipRandFloatMax);
                 // A line beyond linePos falls back to Y = 0 instead of throwing.
                 dataCarrier.lineY = dataCarrier.line <= linePos.Length ? linePos[dataCarrier.line - 1] : 0;

@@ -126,7 +126,7 @@ namespace CALTAVIA.Game
         /// </summary>
         public void RefreshUI(bool needShowEffct = false)
         {
-            FactionData myFaction = Bean<LocalUserFactionMan>.Instance.MyFaction;
+            DataFaction myFaction = Bean<LocalUserFactionMan>.Instance.MyFaction;
             // The faction level is needed for income, so a missing faction ends the screen here.
             if (myFaction == null)
             {
@@ -243,7 +243,7 @@ namespace CALTAVIA.Game
         {
             if (!btnIsLocked)
             {
-                Bean<RoomMan>.Instance.CommitCrystalTransportRoomEnter();
+                Bean<RoomMan>.Instance.CommitCrystalTransportRoomEnter(0, 0);
             }
         }
 

@@ -78,7 +78,7 @@ namespace CALTAVIA.Game
         private void OnLostFaction()
         {
             // Leaves at once for the main town when the player is no longer in the guild.
-            Bean<UIMan>.Instance.NavigateShow(new GUIMainTown.Cmd(), instant: true);
+            Bean<UIMan>.Instance.NavigateShow(new GUIMainTown.Cmd(), skipAnimation: true);
         }
 
         protected void ClearEvents()
@@ -201,7 +201,7 @@ namespace CALTAVIA.Game
             if (runData.HasFeast)
             {
                 // Opens the reward window whenever a feast is pending and this window is showing.
-                Bean<UIMan>.Instance.NavigateShow(new GUIFactionFacilityRestaurantReward.Cmd(), instant: true);
+                Bean<UIMan>.Instance.NavigateShow(new GUIFactionFacilityRestaurantReward.Cmd(), skipAnimation: true);
             }
             RefreshEatStatusTip();
         }

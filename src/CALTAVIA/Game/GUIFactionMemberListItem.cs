@@ -152,7 +152,7 @@ namespace CALTAVIA.Game
             int incr = 0;
             // No donation today gives an increment of 0. A level with no config row also falls
             // back to 0.
-            if (m.DonationToday != FactionLevels.Donation_None)
+            if (m.DonationToday != FactionDonationLevel.None)
             {
                 var conf = Bean<FactionMan>.Instance.GetDonationByLevelEnum(m.DonationToday);
                 if (conf != null)

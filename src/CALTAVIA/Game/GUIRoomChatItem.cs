@@ -56,7 +56,7 @@ namespace CALTAVIA.Game
                 return;
 
             EChatCheckRes checkRes = Bean<ChatMan>.Instance.CheckChatLegal(item.LocaledText, item.chatChannel, true);
-            if (checkRes != EChatCheckRes.OK)
+            if (checkRes != EChatCheckRes.CanChat)
             {
                 UIChatTools.ShowChatFailedError(checkRes, ChatChannel.TEAM);
                 return;

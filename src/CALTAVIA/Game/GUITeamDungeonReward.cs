@@ -157,11 +157,11 @@ namespace CALTAVIA.Game
                 return;
             }
 
-            if (UIChatTools.ShowShopIfNoChatEnergy(item.chatChannel))
+            if (UIChatTools.ShowShopIfNoChatEnergy(item.chatChannel, true))
                 return;
 
             var errorCode = Bean<ChatMan>.Instance.CheckChatLegal(item.LocaledText, item.chatChannel);
-            if (errorCode != EChatCheckRes.SUCCESS)
+            if (errorCode != EChatCheckRes.CanChat)
             {
                 UIChatTools.ShowChatFailedError(errorCode, ChatChannel.TEAM);
                 return;

@@ -294,7 +294,7 @@ namespace CALTAVIA.Game
             {
                 case RoomType.Duplicate:
                     {
-                        ConfTeamDungeon cfgTeamDungeon = Config.Get<ConfTeamDungeon>((uint)roomData.configID, true);
+                        ConfTeamDungeon cfgTeamDungeon = Config.Get<ConfTeamDungeon>(roomData.configID, true);
                         if (cfgTeamDungeon == null)
                         {
                             LogMan.Error("组队副本id不存在" + roomData.configID);
@@ -322,7 +322,7 @@ namespace CALTAVIA.Game
                     }
                 case RoomType.RandomDungeon:
                     {
-                        ConfTeamRandomDungeon confTeamDungeon = Config.Get<ConfTeamRandomDungeon>((uint)roomData.configID, true);
+                        ConfTeamRandomDungeon confTeamDungeon = Config.Get<ConfTeamRandomDungeon>(roomData.configID, true);
                         if (confTeamDungeon == null)
                         {
                             LogMan.Error("捉妖本副本id不存在" + roomData.configID);
@@ -435,7 +435,7 @@ namespace CALTAVIA.Game
                     }
                 case RoomType.TaskMultiBattle:
                     {
-                        ConfTask task = Config.Get<ConfTask>((uint)roomData.configID, true);
+                        ConfTask task = Config.Get<ConfTask>(roomData.configID, true);
                         if (task == null)
                         {
                             LogMan.Error("任务副本对应的任务id不存在" + roomData.configID);
