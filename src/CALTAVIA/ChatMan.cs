@@ -22,6 +22,10 @@ namespace CALTAVIA
         public FFAction<BaseChatItemData> OnReceiveVoiceChatData;
         public FFAction<BaseChatItemData> OnRecvTeamChatEmotionMessage;
         public FFAction<PlayerId, string, string> OnShowChatBubble;
+        /// <summary>
+        /// A public message (or notice) was added to its channel.
+        /// </summary>
+        public FFAction<BaseChatItemData> OnPublicChatDataChanged;
         public FFAction OnRecentContactsChanged;
         /// <summary>
         /// (contact the conversation belongs to, sender of the new message)
@@ -232,8 +236,9 @@ namespace CALTAVIA
 
         public void AddPublicChatData(BaseChatItemData data)
         {
-            if (ChatData.AddPublicChatData(data))
-                ShowBubble(data);
+            if (!ChatData.AddPublicChatData(data)) return;
+            ShowBubble(data);
+            if (OnPublicChatDataChanged != null) OnPublicChatDataChanged(data);
         }
 
         /// <summary>
@@ -249,12 +254,20 @@ namespace CALTAVIA
                 ChatDataSentTime = Bean<TimeMan>.Instance.Now,
             };
             data.SetDataType(type);
-            ChatData.AddPublicChatData(data);
+            AddPublicChatData(data);
         }
 
         public List<BaseChatItemData> GetPublicChatData(ChatChannel channel)
         {
             return ChatData.GetPublicChatItemList(channel);
+        }
+
+        /// <summary>
+        /// The latest messages of all channels but team (the compact chat's feed).
+        /// </summary>
+        public List<BaseChatItemData> GetPreviewChatData()
+        {
+            return ChatData.chatDataPreviewData.CachedList;
         }
 
         private void OnReceivedPublicChat(PublicChat p)

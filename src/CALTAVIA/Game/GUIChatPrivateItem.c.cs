@@ -112,7 +112,7 @@ namespace CALTAVIA.Game {
         /// Only text items from the host player count as the host's own.
         /// </summary>
         protected bool IsHostChatItem(BaseChatItemData data) {
-            return data.DataType == DataType.DataTypeString && data.playerId.IsHostPlayer;
+            return data.DataType == EChatDataType.Normal && data.playerId.IsHostPlayer;
         }
     }
 }

@@ -90,6 +90,14 @@ namespace CALTAVIA.Game
         {
             gameObject.SetActive(true);
             UpdateInfo();
+            SetCamera();
+        }
+
+        /// <summary>
+        /// Moves the 3D view to the page's camera.
+        /// </summary>
+        public void SetCamera()
+        {
             if (Conf != null)
                 GUIFactionCabins3D.MoveToCameraIndex(Conf.camera_index);
         }
