@@ -329,6 +329,8 @@ namespace CALTAVIA
         private void ReceivePrivateChat(PrivateChatItemData data)
         {
             if (data == null) return;
+            // Own messages are added when the send is accepted (OnPrivateChatSent).
+            if (data.playerId == PlayerId.Self) return;
             if (Bean<FriendMan>.Instance.IsInBlackList(data.playerId)) return;
 
             DataChatRun chat = ChatData;

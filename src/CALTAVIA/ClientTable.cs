@@ -209,7 +209,7 @@ public enum RoomNotifyType { Expel, ChangeMaster, ChangeDuplicate, MemberLeave, 
 /// codes match data from outside the client, so do not renumber them. A default(RoomType) of 0 is
 /// Duplicate, not None.
 /// </summary>
-public enum RoomType { Duplicate = 0, FortuneDungeon = 1, BossFight = 2, ActivityThree = 4,RandomDungeon=5,HardDungeonThree=6,ItemMultiBattle=7,TaskMultiBattle=8, CrystalTransport = 30, None = -1, RoomTypeMax = 31};
+public enum RoomType { Duplicate = 0, FortuneDungeon = 1, BossFight = 2, ActivityTwo = 3, ActivityThree = 4,RandomDungeon=5,HardDungeonThree=6,ItemMultiBattle=7,TaskMultiBattle=8, CrystalTransport = 30, None = -1, RoomTypeMax = 31};
 public enum RegularActivity{CrystalTransport,FactionWarReport,Eidolon,FarmHarvest, WorldBoss, Tournament, ServerBattle}
 /// <summary>
 /// Starts at 1, so 0 is not a valid regulation type.

@@ -114,7 +114,7 @@ namespace CALTAVIA.Game
 
             PlayerId playerId = new PlayerId(atRoleId, atServerId);
 
-            RemotePlayerTool.ShowInfo(playerId);
+            RemotePlayerTool.ShowInfo(playerId, CmdID.CmdSimplePlayerInfo);
         }
         // 点击了物品
         private static void OnClickItemInfo(string value)

@@ -29,7 +29,7 @@ namespace CALTAVIA.Game
 			foreach(var area in Config.factionwarareas.Values)
 			{
 				long openDateTime = Bean<FactionWarMan>.Instance.CurWarLaunchedDateTime + area.openTimeAfterWarLaunched.Seconds;
-				FactionWarMan.MainPanelAreaInfo areaInfo = new FactionWarMan.MainPanelAreaInfo(area.areaName, openDateTime, false);
+				FactionWarMan.MainPanelAreaInfo areaInfo = new FactionWarMan.MainPanelAreaInfo(area.areaName, openDateTime, false, false);
 				items[i].SetActiveEx(true);
 				(items[i] as GUIFactionWarMainAreaItem).OnShow(areaInfo);
 

@@ -78,7 +78,7 @@ namespace CALTAVIA.Game {
                 // the navigation stack.
                 if (Bean<FactionWarMan>.Instance.CurPanel == FactionWarMan.PanelType.Map) {
                     Bean<UIMan>.Instance.UpdateCmd<GUIFactionWarMap.Cmd>(
-                        CmdID.CmdFactionWarMap);
+                        CmdID.CmdFactionWarMap, null);
                 } else {
                     Bean<UIMan>.Instance.NavigateShow(
                         new GUIFactionWarMap.Cmd());
