@@ -77,7 +77,7 @@ namespace CALTAVIA.Game
 			wormIndicator.SetActiveEx(data.FarmWormCount > 0);
 			icon.Params.HasVipFrame = true;
 			icon.Params.VipLevel = headIconData.vipLevel;
-			icon.SetSpriteFilterFlag().Show(headIconData).SetName(RemotePlayerTool.GetRemoteNameAbbr(data)).SetText(UIUnifiedIcon.LabelUsage.Count, StringConstants.Level + data.Level);
+			icon.SetSpriteFilterFlag(SpriteType._MainCharacterView_).Show(headIconData).SetName(RemotePlayerTool.GetRemoteNameAbbr(data)).SetText(UIUnifiedIcon.LabelUsage.Count, StringConstants.Level + data.Level);
 		}
 	}
 }
