@@ -10,6 +10,16 @@ namespace CALTAVIA
 	{
 		private readonly List<int> features = new List<int>();
 
+		string IRemoteName.Name
+		{
+			get { return PlayerName; }
+		}
+
+		int IRemoteName.ServerId
+		{
+			get { return PlayerId.serverId; }
+		}
+
 		public DataRemotePlayer(PlayerId playerId)
 		{
 			PlayerId = playerId;
@@ -31,9 +41,6 @@ namespace CALTAVIA
 		public int VipLevel { get; set; }
 		public int MainHeroId { get; set; }
 		public int UpStar { get; set; }
-
-		string IRemoteName.Name { get { return PlayerName; } }
-		int IRemoteName.ServerId { get { return PlayerId.serverId; } }
 
 		public List<int> Features
 		{
