@@ -21,7 +21,7 @@ namespace CALTAVIA
 
 		public static Stream OpenRead(string path)
 		{
-			return File.OpenRead(path);
+			return File.Exists(path) ? File.OpenRead(path) : null;
 		}
 
 		public static string ReadAllText(string path)

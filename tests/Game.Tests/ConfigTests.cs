@@ -1,5 +1,3 @@
-// Built once CALTAVIA.Config and ConfigSerializer are in the build: define PROTOCOL_BUILDS in Game.Tests.csproj.
-#if PROTOCOL_BUILDS
 using System;
 using System.IO;
 using CALTAVIA;
@@ -26,6 +24,7 @@ namespace Game.Tests
             var folder = Path.Combine(Path.GetTempPath(), "config-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             AppConfig.path_context = ConfPathContext.CreateAndSetOsSettingByOs(folder, folder, "zhcn", "save", "", "", "cn");
+            InternalConfig.LoadInternalConfig();
             return folder;
         }
 
@@ -63,4 +62,3 @@ namespace Game.Tests
         }
     }
 }
-#endif

@@ -1,6 +1,3 @@
-// Built once LuaMan, LuaBinder and the Config/LogMan/protocol core are in the build (see Game.Tests.csproj):
-// define PROTOCOL_BUILDS there.
-#if PROTOCOL_BUILDS
 using CALTAVIA;
 using CALTAVIA.Game;
 using LuaInterface;
@@ -32,4 +29,3 @@ namespace Game.Tests
 		}
 	}
 }
-#endif

@@ -1,6 +1,3 @@
-// Built once LANRAREL/IO, the protocol classes and CALTAVIA/GameLinker are in the build (see README):
-// define PROTOCOL_BUILDS in Game.Tests.csproj and reference stubs/GameServer.
-#if PROTOCOL_BUILDS
 using System;
 using System.Diagnostics;
 using CALTAVIA;
@@ -98,4 +95,3 @@ namespace Game.Tests
 		}
 	}
 }
-#endif

@@ -1,6 +1,3 @@
-// Built once LANRAREL/IO, the protocol classes and CALTAVIA/GameLinker are in the build (see README):
-// define PROTOCOL_BUILDS in Game.Tests.csproj and reference stubs/GameServer.
-#if PROTOCOL_BUILDS
 using System;
 using System.IO;
 using LANRAREL;
@@ -136,4 +133,3 @@ namespace Game.Tests
 		}
 	}
 }
-#endif
