@@ -187,6 +187,8 @@ namespace CALTAVIA
             ConfChatMain conf = GetChatChannelConf(channel);
             if (conf == null)
                 return EChatCheckRes.CdFailed;
+            if (channel == ChatChannel.GUILD && !Bean<LocalUserFactionMan>.Instance.IsDecentMemberOfFaction)
+                return EChatCheckRes.NotInGuild;
             DataRoleRun role = Bean<RoleMan>.Instance.GetRole();
             if (role != null && role.level < conf.can_send_level)
                 return EChatCheckRes.SendLevelNotEnoughFailed;
@@ -230,7 +232,9 @@ namespace CALTAVIA
             (is_word ? lastSendTime : lastVoiceSendTime)[item.chatChannel] = Bean<TimeMan>.Instance.Now;
             if (res.chatCostChange != null)
                 Bean<ItemMan>.Instance.OnGetGCostOrBonusResult(res.chatCostChange);
-            if (is_word && item.contentType == BaseChatItemData.ChatContentType.Common0)
+            // Team emoticon messages are not typed text, so they stay out of the history.
+            if (is_word && item.contentType == BaseChatItemData.ChatContentType.Common0
+                && (item.msg == null || !item.msg.StartsWith(TeamEmotionMark)))
                 AddMyChatHistory(item.msg);
         }
 
