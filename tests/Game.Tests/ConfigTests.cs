@@ -9,6 +9,7 @@ namespace Game.Tests
     /// The static config of gamedata/: read from XML through ConfigSerializer, written in the
     /// binary form and read back into Config.
     /// </summary>
+    [Collection("config")]
     public class ConfigTests
     {
         static string DataFolder()
@@ -23,6 +24,7 @@ namespace Game.Tests
         {
             var folder = Path.Combine(Path.GetTempPath(), "config-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
+            UnityEngine.Application.DataRoot = Path.GetDirectoryName(DataFolder());
             AppConfig.path_context = ConfPathContext.CreateAndSetOsSettingByOs(folder, folder, "zhcn", "save", "", "", "cn");
             InternalConfig.LoadInternalConfig();
             return folder;
