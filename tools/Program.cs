@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 
 namespace Tools
@@ -24,6 +25,9 @@ namespace Tools
 				Console.WriteLine("CALTAVIA.{0} is not in the build yet (src/LeftOut.props)", args[0]);
 				return 1;
 			}
+			// As the launcher's InitLoadInternalConfig step does first: the config paths read it.
+			UnityEngine.Application.DataRoot = FindDataRoot();
+			CALTAVIA.InternalConfig.LoadInternalConfig();
 			var rest = new string[args.Length - 1];
 			Array.Copy(args, 1, rest, 0, rest.Length);
 			try
@@ -36,6 +40,22 @@ namespace Tools
 				return 1;
 			}
 			return 0;
+		}
+
+		/// <summary>
+		/// The data folder holding StreamingAssets/: the working folder or the nearest one above it,
+		/// or its gamedata/ (so the programs run from the repository root or from inside gamedata/).
+		/// </summary>
+		private static string FindDataRoot()
+		{
+			for (var dir = Directory.GetCurrentDirectory(); dir != null; dir = Path.GetDirectoryName(dir))
+			{
+				if (Directory.Exists(Path.Combine(dir, "StreamingAssets")))
+					return dir;
+				if (Directory.Exists(Path.Combine(dir, "gamedata", "StreamingAssets")))
+					return Path.Combine(dir, "gamedata");
+			}
+			return UnityEngine.Application.DataRoot;
 		}
 	}
 }

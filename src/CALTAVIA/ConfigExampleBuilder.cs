@@ -29,7 +29,10 @@ namespace CALTAVIA
 				{
 					field.SetValue(null, TypeUtil.InvokeDefaultConstructor(field.FieldType));
 					var conf = Example(ConfigSerializer.GetFieldElemType(field), field.Name, 0);
-					var key = ConfigSerializer.GetDictionaryKeyField(field).GetValue(conf);
+					var keyField = ConfigSerializer.GetDictionaryKeyField(field);
+					if (keyField == null)
+						continue;
+					var key = keyField.GetValue(conf);
 					if (TypeUtil.IsDictionary(field.FieldType))
 						((IDictionary)field.GetValue(null))[key] = conf;
 					else
