@@ -56,6 +56,11 @@ namespace CALTAVIA
 		public void Open(string ip, int port)
 		{
 			Close();
+			session = null;
+			lock (events)
+			{
+				events.Clear();
+			}
 			if (!polling)
 			{
 				PollIO.Init();

@@ -20,6 +20,7 @@ namespace GameServer
 		public const int RetcodeNameEmpty = 2;
 		public const int RetcodeNotServed = 3;
 		public const int RetcodeNoRole = 4;
+		public const int RetcodeHasRole = 10012;
 
 		private readonly object mutex = new object();
 		private readonly Dictionary<string, long> users = new Dictionary<string, long>();
@@ -145,13 +146,17 @@ namespace GameServer
 
 		private Protocol OnRoleCreate(Connection c, RoleCreate p)
 		{
+			// a refused create is an ErrorInfo (TaskRoleCreate takes a RoleCreate_Re as made, and
+			// an ErrorInfo 10012 as "the user has a role": it then logs in)
 			var re = new RoleCreate_Re();
 			lock (mutex)
 			{
+				if (roleOfUser.ContainsKey(c.userid))
+					return new ErrorInfo { retcode = RetcodeHasRole, msg = "the user has a role" };
 				if (string.IsNullOrEmpty(p.rolename))
-					re.retcode = RetcodeNameEmpty;
-				else if (names.Contains(p.rolename) || roleOfUser.ContainsKey(c.userid))
-					re.retcode = RetcodeNameTaken;
+					return new ErrorInfo { retcode = RetcodeNameEmpty, msg = "no name" };
+				if (names.Contains(p.rolename))
+					return new ErrorInfo { retcode = RetcodeNameTaken, msg = "name taken" };
 				else
 				{
 					var role = new GRoleData();
