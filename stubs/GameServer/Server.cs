@@ -183,7 +183,7 @@ namespace GameServer
 				if (bag == null)
 					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no bag " + p.bagid };
 				bag.unlockcount++;
-				return new BagUnlock_Re { unlockCount = bag.unlockcount, cash = role.rolebase.cash };
+				return new BagUnlock_Re { unlockCount = bag.unlockcount };
 			}
 		}
 
