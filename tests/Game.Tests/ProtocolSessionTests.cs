@@ -41,7 +41,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void UserLogin_ConnectsThroughSyncLayer_AndTheRoleCreateReplyReachesItsTask()
+		public void UserLogin_ConnectsThroughSyncLayer_AndTheRoleCreateAndLoginRepliesReachTheTask()
 		{
 			if (Config.clientconst == null)
 				Config.clientconst = new ConfClientConst();
@@ -69,6 +69,11 @@ namespace Game.Tests
 				Bean<ServerMan>.Instance.UserLogin("client-1", new SDKInfo());
 				UpdateUntil(() => sync.IsUserOnline, "no second login");
 				Assert.Equal(roleid, Bean<ServerMan>.Instance.GetConnectedServer().roleid);
+
+				// the user has a role: the server refuses (ErrorInfo 10012), the task logs in instead
+				var again = Bean<NetworkMan>.Instance.SyncCommit(new TaskRoleCreate("Other", "", 1, 1, 2, 3, 4, 5));
+				UpdateUntil(() => again.IsFinished, "no Login_Re");
+				Assert.Equal(roleid, ((TaskRoleCreate.Result)again.GetResult()).roleid);
 			}
 			finally
 			{
