@@ -27,5 +27,22 @@ namespace Game.Tests
 			Assert.Contains("invalid arguments to method: FF.Game.LuaGameAPI.RegisterNamespace", e.Message);
 			Bean<LuaMan>.Instance.OnApplicationQuit();
 		}
+
+		[Fact]
+		public void ALookupInEachKindOfNamespace_BindsThatTypesWrapper_AgainAfterAReload()
+		{
+			Singleton<BeanMan>.Instance.RegisterBean(Bean<LuaMan>.CreateInstance());
+			AppMan.InitAppPath();
+			for (int load = 0; load < 2; load++)
+			{
+				Bean<LuaMan>.Instance.LoadLua(null);
+				foreach (string ns in new[] { "FF.Unity", "Client.Character", "UnityEngine", "NoNamespace" })
+					Bean<LuaMan>.Instance.RegisterNamespace(ns);
+
+				Bean<LuaMan>.Instance.DoLuaString("kinds = type(FF.Unity.UIMan.SetRoot) .. type(Client.Character.Hero.SetHeroData) .. type(UnityEngine.GameObject.GetClassType) .. type(NoNamespace.UIRollMessager.Init)");
+				Assert.Equal("functionfunctionfunctionfunction", LuaScriptMgr.Instance.lua["kinds"]);
+			}
+			Bean<LuaMan>.Instance.OnApplicationQuit();
+		}
 	}
 }

@@ -98,6 +98,8 @@ namespace CALTAVIA.Game
             }
             scriptMgr = new LuaScriptMgr(Loader);
             lua = scriptMgr.lua;
+            // LuaBinder binds a name once; the fresh state has none of the old state's wrappers.
+            LuaBinder.wrapList.Clear();
         }
 
         public void LoadLua(Action onloaded)
@@ -713,6 +715,12 @@ namespace CALTAVIA.Game
                     // The join to the wrappers: the type's wrapper registers its table (into this
                     // namespace table) on the first lookup; LuaBinder's key is the name with dots as underscores.
                     LuaBinder.Bind(L, fullname.Replace('.', '_'));
+                    // Keys the generated switch uses otherwise: the FF.Unity wrappers keep that
+                    // namespace's older name EvdeDor; engine and System types go by their short name.
+                    if (fullname.StartsWith("FF.Unity.", StringComparison.Ordinal))
+                        LuaBinder.Bind(L, "EvdeDor_" + fullname.Substring(9).Replace('.', '_'));
+                    else if (fullname.StartsWith("UnityEngine.", StringComparison.Ordinal) || fullname.StartsWith("System.", StringComparison.Ordinal))
+                        LuaBinder.Bind(L, fullname.Substring(fullname.LastIndexOf('.') + 1));
                     LuaDLL.lua_pushvalue(L, 2);
                     LuaDLL.lua_rawget(L, 1);
                     if (!LuaDLL.lua_isnil(L, -1))
