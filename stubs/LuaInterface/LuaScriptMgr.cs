@@ -344,7 +344,7 @@ public partial class LuaScriptMgr
 			case LuaTypes.LUA_TBOOLEAN:
 				return t == typeof(bool) || t == typeof(bool?);
 			case LuaTypes.LUA_TTABLE:
-				return t == typeof(LuaTable) || t.IsArray;
+				return t == typeof(LuaTable) || ListElement(t) != null;
 			case LuaTypes.LUA_TFUNCTION:
 				return t == typeof(LuaFunction) || typeof(Delegate).IsAssignableFrom(t);
 			case LuaTypes.LUA_TUSERDATA:
@@ -375,11 +375,36 @@ public partial class LuaScriptMgr
 		return true;
 	}
 
-	/// <summary>The value at idx as a t: objects as they are, numbers converted, else a Lua error.</summary>
+	/// <summary>The element type when a table 1..n (as PushList/PushArray hand lists to Lua) can stand for a t:
+	/// an array, or a list type a List of the elements fills; else null.</summary>
+	static Type ListElement(Type t)
+	{
+		if (t.IsArray)
+			return t.GetElementType();
+		if (!t.IsGenericType || t.GetGenericArguments().Length != 1)
+			return null;
+		Type e = t.GetGenericArguments()[0];
+		return t.IsAssignableFrom(typeof(List<>).MakeGenericType(e)) ? e : null;
+	}
+
+	/// <summary>The value at idx as a t: objects as they are, numbers converted, a table of elements
+	/// as the array or list a t wants, else a Lua error.</summary>
 	public static object GetNetObject(IntPtr L, int idx, Type t)
 	{
 		if (!Matches(L, idx, t))
 			TypeError(L, idx, t.FullName);
+		Type e = LuaDLL.lua_type(L, idx) == LuaTypes.LUA_TTABLE && t != typeof(LuaTable) && t != typeof(object) ? ListElement(t) : null;
+		if (e != null)
+		{
+			object[] items = GetArray<object>(L, idx, i => GetNetObject(L, i, e));
+			IList list = t.IsArray ? Array.CreateInstance(e, items.Length) : (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(e));
+			for (int i = 0; i < items.Length; i++)
+			{
+				if (t.IsArray) list[i] = items[i];
+				else list.Add(items[i]);
+			}
+			return list;
+		}
 		object o = GetLuaObject(L, idx);
 		if (o is double)
 		{

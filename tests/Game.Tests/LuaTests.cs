@@ -42,6 +42,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AListHandedToTheScriptAsATable_GoesBackIntoAMethodThatTakesAList()
+        {
+            var mgr = new LuaScriptMgr();
+            FF_FurnaceManWrap.Register(mgr.lua.L);
+            var merge = (LuaFunction)mgr.lua.DoString("return function(a, b, c) local m = FF.FurnaceMan.MergeBonuses({a, b, c}) return FF.FurnaceMan.MergeBonuses(m) end")[0];
+            var a = new ConfBonus { bonus_type = EGoodsType.GOODS_ITEM, bonus_id = 7, bonus_count = 2 };
+            var b = new ConfBonus { bonus_type = EGoodsType.GOODS_ITEM, bonus_id = 7, bonus_count = 3 };
+            var c = new ConfBonus { bonus_type = EGoodsType.GOODS_ITEM, bonus_id = 8, bonus_count = 1 };
+
+            var merged = (LuaTable)merge.Call(a, b, c)[0];
+            Assert.Equal(5, ((ConfBonus)merged[1]).bonus_count);
+            Assert.Equal(8, ((ConfBonus)merged[2]).bonus_id);
+            mgr.Destroy();
+        }
+
+        [Fact]
         public void ErrorsCrossBetweenCSharpAndLua_AsErrorsTheOtherSideCatches()
         {
             var mgr = new LuaScriptMgr();
