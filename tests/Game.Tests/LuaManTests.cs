@@ -39,7 +39,7 @@ namespace Game.Tests
 				foreach (string ns in new[] { "FF.Unity", "Client.Character", "UnityEngine", "NoNamespace" })
 					Bean<LuaMan>.Instance.RegisterNamespace(ns);
 
-				Bean<LuaMan>.Instance.DoLuaString("kinds = type(FF.Unity.UIMan.SetRoot) .. type(Client.Character.Hero.SetHeroData) .. type(UnityEngine.GameObject.GetClassType) .. type(NoNamespace.UIRollMessager.Init)");
+				Bean<LuaMan>.Instance.DoLuaString("kinds = type(FF.Unity.UIMan.SetRoot) .. type(Client.Character.Hero.SetHeroData) .. type(UnityEngine.GameObject.GetClassType) .. type(NoNamespace.UILabel.GetClassType)");
 				Assert.Equal("functionfunctionfunctionfunction", LuaScriptMgr.Instance.lua["kinds"]);
 			}
 			Bean<LuaMan>.Instance.OnApplicationQuit();

@@ -723,6 +723,13 @@ namespace CALTAVIA.Game
                         LuaBinder.Bind(L, fullname.Substring(fullname.LastIndexOf('.') + 1));
                     LuaDLL.lua_pushvalue(L, 2);
                     LuaDLL.lua_rawget(L, 1);
+                    // A global type's wrapper registers its table among the globals.
+                    if (LuaDLL.lua_isnil(L, -1) && fullname.IndexOf('.') < 0)
+                    {
+                        LuaDLL.lua_pop(L, 1);
+                        LuaDLL.lua_pushvalue(L, 2);
+                        LuaDLL.lua_rawget(L, LuaIndexes.LUA_GLOBALSINDEX);
+                    }
                     if (!LuaDLL.lua_isnil(L, -1))
                         return 1;
                     LuaDLL.lua_pop(L, 1);
