@@ -51,6 +51,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ConfigGen_WritesTheBinaryConfig_ThatTheLaunchersInitReadConfigReads()
+        {
+            UseTempData();
+            var folder = Path.Combine(Path.GetTempPath(), "config-gen-" + Guid.NewGuid().ToString("N"));
+            foreach (var file in Directory.GetFiles(DataFolder(), "*", SearchOption.AllDirectories))
+            {
+                var copy = Path.Combine(folder, Path.GetRelativePath(DataFolder(), file));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            File.Delete(Path.Combine(folder, "bin", "config.conf"));
+
+            ConfigGen.Main(new[] { "r7", folder, "--district", "cn", "-cs" });
+            CALTAVIA.Game.GameLauncher.Configs.InitReadConfig();
+
+            Assert.Equal("r7", Config.version.rev);
+            Assert.Equal("FF_vo.pck", Config.Get<ConfAudio>(2).pckName);
+        }
+
+        [Fact]
         public void BinaryConfigOfAnotherLayout_IsRefused()
         {
             UseTempData();
