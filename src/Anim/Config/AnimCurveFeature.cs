@@ -6,6 +6,9 @@ namespace Anim.Config
 	/// Extra behaviour carried by a key; span is how many keys ahead it governs.
 	/// </summary>
 	[Serializable]
+	[System.Xml.Serialization.XmlInclude(typeof(AnimCurveFemalePositionFeature))]
+	[System.Xml.Serialization.XmlInclude(typeof(AnimCurveRoundFeature))]
+	[System.Xml.Serialization.XmlInclude(typeof(AnimCurveSpeedFeature))]
 	public abstract class AnimCurveFeature
 	{
 		public int span;

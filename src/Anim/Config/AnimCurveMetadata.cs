@@ -3,6 +3,11 @@ using System;
 namespace Anim.Config
 {
 	[Serializable]
+	[System.Xml.Serialization.XmlInclude(typeof(AnimFloatCurve))]
+	[System.Xml.Serialization.XmlInclude(typeof(AnimVector2Curve))]
+	[System.Xml.Serialization.XmlInclude(typeof(AnimVector3Curve))]
+	[System.Xml.Serialization.XmlInclude(typeof(AnimCustomCurve))]
+	[System.Xml.Serialization.XmlInclude(typeof(AnimCameraEffectCurve))]
 	public abstract class AnimCurveMetadata
 	{
 		public CurveType curveType;

@@ -6,6 +6,12 @@ namespace Anim.Config
 	/// A post-effect's settings at one key; useDefault takes the camera's own settings instead.
 	/// </summary>
 	[Serializable]
+	[System.Xml.Serialization.XmlInclude(typeof(BloomEffect))]
+	[System.Xml.Serialization.XmlInclude(typeof(ColorCorrectionEffect))]
+	[System.Xml.Serialization.XmlInclude(typeof(DepthOfFieldEffect))]
+	[System.Xml.Serialization.XmlInclude(typeof(FloatValueEffect))]
+	[System.Xml.Serialization.XmlInclude(typeof(RadialBlurEffect))]
+	[System.Xml.Serialization.XmlInclude(typeof(ScreenInOutEffect))]
 	public abstract class CameraEffectParam
 	{
 		public bool useDefault;

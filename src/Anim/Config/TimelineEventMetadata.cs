@@ -14,6 +14,15 @@ namespace Anim.Config
 	/// An event on a unit's timeline, fired when play reaches its time.
 	/// </summary>
 	[Serializable]
+	[System.Xml.Serialization.XmlInclude(typeof(TimelineCameraEvent))]
+	[System.Xml.Serialization.XmlInclude(typeof(TimelineCharacterEvent))]
+	[System.Xml.Serialization.XmlInclude(typeof(TimelineExternalResourceEvent))]
+	[System.Xml.Serialization.XmlInclude(typeof(TimelineGadgetEvent))]
+	[System.Xml.Serialization.XmlInclude(typeof(TimelineGlobalControlEvent))]
+	[System.Xml.Serialization.XmlInclude(typeof(TimelineMovieEvent))]
+	[System.Xml.Serialization.XmlInclude(typeof(TimelinePlayControlEvent))]
+	[System.Xml.Serialization.XmlInclude(typeof(TimelineStageEvent))]
+	[System.Xml.Serialization.XmlInclude(typeof(TimelineUIEvent))]
 	public abstract class TimelineEventMetadata : IComparable<TimelineEventMetadata>
 	{
 		public float time;
@@ -55,6 +64,9 @@ namespace Anim.Config
 	}
 
 	[Serializable]
+	[System.Xml.Serialization.XmlInclude(typeof(TimelineHeroEvent))]
+	[System.Xml.Serialization.XmlInclude(typeof(TimelineMonsterEvent))]
+	[System.Xml.Serialization.XmlInclude(typeof(TimelineNPCEvent))]
 	public abstract class TimelineCharacterEvent : TimelineEventMetadata
 	{
 		public AnimCharacterEventType evt = AnimCharacterEventType.CharacterEventNone;
