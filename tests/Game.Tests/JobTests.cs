@@ -1,0 +1,119 @@
+using System;
+using System.IO;
+using System.Linq;
+using CALTAVIA;
+using CALTAVIA.Net;
+using LANRAREL.IO;
+using LANRAREL.Realm;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The client's jobs (heroes, items, shop …) through their managers as Game.Init joins them: a
+	/// role logs in with the role data the server sends, a job's request goes out as its task, and the
+	/// server's answer is handed to that task as the task layer hands it one.
+	/// </summary>
+	[Collection("config")]
+	public class JobTests
+	{
+		static bool beansReady;
+
+		// Config tables as the config reader reads them: one XML file per table, root = field name.
+		static void ReadConfig(params string[] tables)
+		{
+			var root = AppContext.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(root, "gamedata"))) root = Path.GetDirectoryName(root);
+			UnityEngine.Application.DataRoot = Path.Combine(root, "gamedata");
+			var folder = Path.Combine(Path.GetTempPath(), "job-config-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			AppConfig.path_context = ConfPathContext.CreateAndSetOsSettingByOs(folder, folder, "zhcn", "save", "", "", "cn");
+			InternalConfig.LoadInternalConfig();
+			foreach (var t in tables)
+				File.WriteAllText(Path.Combine(folder, t.Substring(1, t.IndexOf('>') - 1) + ".xml"), t);
+			ConfigSerializer.ResetStaticFields(typeof(Config));
+			ConfigSerializer.ReadStaticFields(typeof(Config), folder, FFDataFormat.DATA_FORMAT_XML);
+			// vips is keyed by level, which the XML reader's default key (id) does not take: the row goes in as SetDictField puts one
+			ConfigSerializer.SetDictField(typeof(Config).GetField("vips"), 0, new ConfVIP { privileges = new ConfVIP.Privilege[0] });
+		}
+
+		/// <summary>
+		/// A role with main hero 100 (cfg 1), partner 101 (cfg 2) and 5 of item 300 in the main bag
+		/// logs in on server 1.
+		/// </summary>
+		static void LogIn(params string[] tables)
+		{
+			ReadConfig(new[] {
+				"<heroes><hero><id>1</id></hero><hero><id>2</id></hero></heroes>",
+				"<rolefightpowerparamconst><settings><FightPowerSetting><base_type>REAL_PHYSIC_ATTACK</base_type><param>10000</param></FightPowerSetting></settings></rolefightpowerparamconst>",
+			}.Concat(tables).ToArray());
+			if (!beansReady)
+			{
+				// every bean exists, as Game.Init creates them all before any initialises
+				foreach (var type in typeof(HeroMan).Assembly.GetTypes())
+					if (!type.IsAbstract && !type.ContainsGenericParameters && type.BaseType != null && type.BaseType.IsGenericType && type.BaseType.GetGenericTypeDefinition() == typeof(Bean<>))
+						type.BaseType.GetMethod("CreateInstance").Invoke(null, null);
+				// the ones these jobs reach, in the order Game.Init registers them
+				Bean<SettingsMan>.Instance.OnInit(); Bean<ServerMan>.Instance.OnInit(); Bean<UserMan>.Instance.OnInit(); Bean<RoleMan>.Instance.OnInit();
+				Bean<VIPMan>.Instance.OnInit(); Bean<ItemMan>.Instance.OnInit(); Bean<HeroMan>.Instance.OnInit();
+				beansReady = true;
+			}
+			Bean<SettingsMan>.Instance.ReadGlobal(); // as the launcher reads it
+			Bean<ServerMan>.Instance.SelectServer(new ConfServerMultipleLanguage { serverid = 1 });
+			Singleton<DataRun>.Instance.server.connected = new DataServer { serverid = 1 }; // the session is open, as ServerMan records it
+
+			var role = new GRoleData();
+			role.rolebase.roleid = 5;
+			role.rolestatus.level = 10; role.rolestatus.money = 1000;
+			role.hero = new GHero { uuid = 100, heroid = 1, level = 10 };
+			role.partners.Add(new GHero { uuid = 101, heroid = 2, level = 3 });
+			role.rolebags.Add(new GRoleBag { type = (int)BagType.MAIN_PACK, gItems = { new GItem { uuid = 7, itemid = 300, count = 5 } } });
+			var login = Bean<UserMan>.Instance.CommitRoleLogin();
+			login.Process(new Login_Re { roleid = 5, roledata = role });
+			Assert.True(login.IsAccpeted);
+		}
+
+		// The server's answer to the last running task of type T.
+		static T Answer<T>(Protocol reply) where T : NetworkTask
+		{
+			var task = Bean<TaskLayer>.Instance.GetTasks().OfType<T>().Last(t => !t.IsFinished);
+			task.Process(reply);
+			return task;
+		}
+
+		static GRoleBagItemChange MainBag(long uuid, int itemid, int count)
+		{
+			return new GRoleBagItemChange { type = (int)BagType.MAIN_PACK, gItems = { new GItem { uuid = uuid, itemid = itemid, count = count } } };
+		}
+
+		[Fact]
+		public void Heroes_LevelUp_TakesLevelExpMoneyAndBagFromTheServersAnswer()
+		{
+			LogIn();
+			Assert.Equal(2, HeroMan.Instance.GetTotalHeroCount());
+			Assert.Equal(100, HeroMan.Instance.GetMainUUID());
+
+			var up = HeroMan.Instance.CommitHeroLevelUp(101);
+			up.Process(new HeroLevelUp_Re { level = 4, exp = 20, money = -100, bags = { MainBag(7, 300, 3) } });
+
+			var hero = HeroMan.Instance.GetHeroFromUUID(101);
+			Assert.Equal(new[] { 4L, 20L }, new[] { hero.level, hero.exp });
+			Assert.Equal(900, Bean<RoleMan>.Instance.Money);
+			Assert.Equal(3, ItemMan.Instance.GetItemCountByID(300));
+		}
+
+		[Fact]
+		public void Items_UseByConfigId_SendsTheStacksAndTakesTheServersBagChange()
+		{
+			LogIn();
+			Assert.Equal(5, ItemMan.Instance.GetItemCountByID(300));
+			Assert.False(ItemMan.Instance.TryUseItemsById(300, 6));
+
+			Assert.True(ItemMan.Instance.TryUseItemsById(300, 2));
+			var use = Answer<TaskItemUse>(new ItemUse_Re { item_bonus = { bags = { MainBag(7, 300, 3) } } });
+
+			Assert.True(use.IsAccpeted);
+			Assert.Equal(3, ItemMan.Instance.GetItemCountByID(300));
+		}
+	}
+}
