@@ -45,6 +45,8 @@ namespace Game.Tests
 		{
 			ReadConfig(new[] {
 				"<heroes><hero><id>1</id></hero><hero><id>2</id></hero></heroes>",
+				"<shoprefreshtimes><auto_refresh_shops /></shoprefreshtimes>",
+				"<shopitems><shopitem><id>900</id><type>SHOP_TYPE_ARENA</type></shopitem></shopitems>",
 				"<rolefightpowerparamconst><settings><FightPowerSetting><base_type>REAL_PHYSIC_ATTACK</base_type><param>10000</param></FightPowerSetting></settings></rolefightpowerparamconst>",
 			}.Concat(tables).ToArray());
 			if (!beansReady)
@@ -57,7 +59,7 @@ namespace Game.Tests
 				BackgroundSingletonTask<BGTaskVersionsSync>.CreateInstance();
 				// the ones these jobs reach, in the order Game.Init registers them
 				Bean<SettingsMan>.Instance.OnInit(); Bean<ServerMan>.Instance.OnInit(); Bean<UserMan>.Instance.OnInit(); Bean<RoleMan>.Instance.OnInit();
-				Bean<VIPMan>.Instance.OnInit(); Bean<ItemMan>.Instance.OnInit(); Bean<HeroMan>.Instance.OnInit(); Bean<FriendMan>.Instance.OnInit();
+				Bean<VIPMan>.Instance.OnInit(); Bean<ItemMan>.Instance.OnInit(); Bean<HeroMan>.Instance.OnInit(); Bean<FriendMan>.Instance.OnInit(); Bean<ShopMan>.Instance.OnInit();
 				beansReady = true;
 			}
 			Bean<SettingsMan>.Instance.ReadGlobal(); // as the launcher reads it
@@ -70,6 +72,7 @@ namespace Game.Tests
 			role.hero = new GHero { uuid = 100, heroid = 1, level = 10 };
 			role.partners.Add(new GHero { uuid = 101, heroid = 2, level = 3 });
 			role.rolebags.Add(new GRoleBag { type = (int)BagType.MAIN_PACK, gItems = { new GItem { uuid = 7, itemid = 300, count = 5 } } });
+			role.shops.Add(new GShop { type = (int)ConfShopConst.ShopType.SHOP_TYPE_ARENA, items = { new GShopItem { shop_item_id = 900, shop_item_count = 1, item_count_limit = true } } });
 			var login = Bean<UserMan>.Instance.CommitRoleLogin();
 			// the role data lands on the basic login; the login itself then waits for the syncs the managers registered
 			login.Process(new Login_Re { roleid = 5, roledata = role });
@@ -116,6 +119,20 @@ namespace Game.Tests
 
 			Assert.True(use.IsAccpeted);
 			Assert.Equal(3, ItemMan.Instance.GetItemCountByID(300));
+		}
+	
+		[Fact]
+		public void Shop_BuyByShopItemId_CountsThePurchaseAndTakesTheBoughtItems()
+		{
+			LogIn();
+			Assert.Equal(1, ShopMan.Instance.GetShopItemHasBuyCount(900));
+
+			ShopMan.Instance.BuyItemWithShopId(900, 2);
+			var buy = Answer<TaskBuyShopItem>(new BuyShopItem_Re { item_bonus = { bags = { MainBag(8, 301, 2) } } });
+
+			Assert.Equal(new[] { (int)ConfShopConst.ShopType.SHOP_TYPE_ARENA, 900, 2 }, new[] { buy.shop_type, buy.id, buy.count });
+			Assert.Equal(3, ShopMan.Instance.GetShopItemHasBuyCount(900));
+			Assert.Equal(2, ItemMan.Instance.GetItemCountByID(301));
 		}
 	}
 }
