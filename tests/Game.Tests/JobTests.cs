@@ -59,7 +59,7 @@ namespace Game.Tests
 				BackgroundSingletonTask<BGTaskVersionsSync>.CreateInstance();
 				// the ones these jobs reach, in the order Game.Init registers them
 				Bean<SettingsMan>.Instance.OnInit(); Bean<ServerMan>.Instance.OnInit(); Bean<UserMan>.Instance.OnInit(); Bean<RoleMan>.Instance.OnInit();
-				Bean<VIPMan>.Instance.OnInit(); Bean<ItemMan>.Instance.OnInit(); Bean<HeroMan>.Instance.OnInit(); Bean<FriendMan>.Instance.OnInit(); Bean<ShopMan>.Instance.OnInit();
+				Bean<VIPMan>.Instance.OnInit(); Bean<ItemMan>.Instance.OnInit(); Bean<HeroMan>.Instance.OnInit(); Bean<FriendMan>.Instance.OnInit(); Bean<ShopMan>.Instance.OnInit(); Bean<TaskMan>.Instance.OnInit();
 				beansReady = true;
 			}
 			Bean<SettingsMan>.Instance.ReadGlobal(); // as the launcher reads it
@@ -73,6 +73,7 @@ namespace Game.Tests
 			role.partners.Add(new GHero { uuid = 101, heroid = 2, level = 3 });
 			role.rolebags.Add(new GRoleBag { type = (int)BagType.MAIN_PACK, gItems = { new GItem { uuid = 7, itemid = 300, count = 5 } } });
 			role.shops.Add(new GShop { type = (int)ConfShopConst.ShopType.SHOP_TYPE_ARENA, items = { new GShopItem { shop_item_id = 900, shop_item_count = 1, item_count_limit = true } } });
+			role.task_info.finish_task_list.Add(77);
 			var login = Bean<UserMan>.Instance.CommitRoleLogin();
 			// the role data lands on the basic login; the login itself then waits for the syncs the managers registered
 			login.Process(new Login_Re { roleid = 5, roledata = role });
@@ -133,6 +134,19 @@ namespace Game.Tests
 			Assert.Equal(new[] { (int)ConfShopConst.ShopType.SHOP_TYPE_ARENA, 900, 2 }, new[] { buy.shop_type, buy.id, buy.count });
 			Assert.Equal(3, ShopMan.Instance.GetShopItemHasBuyCount(900));
 			Assert.Equal(2, ItemMan.Instance.GetItemCountByID(301));
+		}
+	
+		[Fact]
+		public void Town_MainCityStage_FollowsTheFinishedTasksThenTheSavedTown()
+		{
+			LogIn("<city><default_stage_id>10</default_stage_id><city_change_conditions>" +
+				"<ConfCityChangeCondition><finished_task_id>78</finished_task_id><stage_id>30</stage_id></ConfCityChangeCondition>" +
+				"<ConfCityChangeCondition><finished_task_id>77</finished_task_id><stage_id>20</stage_id></ConfCityChangeCondition>" +
+				"</city_change_conditions></city>");
+			Assert.Equal(20, Bean<CityMan>.Instance.GetMainCityStageID());
+
+			Bean<CityMan>.Instance.SetMainTownSaveData(12, UnityEngine.Vector3.zero);
+			Assert.Equal(12, Bean<CityMan>.Instance.GetMainCityStageID());
 		}
 	}
 }
