@@ -14,7 +14,14 @@ namespace Game.Tests
 	/// role logs in with the role data the server sends, a job's request goes out as its task, and the
 	/// server's answer is handed to that task as the task layer hands it one.
 	/// </summary>
-	[Collection("config")]
+	/// <summary>
+	/// The job tests set Config tables, the app's paths and the managers' shared state that the
+	/// config and lua tests also touch: they run alone.
+	/// </summary>
+	[CollectionDefinition("jobs", DisableParallelization = true)]
+	public class JobsCollection { }
+
+	[Collection("jobs")]
 	public class JobTests
 	{
 		static bool beansReady;
@@ -23,8 +30,11 @@ namespace Game.Tests
 		static void ReadConfig(params string[] tables)
 		{
 			var root = AppContext.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(root, "gamedata"))) root = Path.GetDirectoryName(root);
+			// the shipped data folder (a test run under the default data root leaves a gamedata/ of saves next to the test binaries)
+			while (!Directory.Exists(Path.Combine(root, "gamedata", "StreamingAssets"))) root = Path.GetDirectoryName(root);
 			UnityEngine.Application.DataRoot = Path.Combine(root, "gamedata");
+			// PlatformInfo keeps the streaming assets folder of its first read; a test run before this one may have read it under another data root
+			typeof(PlatformInfo).GetField("_streamingAssetsPath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 			var folder = Path.Combine(Path.GetTempPath(), "job-config-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
 			AppConfig.path_context = ConfPathContext.CreateAndSetOsSettingByOs(folder, folder, "zhcn", "save", "", "", "cn");
