@@ -10,17 +10,17 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// The client's jobs (heroes, items, shop …) through their managers as Game.Init joins them: a
-	/// role logs in with the role data the server sends, a job's request goes out as its task, and the
-	/// server's answer is handed to that task as the task layer hands it one.
-	/// </summary>
-	/// <summary>
 	/// The job tests set Config tables, the app's paths and the managers' shared state that the
 	/// config and lua tests also touch: they run alone.
 	/// </summary>
 	[CollectionDefinition("jobs", DisableParallelization = true)]
 	public class JobsCollection { }
 
+	/// <summary>
+	/// The client's jobs (heroes, items, shop …) through their managers as Game.Init joins them: a
+	/// role logs in with the role data the server sends, a job's request goes out as its task, and the
+	/// server's answer is handed to that task as the task layer hands it one.
+	/// </summary>
 	[Collection("jobs")]
 	public class JobTests
 	{
