@@ -31,6 +31,8 @@ namespace CALTAVIA
 		{
 			Bean<SyncLayer>.CreateInstance().OnInit();
 			Bean<TaskLayer>.CreateInstance().OnInit();
+			// The version sync the managers listen to from their OnInit (FriendMan, CityMan, MailMan).
+			AddBackgroundTask(BackgroundSingletonTask<BGTaskVersionsSync>.CreateInstance());
 		}
 
 		public NetworkTask SyncCommit(NetworkTask task)

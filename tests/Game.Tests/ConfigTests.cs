@@ -15,7 +15,7 @@ namespace Game.Tests
         static string DataFolder()
         {
             var dir = AppContext.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "gamedata")))
+            while (!Directory.Exists(Path.Combine(dir, "gamedata", "StreamingAssets")))
                 dir = Path.GetDirectoryName(dir);
             return Path.Combine(dir, "gamedata", "com.lorderex.ff");
         }

@@ -65,7 +65,7 @@ namespace Game.Tests
 				foreach (var type in typeof(HeroMan).Assembly.GetTypes())
 					if (!type.IsAbstract && !type.ContainsGenericParameters && type.BaseType != null && type.BaseType.IsGenericType && type.BaseType.GetGenericTypeDefinition() == typeof(Bean<>))
 						type.BaseType.GetMethod("CreateInstance").Invoke(null, null);
-				// the version sync task FriendMan and CityMan listen to: nothing in the first commit creates it (reported), so it is started here as the other background tasks start
+				// the version sync task FriendMan and CityMan listen to (NetworkMan.OnInit starts it in the game)
 				BackgroundSingletonTask<BGTaskVersionsSync>.CreateInstance();
 				// the ones these jobs reach, in the order Game.Init registers them
 				Bean<SettingsMan>.Instance.OnInit(); Bean<ServerMan>.Instance.OnInit(); Bean<UserMan>.Instance.OnInit(); Bean<RoleMan>.Instance.OnInit();

@@ -31,7 +31,7 @@ namespace Game.Tests
 		private static string FindRoot()
 		{
 			string dir = AppContext.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(dir, "gamedata")))
+			while (!Directory.Exists(Path.Combine(dir, "gamedata", "StreamingAssets")))
 				dir = Path.GetDirectoryName(dir);
 			return dir;
 		}
