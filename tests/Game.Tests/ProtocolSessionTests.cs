@@ -77,8 +77,11 @@ namespace Game.Tests
 			}
 			finally
 			{
-				sync.UserLogout();
+				Bean<NetworkMan>.Instance.OnApplicationQuit();
 				server.Stop();
+				// the tests that run later find the network beans as they are before the game's start
+				foreach (var bean in new[] { typeof(Bean<NetworkMan>), typeof(Bean<SyncLayer>), typeof(Bean<TaskLayer>) })
+					bean.GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 			}
 		}
 	}
