@@ -279,8 +279,17 @@ namespace UnityEngine
 			return l;
 		}
 
+		static bool scriptsLoaded;
+
 		internal static Type FindType(string name, Type baseType)
 		{
+			// The engine has every script assembly of the player's folder loaded before the first scene.
+			if (!scriptsLoaded)
+			{
+				scriptsLoaded = true;
+				foreach (string dll in System.IO.Directory.GetFiles(AppContext.BaseDirectory, "*.dll"))
+					try { Assembly.Load(AssemblyName.GetAssemblyName(dll)); } catch (Exception) {}
+			}
 			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
 			{
 				Type[] types;
