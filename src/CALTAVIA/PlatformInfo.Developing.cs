@@ -274,7 +274,7 @@ namespace CALTAVIA
         }
         #region Platform
 
-        public static Platform Platform { get { return Platform.Android; } }
+        public static Platform Platform { get { return Application.platform == RuntimePlatform.Android ? Platform.Android : (Application.platform == RuntimePlatform.OSXPlayer ? Platform.OSX : Platform.StandaloneWindows); } }
 
         public static string PlatformString { get { return "Android"; } }
 
