@@ -1,5 +1,6 @@
 // The start of the game client. It does the engine's part and no more: it creates the App object as the
 // first scene would, from the App prefab (the engine stand-in fills the objects its public fields name),
+// and the debug console's host (ConsoleHost, which ConsoleCore attaches to when the game's beans start),
 // and runs frames until the game quits or the frame count given on the command line is reached.
 // Usage: Player [frames] [data folder]
 using System.IO;
@@ -11,6 +12,7 @@ public static class Program
 	{
 		int frames = args.Length > 0 ? int.Parse(args[0]) : int.MaxValue;
 		if (args.Length > 1) Application.DataRoot = Path.GetFullPath(args[1]);
+		Object.Instantiate(Resources.Load("ConsoleHost"));
 		Object.Instantiate(Resources.Load("App"));
 		for (int i = 0; i < frames && !Application.QuitRequested; ++i)
 			EngineLoop.RunFrame();
