@@ -12,6 +12,10 @@ public static class Program
 	{
 		int frames = args.Length > 0 ? int.Parse(args[0]) : int.MaxValue;
 		if (args.Length > 1) Application.DataRoot = Path.GetFullPath(args[1]);
+		// A desktop player runs in its own folder beside its resources (the game's ../com.lorderex.ff).
+		string playerFolder = Path.Combine(Application.DataRoot, "player");
+		Directory.CreateDirectory(playerFolder);
+		Directory.SetCurrentDirectory(playerFolder);
 		Object.Instantiate(Resources.Load("ConsoleHost"));
 		Object.Instantiate(Resources.Load("App"));
 		for (int i = 0; i < frames && !Application.QuitRequested; ++i)

@@ -31,6 +31,9 @@ namespace CALTAVIA
 		{
 			Bean<SyncLayer>.CreateInstance().OnInit();
 			Bean<TaskLayer>.CreateInstance().OnInit();
+			AddBackgroundTask(BackgroundSingletonTask<BGTaskVersionsSync>.CreateInstance());
+			AddBackgroundTask(BackgroundSingletonTask<BGTaskPublicChat>.CreateInstance());
+			AddBackgroundTask(BackgroundSingletonTask<BGTaskPrivateChat>.CreateInstance());
 		}
 
 		public NetworkTask SyncCommit(NetworkTask task)

@@ -31,6 +31,8 @@ namespace Game.Tests
 		{
 			EngineLoop.Reset();
 			Application.DataRoot = CopyOfGameData();
+			Directory.CreateDirectory(Path.Combine(Application.DataRoot, "player"));
+			Directory.SetCurrentDirectory(Path.Combine(Application.DataRoot, "player"));
 			UnityEngine.Object.Instantiate(Resources.Load("ConsoleHost"));
 			UnityEngine.Object.Instantiate(Resources.Load("App"));
 
