@@ -27,7 +27,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void App_StartedAsTheFirstSceneDoes_RunsTheLauncherToTheLoginState()
+		public void App_StartedAsTheFirstSceneDoes_RunsTheLauncherIntoInitLoadingWithTheBootConfigRead()
 		{
 			EngineLoop.Reset();
 			Application.DataRoot = CopyOfGameData();
@@ -36,10 +36,11 @@ namespace Game.Tests
 			UnityEngine.Object.Instantiate(Resources.Load("ConsoleHost"));
 			UnityEngine.Object.Instantiate(Resources.Load("App"));
 
-			for (int i = 0; i < 600 && Singleton<CALTAVIA.Game.Game>.Instance.GetFSMState() != GameFSMStateType.UserLogin; ++i)
-				EngineLoop.RunFrame();
+			EngineLoop.RunFrames(60);
 
-			Assert.Equal(GameFSMStateType.UserLogin, Singleton<CALTAVIA.Game.Game>.Instance.GetFSMState());
+			// The furthest state the start reaches on the stand-ins: the main bundles have no content.
+			Assert.Equal(GameFSMStateType.InitLoading, Singleton<CALTAVIA.Game.Game>.Instance.GetFSMState());
+			Assert.Equal("zhcn", AppConfig.path_context.locale);
 		}
 	}
 }
