@@ -7,8 +7,15 @@ using Xunit;
 
 namespace Game.Tests
 {
+	// The start sets the engine's scene and clock, the working folder, Application.DataRoot and the
+	// config statics (AppConfig, InternalConfig) at once: it runs alone, after the parallel collections.
+	[CollectionDefinition("start", DisableParallelization = true)]
+	public class StartCollection
+	{
+	}
+
 	// The client's start as player/ runs it: the first scene's objects from their prefabs, then frames.
-	[Collection("Engine")]
+	[Collection("start")]
 	public class StartTests
 	{
 		static string CopyOfGameData()
