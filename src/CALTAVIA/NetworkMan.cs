@@ -31,8 +31,10 @@ namespace CALTAVIA
 		{
 			Bean<SyncLayer>.CreateInstance().OnInit();
 			Bean<TaskLayer>.CreateInstance().OnInit();
-			// The version sync the managers listen to from their OnInit (FriendMan, CityMan, MailMan).
+			// The background tasks the managers use from their OnInit (FriendMan, CityMan, MailMan, ChatMan).
 			AddBackgroundTask(BackgroundSingletonTask<BGTaskVersionsSync>.CreateInstance());
+			AddBackgroundTask(BackgroundSingletonTask<BGTaskPublicChat>.CreateInstance());
+			AddBackgroundTask(BackgroundSingletonTask<BGTaskPrivateChat>.CreateInstance());
 		}
 
 		public NetworkTask SyncCommit(NetworkTask task)
