@@ -45,10 +45,14 @@ namespace Game.Tests
 		{
 			if (Config.clientconst == null)
 				Config.clientconst = new ConfClientConst();
-			Bean<NetworkMan>.CreateInstance().OnInit();
+			// as Game.Init: the beans are all made before any initialises
+			Bean<NetworkMan>.CreateInstance();
 			Bean<TimeMan>.CreateInstance();
-			Bean<UserMan>.CreateInstance().OnInit();
-			Bean<ServerMan>.CreateInstance().OnInit();
+			Bean<UserMan>.CreateInstance();
+			Bean<ServerMan>.CreateInstance();
+			Bean<NetworkMan>.Instance.OnInit();
+			Bean<UserMan>.Instance.OnInit();
+			Bean<ServerMan>.Instance.OnInit();
 			var address = GameServer.Program.ReadAddress(System.IO.Path.Combine(ProtocolTests.Root, "gamedata", "gameserver.xml"));
 			var server = new GameServer.Server();
 			server.Start(0);

@@ -1,32 +1,21 @@
 using System;
+using System.Diagnostics;
 using System.IO;
-using CALTAVIA;
-using CALTAVIA.Game;
-using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
-	// The start sets the engine's scene and clock, the working folder, Application.DataRoot and the
-	// config statics (AppConfig, InternalConfig) at once: it runs alone, after the parallel collections.
-	[CollectionDefinition("start", DisableParallelization = true)]
-	public class StartCollection
-	{
-	}
-
-	// The client's start as player/ runs it: the first scene's objects from their prefabs, then frames.
-	[Collection("start")]
+	// The client's start as player/ runs it, in a process of its own (the start sets the engine's scene,
+	// the working folder and every bean of the game once per process): the first scene's objects from
+	// their prefabs, then frames.
 	public class StartTests
 	{
-		static string CopyOfGameData()
+		static string CopyOfGameData(string root)
 		{
-			string dir = AppContext.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(dir, "gamedata")))
-				dir = Path.GetDirectoryName(dir);
 			string to = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
-			foreach (string file in Directory.GetFiles(Path.Combine(dir, "gamedata"), "*", SearchOption.AllDirectories))
+			foreach (string file in Directory.GetFiles(Path.Combine(root, "gamedata"), "*", SearchOption.AllDirectories))
 			{
-				string target = Path.Combine(to, Path.GetRelativePath(Path.Combine(dir, "gamedata"), file));
+				string target = Path.Combine(to, Path.GetRelativePath(Path.Combine(root, "gamedata"), file));
 				Directory.CreateDirectory(Path.GetDirectoryName(target));
 				File.Copy(file, target);
 			}
@@ -34,20 +23,29 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void App_StartedAsTheFirstSceneDoes_RunsTheLauncherIntoInitLoadingWithTheBootConfigRead()
+		public void Player_RunsTheLauncherIntoInitLoadingWithTheBootConfigRead()
 		{
-			EngineLoop.Reset();
-			Application.DataRoot = CopyOfGameData();
-			Directory.CreateDirectory(Path.Combine(Application.DataRoot, "player"));
-			Directory.SetCurrentDirectory(Path.Combine(Application.DataRoot, "player"));
-			UnityEngine.Object.Instantiate(Resources.Load("ConsoleHost"));
-			UnityEngine.Object.Instantiate(Resources.Load("App"));
+			string root = AppContext.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(root, "gamedata", "StreamingAssets")))
+				root = Path.GetDirectoryName(root);
+			// tests/Game.Tests/bin/<configuration>/<framework>/: the player of the same build
+			var build = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+			string player = Path.Combine(root, "player", "bin", build.Parent.Name, build.Name, "Player.dll");
 
-			EngineLoop.RunFrames(60);
+			var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true };
+			foreach (string arg in new[] { player, "60", CopyOfGameData(root) })
+				start.ArgumentList.Add(arg);
+			using (var process = Process.Start(start))
+			{
+				var error = process.StandardError.ReadToEndAsync();
+				string output = process.StandardOutput.ReadToEnd();
+				process.WaitForExit();
 
-			// The furthest state the start reaches on the stand-ins: the main bundles have no content.
-			Assert.Equal(GameFSMStateType.InitLoading, Singleton<CALTAVIA.Game.Game>.Instance.GetFSMState());
-			Assert.Equal("zhcn", AppConfig.path_context.locale);
+				// The furthest state the start reaches on the stand-ins: the main bundles have no content.
+				Assert.Contains("game -> InitLoading", output);
+				Assert.Contains("locale: zhcn", output);
+				Assert.Equal(0, process.ExitCode);
+			}
 		}
 	}
 }
