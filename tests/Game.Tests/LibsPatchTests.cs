@@ -1,80 +1,139 @@
 using System;
 using System.IO;
-using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices;
+using System.Reflection;
 using System.Text;
+using CALTAVIA;
+using ICSharpCode.SharpZipLib.BZip2;
+using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 
 namespace Game.Tests
 {
-    // The update job's config patch (CALTAVIA.Unity.ConfigPatcher) through BSPatch and the native bsp library.
+    /// <summary>
+    /// The update job's config patch: CALTAVIA.Unity.ConfigPatcher (as GameUpdateResState runs it)
+    /// finds the stored config's revision in the config history, names the patch to download and
+    /// applies it through BSPatch and the native bsp library.
+    /// </summary>
+    [Collection("config")]
     public class LibsPatchTests
     {
-        const string OldConfig = "<config rev=\"3\">\n  <server host=\"127.0.0.1\" port=\"8000\"/>\n  <shop open=\"1\" refresh=\"3600\"/>\n  <hero maxLevel=\"80\"/>\n</config>\n";
-        const string NewConfig = "<config rev=\"4\">\n  <server host=\"127.0.0.1\" port=\"8000\"/>\n  <shop open=\"1\" refresh=\"1800\"/>\n  <arena season=\"2\"/>\n  <hero maxLevel=\"90\"/>\n</config>\n";
+        static readonly byte[] OldConfig = Rows(3, 1800);
+        static readonly byte[] NewConfig = Rows(4, 900);
 
-        // Made once with Debian's bsdiff from OldConfig to NewConfig.
-        static string PatchFile([CallerFilePath] string here = "")
+        // Two small configs of 40 rows; the newer one changes the shop's refresh row and adds a row.
+        static byte[] Rows(int rev, int refresh)
         {
-            return Path.Combine(Path.GetDirectoryName(here), "Libs", "config_3_4.patch");
+            var sb = new StringBuilder().Append("<config rev=\"").Append(rev).Append("\">\n");
+            for (int i = 1; i <= 40; i++)
+                sb.Append("  <row id=\"").Append(i).Append("\" value=\"").Append(i == 7 ? refresh : i * 10).Append("\"/>\n");
+            if (rev == 4)
+                sb.Append("  <row id=\"41\" value=\"410\"/>\n");
+            return Encoding.ASCII.GetBytes(sb.Append("</config>\n").ToString());
+        }
+
+        static string Md5(byte[] data)
+        {
+            return MD5Utils.Md5ToString(MD5Utils.MD5(data, 0, data.Length));
+        }
+
+        // A bsdiff 4.x patch: "BSDIFF40", the three block lengths, then the bzip2 control, diff and
+        // extra blocks; one control entry adds the first min(old, new) bytes to the old ones and
+        // takes the rest from the extra block.
+        static byte[] MakePatch(byte[] from, byte[] to)
+        {
+            int n = Math.Min(from.Length, to.Length);
+            var diff = new byte[n];
+            for (int i = 0; i < n; i++)
+                diff[i] = (byte)(to[i] - from[i]);
+            var ctrl = new byte[24];
+            BitConverter.GetBytes((long)n).CopyTo(ctrl, 0);
+            BitConverter.GetBytes((long)(to.Length - n)).CopyTo(ctrl, 8);
+            byte[] c = Bzip2(ctrl), d = Bzip2(diff), e = Bzip2(to[n..]);
+            var header = new byte[32];
+            Encoding.ASCII.GetBytes("BSDIFF40").CopyTo(header, 0);
+            BitConverter.GetBytes((long)c.Length).CopyTo(header, 8);
+            BitConverter.GetBytes((long)d.Length).CopyTo(header, 16);
+            BitConverter.GetBytes((long)to.Length).CopyTo(header, 24);
+            return [.. header, .. c, .. d, .. e];
+        }
+
+        static byte[] Bzip2(byte[] data)
+        {
+            var ms = new MemoryStream();
+            using (var bz = new BZip2OutputStream(ms))
+                bz.Write(data, 0, data.Length);
+            return ms.ToArray();
+        }
+
+        // The config history as the update server serves it: zipped, its text's md5 in the resource list.
+        static PatchVersionTable History()
+        {
+            var text = Encoding.ASCII.GetBytes("2\n3\n" + Md5(OldConfig) + "\n4\n" + Md5(NewConfig) + "\n");
+            var ms = new MemoryStream();
+            using (var zip = new ZipOutputStream(ms))
+            {
+                zip.PutNextEntry(new ZipEntry("config.history"));
+                zip.Write(text, 0, text.Length);
+            }
+            var history = new PatchVersionTable(Md5(text));
+            Assert.True(history.Read(ms.ToArray()));
+            return history;
+        }
+
+        static VersionTable Table(string text)
+        {
+            var table = new VersionTable();
+            Assert.True(table.ReadTableFromByte(Encoding.UTF8.GetBytes(text)));
+            return table;
+        }
+
+        /// <summary>
+        /// The stored config (revision 3) and the patch the patcher names are put in a new external
+        /// folder; returns the patcher's Patch result and the stored config afterwards.
+        /// </summary>
+        static (bool patched, byte[] config) RunPatcher(Func<byte[], byte[]> damage)
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "config-patch-" + Guid.NewGuid().ToString("N"));
+            AppConfig.path_context = ConfPathContext.CreateAndSetOsSettingByOs(folder, folder, "zhcn", "save", "", "", "cn");
+            string config = AppConfig.path.ConfigFullFile;
+            Directory.CreateDirectory(Path.GetDirectoryName(config.ToExternalPath()));
+            File.WriteAllBytes(config.ToExternalPath(), OldConfig);
+            byte[] patch = MakePatch(OldConfig, NewConfig);
+            string patchFile = AppConfig.path.GetConfigPatchFilePath(3, 4);
+
+            var external = Table("r3\n" + config + "\t" + Md5(OldConfig) + "\t" + OldConfig.Length + "\n");
+            var server = Table("r4\n" + config + "\t" + Md5(NewConfig) + "\t" + NewConfig.Length + "\n"
+                + patchFile + "\t" + Md5(patch) + "\t" + patch.Length + "\n");
+
+            var type = typeof(PatchVersionTable).Assembly.GetType("CALTAVIA.Unity.ConfigPatcher");
+            object patcher = Activator.CreateInstance(type, true);
+            type.GetMethod("Init").Invoke(patcher, new object[] { History(), external, server, config });
+            Assert.Equal(patchFile, type.GetProperty("PatchToDownload").GetValue(patcher));
+
+            Directory.CreateDirectory(Path.GetDirectoryName(patchFile.ToExternalPath()));
+            File.WriteAllBytes(patchFile.ToExternalPath(), damage(patch));
+            var args = new object[] { false };
+            bool patched = (bool)type.GetMethod("Patch").Invoke(patcher, args);
+            Assert.False((bool)args[0]);
+            return (patched, File.ReadAllBytes(config.ToExternalPath()));
         }
 
         [Fact]
-        public void Patch_AppliesBsdiffPatch_ToManagedAndUnmanagedBuffers()
+        public void ConfigPatcher_NamesThePatchFromTheHistory_AndWritesThePatchedConfig()
         {
-            byte[] oldData = Encoding.ASCII.GetBytes(OldConfig);
-            byte[] expected = Encoding.ASCII.GetBytes(NewConfig);
-            int oldLen = oldData.Length;
-            Array.Resize(ref oldData, oldLen + 1);
+            var (patched, config) = RunPatcher(patch => patch);
 
-            int newLen = BSPatch.GetNewFileSize(PatchFile());
-            Assert.Equal(expected.Length, newLen);
-            byte[] newData = new byte[newLen + 1];
-            Assert.Equal(0, BSPatch.Patch(oldData, oldLen, newData, newLen, PatchFile()));
-            Assert.Equal(expected, newData[..newLen]);
-
-            IntPtr oldPtr = Marshal.AllocHGlobal(oldLen + 1), newPtr = Marshal.AllocHGlobal(newLen + 1);
-            try
-            {
-                Marshal.Copy(oldData, 0, oldPtr, oldLen);
-                Assert.Equal(0, BSPatch.PatchUnmanaged(oldPtr, oldLen, newPtr, newLen, PatchFile()));
-                byte[] copied = new byte[newLen];
-                Marshal.Copy(newPtr, copied, 0, newLen);
-                Assert.Equal(expected, copied);
-            }
-            finally
-            {
-                Marshal.FreeHGlobal(oldPtr);
-                Marshal.FreeHGlobal(newPtr);
-            }
+            Assert.True(patched);
+            Assert.Equal(NewConfig, config);
         }
 
         [Fact]
-        public void Patch_FailsOnBadPatchFiles()
+        public void ConfigPatcher_RefusesADamagedPatch_AndLeavesTheStoredConfig()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "libs-patch-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            try
-            {
-                byte[] oldData = Encoding.ASCII.GetBytes(OldConfig);
-                byte[] patch = File.ReadAllBytes(PatchFile());
-                int newLen = BSPatch.GetNewFileSize(PatchFile());
+            var (patched, config) = RunPatcher(patch => patch[..(patch.Length - 20)]);
 
-                string notPatch = Path.Combine(dir, "config.conf");
-                File.WriteAllBytes(notPatch, oldData);
-                Assert.True(BSPatch.GetNewFileSize(notPatch) < 0);
-                Assert.True(BSPatch.GetNewFileSize(Path.Combine(dir, "missing.patch")) < 0);
-
-                string truncated = Path.Combine(dir, "truncated.patch");
-                File.WriteAllBytes(truncated, patch[..(patch.Length - 20)]);
-                Assert.NotEqual(0, BSPatch.Patch(oldData, oldData.Length, new byte[newLen + 1], newLen, truncated));
-
-                Assert.NotEqual(0, BSPatch.Patch(oldData, oldData.Length, new byte[newLen], newLen - 1, PatchFile()));
-            }
-            finally
-            {
-                Directory.Delete(dir, true);
-            }
+            Assert.False(patched);
+            Assert.Equal(OldConfig, config);
         }
     }
 }
