@@ -12,9 +12,10 @@ namespace Game.Tests
     /// <summary>
     /// The update job's config patch: CALTAVIA.Unity.ConfigPatcher (as GameUpdateResState runs it)
     /// finds the stored config's revision in the config history, names the patch to download and
-    /// applies it through BSPatch and the native bsp library.
+    /// applies it through BSPatch and the native bsp library. In the collection that runs alone
+    /// (the patcher reads the app's paths, which the Lua tests also set).
     /// </summary>
-    [Collection("config")]
+    [Collection("jobs")]
     public class LibsPatchTests
     {
         static readonly byte[] OldConfig = Rows(3, 1800);
