@@ -13,7 +13,7 @@ using LANRAREL.Realm;
 
 namespace GameServer
 {
-	public class Server
+	public partial class Server
 	{
 		public const string ProtocolChecksum = "4042152569";
 		public const int RetcodeNameTaken = 1;
