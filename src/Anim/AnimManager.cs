@@ -123,11 +123,18 @@ namespace Anim
         }
 
         /// <summary>
-        /// Every unfinished controller.
+        /// The controllers of that status: Finished lists those that have finished but are still held.
         /// </summary>
-        public List<AnimController> GetPlayingControllers()
+        public List<AnimController> GetPlayingControllers(FrameSkippingSystem.ControllerFlag.Status status)
         {
-            return GetPlayingControllers(0);
+            List<AnimController> res = new List<AnimController>();
+            for (int i = 0; i < controllers.Count; i++)
+            {
+                AnimController c = controllers[i];
+                if (c != null && c.Finished == (status == FrameSkippingSystem.ControllerFlag.Status.Finished))
+                    res.Add(c);
+            }
+            return res;
         }
 
         public List<AnimController> GetPlayingControllers(FilterMode mode)

@@ -109,7 +109,7 @@ namespace CALTAVIA.Game
 			// After stopping the cutscene music, puts the current stage's BGM back, but only when
 			// some controller has finished, no new track was named, a stage is loaded and the game
 			// is not on the battle result screen.
-			if (AnimManager.Instance.GetPlayingControllers(0).Count > 0 && name == null &&
+			if (AnimManager.Instance.GetPlayingControllers(FrameSkippingSystem.ControllerFlag.Status.Finished).Count > 0 && name == null &&
 			   Fight.StageManager.Instance != null && Fight.StageManager.Instance.CurrentStage != null && !(Singleton<Game>.Instance.GetFSMState() == GameFSMStateType.BattleResult))
 			{
 				Fight.Stage currentStage = Fight.StageManager.Instance.CurrentStage;
