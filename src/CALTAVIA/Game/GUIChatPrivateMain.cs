@@ -578,7 +578,7 @@ namespace CALTAVIA.Game
 			List<DataRemotePlayer> recentContactsList = Bean<ChatMan>.Instance.GetRecentContactsList ();
 
 			cachedRecentPlayerListProvider.Set (recentContactsList, null);
-			recentList.SetData (cachedRecentPlayerListProvider, scroll:scroll_contacts);
+			recentList.SetData (cachedRecentPlayerListProvider, scroll: !scroll_contacts);
 		}
 
 		void UpdatePrivateChatDataShow (bool forceResetList)
@@ -601,7 +601,7 @@ namespace CALTAVIA.Game
 
 			// Set before SetData so items built during it read this contact.
 			CurTalkingContactsStatic = curTalkingContacts;
-			this.privateChatDataList.SetData (cachedChatDataListProvider, scroll: false);
+			this.privateChatDataList.SetData (cachedChatDataListProvider, scroll: true);
 
 			if (forceResetList || !isChatDataLocked) {
 				this.privateChatDataList.ScrollToLast ();
