@@ -339,7 +339,7 @@ namespace CALTAVIA.Game
                         {
                             if (prompt)
                             {
-                                HeroTool.OpenHeroInfoDialogWithInsufficientStatus(cost.cost_id, 1);
+                                HeroTool.OpenHeroInfoDialogWithInsufficientStatus(cost.cost_id);
                             }
                             return false;
                         }
