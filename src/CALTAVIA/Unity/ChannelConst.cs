@@ -2,7 +2,9 @@ namespace CALTAVIA.Unity
 {
     /// <summary>
     /// Channel ids the native kit reports through GetChannelID(); SDKMan maps each to its name in
-    /// channelMap. None (0) is the build without a kit.
+    /// channelMap. None (0) is the build without a kit;
+    /// the overseas channels run from 1001 in channelMap's order (App reads ids below 1001 as domestic,
+    /// the test console 1005 as Vietnam, SyncLayer 1006 as the third-pay channel of 1001).
     /// </summary>
     public static class ChannelConst
     {
@@ -93,22 +95,22 @@ namespace CALTAVIA.Unity
         public const int nubia = 84;
         public const int ZHANGYUERH = 85;
         public const int X7sy = 86;
-        public const int Iwplay = 87;
-        public const int Ralvilor_Indo = 88;
-        public const int Ralvilor_Malay = 89;
-        public const int Ralvilor_Thai = 90;
-        public const int Ralvilor_Viet = 91;
-        public const int Iwplay_Thirdpay = 92;
-        public const int Ralvilor_Indo_Thirdpay = 93;
-        public const int Ralvilor_Indo_Fourthpay = 94;
-        public const int Korea_Google = 95;
-        public const int Korea_One = 96;
-        public const int Korea_IOS = 97;
-        public const int Oasis_ENAU = 98;
-        public const int Oasis_RU = 99;
-        public const int Oasis_TR = 100;
-        public const int Oasis_ESSA = 101;
-        public const int Oasis_PTSA = 102;
-        public const int Oasis_AE = 103;
+        public const int Iwplay = 1001;
+        public const int Ralvilor_Indo = 1002;
+        public const int Ralvilor_Malay = 1003;
+        public const int Ralvilor_Thai = 1004;
+        public const int Ralvilor_Viet = 1005;
+        public const int Iwplay_Thirdpay = 1006;
+        public const int Ralvilor_Indo_Thirdpay = 1007;
+        public const int Ralvilor_Indo_Fourthpay = 1008;
+        public const int Korea_Google = 1009;
+        public const int Korea_One = 1010;
+        public const int Korea_IOS = 1011;
+        public const int Oasis_ENAU = 1012;
+        public const int Oasis_RU = 1013;
+        public const int Oasis_TR = 1014;
+        public const int Oasis_ESSA = 1015;
+        public const int Oasis_PTSA = 1016;
+        public const int Oasis_AE = 1017;
     }
 }
