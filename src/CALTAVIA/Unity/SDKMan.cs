@@ -507,11 +507,12 @@ namespace CALTAVIA.Unity
         }
 
         /// <summary>
-        /// The publisher's own channels, which need their own handling: the RalviLor group.
+        /// The publisher's own channels: SyncLayer names the third-pay channel 1006 (Iwplay_Thirdpay,
+        /// sent as 1001, Iwplay) ralletix's, so these are the two Iwplay channels.
         /// </summary>
         public bool IsRalletix()
         {
-            return IsRalviLor();
+            return IsIwplay();
         }
 
         public bool IsOasis()
