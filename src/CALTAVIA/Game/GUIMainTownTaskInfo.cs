@@ -185,7 +185,8 @@ namespace CALTAVIA.Game
 			{
 				using (var taskPack = taskMan.GetTaskPack())
 				{
-					this.taskList.SetData(new UILayoutViewDataProvider(taskPack.ToList(), UILayoutViewOption.None));
+					this.taskList.SetData(new UILayoutViewDataProvider(taskPack.ToList(), UILayoutViewOption.None),
+						refreshView: true);
 					// The down-arrow flag is shown only when there are more than two tasks; e.g. 3
 					// tasks shows it, 2 hides it. The value is cached so RefreshPosition can
 					// reapply it after a fold.

@@ -133,9 +133,12 @@ namespace CALTAVIA.Unity
 
         void OnDisable() { list.Remove(this); }
 
-        public void SetData(UILayoutViewDataProvider data, bool scroll = true, bool stopPrevAnimation = true)
+        /// <summary>
+        /// refreshView false leaves the data waiting while the layout's damping runs; true shows it now.
+        /// </summary>
+        public void SetData(UILayoutViewDataProvider data, bool scroll = true, bool refreshView = true)
         {
-            if (LayoutView != null) LayoutView.SetData(data, scroll, stopPrevAnimation);
+            if (LayoutView != null) LayoutView.SetData(data, scroll, refreshView);
         }
 
         public void SetData(LuaInterface.LuaTable luaTable, UILayoutViewOption option, bool scroll = true, bool stopPrevAnimation = true)
