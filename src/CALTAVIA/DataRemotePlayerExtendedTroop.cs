@@ -20,6 +20,12 @@ namespace CALTAVIA
         public Dictionary<int, DataItemEquipment> Equipments { get; set; }
         public Dictionary<int, DataItemTreasure> Treasures { get; set; }
         public Dictionary<int, DataItemGem> Gems { get; set; }
+        /// <summary>
+        /// The player's active eidolon (GRoleInfo.eidolon_id) and its level (eidolon_star, as
+        /// FightRoleInfo reads it); 0 when none.
+        /// </summary>
+        public int EidolonId { get; set; }
+        public int EidolonLevel { get; set; }
 
         /// <summary>
         /// Troop slot of the hero with this uuid, or -1.

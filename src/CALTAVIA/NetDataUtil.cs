@@ -2283,6 +2283,8 @@ namespace CALTAVIA
 			player.FactionName = g.faction_name;
 			player.IsOnline = (g.last_login_time > g.last_logout_time);
 			player.TitleId = g.titleId;
+			player.EidolonId = g.eidolon_id;
+			player.EidolonLevel = g.eidolon_star;
 			player.PlayerName = g.localename ? Locale.L(g.rolename) : g.rolename;
 
 			player.Equipments = equipmentMapper.Map(g.equipments);

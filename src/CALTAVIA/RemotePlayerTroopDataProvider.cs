@@ -79,11 +79,11 @@ namespace CALTAVIA
         }
 
         /// <summary>
-        /// The remote troop carries no eidolons.
+        /// The remote player's data holds only its active eidolon; any other id is not known.
         /// </summary>
         public override DataEidolon GetEidolon(int id)
         {
-            return null;
+            return (id > 0 && id == player.EidolonId) ? new DataEidolon(id, 0L, true, player.EidolonLevel, 0) : null;
         }
 
         public override DataRemotePlayerExtendedTroop GetDataPlayer()
