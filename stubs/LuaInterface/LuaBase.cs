@@ -39,11 +39,6 @@ namespace LuaInterface
 			this.reference = reference;
 		}
 
-		public int GetReference()
-		{
-			return reference;
-		}
-
 		public IntPtr GetLuaState()
 		{
 			return L;

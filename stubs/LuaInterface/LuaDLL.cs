@@ -41,7 +41,6 @@ namespace LuaInterface
 		[DllImport(LUADLL, EntryPoint = "lua_pushboolean")] static extern void lua_pushbool(IntPtr L, int b);
 		[DllImport(LUADLL)] public static extern void lua_pushlightuserdata(IntPtr L, IntPtr p);
 		[DllImport(LUADLL)] static extern void lua_pushcclosure(IntPtr L, IntPtr fn, int n);
-		[DllImport(LUADLL)] public static extern void lua_gettable(IntPtr L, int idx);
 		[DllImport(LUADLL)] public static extern void lua_getfield(IntPtr L, int idx, string k);
 		[DllImport(LUADLL)] public static extern void lua_rawget(IntPtr L, int idx);
 		[DllImport(LUADLL)] public static extern void lua_rawgeti(IntPtr L, int idx, int n);

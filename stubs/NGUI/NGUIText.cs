@@ -91,19 +91,6 @@ public static partial class NGUIText
 		return false;
 	}
 
-	/// The text without its markup.
-	public static string StripSymbols (string text)
-	{
-		if (string.IsNullOrEmpty(text)) return text;
-		StringBuilder sb = new StringBuilder(text.Length);
-		for (int i = 0; i < text.Length; )
-		{
-			if (encoding && text[i] == '[' && ParseSymbol(text, ref i)) continue;
-			sb.Append(text[i++]);
-		}
-		return sb.ToString();
-	}
-
 	public static float GetGlyphWidth (char ch)
 	{
 		return (ch < 0x1100 ? fontSize * 0.5f : fontSize) + spacingX;

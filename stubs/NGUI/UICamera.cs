@@ -17,15 +17,12 @@ public class UICamera : MonoBehaviour
 		public Vector2 pos;
 		public Vector2 lastPos;
 		public Vector2 delta;
-		public Vector2 totalDelta;
 		public GameObject last;
 		public GameObject current;
 		public GameObject pressed;
 		public GameObject dragged;
 		public float clickTime = 0f;
 		public ClickNotification clickNotification = ClickNotification.Always;
-		public bool touchBegan = true;
-		public bool pressStarted = false;
 		public bool dragStarted = false;
 
 		/// Whether the touch is over a widget of the UI (an object under a UIRoot).
@@ -52,9 +49,7 @@ public class UICamera : MonoBehaviour
 	public static UICamera current = null;
 	public static Camera currentCamera = null;
 	public static MouseOrTouch currentTouch = null;
-	public static int currentTouchID = -100;
 	public static RaycastHit lastHit;
-	public static Vector2 lastTouchPosition = Vector2.zero;
 	public static GameObject hoveredObject;
 	public static bool isOverUI { get { return hoveredObject != null; } }
 
@@ -83,8 +78,6 @@ public class UICamera : MonoBehaviour
 		}
 		return touch;
 	}
-
-	public static void RemoveTouch (int id) { mTouches.Remove(id); }
 
 	/// The event camera that draws the layer.
 	public static UICamera FindCameraForLayer (int layer)

@@ -23,7 +23,6 @@ public class UIDrawCall : MonoBehaviour
 	[System.NonSerialized] public Mesh DEBUG_Mesh;
 	[System.NonSerialized] public int widgetCount = 0;
 	[System.NonSerialized] public Shader shader;
-	public OnRenderCallback onRender;
 
 	/// Destroys the pooled draw calls nobody uses.
 	public static void ReleaseInactive ()

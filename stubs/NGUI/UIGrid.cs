@@ -19,8 +19,6 @@ public class UIGrid : UIWidgetContainer
 	public bool hideInactive = true;
 	public OnReposition onReposition;
 
-	public bool repositionNow { set { if (value) { mReposition = true; enabled = true; } } }
-
 	protected bool mReposition = false;
 	protected bool mInitDone = false;
 

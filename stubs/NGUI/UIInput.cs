@@ -60,8 +60,6 @@ public class UIInput : MonoBehaviour
 	public int characterLimit = 0;
 	public string savedAs;
 	public Color activeTextColor = Color.white;
-	public Color caretColor = new Color(1f, 1f, 1f, 0.8f);
-	public Color selectionColor = new Color(1f, 223f / 255f, 141f / 255f, 0.5f);
 	public List<EventDelegate> onSubmit = new List<EventDelegate>();
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 	public OnValidate onValidate;
@@ -139,8 +137,6 @@ public class UIInput : MonoBehaviour
 			}
 		}
 	}
-
-	public int cursorPosition { get { return isSelected ? mSelectionEnd : value.Length; } }
 
 	/// Keeps of the text only the characters the validation (or onValidate) lets through.
 	public string Validate (string val)
@@ -228,8 +224,6 @@ public class UIInput : MonoBehaviour
 		}
 		SaveToPlayerPrefs(mValue);
 	}
-
-	public void RemoveFocus () { isSelected = false; }
 
 	/// Backspace, Delete and the arrow keys on the selected field, through the hooks above (the engine's
 	/// key events are not read: the key is handed in). A selection is removed or collapsed whole.

@@ -37,7 +37,6 @@ public class UILabel : UIWidget
 	[HideInInspector] [SerializeField] int mMaxLineCount = 0;
 	[HideInInspector] [SerializeField] Effect mEffectStyle = Effect.None;
 	[HideInInspector] [SerializeField] Color mEffectColor = Color.black;
-	[HideInInspector] [SerializeField] Vector2 mEffectDistance = Vector2.one;
 	[HideInInspector] [SerializeField] Overflow mOverflow = Overflow.ShrinkContent;
 	[HideInInspector] [SerializeField] NGUIText.Alignment mAlignment = NGUIText.Alignment.Automatic;
 	[HideInInspector] [SerializeField] bool mApplyGradient = false;
@@ -70,32 +69,6 @@ public class UILabel : UIWidget
 			if (mFontSize != value)
 			{
 				mFontSize = value;
-				MarkAsChanged();
-			}
-		}
-	}
-
-	public UIFont bitmapFont
-	{
-		get { return mFont; }
-		set
-		{
-			if (mFont != value)
-			{
-				mFont = value;
-				MarkAsChanged();
-			}
-		}
-	}
-
-	public bool supportEncoding
-	{
-		get { return mEncoding; }
-		set
-		{
-			if (mEncoding != value)
-			{
-				mEncoding = value;
 				MarkAsChanged();
 			}
 		}
@@ -140,19 +113,6 @@ public class UILabel : UIWidget
 		}
 	}
 
-	public Effect effectStyle
-	{
-		get { return mEffectStyle; }
-		set
-		{
-			if (mEffectStyle != value)
-			{
-				mEffectStyle = value;
-				mChanged = true;
-			}
-		}
-	}
-
 	public Color effectColor
 	{
 		get { return mEffectColor; }
@@ -162,32 +122,6 @@ public class UILabel : UIWidget
 			{
 				mEffectColor = value;
 				if (mEffectStyle != Effect.None) mChanged = true;
-			}
-		}
-	}
-
-	public Vector2 effectDistance
-	{
-		get { return mEffectDistance; }
-		set
-		{
-			if (mEffectDistance != value)
-			{
-				mEffectDistance = value;
-				mChanged = true;
-			}
-		}
-	}
-
-	public bool applyGradient
-	{
-		get { return mApplyGradient; }
-		set
-		{
-			if (mApplyGradient != value)
-			{
-				mApplyGradient = value;
-				mChanged = true;
 			}
 		}
 	}

@@ -18,5 +18,4 @@ public class UISpriteData
 	public int paddingTop = 0;
 	public int paddingBottom = 0;
 
-	public bool hasBorder { get { return (borderLeft | borderRight | borderTop | borderBottom) != 0; } }
 }
