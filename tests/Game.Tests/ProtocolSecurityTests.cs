@@ -7,8 +7,11 @@ namespace Game.Tests
 {
 	public class ProtocolSecurityTests
 	{
+		// The link's compression and cipher as SyncLayer sets them after the key exchange
+		// (RecvKeyExchange: CompressArc4 out, DecompressArc4 in, keyed by MD5 of the shared secret):
+		// frames sent one by one come back whole however the socket cuts the stream.
 		[Fact]
-		public void CompressArc4Output_IsRestoredByDecompressArc4_WhateverChunksItArrivesIn()
+		public void LinkSecurity_AsSyncLayerSetsIt_RestoresTheFramesWhateverChunksTheyArriveIn()
 		{
 			var key = MD5Hash.Digest("secret" + "exchanged key");
 			var output = Security.Create(Security.Type.CompressArc4);
