@@ -415,9 +415,11 @@ namespace CALTAVIA
             string keyFieldName = attr.key;
             Type valueType = TypeUtil.GetDictionaryValueType(field.FieldType);
             FieldInfo keyField = valueType.GetField(keyFieldName);
-            // The key field must exist on the value type, match the dictionary key type, and be
-            // int or an enum; otherwise loading crashes.
-            if (keyField == null || keyField.FieldType != TypeUtil.GetDictionaryKeyType(field.FieldType)
+            // The key field must exist on the value type, match the dictionary key type (an enum
+            // key goes into an int-keyed table as its Int32, as the binary readers store enum
+            // keys), and be int or an enum; otherwise loading crashes.
+            Type keyType = TypeUtil.GetDictionaryKeyType(field.FieldType);
+            if (keyField == null || (keyField.FieldType != keyType && !(keyType == typeof(int) && TypeUtil.IsEnum(keyField.FieldType)))
                 || (!TypeUtil.IsEnum(keyField.FieldType) && keyField.FieldType != typeof(int)))
             {
                 LogMan.Crash("ReadData {0} for type {1}: want key field '{2}' as int or enum not exist", field.Name, field.FieldType, keyFieldName);
