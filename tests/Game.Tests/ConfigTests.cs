@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using CALTAVIA;
 using Xunit;
 
@@ -28,6 +31,90 @@ namespace Game.Tests
             AppConfig.path_context = ConfPathContext.CreateAndSetOsSettingByOs(folder, folder, "zhcn", "save", "", "", "cn");
             InternalConfig.LoadInternalConfig();
             return folder;
+        }
+
+        static object Get(FieldInfo table, object key)
+        {
+            var types = table.FieldType.GetGenericArguments();
+            return typeof(Config).GetMethod("Get_E").MakeGenericMethod(types).Invoke(null, new[] { key, false });
+        }
+
+        /// <summary>
+        /// The 88 tables whose rows key on another field than id (FFData key): one XML row of each
+        /// row type (but moduleopenanims, whose key enum has no member), its key field set, is read
+        /// by ConfigGen, which writes an example of each and the binary config, and Config.Get finds
+        /// the row by its key, both in what ConfigGen read and, for the tables of the C# config (not
+        /// the Lua-only ones), in what the launcher reads back. An enum key of an int-keyed table
+        /// (incidenttypes) goes in as its Int32.
+        /// </summary>
+        [Fact]
+        public void TablesKeyedByAnotherField_LoadTheirXmlRow_ThroughConfigGenAndTheLauncher_AndAreFoundByTheirKey()
+        {
+            UseTempData();
+            var folder = Path.Combine(Path.GetTempPath(), "config-keys-" + Guid.NewGuid().ToString("N"));
+            foreach (var file in Directory.GetFiles(DataFolder(), "*", SearchOption.AllDirectories))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(folder, Path.GetRelativePath(DataFolder(), file))));
+                File.Copy(file, Path.Combine(folder, Path.GetRelativePath(DataFolder(), file)));
+            }
+            var tables = typeof(Config).GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.GetCustomAttribute<FFDataAttribute>()?.key is string key && key != "id").ToList();
+            Assert.Equal(88, tables.Count);
+            // each row is the example row of its type (every field filled), under another key
+            ConfigExampleBuilder.SetStaticFieldsWithExample(tables);
+            var keys = new Dictionary<FieldInfo, object>();
+            foreach (var table in tables)
+            {
+                var rows = Array.CreateInstance(TypeUtil.GetDictionaryValueType(table.FieldType), 1);
+                var row = ((IObjectDictionary)table.GetValue(null)).Values.Cast<object>().Single();
+                var keyField = row.GetType().GetField(table.GetCustomAttribute<FFDataAttribute>().key);
+                var id = row.GetType().GetFields().SingleOrDefault(f => f.IsDefined(typeof(IDAttribute)));
+                Assert.True(id == null || id == keyField, table.Name); // a row that marks its key field keys on it
+                var values = keyField.FieldType.IsEnum ? Enum.GetValues(keyField.FieldType) : new object[] { 7 };
+                // OpenAnimModule (moduleopenanims) names no module yet, so no XML row can name its key
+                if (values.Length == 0)
+                    continue;
+                keyField.SetValue(row, values.GetValue(values.Length - 1));
+                rows.SetValue(row, 0);
+                XMLUtil.Write(Path.Combine(folder, "config_override", "common", "config", table.Name + ".xml"), rows, rows.GetType(), table.Name);
+                var key = keyField.GetValue(row);
+                keys[table] = TypeUtil.GetDictionaryKeyType(table.FieldType) == typeof(int) ? Convert.ToInt32(key) : key;
+            }
+            Assert.Equal(87, keys.Count);
+
+            ConfigGen.Main(new[] { "r7", folder, "--district", "cn", "-cs" });
+            foreach (var table in keys.Keys)
+            {
+                var example = Path.Combine(AppConfig.path.ExampleExternalXMLConfigFolder, table.Name + ".xml");
+                Assert.True(((Array)XMLUtil.Read(example, TypeUtil.GetDictionaryValueType(table.FieldType).MakeArrayType(), table.Name)).Length == 1, table.Name);
+                Assert.True(Get(table, keys[table]) != null, table.Name);
+            }
+
+            CALTAVIA.Game.GameLauncher.Configs.InitReadConfig();
+            foreach (var table in keys.Keys)
+            {
+                var lua = table.GetCustomAttribute<CALTAVIA.LuaConfAttribute>();
+                if (lua == null || !lua.luaOnly)
+                    Assert.True(Get(table, keys[table]) != null, table.Name);
+            }
+        }
+
+        /// <summary>
+        /// Monsters and talking NPCs (and their presents) are gathered in the NPC tables
+        /// (FFData map) that Config.Get of the NPC templates reads.
+        /// </summary>
+        [Fact]
+        public void MonstersAndTalkingNpcs_AreFoundAsNpcs()
+        {
+            var folder = UseTempData();
+            foreach (var (table, row, id) in new[] { ("monsters", "MonsterTemplate", 200), ("talkingnpcs", "TalkingNPCTemplate", 201), ("monsterpresents", "MonsterPresentTemplate", 200), ("talknpcpresents", "TalkingNPCPresentTemplate", 201) })
+                File.WriteAllText(Path.Combine(folder, table + ".xml"), $"<{table}><{row}><id>{id}</id></{row}></{table}>");
+            ConfigSerializer.ResetStaticFields(typeof(Config));
+            ConfigSerializer.ReadStaticFields(typeof(Config), folder, FFDataFormat.DATA_FORMAT_XML);
+
+            Assert.Same(Config.monsters[200], Config.Get<Metadata.NPCTemplate>(200));
+            Assert.Same(Config.talkingnpcs[201], Config.Get<Metadata.NPCTemplate>(201));
+            Assert.Same(Config.monsterpresents[200], Config.Get<Metadata.NPCPresentTemplate>(200));
+            Assert.Same(Config.talknpcpresents[201], Config.Get<Metadata.NPCPresentTemplate>(201));
         }
 
         [Fact]

@@ -43,8 +43,6 @@ namespace Game.Tests
 				File.WriteAllText(Path.Combine(folder, t.Substring(1, t.IndexOf('>') - 1) + ".xml"), t);
 			ConfigSerializer.ResetStaticFields(typeof(Config));
 			ConfigSerializer.ReadStaticFields(typeof(Config), folder, FFDataFormat.DATA_FORMAT_XML);
-			// vips is keyed by level, which the XML reader's default key (id) does not take: the row goes in as SetDictField puts one
-			ConfigSerializer.SetDictField(typeof(Config).GetField("vips"), 0, new ConfVIP { privileges = new ConfVIP.Privilege[0] });
 		}
 
 		/// <summary>
@@ -56,6 +54,7 @@ namespace Game.Tests
 			ReadConfig(new[] {
 				"<heroes><hero><id>1</id></hero><hero><id>2</id></hero></heroes>",
 				"<shoprefreshtimes><auto_refresh_shops /></shoprefreshtimes>",
+				"<vips><vip><level>0</level><privileges /></vip></vips>",
 				"<shopitems><shopitem><id>900</id><type>SHOP_TYPE_ARENA</type></shopitem></shopitems>",
 				"<rolefightpowerparamconst><settings><FightPowerSetting><base_type>REAL_PHYSIC_ATTACK</base_type><param>10000</param></FightPowerSetting></settings></rolefightpowerparamconst>",
 			}.Concat(tables).ToArray());
