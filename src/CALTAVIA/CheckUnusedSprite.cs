@@ -130,9 +130,9 @@ namespace CALTAVIA
 
         private void CheckConfigClass(Type type, object value, string path)
         {
-            // Only types in the FF namespaces are descended into, which stops recursion into
+            // Only types in the CALTAVIA namespaces are descended into, which stops recursion into
             // strings and framework types.
-            if (type.Namespace == null || !type.Namespace.StartsWith("FF", StringComparison.Ordinal))
+            if (type.Namespace == null || !type.Namespace.StartsWith("CALTAVIA", StringComparison.Ordinal))
                 return;
 
             FieldInfo[] fields = type.GetFields();

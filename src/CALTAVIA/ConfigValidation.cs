@@ -125,9 +125,9 @@ namespace CALTAVIA
 
         private void ValidateConfigClass(Type type, object value, string path)
         {
-            // Restricting to FF namespaces keeps the walk out of system types and ends recursion
+            // Restricting to CALTAVIA namespaces keeps the walk out of system types and ends recursion
             // at leaf values.
-            if (type.Namespace == null || !type.Namespace.StartsWith("FF", StringComparison.Ordinal))
+            if (type.Namespace == null || !type.Namespace.StartsWith("CALTAVIA", StringComparison.Ordinal))
                 return;
 
             FieldInfo[] fields = type.GetFields();

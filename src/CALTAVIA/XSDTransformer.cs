@@ -202,7 +202,7 @@ namespace CALTAVIA
                 if (TypeUtil.IsArray(field.FieldType))
                 {
                     var valueType = field.FieldType.GetElementType();
-                    if (valueType.Namespace != null && (valueType.Namespace.StartsWith("FF") || valueType.Namespace.StartsWith("Metadata")) &&
+                    if (valueType.Namespace != null && (valueType.Namespace.StartsWith("CALTAVIA") || valueType.Namespace.StartsWith("Metadata")) &&
                         valueType != type)
                     {
                         optionalFields.AddRange(GetOptionalFields(valueType));
@@ -211,12 +211,12 @@ namespace CALTAVIA
                 else if (field.FieldType.IsCollection())
                 {
                     var valueType = field.FieldType.GetCollectionValueType();
-                    if (valueType.Namespace != null && (valueType.Namespace.StartsWith("FF") || valueType.Namespace.StartsWith("Metadata")) &&
+                    if (valueType.Namespace != null && (valueType.Namespace.StartsWith("CALTAVIA") || valueType.Namespace.StartsWith("Metadata")) &&
                         valueType != type)
                         optionalFields.AddRange(GetOptionalFields(valueType));
                 }
                 else if ((TypeUtil.IsClass(field.FieldType) || TypeUtil.IsValueType(field.FieldType)) && field.FieldType.Namespace != null &&
-                    (field.FieldType.Namespace.StartsWith("FF") || field.FieldType.Namespace.StartsWith("Metadata")) &&
+                    (field.FieldType.Namespace.StartsWith("CALTAVIA") || field.FieldType.Namespace.StartsWith("Metadata")) &&
                        field.FieldType != type)
                 {
                     optionalFields.AddRange(GetOptionalFields(field.FieldType));
