@@ -242,6 +242,12 @@ namespace CALTAVIA
 				xmlRootObjectType = xmlRootObjectType.GetElementType();
 				isCollection = true;
 			}
+			else if (xmlRootObjectType.IsSubclassOfDictionary() || xmlRootObjectType.IsSubclassOfObjectDictionary())
+			{
+				// A dictionary table's XML is its rows, as a list table's is.
+				xmlRootObjectType = xmlRootObjectType.GetDictionaryValueType();
+				isCollection = true;
+			}
 
 			// Nested collections such as a list of lists have no single root type and are skipped.
 			if (xmlRootObjectType.IsCollection())
@@ -272,7 +278,8 @@ namespace CALTAVIA
 				prc.StandardInput.WriteLine("xsd \"{0}\" /o:\"{1}\" /type:{2}",
 					GetType().Assembly.Location, output + "/", xmlRootObjectType.FullName);
 				prc.StandardInput.WriteLine("exit");
-				prc.StandardInput.Flush();
+				// Closed, not only flushed: at the end of its input the shell ends, even on a line it could not finish.
+				prc.StandardInput.Close();
 
 				prc.WaitForExit();
 
