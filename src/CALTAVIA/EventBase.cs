@@ -135,7 +135,7 @@ namespace CALTAVIA
 
 		public CurrencyAttribute (string conditionName, ObjectiveConditionType condition)
 		{
-			conditionCode = string.Format ("d.{0} == FF.ObjectiveConditionType.{1}", conditionName, condition);
+			conditionCode = string.Format ("d.{0} == CALTAVIA.ObjectiveConditionType.{1}", conditionName, condition);
 		}
 
 		/// <summary>

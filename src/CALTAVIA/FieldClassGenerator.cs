@@ -25,7 +25,7 @@ namespace CALTAVIA
 		
 		public override string TypeName(Type type) 
 		{
-			return TypeUtil.GetTypeNameWithNest(type);
+			return TypeUtil.GetQualifiedTypeName(type);
 		}
 		
 		

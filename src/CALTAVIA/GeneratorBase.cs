@@ -22,7 +22,7 @@ namespace CALTAVIA
 
 		public virtual bool HasSerializer(Type type)
 		{
-			return true;
+			return GenerateSerializerClassCode(type) != null;
 		}
 
 		public abstract string GenerateSerializerClassCode(Type type);
@@ -46,9 +46,12 @@ namespace CALTAVIA
 			return string.Format("{0} = {1}.Read(o)", value, SerializerTypeName(type));
 		}
 
+		/// <summary>
+		/// In the Lua pass (Generators.ExportOnlyLuaRelatedCode) the serializers write with LuaWrite.
+		/// </summary>
 		public virtual string WriteExpression(Type type, string value)
 		{
-			return string.Format("{0}.Write(o, {1})", SerializerTypeName(type), value);
+			return string.Format("{0}.{2}(o, {1})", SerializerTypeName(type), value, Generators.ExportOnlyLuaRelatedCode ? "LuaWrite" : "Write");
 		}
 
 		public virtual string LuaReadExpression(Type type, string value)
@@ -57,10 +60,13 @@ namespace CALTAVIA
 		}
 
 		/// <summary>
-		/// Name of a nested type with its outer types joined by '_', e.g. "ConfItemGift_GiftContainedItem".
+		/// Name of a nested type with its outer types joined by '_', e.g. "ConfItemGift_GiftContainedItem";
+		/// a generic type's arguments each follow its name between '_', e.g. "AnimKeyFrame_Single_".
 		/// </summary>
 		protected static string GetFullNestTypeString(Type type)
 		{
+			if (type.IsGenericType)
+				return TypeUtil.GetGenericTypeName(type) + "_" + string.Join("_", type.GetGenericArguments().Select(GetFullNestTypeString)) + "_";
 			return TypeUtil.GetTypeNameWithNest(type).Replace('.', '_');
 		}
 
@@ -70,14 +76,15 @@ namespace CALTAVIA
 		}
 
 		/// <summary>
-		/// One using line for each namespace of types and for each of namespaces, in name order.
+		/// One using line for each namespace of types (and of their generic arguments) and for each of
+		/// namespaces, in name order.
 		/// </summary>
 		public static void GenUsingDirectives(StringBuilder sb, Type[] types, params string[] namespaces)
 		{
 			var all = new SortedSet<string>(namespaces, StringComparer.Ordinal);
 			if (types != null)
 			{
-				foreach (var t in types)
+				foreach (var t in types.Concat(types.SelectMany(t => t.IsGenericType ? t.GetGenericArguments() : Type.EmptyTypes)))
 				{
 					var ns = t.IsArray ? t.GetElementType().Namespace : t.Namespace;
 					if (!string.IsNullOrEmpty(ns) && ns != "CALTAVIA.Generated")
@@ -90,7 +97,8 @@ namespace CALTAVIA
 		}
 
 		/// <summary>
-		/// A serializer class: a reference value is led by a flag telling whether it is null.
+		/// A serializer class: a reference value is led by a flag telling whether it is null. The Lua
+		/// pass writes the other part of the same class: LuaWrite, the fields the scripts read.
 		/// </summary>
 		protected string GenSerializerClassCodeByTemplate(Type type, Type[] refTypes, string defaultValue, string readCode, string writeCode)
 		{
@@ -100,7 +108,15 @@ namespace CALTAVIA
 			GenHeaderComment(sb);
 			GenUsingDirectives(sb, refTypes, "System", "System.IO");
 			sb.Append("namespace CALTAVIA.Generated\n{\n");
-			sb.Append("\tpublic class ").Append(name).Append(" : IConfigSerializer\n\t{\n");
+			sb.Append("\tpublic partial class ").Append(name);
+			if (Generators.ExportOnlyLuaRelatedCode)
+			{
+				sb.AppendFormat("\n\t{{\n\t\tpublic static void LuaWrite(BinaryWriter o, {0} d)\n\t\t{{\n", typeName);
+				if (!type.IsValueType)
+					sb.Append("\t\t\to.Write(d != null);\n\t\t\tif (d == null) return;\n");
+				return sb.Append(writeCode).Append("\t\t}\n\t}\n}\n").ToString();
+			}
+			sb.Append(" : IConfigSerializer\n\t{\n");
 			sb.Append("\t\tpublic ConfigFieldInfo[] Fields { get { return null; } }\n\n");
 			sb.Append("\t\tobject IConfigSerializer.Read(BinaryReader reader)\n\t\t{\n\t\t\treturn Read(reader);\n\t\t}\n\n");
 			sb.AppendFormat("\t\tvoid IConfigSerializer.Write(BinaryWriter writer, object o)\n\t\t{{\n\t\t\tWrite(writer, ({0})o);\n\t\t}}\n\n", typeName);
@@ -128,6 +144,8 @@ namespace CALTAVIA
 			GenHeaderComment(sb);
 			GenUsingDirectives(sb, refTypes, "System", "System.IO");
 			sb.Append("namespace CALTAVIA.Generated\n{\n");
+			if (Generators.ExportOnlyLuaRelatedCode)
+				return sb.Append("\tpublic partial class ").Append(name).Append("\n\t{\n\t\tpublic static void LuaWrite(BinaryWriter o)\n\t\t{\n").Append(writeCode).Append("\t\t}\n\t}\n}\n").ToString();
 			sb.Append("\tpublic partial class ").Append(name).Append(" : IConfigSerializer\n\t{\n");
 			sb.Append("\t\tpublic static readonly ConfigFieldInfo[] fields = new ConfigFieldInfo[] {\n").Append(fieldNames).Append("\t\t};\n\n");
 			sb.Append("\t\tpublic ConfigFieldInfo[] Fields { get { return fields; } }\n\n");

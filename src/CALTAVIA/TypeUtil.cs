@@ -178,11 +178,21 @@ namespace CALTAVIA
 		}
 
 		/// <summary>
-		/// Name of a nested type with its outer types, e.g. "ConfItemGift.GiftContainedItem".
+		/// Name of a nested type with its outer types, e.g. "ConfItemGift.GiftContainedItem"; a generic
+		/// type as C# writes it, e.g. "AnimKeyFrame<System.Single>".
 		/// </summary>
 		public static string GetTypeNameWithNest(Type type)
 		{
-			return type.DeclaringType != null ? GetTypeNameWithNest(type.DeclaringType) + "." + type.Name : type.Name;
+			var name = type.IsGenericType ? GetGenericTypeName(type) + "<" + string.Join(", ", type.GetGenericArguments().Select(GetQualifiedTypeName)) + ">" : type.Name;
+			return type.DeclaringType != null ? GetTypeNameWithNest(type.DeclaringType) + "." + name : name;
+		}
+
+		/// <summary>
+		/// The name with its namespace, e.g. "Metadata.Range" (System.Range has the same short name).
+		/// </summary>
+		public static string GetQualifiedTypeName(Type type)
+		{
+			return type.Namespace == null ? GetTypeNameWithNest(type) : type.Namespace + "." + GetTypeNameWithNest(type);
 		}
 
 		/// <summary>

@@ -49,7 +49,7 @@ namespace CALTAVIA
 			GeneratorBase.GenHeaderComment(sb);
 			GeneratorBase.GenUsingDirectives(sb, codes.Keys.ToArray(), "System.Collections.Generic", "System.IO", "System");
 			sb.Append($@"
-namespace FF.Generated
+namespace CALTAVIA.Generated
 {{
 	public class {className}
 	{{
