@@ -153,6 +153,8 @@ namespace CALTAVIA
             AppConfig.validation.validate_config = AppConfig.validation.validate_resource = false;
             ConfigSerializer.ResetStaticFields(typeof(Config));
             ConfigSerializer.ReadStaticFields(typeof(Config), AppConfig.path.ExternalXMLConfigFolder, FFDataFormat.DATA_FORMAT_XML, true, true, false);
+            // Read on worker threads: the tables are only queued until the workers run, as ConfigGen runs them.
+            ConfigSerializer.StartWorkersAndWaitForComplete();
             LocaleReader.AddLocaleFromFolder(AppConfig.path.BootLocaleFolder);
             LocaleReader.AddLocaleFromFolder(AppConfig.path.InitialLocaleFolder);
             CheckUnusedSprite checker = new CheckUnusedSprite();
