@@ -89,14 +89,40 @@ namespace UnityEngine
 				return EngineLoop.Placeholder(name);
 			if (typeof(Component).IsAssignableFrom(type))
 			{
-				GameObject go = EngineLoop.Placeholder(name);
+				GameObject go = EngineLoop.Placeholder(name, typeof(MonoBehaviour).IsAssignableFrom(type) && !type.IsAbstract ? type : null);
 				return go.GetComponent(type) ?? go.AddComponent(type);
 			}
 			if (type.IsAbstract || type == typeof(TextAsset))
 				return null;
 			Object o = typeof(ScriptableObject).IsAssignableFrom(type) ? ScriptableObject.CreateInstance(type) : (Object)Activator.CreateInstance(type, true);
 			o.name = name;
+			FillSerialized(o, 0);
 			return o;
+		}
+
+		// What the deserializer leaves in an empty asset: "" strings, empty arrays and lists, nested
+		// [Serializable] objects made; references to other assets stay null.
+		static void FillSerialized(object o, int depth)
+		{
+			for (Type type = o.GetType(); type != null && type != typeof(Object) && type != typeof(object); type = type.BaseType)
+				foreach (System.Reflection.FieldInfo f in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+				{
+					if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true) || f.IsInitOnly || f.IsNotSerialized || f.GetValue(o) != null)
+						continue;
+					Type ft = f.FieldType;
+					if (ft == typeof(string))
+						f.SetValue(o, "");
+					else if (ft.IsArray)
+						f.SetValue(o, Array.CreateInstance(ft.GetElementType(), 0));
+					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
+						f.SetValue(o, Activator.CreateInstance(ft));
+					else if (depth < 8 && ft.IsClass && !typeof(Object).IsAssignableFrom(ft) && ft.IsSerializable && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null)
+					{
+						object nested = Activator.CreateInstance(ft);
+						FillSerialized(nested, depth + 1);
+						f.SetValue(o, nested);
+					}
+				}
 		}
 	}
 }

@@ -1,5 +1,8 @@
 // Stands in for the Unity engine: asset bundles, the download cache and WWW. A bundle is a file of
 // the data folder; assets asked of it come as Resources does them (blank placeholders when missing).
+// A bundle file may name the type of its main asset: its first line is the type's (full) name, and
+// each further line "<field> <type>" names the type of a blank asset put in that field of the main
+// asset (for a field the loader can't know the type of, such as MainBundleContent.asset).
 // WWW reads local files (file:// or a path); it has no network transport.
 using System;
 using System.Collections;
@@ -18,8 +21,33 @@ namespace UnityEngine
 	{
 		readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
 		string root;
+		string[] mainTypes;
+		Object main;
 
-		public Object mainAsset { get { return LoadAsset(name); } }
+		public Object mainAsset
+		{
+			get
+			{
+				if (mainTypes == null || mainTypes.Length == 0 || mainTypes[0].Trim().Length == 0)
+					return LoadAsset(name);
+				if (!main)
+				{
+					main = Assets.Blank(name, EngineLoop.FindType(mainTypes[0].Trim(), typeof(Object)));
+					for (int i = 1; i < mainTypes.Length; ++i)
+					{
+						string[] line = mainTypes[i].Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+						if (line.Length < 2)
+							continue;
+						Object value = Assets.Blank(name, EngineLoop.FindType(line[1], typeof(Object)));
+						System.Reflection.FieldInfo f = main.GetType().GetField(line[0]);
+						if (value is Component && !f.FieldType.IsInstanceOfType(value))
+							value = ((Component)value).gameObject;
+						f.SetValue(main, value);
+					}
+				}
+				return main;
+			}
+		}
 
 		public static AssetBundle LoadFromFile(string path)
 		{
@@ -36,6 +64,8 @@ namespace UnityEngine
 			AssetBundle b = new AssetBundle();
 			b.name = path == null ? "" : Path.GetFileNameWithoutExtension(path);
 			b.root = path == null ? null : Path.Combine(Path.GetDirectoryName(path), b.name);
+			if (path != null)
+				b.mainTypes = File.ReadAllLines(path);
 			return b;
 		}
 

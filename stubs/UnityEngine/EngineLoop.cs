@@ -461,14 +461,14 @@ namespace UnityEngine
 
 		// A blank prefab for a missing asset: a GameObject carrying the project's MonoBehaviour of
 		// that name when one exists, its null serialized Component references filled by blank objects.
-		internal static GameObject Placeholder(string name)
+		internal static GameObject Placeholder(string name, Type t = null)
 		{
 			bool was = creatingAssets;
 			creatingAssets = true;
 			try
 			{
 				GameObject go = new GameObject(name);
-				Type t = FindType(name, typeof(MonoBehaviour));
+				t = t ?? FindType(name, typeof(MonoBehaviour));
 				if (t != null)
 				{
 					Component c = go.AddComponent(t);
