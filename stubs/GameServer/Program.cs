@@ -1,7 +1,9 @@
 // Stand-in for the game's server: the console program. It reads the address the client connects
-// to (gamedata/gameserver.xml) and the protocol table, then serves on 127.0.0.1 until stopped.
+// to (gamedata/gameserver.xml) and the protocol table, then serves on 127.0.0.1 until stopped; beside
+// it, on the file port of the same setting, the plain files of gamedata/fileserver (FileServer).
 using System;
 using System.IO;
+using System.Xml;
 using System.Xml.Serialization;
 using CALTAVIA;
 
@@ -17,6 +19,9 @@ namespace GameServer
 			var server = new Server();
 			server.Start(address.port);
 			Console.WriteLine("game server stand-in on 127.0.0.1:{0}", server.Port);
+			int fileport = ReadFilePort(Path.Combine(data, "gameserver.xml"));
+			new FileServer(Path.Combine(data, "fileserver")).Start(fileport);
+			Console.WriteLine("file server stand-in on 127.0.0.1:{0}", fileport);
 			server.Wait();
 			return 0;
 		}
@@ -30,6 +35,16 @@ namespace GameServer
 			{
 				return (ConfRandomServer)new XmlSerializer(typeof(ConfRandomServer)).Deserialize(s);
 			}
+		}
+
+		/// <summary>
+		/// The file server's port: &lt;fileport&gt; beside the game server's &lt;port&gt;.
+		/// </summary>
+		public static int ReadFilePort(string file)
+		{
+			var doc = new XmlDocument();
+			doc.Load(file);
+			return int.Parse(doc.SelectSingleNode("/address/fileport").InnerText);
 		}
 	}
 }
