@@ -1,5 +1,6 @@
 // The start of the game client. It does the engine's part and no more: it creates the App object as the
 // first scene would, from the App prefab (the engine stand-in fills the objects its public fields name),
+// the UI root beside it (GUIRoot, which hands itself to UIMan in its Start),
 // and the debug console's host (ConsoleHost, which ConsoleCore attaches to when the game's beans start),
 // and runs frames until the game quits or the frame count given on the command line is reached.
 // Usage: Player [frames] [data folder]
@@ -17,6 +18,10 @@ public static class Program
 		Directory.CreateDirectory(playerFolder);
 		Directory.SetCurrentDirectory(playerFolder);
 		Object.Instantiate(Resources.Load("ConsoleHost"));
+		// The scene's UI root; its frame counter (GUIRoot.fps) draws on a panel of its own.
+		GameObject ui = (GameObject)Resources.Load("GUIRoot");
+		ui.GetComponent<CALTAVIA.Unity.GUIRoot>().fps.gameObject.AddComponent<UIPanel>();
+		Object.Instantiate(ui);
 		Object.Instantiate(Resources.Load("App"));
 		for (int i = 0; i < frames && !Application.QuitRequested; ++i)
 			EngineLoop.RunFrame();

@@ -96,15 +96,15 @@ namespace UnityEngine
 				return null;
 			Object o = typeof(ScriptableObject).IsAssignableFrom(type) ? ScriptableObject.CreateInstance(type) : (Object)Activator.CreateInstance(type, true);
 			o.name = name;
-			FillSerialized(o, 0);
+			FillSerialized(o, typeof(Object), 0);
 			return o;
 		}
 
 		// What the deserializer leaves in an empty asset: "" strings, empty arrays and lists, nested
 		// [Serializable] objects made; references to other assets stay null.
-		static void FillSerialized(object o, int depth)
+		internal static void FillSerialized(object o, Type upTo, int depth)
 		{
-			for (Type type = o.GetType(); type != null && type != typeof(Object) && type != typeof(object); type = type.BaseType)
+			for (Type type = o.GetType(); type != null && type != upTo && type != typeof(object); type = type.BaseType)
 				foreach (System.Reflection.FieldInfo f in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
 				{
 					if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true) || f.IsInitOnly || f.IsNotSerialized || f.GetValue(o) != null)
@@ -119,7 +119,7 @@ namespace UnityEngine
 					else if (depth < 8 && ft.IsClass && !typeof(Object).IsAssignableFrom(ft) && ft.IsSerializable && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null)
 					{
 						object nested = Activator.CreateInstance(ft);
-						FillSerialized(nested, depth + 1);
+						FillSerialized(nested, typeof(object), depth + 1);
 						f.SetValue(o, nested);
 					}
 				}

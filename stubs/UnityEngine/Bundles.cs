@@ -40,7 +40,7 @@ namespace UnityEngine
 							continue;
 						Object value = Assets.Blank(name, EngineLoop.FindType(line[1], typeof(Object)));
 						System.Reflection.FieldInfo f = main.GetType().GetField(line[0]);
-						if (value is Component && !f.FieldType.IsInstanceOfType(value))
+						if (value is Component && !typeof(Component).IsAssignableFrom(f.FieldType))
 							value = ((Component)value).gameObject;
 						f.SetValue(main, value);
 					}

@@ -460,7 +460,8 @@ namespace UnityEngine
 		}
 
 		// A blank prefab for a missing asset: a GameObject carrying the project's MonoBehaviour of
-		// that name when one exists, its null serialized Component references filled by blank objects.
+		// that name when one exists, its null serialized Component references filled by blank objects
+		// and its other serialized fields as the deserializer leaves them ("" strings, empty arrays).
 		internal static GameObject Placeholder(string name, Type t = null)
 		{
 			bool was = creatingAssets;
@@ -482,7 +483,7 @@ namespace UnityEngine
 			}
 		}
 
-		static void FillReferences(Component c, GameObject owner)
+		static void FillReferences(Component c, GameObject owner, int depth = 0)
 		{
 			for (Type type = c.GetType(); type != null && type != typeof(MonoBehaviour); type = type.BaseType)
 				foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -495,8 +496,15 @@ namespace UnityEngine
 					else if (ft == typeof(Transform))
 						f.SetValue(c, Child(owner, f.Name).transform);
 					else if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract)
-						f.SetValue(c, Child(owner, f.Name).AddComponent(ft));
+					{
+						Component child = Child(owner, f.Name).AddComponent(ft);
+						// A blank object of the project's own type is filled the same way.
+						if (ft.Assembly == c.GetType().Assembly && depth < 4)
+							FillReferences(child, child.gameObject, depth + 1);
+						f.SetValue(c, child);
+					}
 				}
+			Assets.FillSerialized(c, typeof(MonoBehaviour), 0);
 		}
 
 		static GameObject Child(GameObject owner, string name)
