@@ -7,7 +7,7 @@ namespace CALTAVIA
     {
         #region For Lua
 
-        public static readonly bool IsImplemented = true;
+        public static readonly bool IsImplemented = Application.platform == RuntimePlatform.Android;
 
         /// <summary>
         /// Java handles are fetched once and cached for the process.
