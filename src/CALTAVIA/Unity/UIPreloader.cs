@@ -246,16 +246,16 @@ namespace CALTAVIA.Unity
 
             WanmodianLoading,
 
-            // The reasons GUIWaiting also sets a lock type for.
-            ModuleLoading,
+            // The names GUIWaiting's table gives the reasons above.
+            ModuleLoading = UILoading,
 
-            NetworkTaking,
+            NetworkTaking = CommitImmediate,
 
-            Start,
+            Start = GameState,
 
-            Login,
+            Login = FullScreenLoad,
 
-            Logout,
+            Logout = Load,
         }
         public enum Type
         {
