@@ -15,7 +15,21 @@ namespace CALTAVIA
 		public static ConfigStreamReader streamReader;
 		public static Func<bool> isAutoUpdateNeedLoad;
 		public static event Action<bool> OnConfigLoadOrReload;
-		public static Dictionary<string, ConfLanguage> languages = new Dictionary<string, ConfLanguage>();
+		static Dictionary<string, ConfLanguage> runtimeLanguages = new Dictionary<string, ConfLanguage>();
+		/// <summary>
+		/// The locales of all_locales with their baselanguages rows: made from the tables once they are
+		/// read (the audio engine asks before BroadcastLoaded, which makes them again).
+		/// </summary>
+		public static Dictionary<string, ConfLanguage> languages
+		{
+			get
+			{
+				if (runtimeLanguages.Count == 0 && (baselanguages != null || streamReader != null))
+					runtimeLanguages = ConfLanguage.GenRuntimeLanguages();
+				return runtimeLanguages;
+			}
+			set { runtimeLanguages = value; }
+		}
 		private static bool loaded;
 
 		public static ObjectDictionary<int, ConfHomeLandDecorationBase> homelanddecorations = new ObjectDictionary<int, ConfHomeLandDecorationBase>();
