@@ -51,5 +51,10 @@ namespace CALTAVIA
         WindowNone,
         Undefined,
         WinNone,
+        WinServerList,
+        WinExtractAndUpdate,
+        WinDownloadAssets,
+        WinDialogMessage,
+        WinDialogMessageOpaque,
     }
 }
