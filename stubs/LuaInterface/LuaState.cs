@@ -1,8 +1,11 @@
 // Stand-in for the uLua runtime's LuaState and ObjectTranslator: one Lua 5.1 state from liblua5.1,
-// the loader hook for scripts, and the table of C# objects pushed to Lua as userdata.
+// the loader hook for scripts, and the table of C# objects pushed to Lua as userdata (a C# delegate
+// among them is called from Lua as a function, through __call).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Runtime.CompilerServices;
 using System.Text;
 
@@ -224,6 +227,8 @@ namespace LuaInterface
 			LuaDLL.luanet_rawsetfield(L, -2, "__tostring");
 			LuaDLL.lua_pushstdcallcfunction(L, equals);
 			LuaDLL.luanet_rawsetfield(L, -2, "__eq");
+			LuaDLL.lua_pushstdcallcfunction(L, callDelegate);
+			LuaDLL.luanet_rawsetfield(L, -2, "__call");
 		}
 
 		/// <summary>Pushes the class table of t, made empty on first use so a derived class can name it first.</summary>
@@ -310,6 +315,35 @@ namespace LuaInterface
 		{
 			object o = FromState(L).GetObject(L, 1);
 			LuaDLL.lua_pushstring(L, o != null ? o.ToString() : "null");
+			return 1;
+		}
+
+		/// <summary>
+		/// obj(...) where obj is a C# delegate: the arguments go in as its parameters' types, its
+		/// result (if any) comes back.
+		/// </summary>
+		static int callDelegate(IntPtr L)
+		{
+			Delegate d = FromState(L).GetObject(L, 1) as Delegate;
+			if (d == null)
+				LuaDLL.luaL_error(L, "attempt to call a C# object that is not a delegate");
+			MethodInfo invoke = d.GetType().GetMethod("Invoke");
+			ParameterInfo[] ps = invoke.GetParameters();
+			object[] args = new object[ps.Length];
+			for (int i = 0; i < ps.Length; i++)
+				args[i] = LuaScriptMgr.GetNetObject(L, i + 2, ps[i].ParameterType);
+			object r = null;
+			try
+			{
+				r = d.DynamicInvoke(args);
+			}
+			catch (TargetInvocationException e)
+			{
+				ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+			}
+			if (invoke.ReturnType == typeof(void))
+				return 0;
+			LuaScriptMgr.PushVarObject(L, r);
 			return 1;
 		}
 

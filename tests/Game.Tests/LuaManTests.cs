@@ -1,3 +1,4 @@
+using System.IO;
 using CALTAVIA;
 using CALTAVIA.Game;
 using LuaInterface;
@@ -43,6 +44,25 @@ namespace Game.Tests
 				Assert.Equal("functionfunctionfunctionfunction", LuaScriptMgr.Instance.lua["kinds"]);
 			}
 			Bean<LuaMan>.Instance.OnApplicationQuit();
+		}
+
+		[Fact]
+		public void TheShippedLuaBin_LoadsThroughLuaMan_AndGameLoadConfigsCallsTheDelegateItIsHanded()
+		{
+			// The player's folders (AppMan.InitAppPath run from <gamedata>/player): the data folder is
+			// gamedata/com.lorderex.ff, whose Android/lua/lua.bin the launcher's LoadLua reads.
+			string folder = Path.Combine(ProtocolTests.Root, "gamedata", "com.lorderex.ff");
+			AppConfig.path_context = ConfPathContext.CreateAndSetOsSettingByOs(folder, folder, null, "save", "", "", AppConfig.editor_debug.GetDistrict());
+			Singleton<BeanMan>.Instance.RegisterBean(Bean<LuaMan>.CreateInstance());
+			int loaded = 0;
+
+			// Entry runs, then Game.LoadConfigs gets the loaded callbacks as a C# delegate and calls it.
+			Bean<LuaMan>.Instance.LoadLua(() => loaded++);
+
+			Assert.Equal(1, loaded);
+			Assert.IsType<LuaFunction>(LuaScriptMgr.Instance.lua["Game.Tick"]);
+			// The state stays open: the next LoadLua closes it after Game.Destroy, as a reload does
+			// (after OnApplicationQuit, which keeps the Game table of the closed state, it could not).
 		}
 	}
 }
