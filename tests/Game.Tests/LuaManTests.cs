@@ -57,7 +57,15 @@ namespace Game.Tests
 			int loaded = 0;
 
 			// Entry runs, then Game.LoadConfigs gets the loaded callbacks as a C# delegate and calls it.
-			Bean<LuaMan>.Instance.LoadLua(() => loaded++);
+			try
+			{
+				Bean<LuaMan>.Instance.LoadLua(() => loaded++);
+			}
+			finally
+			{
+				// LuaMan put the script's protocol list (empty) in place of the table the protocol tests load.
+				LANRAREL.ProtocolTable.Load(Path.Combine(ProtocolTests.Root, "gamedata", "protocols.xml"));
+			}
 
 			Assert.Equal(1, loaded);
 			Assert.IsType<LuaFunction>(LuaScriptMgr.Instance.lua["Game.Tick"]);
