@@ -2,6 +2,7 @@
 // first scene would, from the App prefab (the engine stand-in fills the objects its public fields name),
 // and the debug console's host (ConsoleHost, which ConsoleCore attaches to when the game's beans start),
 // and runs frames until the game quits or the frame count given on the command line is reached.
+// Between frames it runs the lines typed on standard input (PlayerInput: tap, type, show).
 // Usage: Player [frames] [data folder]
 using System.IO;
 using UnityEngine;
@@ -18,8 +19,12 @@ public static class Program
 		Directory.SetCurrentDirectory(playerFolder);
 		Object.Instantiate(Resources.Load("ConsoleHost"));
 		Object.Instantiate(Resources.Load("App"));
+		PlayerInput.Start();
 		for (int i = 0; i < frames && !Application.QuitRequested; ++i)
+		{
+			PlayerInput.Run();
 			EngineLoop.RunFrame();
+		}
 		return 0;
 	}
 }

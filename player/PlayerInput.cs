@@ -1,0 +1,69 @@
+// The host's part of input and screen: lines typed on standard input, read between frames.
+//   tap <object>          the NGUI click of a tap on the active GameObject of that name or path
+//   type <object> <text>  the text of the UIInput on that object, submitted as the widget runs it
+//   show                  UIMan's open windows and the text of each active label in them
+using System;
+using System.Collections.Concurrent;
+using System.Threading;
+using CALTAVIA;
+using CALTAVIA.Unity;
+using UnityEngine;
+
+public static class PlayerInput
+{
+	static readonly ConcurrentQueue<string> lines = new ConcurrentQueue<string>();
+
+	/// <summary>
+	/// Reads stdin on a thread of its own, so frames run on while nothing is typed.
+	/// </summary>
+	public static void Start()
+	{
+		new Thread(() =>
+		{
+			string line;
+			while ((line = Console.In.ReadLine()) != null)
+				lines.Enqueue(line);
+		}) { IsBackground = true }.Start();
+	}
+
+	/// <summary>
+	/// Runs the lines typed since the last frame.
+	/// </summary>
+	public static void Run()
+	{
+		string line;
+		while (lines.TryDequeue(out line))
+		{
+			string[] words = line.Trim().Split(new[] { ' ' }, 3);
+			GameObject go = words.Length > 1 ? GameObject.Find(words[1]) : null;
+			if (words[0] == "show")
+				Show();
+			else if (words[0] != "tap" && words[0] != "type")
+				continue;
+			else if (go == null)
+				Console.WriteLine("no active object " + (words.Length > 1 ? words[1] : ""));
+			else if (words[0] == "tap")
+				UICamera.Notify(go, "OnClick", null);
+			else
+			{
+				UIInput input = go.GetComponent<UIInput>() ?? go.GetComponentInChildren<UIInput>();
+				input.value = words.Length > 2 ? words[2] : "";
+				input.Submit();
+			}
+		}
+	}
+
+	static void Show()
+	{
+		foreach (WindowID id in Enum.GetValues(typeof(WindowID)))
+		{
+			GUIWindow window = UIMan.Instance?.GetWindow(id);
+			if (window == null || !window.IsVisible)
+				continue;
+			Console.WriteLine("window " + id);
+			foreach (UILabel label in window.GetComponentsInChildren<UILabel>())
+				if (!string.IsNullOrEmpty(label.text))
+					Console.WriteLine("  " + label.name + ": " + label.text);
+		}
+	}
+}
