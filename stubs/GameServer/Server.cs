@@ -109,6 +109,13 @@ namespace GameServer
 				return WithRole(c, role => new RoleDataRefresh_Re { roledata = role });
 			case BagUnlock.PROTOCOL_TYPE:
 				return WithRole(c, role => OnBagUnlock(role, (BagUnlock)p));
+			case FarmStatusSync.PROTOCOL_TYPE:
+			case MailListGet.PROTOCOL_TYPE:
+			case AlertListGet.PROTOCOL_TYPE:
+			case FriendDataGet.PROTOCOL_TYPE:
+				return WithRole(c, role => OnLoginSync(p));
+			case RoleRename.PROTOCOL_TYPE:
+				return WithRole(c, role => OnRoleRename(role, (RoleRename)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
@@ -147,15 +154,14 @@ namespace GameServer
 		private Protocol OnRoleCreate(Connection c, RoleCreate p)
 		{
 			// a refused create is an ErrorInfo (TaskRoleCreate takes a RoleCreate_Re as made, and
-			// an ErrorInfo 10012 as "the user has a role": it then logs in)
+			// an ErrorInfo 10012 as "the user has a role": it then logs in); the role-create window
+			// sends no name: the role is named by RoleRename
 			var re = new RoleCreate_Re();
 			lock (mutex)
 			{
 				if (roleOfUser.ContainsKey(c.userid))
 					return new ErrorInfo { retcode = RetcodeHasRole, msg = "the user has a role" };
-				if (string.IsNullOrEmpty(p.rolename))
-					return new ErrorInfo { retcode = RetcodeNameEmpty, msg = "no name" };
-				if (names.Contains(p.rolename))
+				if (p.rolename != "" && names.Contains(p.rolename))
 					return new ErrorInfo { retcode = RetcodeNameTaken, msg = "name taken" };
 				else
 				{
@@ -167,7 +173,9 @@ namespace GameServer
 					role.rolesurface.haircolor_id = p.haircolor_id;
 					role.rolesurface.face_id = p.face_id;
 					role.rolebags.Add(new GRoleBag { type = 1, unlockcount = 0 });
-					names.Add(p.rolename);
+					GiveNewRole(role);
+					if (p.rolename != "")
+						names.Add(p.rolename);
 					roleOfUser.Add(c.userid, role);
 					re.roleid = role.rolebase.roleid;
 				}

@@ -40,19 +40,39 @@ namespace Game.Tests
 			}
 		}
 
+		private static System.Collections.Generic.IEnumerable<Type> Beans()
+		{
+			foreach (var type in typeof(UserMan).Assembly.GetTypes())
+				if (!type.IsAbstract && !type.ContainsGenericParameters && type.BaseType != null && type.BaseType.IsGenericType && type.BaseType.GetGenericTypeDefinition() == typeof(Bean<>))
+					yield return type.BaseType;
+		}
+
+		private static void ResetBeans()
+		{
+			foreach (Type bean in Beans())
+				bean.GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+		}
+
 		[Fact]
 		public void UserLogin_ConnectsThroughSyncLayer_AndTheRoleCreateAndLoginRepliesReachTheTask()
 		{
+			// the shipped tables the role's data is read with (heroes, grades, consts)
+			ConfigSerializer.ResetStaticFields(typeof(Config));
+			ConfigSerializer.ReadStaticFields(typeof(Config), System.IO.Path.Combine(ProtocolTests.Root, "gamedata", "com.lorderex.ff", "config_override", "common", "config"), FFDataFormat.DATA_FORMAT_XML);
+			// vips is keyed by level, which the XML reader's default key (id) does not take: the row goes in as SetDictField puts one
+			ConfigSerializer.SetDictField(typeof(Config).GetField("vips"), 0, new ConfVIP { privileges = new ConfVIP.Privilege[0] });
 			if (Config.clientconst == null)
 				Config.clientconst = new ConfClientConst();
-			// as Game.Init: the beans are all made before any initialises
-			Bean<NetworkMan>.CreateInstance();
-			Bean<TimeMan>.CreateInstance();
-			Bean<UserMan>.CreateInstance();
-			Bean<ServerMan>.CreateInstance();
-			Bean<NetworkMan>.Instance.OnInit();
-			Bean<UserMan>.Instance.OnInit();
-			Bean<ServerMan>.Instance.OnInit();
+			// as Game.Init: the beans are all made before any initialises; the ones the role's data reaches, in its order
+			ResetBeans();
+			foreach (Type bean in Beans())
+				bean.GetMethod("CreateInstance").Invoke(null, null);
+			BackgroundSingletonTask<BGTaskVersionsSync>.CreateInstance();
+			// the saved settings the role login records its server in, in a folder of the test's own
+			string saves = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "session-saves-" + Guid.NewGuid().ToString("N"));
+			AppConfig.path_context = ConfPathContext.CreateAndSetOsSettingByOs(saves, saves, "zhcn", "save", "", "", "cn");
+			Bean<SettingsMan>.Instance.OnInit(); Bean<SettingsMan>.Instance.ReadGlobal(); Bean<ServerMan>.Instance.OnInit(); Bean<NetworkMan>.Instance.OnInit(); Bean<UserMan>.Instance.OnInit(); Bean<RoleMan>.Instance.OnInit();
+			Bean<VIPMan>.Instance.OnInit(); Bean<ItemMan>.Instance.OnInit(); Bean<HeroMan>.Instance.OnInit(); Bean<FriendMan>.Instance.OnInit(); Bean<ShopMan>.Instance.OnInit(); Bean<TaskMan>.Instance.OnInit();
 			var address = GameServer.Program.ReadAddress(System.IO.Path.Combine(ProtocolTests.Root, "gamedata", "gameserver.xml"));
 			var server = new GameServer.Server();
 			server.Start(0);
@@ -78,14 +98,31 @@ namespace Game.Tests
 				var again = Bean<NetworkMan>.Instance.SyncCommit(new TaskRoleCreate("Other", "", 1, 1, 2, 3, 4, 5));
 				UpdateUntil(() => again.IsFinished, "no Login_Re");
 				Assert.Equal(roleid, ((TaskRoleCreate.Result)again.GetResult()).roleid);
+
+				// the role login (with the syncs the managers registered) turns the server's role into
+				// the client's data: its main hero and partner
+				var login = Bean<UserMan>.Instance.CommitRoleLogin();
+				UpdateUntil(() => login.IsFinished, "no role login");
+				Assert.True(login.IsAccpeted);
+				Assert.Equal(100, Bean<HeroMan>.Instance.GetMain().cfgId);
+				Assert.Equal(2, Bean<HeroMan>.Instance.GetTotalHeroCount());
+
+				// the name step: an empty name is refused, a name is taken
+				var unnamed = Bean<UserMan>.Instance.CommitRoleRename("");
+				UpdateUntil(() => unnamed.IsFinished, "no answer to an empty name");
+				Assert.False(unnamed.IsAccpeted);
+				var rename = Bean<UserMan>.Instance.CommitRoleRename("Named");
+				UpdateUntil(() => rename.IsFinished, "no RoleRename_Re");
+				Assert.Equal("Named", Bean<RoleMan>.Instance.GetRole().name);
+				Assert.True(Bean<RoleMan>.Instance.HasRoleName());
 			}
 			finally
 			{
 				Bean<NetworkMan>.Instance.OnApplicationQuit();
 				server.Stop();
-				// the tests that run later find the network beans as they are before the game's start
-				foreach (var bean in new[] { typeof(Bean<NetworkMan>), typeof(Bean<SyncLayer>), typeof(Bean<TaskLayer>) })
-					bean.GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+				// the tests that run later find the beans as they are before the game's start
+				ResetBeans();
+				ConfigSerializer.ResetStaticFields(typeof(Config));
 			}
 		}
 	}

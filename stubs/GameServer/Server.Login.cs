@@ -1,0 +1,67 @@
+// Stand-in for the game's server: the login chain's answers (a new role's heroes and items, its
+// naming, the role login's syncs of farm, mail, alert and friend data; the stand-in keeps none of those, so
+// each reply is empty).
+using LANRAREL.IO;
+using LANRAREL.Realm;
+
+namespace GameServer
+{
+	public partial class Server
+	{
+		public const int MainHero = 100;
+		public const int PartnerHero = 101;
+		public const int StartItem = 300;
+		/// <summary>
+		/// The dungeon the rolecreateprocess table names for the newbie and prologue dungeons: the
+		/// stand-in plays no dungeon, so a new role has it cleared and logs into the town.
+		/// </summary>
+		public const int TutorialDungeon = 1;
+
+		/// <summary>
+		/// A created role's level, main hero, partner, first item and cleared tutorial dungeon.
+		/// </summary>
+		private void GiveNewRole(GRoleData role)
+		{
+			role.rolestatus.level = 1;
+			role.hero = new GHero { uuid = ++nextId, heroid = MainHero, level = 1 };
+			role.partners.Add(new GHero { uuid = ++nextId, heroid = PartnerHero, level = 1, troops_index = 1 });
+			role.hero_troops.Add(role.hero.uuid);
+			role.hero_troops.Add(role.partners[0].uuid);
+			role.rolebags[0].gItems.Add(new GItem { uuid = ++nextId, itemid = StartItem, count = 1 });
+			role.roledungeonhistories.Add(new GDungeonHistory { dungeonid = TutorialDungeon, count = 1 });
+		}
+
+		/// <summary>
+		/// Names the role (the role-create window's name step): 2 = no name, 1 = name taken.
+		/// </summary>
+		private Protocol OnRoleRename(GRoleData role, RoleRename p)
+		{
+			lock (mutex)
+			{
+				if (string.IsNullOrEmpty(p.role_name))
+					return new ErrorInfo { retcode = RetcodeNameEmpty, msg = "no name" };
+				if (!names.Add(p.role_name))
+					return new ErrorInfo { retcode = RetcodeNameTaken, msg = "name taken" };
+				names.Remove(role.rolebase.rolename);
+				role.rolebase.rolename = p.role_name;
+				role.rolestatus.rename_count++;
+				return new RoleRename_Re { role_name = p.role_name, rename_count = role.rolestatus.rename_count };
+			}
+		}
+
+		private Protocol OnLoginSync(Protocol p)
+		{
+			switch (p.GetProtocolType())
+			{
+			case FarmStatusSync.PROTOCOL_TYPE:
+				return new FarmStatusSync_Re();
+			case MailListGet.PROTOCOL_TYPE:
+				return new MailListGet_Re();
+			case AlertListGet.PROTOCOL_TYPE:
+				return new AlertListGet_Re();
+			default:
+				return new FriendDataGet_Re();
+			}
+		}
+	}
+}
