@@ -109,6 +109,9 @@ namespace GameServer
 				return WithRole(c, role => new RoleDataRefresh_Re { roledata = role });
 			case BagUnlock.PROTOCOL_TYPE:
 				return WithRole(c, role => OnBagUnlock(role, (BagUnlock)p));
+			case HeroLevelUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroLevelUp(role, (HeroLevelUp)p));
+			case ItemUse.PROTOCOL_TYPE: return WithRole(c, role => OnItemUse(role, (ItemUse)p));
+			case BuyShopItem.PROTOCOL_TYPE: return WithRole(c, role => OnBuyShopItem(role, (BuyShopItem)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

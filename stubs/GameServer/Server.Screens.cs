@@ -1,0 +1,101 @@
+// Stand-in for the game's server: the answers of the town's module screens (a hero's level up, an
+// item's use, a shop purchase), made from the request and the role the server keeps. Plain: a level
+// up adds one level at no cost, a use takes the stacks used, a purchase gives the bonus of the shop
+// row (read from the same shop table the client reads) and counts it.
+using System.IO;
+using System.Xml.Linq;
+using LANRAREL.IO;
+using LANRAREL.Realm;
+
+namespace GameServer
+{
+	public partial class Server
+	{
+		/// <summary>
+		/// The data folder the server was started on (the shop table is read from it).
+		/// </summary>
+		public string Data = "gamedata";
+
+		private Protocol OnHeroLevelUp(GRoleData role, HeroLevelUp p)
+		{
+			lock (mutex)
+			{
+				GHero hero = role.hero.uuid == p.hero_uuid ? role.hero : role.partners.Find(h => h.uuid == p.hero_uuid);
+				if (hero == null)
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no hero " + p.hero_uuid };
+				hero.level++;
+				return new HeroLevelUp_Re { level = hero.level, exp = hero.exp };
+			}
+		}
+
+		private Protocol OnItemUse(GRoleData role, ItemUse p)
+		{
+			var re = new ItemUse_Re();
+			lock (mutex)
+			{
+				foreach (var used in p.uuidList)
+				{
+					GRoleBag bag = role.rolebags.Find(b => b.gItems.Exists(i => i.uuid == used.Key));
+					GItem item = bag == null ? null : bag.gItems.Find(i => i.uuid == used.Key);
+					if (item == null || item.count < used.Value)
+						return new ErrorInfo { retcode = RetcodeNotServed, msg = "not enough of item " + used.Key };
+				}
+				foreach (var used in p.uuidList)
+				{
+					GRoleBag bag = role.rolebags.Find(b => b.gItems.Exists(i => i.uuid == used.Key));
+					GItem item = bag.gItems.Find(i => i.uuid == used.Key);
+					item.count -= used.Value;
+					if (item.count == 0)
+						bag.gItems.Remove(item);
+					re.item_bonus.bags.Add(new GRoleBagItemChange { type = bag.type, gItems = { new GItem { uuid = item.uuid, itemid = item.itemid, count = item.count } } });
+				}
+			}
+			return re;
+		}
+
+		private Protocol OnBuyShopItem(GRoleData role, BuyShopItem p)
+		{
+			XElement row = ShopRow(p.id);
+			XElement bonus = row == null ? null : row.Element("bonus");
+			if (bonus == null)
+				return new ErrorInfo { retcode = RetcodeNotServed, msg = "no shop item " + p.id };
+			int itemid = (int)bonus.Element("bonus_id");
+			int count = (int)bonus.Element("bonus_count") * p.count;
+			var re = new BuyShopItem_Re();
+			lock (mutex)
+			{
+				GShop shop = role.shops.Find(s => s.type == p.shop_type);
+				if (shop == null)
+					role.shops.Add(shop = new GShop { type = p.shop_type });
+				GShopItem bought = shop.items.Find(i => i.shop_item_id == p.id);
+				if (bought == null)
+					shop.items.Add(bought = new GShopItem { shop_item_id = p.id });
+				bought.shop_item_count += p.count;
+
+				GRoleBag bag = role.rolebags.Find(b => b.type == (int)CALTAVIA.BagType.MAIN_PACK);
+				if (bag == null)
+					role.rolebags.Add(bag = new GRoleBag { type = (int)CALTAVIA.BagType.MAIN_PACK });
+				GItem item = bag.gItems.Find(i => i.itemid == itemid);
+				if (item == null)
+					bag.gItems.Add(item = new GItem { uuid = ++nextId, itemid = itemid });
+				item.count += count;
+				re.item_bonus.bags.Add(new GRoleBagItemChange { type = bag.type, gItems = { new GItem { uuid = item.uuid, itemid = itemid, count = item.count } } });
+			}
+			return re;
+		}
+
+		/// <summary>
+		/// The row of the shop table (config XML shopitems, as the client reads it) with this id.
+		/// </summary>
+		private XElement ShopRow(int id)
+		{
+			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "shopitems.xml");
+			if (!File.Exists(file))
+				return null;
+			foreach (XElement row in XDocument.Load(file).Root.Elements())
+				if ((int?)row.Element("id") == id)
+					return row;
+			return null;
+		}
+	}
+}
