@@ -51,5 +51,16 @@ namespace CALTAVIA
         WindowNone,
         Undefined,
         WinNone,
+        WinHeroList,
+        WinHeroInfo,
+        WinHeroInfoDialog,
+        WinMainPackage,
+        WinItemInfo,
+        WinShopEntrance,
+        WinShopNew,
+        WinShopBuyItem,
+        WinDungeonList,
+        WinFriendMain,
+        WinTask,
     }
 }
