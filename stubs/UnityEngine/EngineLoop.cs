@@ -460,7 +460,8 @@ namespace UnityEngine
 		}
 
 		// A blank prefab for a missing asset: a GameObject carrying the project's MonoBehaviour of
-		// that name when one exists, its null serialized Component references filled by blank objects.
+		// that name when one exists, its null serialized Component references filled by blank objects
+		// (those of the project's own types filled in turn).
 		internal static GameObject Placeholder(string name, Type t = null)
 		{
 			bool was = creatingAssets;
@@ -482,7 +483,7 @@ namespace UnityEngine
 			}
 		}
 
-		static void FillReferences(Component c, GameObject owner)
+		static void FillReferences(Component c, GameObject owner, int depth = 0)
 		{
 			for (Type type = c.GetType(); type != null && type != typeof(MonoBehaviour); type = type.BaseType)
 				foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -495,7 +496,13 @@ namespace UnityEngine
 					else if (ft == typeof(Transform))
 						f.SetValue(c, Child(owner, f.Name).transform);
 					else if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract)
-						f.SetValue(c, Child(owner, f.Name).AddComponent(ft));
+					{
+						// a blank object of one of the project's own types is blank all through: its own references are filled too
+						Component nested = Child(owner, f.Name).AddComponent(ft);
+						f.SetValue(c, nested);
+						if (depth < 4 && ft.Assembly == c.GetType().Assembly)
+							FillReferences(nested, nested.gameObject, depth + 1);
+					}
 				}
 		}
 
