@@ -56,5 +56,16 @@ namespace CALTAVIA
         WinDownloadAssets,
         WinDialogMessage,
         WinDialogMessageOpaque,
+        WinHeroList,
+        WinHeroInfo,
+        WinHeroInfoDialog,
+        WinMainPackage,
+        WinItemInfo,
+        WinShopEntrance,
+        WinShopNew,
+        WinShopBuyItem,
+        WinDungeonList,
+        WinFriendMain,
+        WinTask,
     }
 }
