@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
 using CALTAVIA;
 using Xunit;
 
@@ -61,13 +64,61 @@ namespace Game.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(copy));
                 File.Copy(file, copy);
             }
-            File.Delete(Path.Combine(folder, "bin", "config.conf"));
+            // The desktop's binary config folder (ConfPath.InitialBinaryConfigFolder): bin_override/<district>.
+            var conf = Path.Combine(folder, "bin_override", "cn", "config.conf");
+            if (File.Exists(conf))
+                File.Delete(conf);
 
             ConfigGen.Main(new[] { "r7", folder, "--district", "cn", "-cs" });
             CALTAVIA.Game.GameLauncher.Configs.InitReadConfig();
 
+            Assert.True(File.Exists(conf));
             Assert.Equal("r7", Config.version.rev);
             Assert.Equal("FF_vo.pck", Config.Get<ConfAudio>(2).pckName);
+        }
+
+        [Fact]
+        public void Validator_ReportsAReferenceToARowThatIsNot()
+        {
+            UseTempData();
+            ConfigSerializer.ResetStaticFields(typeof(Config));
+            ConfigSerializer.ReadStaticFields(typeof(Config), Path.Combine(DataFolder(), "config_override", "common", "config"), FFDataFormat.DATA_FORMAT_XML, false, true, false);
+            Config.baselanguages[1].bigNumberId = 99;
+            LogMan.Clear();
+
+            new ResourceValidation().ValidateConfigs();
+
+            var warnings = LogMan.CopyCurrentMemoryLog().Where(l => (l.tag & LogMan.Tag.Warning) != 0).Select(l => l.msg).ToArray();
+            Assert.Contains(warnings, m => m.Contains("bigNumberId") && m.Contains("id=99"));
+        }
+
+        [Fact]
+        public void Export_WritesADictionaryTablesSchema_ForItsRows()
+        {
+            var dir = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "stubs", "xsd", "xsd")))
+                dir = Path.GetDirectoryName(dir);
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(dir, "stubs", "xsd") + Path.PathSeparator + path);
+            var schema = Path.Combine(Path.GetDirectoryName(typeof(GameConfigValidator).Assembly.Location), "xsd", "baselanguages.xsd");
+            if (File.Exists(schema))
+                File.Delete(schema);
+            try
+            {
+                var export = typeof(GameConfigValidator).GetMethod("GenerateXsdFile", BindingFlags.NonPublic | BindingFlags.Instance);
+                export.Invoke(new GameConfigValidator(), new object[] { typeof(Config).GetField("baselanguages") });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+
+            var xsd = XDocument.Load(schema);
+            XNamespace xs = "http://www.w3.org/2001/XMLSchema";
+            var table = xsd.Root.Elements(xs + "complexType").Single(t => (string)t.Attribute("name") == "baselanguages");
+            Assert.Equal("language", (string)table.Descendants(xs + "element").Single().Attribute("name"));
+            var row = xsd.Root.Elements(xs + "complexType").Single(t => (string)t.Attribute("name") == "language");
+            Assert.Contains(row.Descendants(xs + "element"), e => (string)e.Attribute("name") == "bigNumberId");
         }
 
         [Fact]
