@@ -53,6 +53,7 @@ namespace Game.Tests
 		{
 			ReadConfig(new[] {
 				"<heroes><hero><id>1</id></hero><hero><id>2</id></hero></heroes>",
+				"<heroconst><hero_count_per_troop>2</hero_count_per_troop></heroconst>", // the troop's slots, as shipped (a login of another test may have filled them)
 				"<shoprefreshtimes><auto_refresh_shops /></shoprefreshtimes>",
 				"<vips><vip><level>0</level><privileges /></vip></vips>",
 				"<shopitems><shopitem><id>900</id><type>SHOP_TYPE_ARENA</type></shopitem></shopitems>",
