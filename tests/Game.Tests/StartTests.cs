@@ -1,13 +1,17 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using Xunit;
 
 namespace Game.Tests
 {
 	// The client's start as player/ runs it, in a process of its own (the start sets the engine's scene,
 	// the working folder and every bean of the game once per process): the first scene's objects from
-	// their prefabs, then frames.
+	// their prefabs, then frames; beside it the server stand-in (game and file server) in a process of
+	// its own, both on a copy of gamedata/ whose address settings name free ports of this machine.
 	public class StartTests
 	{
 		static string CopyOfGameData(string root)
@@ -22,29 +26,84 @@ namespace Game.Tests
 			return to;
 		}
 
+		static int FreePort()
+		{
+			var probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			return port;
+		}
+
+		// The committed ports (game 29001, files 29002) in the server's setting, the client's address
+		// settings and the served server list, turned into the given ones.
+		static void SetPorts(string data, int game, int files)
+		{
+			var settings = new[] { "gameserver.xml", "com.lorderex.ff/bootconfig/update_url.xml", "com.lorderex.ff/bootconfig/announcementpath.xml" };
+			foreach (string name in settings)
+			{
+				string file = Path.Combine(data, name);
+				File.WriteAllText(file, File.ReadAllText(file).Replace(">29001<", ">" + game + "<").Replace(">29002<", ">" + files + "<").Replace("127.0.0.1:29002", "127.0.0.1:" + files));
+			}
+			foreach (string file in Directory.GetFiles(Path.Combine(data, "fileserver", "serverlist")))
+				File.WriteAllText(file, File.ReadAllText(file).Replace("\"port\":29001", "\"port\":" + game));
+		}
+
+		static ProcessStartInfo Dotnet(params string[] args)
+		{
+			var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true, RedirectStandardInput = true };
+			foreach (string arg in args)
+				start.ArgumentList.Add(arg);
+			return start;
+		}
+
 		[Fact]
-		public void Player_RunsTheLauncherIntoInitLoadingWithTheBootConfigRead()
+		public void Player_GoesFromTheLauncherToTheEnterWindow_WithTheServerListOfTheStandIn()
 		{
 			string root = AppContext.BaseDirectory;
 			while (!Directory.Exists(Path.Combine(root, "gamedata", "StreamingAssets")))
 				root = Path.GetDirectoryName(root);
-			// tests/Game.Tests/bin/<configuration>/<framework>/: the player of the same build
+			// tests/Game.Tests/bin/<configuration>/<framework>/: the player and server of the same build
 			var build = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
 			string player = Path.Combine(root, "player", "bin", build.Parent.Name, build.Name, "Player.dll");
+			string gameServer = Path.Combine(root, "stubs", "GameServer", "bin", build.Parent.Name, build.Name, "GameServer.dll");
+			string data = CopyOfGameData(root);
+			SetPorts(data, FreePort(), FreePort());
 
-			var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true };
-			foreach (string arg in new[] { player, "60", CopyOfGameData(root) })
-				start.ArgumentList.Add(arg);
-			using (var process = Process.Start(start))
+			using (var server = Process.Start(Dotnet(gameServer, data)))
 			{
-				var error = process.StandardError.ReadToEndAsync();
-				string output = process.StandardOutput.ReadToEnd();
-				process.WaitForExit();
+				try
+				{
+					Assert.StartsWith("game server stand-in on", server.StandardOutput.ReadLine());
+					Assert.StartsWith("file server stand-in on", server.StandardOutput.ReadLine());
+					using (var process = Process.Start(Dotnet(player, "6000", data)))
+					{
+						var error = process.StandardError.ReadToEndAsync();
+						var output = new StringBuilder();
+						string line;
+						while ((line = process.StandardOutput.ReadLine()) != null)
+						{
+							output.AppendLine(line);
+							// The enter window has the downloaded list: what it shows now.
+							if (line == "Refresh serverlist success!")
+								process.StandardInput.WriteLine("show");
+						}
+						process.WaitForExit();
+						string log = output.ToString();
 
-				// The furthest state the start reaches on the stand-ins: the main bundles have no content.
-				Assert.Contains("game -> InitLoading", output);
-				Assert.Contains("locale: zhcn", output);
-				Assert.Equal(0, process.ExitCode);
+						Assert.Contains("GameBootState -> GameUserLoginState", log);
+						Assert.Contains("GUIWindow Show WinEnter", log);
+						Assert.Contains("window WinEnter", log);
+						// The selected server: the one entry of the stand-in's list (fileserver/serverlist/list).
+						Assert.Contains("serverName: local", log);
+						Assert.DoesNotContain("Exception", log + error.Result);
+						Assert.Equal(0, process.ExitCode);
+					}
+				}
+				finally
+				{
+					server.Kill();
+				}
 			}
 		}
 	}
