@@ -1,6 +1,6 @@
 // Stand-in for the uLua runtime's LuaState and ObjectTranslator: one Lua 5.1 state from liblua5.1,
-// the loader hook for scripts, and the table of C# objects pushed to Lua as userdata (a C# delegate
-// among them is called from Lua as a function, through __call).
+// the loader hook for scripts, the table of C# objects pushed to Lua as userdata (a C# delegate
+// among them is called from Lua as a function, through __call), and luanet.import_type.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -191,6 +191,47 @@ namespace LuaInterface
 			LuaDLL.lua_newtable(L);
 			SetMetamethods(L);
 			defaultMeta = LuaDLL.luaL_ref(L, LuaIndexes.LUA_REGISTRYINDEX);
+			LuaDLL.lua_newtable(L);
+			LuaDLL.lua_pushstdcallcfunction(L, importType);
+			LuaDLL.lua_setfield(L, -2, "import_type");
+			LuaDLL.lua_setglobal(L, "luanet");
+		}
+
+		/// <summary>
+		/// luanet.import_type("Full.Type.Name"), the way scripts reach a type: binds its wrapper through
+		/// the game's LuaBinder (key: the name with dots as underscores) and returns its class table;
+		/// a type no wrapper registers comes back as the Type object, an unknown name as nil.
+		/// </summary>
+		static int importType(IntPtr L)
+		{
+			string name = LuaDLL.lua_tostring(L, 1);
+			Type t = FindType(name);
+			if (t == null)
+			{
+				LuaDLL.lua_pushnil(L);
+				return 1;
+			}
+			try
+			{
+				FindType("LuaBinder").GetMethod("Bind").Invoke(null, new object[] { L, name.Replace('.', '_') });
+			}
+			catch (TargetInvocationException e)
+			{
+				ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+			}
+			FromState(L).pushType(L, t);
+			return 1;
+		}
+
+		static Type FindType(string name)
+		{
+			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+			{
+				Type t = a.GetType(name);
+				if (t != null)
+					return t;
+			}
+			return null;
 		}
 
 		internal static bool IsOpen(IntPtr L)

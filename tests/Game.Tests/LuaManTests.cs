@@ -1,6 +1,8 @@
 using System.IO;
+using System.Xml.Serialization;
 using CALTAVIA;
 using CALTAVIA.Game;
+using LANRAREL.Common;
 using LuaInterface;
 using Xunit;
 
@@ -47,7 +49,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TheShippedLuaBin_LoadsThroughLuaMan_AndGameLoadConfigsCallsTheDelegateItIsHanded()
+		public void TheShippedLuaBin_LoadsThroughLuaMan_FillsTheProtocolTable_AndGameLoadConfigsCallsTheDelegateItIsHanded()
 		{
 			// The player's folders (AppMan.InitAppPath run from <gamedata>/player): the data folder is
 			// gamedata/com.lorderex.ff, whose Android/lua/lua.bin the launcher's LoadLua reads.
@@ -57,18 +59,23 @@ namespace Game.Tests
 			int loaded = 0;
 
 			// Entry runs, then Game.LoadConfigs gets the loaded callbacks as a C# delegate and calls it.
-			try
-			{
-				Bean<LuaMan>.Instance.LoadLua(() => loaded++);
-			}
-			finally
-			{
-				// LuaMan put the script's protocol list (empty) in place of the table the protocol tests load.
-				LANRAREL.ProtocolTable.Load(Path.Combine(ProtocolTests.Root, "gamedata", "protocols.xml"));
-			}
+			Bean<LuaMan>.Instance.LoadLua(() => loaded++);
 
 			Assert.Equal(1, loaded);
 			Assert.IsType<LuaFunction>(LuaScriptMgr.Instance.lua["Game.Tick"]);
+			// FF.NetworkMan.LoadProtocols returned the generated chunk's entries: the table of protocols.xml.
+			var xml = new XmlSerializer(typeof(ConfProtocols));
+			ConfProtocols shipped;
+			using (FileStream s = File.OpenRead(Path.Combine(ProtocolTests.Root, "gamedata", "protocols.xml")))
+				shipped = (ConfProtocols)xml.Deserialize(s);
+			ConfProtocols fromLua = ProtocolAndDataManager.Instance.CreateConfProtocols();
+			Assert.Equal(shipped.protocol.Length, fromLua.protocol.Length);
+			Assert.Equal(shipped.protocoldata.Length, fromLua.protocoldata.Length);
+			var a = new StringWriter();
+			var b = new StringWriter();
+			xml.Serialize(a, shipped);
+			xml.Serialize(b, fromLua);
+			Assert.Equal(a.ToString(), b.ToString());
 			// The state stays open: the next LoadLua closes it after Game.Destroy, as a reload does
 			// (after OnApplicationQuit, which keeps the Game table of the closed state, it could not).
 		}

@@ -3,8 +3,8 @@
 
 local classes = {
 	["FF.NetworkMan"] = {
-		-- the protocol entries the scripts define (ConfProtocol/ConfProtocolData); none here
-		LoadProtocols = function() return {} end,
+		-- the protocol table (ConfProtocol/ConfProtocolData entries) the generated chunk returns
+		LoadProtocols = function() return require("FF.GeneratedCode.Protocol") end,
 	},
 }
 
