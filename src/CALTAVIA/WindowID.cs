@@ -62,5 +62,10 @@ namespace CALTAVIA
         WinDungeonList,
         WinFriendMain,
         WinTask,
+        WinCreateRoleNavigator,
+        WinCreateRoleVocation,
+        WinCreateRoleAppearance,
+        WinCreateRoleConfirm,
+        WinCreateRoleName,
     }
 }
