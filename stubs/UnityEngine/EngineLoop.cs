@@ -461,7 +461,7 @@ namespace UnityEngine
 
 		// A blank prefab for a missing asset: a GameObject carrying the project's MonoBehaviour of
 		// that name when one exists, its null serialized Component references filled by blank objects
-		// (those of the project's own types filled in turn).
+		// and its other serialized fields as the deserializer leaves them ("" strings, empty arrays).
 		internal static GameObject Placeholder(string name, Type t = null)
 		{
 			bool was = creatingAssets;
@@ -497,13 +497,14 @@ namespace UnityEngine
 						f.SetValue(c, Child(owner, f.Name).transform);
 					else if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract)
 					{
-						// a blank object of one of the project's own types is blank all through: its own references are filled too
-						Component nested = Child(owner, f.Name).AddComponent(ft);
-						f.SetValue(c, nested);
-						if (depth < 4 && ft.Assembly == c.GetType().Assembly)
-							FillReferences(nested, nested.gameObject, depth + 1);
+						Component child = Child(owner, f.Name).AddComponent(ft);
+						// A blank object of the project's own type is filled the same way.
+						if (ft.Assembly == c.GetType().Assembly && depth < 4)
+							FillReferences(child, child.gameObject, depth + 1);
+						f.SetValue(c, child);
 					}
 				}
+			Assets.FillSerialized(c, typeof(MonoBehaviour), 0);
 		}
 
 		static GameObject Child(GameObject owner, string name)
