@@ -67,5 +67,10 @@ namespace CALTAVIA
         WinDungeonList,
         WinFriendMain,
         WinTask,
+        WinCreateRoleNavigator,
+        WinCreateRoleVocation,
+        WinCreateRoleAppearance,
+        WinCreateRoleConfirm,
+        WinCreateRoleName,
     }
 }
