@@ -29,6 +29,8 @@ namespace CALTAVIA
 
 		public override void OnInit()
 		{
+			// The protocol and data classes the link decodes with (the table itself comes from Lua's LoadProtocols).
+			LANRAREL.ProtocolTable.Register();
 			Bean<SyncLayer>.CreateInstance().OnInit();
 			Bean<TaskLayer>.CreateInstance().OnInit();
 			// The background tasks the managers use from their OnInit (FriendMan, CityMan, MailMan, ChatMan).

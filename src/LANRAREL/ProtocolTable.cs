@@ -6,7 +6,7 @@ using LANRAREL.Common;
 namespace LANRAREL
 {
 	/// <summary>
-	/// Makes the protocol classes usable: registers them (ProtocolList, DataList) once and hands the
+	/// Makes the protocol classes usable: registers them (ProtocolList, DataList) once (NetworkMan.OnInit in the client) and hands the
 	/// protocol table, the XML form of ConfProtocols (gamedata/protocols.xml), to
 	/// ProtocolAndDataManager.
 	/// </summary>
@@ -14,7 +14,10 @@ namespace LANRAREL
 	{
 		private static bool registered;
 
-		public static void Load(string file)
+		/// <summary>
+		/// The protocol and data classes, registered once a process (a second registration throws).
+		/// </summary>
+		public static void Register()
 		{
 			lock (typeof(ProtocolTable))
 			{
@@ -24,6 +27,14 @@ namespace LANRAREL
 					DataList.RegisterDatas();
 					registered = true;
 				}
+			}
+		}
+
+		public static void Load(string file)
+		{
+			lock (typeof(ProtocolTable))
+			{
+				Register();
 				using (FileStream s = File.OpenRead(file))
 				{
 					ConfProtocols confs = (ConfProtocols)new XmlSerializer(typeof(ConfProtocols)).Deserialize(s);

@@ -26,7 +26,7 @@ namespace GameServer
 		private readonly Dictionary<string, long> users = new Dictionary<string, long>();
 		private readonly Dictionary<long, GRoleData> roleOfUser = new Dictionary<long, GRoleData>();
 		private readonly HashSet<string> names = new HashSet<string>();
-		private readonly long bornTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+		private readonly long bornTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 		private long nextId = 1000;
 		private TcpListener listener;
 		private Thread acceptThread;
@@ -98,7 +98,7 @@ namespace GameServer
 			switch (p.GetProtocolType())
 			{
 			case KeepAlive.PROTOCOL_TYPE:
-				return new KeepAlive { t = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), timezone = ((KeepAlive)p).timezone };
+				return new KeepAlive { t = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), timezone = ((KeepAlive)p).timezone };
 			case Login.PROTOCOL_TYPE:
 				return OnLogin(c);
 			case RoleNameObtain.PROTOCOL_TYPE:
@@ -132,7 +132,7 @@ namespace GameServer
 				re.roleid = role.rolebase.roleid;
 				lock (mutex)
 				{
-					role.rolebase.last_login_time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+					role.rolebase.last_login_time = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 				}
 				re.roledata = role;
 			}
@@ -171,7 +171,7 @@ namespace GameServer
 					var role = new GRoleData();
 					role.rolebase.roleid = ++nextId;
 					role.rolebase.rolename = p.rolename;
-					role.rolebase.create_time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+					role.rolebase.create_time = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 					role.rolesurface.hair_id = p.hair_id;
 					role.rolesurface.haircolor_id = p.haircolor_id;
 					role.rolesurface.face_id = p.face_id;
@@ -319,7 +319,7 @@ namespace GameServer
 					roleid = role != null ? role.rolebase.roleid : 0,
 					zoneid = 1,
 					serverid = 1,
-					t = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
+					t = DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
 					timezone = (long)TimeZoneInfo.Local.BaseUtcOffset.TotalSeconds,
 				};
 				online.versions.Add("PROTO_CHECKSUM", Server.ProtocolChecksum);
