@@ -120,8 +120,9 @@ namespace Game.Tests
 			{
 				Bean<NetworkMan>.Instance.OnApplicationQuit();
 				server.Stop();
-				// the tests that run later find the beans as they are before the game's start
+				// the tests that run later find the beans and the run data as they are before the game's start
 				ResetBeans();
+				typeof(Singleton<DataRun>).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 				ConfigSerializer.ResetStaticFields(typeof(Config));
 			}
 		}
