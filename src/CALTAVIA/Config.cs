@@ -471,8 +471,8 @@ namespace CALTAVIA
 		[FFData] public static ObjectDictionary<int, global::Metadata.MonsterBirthPointTemplate> monsterbirthpoints;
 		[FFData] public static ObjectDictionary<int, global::Metadata.MonsterGroupBirthPointTemplate> monstergroupbirthpoints;
 		[FFData] public static ObjectDictionary<int, global::Metadata.MonsterLogicTemplate> monsterlogics;
-		[FFData] public static ObjectDictionary<int, global::Metadata.MonsterPresentTemplate> monsterpresents;
-		[FFData] public static ObjectDictionary<int, global::Metadata.MonsterTemplate> monsters;
+		[FFData(map = typeof(global::Metadata.NPCPresentTemplate))] public static ObjectDictionary<int, global::Metadata.MonsterPresentTemplate> monsterpresents;
+		[FFData(map = typeof(global::Metadata.NPCTemplate))] public static ObjectDictionary<int, global::Metadata.MonsterTemplate> monsters;
 		[FFData] public static ConfMovie movie;
 		[FFData] public static ConfMovieIntroConst movieintroconst;
 		[FFData] public static ObjectDictionary<int, ConfNameValidate> namevalidateconfigs;
@@ -610,8 +610,8 @@ namespace CALTAVIA
 		[FFData] public static ObjectDictionary<int, ConfSystemIconGfx> systemicongfxes;
 		[FFData] public static SerializableDictionary<SystemIconType, string> systemicons;
 		[FFData(map = typeof(ConfTutorial))] public static ObjectDictionary<int, ConfSystemTutorial> systemtutorials;
-		[FFData] public static ObjectDictionary<Int32, global::Metadata.TalkingNPCTemplate> talkingnpcs;
-		[FFData] public static ObjectDictionary<Int32, global::Metadata.TalkingNPCPresentTemplate> talknpcpresents;
+		[FFData(map = typeof(global::Metadata.NPCTemplate))] public static ObjectDictionary<Int32, global::Metadata.TalkingNPCTemplate> talkingnpcs;
+		[FFData(map = typeof(global::Metadata.NPCPresentTemplate))] public static ObjectDictionary<Int32, global::Metadata.TalkingNPCPresentTemplate> talknpcpresents;
 		[FFData] public static ConfTaskConst taskconst;
 		[FFData] public static ObjectDictionary<int, ConfTask> tasks;
 		[FFData] public static ObjectDictionary<int, ConfTaskStep> tasksteps;

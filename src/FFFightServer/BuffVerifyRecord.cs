@@ -34,7 +34,7 @@ namespace FFFightServer
 			SkillId = reader.ReadInt32();
 			SkillLevel = reader.ReadInt32();
 			EffectFightDataId = reader.ReadInt32();
-			ClientValue = reader.ReadSingle();
+			ClientValue = reader.ReadDouble();
 		}
 
 		public override void WriteBinary(BinaryWriter writer)

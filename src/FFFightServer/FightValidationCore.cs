@@ -72,7 +72,10 @@ namespace FFFightServer
                 }
             }
             if (validateState != State.Failed)
+            {
                 failedRecord = record;
+                CALTAVIA.LogMan.Error("战斗验证失败：{0}", record.RecordType);
+            }
             validateState = State.Failed;
         }
 
@@ -80,8 +83,8 @@ namespace FFFightServer
         private readonly Dictionary<int, ServerCharacter> characters = new Dictionary<int, ServerCharacter>();
         private readonly List<FightRecord> records = new List<FightRecord>();
 
-        private State validateState = State.Waiting;
-        private FightRecord failedRecord;
+        public State validateState { get; private set; } = State.Waiting;
+        public FightRecord failedRecord { get; private set; }
        
         
         public void ResetCharacters()
