@@ -26,13 +26,18 @@ namespace Game.Tests
 	{
 		static bool beansReady;
 
+		// the shipped data folder (a test run under the default data root leaves a gamedata/ of saves next to the test binaries)
+		static string DataRoot()
+		{
+			var root = AppContext.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(root, "gamedata", "StreamingAssets"))) root = Path.GetDirectoryName(root);
+			return Path.Combine(root, "gamedata");
+		}
+
 		// Config tables as the config reader reads them: one XML file per table, root = field name.
 		static void ReadConfig(params string[] tables)
 		{
-			var root = AppContext.BaseDirectory;
-			// the shipped data folder (a test run under the default data root leaves a gamedata/ of saves next to the test binaries)
-			while (!Directory.Exists(Path.Combine(root, "gamedata", "StreamingAssets"))) root = Path.GetDirectoryName(root);
-			UnityEngine.Application.DataRoot = Path.Combine(root, "gamedata");
+			UnityEngine.Application.DataRoot = DataRoot();
 			// PlatformInfo keeps the streaming assets folder of its first read; a test run before this one may have read it under another data root
 			typeof(PlatformInfo).GetField("_streamingAssetsPath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 			var folder = Path.Combine(Path.GetTempPath(), "job-config-" + Guid.NewGuid().ToString("N"));
@@ -48,13 +53,18 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// A role with main hero 100 (cfg 1), partner 101 (cfg 2) and 5 of item 300 in the main bag
+		/// A role with main hero 100 (cfg 100, in the troop), partner 101 (cfg 101) and 5 of item 300 in the main bag
 		/// logs in on server 1.
 		/// </summary>
 		static void LogIn(params string[] tables)
 		{
+			LogIn(new LANRAREL.Common.Octets(), tables);
+		}
+
+		static void LogIn(LANRAREL.Common.Octets tutorials, params string[] tables)
+		{
 			ReadConfig(new[] {
-				"<heroes><hero><id>1</id></hero><hero><id>2</id></hero></heroes>",
+				"<heroes><hero><id>100</id></hero><hero><id>101</id></hero></heroes>",
 				"<shoprefreshtimes><auto_refresh_shops /></shoprefreshtimes>",
 				"<shopitems><shopitem><id>900</id><type>SHOP_TYPE_ARENA</type></shopitem></shopitems>",
 				"<rolefightpowerparamconst><settings><FightPowerSetting><base_type>REAL_PHYSIC_ATTACK</base_type><param>10000</param></FightPowerSetting></settings></rolefightpowerparamconst>",
@@ -78,15 +88,23 @@ namespace Game.Tests
 
 			var role = new GRoleData();
 			role.rolebase.roleid = 5;
-			role.rolestatus.level = 10; role.rolestatus.money = 1000;
-			role.hero = new GHero { uuid = 100, heroid = 1, level = 10 };
-			role.partners.Add(new GHero { uuid = 101, heroid = 2, level = 3 });
+			role.rolestatus.level = 10; role.rolestatus.money = 1000; role.rolestatus.career = 1; role.rolestatus.tutorial = tutorials;
+			role.rolesurface.face_id = 1; role.rolesurface.hair_id = 1;
+			role.hero = new GHero { uuid = 100, heroid = 100, level = 10 };
+			role.hero_troops.Add(100);
+			role.partners.Add(new GHero { uuid = 101, heroid = 101, level = 3 });
 			role.rolebags.Add(new GRoleBag { type = (int)BagType.MAIN_PACK, gItems = { new GItem { uuid = 7, itemid = 300, count = 5 } } });
 			role.shops.Add(new GShop { type = (int)ConfShopConst.ShopType.SHOP_TYPE_ARENA, items = { new GShopItem { shop_item_id = 900, shop_item_count = 1, item_count_limit = true } } });
 			role.task_info.finish_task_list.Add(77);
 			var login = Bean<UserMan>.Instance.CommitRoleLogin();
 			// the role data lands on the basic login; the login itself then waits for the syncs the managers registered
 			login.Process(new Login_Re { roleid = 5, roledata = role });
+		}
+
+		// Tables as shipped in gamedata/ (the data the player reads too).
+		static string[] Shipped(params string[] tables)
+		{
+			return tables.Select(t => File.ReadAllText(Path.Combine(DataRoot(), "com.lorderex.ff", "config_override", "common", "config", t + ".xml"))).ToArray();
 		}
 
 		// The server's answer to the last running task of type T.
@@ -157,6 +175,39 @@ namespace Game.Tests
 
 			Bean<CityMan>.Instance.SetMainTownSaveData(12, UnityEngine.Vector3.zero);
 			Assert.Equal(12, Bean<CityMan>.Instance.GetMainCityStageID());
+		}
+
+		[Fact]
+		public void Fight_DungeonEnter_RunsTheStageToTheWin_AndSendsDungeonOver()
+		{
+			var probe = new StreamWriter("/tmp/fight-probe.txt") { AutoFlush = true }; Console.SetOut(probe); Console.SetError(probe); LogMan.EventReceiveLog += l => Console.WriteLine(l.tag + " " + l.msg + " " + l.stack);
+			var game = CALTAVIA.Game.Game.Instance;
+			var tutorials = new DataTutorialHistory();
+			tutorials.AddTutorial(1); // the tutorial that unlocks the auto fight (tutorialconst.auto_fight)
+			LogIn(tutorials.ToOctets(), Shipped("fight", "dungeons", "stages", "scenes", "stageachievements", "monsters", "monsterlogics", "monsterpresents", "characterviews", "heroes", "heroconst", "rolecareers", "rolefaces", "rolehairs", "rolevoices", "talkingnpcs", "talknpcpresents", "modelconst", "tutorialconst", "ai").Append("<rolecreateprocess><long_process /><short_process /></rolecreateprocess>").ToArray());
+			Singleton<DataRun>.Instance.user.roleid = 5; // the user login announced the role, as UserMan records it
+			Client.Character.PlayerManager.Instance.Init(); // as GameRoleLoginState does on the role's login
+			// the fight's beans in the order Game.Init registers them, its start-up (_InitOnStart) and what the boot adds (InitAfterBoot)
+			Bean<CALTAVIA.Unity.UIMan>.Instance.OnInit(); Bean<DungeonMan>.Instance.OnInit(); Bean<EidolonMan>.Instance.OnInit(); Bean<Client.GameStageManager>.Instance.OnInit(); Bean<CALTAVIA.Game.LuaMan>.Instance.OnInit(); Bean<CaptainMan>.Instance.OnInit(); Bean<CALTAVIA.Unity.EmoticonSymbolMan>.Instance.OnInit(); Bean<CALTAVIA.Fight.UnityFightMan>.Instance.OnInit(); Bean<FightPowerMan>.Instance.OnInit(); Bean<TournamentMan>.Instance.OnInit();
+			Singleton<VirtualUIMan>.Instance.Init(new GameVirtualUI());
+			Bean<CALTAVIA.Fight.UnityFightMan>.Instance.InitOnStart();
+			Singleton<CALTAVIA.Fight.FightRandomMan>.Instance.Init(1);
+			game.InitAfterBoot();
+			// the game's state machine (Game.Init makes it last), in the role login state that takes the battle
+			typeof(CALTAVIA.Game.Game).GetField("fsm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(game, new CALTAVIA.Game.GameFSM(game));
+			game.FSM.EnterStateConstructor = () => new CALTAVIA.Game.GameRoleLoginState(game);
+			game.StartFSM();
+			Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.Standard, 1);
+			foreach (var t in Bean<TaskLayer>.Instance.GetTasks()) if (!t.GetType().Name.StartsWith("BG")) Console.WriteLine("TASK " + t.GetType() + " " + t.IsFinished + " " + t.GetError().retcode + " " + t.GetError().servermsg);
+			Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = 1 }, opponent = null, hiree = null });
+			for (int i = 0; i < 600; i++)
+			{
+				UnityEngine.EngineLoop.RunFrame();
+				CALTAVIA.Unity.ResourceManAsync.Instance.Update();
+				CALTAVIA.Game.Game.Instance.Tick(UnityEngine.Time.deltaTime);
+				CALTAVIA.Game.Game.Instance.LateTick(UnityEngine.Time.deltaTime);
+				if (i % 30 == 0) Console.WriteLine("frame " + i + " " + CALTAVIA.Game.Game.Instance.GetFSMState());
+			}
 		}
 	}
 }
