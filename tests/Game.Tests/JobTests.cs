@@ -184,7 +184,7 @@ namespace Game.Tests
 			var game = CALTAVIA.Game.Game.Instance;
 			var tutorials = new DataTutorialHistory();
 			tutorials.AddTutorial(1); // the tutorial that unlocks the auto fight (tutorialconst.auto_fight)
-			LogIn(tutorials.ToOctets(), Shipped("fight", "dungeons", "stages", "scenes", "stageachievements", "monsters", "monsterlogics", "monsterpresents", "characterviews", "heroes", "heroconst", "rolecareers", "rolefaces", "rolehairs", "rolevoices", "talkingnpcs", "talknpcpresents", "modelconst", "tutorialconst", "ai").Append("<rolecreateprocess><long_process /><short_process /></rolecreateprocess>").ToArray());
+			LogIn(tutorials.ToOctets(), Shipped("fight", "dungeons", "stages", "scenes", "stageachievements", "monsters", "monsterlogics", "monsterpresents", "characterviews", "heroes", "heroconst", "rolecareers", "rolefaces", "rolehairs", "rolevoices", "talkingnpcs", "talknpcpresents", "modelconst", "tutorialconst", "ai", "herogrades", "herostars", "heroattributebases", "heroattributeupgrades", "heroattributedefaultconst").Append("<rolecreateprocess><long_process /><short_process /></rolecreateprocess>").ToArray());
 			Singleton<DataRun>.Instance.user.roleid = 5; // the user login announced the role, as UserMan records it
 			Client.Character.PlayerManager.Instance.Init(); // as GameRoleLoginState does on the role's login
 			// the fight's beans in the order Game.Init registers them, its start-up (_InitOnStart) and what the boot adds (InitAfterBoot)
@@ -206,7 +206,13 @@ namespace Game.Tests
 				CALTAVIA.Unity.ResourceManAsync.Instance.Update();
 				CALTAVIA.Game.Game.Instance.Tick(UnityEngine.Time.deltaTime);
 				CALTAVIA.Game.Game.Instance.LateTick(UnityEngine.Time.deltaTime);
-				if (i % 30 == 0) Console.WriteLine("frame " + i + " " + CALTAVIA.Game.Game.Instance.GetFSMState());
+				if (i % 30 == 0)
+				{
+					Console.WriteLine("frame " + i + " " + CALTAVIA.Game.Game.Instance.GetFSMState());
+					var leader = Client.Character.HeroManager.Instance.GetHostLeader();
+					if (leader != null) Console.WriteLine("  HERO hp=" + leader.GetCharacterBaseData().Hp.Value + " pos=" + leader.Position);
+					foreach (var n in Client.Character.NPCManager.Instance) Console.WriteLine("  NPC " + n.Key + " " + n.Value.GetType().Name + " hp=" + n.Value.GetCharacterBaseData().Hp.Value + " pos=" + n.Value.Position);
+				}
 			}
 		}
 	}
