@@ -14,7 +14,7 @@ namespace GameServer
 			string data = args.Length > 0 ? args[0] : "gamedata";
 			ConfRandomServer address = ReadAddress(Path.Combine(data, "gameserver.xml"));
 			LANRAREL.ProtocolTable.Load(Path.Combine(data, "protocols.xml"));
-			var server = new Server();
+			var server = new Server { Data = data };
 			server.Start(address.port);
 			Console.WriteLine("game server stand-in on 127.0.0.1:{0}", server.Port);
 			server.Wait();

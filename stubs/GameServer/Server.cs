@@ -109,6 +109,10 @@ namespace GameServer
 				return WithRole(c, role => new RoleDataRefresh_Re { roledata = role });
 			case BagUnlock.PROTOCOL_TYPE:
 				return WithRole(c, role => OnBagUnlock(role, (BagUnlock)p));
+			case DungeonEnter.PROTOCOL_TYPE:
+				return WithRole(c, role => OnDungeonEnter((DungeonEnter)p));
+			case DungeonOver.PROTOCOL_TYPE:
+				return WithRole(c, role => OnDungeonOver((DungeonOver)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

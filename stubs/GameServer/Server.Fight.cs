@@ -1,0 +1,44 @@
+// Stand-in for the game's server, the fight part: DungeonEnter is granted for a dungeon that the
+// dungeon table in the data folder holds (com.lorderex.ff/config_override/common/config/dungeons.xml),
+// and DungeonOver is acknowledged with what the client sent. No rewards, no checks of the result.
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using LANRAREL.IO;
+using LANRAREL.Realm;
+
+namespace GameServer
+{
+	public partial class Server
+	{
+		public const int RetcodeNoDungeon = 5;
+
+		/// <summary>
+		/// The data folder the server was started on (its dungeon table).
+		/// </summary>
+		public string Data = "gamedata";
+
+		private HashSet<int> dungeons;
+
+		private Protocol OnDungeonEnter(DungeonEnter p)
+		{
+			lock (mutex)
+			{
+				if (dungeons == null)
+				{
+					string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "dungeons.xml");
+					dungeons = File.Exists(file) ? new HashSet<int>(XDocument.Load(file).Root.Elements().Select(d => (int)d.Element("id"))) : new HashSet<int>();
+				}
+				if (!dungeons.Contains(p.dungeonId))
+					return new ErrorInfo { retcode = RetcodeNoDungeon, msg = "no dungeon " + p.dungeonId };
+			}
+			return new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = p.dungeonId }, secretResponse = p.secretRequest };
+		}
+
+		private Protocol OnDungeonOver(DungeonOver p)
+		{
+			return new DungeonOver_Re { dungeonId = p.dungeonId, status = p.status, star = p.star };
+		}
+	}
+}
