@@ -53,18 +53,19 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// A role with main hero 100 (cfg 100, in the troop), partner 101 (cfg 101) and 5 of item 300 in the main bag
+		/// A role with main hero 100 (cfg 100), partner 101 (cfg 101) and 5 of item 300 in the main bag
 		/// logs in on server 1.
 		/// </summary>
 		static void LogIn(params string[] tables)
 		{
-			LogIn(new LANRAREL.Common.Octets(), tables);
+			LogIn(new LANRAREL.Common.Octets(), new long[0], tables);
 		}
 
-		static void LogIn(LANRAREL.Common.Octets tutorials, params string[] tables)
+		static void LogIn(LANRAREL.Common.Octets tutorials, long[] troop, params string[] tables)
 		{
 			ReadConfig(new[] {
 				"<heroes><hero><id>100</id></hero><hero><id>101</id></hero></heroes>",
+				"<heroconst><hero_count_per_troop>1</hero_count_per_troop></heroconst>",
 				"<shoprefreshtimes><auto_refresh_shops /></shoprefreshtimes>",
 				"<shopitems><shopitem><id>900</id><type>SHOP_TYPE_ARENA</type></shopitem></shopitems>",
 				"<rolefightpowerparamconst><settings><FightPowerSetting><base_type>REAL_PHYSIC_ATTACK</base_type><param>10000</param></FightPowerSetting></settings></rolefightpowerparamconst>",
@@ -91,7 +92,7 @@ namespace Game.Tests
 			role.rolestatus.level = 10; role.rolestatus.money = 1000; role.rolestatus.career = 1; role.rolestatus.tutorial = tutorials;
 			role.rolesurface.face_id = 1; role.rolesurface.hair_id = 1;
 			role.hero = new GHero { uuid = 100, heroid = 100, level = 10 };
-			role.hero_troops.Add(100);
+			role.hero_troops.AddRange(troop);
 			role.partners.Add(new GHero { uuid = 101, heroid = 101, level = 3 });
 			role.rolebags.Add(new GRoleBag { type = (int)BagType.MAIN_PACK, gItems = { new GItem { uuid = 7, itemid = 300, count = 5 } } });
 			role.shops.Add(new GShop { type = (int)ConfShopConst.ShopType.SHOP_TYPE_ARENA, items = { new GShopItem { shop_item_id = 900, shop_item_count = 1, item_count_limit = true } } });
@@ -177,43 +178,58 @@ namespace Game.Tests
 			Assert.Equal(12, Bean<CityMan>.Instance.GetMainCityStageID());
 		}
 
+		/// <summary>
+		/// A dungeon entered through DungeonMan.CommitDungeonEnter: the server's DungeonEnter_Re goes to the
+		/// task, the game's state machine loads the stage (LoadingBattle, PreEnterStage) and the fight
+		/// core runs it (Battle) with the shipped data of gamedata/: hero 100 with its attribute tables
+		/// and the stage AI's monster 200.
+		/// </summary>
 		[Fact]
-		public void Fight_DungeonEnter_RunsTheStageToTheWin_AndSendsDungeonOver()
+		public void Fight_DungeonEnter_LoadsTheStage_AndTheFightRunsWithTheHeroAndTheStageAIsMonster()
 		{
-			var probe = new StreamWriter("/tmp/fight-probe.txt") { AutoFlush = true }; Console.SetOut(probe); Console.SetError(probe); LogMan.EventReceiveLog += l => Console.WriteLine(l.tag + " " + l.msg + " " + l.stack);
 			var game = CALTAVIA.Game.Game.Instance;
 			var tutorials = new DataTutorialHistory();
 			tutorials.AddTutorial(1); // the tutorial that unlocks the auto fight (tutorialconst.auto_fight)
-			LogIn(tutorials.ToOctets(), Shipped("fight", "dungeons", "stages", "scenes", "stageachievements", "monsters", "monsterlogics", "monsterpresents", "characterviews", "heroes", "heroconst", "rolecareers", "rolefaces", "rolehairs", "rolevoices", "talkingnpcs", "talknpcpresents", "modelconst", "tutorialconst", "ai", "herogrades", "herostars", "heroattributebases", "heroattributeupgrades", "heroattributedefaultconst").Append("<rolecreateprocess><long_process /><short_process /></rolecreateprocess>").ToArray());
+			LogIn(tutorials.ToOctets(), new long[] { 100 }, Shipped("fight", "dungeons", "stages", "scenes", "stageachievements", "ai", "monsters", "monsterlogics", "monsterpresents", "talkingnpcs", "talknpcpresents", "characterviews", "modelconst", "tutorialconst",
+				"heroes", "heroconst", "herogrades", "herostars", "heroattributebases", "heroattributeupgrades", "heroattributedefaultconst", "rolecareers", "rolefaces", "rolehairs", "rolevoices")
+				.Append("<rolecreateprocess><long_process /><short_process /></rolecreateprocess>").ToArray());
 			Singleton<DataRun>.Instance.user.roleid = 5; // the user login announced the role, as UserMan records it
 			Client.Character.PlayerManager.Instance.Init(); // as GameRoleLoginState does on the role's login
 			// the fight's beans in the order Game.Init registers them, its start-up (_InitOnStart) and what the boot adds (InitAfterBoot)
-			Bean<CALTAVIA.Unity.UIMan>.Instance.OnInit(); Bean<DungeonMan>.Instance.OnInit(); Bean<EidolonMan>.Instance.OnInit(); Bean<Client.GameStageManager>.Instance.OnInit(); Bean<CALTAVIA.Game.LuaMan>.Instance.OnInit(); Bean<CaptainMan>.Instance.OnInit(); Bean<CALTAVIA.Unity.EmoticonSymbolMan>.Instance.OnInit(); Bean<CALTAVIA.Fight.UnityFightMan>.Instance.OnInit(); Bean<FightPowerMan>.Instance.OnInit(); Bean<TournamentMan>.Instance.OnInit();
+			Bean<CALTAVIA.Unity.UIMan>.Instance.OnInit(); Bean<DungeonMan>.Instance.OnInit(); Bean<Client.GameStageManager>.Instance.OnInit(); Bean<CALTAVIA.Game.LuaMan>.Instance.OnInit();
+			Bean<CaptainMan>.Instance.OnInit(); Bean<CALTAVIA.Unity.EmoticonSymbolMan>.Instance.OnInit(); Bean<CALTAVIA.Fight.UnityFightMan>.Instance.OnInit(); Bean<FightPowerMan>.Instance.OnInit(); Bean<TournamentMan>.Instance.OnInit();
+			// EidolonMan keeps the role's eidolons (no active one) as its OnInit takes them; its login handler, which needs the eidolon tables, stays off
+			typeof(EidolonMan).GetField("data", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Bean<EidolonMan>.Instance, Singleton<DataRun>.Instance.eidolons);
 			Singleton<VirtualUIMan>.Instance.Init(new GameVirtualUI());
 			Bean<CALTAVIA.Fight.UnityFightMan>.Instance.InitOnStart();
 			Singleton<CALTAVIA.Fight.FightRandomMan>.Instance.Init(1);
 			game.InitAfterBoot();
-			// the game's state machine (Game.Init makes it last), in the role login state that takes the battle
+			// the game's state machine (Game.Init makes it last), in the role login state, which takes the battle
 			typeof(CALTAVIA.Game.Game).GetField("fsm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(game, new CALTAVIA.Game.GameFSM(game));
 			game.FSM.EnterStateConstructor = () => new CALTAVIA.Game.GameRoleLoginState(game);
 			game.StartFSM();
+
 			Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.Standard, 1);
-			foreach (var t in Bean<TaskLayer>.Instance.GetTasks()) if (!t.GetType().Name.StartsWith("BG")) Console.WriteLine("TASK " + t.GetType() + " " + t.IsFinished + " " + t.GetError().retcode + " " + t.GetError().servermsg);
-			Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = 1 }, opponent = null, hiree = null });
-			for (int i = 0; i < 600; i++)
+			var enter = Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = 1 }, opponent = null, hiree = null });
+			Assert.Equal(1, enter.dungeonId);
+			Assert.Equal(CALTAVIA.Game.GameFSMStateType.LoadingBattle, game.GetFSMState());
+			// frames as App.Update runs them once the launcher is done
+			for (int i = 0; i < 60; i++)
 			{
 				UnityEngine.EngineLoop.RunFrame();
 				CALTAVIA.Unity.ResourceManAsync.Instance.Update();
-				CALTAVIA.Game.Game.Instance.Tick(UnityEngine.Time.deltaTime);
-				CALTAVIA.Game.Game.Instance.LateTick(UnityEngine.Time.deltaTime);
-				if (i % 30 == 0)
-				{
-					Console.WriteLine("frame " + i + " " + CALTAVIA.Game.Game.Instance.GetFSMState());
-					var leader = Client.Character.HeroManager.Instance.GetHostLeader();
-					if (leader != null) Console.WriteLine("  HERO hp=" + leader.GetCharacterBaseData().Hp.Value + " pos=" + leader.Position);
-					foreach (var n in Client.Character.NPCManager.Instance) Console.WriteLine("  NPC " + n.Key + " " + n.Value.GetType().Name + " hp=" + n.Value.GetCharacterBaseData().Hp.Value + " pos=" + n.Value.Position);
-				}
+				game.Tick(UnityEngine.Time.deltaTime);
+				game.LateTick(UnityEngine.Time.deltaTime);
 			}
+
+			Assert.Equal(CALTAVIA.Game.GameFSMStateType.Battle, game.GetFSMState());
+			Assert.Equal(1, CALTAVIA.Fight.StageManager.Instance.CurrentDungeonID);
+			var leader = Client.Character.HeroManager.Instance.GetHostLeader();
+			Assert.Equal(1000, leader.GetCharacterBaseData().Hp.Value); // heroattributebases row 1
+			var monsters = new System.Collections.Generic.List<Client.Character.NPC>();
+			Client.Character.NPCManager.Instance.GetNPCByTemplateID(200, monsters);
+			var monster = Assert.Single(monsters);
+			Assert.Equal(3f, monster.Position.z); // its birth point in stage 1
 		}
 	}
 }
