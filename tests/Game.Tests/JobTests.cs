@@ -231,5 +231,39 @@ namespace Game.Tests
 			var monster = Assert.Single(monsters);
 			Assert.Equal(3f, monster.Position.z); // its birth point in stage 1
 		}
+
+		// The record the game writes (FightRecordMan.WriteBinary), read back by the validator.
+		static FFFightServer.FightValidationCore Validate(CALTAVIA.Fight.FightRecordCore record)
+		{
+			var file = Path.Combine(Path.GetTempPath(), "fight-record-" + Guid.NewGuid().ToString("N"));
+			record.WriteBinary(file);
+			var core = CALTAVIA.Fight.FightValidationMan.Instance.GetCore();
+			core.ReadBinary(File.ReadAllBytes(file));
+			core.Validate();
+			return core;
+		}
+
+		[Fact]
+		public void FightValidation_AStartAndEndOfOneSeedPass_AnUnconfirmedBuffValueFailsAtItsRecord_ReadAsWritten()
+		{
+			var status = Singleton<CALTAVIA.Fight.FightCommonStatus>.Instance;
+			status.SetSeed(CALTAVIA.Fight.RandomStatus.Record, 77);
+			var record = new CALTAVIA.Fight.FightRecordCore();
+			record.StartFight();
+			record.EndFight(status.GetSeed(CALTAVIA.Fight.RandomStatus.Record), true, true);
+			var core = Validate(record);
+			Assert.Equal(FFFightServer.FightValidationCore.State.Waiting, core.validateState);
+			Assert.Null(core.failedRecord);
+
+			// a buff value of a skill the validator has no data for; the end record after it is still read in step
+			record.ClearRecord();
+			record.StartFight();
+			record.ValidateBuff(1, 2, 1, 400, 1, 1, 12.5);
+			record.EndFight(status.GetSeed(CALTAVIA.Fight.RandomStatus.Record), true, true);
+			core = Validate(record);
+			Assert.Equal(FFFightServer.FightValidationCore.State.Failed, core.validateState);
+			Assert.Equal(FFFightServer.FightRecordType.BuffVerify, core.failedRecord.RecordType);
+			Assert.Equal(12.5, core.failedRecord.GetType().GetField("ClientValue").GetValue(core.failedRecord)); // read as it was written
+		}
 	}
 }
