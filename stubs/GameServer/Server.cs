@@ -119,6 +119,10 @@ namespace GameServer
 			case HeroLevelUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroLevelUp(role, (HeroLevelUp)p));
 			case ItemUse.PROTOCOL_TYPE: return WithRole(c, role => OnItemUse(role, (ItemUse)p));
 			case BuyShopItem.PROTOCOL_TYPE: return WithRole(c, role => OnBuyShopItem(role, (BuyShopItem)p));
+			case DungeonEnter.PROTOCOL_TYPE:
+				return WithRole(c, role => OnDungeonEnter((DungeonEnter)p));
+			case DungeonOver.PROTOCOL_TYPE:
+				return WithRole(c, role => OnDungeonOver((DungeonOver)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

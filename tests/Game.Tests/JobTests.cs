@@ -26,13 +26,18 @@ namespace Game.Tests
 	{
 		static bool beansReady;
 
+		// the shipped data folder (a test run under the default data root leaves a gamedata/ of saves next to the test binaries)
+		static string DataRoot()
+		{
+			var root = AppContext.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(root, "gamedata", "StreamingAssets"))) root = Path.GetDirectoryName(root);
+			return Path.Combine(root, "gamedata");
+		}
+
 		// Config tables as the config reader reads them: one XML file per table, root = field name.
 		static void ReadConfig(params string[] tables)
 		{
-			var root = AppContext.BaseDirectory;
-			// the shipped data folder (a test run under the default data root leaves a gamedata/ of saves next to the test binaries)
-			while (!Directory.Exists(Path.Combine(root, "gamedata", "StreamingAssets"))) root = Path.GetDirectoryName(root);
-			UnityEngine.Application.DataRoot = Path.Combine(root, "gamedata");
+			UnityEngine.Application.DataRoot = DataRoot();
 			// PlatformInfo keeps the streaming assets folder of its first read; a test run before this one may have read it under another data root
 			typeof(PlatformInfo).GetField("_streamingAssetsPath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 			var folder = Path.Combine(Path.GetTempPath(), "job-config-" + Guid.NewGuid().ToString("N"));
@@ -46,14 +51,19 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// A role with main hero 100 (cfg 1), partner 101 (cfg 2) and 5 of item 300 in the main bag
+		/// A role with main hero 100 (cfg 100), partner 101 (cfg 101) and 5 of item 300 in the main bag
 		/// logs in on server 1.
 		/// </summary>
 		static void LogIn(params string[] tables)
 		{
+			LogIn(new LANRAREL.Common.Octets(), new long[0], tables);
+		}
+
+		static void LogIn(LANRAREL.Common.Octets tutorials, long[] troop, params string[] tables)
+		{
 			ReadConfig(new[] {
-				"<heroes><hero><id>1</id></hero><hero><id>2</id></hero></heroes>",
-				"<heroconst><hero_count_per_troop>2</hero_count_per_troop></heroconst>", // the troop's slots, as shipped (a login of another test may have filled them)
+				"<heroes><hero><id>100</id></hero><hero><id>101</id></hero></heroes>",
+				"<heroconst><hero_count_per_troop>2</hero_count_per_troop></heroconst>", // as shipped (DataHeroRun sizes its lists by it; a login of another test may have filled them)
 				"<shoprefreshtimes><auto_refresh_shops /></shoprefreshtimes>",
 				"<vips><vip><level>0</level><privileges /></vip></vips>",
 				"<shopitems><shopitem><id>900</id><type>SHOP_TYPE_ARENA</type></shopitem></shopitems>",
@@ -78,15 +88,23 @@ namespace Game.Tests
 
 			var role = new GRoleData();
 			role.rolebase.roleid = 5;
-			role.rolestatus.level = 10; role.rolestatus.money = 1000;
-			role.hero = new GHero { uuid = 100, heroid = 1, level = 10 };
-			role.partners.Add(new GHero { uuid = 101, heroid = 2, level = 3 });
+			role.rolestatus.level = 10; role.rolestatus.money = 1000; role.rolestatus.career = 1; role.rolestatus.tutorial = tutorials;
+			role.rolesurface.face_id = 1; role.rolesurface.hair_id = 1;
+			role.hero = new GHero { uuid = 100, heroid = 100, level = 10 };
+			role.hero_troops.AddRange(troop);
+			role.partners.Add(new GHero { uuid = 101, heroid = 101, level = 3 });
 			role.rolebags.Add(new GRoleBag { type = (int)BagType.MAIN_PACK, gItems = { new GItem { uuid = 7, itemid = 300, count = 5 } } });
 			role.shops.Add(new GShop { type = (int)ConfShopConst.ShopType.SHOP_TYPE_ARENA, items = { new GShopItem { shop_item_id = 900, shop_item_count = 1, item_count_limit = true } } });
 			role.task_info.finish_task_list.Add(77);
 			var login = Bean<UserMan>.Instance.CommitRoleLogin();
 			// the role data lands on the basic login; the login itself then waits for the syncs the managers registered
 			login.Process(new Login_Re { roleid = 5, roledata = role });
+		}
+
+		// Tables as shipped in gamedata/ (the data the player reads too).
+		static string[] Shipped(params string[] tables)
+		{
+			return tables.Select(t => File.ReadAllText(Path.Combine(DataRoot(), "com.lorderex.ff", "config_override", "common", "config", t + ".xml"))).ToArray();
 		}
 
 		// The server's answer to the last running task of type T.
@@ -157,6 +175,94 @@ namespace Game.Tests
 
 			Bean<CityMan>.Instance.SetMainTownSaveData(12, UnityEngine.Vector3.zero);
 			Assert.Equal(12, Bean<CityMan>.Instance.GetMainCityStageID());
+		}
+
+		/// <summary>
+		/// A dungeon entered through DungeonMan.CommitDungeonEnter: the server's DungeonEnter_Re goes to the
+		/// task, the game's state machine loads the stage (LoadingBattle, PreEnterStage) and the fight
+		/// core runs it (Battle) with the shipped data of gamedata/: hero 100 with its attribute tables
+		/// and the stage AI's monster 200.
+		/// </summary>
+		[Fact]
+		public void Fight_DungeonEnter_LoadsTheStage_AndTheFightRunsWithTheHeroAndTheStageAIsMonster()
+		{
+			var game = CALTAVIA.Game.Game.Instance;
+			var tutorials = new DataTutorialHistory();
+			tutorials.AddTutorial(1); // the tutorial that unlocks the auto fight (tutorialconst.auto_fight)
+			LogIn(tutorials.ToOctets(), new long[] { 100 }, Shipped("fight", "dungeons", "stages", "scenes", "stageachievements", "ai", "monsters", "monsterlogics", "monsterpresents", "talkingnpcs", "talknpcpresents", "characterviews", "modelconst", "tutorialconst",
+				"heroes", "heroconst", "herogrades", "herostars", "heroattributebases", "heroattributeupgrades", "heroattributedefaultconst", "rolecareers", "rolefaces", "rolehairs", "rolevoices")
+				.Append("<rolecreateprocess><long_process /><short_process /></rolecreateprocess>").ToArray());
+			Singleton<DataRun>.Instance.user.roleid = 5; // the user login announced the role, as UserMan records it
+			Client.Character.PlayerManager.Instance.Init(); // as GameRoleLoginState does on the role's login
+			// the fight's beans in the order Game.Init registers them, its start-up (_InitOnStart) and what the boot adds (InitAfterBoot)
+			Bean<CALTAVIA.Unity.UIMan>.Instance.OnInit(); Bean<DungeonMan>.Instance.OnInit(); Bean<Client.GameStageManager>.Instance.OnInit(); Bean<CALTAVIA.Game.LuaMan>.Instance.OnInit();
+			Bean<CaptainMan>.Instance.OnInit(); Bean<CALTAVIA.Unity.EmoticonSymbolMan>.Instance.OnInit(); Bean<CALTAVIA.Fight.UnityFightMan>.Instance.OnInit(); Bean<FightPowerMan>.Instance.OnInit(); Bean<TournamentMan>.Instance.OnInit();
+			// EidolonMan keeps the role's eidolons (no active one) as its OnInit takes them; its login handler, which needs the eidolon tables, stays off
+			typeof(EidolonMan).GetField("data", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Bean<EidolonMan>.Instance, Singleton<DataRun>.Instance.eidolons);
+			Singleton<VirtualUIMan>.Instance.Init(new GameVirtualUI());
+			Bean<CALTAVIA.Fight.UnityFightMan>.Instance.InitOnStart();
+			Singleton<CALTAVIA.Fight.FightRandomMan>.Instance.Init(1);
+			game.InitAfterBoot();
+			// the game's state machine (Game.Init makes it last), in the role login state, which takes the battle
+			typeof(CALTAVIA.Game.Game).GetField("fsm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(game, new CALTAVIA.Game.GameFSM(game));
+			game.FSM.EnterStateConstructor = () => new CALTAVIA.Game.GameRoleLoginState(game);
+			game.StartFSM();
+
+			Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.Standard, 1);
+			var enter = Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = 1 }, opponent = null, hiree = null });
+			Assert.Equal(1, enter.dungeonId);
+			Assert.Equal(CALTAVIA.Game.GameFSMStateType.LoadingBattle, game.GetFSMState());
+			// frames as App.Update runs them once the launcher is done
+			for (int i = 0; i < 60; i++)
+			{
+				UnityEngine.EngineLoop.RunFrame();
+				CALTAVIA.Unity.ResourceManAsync.Instance.Update();
+				game.Tick(UnityEngine.Time.deltaTime);
+				game.LateTick(UnityEngine.Time.deltaTime);
+			}
+
+			Assert.Equal(CALTAVIA.Game.GameFSMStateType.Battle, game.GetFSMState());
+			Assert.Equal(1, CALTAVIA.Fight.StageManager.Instance.CurrentDungeonID);
+			var leader = Client.Character.HeroManager.Instance.GetHostLeader();
+			Assert.Equal(1000, leader.GetCharacterBaseData().Hp.Value); // heroattributebases row 1
+			var monsters = new System.Collections.Generic.List<Client.Character.NPC>();
+			Client.Character.NPCManager.Instance.GetNPCByTemplateID(200, monsters);
+			var monster = Assert.Single(monsters);
+			Assert.Equal(3f, monster.Position.z); // its birth point in stage 1
+		}
+
+		// The record the game writes (FightRecordMan.WriteBinary), read back by the validator.
+		static FFFightServer.FightValidationCore Validate(CALTAVIA.Fight.FightRecordCore record)
+		{
+			var file = Path.Combine(Path.GetTempPath(), "fight-record-" + Guid.NewGuid().ToString("N"));
+			record.WriteBinary(file);
+			var core = CALTAVIA.Fight.FightValidationMan.Instance.GetCore();
+			core.ReadBinary(File.ReadAllBytes(file));
+			core.Validate();
+			return core;
+		}
+
+		[Fact]
+		public void FightValidation_AStartAndEndOfOneSeedPass_AnUnconfirmedBuffValueFailsAtItsRecord_ReadAsWritten()
+		{
+			var status = Singleton<CALTAVIA.Fight.FightCommonStatus>.Instance;
+			status.SetSeed(CALTAVIA.Fight.RandomStatus.Record, 77);
+			var record = new CALTAVIA.Fight.FightRecordCore();
+			record.StartFight();
+			record.EndFight(status.GetSeed(CALTAVIA.Fight.RandomStatus.Record), true, true);
+			var core = Validate(record);
+			Assert.Equal(FFFightServer.FightValidationCore.State.Waiting, core.validateState);
+			Assert.Null(core.failedRecord);
+
+			// a buff value of a skill the validator has no data for; the end record after it is still read in step
+			record.ClearRecord();
+			record.StartFight();
+			record.ValidateBuff(1, 2, 1, 400, 1, 1, 12.5);
+			record.EndFight(status.GetSeed(CALTAVIA.Fight.RandomStatus.Record), true, true);
+			core = Validate(record);
+			Assert.Equal(FFFightServer.FightValidationCore.State.Failed, core.validateState);
+			Assert.Equal(FFFightServer.FightRecordType.BuffVerify, core.failedRecord.RecordType);
+			Assert.Equal(12.5, core.failedRecord.GetType().GetField("ClientValue").GetValue(core.failedRecord)); // read as it was written
 		}
 	}
 }
