@@ -62,5 +62,6 @@ namespace CALTAVIA
         WinDungeonList,
         WinFriendMain,
         WinTask,
+        WinFloatingMessage,
     }
 }

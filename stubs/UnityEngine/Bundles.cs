@@ -2,7 +2,10 @@
 // the data folder; assets asked of it come as Resources does them (blank placeholders when missing).
 // A bundle file may name the type of its main asset: its first line is the type's (full) name, and
 // each further line "<field> <type>" names the type of a blank asset put in that field of the main
-// asset (for a field the loader can't know the type of, such as MainBundleContent.asset).
+// asset (for a field the loader can't know the type of, such as MainBundleContent.asset). The field
+// may be a path into the asset ("asset.list.container"); a blank object put in a field of a prefab's
+// component is a child of that component's object, and one put in an array of components (a list's
+// item prototypes, "asset.list.itemProtos") is that array's one element.
 // WWW reads local files (file:// or a path); it has no network transport.
 using System;
 using System.Collections;
@@ -39,15 +42,45 @@ namespace UnityEngine
 						if (line.Length < 2)
 							continue;
 						Object value = Assets.Blank(name, EngineLoop.FindType(line[1], typeof(Object)));
-						System.Reflection.FieldInfo f = main.GetType().GetField(line[0]);
+						object holder = main;
+						string[] path = line[0].Split('.');
+						for (int p = 0; p < path.Length - 1; ++p)
+							holder = Field(holder, path[p]).GetValue(Holder(holder, path[p]));
+						string last = path[path.Length - 1];
+						System.Reflection.FieldInfo f = Field(holder, last);
+						holder = Holder(holder, last);
+						// inside a prefab (a field of one of its components) the blank object is a child of that component's object
+						if (value is Component && holder is Component)
+							((Component)value).transform.SetParent(((Component)holder).transform, false);
+						if (value is Component && f.FieldType.IsArray && typeof(Component).IsAssignableFrom(f.FieldType.GetElementType()))
+						{
+							// an array of item prototypes: the one blank object, as the element type
+							Type e = f.FieldType.GetElementType();
+							Array a = Array.CreateInstance(e, 1);
+							a.SetValue(((Component)value).GetComponent(e) ?? ((Component)value).gameObject.AddComponent(e), 0);
+							f.SetValue(holder, a);
+							continue;
+						}
 						if (value is Component && !f.FieldType.IsInstanceOfType(value))
 							value = ((Component)value).gameObject;
-						f.SetValue(main, value);
+						f.SetValue(holder, value);
 					}
 				}
 				return main;
 			}
 		}
+
+		// The object that holds a field of this name: the object itself, or the component of a
+		// GameObject that has it.
+		static object Holder(object o, string field)
+		{
+			if (o is GameObject)
+				foreach (Component c in ((GameObject)o).GetComponents<Component>())
+					if (c.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public) != null)
+						return c;
+			return o;
+		}
+		static System.Reflection.FieldInfo Field(object o, string field) { return Holder(o, field).GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public); }
 
 		public static AssetBundle LoadFromFile(string path)
 		{
