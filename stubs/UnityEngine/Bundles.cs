@@ -61,7 +61,7 @@ namespace UnityEngine
 							f.SetValue(holder, a);
 							continue;
 						}
-						if (value is Component && !f.FieldType.IsInstanceOfType(value))
+						if (value is Component && !typeof(Component).IsAssignableFrom(f.FieldType))
 							value = ((Component)value).gameObject;
 						f.SetValue(holder, value);
 					}
