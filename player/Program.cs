@@ -3,6 +3,7 @@
 // the UI root beside it (GUIRoot, which hands itself to UIMan in its Start),
 // and the debug console's host (ConsoleHost, which ConsoleCore attaches to when the game's beans start),
 // and runs frames until the game quits or the frame count given on the command line is reached.
+// Between frames it runs the lines typed on standard input (PlayerInput: tap, type, show).
 // Usage: Player [frames] [data folder]
 using System.IO;
 using UnityEngine;
@@ -23,8 +24,12 @@ public static class Program
 		ui.GetComponent<CALTAVIA.Unity.GUIRoot>().fps.gameObject.AddComponent<UIPanel>();
 		Object.Instantiate(ui);
 		Object.Instantiate(Resources.Load("App"));
+		PlayerInput.Start();
 		for (int i = 0; i < frames && !Application.QuitRequested; ++i)
+		{
+			PlayerInput.Run();
 			EngineLoop.RunFrame();
+		}
 		return 0;
 	}
 }
