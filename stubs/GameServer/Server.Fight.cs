@@ -15,7 +15,7 @@ namespace GameServer
 		public const int RetcodeNoDungeon = 5;
 
 		/// <summary>
-		/// The data folder the server was started on (its dungeon table).
+		/// The data folder the server was started on (its dungeon and shop tables).
 		/// </summary>
 		public string Data = "gamedata";
 

@@ -11,11 +11,6 @@ namespace GameServer
 {
 	public partial class Server
 	{
-		/// <summary>
-		/// The data folder the server was started on (the shop table is read from it).
-		/// </summary>
-		public string Data = "gamedata";
-
 		private Protocol OnHeroLevelUp(GRoleData role, HeroLevelUp p)
 		{
 			lock (mutex)
