@@ -101,10 +101,10 @@ namespace Game.Tests
 			login.Process(new Login_Re { roleid = 5, roledata = role });
 		}
 
-		// Tables as shipped in gamedata/ (the data the player reads too).
+		// Tables as shipped in gamedata/ (the data the player reads too), without the XML declaration (ReadConfig names a table by its root element).
 		static string[] Shipped(params string[] tables)
 		{
-			return tables.Select(t => File.ReadAllText(Path.Combine(DataRoot(), "com.lorderex.ff", "config_override", "common", "config", t + ".xml"))).ToArray();
+			return tables.Select(t => System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(Path.Combine(DataRoot(), "com.lorderex.ff", "config_override", "common", "config", t + ".xml")), @"^<\?xml[^>]*>\s*", "")).ToArray();
 		}
 
 		// The server's answer to the last running task of type T.
