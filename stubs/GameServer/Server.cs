@@ -121,6 +121,7 @@ namespace GameServer
 			case BuyShopItem.PROTOCOL_TYPE: return WithRole(c, role => OnBuyShopItem(role, (BuyShopItem)p));
 			case DungeonEnter.PROTOCOL_TYPE:
 				return WithRole(c, role => OnDungeonEnter((DungeonEnter)p));
+			case ShopOpen.PROTOCOL_TYPE: return WithRole(c, role => OnShopOpen(role, (ShopOpen)p));
 			case DungeonOver.PROTOCOL_TYPE:
 				return WithRole(c, role => OnDungeonOver((DungeonOver)p));
 			}
@@ -176,10 +177,13 @@ namespace GameServer
 					role.rolebase.roleid = ++nextId;
 					role.rolebase.rolename = p.rolename;
 					role.rolebase.create_time = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+					role.rolestatus.career = p.career;
+					role.rolestatus.sex = p.sex;
 					role.rolesurface.hair_id = p.hair_id;
 					role.rolesurface.haircolor_id = p.haircolor_id;
 					role.rolesurface.face_id = p.face_id;
-					role.rolebags.Add(new GRoleBag { type = 1, unlockcount = 0 });
+					foreach (CALTAVIA.BagType bag in Enum.GetValues(typeof(CALTAVIA.BagType)))
+						role.rolebags.Add(new GRoleBag { type = (int)bag, unlockcount = 0 });
 					GiveNewRole(role);
 					if (p.rolename != "")
 						names.Add(p.rolename);
