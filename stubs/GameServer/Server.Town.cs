@@ -1,5 +1,6 @@
 // Stand-in for the game's server, the town part: a shop the client opens on entering the game
-// (ShopOpen: the role's shop of that type, made empty when the role has none yet).
+// (ShopOpen: the role's shop of that type, made empty when the role has none yet); the town's
+// PlayerMove, a message the client sends with no answer awaited, gets none (Handle gives null).
 using LANRAREL.IO;
 using LANRAREL.Realm;
 

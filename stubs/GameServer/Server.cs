@@ -121,6 +121,7 @@ namespace GameServer
 			case BuyShopItem.PROTOCOL_TYPE: return WithRole(c, role => OnBuyShopItem(role, (BuyShopItem)p));
 			case DungeonEnter.PROTOCOL_TYPE:
 				return WithRole(c, role => OnDungeonEnter((DungeonEnter)p));
+			case PlayerMove.PROTOCOL_TYPE: return null;
 			case ShopOpen.PROTOCOL_TYPE: return WithRole(c, role => OnShopOpen(role, (ShopOpen)p));
 			case DungeonOver.PROTOCOL_TYPE:
 				return WithRole(c, role => OnDungeonOver((DungeonOver)p));
@@ -335,6 +336,8 @@ namespace GameServer
 				break;
 			default:
 				reply = server.Handle(this, p);
+				if (reply == null)
+					return;
 				break;
 			}
 			reply.SetSerial(p.GetSerial());
