@@ -4,8 +4,9 @@
 // each further line "<field> <type>" names the type of a blank asset put in that field of the main
 // asset (for a field the loader can't know the type of, such as MainBundleContent.asset). The field
 // may be a path into the asset ("asset.list.container"); a blank object put in a field of a prefab's
-// component is a child of that component's object, and one put in an array of components (a list's
-// item prototypes, "asset.list.itemProtos") is that array's one element.
+// component is a child of that component's object, and one put in an array of objects or components
+// (a list's item prototypes, "asset.list.itemProtos") is one more element: a line repeated for the
+// same array field adds one element each time.
 // WWW reads local files (file:// or a path); it has no network transport.
 using System;
 using System.Collections;
@@ -42,6 +43,8 @@ namespace UnityEngine
 						if (line.Length < 2)
 							continue;
 						Object value = Assets.Blank(name, EngineLoop.FindType(line[1], typeof(Object)));
+						if (value is GameObject)
+							value = ((GameObject)value).transform;
 						object holder = main;
 						string[] path = line[0].Split('.');
 						for (int p = 0; p < path.Length - 1; ++p)
@@ -52,12 +55,15 @@ namespace UnityEngine
 						// inside a prefab (a field of one of its components) the blank object is a child of that component's object
 						if (value is Component && holder is Component)
 							((Component)value).transform.SetParent(((Component)holder).transform, false);
-						if (value is Component && f.FieldType.IsArray && typeof(Component).IsAssignableFrom(f.FieldType.GetElementType()))
+						if (value is Component && f.FieldType.IsArray)
 						{
-							// an array of item prototypes: the one blank object, as the element type
+							// an array of objects or components: each line adds one blank object, as the element type
 							Type e = f.FieldType.GetElementType();
-							Array a = Array.CreateInstance(e, 1);
-							a.SetValue(((Component)value).GetComponent(e) ?? ((Component)value).gameObject.AddComponent(e), 0);
+							Array old = (Array)f.GetValue(holder), a = Array.CreateInstance(e, old == null ? 1 : old.Length + 1);
+							if (old != null)
+								old.CopyTo(a, 0);
+							GameObject go = ((Component)value).gameObject;
+							a.SetValue(e == typeof(GameObject) ? (object)go : go.GetComponent(e) ?? go.AddComponent(e), a.Length - 1);
 							f.SetValue(holder, a);
 							continue;
 						}
