@@ -3,9 +3,11 @@
 // A bundle file may name the type of its main asset: its first line is the type's (full) name, and
 // each further line "<field> <type>" names the type of a blank asset put in that field of the main
 // asset (for a field the loader can't know the type of, such as MainBundleContent.asset). The field
-// may be a path into the asset ("asset.list.container"); a blank object put in a field of a prefab's
-// component is a child of that component's object, and one put in an array of components (a list's
-// item prototypes, "asset.list.itemProtos") is that array's one element.
+// may be a path into the asset ("asset.list.container"), through array elements
+// ("asset.list.itemProtos[0].UnifiedIcon.LabelSlots[1].Label"); a blank object put in a field of a
+// prefab's component is a child of that component's object, one put in an array of components (a
+// list's item prototypes, "asset.list.itemProtos") is that array's one element, and a third word
+// names it. A field of another type takes the line's second word as its value ("...LabelSlots[1].Usage Count").
 // WWW reads local files (file:// or a path); it has no network transport.
 using System;
 using System.Collections;
@@ -41,33 +43,87 @@ namespace UnityEngine
 						string[] line = mainTypes[i].Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 						if (line.Length < 2)
 							continue;
-						Object value = Assets.Blank(name, EngineLoop.FindType(line[1], typeof(Object)));
 						object holder = main;
+						// the nearest component on the path: a blank object put below it is its child
+						Component owner = null;
 						string[] path = line[0].Split('.');
-						for (int p = 0; p < path.Length - 1; ++p)
-							holder = Field(holder, path[p]).GetValue(Holder(holder, path[p]));
-						string last = path[path.Length - 1];
-						System.Reflection.FieldInfo f = Field(holder, last);
-						holder = Holder(holder, last);
-						// inside a prefab (a field of one of its components) the blank object is a child of that component's object
-						if (value is Component && holder is Component)
-							((Component)value).transform.SetParent(((Component)holder).transform, false);
-						if (value is Component && f.FieldType.IsArray && typeof(Component).IsAssignableFrom(f.FieldType.GetElementType()))
+						for (int p = 0; p < path.Length; ++p)
 						{
-							// an array of item prototypes: the one blank object, as the element type
-							Type e = f.FieldType.GetElementType();
-							Array a = Array.CreateInstance(e, 1);
-							a.SetValue(((Component)value).GetComponent(e) ?? ((Component)value).gameObject.AddComponent(e), 0);
-							f.SetValue(holder, a);
-							continue;
+							string member = path[p];
+							int index = -1, b = member.IndexOf('[');
+							if (b >= 0)
+							{
+								index = int.Parse(member.Substring(b + 1, member.Length - b - 2));
+								member = member.Substring(0, b);
+							}
+							holder = Holder(holder, member);
+							if (holder is Component)
+								owner = (Component)holder;
+							System.Reflection.FieldInfo f = Field(holder, member);
+							if (p < path.Length - 1)
+								holder = index >= 0 ? Element(holder, f, index).GetValue(index) : f.GetValue(holder);
+							else
+								Put(holder, f, index, line, owner);
 						}
-						if (value is Component && !typeof(Component).IsAssignableFrom(f.FieldType))
-							value = ((Component)value).gameObject;
-						f.SetValue(holder, value);
 					}
 				}
 				return main;
 			}
+		}
+
+		// Puts the line's value in the member (or its element [index]): a blank object of the line's
+		// type (named by a third word, else as the bundle), or, in a member of another type, the value
+		// the line writes (an enum member's name, a number, a text).
+		void Put(object holder, System.Reflection.FieldInfo f, int index, string[] line, Component owner)
+		{
+			Type t = f.FieldType;
+			// an array of item prototypes (components) named without an index: its one element
+			if (t.IsArray && (index >= 0 || typeof(Component).IsAssignableFrom(t.GetElementType())))
+			{
+				t = t.GetElementType();
+				index = Math.Max(index, 0);
+			}
+			object value;
+			if (typeof(Object).IsAssignableFrom(t))
+			{
+				Object blank = Assets.Blank(line.Length > 2 ? line[2] : name, EngineLoop.FindType(line[1], typeof(Object)));
+				// inside a prefab (a field of one of its components) the blank object is a child of that component's object
+				if (blank is Component && owner != null)
+					((Component)blank).transform.SetParent(owner.transform, false);
+				if (blank is Component && typeof(Component).IsAssignableFrom(t))
+					blank = ((Component)blank).GetComponent(t) ?? ((Component)blank).gameObject.AddComponent(t);
+				else if (blank is Component)
+					blank = ((Component)blank).gameObject;
+				value = blank;
+			}
+			else
+				value = t.IsEnum ? Enum.Parse(t, line[1]) : Convert.ChangeType(line[1], t, System.Globalization.CultureInfo.InvariantCulture);
+			if (index >= 0)
+				Element(holder, f, index).SetValue(value, index);
+			else
+				f.SetValue(holder, value);
+		}
+
+		// The array of the field, grown to hold [index]; a new element of a serializable class is
+		// made as the deserializer makes one.
+		static Array Element(object holder, System.Reflection.FieldInfo f, int index)
+		{
+			Array a = (Array)f.GetValue(holder);
+			Type e = f.FieldType.GetElementType();
+			if (a == null || a.Length <= index)
+			{
+				Array grown = Array.CreateInstance(e, index + 1);
+				if (a != null)
+					Array.Copy(a, grown, a.Length);
+				f.SetValue(holder, a = grown);
+			}
+			if (a.GetValue(index) == null && !typeof(Object).IsAssignableFrom(e) && e.IsClass && e.GetConstructor(Type.EmptyTypes) != null)
+			{
+				object element = Activator.CreateInstance(e);
+				Assets.FillSerialized(element, typeof(object), 1);
+				a.SetValue(element, index);
+			}
+			return a;
 		}
 
 		// The object that holds a field of this name: the object itself, or the component of a

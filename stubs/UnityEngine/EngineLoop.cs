@@ -410,7 +410,34 @@ namespace UnityEngine
 							l.Add(e is Object && map.TryGetValue((Object)e, out mapped) ? mapped : e);
 						f.SetValue(o, l);
 					}
+					else if (v is Array && SerializedElements(f))
+					{
+						// a serialized array of plain [Serializable] objects (an icon's label slots): the copy
+						// gets copies of them, their references into the tree pointed at the copies
+						Array a = (Array)((Array)v).Clone();
+						for (int i = 0; i < a.Length; i++)
+							if (a.GetValue(i) != null)
+							{
+								object e = memberwiseClone.Invoke(a.GetValue(i), null);
+								foreach (FieldInfo ef in e.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+								{
+									Object eo = ef.GetValue(e) as Object;
+									if (eo != null && map.TryGetValue(eo, out mapped))
+										ef.SetValue(e, mapped);
+								}
+								a.SetValue(e, i);
+							}
+						f.SetValue(o, a);
+					}
 				}
+		}
+
+		static readonly MethodInfo memberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
+
+		static bool SerializedElements(FieldInfo f)
+		{
+			Type e = f.FieldType.GetElementType();
+			return (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && e.IsClass && e != typeof(string) && !typeof(Object).IsAssignableFrom(e) && e.IsDefined(typeof(SerializableAttribute), false);
 		}
 
 		internal static void DestroyLater(Object obj, float delay)
