@@ -8,6 +8,8 @@
 // prefab's component is a child of that component's object, one put in an array of components (a
 // list's item prototypes, "asset.list.itemProtos") is that array's one element, and a third word
 // names it. A field of another type takes the line's second word as its value ("...LabelSlots[1].Usage Count").
+// A name that is no field of a prefab's component names a child object of it ("asset.itemListNew.layout
+// CALTAVIA.Unity.UIFlowView": the list's layout, which the list finds among its children).
 // WWW reads local files (file:// or a path); it has no network transport.
 using System;
 using System.Collections;
@@ -60,7 +62,16 @@ namespace UnityEngine
 							if (holder is Component)
 								owner = (Component)holder;
 							System.Reflection.FieldInfo f = Field(holder, member);
-							if (p < path.Length - 1)
+							if (f == null)
+							{
+								// a name that is no field of a prefab's component: a child object of it
+								Transform parent = holder is GameObject ? ((GameObject)holder).transform : ((Component)holder).transform;
+								if (p < path.Length - 1)
+									holder = parent.Find(member).gameObject;
+								else
+									((Component)Assets.Blank(member, EngineLoop.FindType(line[1], typeof(Component)))).transform.SetParent(parent, false);
+							}
+							else if (p < path.Length - 1)
 								holder = index >= 0 ? Element(holder, f, index).GetValue(index) : f.GetValue(holder);
 							else
 								Put(holder, f, index, line, owner);
