@@ -29,6 +29,7 @@ namespace GameServer
 			role.hero_troops.Add(role.partners[0].uuid);
 			role.rolebags[0].gItems.Add(new GItem { uuid = ++nextId, itemid = StartItem, count = 1 });
 			role.roledungeonhistories.Add(new GDungeonHistory { dungeonid = TutorialDungeon, count = 1 });
+			GiveShops(role);
 		}
 
 		/// <summary>

@@ -1,7 +1,8 @@
 // Stand-in for the game's server: the answers of the town's module screens (a hero's level up, an
 // item's use, a shop purchase), made from the request and the role the server keeps. Plain: a level
 // up adds one level at no cost, a use takes the stacks used, a purchase gives the bonus of the shop
-// row (read from the same shop table the client reads) and counts it.
+// row (read from the same shop table the client reads) and counts it. A new role's shops list the
+// rows of that table.
 using System.IO;
 using System.Xml.Linq;
 using LANRAREL.IO;
@@ -77,6 +78,25 @@ namespace GameServer
 				re.item_bonus.bags.Add(new GRoleBagItemChange { type = bag.type, gItems = { new GItem { uuid = item.uuid, itemid = itemid, count = item.count } } });
 			}
 			return re;
+		}
+
+		/// <summary>
+		/// A new role's shops: each shop type of the shop table (config XML shopitems) with its rows,
+		/// none bought yet (the client lists a shop's rows from the role's shops).
+		/// </summary>
+		private void GiveShops(GRoleData role)
+		{
+			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "shopitems.xml");
+			if (!File.Exists(file))
+				return;
+			foreach (XElement row in XDocument.Load(file).Root.Elements())
+			{
+				int type = (int)System.Enum.Parse(typeof(CALTAVIA.ConfShopConst.ShopType), (string)row.Element("type"));
+				GShop shop = role.shops.Find(s => s.type == type);
+				if (shop == null)
+					role.shops.Add(shop = new GShop { type = type });
+				shop.items.Add(new GShopItem { shop_item_id = (int)row.Element("id") });
+			}
 		}
 
 		/// <summary>
