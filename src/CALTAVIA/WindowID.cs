@@ -73,5 +73,6 @@ namespace CALTAVIA
         WinCreateRoleConfirm,
         WinCreateRoleName,
         WinFloatingMessage,
+        WinAnim,
     }
 }

@@ -3,9 +3,38 @@ using System;
 namespace Anim.Config
 {
 	/// <summary>
-	/// Parameters of a timeline event; each event kind has its own subclass.
+	/// Parameters of a timeline event; each event kind has its own subclass (an
+	/// XML row names it with xsi:type).
 	/// </summary>
 	[Serializable]
+	[System.Xml.Serialization.XmlInclude(typeof(AttachParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(ChangeModelParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(ChangeMoveStatusParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(ChangeStateParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(CloseMovieParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(CustomCameraParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(CustomCharacterParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(CustomExternalResourceParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(CustomGadgetParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(CustomGlobalControlParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(CustomPlayControlParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(CustomStageParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(CustomUIParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(GotoPlayParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(MessageParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(PauseMovieParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(PlayActionParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(PlayMovieParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(PlayQueuedActionParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(PlaySoundParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(ResourceVisiblityParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(ResumeMovieParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(ScreenFadeParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(SetMovieTimeParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(SubtitleParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(SwitchSceneParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(TalkParam))]
+	[System.Xml.Serialization.XmlInclude(typeof(UIParam))]
 	public class TimelineEventParam
 	{
 	}
