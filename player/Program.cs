@@ -19,9 +19,10 @@ public static class Program
 		Directory.CreateDirectory(playerFolder);
 		Directory.SetCurrentDirectory(playerFolder);
 		Object.Instantiate(Resources.Load("ConsoleHost"));
-		// The scene's UI root; its frame counter (GUIRoot.fps) draws on a panel of its own.
+		// The scene's UI root (NGUI's UIRoot beside GUIRoot); its frame counter (GUIRoot.fps) draws on a panel of its own.
 		GameObject ui = (GameObject)Resources.Load("GUIRoot");
 		ui.GetComponent<CALTAVIA.Unity.GUIRoot>().fps.gameObject.AddComponent<UIPanel>();
+		ui.AddComponent<UIRoot>();
 		Object.Instantiate(ui);
 		Object.Instantiate(Resources.Load("App"));
 		PlayerInput.Start();

@@ -498,8 +498,8 @@ namespace UnityEngine
 					else if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract)
 					{
 						Component child = Child(owner, f.Name).AddComponent(ft);
-						// A blank object of the project's own type is filled the same way.
-						if (ft.Assembly == c.GetType().Assembly && depth < 4)
+						// A blank object is filled the same way (a blank input's label, too).
+						if (depth < 4)
 							FillReferences(child, child.gameObject, depth + 1);
 						f.SetValue(c, child);
 					}
