@@ -2,7 +2,7 @@
 // item's use, a shop purchase), made from the request and the role the server keeps. Plain: a level
 // up adds one level at no cost, a use takes the stacks used, a purchase gives the bonus of the shop
 // row (read from the same shop table the client reads) and counts it. A new role's shops list the
-// rows of that table.
+// rows of that table; it has 100 money.
 using System.IO;
 using System.Xml.Linq;
 using LANRAREL.IO;
@@ -82,10 +82,12 @@ namespace GameServer
 
 		/// <summary>
 		/// A new role's shops: each shop type of the shop table (config XML shopitems) with its rows,
-		/// none bought yet (the client lists a shop's rows from the role's shops).
+		/// none bought yet (the client lists a shop's rows from the role's shops), and 100 money to
+		/// buy with (the client checks the cost before it sends a purchase).
 		/// </summary>
 		private void GiveShops(GRoleData role)
 		{
+			role.rolestatus.money = 100;
 			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "shopitems.xml");
 			if (!File.Exists(file))
 				return;

@@ -8,7 +8,7 @@
 // prefab's component is a child of that component's object, one put in an array of components (a
 // list's item prototypes, "asset.list.itemProtos") is that array's one element, and a third word
 // names it. A field of another type takes the line's second word as its value ("...LabelSlots[1].Usage Count").
-// A name that is no field of a prefab's component names a child object of it ("asset.itemListNew.layout
+// A type "A+B" is a blank A whose object carries a B too. A name that is no field of a prefab's component names a child object of it ("asset.itemListNew.layout
 // CALTAVIA.Unity.UIFlowView": the list's layout, which the list finds among its children).
 // WWW reads local files (file:// or a path); it has no network transport.
 using System;
@@ -97,7 +97,11 @@ namespace UnityEngine
 			object value;
 			if (typeof(Object).IsAssignableFrom(t))
 			{
-				Object blank = Assets.Blank(line.Length > 2 ? line[2] : name, EngineLoop.FindType(line[1], typeof(Object)));
+				// "A+B": a blank object of type A that carries a component B too
+				string[] types = line[1].Split('+');
+				Object blank = Assets.Blank(line.Length > 2 ? line[2] : name, EngineLoop.FindType(types[0], typeof(Object)));
+				for (int k = 1; k < types.Length && blank is Component; ++k)
+					((Component)blank).gameObject.AddComponent(EngineLoop.FindType(types[k], typeof(Component)));
 				// inside a prefab (a field of one of its components) the blank object is a child of that component's object
 				if (blank is Component && owner != null)
 					((Component)blank).transform.SetParent(owner.transform, false);

@@ -363,6 +363,16 @@ namespace UnityEngine
 					continue;
 				Component cc = (Component)c.CloneObject();
 				cc.gameObject = go;
+				// Only serialized fields are copied: the copy's other fields are those of a new object
+				// (a project script's own state, such as a "started" flag; handlers given to the
+				// original). The stand-ins' own components keep their state but lose the handlers.
+				object fresh = null;
+				for (Type type = cc.GetType(); type != null && type != typeof(Component); type = type.BaseType)
+					foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						if (IsScript(type) && !Serialized(f))
+							f.SetValue(cc, f.GetValue(fresh = fresh ?? Activator.CreateInstance(cc.GetType(), true)));
+						else if (typeof(Delegate).IsAssignableFrom(f.FieldType) && !f.IsInitOnly)
+							f.SetValue(cc, null);
 				MonoBehaviour m = cc as MonoBehaviour;
 				if (m != null)
 				{
@@ -430,6 +440,27 @@ namespace UnityEngine
 						f.SetValue(o, a);
 					}
 				}
+		}
+
+		// A type of the game's scripts (not of the engine and its stand-ins).
+		static bool IsScript(Type t)
+		{
+			string a = t.Assembly.GetName().Name;
+			return a != "UnityEngine" && a != "NGUI" && !t.Assembly.IsDynamic;
+		}
+
+		// What the engine serializes: public or [SerializeField] fields of a plain value, text,
+		// asset, [Serializable] class, or array or list of those.
+		static bool Serialized(FieldInfo f)
+		{
+			if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), true)) || f.IsNotSerialized || f.IsInitOnly)
+				return false;
+			Type t = f.FieldType;
+			if (t.IsArray)
+				t = t.GetElementType();
+			else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+				t = t.GetGenericArguments()[0];
+			return t.IsValueType || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || (t.IsClass && !typeof(Delegate).IsAssignableFrom(t) && t.IsDefined(typeof(SerializableAttribute), false));
 		}
 
 		static readonly MethodInfo memberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
