@@ -105,6 +105,8 @@ namespace UnityEngine
 				// inside a prefab (a field of one of its components) the blank object is a child of that component's object
 				if (blank is Component && owner != null)
 					((Component)blank).transform.SetParent(owner.transform, false);
+				else if (blank is GameObject && owner != null)
+					((GameObject)blank).transform.SetParent(owner.transform, false);
 				if (blank is Component && typeof(Component).IsAssignableFrom(t))
 					blank = ((Component)blank).GetComponent(t) ?? ((Component)blank).gameObject.AddComponent(t);
 				else if (blank is Component)
