@@ -1,10 +1,13 @@
 // Writes the four fight databases the client loads at the start (Unique.Constants: bin/skilldatabase.fight,
 // bin/effectdatabase.fight, bin/gfxactiondatabase.fight, bin/audio/scenesfx.fight) with the first commit's own
 // writers (LazyBinaryDataWriter with SkillEditorData/PassiveSkillEditorData/EffectDataList.WriteBinary,
-// GFXActionBinaryWriter, SceneSFXBinaryWriter), from empty data: no skills, effects, GFX actions or scene sounds.
+// GFXActionBinaryWriter, SceneSFXBinaryWriter), from the plain XML of fight/skilldatabase.xml and
+// fight/effectdatabase.xml (read by SkillEditorData/PassiveSkillEditorData/EffectDataList.ReadXml, in the layout
+// SkillEditorDataManager/EffectDataManager.WriteXml write); no GFX actions or scene sounds.
 // From the repository root, after building the player: dotnet fsi tools/fightdata.fsx gamedata/com.lorderex.ff
 #r "../player/bin/Debug/net10.0/Game.dll"
 open System.IO
+open System.Xml
 open System.Collections.Generic
 open CALTAVIA.Fight
 
@@ -14,12 +17,26 @@ let create (name: string) =
     Directory.CreateDirectory(Path.GetDirectoryName path) |> ignore
     File.Create path
 
+// the elements named child of the database file's root, each read by its ReadXml and keyed by its id
+let read (file: string) (child: string) (make: XmlElement -> 'T) (id: 'T -> int) =
+    let doc = XmlDocument()
+    doc.Load(Path.Combine(folder, "fight", file))
+    let map = Dictionary<int, 'T>()
+    for e in doc.DocumentElement.ChildNodes do
+        match e with
+        | :? XmlElement as e when e.Name = child -> let d = make e in map.Add(id d, d)
+        | _ -> ()
+    map
+
 do
     use w = new BinaryWriter(create "bin/skilldatabase.fight")
-    LazyBinaryDataWriter.WriteBinary(w, Dictionary<int, SkillEditorData>(), fun w d -> SkillEditorData.WriteBinary(w, d))
-    LazyBinaryDataWriter.WriteBinary(w, Dictionary<int, PassiveSkillEditorData>(), fun w d -> PassiveSkillEditorData.WriteBinary(w, d))
+    let skills = read "skilldatabase.xml" "SkillData" (fun e -> let d = SkillEditorData() in d.ReadXml e; d) (fun d -> d.ID)
+    let passives = read "skilldatabase.xml" "PassiveSkillData" (fun e -> let d = PassiveSkillEditorData() in d.ReadXml e; d) (fun d -> d.ID)
+    LazyBinaryDataWriter.WriteBinary(w, skills, fun w d -> SkillEditorData.WriteBinary(w, d))
+    LazyBinaryDataWriter.WriteBinary(w, passives, fun w d -> PassiveSkillEditorData.WriteBinary(w, d))
 do
     use w = new BinaryWriter(create "bin/effectdatabase.fight")
-    LazyBinaryDataWriter.WriteBinary(w, Dictionary<int, EffectDataList>(), fun w d -> EffectDataList.WriteBinary(w, d))
+    let effects = read "effectdatabase.xml" "EffectDataList" (fun e -> let d = EffectDataList() in d.ReadXml e; d) (fun d -> d.ID)
+    LazyBinaryDataWriter.WriteBinary(w, effects, fun w d -> EffectDataList.WriteBinary(w, d))
 Unique.GFXActionBinaryWriter.ExportGFXActionDatabase(create "bin/gfxactiondatabase.fight", Unique.GFXActionDatabase())
 Unique.Audio.SceneSFXBinaryWriter.ExportSceneSFXDataMap(create "bin/audio/scenesfx.fight", Unique.Audio.SceneSFXDataMap())
