@@ -181,15 +181,17 @@ namespace Game.Tests
 		/// A dungeon entered through DungeonMan.CommitDungeonEnter: the server's DungeonEnter_Re goes to the
 		/// task, the game's state machine loads the stage (LoadingBattle, PreEnterStage) and the fight
 		/// core runs it (Battle) with the shipped data of gamedata/: hero 100 with its attribute tables
-		/// and the stage AI's monster 200.
+		/// and the stage AI's monster 200, which the hero's auto fight kills with skill 400, so the stage
+		/// is won and DungeonOver goes out; the fight's record (FightRecordMan) passes the validation,
+		/// and with a damage value changed fails it.
 		/// </summary>
 		[Fact]
-		public void Fight_DungeonEnter_LoadsTheStage_AndTheFightRunsWithTheHeroAndTheStageAIsMonster()
+		public void Fight_DungeonEnter_TheAutoFightWinsTheStage_DungeonOverGoesOutWon_AndItsRecordValidates()
 		{
 			var game = CALTAVIA.Game.Game.Instance;
 			var tutorials = new DataTutorialHistory();
 			tutorials.AddTutorial(1); // the tutorial that unlocks the auto fight (tutorialconst.auto_fight)
-			LogIn(tutorials.ToOctets(), new long[] { 100 }, Shipped("fight", "dungeons", "stages", "scenes", "stageachievements", "ai", "monsters", "monsterlogics", "monsterpresents", "talkingnpcs", "talknpcpresents", "characterviews", "modelconst", "tutorialconst",
+			LogIn(tutorials.ToOctets(), new long[] { 100 }, Shipped("fight", "dungeons", "stages", "scenes", "stageachievements", "ai", "skills", "damageformulaconst", "monsters", "monsterlogics", "monsterpresents", "talkingnpcs", "talknpcpresents", "characterviews", "modelconst", "tutorialconst",
 				"heroes", "heroconst", "herogrades", "herostars", "heroattributebases", "heroattributeupgrades", "heroattributedefaultconst", "rolecareers", "rolefaces", "rolehairs", "rolevoices")
 				.Append("<rolecreateprocess><long_process /><short_process /></rolecreateprocess>").ToArray());
 			Singleton<DataRun>.Instance.user.roleid = 5; // the user login announced the role, as UserMan records it
@@ -200,7 +202,10 @@ namespace Game.Tests
 			// EidolonMan keeps the role's eidolons (no active one) as its OnInit takes them; its login handler, which needs the eidolon tables, stays off
 			typeof(EidolonMan).GetField("data", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Bean<EidolonMan>.Instance, Singleton<DataRun>.Instance.eidolons);
 			Singleton<VirtualUIMan>.Instance.Init(new GameVirtualUI());
+			// the fight databases (bin/*.fight) are read from the desktop player's ../com.lorderex.ff (AppPathInit.ExternalFolder): the shipped ones
+			Directory.SetCurrentDirectory(Path.Combine(DataRoot(), "com.lorderex.ff"));
 			Bean<CALTAVIA.Fight.UnityFightMan>.Instance.InitOnStart();
+			Bean<CALTAVIA.Fight.UnityFightMan>.Instance.LoadFightConfig(); // as the launcher's boot loads them
 			Singleton<CALTAVIA.Fight.FightRandomMan>.Instance.Init(1);
 			game.InitAfterBoot();
 			// the game's state machine (Game.Init makes it last), in the role login state, which takes the battle
@@ -208,18 +213,20 @@ namespace Game.Tests
 			game.FSM.EnterStateConstructor = () => new CALTAVIA.Game.GameRoleLoginState(game);
 			game.StartFSM();
 
+			Singleton<CALTAVIA.Fight.FightRecordMan>.Instance.Recording = true; // the debug console's fight record switch
 			Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.Standard, 1);
 			var enter = Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = 1 }, opponent = null, hiree = null });
 			Assert.Equal(1, enter.dungeonId);
 			Assert.Equal(CALTAVIA.Game.GameFSMStateType.LoadingBattle, game.GetFSMState());
 			// frames as App.Update runs them once the launcher is done
-			for (int i = 0; i < 60; i++)
+			Action frame = () =>
 			{
 				UnityEngine.EngineLoop.RunFrame();
 				CALTAVIA.Unity.ResourceManAsync.Instance.Update();
 				game.Tick(UnityEngine.Time.deltaTime);
 				game.LateTick(UnityEngine.Time.deltaTime);
-			}
+			};
+			for (int i = 0; i < 60; i++) frame();
 
 			Assert.Equal(CALTAVIA.Game.GameFSMStateType.Battle, game.GetFSMState());
 			Assert.Equal(1, CALTAVIA.Fight.StageManager.Instance.CurrentDungeonID);
@@ -229,37 +236,54 @@ namespace Game.Tests
 			Client.Character.NPCManager.Instance.GetNPCByTemplateID(200, monsters);
 			var monster = Assert.Single(monsters);
 			Assert.Equal(3f, monster.Position.z); // its birth point in stage 1
+
+			// the start banner (GUIFightStart) fires the real start as it ends; the hero then fights by the stage's forced auto fight
+			Singleton<Client.StageEventManager>.Instance.FireEvent(Metadata.StageEventType.FightRealStart, Client.StageEventManager.Usage.Immediate);
+			for (int i = 0; i < 1800 && !Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>().Any(); i++) frame();
+
+			var over = Assert.Single(Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>());
+			Assert.Equal((byte)0, typeof(TaskDungeonOver).GetField("status", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(over)); // win
+			Assert.True(monster.HPIsZero());
+			Assert.True(Unique.StageUnits.StageUnitManager.Instance.IsDeadMonster(1)); // stage 1's monster unit
+
+			// the fight's record passes the validation; with one damage value changed it fails at that record
+			var record = Singleton<CALTAVIA.Fight.FightRecordMan>.Instance.GetCore();
+			var core = Validate(record);
+			Assert.Equal(FFFightServer.FightValidationCore.State.Waiting, core.validateState);
+			Assert.Null(core.failedRecord);
+			core = Validate(record, damage => damage.GetType().GetField("ClientValue").SetValue(damage, (long)damage.GetType().GetField("ClientValue").GetValue(damage) + 1));
+			Assert.Equal(FFFightServer.FightValidationCore.State.Failed, core.validateState);
+			Assert.Equal(FFFightServer.FightRecordType.DamageVerify, core.failedRecord.RecordType);
 		}
 
 		// The record the game writes (FightRecordMan.WriteBinary), read back by the validator.
-		static FFFightServer.FightValidationCore Validate(CALTAVIA.Fight.FightRecordCore record)
+		// change, if given, alters the first damage record read back.
+		static FFFightServer.FightValidationCore Validate(CALTAVIA.Fight.FightRecordCore record, Action<FFFightServer.FightRecord> change = null)
 		{
 			var file = Path.Combine(Path.GetTempPath(), "fight-record-" + Guid.NewGuid().ToString("N"));
 			record.WriteBinary(file);
 			var core = CALTAVIA.Fight.FightValidationMan.Instance.GetCore();
 			core.ReadBinary(File.ReadAllBytes(file));
+			if (change != null)
+			{
+				var records = (System.Collections.Generic.List<FFFightServer.FightRecord>)typeof(FFFightServer.FightValidationCore).GetField("records", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(core);
+				change(records.First(r => r.RecordType == FFFightServer.FightRecordType.DamageVerify));
+			}
 			core.Validate();
 			return core;
 		}
 
 		[Fact]
-		public void FightValidation_AStartAndEndOfOneSeedPass_AnUnconfirmedBuffValueFailsAtItsRecord_ReadAsWritten()
+		public void FightValidation_ABuffValueWithoutSkillData_FailsAtItsRecord_ReadAsWritten()
 		{
 			var status = Singleton<CALTAVIA.Fight.FightCommonStatus>.Instance;
 			status.SetSeed(CALTAVIA.Fight.RandomStatus.Record, 77);
 			var record = new CALTAVIA.Fight.FightRecordCore();
+			// a buff value of a skill the validator has no data for; the end record after it is still read in step
 			record.StartFight();
+			record.ValidateBuff(1, 2, 1, 401, 1, 1, 12.5);
 			record.EndFight(status.GetSeed(CALTAVIA.Fight.RandomStatus.Record), true, true);
 			var core = Validate(record);
-			Assert.Equal(FFFightServer.FightValidationCore.State.Waiting, core.validateState);
-			Assert.Null(core.failedRecord);
-
-			// a buff value of a skill the validator has no data for; the end record after it is still read in step
-			record.ClearRecord();
-			record.StartFight();
-			record.ValidateBuff(1, 2, 1, 400, 1, 1, 12.5);
-			record.EndFight(status.GetSeed(CALTAVIA.Fight.RandomStatus.Record), true, true);
-			core = Validate(record);
 			Assert.Equal(FFFightServer.FightValidationCore.State.Failed, core.validateState);
 			Assert.Equal(FFFightServer.FightRecordType.BuffVerify, core.failedRecord.RecordType);
 			Assert.Equal(12.5, core.failedRecord.GetType().GetField("ClientValue").GetValue(core.failedRecord)); // read as it was written
