@@ -5,11 +5,10 @@
 // asset (for a field the loader can't know the type of, such as MainBundleContent.asset). The field
 // may be a path into the asset ("asset.list.container"), through array elements
 // ("asset.list.itemProtos[0].UnifiedIcon.LabelSlots[1].Label"); a blank object put in a field of a
-// prefab's component is a child of that component's object, one put in an array of objects or components
-// (a list's item prototypes, "asset.list.itemProtos") is one more element (a line repeated for the same
-// array adds one element each time), and a third word
-// names it. A field of another type takes the line's second word as its value ("...LabelSlots[1].Usage Count").
-// A name that is no field of a prefab's component names a child object of it ("asset.itemListNew.layout
+// prefab's component is a child of that component's object, one put in an array of objects or
+// components without an index (a list's item prototypes, "asset.list.itemProtos") is one more element
+// of it (a line repeated for the same array adds one element each time), and a third word names it. A field of another type takes the line's second word as its value ("...LabelSlots[1].Usage Count").
+// A type "A+B" is a blank A whose object carries a B too. A name that is no field of a prefab's component names a child object of it ("asset.itemListNew.layout
 // CALTAVIA.Unity.UIFlowView": the list's layout, which the list finds among its children).
 // WWW reads local files (file:// or a path); it has no network transport.
 using System;
@@ -89,20 +88,25 @@ namespace UnityEngine
 		void Put(object holder, System.Reflection.FieldInfo f, int index, string[] line, Component owner)
 		{
 			Type t = f.FieldType;
-			// an array of objects or components (item prototypes) named without an index: one more element
-			if (t.IsArray && (index >= 0 || typeof(Component).IsAssignableFrom(t.GetElementType()) || t.GetElementType() == typeof(GameObject)))
+			// an array of objects or components named without an index: one more element for each such line
+			if (t.IsArray && (index >= 0 || typeof(Object).IsAssignableFrom(t.GetElementType())))
 			{
 				t = t.GetElementType();
-				if (index < 0)
-					index = f.GetValue(holder) == null ? 0 : ((Array)f.GetValue(holder)).Length;
+				index = index >= 0 ? index : ((Array)f.GetValue(holder) ?? Array.Empty<object>()).Length;
 			}
 			object value;
 			if (typeof(Object).IsAssignableFrom(t))
 			{
-				Object blank = Assets.Blank(line.Length > 2 ? line[2] : name, EngineLoop.FindType(line[1], typeof(Object)));
+				// "A+B": a blank object of type A that carries a component B too
+				string[] types = line[1].Split('+');
+				Object blank = Assets.Blank(line.Length > 2 ? line[2] : name, EngineLoop.FindType(types[0], typeof(Object)));
+				for (int k = 1; k < types.Length && blank is Component; ++k)
+					((Component)blank).gameObject.AddComponent(EngineLoop.FindType(types[k], typeof(Component)));
 				// inside a prefab (a field of one of its components) the blank object is a child of that component's object
 				if (blank is Component && owner != null)
 					((Component)blank).transform.SetParent(owner.transform, false);
+				else if (blank is GameObject && owner != null)
+					((GameObject)blank).transform.SetParent(owner.transform, false);
 				if (blank is Component && typeof(Component).IsAssignableFrom(t))
 					blank = ((Component)blank).GetComponent(t) ?? ((Component)blank).gameObject.AddComponent(t);
 				else if (blank is Component)
