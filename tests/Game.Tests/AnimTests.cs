@@ -58,6 +58,7 @@ namespace Game.Tests
         {
             public static AnimTemplate template;
             public static IAnimAPI api;
+            public static readonly List<string> shown = new List<string>();
 
             protected override object Invoke(MethodInfo method, object[] args)
             {
@@ -66,6 +67,7 @@ namespace Game.Tests
                     case "get_API": return api;
                     case "GetAnimTemplateWithId": args[1] = null; return template != null && template.id == (int)args[0] ? template : null;
                     case "CanPlayAnim": case "IsTicking": return true;
+                    case "ShowUI": shown.Add((string)args[0]); return null;
                 }
                 return method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : null;
             }
@@ -113,6 +115,35 @@ namespace Game.Tests
             Assert.True(controller.Finished);
             Assert.Empty(AnimManager.Instance.GetPlayingControllers(9001));
             Assert.Null(AnimController.Play(1234));
+        }
+
+        // The shipped rename animation 441 as GameRoleRenameState plays it: it opens the name window
+        // and holds before "renamed" (a skip there goes back to "beforerename"); resumed once the
+        // name is taken, it reaches "renamed" (a skip there stops it) and ends.
+        [Fact]
+        public void RenameAnimation_OpensTheNameWindowAndHolds_ThenReachesRenamedAndEndsOnceResumed()
+        {
+            string dir = AppContext.BaseDirectory;
+            while (!System.IO.Directory.Exists(System.IO.Path.Combine(dir, "gamedata", "StreamingAssets")))
+                dir = System.IO.Path.GetDirectoryName(dir);
+            var rows = (AnimTemplate[])CALTAVIA.XMLUtil.Read(System.IO.Path.Combine(dir, "gamedata", "com.lorderex.ff",
+                "config_override", "common", "config", "animations.xml"), typeof(AnimTemplate[]), "animations");
+            Host.api = DispatchProxy.Create<IAnimAPI, Host>();
+            AnimManager.Instance.SetFactory(DispatchProxy.Create<IAnimResourceFactory, Host>(), true);
+            Host.template = Array.Find(rows, t => t.id == 441);
+            Host.shown.Clear();
+            int finished = 0;
+            AnimController controller = AnimController.Play(441, null, 0f, null, () => finished++);
+            EngineLoop.RunFrames(300);
+            Assert.Equal(new[] { "CmdCreateRoleName" }, Host.shown);
+            Assert.True(controller.IsInLabel("beforerename"));
+            Assert.Equal(0, finished);
+            controller.Resume();
+            EngineLoop.RunFrames(20);
+            Assert.True(controller.IsInLabel("renamed"));
+            Assert.Equal(0, finished);
+            EngineLoop.RunFrames(100);
+            Assert.Equal(1, finished);
         }
     }
 }
