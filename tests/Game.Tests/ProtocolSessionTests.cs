@@ -28,7 +28,7 @@ namespace Game.Tests
 		/// Drives the net as the game loop does (NetworkMan.Update each frame) until the condition
 		/// holds: the link's own events, no fixed wait.
 		/// </summary>
-		internal static void UpdateUntil(Func<bool> done, string what)
+		private static void UpdateUntil(Func<bool> done, string what)
 		{
 			var clock = Stopwatch.StartNew();
 			while (!done())
@@ -40,14 +40,14 @@ namespace Game.Tests
 			}
 		}
 
-		internal static System.Collections.Generic.IEnumerable<Type> Beans()
+		private static System.Collections.Generic.IEnumerable<Type> Beans()
 		{
 			foreach (var type in typeof(UserMan).Assembly.GetTypes())
 				if (!type.IsAbstract && !type.ContainsGenericParameters && type.BaseType != null && type.BaseType.IsGenericType && type.BaseType.GetGenericTypeDefinition() == typeof(Bean<>))
 					yield return type.BaseType;
 		}
 
-		internal static void ResetBeans()
+		private static void ResetBeans()
 		{
 			foreach (Type bean in Beans())
 				bean.GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);

@@ -4,8 +4,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using CALTAVIA;
-using CALTAVIA.Net;
 using Xunit;
 
 namespace Game.Tests
@@ -16,7 +14,7 @@ namespace Game.Tests
 	// its own, both on a copy of gamedata/ whose address settings name free ports of this machine.
 	public class StartTests
 	{
-		internal static string CopyOfGameData(string root)
+		static string CopyOfGameData(string root)
 		{
 			string to = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
 			foreach (string file in Directory.GetFiles(Path.Combine(root, "gamedata"), "*", SearchOption.AllDirectories))
@@ -28,7 +26,7 @@ namespace Game.Tests
 			return to;
 		}
 
-		internal static int FreePort()
+		static int FreePort()
 		{
 			var probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();
@@ -39,7 +37,7 @@ namespace Game.Tests
 
 		// The committed ports (game 29001, files 29002) in the server's setting, the client's address
 		// settings and the served server list, turned into the given ones.
-		internal static void SetPorts(string data, int game, int files)
+		static void SetPorts(string data, int game, int files)
 		{
 			var settings = new[] { "gameserver.xml", "com.lorderex.ff/bootconfig/update_url.xml", "com.lorderex.ff/bootconfig/announcementpath.xml" };
 			foreach (string name in settings)
@@ -51,7 +49,7 @@ namespace Game.Tests
 				File.WriteAllText(file, File.ReadAllText(file).Replace("\"port\":29001", "\"port\":" + game));
 		}
 
-		internal static ProcessStartInfo Dotnet(params string[] args)
+		static ProcessStartInfo Dotnet(params string[] args)
 		{
 			var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true, RedirectStandardInput = true };
 			foreach (string arg in args)
@@ -108,64 +106,52 @@ namespace Game.Tests
 				}
 			}
 		}
-	}
 
-	// Issue 14's session, as far as the merged parts run on the player: a role the user has created
-	// and named (here through the client's own tasks, TaskRoleCreate and RoleRename, on the server
-	// stand-in's process), then a start of the player with the same identity (the device's code),
-	// which logs straight into the town. Collection "protocol": the tasks use the net beans.
-	[Collection("protocol")]
-	public class TownSessionTests
-	{
+		// Issue 14's session on the player, as far as the merged parts run: the first start taps Login,
+		// goes through the role creation (next, next, confirm), is refused an empty name in the name
+		// window and takes a name, and enters the prologue dungeon (the fight runs on the player in the
+		// fight part); a second start with the same identity (the device's code) logs straight into the
+		// town, whose window shows the role's name. Both starts on one server stand-in.
 		[Fact]
-		public void Player_SecondStartOfANamedRole_LogsStraightIntoTheTown_WithTheTownWindowAndTheRoleName()
+		public void Player_CreatesAndNamesARole_AndASecondStartLogsStraightIntoTheTown_WithTheRolesName()
 		{
-			string root = ProtocolTests.Root;
+			string root = AppContext.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(root, "gamedata", "StreamingAssets")))
+				root = Path.GetDirectoryName(root);
 			var build = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
 			string player = Path.Combine(root, "player", "bin", build.Parent.Name, build.Name, "Player.dll");
 			string gameServer = Path.Combine(root, "stubs", "GameServer", "bin", build.Parent.Name, build.Name, "GameServer.dll");
-			string data = StartTests.CopyOfGameData(root);
-			int port = StartTests.FreePort();
-			StartTests.SetPorts(data, port, StartTests.FreePort());
+			string data = CopyOfGameData(root);
+			SetPorts(data, FreePort(), FreePort());
 
-			using (var server = Process.Start(StartTests.Dotnet(gameServer, data)))
+			using (var server = Process.Start(Dotnet(gameServer, data)))
 			{
 				try
 				{
 					Assert.StartsWith("game server stand-in on", server.StandardOutput.ReadLine());
 					Assert.StartsWith("file server stand-in on", server.StandardOutput.ReadLine());
-					CreateAndName(port, "Named");
+					string first = Session(player, data, line =>
+						line == "Refresh serverlist success!" ? new[] { "tap btnLogin" } :
+						line == "GUIWindow Show WinCreateRoleNavigator" || line == "GUIWindow Show WinCreateRoleAppearance" ? new[] { "tap btnNext" } :
+						line == "GUIWindow Show WinCreateRoleConfirm" ? new[] { "tap btnConfirm" } :
+						line == "GUIWindow Show WinCreateRoleName" ? Typed(2000, "type inputName ", "tap btnOK", "type inputName Named", "tap btnOK") :
+						null, line => line.StartsWith("GameRoleRenameState -> GameBattleLoadingState"));
+					Assert.Contains("{RoleCreate:{type:10003,", first);
+					Assert.Contains("GameRoleLoginState -> GameRoleRenameState", first);
+					Assert.DoesNotContain("role_name:\"\"", first);
+					Assert.Contains("RoleRename_Re:{type:10027,", first);
+					Assert.Contains("GameRoleRenameState -> GameBattleLoadingState", first);
+					Assert.DoesNotContain("Exception", first);
 
-					using (var process = Process.Start(StartTests.Dotnet(player, "100000000", data)))
-					{
-						var error = process.StandardError.ReadToEndAsync();
-						var output = new StringBuilder();
-						var shown = false;
-						var clock = Stopwatch.StartNew();
-						string line;
-						while (clock.Elapsed.TotalMinutes < 5 && (line = process.StandardOutput.ReadLine()) != null)
-						{
-							output.AppendLine(line);
-							if (line == "Refresh serverlist success!")
-								process.StandardInput.WriteLine("tap btnLogin");
-							if (line.Contains("GUIWindow Show WinMainTown"))
-								process.StandardInput.WriteLine("show");
-							// the town window's labels are the show's last lines
-							if (line == "window WinMainTown")
-								shown = true;
-							else if (shown && !line.StartsWith("  "))
-								break;
-						}
-						process.Kill();
-						process.WaitForExit();
-						string log = output.ToString();
-
-						Assert.Contains("GameRoleLoginState -> GameRoleRenameState", log);
-						Assert.Contains("GameRoleRenameState -> GameMainCityLoadingState, e : BackToMainCity", log);
-						Assert.Contains("GameStagePreEnterState -> GameMainCityState", log);
-						Assert.Contains("window WinMainTown" + Environment.NewLine + "  roleName: Named", log);
-						Assert.DoesNotContain("Exception", log + error.Result);
-					}
+					bool shown = false;
+					string second = Session(player, data, line =>
+						line == "Refresh serverlist success!" ? new[] { "tap btnLogin" } :
+						line == "GUIWindow Show WinMainTown" ? new[] { "show" } : null,
+						line => (shown = shown || line == "window WinMainTown") && !line.StartsWith("  ") && line != "window WinMainTown");
+					Assert.Contains("GameRoleRenameState -> GameMainCityLoadingState, e : BackToMainCity", second);
+					Assert.Contains("GameStagePreEnterState -> GameMainCityState", second);
+					Assert.Contains("window WinMainTown" + Environment.NewLine + "  roleName: Named", second);
+					Assert.DoesNotContain("Exception", second);
 				}
 				finally
 				{
@@ -174,41 +160,35 @@ namespace Game.Tests
 			}
 		}
 
-		// The first start's role: made and named by the client's tasks on the stand-in, under the
-		// identity the player logs in with.
-		static void CreateAndName(int port, string name)
+		// Lines typed after a while (real time; the frames go on): the rename animation opens the name
+		// window and then pauses, and the name must come after the pause, as a user's typing does.
+		static string[] Typed(int milliseconds, params string[] lines)
 		{
-			ConfigSerializer.ResetStaticFields(typeof(Config));
-			ConfigSerializer.ReadStaticFields(typeof(Config), Path.Combine(ProtocolTests.Root, "gamedata", "com.lorderex.ff", "config_override", "common", "config"), FFDataFormat.DATA_FORMAT_XML);
-			if (Config.clientconst == null)
-				Config.clientconst = new ConfClientConst();
-			ProtocolSessionTests.ResetBeans();
-			foreach (Type bean in ProtocolSessionTests.Beans())
-				bean.GetMethod("CreateInstance").Invoke(null, null);
-			BackgroundSingletonTask<BGTaskVersionsSync>.CreateInstance();
-			string saves = Path.Combine(Path.GetTempPath(), "town-saves-" + Guid.NewGuid().ToString("N"));
-			AppConfig.path_context = ConfPathContext.CreateAndSetOsSettingByOs(saves, saves, "zhcn", "save", "", "", "cn");
-			Bean<SettingsMan>.Instance.OnInit(); Bean<SettingsMan>.Instance.ReadGlobal(); Bean<ServerMan>.Instance.OnInit(); Bean<NetworkMan>.Instance.OnInit(); Bean<UserMan>.Instance.OnInit(); Bean<RoleMan>.Instance.OnInit();
-			try
+			System.Threading.Thread.Sleep(milliseconds);
+			return lines;
+		}
+
+		// A start of the player that types the lines each log line asks for, until the stop line (or
+		// five minutes), then ends it: its output.
+		static string Session(string player, string data, Func<string, string[]> typed, Func<string, bool> stop)
+		{
+			using (var process = Process.Start(Dotnet(player, "100000000", data)))
 			{
-				Bean<ServerMan>.Instance.SelectServer(new ConfServerMultipleLanguage { addresses = new[] { new ConfRandomServer { ip = "127.0.0.1", port = port } } });
-				Bean<ServerMan>.Instance.UserLogin(IdentityMan.ClientIdentity, new SDKInfo());
-				ProtocolSessionTests.UpdateUntil(() => Bean<SyncLayer>.Instance.IsUserOnline, "no login");
-				var create = Bean<NetworkMan>.Instance.SyncCommit(new TaskRoleCreate("", "", 1, 1, 1, 0, 1, 1));
-				ProtocolSessionTests.UpdateUntil(() => create.IsFinished, "no RoleCreate_Re");
-				// an empty name first: refused, as the name window's rename is
-				var unnamed = Bean<NetworkMan>.Instance.SyncCommit(new TaskRoleRename(""));
-				ProtocolSessionTests.UpdateUntil(() => unnamed.IsFinished, "no answer to an empty name");
-				Assert.False(unnamed.IsAccpeted);
-				var rename = Bean<NetworkMan>.Instance.SyncCommit(new TaskRoleRename(name));
-				ProtocolSessionTests.UpdateUntil(() => rename.IsFinished, "no RoleRename_Re");
-				Assert.True(rename.IsAccpeted);
-			}
-			finally
-			{
-				Bean<NetworkMan>.Instance.OnApplicationQuit();
-				ProtocolSessionTests.ResetBeans();
-				ConfigSerializer.ResetStaticFields(typeof(Config));
+				var error = process.StandardError.ReadToEndAsync();
+				var output = new StringBuilder();
+				var clock = Stopwatch.StartNew();
+				string line;
+				while (clock.Elapsed.TotalMinutes < 5 && (line = process.StandardOutput.ReadLine()) != null)
+				{
+					output.AppendLine(line);
+					foreach (string input in typed(line) ?? new string[0])
+						process.StandardInput.WriteLine(input);
+					if (stop(line))
+						break;
+				}
+				process.Kill();
+				process.WaitForExit();
+				return output.ToString() + error.Result;
 			}
 		}
 	}
