@@ -74,5 +74,8 @@ namespace CALTAVIA
         WinCreateRoleName,
         WinFloatingMessage,
         WinAnim,
+        WinFightStart,
+        WinFightTutorialTip,
+        WinFightWin,
     }
 }

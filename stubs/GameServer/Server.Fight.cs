@@ -1,6 +1,7 @@
-// Stand-in for the game's server, the fight part: DungeonEnter is granted for a dungeon that the
-// dungeon table in the data folder holds (com.lorderex.ff/config_override/common/config/dungeons.xml),
-// and DungeonOver is acknowledged with what the client sent. No rewards, no checks of the result.
+// Stand-in for the game's server, the fight part: DungeonEnter is granted (no opponent, no hiree) for a
+// dungeon that the dungeon table in the data folder holds
+// (com.lorderex.ff/config_override/common/config/dungeons.xml), and DungeonOver is acknowledged with what
+// the client sent. No rewards, no checks of the result.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -33,7 +34,7 @@ namespace GameServer
 				if (!dungeons.Contains(p.dungeonId))
 					return new ErrorInfo { retcode = RetcodeNoDungeon, msg = "no dungeon " + p.dungeonId };
 			}
-			return new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = p.dungeonId }, secretResponse = p.secretRequest };
+			return new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = p.dungeonId }, opponent = null, hiree = null, secretResponse = p.secretRequest };
 		}
 
 		private Protocol OnDungeonOver(DungeonOver p)

@@ -273,14 +273,14 @@ namespace LANRAREL.Common
 
 		/// <summary>
 		/// Reads a MarshalData into d; the type in the stream must be d's (0, written for null,
-		/// leaves d as it is).
+		/// reads back as null: the callers assign the result and test it for null).
 		/// </summary>
 		public MarshalData unmarshal(MarshalData d)
 		{
 			int type = (int)uncompact_uint32();
 			OctetsStream os = body();
 			if (type == 0)
-				return d;
+				return null;
 			if (type != d.GetDataType())
 				throw new MarshalException("data type " + type + " where " + d.GetDataType() + " is expected");
 			d.unmarshal(os);
