@@ -1,5 +1,6 @@
 // The host's part of input and screen: lines typed on standard input, read between frames.
-//   tap <object>          the NGUI click of a tap on the active GameObject of that name or path
+//   tap <object>          the NGUI click of a tap on the active GameObject of that name or path, or else on
+//                         the parent of the active label showing that text (a row's button by its caption)
 //   type <object> <text>  the text of the UIInput on that object, submitted as the widget runs it
 //   show                  UIMan's open windows and the text of each active label in them
 using System;
@@ -35,7 +36,7 @@ public static class PlayerInput
 		while (lines.TryDequeue(out line))
 		{
 			string[] words = line.Trim().Split(new[] { ' ' }, 3);
-			GameObject go = words.Length > 1 ? GameObject.Find(words[1]) : null;
+			GameObject go = words.Length > 1 ? GameObject.Find(words[1]) ?? Captioned(words[1]) : null;
 			if (words[0] == "show")
 				Show();
 			else if (words[0] != "tap" && words[0] != "type")
@@ -51,6 +52,14 @@ public static class PlayerInput
 				input.Submit();
 			}
 		}
+	}
+
+	static GameObject Captioned(string text)
+	{
+		foreach (UILabel label in UnityEngine.Object.FindObjectsOfType(typeof(UILabel)))
+			if (label.text == text && label.transform.parent != null)
+				return label.transform.parent.gameObject;
+		return null;
 	}
 
 	static void Show()

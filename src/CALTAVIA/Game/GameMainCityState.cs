@@ -241,6 +241,7 @@ namespace CALTAVIA.Game
 
         protected override FiniteStateMachine<Game>.State _DoTick(float deltaTime)
         {
+            Singleton<AutoPopTool>.Instance.Tick();
             if (_startCountDelayFrame)
             {
                 // The pre-increment means the unlock happens on the DelayFrameCount-th counted
@@ -250,6 +251,7 @@ namespace CALTAVIA.Game
                 {
                     if (_enterLock != null)
                         _enterLock.Unlock();
+                    Singleton<AutoPopTool>.Instance.ResetEnumerator();
 
                     LogMan.Log("MainCityState ShowUI time: {0}", Time.time - _beginShowUITime);
                     _startCountDelayFrame = false;
