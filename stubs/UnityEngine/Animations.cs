@@ -122,7 +122,7 @@ namespace UnityEngine
 	{
 		readonly List<AnimationState> states = new List<AnimationState>();
 
-		public AnimationClip clip { get; set; }
+		public AnimationClip clip;
 		public bool playAutomatically { get; set; } = true;
 		public AnimationCullingType cullingType { get; set; }
 		public bool isPlaying { get { return states.Exists(s => s.enabled); } }
