@@ -130,17 +130,26 @@ namespace Game.Tests
 				{
 					Assert.StartsWith("game server stand-in on", server.StandardOutput.ReadLine());
 					Assert.StartsWith("file server stand-in on", server.StandardOutput.ReadLine());
+					bool town = false;
 					string first = Session(player, data, line =>
 						line == "Refresh serverlist success!" ? new[] { "tap btnLogin" } :
 						line == "GUIWindow Show WinCreateRoleNavigator" || line == "GUIWindow Show WinCreateRoleAppearance" ? new[] { "tap btnNext" } :
 						line == "GUIWindow Show WinCreateRoleConfirm" ? new[] { "tap btnConfirm" } :
 						line == "GUIWindow Show WinCreateRoleName" ? Typed(2000, "type inputName ", "tap btnOK", "type inputName Named", "tap btnOK") :
-						null, line => line.StartsWith("GameRoleRenameState -> GameBattleLoadingState"));
+						line == "GUIWindow Show WinFightTutorialTip" ? Typed(2000, "tap lockBackCollider") :
+						line == "GUIWindow Show WinFightWin" ? Typed(2000, "tap btnExit") :
+						line == "GUIWindow Show WinMainTown" ? new[] { "show" } : null,
+						line => (town = town || line == "window WinMainTown") && !line.StartsWith("  ") && line != "window WinMainTown");
 					Assert.Contains("{RoleCreate:{type:10003,", first);
 					Assert.Contains("GameRoleLoginState -> GameRoleRenameState", first);
 					Assert.DoesNotContain("role_name:\"\"", first);
 					Assert.Contains("RoleRename_Re:{type:10027,", first);
 					Assert.Contains("GameRoleRenameState -> GameBattleLoadingState", first);
+					// the prologue dungeon's fight is won, and the win window's exit goes back to the town
+					Assert.Matches(@"\{DungeonOver:\{type:10602,serial:\d+,dungeonId:1,status:0,", first);
+					Assert.Contains("GameDyingState -> GameBattleResultState", first);
+					Assert.Contains("GameBattleResultState -> GameBattleUnloadState, e : InterruptBattle", first);
+					Assert.Contains("window WinMainTown" + Environment.NewLine + "  roleName: Named", first);
 					Assert.DoesNotContain("Exception", first);
 
 					bool shown = false;
