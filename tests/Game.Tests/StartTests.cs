@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using Xunit;
 
 namespace Game.Tests
@@ -107,13 +108,13 @@ namespace Game.Tests
 			}
 		}
 
-		// Issue 14's session on the player, as far as the merged parts run: the first start taps Login,
-		// goes through the role creation (next, next, confirm), is refused an empty name in the name
-		// window and takes a name, and enters the prologue dungeon (the fight runs on the player in the
-		// fight part); a second start with the same identity (the device's code) logs straight into the
-		// town, whose window shows the role's name. Both starts on one server stand-in.
+		// Issues 14, 15 and 18 on the player: the first start taps Login, goes through the role creation
+		// (next, next, confirm), is refused an empty name in the name window and takes a name, fights the
+		// prologue dungeon to its win and goes back to the town; a second start with the same identity (the
+		// device's code) logs straight into the town, whose window shows the role's name and whose menu
+		// opens the mail screen. Both starts on one server stand-in.
 		[Fact]
-		public void Player_CreatesAndNamesARole_AndASecondStartLogsStraightIntoTheTown_WithTheRolesName()
+		public void Player_CreatesAndNamesARole_FightsThePrologue_AndASecondStartLogsIntoTheTown_WhoseMenuOpensTheMail()
 		{
 			string root = AppContext.BaseDirectory;
 			while (!Directory.Exists(Path.Combine(root, "gamedata", "StreamingAssets")))
@@ -152,14 +153,21 @@ namespace Game.Tests
 					Assert.Contains("window WinMainTown" + Environment.NewLine + "  roleName: Named", first);
 					Assert.DoesNotContain("Exception", first);
 
-					bool shown = false;
+					// the town's menu and a module screen from it: the mail, on the role's (empty) mail
+					bool mail = false;
 					string second = Session(player, data, line =>
 						line == "Refresh serverlist success!" ? new[] { "tap btnLogin" } :
-						line == "GUIWindow Show WinMainTown" ? new[] { "show" } : null,
-						line => (shown = shown || line == "window WinMainTown") && !line.StartsWith("  ") && line != "window WinMainTown");
+						line.Contains("MainCityState ShowUI time") ? Typed(2000, "show", "tap 邮件") :
+						line == "GUIWindow Show WinMailAndAnnouncement" ? new[] { "show" } : null,
+						line => (mail = mail || line == "window WinMailAndAnnouncement") && !line.StartsWith("  ") && line != "window WinMailAndAnnouncement");
 					Assert.Contains("GameRoleRenameState -> GameMainCityLoadingState, e : BackToMainCity", second);
 					Assert.Contains("GameStagePreEnterState -> GameMainCityState", second);
 					Assert.Contains("window WinMainTown" + Environment.NewLine + "  roleName: Named", second);
+					Assert.Contains("window WinMainTownMenu", second);
+					Assert.Contains("btnNameLabel: 邮件", second);
+					string mailScreen = second.Substring(second.LastIndexOf("window WinMailAndAnnouncement"));
+					Assert.Contains("capacity: 0/100", mailScreen);
+					Assert.Contains("title: 邮件", mailScreen);
 					Assert.DoesNotContain("Exception", second);
 				}
 				finally
