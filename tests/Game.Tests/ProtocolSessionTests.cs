@@ -36,7 +36,8 @@ namespace Game.Tests
 				if (clock.ElapsedMilliseconds > 20000)
 					throw new TimeoutException(what + ": SyncLayer " + Bean<SyncLayer>.Instance.GetInfo());
 				Bean<NetworkMan>.Instance.Update();
-				System.Threading.Thread.Sleep(1);
+				// a frame's time: the link's answer timeouts count the frames' time (Time.deltaTime)
+				System.Threading.Thread.Sleep(1 + (int)(UnityEngine.Time.deltaTime * 1000));
 			}
 		}
 
