@@ -77,5 +77,6 @@ namespace CALTAVIA
         WinFightStart,
         WinFightTutorialTip,
         WinFightWin,
+        WinDungeon,
     }
 }

@@ -1,7 +1,9 @@
 // Stand-in for the game's server, the fight part: DungeonEnter is granted (no opponent, no hiree) for a
 // dungeon that the dungeon table in the data folder holds
 // (com.lorderex.ff/config_override/common/config/dungeons.xml), and DungeonOver is acknowledged with what
-// the client sent. No rewards, no checks of the result.
+// the client sent. No rewards, no checks of the result. The dungeon screen's RecentDungeonAllStarRoleListGet
+// is answered with no roles (the stand-in keeps no ranks); the town sync PlayerEnterBattle/PlayerLeaveBattle,
+// messages the client sends with no answer awaited, get none.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

@@ -122,9 +122,13 @@ namespace GameServer
 			case DungeonEnter.PROTOCOL_TYPE:
 				return WithRole(c, role => OnDungeonEnter((DungeonEnter)p));
 			case PlayerMove.PROTOCOL_TYPE: return null;
+			case PlayerEnterBattle.PROTOCOL_TYPE: return null;
+			case PlayerLeaveBattle.PROTOCOL_TYPE: return null;
 			case ShopOpen.PROTOCOL_TYPE: return WithRole(c, role => OnShopOpen(role, (ShopOpen)p));
 			case DungeonOver.PROTOCOL_TYPE:
 				return WithRole(c, role => OnDungeonOver((DungeonOver)p));
+			case RecentDungeonAllStarRoleListGet.PROTOCOL_TYPE:
+				return WithRole(c, role => new RecentDungeonAllStarRoleListGet_Re { dungeon_id = ((RecentDungeonAllStarRoleListGet)p).dungeon_id });
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
