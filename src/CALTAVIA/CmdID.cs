@@ -585,5 +585,8 @@ namespace CALTAVIA
 		CmdWorldBossCurrency,
 		CmdWorldBossGroup,
 		CmdWorshipPopUp,
+		CmdShopEntrance,
+		CmdShopNew,
+		CmdMailAndAnnouncementFacade,
 	}
 }
