@@ -122,6 +122,9 @@ namespace GameServer
 			case DungeonEnter.PROTOCOL_TYPE:
 				return WithRole(c, role => OnDungeonEnter((DungeonEnter)p));
 			case PlayerMove.PROTOCOL_TYPE: return null;
+			case PlayerEnterBattle.PROTOCOL_TYPE: return null;
+			case PlayerLeaveBattle.PROTOCOL_TYPE: return null;
+			case FactionDataIsReady.PROTOCOL_TYPE: return new FactionDataIsReady();
 			case ShopOpen.PROTOCOL_TYPE: return WithRole(c, role => OnShopOpen(role, (ShopOpen)p));
 			case DungeonOver.PROTOCOL_TYPE:
 				return WithRole(c, role => OnDungeonOver((DungeonOver)p));
