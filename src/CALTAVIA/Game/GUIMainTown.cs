@@ -28,12 +28,19 @@ namespace CALTAVIA.Game
         }
 
         /// <summary>
-        /// The small public chat panel shown over the main town while the bottom menu is folded.
+        /// The small public chat panel shown over the main town while the bottom menu is folded;
+        /// it opens the town's full chat, whose close shows the small one again.
         /// </summary>
-        public class CmdPublicChatSimple : CmdBase
+        public class CmdPublicChatSimple : GUIPublicChatSimple.Cmd
         {
+            public override CmdID FullChatCmdID { get { return CmdID.CmdPublicChatMainTown; } }
+            public override CmdID SimpleChatCmdID { get { return CmdID.CmdMainTownPublicChatSimple; } }
+            public override System.Action FullChatCloseAction { get { return _FullChatCloseAction; } }
+            private readonly System.Action _FullChatCloseAction = () => Bean<UIMan>.Instance.NavigateShow(new GUIMainTown.CmdPublicChatSimple(), null, true);
+
             public CmdPublicChatSimple() : base(CmdID.CmdMainTownPublicChatSimple)
             {
+                WindowOffsetKey = GUIPublicChatSimple.OffsetKey.MainTown;
             }
         }
 
