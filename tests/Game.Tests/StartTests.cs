@@ -111,10 +111,11 @@ namespace Game.Tests
 		// Issues 14, 15 and 18 on the player: the first start taps Login, goes through the role creation
 		// (next, next, confirm), is refused an empty name in the name window and takes a name, fights the
 		// prologue dungeon to its win and goes back to the town; a second start with the same identity (the
-		// device's code) logs straight into the town, whose window shows the role's name and whose menu
-		// opens the mail screen. Both starts on one server stand-in.
+		// device's code) logs straight into the town, whose window shows the role's name; its menu's
+		// unfolded bottom row opens the hero list on the role's heroes, whose back button brings the town
+		// back, and then the bag on the role's items. Both starts on one server stand-in.
 		[Fact]
-		public void Player_CreatesAndNamesARole_FightsThePrologue_AndASecondStartLogsIntoTheTown_WhoseMenuOpensTheMail()
+		public void Player_CreatesAndNamesARole_FightsThePrologue_AndASecondStartLogsIntoTheTown_WhoseMenuOpensTheHeroesAndBackAndThenTheBag()
 		{
 			string root = AppContext.BaseDirectory;
 			while (!Directory.Exists(Path.Combine(root, "gamedata", "StreamingAssets")))
@@ -153,21 +154,33 @@ namespace Game.Tests
 					Assert.Contains("window WinMainTown" + Environment.NewLine + "  roleName: Named", first);
 					Assert.DoesNotContain("Exception", first);
 
-					// the town's menu and a module screen from it: the mail, on the role's (empty) mail
-					bool mail = false;
+					// the town's menu and two module screens from it: the heroes, closed back to the town, then the bag
+					bool heroes = false, bag = false;
 					string second = Session(player, data, line =>
 						line == "Refresh serverlist success!" ? new[] { "tap btnLogin" } :
-						line.Contains("MainCityState ShowUI time") ? Typed(2000, "show", "tap 邮件") :
-						line == "GUIWindow Show WinMailAndAnnouncement" ? new[] { "show" } : null,
-						line => (mail = mail || line == "window WinMailAndAnnouncement") && !line.StartsWith("  ") && line != "window WinMailAndAnnouncement");
+						line.Contains("MainCityState ShowUI time") ? Typed(2000, "tap bottomBtnToggle") :
+						// the bottom row unfolds (its animation's start takes the simple chat down) a frame later
+						line == "UINode Hide CmdMainTownPublicChatSimple" ? Typed(1000, "show", "tap 武将") :
+						line == "GUIWindow Show WinHeroList" ? Typed(1000, "show", "tap btnBack") :
+						(heroes = heroes || line == "window WinHeroList") && line == "GUIWindow Show WinMainTown" ? Typed(1000, "show", "tap 背包") :
+						line == "GUIWindow Show WinMainPackage" ? Typed(1000, "show") : null,
+						line => (bag = bag || line == "window WinMainPackage") && !line.StartsWith("  ") && line != "window WinMainPackage");
 					Assert.Contains("GameRoleRenameState -> GameMainCityLoadingState, e : BackToMainCity", second);
 					Assert.Contains("GameStagePreEnterState -> GameMainCityState", second);
 					Assert.Contains("window WinMainTown" + Environment.NewLine + "  roleName: Named", second);
 					Assert.Contains("window WinMainTownMenu", second);
-					Assert.Contains("btnNameLabel: 邮件", second);
-					string mailScreen = second.Substring(second.LastIndexOf("window WinMailAndAnnouncement"));
-					Assert.Contains("capacity: 0/100", mailScreen);
-					Assert.Contains("title: 邮件", mailScreen);
+					Assert.Contains("btnNameLabel: 武将", second);
+					// the hero list: the role and its partner, both level 1
+					string heroScreen = second.Substring(second.IndexOf("window WinHeroList"));
+					Assert.Contains("  name: [FFFFFFFF]Named[-]" + Environment.NewLine + "  level: 1", heroScreen);
+					Assert.Contains("  name: [FFFFFFFF]伙伴[-]" + Environment.NewLine + "  level: 1", heroScreen);
+					// its back button: the town again, then the bag with the role's one potion
+					string back = heroScreen.Substring(heroScreen.IndexOf("UINode Hide CmdHeroListFacade"));
+					Assert.Contains("window WinMainTown" + Environment.NewLine + "  roleName: Named", back);
+					Assert.DoesNotContain("window WinHeroList", back);
+					string bagScreen = back.Substring(back.IndexOf("window WinMainPackage"));
+					Assert.Contains("countLabel: 1/100", bagScreen);
+					Assert.Contains("name: [FFFFFFFF]药水[-]" + Environment.NewLine + "  count: 1", bagScreen);
 					Assert.DoesNotContain("Exception", second);
 				}
 				finally
