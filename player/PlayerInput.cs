@@ -1,6 +1,9 @@
 // The host's part of input and screen: lines typed on standard input, read between frames.
 //   tap <object>          the NGUI click of a tap on the active GameObject of that name or path, or else on
-//                         the parent of the active label showing that text (a row's button by its caption)
+//                         the parent of the active label showing that text (a row's button by its caption);
+//                         an object in a list's row that takes no click itself (the row, a caption in it) is
+//                         tapped through the list's layout, with the pointer on the row: the layout finds the
+//                         row under the pointer
 //   type <object> <text>  the text of the UIInput on that object, submitted as the widget runs it
 //   show                  UIMan's open windows and the text of each active label in them
 using System;
@@ -44,7 +47,7 @@ public static class PlayerInput
 			else if (go == null)
 				Console.WriteLine("no active object " + (words.Length > 1 ? words[1] : ""));
 			else if (words[0] == "tap")
-				UICamera.Notify(go, "OnClick", null);
+				Tap(go);
 			else
 			{
 				UIInput input = go.GetComponent<UIInput>() ?? go.GetComponentInChildren<UIInput>();
@@ -52,6 +55,36 @@ public static class PlayerInput
 				input.Submit();
 			}
 		}
+	}
+
+	static UICamera pointer;
+
+	static void Tap(GameObject go)
+	{
+		Component row = go.GetComponent<UIEventListener>() != null ? null :
+			(Component)go.GetComponentInParent<UIListItem>() ?? go.GetComponentInParent<UILayoutViewItem>();
+		Component layout = row is UIListItem ? row.GetComponentInParent<UILayout>() :
+			row != null ? (Component)row.GetComponentInParent<UILayoutView>() : null;
+		if (layout == null)
+		{
+			UICamera.Notify(go, "OnClick", null);
+			return;
+		}
+		// The UI's event camera (kept inactive, so no other code finds it) sees the row's centre
+		// where the pointer goes, for the tap's event.
+		if (pointer == null)
+		{
+			GameObject camera = new GameObject("UICamera");
+			camera.transform.position = new Vector3(0f, 0f, -10f);
+			camera.AddComponent<Camera>();
+			pointer = camera.AddComponent<UICamera>();
+			camera.SetActive(false);
+		}
+		Vector3[] corners = row.GetComponent<UIWidget>().worldCorners;
+		Input.mousePosition = pointer.cachedCamera.WorldToScreenPoint((corners[0] + corners[2]) * 0.5f);
+		UICamera.current = pointer;
+		UICamera.Notify(layout.gameObject, "OnClick", null);
+		UICamera.current = null;
 	}
 
 	static GameObject Captioned(string text)

@@ -56,7 +56,8 @@ namespace UnityEngine
 
 	public static partial class Input
 	{
-		public static Vector3 mousePosition { get { return Vector3.zero; } }
+		// Where the pointer is: the host (the player's tap) puts it.
+		public static Vector3 mousePosition { get; set; }
 		public static int touchCount { get { return 0; } }
 		public static bool anyKeyDown { get { return false; } }
 		public static string inputString { get { return ""; } }
