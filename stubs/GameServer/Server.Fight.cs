@@ -2,8 +2,7 @@
 // dungeon that the dungeon table in the data folder holds
 // (com.lorderex.ff/config_override/common/config/dungeons.xml), and DungeonOver is acknowledged with what
 // the client sent. No rewards, no checks of the result. The dungeon screen's RecentDungeonAllStarRoleListGet
-// is answered with no roles (the stand-in keeps no ranks); the town sync PlayerEnterBattle/PlayerLeaveBattle,
-// messages the client sends with no answer awaited, get none.
+// is answered with no roles (the stand-in keeps no ranks).
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

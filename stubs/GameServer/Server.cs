@@ -124,6 +124,7 @@ namespace GameServer
 			case PlayerMove.PROTOCOL_TYPE: return null;
 			case PlayerEnterBattle.PROTOCOL_TYPE: return null;
 			case PlayerLeaveBattle.PROTOCOL_TYPE: return null;
+			case FactionDataIsReady.PROTOCOL_TYPE: return new FactionDataIsReady();
 			case ShopOpen.PROTOCOL_TYPE: return WithRole(c, role => OnShopOpen(role, (ShopOpen)p));
 			case DungeonOver.PROTOCOL_TYPE:
 				return WithRole(c, role => OnDungeonOver((DungeonOver)p));
