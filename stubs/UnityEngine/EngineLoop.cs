@@ -427,19 +427,28 @@ namespace UnityEngine
 						Array a = (Array)((Array)v).Clone();
 						for (int i = 0; i < a.Length; i++)
 							if (a.GetValue(i) != null)
-							{
-								object e = memberwiseClone.Invoke(a.GetValue(i), null);
-								foreach (FieldInfo ef in e.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-								{
-									Object eo = ef.GetValue(e) as Object;
-									if (eo != null && map.TryGetValue(eo, out mapped))
-										ef.SetValue(e, mapped);
-								}
-								a.SetValue(e, i);
-							}
+								a.SetValue(Copied(a.GetValue(i), map), i);
 						f.SetValue(o, a);
 					}
+					else if (v != null && !(v is Object) && !(v is string) && v.GetType().IsClass && !f.IsInitOnly && !f.IsNotSerialized
+						&& (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && v.GetType().IsDefined(typeof(SerializableAttribute), false))
+						// a serialized plain [Serializable] object (a widget's anchor): the copy's own
+						f.SetValue(o, Copied(v, map));
 				}
+		}
+
+		// A copy of a plain [Serializable] object, its references into the tree pointed at the copies.
+		static object Copied(object v, Dictionary<Object, Object> map)
+		{
+			object e = memberwiseClone.Invoke(v, null);
+			foreach (FieldInfo ef in e.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+			{
+				Object eo = ef.GetValue(e) as Object;
+				Object mapped;
+				if (eo != null && map.TryGetValue(eo, out mapped))
+					ef.SetValue(e, mapped);
+			}
+			return e;
 		}
 
 		// A type of the game's scripts (not of the engine and its stand-ins).
