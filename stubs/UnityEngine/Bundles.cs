@@ -7,7 +7,8 @@
 // ("asset.list.itemProtos[0].UnifiedIcon.LabelSlots[1].Label"); a blank object put in a field of a
 // prefab's component is a child of that component's object, one put in an array of objects or
 // components without an index (a list's item prototypes, "asset.list.itemProtos") is one more element
-// of it (a line repeated for the same array adds one element each time), and a third word names it. A field of another type takes the line's second word as its value ("...LabelSlots[1].Usage Count").
+// of it (a line repeated for the same array adds one element each time), and a third word names it ("a/b": named b, a
+// child of the component's child a). A field of another type takes the line's second word as its value ("...LabelSlots[1].Usage Count").
 // A type "A+B" is a blank A whose object carries a B too. A name that is no field of a prefab's component names a child object of it ("asset.itemListNew.layout
 // CALTAVIA.Unity.UIFlowView": the list's layout, which the list finds among its children).
 // WWW reads local files (file:// or a path); it has no network transport.
@@ -99,14 +100,26 @@ namespace UnityEngine
 			{
 				// "A+B": a blank object of type A that carries a component B too
 				string[] types = line[1].Split('+');
-				Object blank = Assets.Blank(line.Length > 2 ? line[2] : name, EngineLoop.FindType(types[0], typeof(Object)));
+				string named = line.Length > 2 ? line[2] : name;
+				// inside a prefab (a field of one of its components) the blank object is a child of that component's object,
+				// or, named "a/b", of its child a (made blank when missing)
+				Transform under = owner != null ? owner.transform : null;
+				int slash = named.LastIndexOf('/');
+				if (slash >= 0 && under != null)
+				{
+					Transform dir = under.Find(named.Substring(0, slash));
+					if (dir == null)
+						(dir = ((GameObject)Assets.Blank(named.Substring(0, slash), typeof(GameObject))).transform).SetParent(under, false);
+					under = dir;
+					named = named.Substring(slash + 1);
+				}
+				Object blank = Assets.Blank(named, EngineLoop.FindType(types[0], typeof(Object)));
 				for (int k = 1; k < types.Length && blank is Component; ++k)
 					((Component)blank).gameObject.AddComponent(EngineLoop.FindType(types[k], typeof(Component)));
-				// inside a prefab (a field of one of its components) the blank object is a child of that component's object
-				if (blank is Component && owner != null)
-					((Component)blank).transform.SetParent(owner.transform, false);
-				else if (blank is GameObject && owner != null)
-					((GameObject)blank).transform.SetParent(owner.transform, false);
+				if (blank is Component && under != null)
+					((Component)blank).transform.SetParent(under, false);
+				else if (blank is GameObject && under != null)
+					((GameObject)blank).transform.SetParent(under, false);
 				if (blank is Component && typeof(Component).IsAssignableFrom(t))
 					blank = ((Component)blank).GetComponent(t) ?? ((Component)blank).gameObject.AddComponent(t);
 				else if (blank is Component)
