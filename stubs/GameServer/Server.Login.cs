@@ -12,22 +12,32 @@ namespace GameServer
 		public const int PartnerHero = 101;
 		public const int StartItem = 300;
 		/// <summary>
+		/// An exp medicine (config XML itemexpmedicines), which the hero level-up tab spends.
+		/// </summary>
+		public const int StartExpItem = 301;
+		/// <summary>
+		/// A new role's level (the main hero's too): one above its partner's, as the client lets no hero
+		/// pass the role's level, so the partner can level up once.
+		/// </summary>
+		public const int StartRoleLevel = 2;
+		/// <summary>
 		/// The dungeon the rolecreateprocess table names for the newbie and prologue dungeons: the
 		/// stand-in plays no dungeon, so a new role has it cleared and logs into the town.
 		/// </summary>
 		public const int TutorialDungeon = 1;
 
 		/// <summary>
-		/// A created role's level, main hero, partner, first item and cleared tutorial dungeon.
+		/// A created role's level, main hero, partner, first items and cleared tutorial dungeon.
 		/// </summary>
 		private void GiveNewRole(GRoleData role)
 		{
-			role.rolestatus.level = 1;
-			role.hero = new GHero { uuid = ++nextId, heroid = MainHero, level = 1 };
+			role.rolestatus.level = StartRoleLevel;
+			role.hero = new GHero { uuid = ++nextId, heroid = MainHero, level = StartRoleLevel };
 			role.partners.Add(new GHero { uuid = ++nextId, heroid = PartnerHero, level = 1, troops_index = 1 });
 			role.hero_troops.Add(role.hero.uuid);
 			role.hero_troops.Add(role.partners[0].uuid);
 			role.rolebags[0].gItems.Add(new GItem { uuid = ++nextId, itemid = StartItem, count = 1 });
+			role.rolebags[0].gItems.Add(new GItem { uuid = ++nextId, itemid = StartExpItem, count = 1 });
 			role.roledungeonhistories.Add(new GDungeonHistory { dungeonid = TutorialDungeon, count = 1 });
 			GiveShops(role);
 		}
