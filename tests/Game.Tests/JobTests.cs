@@ -136,6 +136,38 @@ namespace Game.Tests
 			Assert.Equal(3, ItemMan.Instance.GetItemCountByID(300));
 		}
 
+		// The plan the level-up tab checks before it sends HeroLevelUp: exp items for the next level's exp,
+		// the smallest first, and exp_spend_money a point.
+		static int[] LevelUpCosts(out ConfCost money)
+		{
+			TempList<ConfCost> costs;
+			bool valid = HeroMan.Instance.GetHeroLevelUpCosts(HeroMan.Instance.GetHeroFromUUID(101), out costs, out money);
+			var counts = costs.Select(c => c.cost_count).ToArray();
+			costs.Dispose();
+			return valid ? counts : null;
+		}
+
+		[Fact]
+		public void Heroes_LevelUpCosts_SpendTheSmallestExpItemsFirst_NoneWhenTheBagFallsShort_AndNothingAtTheRolesLevel()
+		{
+			LogIn( // partner 101 (quality 1) at level 3 of the role's 10, five of item 300
+				"<heroqualityrules><heroqualityrule><quality>1</quality><req_exps><int>100</int><int>100</int><int>200</int><int>400</int></req_exps></heroqualityrule></heroqualityrules>",
+				"<itemexpmedicines><itemexpmedicine><id>301</id><type>ITEM_TYPE_EXP_MEDICINE</type><value>100</value></itemexpmedicine><itemexpmedicine><id>300</id><type>ITEM_TYPE_EXP_MEDICINE</type><value>50</value></itemexpmedicine></itemexpmedicines>",
+				"<heroconst><hero_count_per_troop>2</hero_count_per_troop><exp_spend_money>2</exp_spend_money></heroconst>");
+			ConfCost money;
+
+			Assert.Equal(new[] { 4 }, LevelUpCosts(out money)); // 200 exp: four of item 300 (worth 50), none of 301 asked
+			Assert.Equal(400, money.cost_count);
+
+			HeroMan.Instance.CommitHeroLevelUp(101).Process(new HeroLevelUp_Re { level = 4 });
+			Assert.Null(LevelUpCosts(out money)); // 400 exp: the five of 300 give 250, no 301 for the rest
+			Assert.Null(money);
+
+			HeroMan.Instance.CommitHeroLevelUp(101).Process(new HeroLevelUp_Re { level = 10 });
+			Assert.Empty(LevelUpCosts(out money)); // at the role's level: no exp, nothing spent
+			Assert.Equal(0, money.cost_count);
+		}
+
 		[Fact]
 		public void Items_UseByConfigId_SendsTheStacksAndTakesTheServersBagChange()
 		{
