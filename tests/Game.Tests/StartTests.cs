@@ -170,9 +170,9 @@ namespace Game.Tests
 					Assert.Contains("window WinMainTown" + Environment.NewLine + "  roleName: Named", second);
 					Assert.Contains("window WinMainTownMenu", second);
 					Assert.Contains("btnNameLabel: 武将", second);
-					// the hero list: the role and its partner, both level 1
+					// the hero list: the role (level 2, its role's level) and its partner (level 1)
 					string heroScreen = second.Substring(second.IndexOf("window WinHeroList"));
-					Assert.Contains("  name: [FFFFFFFF]Named[-]" + Environment.NewLine + "  level: 1", heroScreen);
+					Assert.Contains("  name: [FFFFFFFF]Named[-]" + Environment.NewLine + "  level: 2", heroScreen);
 					Assert.Contains("  name: [FFFFFFFF]伙伴[-]" + Environment.NewLine + "  level: 1", heroScreen);
 					// its back button: the town again, then the bag with the role's one potion
 					string back = heroScreen.Substring(heroScreen.IndexOf("UINode Hide CmdHeroListFacade"));
