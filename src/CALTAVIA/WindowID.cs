@@ -78,5 +78,7 @@ namespace CALTAVIA
         WinFightTutorialTip,
         WinFightWin,
         WinDungeon,
+        WinDailyPlayMain,
+        WinDailyDungeonDetail,
     }
 }

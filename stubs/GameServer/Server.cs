@@ -130,6 +130,8 @@ namespace GameServer
 				return WithRole(c, role => OnDungeonOver((DungeonOver)p));
 			case RecentDungeonAllStarRoleListGet.PROTOCOL_TYPE:
 				return WithRole(c, role => new RecentDungeonAllStarRoleListGet_Re { dungeon_id = ((RecentDungeonAllStarRoleListGet)p).dungeon_id });
+			// daily
+			case DungeonWipe.PROTOCOL_TYPE: return WithRole(c, role => OnDungeonWipe((DungeonWipe)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

@@ -1,0 +1,23 @@
+// Stand-in for the game's server, the daily-play part: a dungeon's wipe (DungeonWipe, the daily dungeons'
+// sweep) is answered with one empty cost and one empty bonus list for each run asked for, and the client's
+// extra data back. It takes no cost, gives no reward, keeps no play counts and does not check that the
+// dungeon was cleared (the client shows the wipe only for a dungeon with the stars its row asks for).
+using LANRAREL.IO;
+using LANRAREL.Realm;
+
+namespace GameServer
+{
+	public partial class Server
+	{
+		private Protocol OnDungeonWipe(DungeonWipe p)
+		{
+			var re = new DungeonWipe_Re { extraData = p.extraData };
+			for (int i = 0; i < p.count; i++)
+			{
+				re.costs.Add(new GCostOrBonusResult());
+				re.bonuses.Add(new System.Collections.Generic.List<GCostOrBonusResult>());
+			}
+			return re;
+		}
+	}
+}
