@@ -102,13 +102,13 @@ namespace Game.Tests
 		}
 
 		// Tables as shipped in gamedata/ (the data the player reads too), without the XML declaration (ReadConfig names a table by its root element).
-		static string[] Shipped(params string[] tables)
+		internal static string[] Shipped(params string[] tables)
 		{
 			return tables.Select(t => System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(Path.Combine(DataRoot(), "com.lorderex.ff", "config_override", "common", "config", t + ".xml")), @"^<\?xml[^>]*>\s*", "")).ToArray();
 		}
 
 		// The server's answer to the last running task of type T.
-		static T Answer<T>(Protocol reply) where T : NetworkTask
+		internal static T Answer<T>(Protocol reply) where T : NetworkTask
 		{
 			var task = Bean<TaskLayer>.Instance.GetTasks().OfType<T>().Last(t => !t.IsFinished);
 			task.Process(reply);
@@ -210,22 +210,18 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// A dungeon entered through DungeonMan.CommitDungeonEnter: the server's DungeonEnter_Re goes to the
-		/// task, the game's state machine loads the stage (LoadingBattle, PreEnterStage) and the fight
-		/// core runs it (Battle) with the shipped data of gamedata/: hero 100 with its attribute tables
-		/// and the stage AI's monster 200, which the hero's auto fight kills with skill 400, so the stage
-		/// is won and DungeonOver goes out; the fight's record (FightRecordMan) passes the validation,
-		/// and with a damage value changed fails it.
+		/// The fight's set-up for a test of a dungeon enter: the role logs in with hero 100 in the troop and the auto fight's
+		/// tutorial done, with the shipped fight tables and the given ones; the fight's beans, databases and the game's state
+		/// machine (in the role login state, which takes the battle) start as Game.Init and the launcher start them.
 		/// </summary>
-		[Fact]
-		public void Fight_DungeonEnter_TheAutoFightWinsTheStage_DungeonOverGoesOutWon_AndItsRecordValidates()
+		internal static CALTAVIA.Game.Game FightGame(params string[] tables)
 		{
 			var game = CALTAVIA.Game.Game.Instance;
 			var tutorials = new DataTutorialHistory();
 			tutorials.AddTutorial(1); // the tutorial that unlocks the auto fight (tutorialconst.auto_fight)
 			LogIn(tutorials.ToOctets(), new long[] { 100 }, Shipped("fight", "dungeons", "stages", "scenes", "stageachievements", "ai", "skills", "damageformulaconst", "monsters", "monsterlogics", "monsterpresents", "talkingnpcs", "talknpcpresents", "characterviews", "modelconst", "tutorialconst",
 				"heroes", "heroconst", "herogrades", "herostars", "heroattributebases", "heroattributeupgrades", "heroattributedefaultconst", "rolecareers", "rolefaces", "rolehairs", "rolevoices")
-				.Append("<rolecreateprocess><long_process /><short_process /></rolecreateprocess>").ToArray());
+				.Append("<rolecreateprocess><long_process /><short_process /></rolecreateprocess>").Concat(tables).ToArray());
 			Singleton<DataRun>.Instance.user.roleid = 5; // the user login announced the role, as UserMan records it
 			Client.Character.PlayerManager.Instance.Init(); // as GameRoleLoginState does on the role's login
 			// the fight's beans in the order Game.Init registers them, its start-up (_InitOnStart) and what the boot adds (InitAfterBoot)
@@ -245,19 +241,36 @@ namespace Game.Tests
 			game.FSM.EnterStateConstructor = () => new CALTAVIA.Game.GameRoleLoginState(game);
 			game.StartFSM();
 
+			return game;
+		}
+
+		// A frame as App.Update runs it once the launcher is done.
+		internal static void Frame(CALTAVIA.Game.Game game)
+		{
+			UnityEngine.EngineLoop.RunFrame();
+			CALTAVIA.Unity.ResourceManAsync.Instance.Update();
+			game.Tick(UnityEngine.Time.deltaTime);
+			game.LateTick(UnityEngine.Time.deltaTime);
+		}
+
+		/// <summary>
+		/// A dungeon entered through DungeonMan.CommitDungeonEnter: the server's DungeonEnter_Re goes to the
+		/// task, the game's state machine loads the stage (LoadingBattle, PreEnterStage) and the fight
+		/// core runs it (Battle) with the shipped data of gamedata/: hero 100 with its attribute tables
+		/// and the stage AI's monster 200, which the hero's auto fight kills with skill 400, so the stage
+		/// is won and DungeonOver goes out; the fight's record (FightRecordMan) passes the validation,
+		/// and with a damage value changed fails it.
+		/// </summary>
+		[Fact]
+		public void Fight_DungeonEnter_TheAutoFightWinsTheStage_DungeonOverGoesOutWon_AndItsRecordValidates()
+		{
+			var game = FightGame();
 			Singleton<CALTAVIA.Fight.FightRecordMan>.Instance.Recording = true; // the debug console's fight record switch
 			Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.Standard, 1);
 			var enter = Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = 1 }, opponent = null, hiree = null });
 			Assert.Equal(1, enter.dungeonId);
 			Assert.Equal(CALTAVIA.Game.GameFSMStateType.LoadingBattle, game.GetFSMState());
-			// frames as App.Update runs them once the launcher is done
-			Action frame = () =>
-			{
-				UnityEngine.EngineLoop.RunFrame();
-				CALTAVIA.Unity.ResourceManAsync.Instance.Update();
-				game.Tick(UnityEngine.Time.deltaTime);
-				game.LateTick(UnityEngine.Time.deltaTime);
-			};
+			Action frame = () => Frame(game);
 			for (int i = 0; i < 60; i++) frame();
 
 			Assert.Equal(CALTAVIA.Game.GameFSMStateType.Battle, game.GetFSMState());
