@@ -13,6 +13,18 @@ namespace Game.Tests
 	[Collection("jobs")]
 	public class DailyTests
 	{
+		// The entered dungeon's fight, from its loading to the DungeonOver the won stage sends, which is answered won.
+		static TaskDungeonOver FightToTheOver(CALTAVIA.Game.Game game, int dungeon)
+		{
+			for (int i = 0; i < 60; i++) JobTests.Frame(game);
+			Assert.Equal(CALTAVIA.Game.GameFSMStateType.Battle, game.GetFSMState());
+			Singleton<Client.StageEventManager>.Instance.FireEvent(Metadata.StageEventType.FightRealStart, Client.StageEventManager.Usage.Immediate); // as the start banner does
+			var earlier = Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>().ToList(); // of another test's fight
+			for (int i = 0; i < 1800 && !Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>().Except(earlier).Any(); i++) JobTests.Frame(game);
+			Assert.NotEmpty(Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>().Except(earlier));
+			return JobTests.Answer<TaskDungeonOver>(new DungeonOver_Re { dungeonId = dungeon, status = 0, star = 7 });
+		}
+
 		/// <summary>
 		/// A daily dungeon (DAILY_A … DAILY_E share the path): the detail screen's enter (DungeonMan.CommitDungeonEnter
 		/// with the ConfDailyDungeon) sends its daily dungeon, the fight core's auto fight wins the stage and DungeonOver
@@ -34,14 +46,7 @@ namespace Game.Tests
 			Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.DailyDungeon, daily.dungeon_id, 0, 0, daily);
 			var enter = JobTests.Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = daily.dungeon_id }, opponent = null, hiree = null });
 			Assert.Equal(101, ((GDailyDungeonRequest)enter.request).dailyDungeonId);
-			for (int i = 0; i < 60; i++) JobTests.Frame(game);
-			Assert.Equal(CALTAVIA.Game.GameFSMStateType.Battle, game.GetFSMState());
-			Singleton<Client.StageEventManager>.Instance.FireEvent(Metadata.StageEventType.FightRealStart, Client.StageEventManager.Usage.Immediate); // as the start banner does
-			var earlier = Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>().ToList(); // of another test's fight
-			for (int i = 0; i < 1800 && !Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>().Except(earlier).Any(); i++) JobTests.Frame(game);
-
-			Assert.NotEmpty(Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>().Except(earlier));
-			var over = JobTests.Answer<TaskDungeonOver>(new DungeonOver_Re { dungeonId = daily.dungeon_id, status = 0, star = 7 });
+			var over = FightToTheOver(game, daily.dungeon_id);
 			Assert.Equal(101, ((GDailyDungeonRequest)over.request).dailyDungeonId);
 			Assert.Equal(play.play_times - 1, Bean<DailyPlayMan>.Instance.GetRemainPlayTimes(play));
 
@@ -55,6 +60,27 @@ namespace Game.Tests
 			Assert.Single(wipe.DataList);
 			Assert.True(wipe.IsCleanoutFinished());
 			Assert.Equal(play.play_times - 2, Bean<DailyPlayMan>.Instance.GetRemainPlayTimes(play));
+		}
+
+		/// <summary>
+		/// MODULE_NAME_NPC_BATTLE: JumpTool.OpenModule with a dungeon id enters that task dungeon (DungeonEnter of play type
+		/// TaskDungeon), whose fight is won and then counts as finished; without an id nothing is entered.
+		/// </summary>
+		[Fact]
+		public void NpcBattle_OpenModuleWithADungeonIdEntersItsTaskDungeon_WhoseWonFightFinishesIt()
+		{
+			var game = JobTests.FightGame();
+			var enters = Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonEnter>().Count();
+			Assert.True(CALTAVIA.Game.JumpTool.OpenModule(ModuleName.MODULE_NAME_NPC_BATTLE, 0));
+			Assert.Equal(enters, Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonEnter>().Count());
+
+			Assert.True(CALTAVIA.Game.JumpTool.OpenModule(ModuleName.MODULE_NAME_NPC_BATTLE, 12));
+			var enter = JobTests.Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = 12 }, opponent = null, hiree = null });
+			Assert.Equal(12, enter.dungeonId);
+			Assert.Equal(12, Bean<DungeonMan>.Instance.GetDungeonProxy(DungeonPlayType.TaskDungeon).dungeonId); // entered as a task dungeon
+			Assert.False(Bean<DungeonMan>.Instance.IsFinished(12));
+			FightToTheOver(game, 12);
+			Assert.True(Bean<DungeonMan>.Instance.IsFinished(12));
 		}
 	}
 }
