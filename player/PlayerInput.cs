@@ -67,7 +67,12 @@ public static class PlayerInput
 			row != null ? (Component)row.GetComponentInParent<UILayoutView>() : null;
 		if (layout == null)
 		{
+			// the finger on the object: pressed, released over it, then the click
+			UICamera.hoveredObject = go;
+			UICamera.Notify(go, "OnPress", true);
+			UICamera.Notify(go, "OnPress", false);
 			UICamera.Notify(go, "OnClick", null);
+			UICamera.hoveredObject = null;
 			return;
 		}
 		// The UI's event camera (kept inactive, so no other code finds it) sees the row's centre

@@ -23,7 +23,14 @@ public static class Program
 		GameObject ui = (GameObject)Resources.Load("GUIRoot");
 		ui.GetComponent<CALTAVIA.Unity.GUIRoot>().fps.gameObject.AddComponent<UIPanel>();
 		ui.AddComponent<UIRoot>();
+		// its UI camera, the event camera that draws the UI layers (UICamera.FindCameraForLayer)
+		GameObject uiCamera = new GameObject("Camera");
+		uiCamera.AddComponent<Camera>();
+		uiCamera.AddComponent<UICamera>();
+		uiCamera.transform.SetParent(ui.transform, false);
 		Object.Instantiate(ui);
+		// the first scene's main camera, which the fight's camera takes (Camera.main)
+		new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
 		Object.Instantiate(Resources.Load("App"));
 		PlayerInput.Start();
 		for (int i = 0; i < frames && !Application.QuitRequested; ++i)

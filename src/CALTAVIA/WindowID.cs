@@ -78,5 +78,10 @@ namespace CALTAVIA
         WinFightTutorialTip,
         WinFightWin,
         WinDungeon,
+        WinFightPlayMode,
+        WinJoyStick,
+        WinFightPause,
+        WinSceneOnStage,
+        WinSkillUIEffect,
     }
 }

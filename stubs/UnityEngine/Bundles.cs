@@ -157,9 +157,12 @@ namespace UnityEngine
 		}
 
 		// The object that holds a field of this name: the object itself, or the component of a
-		// GameObject that has it.
+		// GameObject (or of a component's object) that has it.
 		static object Holder(object o, string field)
 		{
+			// a component without the field: its object's other components (a panel's Animation beside it)
+			if (o is Component && o.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public) == null)
+				o = ((Component)o).gameObject;
 			if (o is GameObject)
 				foreach (Component c in ((GameObject)o).GetComponents<Component>())
 					if (c.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public) != null)
