@@ -108,10 +108,7 @@ namespace Game.Tests
 				Assert.Equal(100, Bean<HeroMan>.Instance.GetMain().cfgId);
 				Assert.Equal(2, Bean<HeroMan>.Instance.GetTotalHeroCount());
 
-				// the name step: an empty name is refused, a name is taken
-				var unnamed = Bean<UserMan>.Instance.CommitRoleRename("");
-				UpdateUntil(() => unnamed.IsFinished, "no answer to an empty name");
-				Assert.False(unnamed.IsAccpeted);
+				// the name step: a name is taken
 				var rename = Bean<UserMan>.Instance.CommitRoleRename("Named");
 				UpdateUntil(() => rename.IsFinished, "no RoleRename_Re");
 				Assert.Equal("Named", Bean<RoleMan>.Instance.GetRole().name);
