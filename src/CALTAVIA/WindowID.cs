@@ -2,7 +2,7 @@ namespace CALTAVIA
 {
     /// <summary>
     /// A UI window, as commands (ConfCmd.window_id) and window configs (ConfWindow) name it; the
-    /// members are the ones the code names.
+    /// members are the ones the code or the window rows (windows.xml) name.
     /// </summary>
     public enum WindowID
     {

@@ -21,8 +21,8 @@ namespace GameServer
 		/// </summary>
 		public const int StartRoleLevel = 2;
 		/// <summary>
-		/// The dungeon the rolecreateprocess table names for the newbie and prologue dungeons: the
-		/// stand-in plays no dungeon, so a new role has it cleared and logs into the town.
+		/// The dungeon the rolecreateprocess table names for the newbie and prologue dungeons: a new
+		/// role has it cleared, so it logs into the town.
 		/// </summary>
 		public const int TutorialDungeon = 1;
 
