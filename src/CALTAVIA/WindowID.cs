@@ -83,5 +83,7 @@ namespace CALTAVIA
         WinFightPause,
         WinSceneOnStage,
         WinSkillUIEffect,
+        WinDailyPlayMain,
+        WinDailyDungeonDetail,
     }
 }
