@@ -1,5 +1,6 @@
 // The host's part of input and screen: lines typed on standard input, read between frames.
-//   tap <object>          the NGUI click of a tap on the active GameObject of that name or path, or else on
+//   tap <object>          the NGUI click of a tap on the active GameObject of that name or path (on an object that
+//                         listens for presses: pressed, then a frame later released and clicked), or else on
 //                         the parent of the active label showing that text (a row's button by its caption);
 //                         an object in a list's row that takes no click itself (the row, a caption in it) is
 //                         tapped through the list's layout, with the pointer on the row: the layout finds the
@@ -35,6 +36,12 @@ public static class PlayerInput
 	/// </summary>
 	public static void Run()
 	{
+		if (pressed != null)
+		{
+			UICamera.Notify(pressed, "OnPress", false);
+			UICamera.Notify(pressed, "OnClick", null);
+			pressed = null;
+		}
 		string line;
 		while (lines.TryDequeue(out line))
 		{
@@ -58,6 +65,11 @@ public static class PlayerInput
 	}
 
 	static UICamera pointer;
+	/// <summary>
+	/// The object a tap pressed in the last frame: a finger's tap is held for a frame (a held
+	/// button's long press acts in the frames it is held).
+	/// </summary>
+	static GameObject pressed;
 
 	static void Tap(GameObject go)
 	{
@@ -65,6 +77,12 @@ public static class PlayerInput
 			(Component)go.GetComponentInParent<UIListItem>() ?? go.GetComponentInParent<UILayoutViewItem>();
 		Component layout = row is UIListItem ? row.GetComponentInParent<UILayout>() :
 			row != null ? (Component)row.GetComponentInParent<UILayoutView>() : null;
+		if (layout == null && go.GetComponent<UIEventListener>()?.onPress != null)
+		{
+			UICamera.Notify(go, "OnPress", true);
+			pressed = go;
+			return;
+		}
 		if (layout == null)
 		{
 			UICamera.Notify(go, "OnClick", null);

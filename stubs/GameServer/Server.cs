@@ -130,6 +130,10 @@ namespace GameServer
 				return WithRole(c, role => OnDungeonOver((DungeonOver)p));
 			case RecentDungeonAllStarRoleListGet.PROTOCOL_TYPE:
 				return WithRole(c, role => new RecentDungeonAllStarRoleListGet_Re { dungeon_id = ((RecentDungeonAllStarRoleListGet)p).dungeon_id });
+			// hero
+			case HeroSkillLevelUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroSkillLevelUp(role, (HeroSkillLevelUp)p));
+			case HeroStarUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroStarUp(role, (HeroStarUp)p));
+			case HeroUpgrade.PROTOCOL_TYPE: return WithRole(c, role => OnHeroUpgrade(role, (HeroUpgrade)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

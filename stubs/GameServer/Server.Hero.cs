@@ -1,0 +1,83 @@
+// Stand-in for the game's server: the answers of the hero growth screens (a hero's skill level up,
+// star up and evolve), made from the request and the role the server keeps. Plain: each step is one
+// more (a skill level, a star, the grade asked for) at no cost; it checks no level, star or grade cap
+// (the client does) and keeps no skill points.
+using LANRAREL.IO;
+using LANRAREL.Realm;
+
+namespace GameServer
+{
+	public partial class Server
+	{
+		/// <summary>
+		/// The role's hero with this uuid (its main hero or a partner), or null.
+		/// </summary>
+		private static GHero HeroOf(GRoleData role, long uuid)
+		{
+			return role.hero.uuid == uuid ? role.hero : role.partners.Find(h => h.uuid == uuid);
+		}
+
+		/// <summary>
+		/// The skill levels of a hero the stand-in makes: five slots (a hero's main skill and four
+		/// more) at level 1, which the client's skill tab reads and levels.
+		/// </summary>
+		private static void GiveSkillSlots(GHero hero)
+		{
+			for (int slot = 0; slot < 5; slot++)
+				hero.skill_slots_level.Add(1);
+		}
+
+		/// <summary>
+		/// What the hero growth screens need of a new role: its heroes' skill slots.
+		/// </summary>
+		private void GiveNewRoleHeroGrowth(GRoleData role)
+		{
+			GiveSkillSlots(role.hero);
+			role.partners.ForEach(GiveSkillSlots);
+		}
+
+		private Protocol OnHeroSkillLevelUp(GRoleData role, HeroSkillLevelUp p)
+		{
+			lock (mutex)
+			{
+				GHero hero = HeroOf(role, p.hero_uuid);
+				if (hero == null)
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no hero " + p.hero_uuid };
+				var re = new HeroSkillLevelUp_Re { result_level = new System.Collections.Generic.List<int>() };
+				foreach (int slot in p.skill_slot_id)
+				{
+					if (slot < 0 || slot >= hero.skill_slots_level.Count)
+						return new ErrorInfo { retcode = RetcodeNotServed, msg = "no skill slot " + slot };
+					re.result_level.Add(++hero.skill_slots_level[slot]);
+				}
+				return re;
+			}
+		}
+
+		private Protocol OnHeroStarUp(GRoleData role, HeroStarUp p)
+		{
+			lock (mutex)
+			{
+				GHero hero = HeroOf(role, p.hero_uuid);
+				if (hero == null)
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no hero " + p.hero_uuid };
+				hero.upstar++;
+				var re = new HeroStarUp_Re();
+				re.result.heros.Add(hero);
+				return re;
+			}
+		}
+
+		private Protocol OnHeroUpgrade(GRoleData role, HeroUpgrade p)
+		{
+			lock (mutex)
+			{
+				GHero hero = HeroOf(role, p.hero_uuid);
+				if (hero == null)
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no hero " + p.hero_uuid };
+				hero.grade = p.grade;
+				return new HeroUpgrade_Re();
+			}
+		}
+	}
+}

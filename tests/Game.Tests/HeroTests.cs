@@ -1,0 +1,48 @@
+using LANRAREL.Realm;
+using CALTAVIA;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Issue 28, the hero growth screens' jobs through their managers (as JobTests joins them): a
+	/// request goes out as HeroMan's task and the server's answer lands on the hero.
+	/// </summary>
+	[Collection("jobs")]
+	public class HeroTests
+	{
+		static bool captainsReady;
+
+		// A role logs in (JobTests) with the heroes' shipped tables; CaptainMan, which a hero's
+		// arrival in a server's answer reaches, is initialised too (after HeroMan, as Game.Init does).
+		static void LogIn(params string[] tables)
+		{
+			JobTests.LogIn(tables);
+			if (!captainsReady)
+				Bean<CaptainMan>.Instance.OnInit();
+			captainsReady = true;
+		}
+
+		// The hero info's tabs: a skill level up (skill tab), an evolve (evolve tab), a star up (star-up tab).
+		[Fact]
+		public void HeroInfoTabs_SkillLevelUpEvolveAndStarUp_TakeTheLevelGradeAndStarOfTheServersAnswer()
+		{
+			LogIn(JobTests.Shipped("heroes", "herostars", "herogrades", "chatconst"));
+			var hero = HeroMan.Instance.GetHeroFromUUID(101);
+			hero.SkillSlotLevels = new[] { 1, 1 }; // the skill slots the server gives a hero
+
+			HeroMan.Instance.CommitSkillLevelUp(101, 1).Process(new HeroSkillLevelUp_Re { result_level = { 2 } });
+			Assert.Equal(new[] { 1, 2 }, hero.SkillSlotLevels);
+
+			HeroMan.Instance.CommitHeroEvolve(101, 1).Process(new HeroUpgrade_Re());
+			Assert.Equal(1, hero.grade);
+
+			Assert.NotNull(hero.NextConfHeroStar);
+			HeroMan.Instance.CommitHeroStarUp(101);
+			var up = JobTests.Answer<TaskHeroStarUp>(new HeroStarUp_Re { result = { heros = { new GHero { uuid = 101, heroid = 101, level = 3, grade = 1, upstar = 1 } } } });
+			Assert.True(up.IsAccpeted);
+			Assert.Equal(2, HeroMan.Instance.GetHeroFromUUID(101).Star);
+			Assert.Null(HeroMan.Instance.GetHeroFromUUID(101).NextConfHeroStar);
+		}
+	}
+}
