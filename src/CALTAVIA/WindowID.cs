@@ -79,5 +79,6 @@ namespace CALTAVIA
         WinFightWin,
         WinDungeon,
         WinStarUpPanel,
+        WinEquipmentList,
     }
 }

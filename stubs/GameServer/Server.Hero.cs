@@ -1,7 +1,7 @@
 // Stand-in for the game's server: the answers of the hero growth screens (a hero's skill level up,
-// star up and evolve), made from the request and the role the server keeps. Plain: each step is one
-// more (a skill level, a star, the grade asked for) at no cost; it checks no level, star or grade cap
-// (the client does) and keeps no skill points.
+// star up and evolve, an equipment piece put on), made from the request and the role the server
+// keeps. Plain: each step is one more (a skill level, a star, the grade asked for) at no cost; it
+// checks no level, star, grade or slot rule (the client does) and keeps no skill points.
 using LANRAREL.IO;
 using LANRAREL.Realm;
 
@@ -28,12 +28,34 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// What the hero growth screens need of a new role: its heroes' skill slots.
+		/// An equipment piece (config XML itemequipments: a weapon) that a new role has to put on.
+		/// </summary>
+		public const int StartEquipment = 310;
+
+		/// <summary>
+		/// What the hero growth screens need of a new role: its heroes' skill slots and one equipment
+		/// piece in its equipment bag.
 		/// </summary>
 		private void GiveNewRoleHeroGrowth(GRoleData role)
 		{
 			GiveSkillSlots(role.hero);
 			role.partners.ForEach(GiveSkillSlots);
+			role.rolebags.Find(b => b.type == (int)CALTAVIA.BagType.EQUIPMENT_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.EQUIPMENT, uuid = ++nextId, itemid = StartEquipment, count = 1, data = new GItemDataEquipment() });
+		}
+
+		/// <summary>
+		/// Puts the role's equipment piece in the slot (one of the troop's flat slots, numbered from 1).
+		/// </summary>
+		private Protocol OnEquipmentPutOn(GRoleData role, EquipmentPutOn p)
+		{
+			lock (mutex)
+			{
+				GRoleBag bag = role.rolebags.Find(b => b.gItems.Exists(i => i.uuid == p.uuid));
+				if (bag == null)
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no equipment " + p.uuid };
+				role.equipment_slots[p.pos] = p.uuid;
+				return new EquipmentPutOn_Re { pos = p.pos, on_item = bag.gItems.Find(i => i.uuid == p.uuid) };
+			}
 		}
 
 		private Protocol OnHeroSkillLevelUp(GRoleData role, HeroSkillLevelUp p)

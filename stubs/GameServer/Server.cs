@@ -134,6 +134,7 @@ namespace GameServer
 			case HeroSkillLevelUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroSkillLevelUp(role, (HeroSkillLevelUp)p));
 			case HeroStarUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroStarUp(role, (HeroStarUp)p));
 			case HeroUpgrade.PROTOCOL_TYPE: return WithRole(c, role => OnHeroUpgrade(role, (HeroUpgrade)p));
+			case EquipmentPutOn.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentPutOn(role, (EquipmentPutOn)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
