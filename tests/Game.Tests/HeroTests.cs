@@ -11,16 +11,20 @@ namespace Game.Tests
 	[Collection("jobs")]
 	public class HeroTests
 	{
-		static bool captainsReady;
+		static bool beansReady;
 
-		// A role logs in (JobTests) with the heroes' shipped tables; CaptainMan, which a hero's
-		// arrival in a server's answer reaches, is initialised too (after HeroMan, as Game.Init does).
+		// A role logs in (JobTests) with the shipped tables given; CaptainMan, which a hero's arrival
+		// in a server's answer reaches, and EquipmentMan are initialised too (after HeroMan, as
+		// Game.Init does).
 		static void LogIn(params string[] tables)
 		{
 			JobTests.LogIn(tables);
-			if (!captainsReady)
+			if (!beansReady)
+			{
 				Bean<CaptainMan>.Instance.OnInit();
-			captainsReady = true;
+				Bean<EquipmentMan>.Instance.OnInit();
+			}
+			beansReady = true;
 		}
 
 		// The hero info's tabs: a skill level up (skill tab), an evolve (evolve tab), a star up (star-up tab).
@@ -43,6 +47,21 @@ namespace Game.Tests
 			Assert.True(up.IsAccpeted);
 			Assert.Equal(2, HeroMan.Instance.GetHeroFromUUID(101).Star);
 			Assert.Null(HeroMan.Instance.GetHeroFromUUID(101).NextConfHeroStar);
+		}
+	
+		// The hero troop's equipment list: a piece of the equipment bag put on the troop's first slot.
+		[Fact]
+		public void HeroTroop_EquipmentPutOn_PutsThePieceInTheSlotOfTheServersAnswer()
+		{
+			LogIn(JobTests.Shipped("equipconst", "itemequipments", "chatconst"));
+			Bean<ItemMan>.Instance.ProcessBagChanges(new System.Collections.Generic.List<GRoleBagItemChange> { new GRoleBagItemChange { type = (int)BagType.EQUIPMENT_PACK,
+				gItems = { new GItem { type = (int)ItemType.EQUIPMENT, uuid = 9, itemid = 310, count = 1, data = new GItemDataEquipment() } } } });
+			Assert.False(Bean<EquipmentMan>.Instance.IsEquippedOnPos(1));
+
+			Bean<EquipmentMan>.Instance.CommitPutOnEquipment(9, 1);
+			JobTests.Answer<TaskEquipmentPutOn>(new EquipmentPutOn_Re { pos = 1 });
+
+			Assert.Equal(9, Bean<EquipmentMan>.Instance.GetEquipmentOfPos(1));
 		}
 	}
 }

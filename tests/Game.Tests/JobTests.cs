@@ -51,8 +51,8 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// A role with main hero 100 (cfg 100), partner 101 (cfg 101) and 5 of item 300 in the main bag
-		/// logs in on server 1.
+		/// A role with main hero 100 (cfg 100), partner 101 (cfg 101), 5 of item 300 in the main bag and
+		/// an empty equipment bag logs in on server 1.
 		/// </summary>
 		internal static void LogIn(params string[] tables)
 		{
@@ -94,6 +94,7 @@ namespace Game.Tests
 			role.hero_troops.AddRange(troop);
 			role.partners.Add(new GHero { uuid = 101, heroid = 101, level = 3 });
 			role.rolebags.Add(new GRoleBag { type = (int)BagType.MAIN_PACK, gItems = { new GItem { uuid = 7, itemid = 300, count = 5 } } });
+			role.rolebags.Add(new GRoleBag { type = (int)BagType.EQUIPMENT_PACK });
 			role.shops.Add(new GShop { type = (int)ConfShopConst.ShopType.SHOP_TYPE_ARENA, items = { new GShopItem { shop_item_id = 900, shop_item_count = 1, item_count_limit = true } } });
 			role.task_info.finish_task_list.Add(77);
 			var login = Bean<UserMan>.Instance.CommitRoleLogin();
