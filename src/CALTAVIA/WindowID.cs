@@ -85,5 +85,7 @@ namespace CALTAVIA
         WinSkillUIEffect,
         WinDailyPlayMain,
         WinDailyDungeonDetail,
+        WinStarUpPanel,
+        WinEquipmentList,
     }
 }
