@@ -78,5 +78,6 @@ namespace CALTAVIA
         WinFightTutorialTip,
         WinFightWin,
         WinDungeon,
+        WinGetItemPanel,
     }
 }

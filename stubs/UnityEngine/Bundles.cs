@@ -8,7 +8,8 @@
 // prefab's component is a child of that component's object, one put in an array of objects or
 // components without an index (a list's item prototypes, "asset.list.itemProtos") is one more element
 // of it (a line repeated for the same array adds one element each time), and a third word names it ("a/b": named b, a
-// child of the component's child a). A field of another type takes the line's second word as its value ("...LabelSlots[1].Usage Count").
+// child of the component's child a). A field of another type takes the line's second word as its value ("...LabelSlots[1].Usage Count");
+// "null" empties a field of an object type (a prefab whose reference is not set).
 // A type "A+B" is a blank A whose object carries a B too. A name that is no field of a prefab's component names a child object of it ("asset.itemListNew.layout
 // CALTAVIA.Unity.UIFlowView": the list's layout, which the list finds among its children).
 // WWW reads local files (file:// or a path); it has no network transport.
@@ -96,7 +97,15 @@ namespace UnityEngine
 				index = index >= 0 ? index : ((Array)f.GetValue(holder) ?? Array.Empty<object>()).Length;
 			}
 			object value;
-			if (typeof(Object).IsAssignableFrom(t))
+			if (line[1] == "null" && typeof(Object).IsAssignableFrom(t))
+			{
+				// "null": the field holds no object (the blank one it was filled with goes)
+				Object was = (Object)(index >= 0 ? Element(holder, f, index).GetValue(index) : f.GetValue(holder));
+				if (was)
+					Object.DestroyImmediate(was is Component ? ((Component)was).gameObject : was);
+				value = null;
+			}
+			else if (typeof(Object).IsAssignableFrom(t))
 			{
 				// "A+B": a blank object of type A that carries a component B too
 				string[] types = line[1].Split('+');
@@ -157,11 +166,11 @@ namespace UnityEngine
 		}
 
 		// The object that holds a field of this name: the object itself, or the component of a
-		// GameObject that has it.
+		// GameObject (or beside a component, such as a list's row held as its widget) that has it.
 		static object Holder(object o, string field)
 		{
-			if (o is GameObject)
-				foreach (Component c in ((GameObject)o).GetComponents<Component>())
+			if (o is GameObject || o is Component && o.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public) == null)
+				foreach (Component c in (o is Component ? ((Component)o).gameObject : (GameObject)o).GetComponents<Component>())
 					if (c.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public) != null)
 						return c;
 			return o;
