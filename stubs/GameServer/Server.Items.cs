@@ -1,6 +1,10 @@
-// Stand-in for the game's server: the items part (equipment, treasures, gems, the furnace, bag pages,
-// shop types, lotteries). A new role gets cash and spirit beside its money (the currency bars show
-// them). Plain: no cost is taken, no server rule is applied.
+// Stand-in for the game's server: the items part. A new role gets cash and spirit beside its money
+// (the currency bars show them), one equipment piece (400) in its equipment bag and five refine stones
+// (401) in its main bag. Equipment development answers from the piece the role holds: a strengthen
+// adds one level (five for the five-times strengthen), a quick strengthen one level to each piece
+// named, a refine one refine level per stone the client counts (a new piece needs two to the top), a star up one star, an alchemy one
+// alchemy level. Plain: no cost is taken, nothing fails, no critical hit, no server rule (level caps
+// and costs are the client's checks).
 using LANRAREL.IO;
 using LANRAREL.Realm;
 
@@ -8,13 +12,118 @@ namespace GameServer
 {
 	public partial class Server
 	{
+		public const int StartEquipment = 400;
+		public const int StartRefineStone = 401;
 		/// <summary>
-		/// The items part of a new role: 100 cash and 50 spirit.
+		/// The refine exp a new piece needs to the top (the client's refine-to-top reads it from the
+		/// piece): two refine levels of one stone each (config XML equipmentrefines, itemequipments).
+		/// </summary>
+		public const int StartRefineExp = 2;
+
+		/// <summary>
+		/// The items part of a new role: 100 cash, 50 spirit, equipment 400 and five refine stones 401.
 		/// </summary>
 		private void GiveItems(GRoleData role)
 		{
 			role.rolebase.cash = 100;
 			role.rolestatus.spirit = 50;
+			Bag(role, CALTAVIA.BagType.EQUIPMENT_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.EQUIPMENT, uuid = ++nextId, itemid = StartEquipment, count = 1, data = new GItemDataEquipment { refine_exp = StartRefineExp } });
+			Bag(role, CALTAVIA.BagType.MAIN_PACK).gItems.Add(new GItem { uuid = ++nextId, itemid = StartRefineStone, count = 5 });
+		}
+
+		private static GRoleBag Bag(GRoleData role, CALTAVIA.BagType type)
+		{
+			return role.rolebags.Find(b => b.type == (int)type);
+		}
+
+		/// <summary>
+		/// The equipment piece of the role with this uuid (its item in the equipment bag).
+		/// </summary>
+		private static GItem Equipment(GRoleData role, long uuid)
+		{
+			GRoleBag bag = Bag(role, CALTAVIA.BagType.EQUIPMENT_PACK);
+			return bag == null ? null : bag.gItems.Find(i => i.uuid == uuid && i.data is GItemDataEquipment);
+		}
+
+		private static Protocol NoEquipment(long uuid)
+		{
+			return new ErrorInfo { retcode = RetcodeNotServed, msg = "no equipment " + uuid };
+		}
+
+		private Protocol OnEquipmentStrengthen(GRoleData role, EquipmentStrengthen p)
+		{
+			lock (mutex)
+			{
+				GItem item = Equipment(role, p.uuid);
+				if (item == null)
+					return NoEquipment(p.uuid);
+				var data = (GItemDataEquipment)item.data;
+				var re = new EquipmentStrengthen_Re();
+				for (int i = p.strengthen_type == 0 ? 1 : 5; i > 0; i--)
+				{
+					data.strengthen_level++;
+					re.critical_counts.Add(0);
+				}
+				re.strengthen_level = data.strengthen_level;
+				return re;
+			}
+		}
+
+		private Protocol OnEquipmentQuickStrengthen(GRoleData role, EquipmentQuickStrengthen p)
+		{
+			lock (mutex)
+			{
+				var re = new EquipmentQuickStrengthen_Re();
+				foreach (long uuid in p.uuids)
+				{
+					GItem item = Equipment(role, uuid);
+					if (item == null)
+						return NoEquipment(uuid);
+					var data = (GItemDataEquipment)item.data;
+					data.strengthen_level++;
+					re.equipment_strengthen.Add(new GEquipmentStrengthen { uuid = uuid, strengthen_level = data.strengthen_level, critical_counts = { 0 } });
+				}
+				return re;
+			}
+		}
+
+		private Protocol OnEquipmentQuickRefine(GRoleData role, EquipmentQuickRefine p)
+		{
+			lock (mutex)
+			{
+				GItem item = Equipment(role, p.uuid);
+				if (item == null)
+					return NoEquipment(p.uuid);
+				var data = (GItemDataEquipment)item.data;
+				data.refine_level += p.count;
+				data.refine_exp -= p.count;
+				return new EquipmentQuickRefine_Re { equipment = item };
+			}
+		}
+
+		private Protocol OnEquipmentStarUp(GRoleData role, EquipmentStarUp p)
+		{
+			lock (mutex)
+			{
+				GItem item = Equipment(role, p.uuid);
+				if (item == null)
+					return NoEquipment(p.uuid);
+				((GItemDataEquipment)item.data).star++;
+				return new EquipmentStarUp_Re { equipment = item };
+			}
+		}
+
+		private Protocol OnEquipmentAlchemize(GRoleData role, EquipmentAlchemize p)
+		{
+			lock (mutex)
+			{
+				GItem item = Equipment(role, p.uuid);
+				if (item == null)
+					return NoEquipment(p.uuid);
+				var data = (GItemDataEquipment)item.data;
+				data.alchemy_level++;
+				return new EquipmentAlchemize_Re { alchemy_level = data.alchemy_level };
+			}
 		}
 	}
 }

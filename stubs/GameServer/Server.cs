@@ -130,6 +130,12 @@ namespace GameServer
 				return WithRole(c, role => OnDungeonOver((DungeonOver)p));
 			case RecentDungeonAllStarRoleListGet.PROTOCOL_TYPE:
 				return WithRole(c, role => new RecentDungeonAllStarRoleListGet_Re { dungeon_id = ((RecentDungeonAllStarRoleListGet)p).dungeon_id });
+			// items
+			case EquipmentStrengthen.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentStrengthen(role, (EquipmentStrengthen)p));
+			case EquipmentQuickStrengthen.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentQuickStrengthen(role, (EquipmentQuickStrengthen)p));
+			case EquipmentQuickRefine.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentQuickRefine(role, (EquipmentQuickRefine)p));
+			case EquipmentStarUp.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentStarUp(role, (EquipmentStarUp)p));
+			case EquipmentAlchemize.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentAlchemize(role, (EquipmentAlchemize)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

@@ -9,7 +9,8 @@
 // components without an index (a list's item prototypes, "asset.list.itemProtos") is one more element
 // of it (a line repeated for the same array adds one element each time), and a third word names it ("a/b": named b, a
 // child of the component's child a). A field of another type takes the line's second word as its value ("...LabelSlots[1].Usage Count");
-// "null" empties a field of an object type (a prefab whose reference is not set).
+// "null" empties a field of an object type (a prefab whose reference is not set); "@a.b" puts the object
+// already at that path of the main asset (one object held in two fields).
 // A type "A+B" is a blank A whose object carries a B too. A name that is no field of a prefab's component names a child object of it ("asset.itemListNew.layout
 // CALTAVIA.Unity.UIFlowView": the list's layout, which the list finds among its children).
 // WWW reads local files (file:// or a path); it has no network transport.
@@ -105,6 +106,15 @@ namespace UnityEngine
 					Object.DestroyImmediate(was is Component ? ((Component)was).gameObject : was);
 				value = null;
 			}
+			else if (line[1].StartsWith("@") && typeof(Object).IsAssignableFrom(t))
+			{
+				// "@a.b[1]": the object already at that path of the main asset (one object in two fields)
+				value = At(line[1].Substring(1));
+				if (value is Component && t == typeof(GameObject))
+					value = ((Component)value).gameObject;
+				else if (value is Component && !t.IsInstanceOfType(value))
+					value = ((Component)value).GetComponent(t);
+			}
 			else if (typeof(Object).IsAssignableFrom(t))
 			{
 				// "A+B": a blank object of type A that carries a component B too
@@ -141,6 +151,25 @@ namespace UnityEngine
 				Element(holder, f, index).SetValue(value, index);
 			else
 				f.SetValue(holder, value);
+		}
+
+		// The object at a path of fields (and array elements) from the main asset.
+		object At(string path)
+		{
+			object o = main;
+			foreach (string part in path.Split('.'))
+			{
+				string member = part;
+				int index = -1, b = member.IndexOf('[');
+				if (b >= 0)
+				{
+					index = int.Parse(member.Substring(b + 1, member.Length - b - 2));
+					member = member.Substring(0, b);
+				}
+				object value = Field(o, member).GetValue(Holder(o, member));
+				o = index >= 0 ? ((Array)value).GetValue(index) : value;
+			}
+			return o;
 		}
 
 		// The array of the field, grown to hold [index]; a new element of a serializable class is

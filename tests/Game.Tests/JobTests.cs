@@ -54,7 +54,7 @@ namespace Game.Tests
 		/// A role with main hero 100 (cfg 100), partner 101 (cfg 101) and 5 of item 300 in the main bag
 		/// logs in on server 1.
 		/// </summary>
-		static void LogIn(params string[] tables)
+		internal static void LogIn(params string[] tables)
 		{
 			LogIn(new LANRAREL.Common.Octets(), new long[0], tables);
 		}
@@ -94,6 +94,10 @@ namespace Game.Tests
 			role.hero_troops.AddRange(troop);
 			role.partners.Add(new GHero { uuid = 101, heroid = 101, level = 3 });
 			role.rolebags.Add(new GRoleBag { type = (int)BagType.MAIN_PACK, gItems = { new GItem { uuid = 7, itemid = 300, count = 5 } } });
+			// and the other bags, empty, as the server sends one of each type
+			foreach (BagType bag in Enum.GetValues(typeof(BagType)))
+				if (bag != BagType.MAIN_PACK)
+					role.rolebags.Add(new GRoleBag { type = (int)bag });
 			role.shops.Add(new GShop { type = (int)ConfShopConst.ShopType.SHOP_TYPE_ARENA, items = { new GShopItem { shop_item_id = 900, shop_item_count = 1, item_count_limit = true } } });
 			role.task_info.finish_task_list.Add(77);
 			var login = Bean<UserMan>.Instance.CommitRoleLogin();
@@ -102,13 +106,13 @@ namespace Game.Tests
 		}
 
 		// Tables as shipped in gamedata/ (the data the player reads too), without the XML declaration (ReadConfig names a table by its root element).
-		static string[] Shipped(params string[] tables)
+		internal static string[] Shipped(params string[] tables)
 		{
 			return tables.Select(t => System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(Path.Combine(DataRoot(), "com.lorderex.ff", "config_override", "common", "config", t + ".xml")), @"^<\?xml[^>]*>\s*", "")).ToArray();
 		}
 
 		// The server's answer to the last running task of type T.
-		static T Answer<T>(Protocol reply) where T : NetworkTask
+		internal static T Answer<T>(Protocol reply) where T : NetworkTask
 		{
 			var task = Bean<TaskLayer>.Instance.GetTasks().OfType<T>().Last(t => !t.IsFinished);
 			task.Process(reply);

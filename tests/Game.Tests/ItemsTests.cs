@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+using CALTAVIA;
+using LANRAREL.Realm;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Equipment, treasures, gems, the furnace, bag pages and shop types through their managers, as
+	/// the job tests join them: a role logs in, the shipped rows are read, a job's request goes out as
+	/// its task and the server's answer is handed to that task.
+	/// </summary>
+	[Collection("jobs")]
+	public class ItemsTests
+	{
+		static bool equipmentReady;
+
+		// the role logs in and gets the shipped equipment piece 400 in its equipment bag, as the stand-in's new role holds it
+		static void LogInWithEquipment()
+		{
+			if (!equipmentReady)
+			{
+				// initialised as Game.Init does, before a role logs in (the first login makes the beans)
+				JobTests.LogIn();
+				Bean<EquipmentMan>.Instance.OnInit();
+				equipmentReady = true;
+			}
+			JobTests.LogIn(JobTests.Shipped("itemequipments", "itemequipmentrefinestones", "equipmentstrengthens", "equipmentrefines", "equipmentstarlevelups", "equipmentalchemys", "equipconst"));
+			Bean<ItemMan>.Instance.ProcessBagChanges(new List<GRoleBagItemChange> { new GRoleBagItemChange { type = (int)BagType.EQUIPMENT_PACK, gItems = { new GItem { type = (int)ItemType.EQUIPMENT, uuid = 40, itemid = 400, count = 1, data = new GItemDataEquipment() } } } });
+		}
+
+		[Fact]
+		public void Equipment_StrengthenStarUpAndAlchemy_SendTheirRequests_AndTakeTheServersLevels()
+		{
+			LogInWithEquipment();
+			var equipment = EquipmentMan.Instance.GetDataItemEquipment(40);
+			Assert.True(EquipmentMan.Instance.CanEquipmentStrengthen(equipment));
+
+			EquipmentMan.Instance.CommitEquipmentStengthen(40, TaskEquipmentStrengthen.StrengthenType.ST_FIVE_TIMES);
+			var strengthen = JobTests.Answer<TaskEquipmentStrengthen>(new EquipmentStrengthen_Re { strengthen_level = 5, critical_counts = { 0, 0, 0, 0, 0 } });
+			EquipmentMan.Instance.CommitEquipmentStarLift(40);
+			JobTests.Answer<TaskEquipmentStarLift>(new EquipmentStarUp_Re { equipment = new GItem { type = (int)ItemType.EQUIPMENT, uuid = 40, itemid = 400, count = 1, data = new GItemDataEquipment { strengthen_level = 5, star = 1 } } });
+			EquipmentMan.Instance.CommitEquipmentAlchemy(40, false, false);
+			JobTests.Answer<TaskEquipmentAlchemy>(new EquipmentAlchemize_Re { alchemy_level = 1 });
+
+			Assert.True(strengthen.IsAccpeted);
+			Assert.Equal(new[] { 5, 1, 1 }, new[] { equipment.StrengthenLevel, equipment.StarCount, equipment.AlchemyLevel });
+			// at the top of the shipped data: one star, one alchemy
+			Assert.True(equipment.ReachingMaxStarCount);
+			Assert.True(equipment.MaxAlchemy);
+		}
+	}
+}
