@@ -87,5 +87,6 @@ namespace CALTAVIA
         WinDailyDungeonDetail,
         WinStarUpPanel,
         WinEquipmentList,
+        WinGetItemPanel,
     }
 }

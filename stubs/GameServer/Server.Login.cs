@@ -41,6 +41,7 @@ namespace GameServer
 			role.roledungeonhistories.Add(new GDungeonHistory { dungeonid = TutorialDungeon, count = 1 });
 			GiveShops(role);
 			GiveNewRoleHeroGrowth(role);
+			GiveItems(role);
 		}
 
 		/// <summary>

@@ -141,6 +141,12 @@ namespace GameServer
 			case HeroStarUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroStarUp(role, (HeroStarUp)p));
 			case HeroUpgrade.PROTOCOL_TYPE: return WithRole(c, role => OnHeroUpgrade(role, (HeroUpgrade)p));
 			case EquipmentPutOn.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentPutOn(role, (EquipmentPutOn)p));
+			// items
+			case EquipmentStrengthen.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentStrengthen(role, (EquipmentStrengthen)p));
+			case EquipmentQuickStrengthen.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentQuickStrengthen(role, (EquipmentQuickStrengthen)p));
+			case EquipmentQuickRefine.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentQuickRefine(role, (EquipmentQuickRefine)p));
+			case EquipmentStarUp.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentStarUp(role, (EquipmentStarUp)p));
+			case EquipmentAlchemize.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentAlchemize(role, (EquipmentAlchemize)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

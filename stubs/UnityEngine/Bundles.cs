@@ -8,7 +8,9 @@
 // prefab's component is a child of that component's object, one put in an array of objects or
 // components without an index (a list's item prototypes, "asset.list.itemProtos") is one more element
 // of it (a line repeated for the same array adds one element each time), and a third word names it ("a/b": named b, a
-// child of the component's child a). A field of another type takes the line's second word as its value ("...LabelSlots[1].Usage Count").
+// child of the component's child a). A field of another type takes the line's second word as its value ("...LabelSlots[1].Usage Count");
+// "null" empties a field of an object type (a prefab whose reference is not set); "@a.b" puts the object
+// already at that path of the main asset (one object held in two fields).
 // A type "A+B" is a blank A whose object carries a B too. A name that is no field of a prefab's component names a child object of it ("asset.itemListNew.layout
 // CALTAVIA.Unity.UIFlowView": the list's layout, which the list finds among its children).
 // WWW reads local files (file:// or a path); it has no network transport.
@@ -96,7 +98,24 @@ namespace UnityEngine
 				index = index >= 0 ? index : ((Array)f.GetValue(holder) ?? Array.Empty<object>()).Length;
 			}
 			object value;
-			if (typeof(Object).IsAssignableFrom(t))
+			if (line[1] == "null" && typeof(Object).IsAssignableFrom(t))
+			{
+				// "null": the field holds no object (the blank one it was filled with goes)
+				Object was = (Object)(index >= 0 ? Element(holder, f, index).GetValue(index) : f.GetValue(holder));
+				if (was)
+					Object.DestroyImmediate(was is Component ? ((Component)was).gameObject : was);
+				value = null;
+			}
+			else if (line[1].StartsWith("@") && typeof(Object).IsAssignableFrom(t))
+			{
+				// "@a.b[1]": the object already at that path of the main asset (one object in two fields)
+				value = At(line[1].Substring(1));
+				if (value is Component && t == typeof(GameObject))
+					value = ((Component)value).gameObject;
+				else if (value is Component && !t.IsInstanceOfType(value))
+					value = ((Component)value).GetComponent(t);
+			}
+			else if (typeof(Object).IsAssignableFrom(t))
 			{
 				// "A+B": a blank object of type A that carries a component B too
 				string[] types = line[1].Split('+');
@@ -134,6 +153,25 @@ namespace UnityEngine
 				f.SetValue(holder, value);
 		}
 
+		// The object at a path of fields (and array elements) from the main asset.
+		object At(string path)
+		{
+			object o = main;
+			foreach (string part in path.Split('.'))
+			{
+				string member = part;
+				int index = -1, b = member.IndexOf('[');
+				if (b >= 0)
+				{
+					index = int.Parse(member.Substring(b + 1, member.Length - b - 2));
+					member = member.Substring(0, b);
+				}
+				object value = Field(o, member).GetValue(Holder(o, member));
+				o = index >= 0 ? ((Array)value).GetValue(index) : value;
+			}
+			return o;
+		}
+
 		// The array of the field, grown to hold [index]; a new element of a serializable class is
 		// made as the deserializer makes one.
 		static Array Element(object holder, System.Reflection.FieldInfo f, int index)
@@ -157,14 +195,11 @@ namespace UnityEngine
 		}
 
 		// The object that holds a field of this name: the object itself, or the component of a
-		// GameObject (or of a component's object) that has it.
+		// GameObject (or beside a component, such as a list's row held as its widget) that has it.
 		static object Holder(object o, string field)
 		{
-			// a component without the field: its object's other components (a panel's Animation beside it)
-			if (o is Component && o.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public) == null)
-				o = ((Component)o).gameObject;
-			if (o is GameObject)
-				foreach (Component c in ((GameObject)o).GetComponents<Component>())
+			if (o is GameObject || o is Component && o.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public) == null)
+				foreach (Component c in (o is Component ? ((Component)o).gameObject : (GameObject)o).GetComponents<Component>())
 					if (c.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public) != null)
 						return c;
 			return o;

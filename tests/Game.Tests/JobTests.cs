@@ -51,8 +51,8 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// A role with main hero 100 (cfg 100), partner 101 (cfg 101), 5 of item 300 in the main bag and
-		/// an empty equipment bag logs in on server 1.
+		/// A role with main hero 100 (cfg 100), partner 101 (cfg 101) and 5 of item 300 in the main bag
+		/// logs in on server 1.
 		/// </summary>
 		internal static void LogIn(params string[] tables)
 		{
@@ -94,7 +94,10 @@ namespace Game.Tests
 			role.hero_troops.AddRange(troop);
 			role.partners.Add(new GHero { uuid = 101, heroid = 101, level = 3 });
 			role.rolebags.Add(new GRoleBag { type = (int)BagType.MAIN_PACK, gItems = { new GItem { uuid = 7, itemid = 300, count = 5 } } });
-			role.rolebags.Add(new GRoleBag { type = (int)BagType.EQUIPMENT_PACK });
+			// and the other bags, empty, as the server sends one of each type
+			foreach (BagType bag in Enum.GetValues(typeof(BagType)))
+				if (bag != BagType.MAIN_PACK)
+					role.rolebags.Add(new GRoleBag { type = (int)bag });
 			role.shops.Add(new GShop { type = (int)ConfShopConst.ShopType.SHOP_TYPE_ARENA, items = { new GShopItem { shop_item_id = 900, shop_item_count = 1, item_count_limit = true } } });
 			role.task_info.finish_task_list.Add(77);
 			var login = Bean<UserMan>.Instance.CommitRoleLogin();
@@ -116,7 +119,7 @@ namespace Game.Tests
 			return task;
 		}
 
-		internal static GRoleBagItemChange MainBag(long uuid, int itemid, int count)
+		static GRoleBagItemChange MainBag(long uuid, int itemid, int count)
 		{
 			return new GRoleBagItemChange { type = (int)BagType.MAIN_PACK, gItems = { new GItem { uuid = uuid, itemid = itemid, count = count } } };
 		}
@@ -211,18 +214,22 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// The fight's set-up for a test of a dungeon enter: the role logs in with hero 100 in the troop and the auto fight's
-		/// tutorial done, with the shipped fight tables and the given ones; the fight's beans, databases and the game's state
-		/// machine (in the role login state, which takes the battle) start as Game.Init and the launcher start them.
+		/// A dungeon entered through DungeonMan.CommitDungeonEnter: the server's DungeonEnter_Re goes to the
+		/// task, the game's state machine loads the stage (LoadingBattle, PreEnterStage) and the fight
+		/// core runs it (Battle) with the shipped data of gamedata/: hero 100 with its attribute tables
+		/// and the stage AI's monster 200, which the hero's auto fight kills with skill 400, so the stage
+		/// is won and DungeonOver goes out; the fight's record (FightRecordMan) passes the validation,
+		/// and with a damage value changed fails it.
 		/// </summary>
-		internal static CALTAVIA.Game.Game FightGame(params string[] tables)
+		[Fact]
+		public void Fight_DungeonEnter_TheAutoFightWinsTheStage_DungeonOverGoesOutWon_AndItsRecordValidates()
 		{
 			var game = CALTAVIA.Game.Game.Instance;
 			var tutorials = new DataTutorialHistory();
 			tutorials.AddTutorial(1); // the tutorial that unlocks the auto fight (tutorialconst.auto_fight)
 			LogIn(tutorials.ToOctets(), new long[] { 100 }, Shipped("fight", "dungeons", "stages", "scenes", "stageachievements", "ai", "skills", "damageformulaconst", "monsters", "monsterlogics", "monsterpresents", "talkingnpcs", "talknpcpresents", "characterviews", "modelconst", "tutorialconst",
 				"heroes", "heroconst", "herogrades", "herostars", "heroattributebases", "heroattributeupgrades", "heroattributedefaultconst", "rolecareers", "rolefaces", "rolehairs", "rolevoices")
-				.Append("<rolecreateprocess><long_process /><short_process /></rolecreateprocess>").Concat(tables).ToArray());
+				.Append("<rolecreateprocess><long_process /><short_process /></rolecreateprocess>").ToArray());
 			Singleton<DataRun>.Instance.user.roleid = 5; // the user login announced the role, as UserMan records it
 			Client.Character.PlayerManager.Instance.Init(); // as GameRoleLoginState does on the role's login
 			// the fight's beans in the order Game.Init registers them, its start-up (_InitOnStart) and what the boot adds (InitAfterBoot)
@@ -242,36 +249,19 @@ namespace Game.Tests
 			game.FSM.EnterStateConstructor = () => new CALTAVIA.Game.GameRoleLoginState(game);
 			game.StartFSM();
 
-			return game;
-		}
-
-		// A frame as App.Update runs it once the launcher is done.
-		internal static void Frame(CALTAVIA.Game.Game game)
-		{
-			UnityEngine.EngineLoop.RunFrame();
-			CALTAVIA.Unity.ResourceManAsync.Instance.Update();
-			game.Tick(UnityEngine.Time.deltaTime);
-			game.LateTick(UnityEngine.Time.deltaTime);
-		}
-
-		/// <summary>
-		/// A dungeon entered through DungeonMan.CommitDungeonEnter: the server's DungeonEnter_Re goes to the
-		/// task, the game's state machine loads the stage (LoadingBattle, PreEnterStage) and the fight
-		/// core runs it (Battle) with the shipped data of gamedata/: hero 100 with its attribute tables
-		/// and the stage AI's monster 200, which the hero's auto fight kills with skill 400, so the stage
-		/// is won and DungeonOver goes out; the fight's record (FightRecordMan) passes the validation,
-		/// and with a damage value changed fails it.
-		/// </summary>
-		[Fact]
-		public void Fight_DungeonEnter_TheAutoFightWinsTheStage_DungeonOverGoesOutWon_AndItsRecordValidates()
-		{
-			var game = FightGame();
 			Singleton<CALTAVIA.Fight.FightRecordMan>.Instance.Recording = true; // the debug console's fight record switch
 			Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.Standard, 1);
 			var enter = Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = 1 }, opponent = null, hiree = null });
 			Assert.Equal(1, enter.dungeonId);
 			Assert.Equal(CALTAVIA.Game.GameFSMStateType.LoadingBattle, game.GetFSMState());
-			Action frame = () => Frame(game);
+			// frames as App.Update runs them once the launcher is done
+			Action frame = () =>
+			{
+				UnityEngine.EngineLoop.RunFrame();
+				CALTAVIA.Unity.ResourceManAsync.Instance.Update();
+				game.Tick(UnityEngine.Time.deltaTime);
+				game.LateTick(UnityEngine.Time.deltaTime);
+			};
 			for (int i = 0; i < 60; i++) frame();
 
 			Assert.Equal(CALTAVIA.Game.GameFSMStateType.Battle, game.GetFSMState());
