@@ -17,7 +17,6 @@ namespace CALTAVIA
         public DataMailItem(GMail mail)
         {
             this.mail = mail;
-            IsRead = mail.read;
             EndTime = mail.mailSendTime + mail.keepDuration;
             for (int i = 0; i < mail.attachments.Count; ++i)
             {
@@ -31,7 +30,23 @@ namespace CALTAVIA
         }
 
         public long MailId { get { return mail.mailId; } }
-        public bool IsRead { get; set; }
+        /// <summary>
+        /// A mail with an attachment or a cost counts as read once that is claimed (the mailbox offers
+        /// the claim until then, GUIMailHeadListItem keeps its head unread). Reading a mail marks it read
+        /// for the server: MailMan caches the read and sends it when the mail panel hides.
+        /// </summary>
+        public bool IsRead
+        {
+            get { return HasAttachment || HasCost ? mail.isAttachmentGet : mail.read; }
+            set
+            {
+                if (value && !mail.read)
+                {
+                    mail.read = true;
+                    Bean<MailMan>.Instance.AddMailReadCache(MailId);
+                }
+            }
+        }
         public bool IsAttachmentGet { get { return mail.isAttachmentGet; } }
         public long SendTime { get { return mail.mailSendTime; } }
         public long EndTime { get; private set; }
@@ -72,7 +87,7 @@ namespace CALTAVIA
         public void SetAttachDrawed()
         {
             mail.isAttachmentGet = true;
-            IsRead = true;
+            mail.read = true;
         }
 
         public void SetEndTime(long endTime)

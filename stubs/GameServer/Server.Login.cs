@@ -1,6 +1,6 @@
 // Stand-in for the game's server: the login chain's answers (a new role's heroes and items, its
-// naming, the role login's syncs of farm, mail, alert and friend data; the stand-in keeps none of those, so
-// each reply is empty).
+// naming, the role login's syncs of farm, alert and friend data; the stand-in keeps none of those, so
+// each reply is empty; the mail list is Server.Social.cs's).
 using LANRAREL.IO;
 using LANRAREL.Realm;
 
@@ -40,6 +40,7 @@ namespace GameServer
 			role.rolebags[0].gItems.Add(new GItem { uuid = ++nextId, itemid = StartExpItem, count = 1 });
 			role.roledungeonhistories.Add(new GDungeonHistory { dungeonid = TutorialDungeon, count = 1 });
 			GiveShops(role);
+			GiveSocial(role);
 		}
 
 		/// <summary>
@@ -66,8 +67,6 @@ namespace GameServer
 			{
 			case FarmStatusSync.PROTOCOL_TYPE:
 				return new FarmStatusSync_Re();
-			case MailListGet.PROTOCOL_TYPE:
-				return new MailListGet_Re();
 			case AlertListGet.PROTOCOL_TYPE:
 				return new AlertListGet_Re();
 			default:

@@ -110,7 +110,6 @@ namespace GameServer
 			case BagUnlock.PROTOCOL_TYPE:
 				return WithRole(c, role => OnBagUnlock(role, (BagUnlock)p));
 			case FarmStatusSync.PROTOCOL_TYPE:
-			case MailListGet.PROTOCOL_TYPE:
 			case AlertListGet.PROTOCOL_TYPE:
 			case FriendDataGet.PROTOCOL_TYPE:
 				return WithRole(c, role => OnLoginSync(p));
@@ -130,6 +129,10 @@ namespace GameServer
 				return WithRole(c, role => OnDungeonOver((DungeonOver)p));
 			case RecentDungeonAllStarRoleListGet.PROTOCOL_TYPE:
 				return WithRole(c, role => new RecentDungeonAllStarRoleListGet_Re { dungeon_id = ((RecentDungeonAllStarRoleListGet)p).dungeon_id });
+			// social
+			case MailListGet.PROTOCOL_TYPE: return WithRole(c, role => OnMailListGet(role));
+			case MailRead.PROTOCOL_TYPE: return WithRole(c, role => OnMailRead(role, (MailRead)p));
+			case MailAttachmentGet.PROTOCOL_TYPE: return WithRole(c, role => OnMailAttachmentGet(role, (MailAttachmentGet)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

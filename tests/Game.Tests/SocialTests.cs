@@ -1,0 +1,35 @@
+using CALTAVIA;
+using LANRAREL.Realm;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The social jobs (mail, tasks, friends …) through their managers, as JobTests joins them.
+	/// </summary>
+	[Collection("jobs")]
+	public class SocialTests
+	{
+		[Fact]
+		public void Mail_AReadAttachmentMailStaysClaimable_TheReadGoesOut_AndTheClaimLandsInTheBag()
+		{
+			JobTests.LogIn();
+			var list = new TaskGetMailList();
+			list.Process(new MailListGet_Re { mailList = { new GMail { mailId = 9, mailSendTime = TimeMan.Instance.Now, keepDuration = 3600, attachments = { new GMailAttachmentPair { itemId = 300, count = 2 } } } } });
+			MailMan.Instance.RecvGetMailList(list);
+			DataMailItem mail = MailMan.Instance.GetMail(9);
+
+			mail.IsRead = true; // the mail panel opens it
+			Assert.False(mail.IsRead);
+			Assert.True(MailMan.Instance.HasAttachmentsUnGet());
+			MailMan.Instance.SendCachedReadMail();
+			Assert.True(JobTests.Answer<TaskMailRead>(new MailRead_Re { isReadMap = { { 9, mail.EndTime } } }).IsAccpeted);
+
+			MailMan.Instance.CommitGetAllAttachments();
+			JobTests.Answer<TaskGetMailAttachment>(new MailAttachmentGet_Re { mailAwardResult = { bags = { JobTests.MainBag(7, 300, 7) } }, isAttachmentGetMap = { { 9, mail.EndTime } } });
+			Assert.Equal(7, ItemMan.Instance.GetItemCountByID(300));
+			Assert.True(mail.IsRead);
+			Assert.False(MailMan.Instance.HasAttachmentsUnGet());
+		}
+	}
+}
