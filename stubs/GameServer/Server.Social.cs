@@ -1,8 +1,13 @@
 // Stand-in for the game's server, the social part: the role's mails (a new role gets one welcome
 // mail with an attachment, one item 300; MailRead marks mails read, MailAttachmentGet puts a mail's
-// attachment into the main bag once). Plain: mails never expire, no cost mail is charged, no other
-// mail is ever sent.
+// attachment into the main bag once); the role's tasks (a new role has task 1 accepted; TaskComplete
+// records the completion the client reports, TaskFinish gives the task's bonuses, read from the
+// config XML tasks the client reads too, into the main bag once and marks it finished). Plain: mails
+// never expire, no cost mail is charged, no other mail is ever sent; no task objective is checked
+// (the client checks it), no follow-up task is given.
 using System.Collections.Generic;
+using System.IO;
+using System.Xml.Linq;
 using LANRAREL.IO;
 using LANRAREL.Realm;
 
@@ -15,13 +20,24 @@ namespace GameServer
 		/// </summary>
 		public const long MailKeepDuration = 30 * 24 * 3600;
 
+		/// <summary>
+		/// The task a new role has accepted (config XML tasks; its objective is role level 2, which the new
+		/// role has).
+		/// </summary>
+		public const int FirstTask = 1;
+		/// <summary>
+		/// GTask.task_status as the client reads it at login (NetDataUtil): 0 accepted, 3 completed, 1 finished.
+		/// </summary>
+		public const int TaskAccepted = 0, TaskCompleted = 3, TaskFinished = 1;
+
 		private readonly Dictionary<long, List<GMail>> mailsOfRole = new Dictionary<long, List<GMail>>();
 
 		/// <summary>
-		/// A new role's welcome mail: one item 300 attached.
+		/// A new role's welcome mail (one item 300 attached) and first task.
 		/// </summary>
 		private void GiveSocial(GRoleData role)
 		{
+			role.task_info.tasks.Add(new GTask { task_id = FirstTask, task_status = TaskAccepted, create_time = System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() });
 			mailsOfRole[role.rolebase.roleid] = new List<GMail>
 			{
 				new GMail
@@ -107,6 +123,64 @@ namespace GameServer
 				bag.gItems.Add(item = new GItem { uuid = ++nextId, itemid = itemid });
 			item.count += count;
 			return new GRoleBagItemChange { type = bag.type, gItems = { new GItem { uuid = item.uuid, itemid = itemid, count = item.count } } };
+		}
+
+		/// <summary>
+		/// Records the completion of the role's accepted tasks of these ids; answers each as the client
+		/// takes a completed backup (TaskStatus.TASK_HAS_FINISHED).
+		/// </summary>
+		private Protocol OnTaskComplete(GRoleData role, TaskComplete p)
+		{
+			var re = new TaskComplete_Re();
+			lock (mutex)
+			{
+				foreach (GTask task in role.task_info.tasks)
+					if (p.ids.Contains(task.task_id) && task.task_status == TaskAccepted)
+					{
+						task.task_status = TaskCompleted;
+						re.tasks.Add(new GTask { task_id = task.task_id, task_status = (int)CALTAVIA.TaskStatus.TASK_HAS_FINISHED, create_time = task.create_time });
+					}
+			}
+			return re;
+		}
+
+		/// <summary>
+		/// Finishes the role's tasks of these ids that are not finished yet: their bonuses (the items of the
+		/// task's row) go into the main bag, the task is answered finished and listed as such.
+		/// </summary>
+		private Protocol OnTaskFinish(GRoleData role, TaskFinish p)
+		{
+			var re = new TaskFinish_Re();
+			lock (mutex)
+			{
+				foreach (GTask task in role.task_info.tasks.FindAll(t => p.ids.Contains(t.task_id)))
+				{
+					XElement row = ConfigRow("tasks", task.task_id);
+					if (row == null || row.Element("bonuses") == null)
+						return new ErrorInfo { retcode = RetcodeNotServed, msg = "no task " + task.task_id };
+					foreach (XElement bonus in row.Element("bonuses").Elements())
+						if ((string)bonus.Element("bonus_type") == "GOODS_ITEM")
+							re.item_bonus.bags.Add(AddToMainBag(role, (int)bonus.Element("bonus_id"), (int)bonus.Element("bonus_count")));
+					role.task_info.tasks.Remove(task);
+					role.task_info.finish_task_list.Add(task.task_id);
+					re.tasks.Add(new GTask { task_id = task.task_id, task_status = TaskFinished, create_time = task.create_time });
+				}
+			}
+			return re;
+		}
+
+		/// <summary>
+		/// The row of this id of a config XML table of the data folder, as the client reads it.
+		/// </summary>
+		private XElement ConfigRow(string table, int id)
+		{
+			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", table + ".xml");
+			if (!File.Exists(file))
+				return null;
+			foreach (XElement row in XDocument.Load(file).Root.Elements())
+				if ((int?)row.Element("id") == id)
+					return row;
+			return null;
 		}
 	}
 }

@@ -133,6 +133,8 @@ namespace GameServer
 			case MailListGet.PROTOCOL_TYPE: return WithRole(c, role => OnMailListGet(role));
 			case MailRead.PROTOCOL_TYPE: return WithRole(c, role => OnMailRead(role, (MailRead)p));
 			case MailAttachmentGet.PROTOCOL_TYPE: return WithRole(c, role => OnMailAttachmentGet(role, (MailAttachmentGet)p));
+			case TaskComplete.PROTOCOL_TYPE: return WithRole(c, role => OnTaskComplete(role, (TaskComplete)p));
+			case TaskFinish.PROTOCOL_TYPE: return WithRole(c, role => OnTaskFinish(role, (TaskFinish)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

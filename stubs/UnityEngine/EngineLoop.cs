@@ -35,6 +35,7 @@ namespace UnityEngine
 		static readonly List<PendingDestroy> pending = new List<PendingDestroy>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		internal static bool creatingAssets;
+		static int cloning;
 
 		// The length of one frame, in seconds of game time (before Time.timeScale).
 		public static float FrameTime = 1f / 30f;
@@ -135,7 +136,7 @@ namespace UnityEngine
 
 		internal static void ActivationChanged(GameObject go, List<Behaviour> before)
 		{
-			if (go.isAsset)
+			if (go.isAsset || cloning > 0)
 				return;
 			List<Behaviour> all = Collect<Behaviour>(go, true, true, true);
 			foreach (Behaviour b in all)
@@ -329,10 +330,20 @@ namespace UnityEngine
 				return o;
 			}
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
-			GameObject copy = CloneTree(src, map);
-			foreach (Object o in map.Values.ToArray())
-				if (o is Component && !(o is Transform))
-					Remap(o, map);
+			// no copy wakes before its references point into the copy (a child's SetParent would wake it)
+			cloning++;
+			GameObject copy;
+			try
+			{
+				copy = CloneTree(src, map);
+				foreach (Object o in map.Values.ToArray())
+					if (o is Component && !(o is Transform))
+						Remap(o, map);
+			}
+			finally
+			{
+				cloning--;
+			}
 			copy.name = src.name + "(Clone)";
 			if (parent != null)
 				copy.transform.SetParent(parent, false);

@@ -31,5 +31,18 @@ namespace Game.Tests
 			Assert.True(mail.IsRead);
 			Assert.False(MailMan.Instance.HasAttachmentsUnGet());
 		}
+
+		[Fact]
+		public void Tasks_TheShippedTaskIsClaimed_ItsBonusLandsInTheBag_AndItCountsFinished()
+		{
+			JobTests.LogIn(JobTests.Shipped("tasks", "taskconst"));
+			Assert.False(TaskMan.Instance.IsTaskFinished(1));
+
+			TaskMan.Instance.CommitTaskFinish(1, false);
+			JobTests.Answer<TaskFinishTask>(new TaskFinish_Re { tasks = { new GTask { task_id = 1, task_status = 1 } }, item_bonus = { bags = { JobTests.MainBag(8, 301, 1) } } });
+
+			Assert.True(TaskMan.Instance.IsTaskFinished(1));
+			Assert.Equal(1, ItemMan.Instance.GetItemCountByID(301));
+		}
 	}
 }
