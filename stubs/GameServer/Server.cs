@@ -114,7 +114,6 @@ namespace GameServer
 			case BagUnlock.PROTOCOL_TYPE:
 				return WithRole(c, role => OnBagUnlock(role, (BagUnlock)p));
 			case FarmStatusSync.PROTOCOL_TYPE:
-			case MailListGet.PROTOCOL_TYPE:
 			case AlertListGet.PROTOCOL_TYPE:
 			case FriendDataGet.PROTOCOL_TYPE:
 				return WithRole(c, role => OnLoginSync(p));
@@ -147,6 +146,12 @@ namespace GameServer
 			case EquipmentQuickRefine.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentQuickRefine(role, (EquipmentQuickRefine)p));
 			case EquipmentStarUp.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentStarUp(role, (EquipmentStarUp)p));
 			case EquipmentAlchemize.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentAlchemize(role, (EquipmentAlchemize)p));
+			// social
+			case MailListGet.PROTOCOL_TYPE: return WithRole(c, role => OnMailListGet(role));
+			case MailRead.PROTOCOL_TYPE: return WithRole(c, role => OnMailRead(role, (MailRead)p));
+			case MailAttachmentGet.PROTOCOL_TYPE: return WithRole(c, role => OnMailAttachmentGet(role, (MailAttachmentGet)p));
+			case TaskComplete.PROTOCOL_TYPE: return WithRole(c, role => OnTaskComplete(role, (TaskComplete)p));
+			case TaskFinish.PROTOCOL_TYPE: return WithRole(c, role => OnTaskFinish(role, (TaskFinish)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

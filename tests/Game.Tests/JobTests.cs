@@ -119,7 +119,7 @@ namespace Game.Tests
 			return task;
 		}
 
-		static GRoleBagItemChange MainBag(long uuid, int itemid, int count)
+		internal static GRoleBagItemChange MainBag(long uuid, int itemid, int count)
 		{
 			return new GRoleBagItemChange { type = (int)BagType.MAIN_PACK, gItems = { new GItem { uuid = uuid, itemid = itemid, count = count } } };
 		}
