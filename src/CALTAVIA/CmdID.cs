@@ -588,5 +588,6 @@ namespace CALTAVIA
 		CmdShopEntrance,
 		CmdShopNew,
 		CmdMailAndAnnouncementFacade,
+		CmdCardGroup,
 	}
 }

@@ -1,8 +1,7 @@
 // Stand-in for the game's server, the town part: a shop the client opens on entering the game
 // (ShopOpen: the role's shop of that type, made empty when the role has none yet); the town's
 // PlayerMove, a message the client sends with no answer awaited, gets none (Handle gives null), as do
-// the fight's PlayerEnterBattle/PlayerLeaveBattle; the faction data poll (FactionDataIsReady, asked
-// every 5 s) is answered not ready (a blank FactionDataIsReady): the stand-in keeps no factions.
+// the fight's PlayerEnterBattle/PlayerLeaveBattle (the faction data poll is answered in Server.Faction.cs).
 using LANRAREL.IO;
 using LANRAREL.Realm;
 

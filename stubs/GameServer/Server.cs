@@ -124,12 +124,33 @@ namespace GameServer
 			case PlayerMove.PROTOCOL_TYPE: return null;
 			case PlayerEnterBattle.PROTOCOL_TYPE: return null;
 			case PlayerLeaveBattle.PROTOCOL_TYPE: return null;
-			case FactionDataIsReady.PROTOCOL_TYPE: return new FactionDataIsReady();
 			case ShopOpen.PROTOCOL_TYPE: return WithRole(c, role => OnShopOpen(role, (ShopOpen)p));
 			case DungeonOver.PROTOCOL_TYPE:
 				return WithRole(c, role => OnDungeonOver((DungeonOver)p));
 			case RecentDungeonAllStarRoleListGet.PROTOCOL_TYPE:
 				return WithRole(c, role => new RecentDungeonAllStarRoleListGet_Re { dungeon_id = ((RecentDungeonAllStarRoleListGet)p).dungeon_id });
+			// faction
+			case FactionDataIsReady.PROTOCOL_TYPE:
+			case FactionFind.PROTOCOL_TYPE:
+			case FactionCreate.PROTOCOL_TYPE:
+			case FactionMemberApply.PROTOCOL_TYPE:
+			case FactionApplyRecordList.PROTOCOL_TYPE:
+			case FactionDataGet.PROTOCOL_TYPE:
+			case FactionBaseInfoGet.PROTOCOL_TYPE:
+			case FactionMembersGet.PROTOCOL_TYPE:
+			case FactionFacilitiesGet.PROTOCOL_TYPE:
+			case FactionApplicantsGet.PROTOCOL_TYPE:
+			case FactionEventsGet.PROTOCOL_TYPE:
+			case FactionRestaurantSeatsGet.PROTOCOL_TYPE:
+			case FactionGamblingSync.PROTOCOL_TYPE:
+			case FactionBattleGetLoginData.PROTOCOL_TYPE:
+			case FactionRoutineChapterGet.PROTOCOL_TYPE:
+			case FactionRoutineDungeonGet.PROTOCOL_TYPE:
+			case FactionRoutineDungeonRewardGet.PROTOCOL_TYPE:
+				return WithRole(c, role => OnFaction(role, p));
+			case CardHistoryInfo.PROTOCOL_TYPE:
+			case CardSystemExchange.PROTOCOL_TYPE:
+				return WithRole(c, role => OnCard(role, p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

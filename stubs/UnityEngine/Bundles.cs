@@ -162,11 +162,23 @@ namespace UnityEngine
 		{
 			if (o is GameObject)
 				foreach (Component c in ((GameObject)o).GetComponents<Component>())
-					if (c.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public) != null)
+					if (Serialized(c.GetType(), field) != null)
 						return c;
 			return o;
 		}
-		static System.Reflection.FieldInfo Field(object o, string field) { return Holder(o, field).GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public); }
+		static System.Reflection.FieldInfo Field(object o, string field) { return Serialized(Holder(o, field).GetType(), field); }
+
+		// A field the engine serializes: a public one, or one marked [SerializeField] (of the type or a base type).
+		static System.Reflection.FieldInfo Serialized(Type t, string field)
+		{
+			for (; t != null; t = t.BaseType)
+			{
+				System.Reflection.FieldInfo f = t.GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
+				if (f != null && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)))
+					return f;
+			}
+			return null;
+		}
 
 		public static AssetBundle LoadFromFile(string path)
 		{

@@ -1,0 +1,161 @@
+// Stand-in for the game's server, the faction part: the factions its roles create, kept in memory
+// (name, badge, members, event log), found by name or number (FactionFind: all when both are blank),
+// created (FactionCreate: the creator is its master; no cost is taken), joined (FactionMemberApply:
+// taken at once, as a faction with automatic approval), and its data asked by the client's faction
+// screens (FactionDataIsReady: ready, with the role's faction or 0; FactionDataGet, FactionBaseInfoGet,
+// FactionMembersGet, FactionFacilitiesGet, FactionApplicantsGet: none, FactionEventsGet,
+// FactionApplyRecordList: none), and what a member's managers ask on joining (FactionRestaurantSeatsGet,
+// FactionGamblingSync, FactionBattleGetLoginData, FactionRoutineChapterGet/DungeonGet/DungeonRewardGet:
+// no seat taken, no packets, no war data, routine chapter 1 with no dungeon played). Plain: every facility is at level 1 and stays there, no funds,
+// no ranking, no version sync pushed to the other members, no approval, no quit penalty.
+using System;
+using System.Collections.Generic;
+using LANRAREL.IO;
+using LANRAREL.Realm;
+
+namespace GameServer
+{
+	public partial class Server
+	{
+		public const int RetcodeFactionRefused = 6;
+		/// <summary>
+		/// The routine dungeon chapter a faction is at (chosen: the first).
+		/// </summary>
+		public const int RoutineChapter = 1;
+
+		private class Faction
+		{
+			public GFaction info = new GFaction();
+			public List<GFactionMember> members = new List<GFactionMember>();
+			public List<GFactionEvent> events = new List<GFactionEvent>();
+		}
+
+		private readonly List<Faction> factions = new List<Faction>();
+		private readonly Dictionary<long, Faction> factionOfRole = new Dictionary<long, Faction>();
+
+		private Faction FactionOf(GRoleData role)
+		{
+			Faction f;
+			factionOfRole.TryGetValue(role.rolebase.roleid, out f);
+			return f;
+		}
+
+		private Protocol OnFaction(GRoleData role, Protocol p)
+		{
+			lock (mutex)
+			{
+				Faction mine = FactionOf(role);
+				long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+				switch (p.GetProtocolType())
+				{
+				case FactionDataIsReady.PROTOCOL_TYPE:
+					return new FactionDataIsReady { ready = true, factionId = mine == null ? 0 : mine.info.factionid };
+				case FactionFind.PROTOCOL_TYPE:
+					var find = (FactionFind)p;
+					var found = new FactionFind_Re();
+					foreach (Faction f in factions)
+						if ((find.name == "" && find.alias == 0) || f.info.factionname == find.name || f.info.alias == find.alias)
+							found.infos.Add(Simple(f));
+					return found;
+				case FactionCreate.PROTOCOL_TYPE:
+					var create = (FactionCreate)p;
+					if (mine != null || factions.Exists(f => f.info.factionname == create.name))
+						return new ErrorInfo { retcode = RetcodeFactionRefused, msg = "has a faction, or name taken" };
+					mine = new Faction();
+					mine.info.factionid = ++nextId;
+					mine.info.factionname = create.name;
+					mine.info.alias = factions.Count + 1;
+					mine.info.level = 1;
+					mine.info.badge = create.badge;
+					mine.info.president_id = role.rolebase.roleid;
+					mine.info.president_name = role.rolebase.rolename;
+					foreach (var type in Enum.GetValues(typeof(CALTAVIA.FactionFacilityType)))
+						mine.info.facilities.Add(1);
+					factions.Add(mine);
+					Join(mine, role, CALTAVIA.FactionMemberHierarchy.Master, CALTAVIA.FactionEventType.Found, now);
+					return new FactionCreate_Re { info = mine.info };
+				case FactionMemberApply.PROTOCOL_TYPE:
+					Faction wanted = factions.Find(f => f.info.factionid == ((FactionMemberApply)p).factionid);
+					if (mine != null || wanted == null)
+						return new ErrorInfo { retcode = RetcodeFactionRefused, msg = "has a faction, or no such faction" };
+					Join(wanted, role, CALTAVIA.FactionMemberHierarchy.Regular, CALTAVIA.FactionEventType.Join, now);
+					return new FactionMemberApply_Re { info = wanted.info };
+				case FactionApplyRecordList.PROTOCOL_TYPE:
+					return new FactionApplyRecordList_Re();
+				case FactionDataGet.PROTOCOL_TYPE:
+					if (mine == null)
+						return new FactionDataGet_Re();
+					return new FactionDataGet_Re { roleFactionData = new GRoleFactionData { factionId = mine.info.factionid, factionName = mine.info.factionname } };
+				}
+				if (mine == null)
+					return new ErrorInfo { retcode = RetcodeFactionRefused, msg = "no faction" };
+				switch (p.GetProtocolType())
+				{
+				case FactionBaseInfoGet.PROTOCOL_TYPE:
+					return new FactionBaseInfoGet_Re { info = mine.info };
+				case FactionMembersGet.PROTOCOL_TYPE:
+					var members = new FactionMembersGet_Re();
+					members.members.AddRange(mine.members);
+					return members;
+				case FactionFacilitiesGet.PROTOCOL_TYPE:
+					var facilities = new FactionFacilitiesGet_Re();
+					facilities.info.facilities.AddRange(mine.info.facilities);
+					return facilities;
+				case FactionRestaurantSeatsGet.PROTOCOL_TYPE:
+					return new FactionRestaurantSeatsGet_Re();
+				case FactionGamblingSync.PROTOCOL_TYPE:
+					return new FactionGamblingSync_Re();
+				case FactionBattleGetLoginData.PROTOCOL_TYPE:
+					return new FactionBattleGetLoginData_Re();
+				case FactionRoutineChapterGet.PROTOCOL_TYPE:
+					return new FactionRoutineChapterGet_Re { max_chapter = RoutineChapter, current_chapter = RoutineChapter, today_start_chapter = RoutineChapter };
+				case FactionRoutineDungeonGet.PROTOCOL_TYPE:
+					return new FactionRoutineDungeonGet_Re();
+				case FactionRoutineDungeonRewardGet.PROTOCOL_TYPE:
+					return new FactionRoutineDungeonRewardGet_Re();
+				case FactionApplicantsGet.PROTOCOL_TYPE:
+					return new FactionApplicantsGet_Re { info = new GApplicants { apply_operation_conditions = 1 } };
+				default:
+					var events = new FactionEventsGet_Re();
+					events.events.AddRange(mine.events);
+					return events;
+				}
+			}
+		}
+
+		private void Join(Faction f, GRoleData role, CALTAVIA.FactionMemberHierarchy hierarchy, CALTAVIA.FactionEventType happened, long now)
+		{
+			var info = new GSimpleRoleInfo
+			{
+				roleid = role.rolebase.roleid,
+				rolename = role.rolebase.rolename,
+				level = role.rolestatus.level,
+				career = role.rolestatus.career,
+				hair_id = role.rolesurface.hair_id,
+				haircolor = role.rolesurface.haircolor_id,
+				face_id = role.rolesurface.face_id,
+				factionName = f.info.factionname,
+				factionId = f.info.factionid,
+			};
+			f.members.Add(new GFactionMember { roleid = role.rolebase.roleid, info = info, last_join_time = now, hierarchy = (int)hierarchy, online = true });
+			f.events.Add(new GFactionEvent { time = now, event_type = (int)happened, roleid = role.rolebase.roleid, rolename = role.rolebase.rolename });
+			factionOfRole[role.rolebase.roleid] = f;
+		}
+
+		private static GSimpleFaction Simple(Faction f)
+		{
+			return new GSimpleFaction
+			{
+				factionid = f.info.factionid,
+				factionname = f.info.factionname,
+				alias = f.info.alias,
+				level = f.info.level,
+				badge = f.info.badge,
+				president_id = f.info.president_id,
+				president_name = f.info.president_name,
+				member_count = f.members.Count,
+				apply_operation_conditions = 1,
+			};
+		}
+	}
+}
