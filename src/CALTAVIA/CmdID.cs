@@ -589,5 +589,6 @@ namespace CALTAVIA
 		CmdShopNew,
 		CmdMailAndAnnouncementFacade,
 		CmdDailyDungeonGroup,
+		CmdCardGroup,
 	}
 }

@@ -43,6 +43,7 @@ namespace GameServer
 			GiveNewRoleHeroGrowth(role);
 			GiveItems(role);
 			GiveSocial(role);
+			GiveCard(role);
 		}
 
 		/// <summary>
