@@ -24,10 +24,10 @@ namespace Game.Tests
 	[Collection("jobs")]
 	public class JobTests
 	{
-		static bool beansReady;
+		static bool beansReady, fightBeansReady;
 
 		// the shipped data folder (a test run under the default data root leaves a gamedata/ of saves next to the test binaries)
-		static string DataRoot()
+		internal static string DataRoot()
 		{
 			var root = AppContext.BaseDirectory;
 			while (!Directory.Exists(Path.Combine(root, "gamedata", "StreamingAssets"))) root = Path.GetDirectoryName(root);
@@ -59,7 +59,7 @@ namespace Game.Tests
 			LogIn(new LANRAREL.Common.Octets(), new long[0], tables);
 		}
 
-		static void LogIn(LANRAREL.Common.Octets tutorials, long[] troop, params string[] tables)
+		internal static void LogIn(LANRAREL.Common.Octets tutorials, long[] troop, params string[] tables)
 		{
 			ReadConfig(new[] {
 				"<heroes><hero><id>100</id></hero><hero><id>101</id></hero></heroes>",
@@ -102,13 +102,13 @@ namespace Game.Tests
 		}
 
 		// Tables as shipped in gamedata/ (the data the player reads too), without the XML declaration (ReadConfig names a table by its root element).
-		static string[] Shipped(params string[] tables)
+		internal static string[] Shipped(params string[] tables)
 		{
 			return tables.Select(t => System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(Path.Combine(DataRoot(), "com.lorderex.ff", "config_override", "common", "config", t + ".xml")), @"^<\?xml[^>]*>\s*", "")).ToArray();
 		}
 
 		// The server's answer to the last running task of type T.
-		static T Answer<T>(Protocol reply) where T : NetworkTask
+		internal static T Answer<T>(Protocol reply) where T : NetworkTask
 		{
 			var task = Bean<TaskLayer>.Instance.GetTasks().OfType<T>().Last(t => !t.IsFinished);
 			task.Process(reply);
@@ -210,6 +210,52 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// The role logs in (hero 100 in the troop, tutorial 1 done) with the fight's shipped tables (and these), the fight's beans start in
+		/// Game.Init's order and the game's state machine is in the role-login state, which takes the battle.
+		/// </summary>
+		internal static CALTAVIA.Game.Game FightReady(params string[] tables)
+		{
+			var game = CALTAVIA.Game.Game.Instance;
+			var tutorials = new DataTutorialHistory();
+			tutorials.AddTutorial(1); // the tutorial that unlocks the auto fight (tutorialconst.auto_fight)
+			LogIn(tutorials.ToOctets(), new long[] { 100 }, Shipped("fight", "dungeons", "stages", "scenes", "stageachievements", "ai", "skills", "damageformulaconst", "monsters", "monsterlogics", "monsterpresents", "talkingnpcs", "talknpcpresents", "characterviews", "modelconst", "tutorialconst",
+				"heroes", "heroconst", "herogrades", "herostars", "heroattributebases", "heroattributeupgrades", "heroattributedefaultconst", "rolecareers", "rolefaces", "rolehairs", "rolevoices")
+				.Append("<rolecreateprocess><long_process /><short_process /></rolecreateprocess>").Concat(tables).ToArray());
+			Singleton<DataRun>.Instance.user.roleid = 5; // the user login announced the role, as UserMan records it
+			Client.Character.PlayerManager.Instance.Init(); // as GameRoleLoginState does on the role's login
+			// the fight's beans in the order Game.Init registers them, its start-up (_InitOnStart) and what the boot adds (InitAfterBoot), once a process as in the game
+			if (!fightBeansReady)
+			{
+			Bean<CALTAVIA.Unity.UIMan>.Instance.OnInit(); Bean<DungeonMan>.Instance.OnInit(); Bean<Client.GameStageManager>.Instance.OnInit(); Bean<CALTAVIA.Game.LuaMan>.Instance.OnInit();
+			Bean<CaptainMan>.Instance.OnInit(); Bean<CALTAVIA.Unity.EmoticonSymbolMan>.Instance.OnInit(); Bean<CALTAVIA.Fight.UnityFightMan>.Instance.OnInit(); Bean<FightPowerMan>.Instance.OnInit(); Bean<TournamentMan>.Instance.OnInit();
+			// EidolonMan keeps the role's eidolons (no active one) as its OnInit takes them; its login handler, which needs the eidolon tables, stays off
+			typeof(EidolonMan).GetField("data", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Bean<EidolonMan>.Instance, Singleton<DataRun>.Instance.eidolons);
+			Singleton<VirtualUIMan>.Instance.Init(new GameVirtualUI());
+			// the fight databases (bin/*.fight) are read from the desktop player's ../com.lorderex.ff (AppPathInit.ExternalFolder): the shipped ones
+			Directory.SetCurrentDirectory(Path.Combine(DataRoot(), "com.lorderex.ff"));
+			Bean<CALTAVIA.Fight.UnityFightMan>.Instance.InitOnStart();
+			Bean<CALTAVIA.Fight.UnityFightMan>.Instance.LoadFightConfig(); // as the launcher's boot loads them
+			game.InitAfterBoot();
+			fightBeansReady = true;
+			}
+			Singleton<CALTAVIA.Fight.FightRandomMan>.Instance.Init(1);
+			// the game's state machine (Game.Init makes it last), in the role login state, which takes the battle
+			typeof(CALTAVIA.Game.Game).GetField("fsm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(game, new CALTAVIA.Game.GameFSM(game));
+			game.FSM.EnterStateConstructor = () => new CALTAVIA.Game.GameRoleLoginState(game);
+			game.StartFSM();
+			return game;
+		}
+
+		// a frame as App.Update runs it once the launcher is done
+		internal static void Frame(CALTAVIA.Game.Game game)
+		{
+			UnityEngine.EngineLoop.RunFrame();
+			CALTAVIA.Unity.ResourceManAsync.Instance.Update();
+			game.Tick(UnityEngine.Time.deltaTime);
+			game.LateTick(UnityEngine.Time.deltaTime);
+		}
+
+		/// <summary>
 		/// A dungeon entered through DungeonMan.CommitDungeonEnter: the server's DungeonEnter_Re goes to the
 		/// task, the game's state machine loads the stage (LoadingBattle, PreEnterStage) and the fight
 		/// core runs it (Battle) with the shipped data of gamedata/: hero 100 with its attribute tables
@@ -220,44 +266,14 @@ namespace Game.Tests
 		[Fact]
 		public void Fight_DungeonEnter_TheAutoFightWinsTheStage_DungeonOverGoesOutWon_AndItsRecordValidates()
 		{
-			var game = CALTAVIA.Game.Game.Instance;
-			var tutorials = new DataTutorialHistory();
-			tutorials.AddTutorial(1); // the tutorial that unlocks the auto fight (tutorialconst.auto_fight)
-			LogIn(tutorials.ToOctets(), new long[] { 100 }, Shipped("fight", "dungeons", "stages", "scenes", "stageachievements", "ai", "skills", "damageformulaconst", "monsters", "monsterlogics", "monsterpresents", "talkingnpcs", "talknpcpresents", "characterviews", "modelconst", "tutorialconst",
-				"heroes", "heroconst", "herogrades", "herostars", "heroattributebases", "heroattributeupgrades", "heroattributedefaultconst", "rolecareers", "rolefaces", "rolehairs", "rolevoices")
-				.Append("<rolecreateprocess><long_process /><short_process /></rolecreateprocess>").ToArray());
-			Singleton<DataRun>.Instance.user.roleid = 5; // the user login announced the role, as UserMan records it
-			Client.Character.PlayerManager.Instance.Init(); // as GameRoleLoginState does on the role's login
-			// the fight's beans in the order Game.Init registers them, its start-up (_InitOnStart) and what the boot adds (InitAfterBoot)
-			Bean<CALTAVIA.Unity.UIMan>.Instance.OnInit(); Bean<DungeonMan>.Instance.OnInit(); Bean<Client.GameStageManager>.Instance.OnInit(); Bean<CALTAVIA.Game.LuaMan>.Instance.OnInit();
-			Bean<CaptainMan>.Instance.OnInit(); Bean<CALTAVIA.Unity.EmoticonSymbolMan>.Instance.OnInit(); Bean<CALTAVIA.Fight.UnityFightMan>.Instance.OnInit(); Bean<FightPowerMan>.Instance.OnInit(); Bean<TournamentMan>.Instance.OnInit();
-			// EidolonMan keeps the role's eidolons (no active one) as its OnInit takes them; its login handler, which needs the eidolon tables, stays off
-			typeof(EidolonMan).GetField("data", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Bean<EidolonMan>.Instance, Singleton<DataRun>.Instance.eidolons);
-			Singleton<VirtualUIMan>.Instance.Init(new GameVirtualUI());
-			// the fight databases (bin/*.fight) are read from the desktop player's ../com.lorderex.ff (AppPathInit.ExternalFolder): the shipped ones
-			Directory.SetCurrentDirectory(Path.Combine(DataRoot(), "com.lorderex.ff"));
-			Bean<CALTAVIA.Fight.UnityFightMan>.Instance.InitOnStart();
-			Bean<CALTAVIA.Fight.UnityFightMan>.Instance.LoadFightConfig(); // as the launcher's boot loads them
-			Singleton<CALTAVIA.Fight.FightRandomMan>.Instance.Init(1);
-			game.InitAfterBoot();
-			// the game's state machine (Game.Init makes it last), in the role login state, which takes the battle
-			typeof(CALTAVIA.Game.Game).GetField("fsm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(game, new CALTAVIA.Game.GameFSM(game));
-			game.FSM.EnterStateConstructor = () => new CALTAVIA.Game.GameRoleLoginState(game);
-			game.StartFSM();
+			var game = FightReady();
 
 			Singleton<CALTAVIA.Fight.FightRecordMan>.Instance.Recording = true; // the debug console's fight record switch
 			Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.Standard, 1);
 			var enter = Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = 1 }, opponent = null, hiree = null });
 			Assert.Equal(1, enter.dungeonId);
 			Assert.Equal(CALTAVIA.Game.GameFSMStateType.LoadingBattle, game.GetFSMState());
-			// frames as App.Update runs them once the launcher is done
-			Action frame = () =>
-			{
-				UnityEngine.EngineLoop.RunFrame();
-				CALTAVIA.Unity.ResourceManAsync.Instance.Update();
-				game.Tick(UnityEngine.Time.deltaTime);
-				game.LateTick(UnityEngine.Time.deltaTime);
-			};
+			Action frame = () => Frame(game);
 			for (int i = 0; i < 60; i++) frame();
 
 			Assert.Equal(CALTAVIA.Game.GameFSMStateType.Battle, game.GetFSMState());

@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using CALTAVIA;
+using CALTAVIA.Net;
+using LANRAREL.Realm;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The fight modes against other roles (arena …) through their managers: the mode's request goes out as its
+	/// task, the server's answer is handed to it, and its fight runs through DungeonMan.CommitDungeonEnter of
+	/// that kind and the fight core to the result, as JobTests' fight does.
+	/// </summary>
+	[Collection("jobs")]
+	public class ArenaTests
+	{
+		static GSimpleRoleInfo Opponent()
+		{
+			return new GSimpleRoleInfo { roleid = 6, rolename = "Bo", level = 2, career = 1, face_id = 1, hair_id = 1, heros = { new GSimpleHero { uuid = 600, heroid = 100, level = 2, main_partner = true, troops_index = 1 } } };
+		}
+
+		[Fact]
+		public void Arena_TheMatchedOpponentsTroopIsFoughtInTheArenaDungeon_ToTheResult_AndTheRecordLists()
+		{
+			var game = JobTests.FightReady(JobTests.Shipped("arenaconst", "dungeonclassify", "accesscontrols", "pvpfightpowersuppress"));
+			Bean<ModuleMan>.Instance.OnInit(); Bean<TrialMan>.Instance.OnInit(); // as Game.Init starts them
+			var arena = TrialArenaModule.Instance;
+			Assert.Null(arena.CommitRequestEnemyDatas()); // the role's level 10 is below the arena's 20
+			Singleton<DataRun>.Instance.role.level = 20;
+
+			arena.CommitRequestEnemyDatas();
+			JobTests.Answer<TaskArenaMatchOpponent>(new ArenaMatchOpponent_Re { rank = 2, opponents = { { 0, new List<GSimpleArenaOpponent> { new GSimpleArenaOpponent { rank = 1, info = Opponent() } } } } });
+			arena.ChangeEnemyData();
+			Assert.Equal(new[] { "Bo" }, arena.CurShowItemList.Select(e => e.playerName));
+			Assert.Equal(2, Singleton<DataRun>.Instance.trials.CurRank);
+
+			var earlier = Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>().ToArray(); // another test's fight may have left its own
+			arena.SetCurEnemyItemIndex(0);
+			arena.ArenaStartFight();
+			var info = Opponent();
+			var enter = JobTests.Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = 21 }, hiree = null,
+				opponent = new GRoleInfo { roleid = info.roleid, rolename = info.rolename, level = info.level, career = info.career, face_id = 1, hair_id = 1, heros = { new GBattleHero { uuid = 600, heroid = 100, level = 2, main_partner = true, troops_index = 1 } } } });
+			Assert.Equal(21, enter.dungeonId);
+			for (int i = 0; i < 60; i++) JobTests.Frame(game);
+
+			Assert.Equal(CALTAVIA.Game.GameFSMStateType.Battle, game.GetFSMState());
+			Assert.Equal(21, CALTAVIA.Fight.StageManager.Instance.CurrentDungeonID);
+			var heroes = new List<Client.Character.Hero>();
+			foreach (var h in Client.Character.HeroManager.Instance) heroes.Add(h.Value);
+			Assert.Equal(2, heroes.Count);
+			// the arena's start window counts down to the real start
+			Singleton<Client.StageEventManager>.Instance.FireEvent(Metadata.StageEventType.FightRealStart, Client.StageEventManager.Usage.Immediate);
+			Func<TaskDungeonOver[]> overs = () => Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>().Except(earlier).ToArray();
+			for (int i = 0; i < 3600 && overs().Length == 0; i++) JobTests.Frame(game);
+
+			var over = Assert.Single(overs());
+			Assert.Equal((byte)0, typeof(TaskDungeonOver).GetField("status", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(over)); // won
+			Assert.Equal(6, Assert.Single(heroes, h => h.HPIsZero()).GetOwnerPlayerRoleID().roleId); // the opponent's hero
+			over.Process(new DungeonOver_Re { dungeonId = 21, status = 0 });
+			JobTests.Answer<TaskArenaMatchOpponent>(new ArenaMatchOpponent_Re { rank = 1, opponents = { { 0, new List<GSimpleArenaOpponent> { new GSimpleArenaOpponent { rank = 2, info = Opponent() } } } } });
+			Assert.Equal(1, Singleton<DataRun>.Instance.trials.CurRank);
+
+			arena.CommitRequestArenaHistoryRecords();
+			JobTests.Answer<TaskArenaBattleRecordList>(new ArenaBattleRecordList_Re { arena_battle_records = { new GBattleRecord { pre_rank = 2, rank = 1, battle_win = true, opponent = Opponent() } } });
+			var record = Assert.Single(Singleton<DataRun>.Instance.trials.fightHistoryList);
+			Assert.Equal(new object[] { true, 1, "Bo" }, new object[] { record.win, record.rankOffset, record.enemyData.playerName });
+		}
+	}
+}
