@@ -588,5 +588,7 @@ namespace CALTAVIA
 		CmdShopEntrance,
 		CmdShopNew,
 		CmdMailAndAnnouncementFacade,
+		CmdArenaGroup,
+		CmdArenaMatchVsGroup,
 	}
 }

@@ -78,5 +78,9 @@ namespace CALTAVIA
         WinFightTutorialTip,
         WinFightWin,
         WinDungeon,
+        WinArena,
+        WinArenaHistory,
+        WinMatchVs,
+        WinFightArena,
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the game's server: the console program. It reads the address the client connects
 // to (gamedata/gameserver.xml) and the protocol table, then serves on 127.0.0.1 until stopped; beside
-// it, on the file port of the same setting, the plain files of gamedata/fileserver (FileServer).
+// it, on the file port of the same setting, the plain files of gamedata/fileserver (FileServer); lines typed on its
+// console go to Server.ReadTypedLines.
 using System;
 using System.IO;
 using System.Xml;
@@ -22,6 +23,7 @@ namespace GameServer
 			int fileport = ReadFilePort(Path.Combine(data, "gameserver.xml"));
 			new FileServer(Path.Combine(data, "fileserver")).Start(fileport);
 			Console.WriteLine("file server stand-in on 127.0.0.1:{0}", fileport);
+			new System.Threading.Thread(() => server.ReadTypedLines(Console.In)) { IsBackground = true }.Start();
 			server.Wait();
 			return 0;
 		}

@@ -120,16 +120,20 @@ namespace GameServer
 			case ItemUse.PROTOCOL_TYPE: return WithRole(c, role => OnItemUse(role, (ItemUse)p));
 			case BuyShopItem.PROTOCOL_TYPE: return WithRole(c, role => OnBuyShopItem(role, (BuyShopItem)p));
 			case DungeonEnter.PROTOCOL_TYPE:
-				return WithRole(c, role => OnDungeonEnter((DungeonEnter)p));
+				return WithRole(c, role => FightModeEnter(role, (DungeonEnter)p, OnDungeonEnter((DungeonEnter)p)));
 			case PlayerMove.PROTOCOL_TYPE: return null;
 			case PlayerEnterBattle.PROTOCOL_TYPE: return null;
 			case PlayerLeaveBattle.PROTOCOL_TYPE: return null;
 			case FactionDataIsReady.PROTOCOL_TYPE: return new FactionDataIsReady();
 			case ShopOpen.PROTOCOL_TYPE: return WithRole(c, role => OnShopOpen(role, (ShopOpen)p));
 			case DungeonOver.PROTOCOL_TYPE:
-				return WithRole(c, role => OnDungeonOver((DungeonOver)p));
+				return WithRole(c, role => FightModeOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p)));
 			case RecentDungeonAllStarRoleListGet.PROTOCOL_TYPE:
 				return WithRole(c, role => new RecentDungeonAllStarRoleListGet_Re { dungeon_id = ((RecentDungeonAllStarRoleListGet)p).dungeon_id });
+			// arena
+			case ArenaMatchOpponent.PROTOCOL_TYPE: return WithRole(c, role => OnArenaMatchOpponent(role));
+			case ArenaBattleRecordList.PROTOCOL_TYPE: return WithRole(c, role => OnArenaBattleRecordList(role));
+			case EndlessChallengeSync.PROTOCOL_TYPE: return WithRole(c, role => new EndlessChallengeSync_Re());
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

@@ -7,7 +7,7 @@
 // ("asset.list.itemProtos[0].UnifiedIcon.LabelSlots[1].Label"); a blank object put in a field of a
 // prefab's component is a child of that component's object, one put in an array of objects or
 // components without an index (a list's item prototypes, "asset.list.itemProtos") is one more element
-// of it (a line repeated for the same array adds one element each time), and a third word names it ("a/b": named b, a
+// of it (a line repeated for the same array adds one element each time; so for a List<T> of them), and a third word names it ("a/b": named b, a
 // child of the component's child a). A field of another type takes the line's second word as its value ("...LabelSlots[1].Usage Count").
 // A type "A+B" is a blank A whose object carries a B too. A name that is no field of a prefab's component names a child object of it ("asset.itemListNew.layout
 // CALTAVIA.Unity.UIFlowView": the list's layout, which the list finds among its children).
@@ -95,6 +95,15 @@ namespace UnityEngine
 				t = t.GetElementType();
 				index = index >= 0 ? index : ((Array)f.GetValue(holder) ?? Array.Empty<object>()).Length;
 			}
+			// so is a list of them (List<T>)
+			System.Collections.IList list = null;
+			if (index < 0 && t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) && typeof(Object).IsAssignableFrom(t.GetGenericArguments()[0]))
+			{
+				if (f.GetValue(holder) == null)
+					f.SetValue(holder, Activator.CreateInstance(t));
+				list = (System.Collections.IList)f.GetValue(holder);
+				t = t.GetGenericArguments()[0];
+			}
 			object value;
 			if (typeof(Object).IsAssignableFrom(t))
 			{
@@ -128,7 +137,9 @@ namespace UnityEngine
 			}
 			else
 				value = t.IsEnum ? Enum.Parse(t, line[1]) : Convert.ChangeType(line[1], t, System.Globalization.CultureInfo.InvariantCulture);
-			if (index >= 0)
+			if (list != null)
+				list.Add(value);
+			else if (index >= 0)
 				Element(holder, f, index).SetValue(value, index);
 			else
 				f.SetValue(holder, value);

@@ -1,0 +1,173 @@
+// Stand-in for the game's server, the arena: the roles it keeps stand in an arena list in the order they
+// first asked for opponents (a role's rank is its place there); ArenaMatchOpponent gives the other roles of
+// the list in groups of arenaconst's enemy_count_pre_group (the data folder's arenaconst.xml), and when no
+// other role is kept it makes one from the shipped heroes (main hero 100 at level 1). An arena DungeonEnter
+// (GArenaDungeonRequest) gets the opponent's troop and rank; its DungeonOver is kept as the role's battle
+// record, which ArenaBattleRecordList lists. Plain: no ranks change, no rewards, no costs, no daily limits.
+// The stand-in's console takes typed lines: "level <role name> <level>" sets a kept role's level (its main
+// hero's too), which the role has from its next login. The endless challenge, whose sync the client sends once the arena is
+// unlocked (EndlessChallengeMan reads the arena's unlock), gets an empty EndlessChallengeSync_Re (the stand-in keeps none).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using LANRAREL.IO;
+using LANRAREL.Realm;
+
+namespace GameServer
+{
+	public partial class Server
+	{
+		private readonly List<GRoleData> arena = new List<GRoleData>();
+		private readonly Dictionary<long, List<GBattleRecord>> arenaRecords = new Dictionary<long, List<GBattleRecord>>();
+		private readonly Dictionary<long, GBattleRecord> arenaFights = new Dictionary<long, GBattleRecord>();
+
+		private int ArenaRank(GRoleData role)
+		{
+			if (!arena.Contains(role))
+				arena.Add(role);
+			return arena.IndexOf(role) + 1;
+		}
+
+		private Protocol OnArenaMatchOpponent(GRoleData role)
+		{
+			var re = new ArenaMatchOpponent_Re();
+			lock (mutex)
+			{
+				re.rank = ArenaRank(role);
+				foreach (GRoleData other in roleOfUser.Values)
+					if (other != role)
+						ArenaRank(other);
+				if (arena.Count == 1)
+					ArenaRank(ShippedHeroesRole());
+				string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "arenaconst.xml");
+				int perGroup = Math.Max(1, (int?)XDocument.Load(file).Root.Element("enemy_count_pre_group") ?? 1);
+				List<GRoleData> others = arena.Where(r => r != role).ToList();
+				for (int group = 0; (group + 1) * perGroup <= others.Count; group++)
+					re.opponents.Add(group, others.Skip(group * perGroup).Take(perGroup).Select(r => new GSimpleArenaOpponent { info = SimpleInfo(r), rank = ArenaRank(r) }).ToList());
+			}
+			return re;
+		}
+
+		/// <summary>
+		/// A role made from the shipped heroes (heroes.xml: main hero 100 of career 1), kept for the arena.
+		/// </summary>
+		private GRoleData ShippedHeroesRole()
+		{
+			var role = new GRoleData();
+			role.rolebase.roleid = ++nextId;
+			role.rolebase.rolename = "Robot";
+			role.rolestatus.level = 1;
+			role.rolestatus.career = 1;
+			role.rolesurface.hair_id = 1;
+			role.rolesurface.face_id = 1;
+			role.hero = new GHero { uuid = ++nextId, heroid = MainHero, level = 1 };
+			role.hero_troops.Add(role.hero.uuid);
+			return role;
+		}
+
+		private static GSimpleRoleInfo SimpleInfo(GRoleData role)
+		{
+			var info = new GSimpleRoleInfo { roleid = role.rolebase.roleid, rolename = role.rolebase.rolename, level = role.rolestatus.level, career = role.rolestatus.career, hair_id = role.rolesurface.hair_id, haircolor = role.rolesurface.haircolor_id, face_id = role.rolesurface.face_id };
+			foreach (GHero hero in Troop(role))
+				info.heros.Add(new GSimpleHero { uuid = hero.uuid, heroid = hero.heroid, level = hero.level, main_partner = hero == role.hero, troops_index = role.hero_troops.IndexOf(hero.uuid) + 1 });
+			return info;
+		}
+
+		private static IEnumerable<GHero> Troop(GRoleData role)
+		{
+			return role.hero_troops.Select(uuid => role.hero.uuid == uuid ? role.hero : role.partners.Find(h => h.uuid == uuid)).Where(h => h != null);
+		}
+
+		/// <summary>
+		/// The troop of a kept role, as a fight's opponent.
+		/// </summary>
+		private static GRoleInfo FightInfo(GRoleData role)
+		{
+			var info = new GRoleInfo { roleid = role.rolebase.roleid, rolename = role.rolebase.rolename, level = role.rolestatus.level, career = role.rolestatus.career, hair_id = role.rolesurface.hair_id, haircolor = role.rolesurface.haircolor_id, face_id = role.rolesurface.face_id };
+			foreach (GHero hero in Troop(role))
+				info.heros.Add(new GBattleHero { uuid = hero.uuid, heroid = hero.heroid, level = hero.level, grade = hero.grade, main_partner = hero == role.hero, troops_index = role.hero_troops.IndexOf(hero.uuid) + 1 });
+			return info;
+		}
+
+		/// <summary>
+		/// The DungeonEnter answer of a fight against another role: an arena enter gets the opponent's troop
+		/// and rank, and the fight is remembered for its DungeonOver.
+		/// </summary>
+		private Protocol FightModeEnter(GRoleData role, DungeonEnter p, Protocol reply)
+		{
+			var re = reply as DungeonEnter_Re;
+			var arenaRequest = p.extraData as GArenaDungeonRequest;
+			if (re == null || arenaRequest == null)
+				return reply;
+			lock (mutex)
+			{
+				GRoleData opponent = arena.Find(r => r.rolebase.roleid == arenaRequest.opponentId);
+				if (opponent == null)
+					return new ErrorInfo { retcode = RetcodeNoRole, msg = "no arena role " + arenaRequest.opponentId };
+				re.opponent = FightInfo(opponent);
+				re.extraData = new GArenaDungeonResponse { opponentRank = ArenaRank(opponent) };
+				arenaFights[role.rolebase.roleid] = new GBattleRecord { level = opponent.rolestatus.level, pre_rank = ArenaRank(role), rank = ArenaRank(role), battle_start_time = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), opponent = SimpleInfo(opponent) };
+			}
+			return re;
+		}
+
+		/// <summary>
+		/// The DungeonOver of a fight that FightModeEnter began: the arena's battle record.
+		/// </summary>
+		private Protocol FightModeOver(GRoleData role, DungeonOver p, Protocol reply)
+		{
+			lock (mutex)
+			{
+				GBattleRecord record;
+				if (arenaFights.TryGetValue(role.rolebase.roleid, out record))
+				{
+					arenaFights.Remove(role.rolebase.roleid);
+					record.battle_end_time = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+					record.battle_win = p.status == 0;
+					if (!arenaRecords.ContainsKey(role.rolebase.roleid))
+						arenaRecords.Add(role.rolebase.roleid, new List<GBattleRecord>());
+					arenaRecords[role.rolebase.roleid].Add(record);
+				}
+			}
+			return reply;
+		}
+
+		private Protocol OnArenaBattleRecordList(GRoleData role)
+		{
+			var re = new ArenaBattleRecordList_Re();
+			lock (mutex)
+			{
+				List<GBattleRecord> records;
+				if (arenaRecords.TryGetValue(role.rolebase.roleid, out records))
+					re.arena_battle_records.AddRange(records);
+			}
+			return re;
+		}
+
+		/// <summary>
+		/// Lines typed on the stand-in's console: "level &lt;role name&gt; &lt;level&gt;".
+		/// </summary>
+		public void ReadTypedLines(TextReader input)
+		{
+			string line;
+			while ((line = input.ReadLine()) != null)
+			{
+				string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+				int level;
+				if (words.Length != 3 || words[0] != "level" || !int.TryParse(words[2], out level))
+					continue;
+				lock (mutex)
+				{
+					GRoleData role = roleOfUser.Values.FirstOrDefault(r => r.rolebase.rolename == words[1]);
+					if (role == null)
+						continue;
+					role.rolestatus.level = level;
+					role.hero.level = level;
+				}
+				Console.WriteLine("role {0} at level {1}", words[1], level);
+			}
+		}
+	}
+}
