@@ -16,6 +16,20 @@ namespace Game.Tests
 	[Collection("jobs")]
 	public class ArenaTests
 	{
+		static bool modesReady;
+
+		// JobTests' fight set-up with these shipped tables, and the fight modes' beans, started once a process as Game.Init starts them
+		static CALTAVIA.Game.Game Ready(params string[] tables)
+		{
+			var game = JobTests.FightReady(JobTests.Shipped(tables));
+			if (!modesReady)
+			{
+				Bean<ModuleMan>.Instance.OnInit(); Bean<TrialMan>.Instance.OnInit(); Bean<TreasurePlunderMan>.Instance.OnInit();
+				modesReady = true;
+			}
+			return game;
+		}
+
 		static GSimpleRoleInfo Opponent()
 		{
 			return new GSimpleRoleInfo { roleid = 6, rolename = "Bo", level = 2, career = 1, face_id = 1, hair_id = 1, heros = { new GSimpleHero { uuid = 600, heroid = 100, level = 2, main_partner = true, troops_index = 1 } } };
@@ -24,8 +38,7 @@ namespace Game.Tests
 		[Fact]
 		public void Arena_TheMatchedOpponentsTroopIsFoughtInTheArenaDungeon_ToTheResult_AndTheRecordLists()
 		{
-			var game = JobTests.FightReady(JobTests.Shipped("arenaconst", "dungeonclassify", "accesscontrols", "pvpfightpowersuppress"));
-			Bean<ModuleMan>.Instance.OnInit(); Bean<TrialMan>.Instance.OnInit(); // as Game.Init starts them
+			var game = Ready("arenaconst", "dungeonclassify", "accesscontrols", "pvpfightpowersuppress");
 			var arena = TrialArenaModule.Instance;
 			Assert.Null(arena.CommitRequestEnemyDatas()); // the role's level 10 is below the arena's 20
 			Singleton<DataRun>.Instance.role.level = 20;
@@ -66,6 +79,50 @@ namespace Game.Tests
 			JobTests.Answer<TaskArenaBattleRecordList>(new ArenaBattleRecordList_Re { arena_battle_records = { new GBattleRecord { pre_rank = 2, rank = 1, battle_win = true, opponent = Opponent() } } });
 			var record = Assert.Single(Singleton<DataRun>.Instance.trials.fightHistoryList);
 			Assert.Equal(new object[] { true, 1, "Bo" }, new object[] { record.win, record.rankOffset, record.enemyData.playerName });
+		}
+
+		static GRoleBagItemChange Bag(BagType bag, long uuid, int itemid, int count)
+		{
+			return new GRoleBagItemChange { type = (int)bag, gItems = { new GItem { uuid = uuid, itemid = itemid, count = count } } };
+		}
+
+		[Fact]
+		public void Plunder_AMatchedOpponentIsFoughtForTheMissingFragment_WhoseWinGivesIt_AndTheFragmentsComposeTheTreasure()
+		{
+			var game = Ready("dungeonclassify", "pvpfightpowersuppress", "treasureplunderconst", "itemtreasures", "itemtreasurefragments", "chatconst");
+			Bean<ItemMan>.Instance.SynGCostOrBonusResultData(new GCostOrBonusResult { bags = { Bag(BagType.MAIN_PACK, 501, 501, 1) } }); // treasure 500's first fragment
+			var treasure = Config.Get<ConfItemTreasure>(500);
+			Assert.False(Bean<TreasurePlunderMan>.Instance.HasCanbeComposedTreasure()); // as the plunder screen asks
+			Assert.Equal(new[] { 502 }, Bean<TreasurePlunderMan>.Instance.GetPlunderFragemtIds(treasure)); // the one missing
+
+			var fragment = Config.Get<ConfItemTreasureFragment>(502);
+			Bean<TreasurePlunderMan>.Instance.RequestPlunderOpponents(fragment, null);
+			JobTests.Answer<TaskPlunderMatchOpponent>(new PlunderMatchOpponent_Re { robots = { Opponent() } });
+			DataPlunderOpponentItem opponent;
+			using (var opponents = Bean<TreasurePlunderMan>.Instance.GetPlunderOpponents(fragment))
+				opponent = opponents[0];
+			Assert.Equal("Bo", opponent.info.playerName);
+
+			var earlier = Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>().ToArray();
+			Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.TreasurePlunder, Config.treasureplunderconst.dungeon_id, opponent.info.playerGuid, 0, new object[] { 502 });
+			var request = (GPlunderDungeonRequest)typeof(TaskDungeonEnter).GetField("request", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).GetValue(Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonEnter>().Last());
+			Assert.Equal(new long[] { 502, 6 }, new[] { request.treasureId, request.opponentId });
+			JobTests.Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = 22 }, hiree = null,
+				opponent = new GRoleInfo { roleid = 6, rolename = "Bo", level = 2, career = 1, face_id = 1, hair_id = 1, heros = { new GBattleHero { uuid = 600, heroid = 100, level = 2, main_partner = true, troops_index = 1 } } } });
+			for (int i = 0; i < 60; i++) JobTests.Frame(game);
+			Assert.Equal(22, CALTAVIA.Fight.StageManager.Instance.CurrentDungeonID);
+			Singleton<Client.StageEventManager>.Instance.FireEvent(Metadata.StageEventType.FightRealStart, Client.StageEventManager.Usage.Immediate);
+			Func<TaskDungeonOver[]> overs = () => Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>().Except(earlier).ToArray();
+			for (int i = 0; i < 3600 && overs().Length == 0; i++) JobTests.Frame(game);
+
+			var over = Assert.Single(overs());
+			Assert.Equal((byte)0, typeof(TaskDungeonOver).GetField("status", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(over)); // won
+			over.Process(new DungeonOver_Re { dungeonId = 22, status = 0, bonuses = { new GCostOrBonusResult { bags = { Bag(BagType.MAIN_PACK, 502, 502, 1) } } } });
+			Assert.True(Bean<TreasurePlunderMan>.Instance.HasCanbeComposedTreasure());
+
+			Bean<TreasurePlunderMan>.Instance.CommitComposeTreasure(500);
+			JobTests.Answer<TaskTreasureCompose>(new TreasureCompose_Re { result = { bags = { Bag(BagType.MAIN_PACK, 501, 501, 0), Bag(BagType.MAIN_PACK, 502, 502, 0), Bag(BagType.MAIN_PACK, 503, 500, 1) } } }); // (the test role has the main bag only)
+			Assert.Equal(new[] { 0, 0, 1 }, new[] { 501, 502, 500 }.Select(ItemMan.Instance.GetItemCountByID));
 		}
 	}
 }
