@@ -590,5 +590,7 @@ namespace CALTAVIA
 		CmdMailAndAnnouncementFacade,
 		CmdDailyDungeonGroup,
 		CmdCardGroup,
+		CmdArenaGroup,
+		CmdArenaMatchVsGroup,
 	}
 }

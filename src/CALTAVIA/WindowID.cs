@@ -102,5 +102,9 @@ namespace CALTAVIA
         WinFactionWarArea,
         WinFactionWarMap,
         WinFactionWarEnroll,
+        WinArena,
+        WinArenaHistory,
+        WinMatchVs,
+        WinFightArena,
     }
 }
