@@ -31,8 +31,8 @@ namespace GameServer
 			if (p.GetProtocolType() == CardHistoryInfo.PROTOCOL_TYPE)
 				return new CardHistoryInfo_Re();
 			int scheduleId = ((CardSystemExchange)p).cardScheduleId;
-			XElement schedule = ConfigRow("cardschedules.xml", scheduleId);
-			XElement bonus = schedule == null ? null : ConfigRow("cardbonuses.xml", (int)schedule.Element("bonus_id"));
+			XElement schedule = ConfigRow("cardschedules", scheduleId);
+			XElement bonus = schedule == null ? null : ConfigRow("cardbonuses", (int)schedule.Element("bonus_id"));
 			if (bonus == null)
 				return new ErrorInfo { retcode = RetcodeNotServed, msg = "no card schedule " + scheduleId };
 			var re = new CardSystemExchange_Re();
@@ -67,20 +67,6 @@ namespace GameServer
 				counts[scheduleId] = ++re.exchangeCount;
 			}
 			return re;
-		}
-
-		/// <summary>
-		/// The row with this id of a config table (config XML, as the client reads it).
-		/// </summary>
-		private XElement ConfigRow(string table, int id)
-		{
-			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", table);
-			if (!File.Exists(file))
-				return null;
-			foreach (XElement row in XDocument.Load(file).Root.Elements())
-				if ((int?)row.Element("id") == id)
-					return row;
-			return null;
 		}
 	}
 }

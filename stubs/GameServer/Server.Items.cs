@@ -12,7 +12,7 @@ namespace GameServer
 {
 	public partial class Server
 	{
-		public const int StartEquipment = 400;
+		public const int DevelopedEquipment = 400;
 		public const int StartRefineStone = 401;
 		/// <summary>
 		/// The refine exp a new piece needs to the top (the client's refine-to-top reads it from the
@@ -27,7 +27,7 @@ namespace GameServer
 		{
 			role.rolebase.cash = 100;
 			role.rolestatus.spirit = 50;
-			Bag(role, CALTAVIA.BagType.EQUIPMENT_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.EQUIPMENT, uuid = ++nextId, itemid = StartEquipment, count = 1, data = new GItemDataEquipment { refine_exp = StartRefineExp } });
+			Bag(role, CALTAVIA.BagType.EQUIPMENT_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.EQUIPMENT, uuid = ++nextId, itemid = DevelopedEquipment, count = 1, data = new GItemDataEquipment { refine_exp = StartRefineExp } });
 			Bag(role, CALTAVIA.BagType.MAIN_PACK).gItems.Add(new GItem { uuid = ++nextId, itemid = StartRefineStone, count = 5 });
 		}
 

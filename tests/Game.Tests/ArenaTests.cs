@@ -21,7 +21,7 @@ namespace Game.Tests
 		// JobTests' fight set-up with these shipped tables, and the fight modes' beans, started once a process as Game.Init starts them
 		static CALTAVIA.Game.Game Ready(params string[] tables)
 		{
-			var game = JobTests.FightReady(JobTests.Shipped(tables));
+			var game = JobTests.FightGame(JobTests.Shipped(tables));
 			if (!modesReady)
 			{
 				Bean<ModuleMan>.Instance.OnInit(); Bean<TrialMan>.Instance.OnInit(); Bean<TreasurePlunderMan>.Instance.OnInit();

@@ -51,8 +51,8 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// A role with main hero 100 (cfg 100), partner 101 (cfg 101) and 5 of item 300 in the main bag
-		/// logs in on server 1.
+		/// A role with main hero 100 (cfg 100), partner 101 (cfg 101), 5 of item 300 in the main bag and
+		/// an empty equipment bag logs in on server 1.
 		/// </summary>
 		internal static void LogIn(params string[] tables)
 		{
@@ -214,10 +214,11 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// The role logs in (hero 100 in the troop, tutorial 1 done) with the fight's shipped tables (and these), the fight's beans start in
-		/// Game.Init's order and the game's state machine is in the role-login state, which takes the battle.
+		/// The fight's set-up for a test of a dungeon enter: the role logs in with hero 100 in the troop and the auto fight's
+		/// tutorial done, with the shipped fight tables and the given ones; the fight's beans, databases and the game's state
+		/// machine (in the role login state, which takes the battle) start as Game.Init and the launcher start them.
 		/// </summary>
-		internal static CALTAVIA.Game.Game FightReady(params string[] tables)
+		internal static CALTAVIA.Game.Game FightGame(params string[] tables)
 		{
 			var game = CALTAVIA.Game.Game.Instance;
 			var tutorials = new DataTutorialHistory();
@@ -270,8 +271,7 @@ namespace Game.Tests
 		[Fact]
 		public void Fight_DungeonEnter_TheAutoFightWinsTheStage_DungeonOverGoesOutWon_AndItsRecordValidates()
 		{
-			var game = FightReady();
-
+			var game = FightGame();
 			Singleton<CALTAVIA.Fight.FightRecordMan>.Instance.Recording = true; // the debug console's fight record switch
 			Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.Standard, 1);
 			var enter = Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = 1 }, opponent = null, hiree = null });
