@@ -589,5 +589,8 @@ namespace CALTAVIA
 		CmdShopNew,
 		CmdMailAndAnnouncementFacade,
 		CmdDailyDungeonGroup,
+		CmdCardGroup,
+		CmdArenaGroup,
+		CmdArenaMatchVsGroup,
 	}
 }

@@ -1,6 +1,10 @@
 // Stand-in for the game's server: listens on 127.0.0.1, keeps accounts and roles in memory and
-// answers each request of the client's jobs (link handshake, log in, role names, create, enter,
-// role and bag data, keep-alive) with a reply computed from the request and that state.
+// answers the requests of the client's jobs (Handle; each part's answers in its Server.<Part>.cs).
+// Most replies are made from the request and that state. Fixed ones: the role login's farm, mail,
+// alert and friend syncs are empty (none of those is kept), the faction poll's FactionDataIsReady
+// is always "not ready" (no factions are kept), the messages the client awaits no answer to
+// (PlayerMove, PlayerEnterBattle, PlayerLeaveBattle) get none, and any other request gets an
+// ErrorInfo (retcode 3).
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -110,7 +114,6 @@ namespace GameServer
 			case BagUnlock.PROTOCOL_TYPE:
 				return WithRole(c, role => OnBagUnlock(role, (BagUnlock)p));
 			case FarmStatusSync.PROTOCOL_TYPE:
-			case MailListGet.PROTOCOL_TYPE:
 			case AlertListGet.PROTOCOL_TYPE:
 			case FriendDataGet.PROTOCOL_TYPE:
 				return WithRole(c, role => OnLoginSync(p));
@@ -120,18 +123,60 @@ namespace GameServer
 			case ItemUse.PROTOCOL_TYPE: return WithRole(c, role => OnItemUse(role, (ItemUse)p));
 			case BuyShopItem.PROTOCOL_TYPE: return WithRole(c, role => OnBuyShopItem(role, (BuyShopItem)p));
 			case DungeonEnter.PROTOCOL_TYPE:
-				return WithRole(c, role => OnDungeonEnter((DungeonEnter)p));
+				return WithRole(c, role => FightModeEnter(role, (DungeonEnter)p, OnDungeonEnter((DungeonEnter)p)));
 			case PlayerMove.PROTOCOL_TYPE: return null;
 			case PlayerEnterBattle.PROTOCOL_TYPE: return null;
 			case PlayerLeaveBattle.PROTOCOL_TYPE: return null;
-			case FactionDataIsReady.PROTOCOL_TYPE: return new FactionDataIsReady();
 			case ShopOpen.PROTOCOL_TYPE: return WithRole(c, role => OnShopOpen(role, (ShopOpen)p));
 			case DungeonOver.PROTOCOL_TYPE:
-				return WithRole(c, role => OnDungeonOver((DungeonOver)p));
+				return WithRole(c, role => FightModeOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p)));
 			case RecentDungeonAllStarRoleListGet.PROTOCOL_TYPE:
 				return WithRole(c, role => new RecentDungeonAllStarRoleListGet_Re { dungeon_id = ((RecentDungeonAllStarRoleListGet)p).dungeon_id });
 			// daily
 			case DungeonWipe.PROTOCOL_TYPE: return WithRole(c, role => OnDungeonWipe((DungeonWipe)p));
+			// hero
+			case HeroSkillLevelUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroSkillLevelUp(role, (HeroSkillLevelUp)p));
+			case HeroStarUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroStarUp(role, (HeroStarUp)p));
+			case HeroUpgrade.PROTOCOL_TYPE: return WithRole(c, role => OnHeroUpgrade(role, (HeroUpgrade)p));
+			case EquipmentPutOn.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentPutOn(role, (EquipmentPutOn)p));
+			// items
+			case EquipmentStrengthen.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentStrengthen(role, (EquipmentStrengthen)p));
+			case EquipmentQuickStrengthen.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentQuickStrengthen(role, (EquipmentQuickStrengthen)p));
+			case EquipmentQuickRefine.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentQuickRefine(role, (EquipmentQuickRefine)p));
+			case EquipmentStarUp.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentStarUp(role, (EquipmentStarUp)p));
+			case EquipmentAlchemize.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentAlchemize(role, (EquipmentAlchemize)p));
+			// social
+			case MailListGet.PROTOCOL_TYPE: return WithRole(c, role => OnMailListGet(role));
+			case MailRead.PROTOCOL_TYPE: return WithRole(c, role => OnMailRead(role, (MailRead)p));
+			case MailAttachmentGet.PROTOCOL_TYPE: return WithRole(c, role => OnMailAttachmentGet(role, (MailAttachmentGet)p));
+			case TaskComplete.PROTOCOL_TYPE: return WithRole(c, role => OnTaskComplete(role, (TaskComplete)p));
+			case TaskFinish.PROTOCOL_TYPE: return WithRole(c, role => OnTaskFinish(role, (TaskFinish)p));
+			// faction
+			case FactionDataIsReady.PROTOCOL_TYPE:
+			case FactionFind.PROTOCOL_TYPE:
+			case FactionCreate.PROTOCOL_TYPE:
+			case FactionMemberApply.PROTOCOL_TYPE:
+			case FactionApplyRecordList.PROTOCOL_TYPE:
+			case FactionDataGet.PROTOCOL_TYPE:
+			case FactionBaseInfoGet.PROTOCOL_TYPE:
+			case FactionMembersGet.PROTOCOL_TYPE:
+			case FactionFacilitiesGet.PROTOCOL_TYPE:
+			case FactionApplicantsGet.PROTOCOL_TYPE:
+			case FactionEventsGet.PROTOCOL_TYPE:
+			case FactionRestaurantSeatsGet.PROTOCOL_TYPE:
+			case FactionGamblingSync.PROTOCOL_TYPE:
+			case FactionBattleGetLoginData.PROTOCOL_TYPE:
+			case FactionRoutineChapterGet.PROTOCOL_TYPE:
+			case FactionRoutineDungeonGet.PROTOCOL_TYPE:
+			case FactionRoutineDungeonRewardGet.PROTOCOL_TYPE:
+				return WithRole(c, role => OnFaction(role, p));
+			case CardHistoryInfo.PROTOCOL_TYPE:
+			case CardSystemExchange.PROTOCOL_TYPE:
+				return WithRole(c, role => OnCard(role, p));
+			// arena
+			case ArenaMatchOpponent.PROTOCOL_TYPE: return WithRole(c, role => OnArenaMatchOpponent(role));
+			case ArenaBattleRecordList.PROTOCOL_TYPE: return WithRole(c, role => OnArenaBattleRecordList(role));
+			case EndlessChallengeSync.PROTOCOL_TYPE: return WithRole(c, role => new EndlessChallengeSync_Re());
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

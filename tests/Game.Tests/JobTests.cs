@@ -24,10 +24,10 @@ namespace Game.Tests
 	[Collection("jobs")]
 	public class JobTests
 	{
-		static bool beansReady;
+		static bool beansReady, fightBeansReady;
 
 		// the shipped data folder (a test run under the default data root leaves a gamedata/ of saves next to the test binaries)
-		static string DataRoot()
+		internal static string DataRoot()
 		{
 			var root = AppContext.BaseDirectory;
 			while (!Directory.Exists(Path.Combine(root, "gamedata", "StreamingAssets"))) root = Path.GetDirectoryName(root);
@@ -51,15 +51,15 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// A role with main hero 100 (cfg 100), partner 101 (cfg 101) and 5 of item 300 in the main bag
-		/// logs in on server 1.
+		/// A role with main hero 100 (cfg 100), partner 101 (cfg 101), 5 of item 300 in the main bag and
+		/// an empty equipment bag logs in on server 1.
 		/// </summary>
-		static void LogIn(params string[] tables)
+		internal static void LogIn(params string[] tables)
 		{
 			LogIn(new LANRAREL.Common.Octets(), new long[0], tables);
 		}
 
-		static void LogIn(LANRAREL.Common.Octets tutorials, long[] troop, params string[] tables)
+		internal static void LogIn(LANRAREL.Common.Octets tutorials, long[] troop, params string[] tables)
 		{
 			ReadConfig(new[] {
 				"<heroes><hero><id>100</id></hero><hero><id>101</id></hero></heroes>",
@@ -94,6 +94,10 @@ namespace Game.Tests
 			role.hero_troops.AddRange(troop);
 			role.partners.Add(new GHero { uuid = 101, heroid = 101, level = 3 });
 			role.rolebags.Add(new GRoleBag { type = (int)BagType.MAIN_PACK, gItems = { new GItem { uuid = 7, itemid = 300, count = 5 } } });
+			// and the other bags, empty, as the server sends one of each type
+			foreach (BagType bag in Enum.GetValues(typeof(BagType)))
+				if (bag != BagType.MAIN_PACK)
+					role.rolebags.Add(new GRoleBag { type = (int)bag });
 			role.shops.Add(new GShop { type = (int)ConfShopConst.ShopType.SHOP_TYPE_ARENA, items = { new GShopItem { shop_item_id = 900, shop_item_count = 1, item_count_limit = true } } });
 			role.task_info.finish_task_list.Add(77);
 			var login = Bean<UserMan>.Instance.CommitRoleLogin();
@@ -115,7 +119,7 @@ namespace Game.Tests
 			return task;
 		}
 
-		static GRoleBagItemChange MainBag(long uuid, int itemid, int count)
+		internal static GRoleBagItemChange MainBag(long uuid, int itemid, int count)
 		{
 			return new GRoleBagItemChange { type = (int)BagType.MAIN_PACK, gItems = { new GItem { uuid = uuid, itemid = itemid, count = count } } };
 		}
@@ -224,7 +228,9 @@ namespace Game.Tests
 				.Append("<rolecreateprocess><long_process /><short_process /></rolecreateprocess>").Concat(tables).ToArray());
 			Singleton<DataRun>.Instance.user.roleid = 5; // the user login announced the role, as UserMan records it
 			Client.Character.PlayerManager.Instance.Init(); // as GameRoleLoginState does on the role's login
-			// the fight's beans in the order Game.Init registers them, its start-up (_InitOnStart) and what the boot adds (InitAfterBoot)
+			// the fight's beans in the order Game.Init registers them, its start-up (_InitOnStart) and what the boot adds (InitAfterBoot), once a process as in the game
+			if (!fightBeansReady)
+			{
 			Bean<CALTAVIA.Unity.UIMan>.Instance.OnInit(); Bean<DungeonMan>.Instance.OnInit(); Bean<Client.GameStageManager>.Instance.OnInit(); Bean<CALTAVIA.Game.LuaMan>.Instance.OnInit();
 			Bean<CaptainMan>.Instance.OnInit(); Bean<CALTAVIA.Unity.EmoticonSymbolMan>.Instance.OnInit(); Bean<CALTAVIA.Fight.UnityFightMan>.Instance.OnInit(); Bean<FightPowerMan>.Instance.OnInit(); Bean<TournamentMan>.Instance.OnInit();
 			// EidolonMan keeps the role's eidolons (no active one) as its OnInit takes them; its login handler, which needs the eidolon tables, stays off
@@ -234,17 +240,18 @@ namespace Game.Tests
 			Directory.SetCurrentDirectory(Path.Combine(DataRoot(), "com.lorderex.ff"));
 			Bean<CALTAVIA.Fight.UnityFightMan>.Instance.InitOnStart();
 			Bean<CALTAVIA.Fight.UnityFightMan>.Instance.LoadFightConfig(); // as the launcher's boot loads them
-			Singleton<CALTAVIA.Fight.FightRandomMan>.Instance.Init(1);
 			game.InitAfterBoot();
+			fightBeansReady = true;
+			}
+			Singleton<CALTAVIA.Fight.FightRandomMan>.Instance.Init(1);
 			// the game's state machine (Game.Init makes it last), in the role login state, which takes the battle
 			typeof(CALTAVIA.Game.Game).GetField("fsm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(game, new CALTAVIA.Game.GameFSM(game));
 			game.FSM.EnterStateConstructor = () => new CALTAVIA.Game.GameRoleLoginState(game);
 			game.StartFSM();
-
 			return game;
 		}
 
-		// A frame as App.Update runs it once the launcher is done.
+		// a frame as App.Update runs it once the launcher is done
 		internal static void Frame(CALTAVIA.Game.Game game)
 		{
 			UnityEngine.EngineLoop.RunFrame();
