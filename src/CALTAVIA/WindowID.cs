@@ -80,5 +80,7 @@ namespace CALTAVIA
         WinDungeon,
         WinStarUpPanel,
         WinEquipmentList,
+        WinHeroLotteryMain,
+        WinHeroLottery3D,
     }
 }

@@ -1,7 +1,11 @@
 // Stand-in for the game's server: the answers of the hero growth screens (a hero's skill level up,
-// star up and evolve, an equipment piece put on), made from the request and the role the server
+// star up and evolve, an equipment piece put on, a hero call up's draw), made from the request and the role the server
 // keeps. Plain: each step is one more (a skill level, a star, the grade asked for) at no cost; it
 // checks no level, star, grade or slot rule (the client does) and keeps no skill points.
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using LANRAREL.IO;
 using LANRAREL.Realm;
 
@@ -42,6 +46,31 @@ namespace GameServer
 			role.partners.ForEach(GiveSkillSlots);
 			role.rolebags.Find(b => b.type == (int)CALTAVIA.BagType.EQUIPMENT_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.EQUIPMENT, uuid = ++nextId, itemid = StartEquipment, count = 1, data = new GItemDataEquipment() });
 		}
+
+		/// <summary>
+		/// A draw of the hero call up: one new hero, the shipped hero (config XML heroes, less the main
+		/// hero's) after the last one drawn, as a partner out of the troop; the lottery's cost and the free draws' times are
+		/// not kept.
+		/// </summary>
+		private Protocol OnHeroLottery(GRoleData role, HeroLottery p)
+		{
+			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "heroes.xml");
+			List<int> ids = XDocument.Load(file).Root.Elements().Select(h => (int)h.Element("id")).Where(id => id != MainHero).ToList();
+			var re = new HeroLottery_Re();
+			lock (mutex)
+			{
+				var hero = new GHero { uuid = ++nextId, heroid = ids[drawn++ % ids.Count], level = 1, is_new = true };
+				GiveSkillSlots(hero);
+				role.partners.Add(hero);
+				re.lottery_result.heros.Add(hero);
+			}
+			return re;
+		}
+
+		/// <summary>
+		/// The heroes the call up has given so far (the next draw gives the next shipped hero).
+		/// </summary>
+		private int drawn;
 
 		/// <summary>
 		/// Puts the role's equipment piece in the slot (one of the troop's flat slots, numbered from 1).

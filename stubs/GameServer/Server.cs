@@ -135,6 +135,7 @@ namespace GameServer
 			case HeroStarUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroStarUp(role, (HeroStarUp)p));
 			case HeroUpgrade.PROTOCOL_TYPE: return WithRole(c, role => OnHeroUpgrade(role, (HeroUpgrade)p));
 			case EquipmentPutOn.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentPutOn(role, (EquipmentPutOn)p));
+			case HeroLottery.PROTOCOL_TYPE: return WithRole(c, role => OnHeroLottery(role, (HeroLottery)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
