@@ -14,8 +14,8 @@ namespace Game.Tests
 		static bool beansReady;
 
 		// A role logs in (JobTests) with the shipped tables given; CaptainMan, which a hero's arrival
-		// in a server's answer reaches, and EquipmentMan are initialised too (after HeroMan, as
-		// Game.Init does).
+		// in a server's answer reaches, EquipmentMan and HeroLotteryMan are initialised too (after
+		// HeroMan, as Game.Init does).
 		static void LogIn(params string[] tables)
 		{
 			JobTests.LogIn(tables);
@@ -23,6 +23,7 @@ namespace Game.Tests
 			{
 				Bean<CaptainMan>.Instance.OnInit();
 				Bean<EquipmentMan>.Instance.OnInit();
+				Bean<HeroLotteryMan>.Instance.OnInit();
 			}
 			beansReady = true;
 		}
@@ -62,6 +63,21 @@ namespace Game.Tests
 			JobTests.Answer<TaskEquipmentPutOn>(new EquipmentPutOn_Re { pos = 1 });
 
 			Assert.Equal(9, Bean<EquipmentMan>.Instance.GetEquipmentOfPos(1));
+		}
+	
+		// The hero call up: a money draw, whose answer's hero joins the role's heroes.
+		[Fact]
+		public void HeroCallUp_ADraw_AddsTheHeroOfTheServersAnswerToTheRolesHeroes()
+		{
+			LogIn(JobTests.Shipped("heroes", "herolotterycosts", "chatconst"));
+			Assert.Equal(2, HeroMan.Instance.GetTotalHeroCount());
+
+			Bean<HeroLotteryMan>.Instance.CommitHeroLotteryOnce(LotteryCurrencyMode.MONEY_LOTTERY, false);
+			var draw = JobTests.Answer<TaskHeroLottery>(new HeroLottery_Re { lottery_result = { heros = { new GHero { uuid = 102, heroid = 101, level = 1, is_new = true } } } });
+
+			Assert.Equal(TaskHeroLottery.LotteryMode.X1, draw.mode);
+			Assert.Equal(3, HeroMan.Instance.GetTotalHeroCount());
+			Assert.Equal(101, HeroMan.Instance.GetHeroFromUUID(102).cfgId);
 		}
 	}
 }
