@@ -106,5 +106,7 @@ namespace CALTAVIA
         WinArenaHistory,
         WinMatchVs,
         WinFightArena,
+        WinHeroLotteryMain,
+        WinHeroLottery3D,
     }
 }

@@ -177,6 +177,7 @@ namespace GameServer
 			case ArenaMatchOpponent.PROTOCOL_TYPE: return WithRole(c, role => OnArenaMatchOpponent(role));
 			case ArenaBattleRecordList.PROTOCOL_TYPE: return WithRole(c, role => OnArenaBattleRecordList(role));
 			case EndlessChallengeSync.PROTOCOL_TYPE: return WithRole(c, role => new EndlessChallengeSync_Re());
+			case HeroLottery.PROTOCOL_TYPE: return WithRole(c, role => OnHeroLottery(role, (HeroLottery)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
