@@ -1,10 +1,11 @@
 // Stand-in for the game's server: the items part. A new role gets cash and spirit beside its money
-// (the currency bars show them), one equipment piece (400) in its equipment bag and five refine stones
-// (401) in its main bag. Equipment development answers from the piece the role holds: a strengthen
+// (the currency bars show them), one equipment piece (400) in its equipment bag, five refine stones
+// (401) in its main bag, a treasure (500) and a gem (600) in theirs. Equipment development answers from the piece the role holds: a strengthen
 // adds one level (five for the five-times strengthen), a quick strengthen one level to each piece
 // named, a refine one refine level per stone the client counts (a new piece needs two to the top), a star up one star, an alchemy one
-// alchemy level. Plain: no cost is taken, nothing fails, no critical hit, no server rule (level caps
-// and costs are the client's checks).
+// alchemy level. A shop refresh (the mysterious shop's) counts the refresh and gives the shop back
+// with its rows as they are. Plain: no cost is taken, nothing fails, no critical hit, no new goods
+// drawn, no server rule (level caps, costs and refresh limits are the client's checks).
 using LANRAREL.IO;
 using LANRAREL.Realm;
 
@@ -14,6 +15,8 @@ namespace GameServer
 	{
 		public const int StartEquipment = 400;
 		public const int StartRefineStone = 401;
+		public const int StartTreasure = 500;
+		public const int StartGem = 600;
 		/// <summary>
 		/// The refine exp a new piece needs to the top (the client's refine-to-top reads it from the
 		/// piece): two refine levels of one stone each (config XML equipmentrefines, itemequipments).
@@ -21,7 +24,8 @@ namespace GameServer
 		public const int StartRefineExp = 2;
 
 		/// <summary>
-		/// The items part of a new role: 100 cash, 50 spirit, equipment 400 and five refine stones 401.
+		/// The items part of a new role: 100 cash, 50 spirit, equipment 400, five refine stones 401,
+		/// treasure 500 and gem 600 (one in each bag page).
 		/// </summary>
 		private void GiveItems(GRoleData role)
 		{
@@ -29,6 +33,8 @@ namespace GameServer
 			role.rolestatus.spirit = 50;
 			Bag(role, CALTAVIA.BagType.EQUIPMENT_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.EQUIPMENT, uuid = ++nextId, itemid = StartEquipment, count = 1, data = new GItemDataEquipment { refine_exp = StartRefineExp } });
 			Bag(role, CALTAVIA.BagType.MAIN_PACK).gItems.Add(new GItem { uuid = ++nextId, itemid = StartRefineStone, count = 5 });
+			Bag(role, CALTAVIA.BagType.TREASURE_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.TREASURE, uuid = ++nextId, itemid = StartTreasure, count = 1, data = new GItemDataTreasure() });
+			Bag(role, CALTAVIA.BagType.GEM_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.GEM, uuid = ++nextId, itemid = StartGem, count = 1, data = new GItemDataGem() });
 		}
 
 		private static GRoleBag Bag(GRoleData role, CALTAVIA.BagType type)
@@ -48,6 +54,18 @@ namespace GameServer
 		private static Protocol NoEquipment(long uuid)
 		{
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = "no equipment " + uuid };
+		}
+
+		private Protocol OnRefreshShop(GRoleData role, RefreshShop p)
+		{
+			lock (mutex)
+			{
+				GShop shop = role.shops.Find(s => s.type == p.shop_type);
+				if (shop == null)
+					role.shops.Add(shop = new GShop { type = p.shop_type });
+				shop.refresh_count++;
+				return new RefreshShop_Re { shop = shop };
+			}
 		}
 
 		private Protocol OnEquipmentStrengthen(GRoleData role, EquipmentStrengthen p)
