@@ -178,6 +178,7 @@ namespace GameServer
 			case ArenaBattleRecordList.PROTOCOL_TYPE: return WithRole(c, role => OnArenaBattleRecordList(role));
 			case EndlessChallengeSync.PROTOCOL_TYPE: return WithRole(c, role => new EndlessChallengeSync_Re());
 			case HeroLottery.PROTOCOL_TYPE: return WithRole(c, role => OnHeroLottery(role, (HeroLottery)p));
+			case RefreshShop.PROTOCOL_TYPE: return WithRole(c, role => OnRefreshShop(role, (RefreshShop)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
