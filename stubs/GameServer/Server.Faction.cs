@@ -136,6 +136,7 @@ namespace GameServer
 				face_id = role.rolesurface.face_id,
 				factionName = f.info.factionname,
 				factionId = f.info.factionid,
+				heros = { new GSimpleHero { uuid = role.hero.uuid, heroid = role.hero.heroid, level = role.hero.level, main_partner = true } },
 			};
 			f.members.Add(new GFactionMember { roleid = role.rolebase.roleid, info = info, last_join_time = now, hierarchy = (int)hierarchy, online = true });
 			f.events.Add(new GFactionEvent { time = now, event_type = (int)happened, roleid = role.rolebase.roleid, rolename = role.rolebase.rolename });

@@ -54,7 +54,7 @@ namespace Game.Tests
 		/// A role with main hero 100 (cfg 100), partner 101 (cfg 101) and 5 of item 300 in the main bag
 		/// logs in on server 1.
 		/// </summary>
-		static void LogIn(params string[] tables)
+		internal static void LogIn(params string[] tables)
 		{
 			LogIn(new LANRAREL.Common.Octets(), new long[0], tables);
 		}
@@ -102,20 +102,20 @@ namespace Game.Tests
 		}
 
 		// Tables as shipped in gamedata/ (the data the player reads too), without the XML declaration (ReadConfig names a table by its root element).
-		static string[] Shipped(params string[] tables)
+		internal static string[] Shipped(params string[] tables)
 		{
 			return tables.Select(t => System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(Path.Combine(DataRoot(), "com.lorderex.ff", "config_override", "common", "config", t + ".xml")), @"^<\?xml[^>]*>\s*", "")).ToArray();
 		}
 
 		// The server's answer to the last running task of type T.
-		static T Answer<T>(Protocol reply) where T : NetworkTask
+		internal static T Answer<T>(Protocol reply) where T : NetworkTask
 		{
 			var task = Bean<TaskLayer>.Instance.GetTasks().OfType<T>().Last(t => !t.IsFinished);
 			task.Process(reply);
 			return task;
 		}
 
-		static GRoleBagItemChange MainBag(long uuid, int itemid, int count)
+		internal static GRoleBagItemChange MainBag(long uuid, int itemid, int count)
 		{
 			return new GRoleBagItemChange { type = (int)BagType.MAIN_PACK, gItems = { new GItem { uuid = uuid, itemid = itemid, count = count } } };
 		}

@@ -1,0 +1,84 @@
+using System.Collections.Generic;
+using System.Linq;
+using CALTAVIA;
+using LANRAREL.Realm;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The faction and the card trade through their managers, as JobTests joins the jobs: a role logs in,
+	/// the job's request goes out as its task and the server's answer is handed to that task.
+	/// </summary>
+	[Collection("jobs")]
+	public class FactionTests
+	{
+		static bool factionReady;
+
+		static GFactionMember Member(long roleid, string name, FactionMemberHierarchy hierarchy)
+		{
+			return new GFactionMember { roleid = roleid, hierarchy = (int)hierarchy, info = new GSimpleRoleInfo { roleid = roleid, rolename = name, level = 2 } };
+		}
+
+		[Fact]
+		public void Faction_FoundInTheJoinList_IsJoinedAtOnce_AndTheMemberThenAsksForItsMembers()
+		{
+			JobTests.LogIn(JobTests.Shipped("factionlevels", "factionfacilities", "factionmemberauthorities"));
+			if (!factionReady)
+			{
+				// as Game.Init initialises them
+				Bean<FactionMan>.Instance.OnInit();
+				Bean<LocalUserFactionMan>.Instance.OnInit();
+				factionReady = true;
+			}
+			var local = Bean<LocalUserFactionMan>.Instance;
+			local.MyFaction = null;
+			var listed = new List<DataFaction>();
+			FFAction<object, FactionListEventArgs> onList = (s, e) => listed.AddRange(e.Factions);
+			Bean<FactionMan>.Instance.JoinListDataUpdate += onList;
+			int gained = 0;
+			FFAction onGained = () => gained++;
+			local.GainedMembership += onGained;
+			try
+			{
+				// the join list's search: all factions, one with automatic approval and room
+				Bean<FactionMan>.Instance.CommitSearch(string.Empty, 0);
+				JobTests.Answer<TaskFactionFind>(new FactionFind_Re { infos = { new GSimpleFaction { factionid = 9, factionname = "Dragons", alias = 1, level = 1, president_id = 6, president_name = "Ann", member_count = 1, apply_operation_conditions = 1 } } });
+				DataFaction dragons = listed.Single();
+				Assert.Equal("Ann", dragons.Master.Name);
+				Assert.False(dragons.IsFullHouse);
+				Assert.False(dragons.RecruitConditions.RequiresManualApproval);
+
+				// the row's join: taken at once, the role is a member and asks for the members
+				local.ApplyFor(dragons.Uuid);
+				JobTests.Answer<TaskFactionMemberApply>(new FactionMemberApply_Re { info = new GFaction { factionid = 9, factionname = "Dragons", level = 1, president_id = 6, president_name = "Ann", facilities = { 1, 1, 1, 1, 1 } } });
+				Assert.Equal(1, gained);
+				Assert.Equal(9, local.FactionId);
+				JobTests.Answer<TaskFactionMembersGet>(new FactionMembersGet_Re { members = { Member(6, "Ann", FactionMemberHierarchy.Master), Member(5, "Bob", FactionMemberHierarchy.Regular) } });
+				Assert.Equal(2, local.MyFaction.Members.Count);
+				Assert.True(local.IsRegular);
+				Assert.False(local.IsMaster);
+			}
+			finally
+			{
+				Bean<FactionMan>.Instance.JoinListDataUpdate -= onList;
+				local.GainedMembership -= onGained;
+			}
+		}
+
+		[Fact]
+		public void Cards_SystemExchange_TakesTheCardsAndCountsTheSchedulesExchanges()
+		{
+			JobTests.LogIn(JobTests.Shipped("itemcards", "cardbonuses", "cardschedules"));
+			ConfCardSchedule schedule = Config.cardschedules[1];
+			var cards = Bean<TradeCardMan>.Instance;
+			Assert.Equal(1, cards.GetScheduleSysExchangeCountLeft(schedule));
+
+			cards.CommitCardExchange(schedule.id);
+			JobTests.Answer<TaskCardSystemExchange>(new CardSystemExchange_Re { exchangeCount = 1, bonus = { bags = { JobTests.MainBag(8, 302, 0), JobTests.MainBag(7, 300, 6) } } });
+
+			Assert.Equal(0, cards.GetScheduleSysExchangeCountLeft(schedule));
+			Assert.Equal(6, Bean<ItemMan>.Instance.GetItemCountByID(300));
+		}
+	}
+}
