@@ -1,6 +1,6 @@
 // Stand-in for the game's server: the login chain's answers (a new role's heroes and items, its
-// naming, the role login's syncs of farm, alert and friend data; the stand-in keeps none of those, so
-// each reply is empty; the mail list is Server.Social.cs's).
+// naming, the role login's syncs of farm and alert data; the stand-in keeps none of those, so
+// each reply is empty; the mail list is Server.Social.cs's, the friend data Server.Friends.cs's).
 using LANRAREL.IO;
 using LANRAREL.Realm;
 
@@ -67,10 +67,8 @@ namespace GameServer
 			{
 			case FarmStatusSync.PROTOCOL_TYPE:
 				return new FarmStatusSync_Re();
-			case AlertListGet.PROTOCOL_TYPE:
-				return new AlertListGet_Re();
 			default:
-				return new FriendDataGet_Re();
+				return new AlertListGet_Re();
 			}
 		}
 	}

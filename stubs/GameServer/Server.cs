@@ -111,7 +111,6 @@ namespace GameServer
 				return WithRole(c, role => OnBagUnlock(role, (BagUnlock)p));
 			case FarmStatusSync.PROTOCOL_TYPE:
 			case AlertListGet.PROTOCOL_TYPE:
-			case FriendDataGet.PROTOCOL_TYPE:
 				return WithRole(c, role => OnLoginSync(p));
 			case RoleRename.PROTOCOL_TYPE:
 				return WithRole(c, role => OnRoleRename(role, (RoleRename)p));
@@ -135,6 +134,11 @@ namespace GameServer
 			case MailAttachmentGet.PROTOCOL_TYPE: return WithRole(c, role => OnMailAttachmentGet(role, (MailAttachmentGet)p));
 			case TaskComplete.PROTOCOL_TYPE: return WithRole(c, role => OnTaskComplete(role, (TaskComplete)p));
 			case TaskFinish.PROTOCOL_TYPE: return WithRole(c, role => OnTaskFinish(role, (TaskFinish)p));
+			case FriendDataGet.PROTOCOL_TYPE: return WithRole(c, role => OnFriendDataGet(c, role));
+			case FriendRecommendListGet.PROTOCOL_TYPE: return WithRole(c, role => OnFriendRecommendListGet(role));
+			case FriendSearch.PROTOCOL_TYPE: return WithRole(c, role => OnFriendSearch(role, (FriendSearch)p));
+			case FriendApply.PROTOCOL_TYPE: return WithRole(c, role => OnFriendApply(role, (FriendApply)p));
+			case FriendApplicantAgree.PROTOCOL_TYPE: return WithRole(c, role => OnFriendApplicantAgree(role, (FriendApplicantAgree)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
@@ -354,11 +358,17 @@ namespace GameServer
 			Send(reply);
 		}
 
-		private void Send(Protocol p)
+		/// <summary>
+		/// Also from another link's thread (a push to this client): one frame at a time.
+		/// </summary>
+		internal void Send(Protocol p)
 		{
-			var os = new OctetsStream().marshal(p);
-			osec.Update(os);
-			socket.Send(os.array(), 0, os.size(), SocketFlags.None);
+			lock (socket)
+			{
+				var os = new OctetsStream().marshal(p);
+				osec.Update(os);
+				socket.Send(os.array(), 0, os.size(), SocketFlags.None);
+			}
 		}
 
 		private string Hex(int bytes)

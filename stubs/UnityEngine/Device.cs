@@ -78,13 +78,14 @@ namespace UnityEngine
 
 	public enum NPOTSupport { Full = 2 }
 
-	// The machine the player runs on, with no graphics device.
+	// The machine the player runs on, with no graphics device. A player on another data folder is
+	// another device (its own identity: two players on one server stand-in are two users).
 	public static partial class SystemInfo
 	{
 		public static string deviceModel { get { return Environment.MachineName; } }
 		public static string deviceName { get { return Environment.MachineName; } }
 		public static DeviceType deviceType { get { return DeviceType.Desktop; } }
-		public static string deviceUniqueIdentifier { get { return Environment.MachineName + "-" + Environment.UserName; } }
+		public static string deviceUniqueIdentifier { get { return Environment.MachineName + "-" + Environment.UserName + "-" + Application.DataRoot; } }
 		public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
 		public static int processorCount { get { return Environment.ProcessorCount; } }
 		public static string processorType { get { return System.Runtime.InteropServices.RuntimeInformation.ProcessArchitecture.ToString(); } }

@@ -44,5 +44,22 @@ namespace Game.Tests
 			Assert.True(TaskMan.Instance.IsTaskFinished(1));
 			Assert.Equal(1, ItemMan.Instance.GetItemCountByID(301));
 		}
+
+		[Fact]
+		public void Friends_TheLoginListsAnApplicant_WhoBecomesAFriendWhenAgreed_AndAnApplicationGoesOut()
+		{
+			JobTests.LogIn(JobTests.Shipped("friendconst", "chatconst"));
+			JobTests.Answer<TaskFriendDataGet>(new FriendDataGet_Re { friendApplicantList = { new GFriendApplicant { roleInfo = new GBasicRoleInfo { uuid = 7, roleName = "Bob", serverId = 1 } } } });
+			var bob = new PlayerId(7);
+			Assert.NotNull(FriendMan.Instance.GetApplicantByPlayerId(bob));
+
+			FriendMan.Instance.AgreeApplicant(bob);
+			JobTests.Answer<TaskFriendApplicantAgree>(new FriendApplicantAgree_Re { successFriendInfo = { new GFriend { roleInfo = new GBasicRoleInfo { uuid = 7, roleName = "Bob", serverId = 1 } } } });
+			Assert.True(FriendMan.Instance.IsFriend(bob));
+			Assert.Null(FriendMan.Instance.GetApplicantByPlayerId(bob));
+
+			FriendMan.Instance.SendAddFriendRequest(new PlayerId(8));
+			Assert.True(JobTests.Answer<TaskFriendApply>(new FriendApply_Re { successIds = { 8 } }).IsAccpeted);
+		}
 	}
 }

@@ -1,0 +1,145 @@
+// Stand-in for the game's server, the friends part: the other roles it keeps as recommendations and
+// search results (by a part of the name), an application (FriendApply, told at once to the other
+// role's client when it is on line: FriendApplyNotify), its acceptance (FriendApplicantAgree: both
+// roles are friends, the applicant's client is told: FriendAddedNotify) and the role login's friend
+// data (friends and applicants). Plain: no friend limit, no refusal, no gifts, no blacklist; a role is
+// on line from its login's friend sync on.
+using System.Collections.Generic;
+using LANRAREL.IO;
+using LANRAREL.Realm;
+
+namespace GameServer
+{
+	public partial class Server
+	{
+		private readonly Dictionary<long, Connection> onlineRoles = new Dictionary<long, Connection>();
+		private readonly Dictionary<long, HashSet<long>> friendsOf = new Dictionary<long, HashSet<long>>();
+		private readonly Dictionary<long, Dictionary<long, long>> applicantsOf = new Dictionary<long, Dictionary<long, long>>();
+
+		private T Of<T>(Dictionary<long, T> map, long roleid) where T : new()
+		{
+			T v;
+			if (!map.TryGetValue(roleid, out v))
+				map.Add(roleid, v = new T());
+			return v;
+		}
+
+		private GRoleData RoleById(long roleid)
+		{
+			foreach (GRoleData role in roleOfUser.Values)
+				if (role.rolebase.roleid == roleid)
+					return role;
+			return null;
+		}
+
+		private GBasicRoleInfo BasicInfo(GRoleData role)
+		{
+			return new GBasicRoleInfo
+			{
+				uuid = role.rolebase.roleid, roleName = role.rolebase.rolename, professionId = role.rolestatus.career,
+				faceId = role.rolesurface.face_id, hairId = role.rolesurface.hair_id, roleLevel = role.rolestatus.level,
+				isOnline = onlineRoles.ContainsKey(role.rolebase.roleid), serverId = 1,
+				basicHero = new GBasicHero { main_hero_uuid = role.hero.uuid, main_hero_id = role.hero.heroid },
+			};
+		}
+
+		/// <summary>
+		/// Tells the role's client, when it is on line (a closed link drops it from the on-line roles).
+		/// </summary>
+		private void Push(long roleid, Protocol p)
+		{
+			Connection c;
+			if (!onlineRoles.TryGetValue(roleid, out c))
+				return;
+			try
+			{
+				c.Send(p);
+			}
+			catch (System.Net.Sockets.SocketException)
+			{
+				onlineRoles.Remove(roleid);
+			}
+			catch (System.ObjectDisposedException)
+			{
+				onlineRoles.Remove(roleid);
+			}
+		}
+
+		private Protocol OnFriendDataGet(Connection c, GRoleData role)
+		{
+			var re = new FriendDataGet_Re();
+			lock (mutex)
+			{
+				onlineRoles[role.rolebase.roleid] = c;
+				foreach (long id in Of(friendsOf, role.rolebase.roleid))
+					re.friendList.Add(new GFriend { roleInfo = BasicInfo(RoleById(id)) });
+				foreach (KeyValuePair<long, long> applicant in Of(applicantsOf, role.rolebase.roleid))
+					re.friendApplicantList.Add(new GFriendApplicant { roleInfo = BasicInfo(RoleById(applicant.Key)), applyTime = applicant.Value });
+			}
+			return re;
+		}
+
+		/// <summary>
+		/// The other named roles that are not the role's friends yet.
+		/// </summary>
+		private Protocol OnFriendRecommendListGet(GRoleData role)
+		{
+			var re = new FriendRecommendListGet_Re { recommendTime = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
+			lock (mutex)
+			{
+				foreach (GRoleData other in roleOfUser.Values)
+					if (other != role && other.rolebase.rolename != "" && !Of(friendsOf, role.rolebase.roleid).Contains(other.rolebase.roleid))
+						re.recommendList.Add(BasicInfo(other));
+			}
+			return re;
+		}
+
+		private Protocol OnFriendSearch(GRoleData role, FriendSearch p)
+		{
+			var re = new FriendSearch_Re();
+			lock (mutex)
+			{
+				foreach (GRoleData other in roleOfUser.Values)
+					if (other != role && p.keyword != "" && other.rolebase.rolename.Contains(p.keyword))
+						re.searchResults.Add(BasicInfo(other));
+			}
+			return re;
+		}
+
+		private Protocol OnFriendApply(GRoleData role, FriendApply p)
+		{
+			var re = new FriendApply_Re();
+			lock (mutex)
+			{
+				long now = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+				foreach (long id in p.uuids)
+				{
+					if (RoleById(id) == null || id == role.rolebase.roleid)
+						continue;
+					Of(applicantsOf, id)[role.rolebase.roleid] = now;
+					re.successIds.Add(id);
+					Push(id, new FriendApplyNotify { friendApplicantInfo = new GFriendApplicant { roleInfo = BasicInfo(role), applyTime = now } });
+				}
+			}
+			return re;
+		}
+
+		private Protocol OnFriendApplicantAgree(GRoleData role, FriendApplicantAgree p)
+		{
+			var re = new FriendApplicantAgree_Re();
+			lock (mutex)
+			{
+				foreach (long id in p.resultIdList)
+				{
+					if (!Of(applicantsOf, role.rolebase.roleid).Remove(id))
+						continue;
+					Of(friendsOf, role.rolebase.roleid).Add(id);
+					Of(friendsOf, id).Add(role.rolebase.roleid);
+					re.successFriendInfo.Add(new GFriend { roleInfo = BasicInfo(RoleById(id)) });
+					Push(id, new FriendAddedNotify { friendInfo = new GFriend { roleInfo = BasicInfo(role) } });
+				}
+			}
+			return re;
+		}
+	}
+}
