@@ -210,15 +210,12 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// A dungeon entered through DungeonMan.CommitDungeonEnter: the server's DungeonEnter_Re goes to the
-		/// task, the game's state machine loads the stage (LoadingBattle, PreEnterStage) and the fight
-		/// core runs it (Battle) with the shipped data of gamedata/: hero 100 with its attribute tables
-		/// and the stage AI's monster 200, which the hero's auto fight kills with skill 400, so the stage
-		/// is won and DungeonOver goes out; the fight's record (FightRecordMan) passes the validation,
-		/// and with a damage value changed fails it.
+		/// A role (hero 100 in the troop, tutorial 1 done) logs in with the fight's shipped tables, the
+		/// fight's beans start as Game.Init and the boot start them, the game's state machine is in the
+		/// role login state, and the dungeon's enter is answered; 60 frames (as App.Update runs them)
+		/// load the battle. The record switch is on. Returns the frame.
 		/// </summary>
-		[Fact]
-		public void Fight_DungeonEnter_TheAutoFightWinsTheStage_DungeonOverGoesOutWon_AndItsRecordValidates()
+		internal static Action EnterDungeon(int dungeon)
 		{
 			var game = CALTAVIA.Game.Game.Instance;
 			var tutorials = new DataTutorialHistory();
@@ -246,9 +243,9 @@ namespace Game.Tests
 			game.StartFSM();
 
 			Singleton<CALTAVIA.Fight.FightRecordMan>.Instance.Recording = true; // the debug console's fight record switch
-			Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.Standard, 1);
-			var enter = Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = 1 }, opponent = null, hiree = null });
-			Assert.Equal(1, enter.dungeonId);
+			Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.Standard, dungeon);
+			var enter = Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = dungeon }, opponent = null, hiree = null });
+			Assert.Equal(dungeon, enter.dungeonId);
 			Assert.Equal(CALTAVIA.Game.GameFSMStateType.LoadingBattle, game.GetFSMState());
 			// frames as App.Update runs them once the launcher is done
 			Action frame = () =>
@@ -259,6 +256,22 @@ namespace Game.Tests
 				game.LateTick(UnityEngine.Time.deltaTime);
 			};
 			for (int i = 0; i < 60; i++) frame();
+			return frame;
+		}
+
+		/// <summary>
+		/// A dungeon entered through DungeonMan.CommitDungeonEnter: the server's DungeonEnter_Re goes to the
+		/// task, the game's state machine loads the stage (LoadingBattle, PreEnterStage) and the fight
+		/// core runs it (Battle) with the shipped data of gamedata/: hero 100 with its attribute tables
+		/// and the stage AI's monster 200, which the hero's auto fight kills with skill 400, so the stage
+		/// is won and DungeonOver goes out; the fight's record (FightRecordMan) passes the validation,
+		/// and with a damage value changed fails it.
+		/// </summary>
+		[Fact]
+		public void Fight_DungeonEnter_TheAutoFightWinsTheStage_DungeonOverGoesOutWon_AndItsRecordValidates()
+		{
+			var game = CALTAVIA.Game.Game.Instance;
+			Action frame = EnterDungeon(1);
 
 			Assert.Equal(CALTAVIA.Game.GameFSMStateType.Battle, game.GetFSMState());
 			Assert.Equal(1, CALTAVIA.Fight.StageManager.Instance.CurrentDungeonID);

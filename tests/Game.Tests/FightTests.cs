@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using CALTAVIA;
+using CALTAVIA.Game;
+using Unique;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The fight played by hand: the HUD's skill button (GUIFightMainSkillButton) in dungeon 2, which
+	/// leaves the hero to the player.
+	/// </summary>
+	[Collection("jobs")]
+	public class FightTests
+	{
+		/// <summary>
+		/// In dungeon 2 (no forced auto fight; its stage 3 has the monster within skill 400's reach) a tap
+		/// on the first active skill's button goes through CastSkill: the button's next tick (GUIFightMain
+		/// ticks its buttons each late update) hands key A to the host player's controller, which casts
+		/// the hero's skill 400 on the monster, and the hit takes the formula's damage off it (base
+		/// damage 50; the shipped tables give no defence, bonus or spread).
+		/// </summary>
+		[Fact]
+		public void SkillButton_Tap_CastsSkill400_AndTheMonsterLosesTheFormulasDamage()
+		{
+			Action frame = JobTests.EnterDungeon(2);
+			Singleton<Client.StageEventManager>.Instance.FireEvent(Metadata.StageEventType.FightRealStart, Client.StageEventManager.Usage.Immediate);
+			var leader = Client.Character.HeroManager.Instance.GetHostLeader();
+			var monsters = new List<Client.Character.NPC>();
+			Client.Character.NPCManager.Instance.GetNPCByTemplateID(200, monsters);
+			var monster = Assert.Single(monsters);
+			var casts = new List<string>();
+			Action<Client.StageEvent> onCast = e => casts.Add(((CALTAVIA.Fight.CastSkillEvent)e).CasterID + " " + ((CALTAVIA.Fight.CastSkillEvent)e).Skill.ID + " " + ((CALTAVIA.Fight.CastSkillEvent)e).ReceiverID);
+			Singleton<Client.StageEventManager>.Instance.SubscribeEvent(Metadata.StageEventType.CastSkill, onCast);
+			try
+			{
+				// the HUD's button for the first active skill, as GUIFightMain.OnInit starts it
+				var button = ((UnityEngine.GameObject)UnityEngine.Resources.Load("GUIFightMainSkillButton")).GetComponent<GUIFightMainSkillButton>();
+				button.Init(VirtualJoystickKey.A, null);
+				Action tick = () => { frame(); button.Tick(); };
+				for (int i = 0; i < 30; i++) tick();
+				Assert.Equal(CALTAVIA.FightStatus.Manual, Client.Character.PlayerManager.Instance.GetHostPlayer().GetFightStatus());
+				Assert.Empty(casts); // the hero waits for the player
+				long hp = monster.GetCurrentHP();
+
+				// the tap: the finger pressed and released over the button
+				UICamera.hoveredObject = button.btn.gameObject;
+				UICamera.Notify(button.btn.gameObject, "OnPress", true);
+				UICamera.Notify(button.btn.gameObject, "OnPress", false);
+				UICamera.hoveredObject = null;
+				for (int i = 0; i < 120 && monster.GetCurrentHP() == hp; i++) tick();
+
+				Assert.Equal(new[] { leader.ID + " 400 " + monster.ID }, casts);
+				Assert.Equal(hp - 50, monster.GetCurrentHP());
+			}
+			finally
+			{
+				Singleton<Client.StageEventManager>.Instance.UnsubscribeEvent(Metadata.StageEventType.CastSkill, onCast);
+			}
+		}
+	}
+}
