@@ -115,7 +115,7 @@ namespace Game.Tests
 		// unfolded bottom row opens the hero list on the role's heroes, whose back button brings the town
 		// back, and then the bag on the role's items. Both starts on one server stand-in.
 		[Fact]
-		public void Player_CreatesAndNamesARole_FightsThePrologue_AndASecondStartLogsIntoTheTown_WhoseMenuOpensTheHeroesAndBackAndThenTheBag()
+		public void Player_CreatesAndNamesARole_FightsThePrologue_ThenDungeon1FromTheTown_AndASecondStartLogsIntoTheTown_WhoseMenuOpensTheHeroesAndBackAndThenTheBag()
 		{
 			string root = AppContext.BaseDirectory;
 			while (!Directory.Exists(Path.Combine(root, "gamedata", "StreamingAssets")))
@@ -133,15 +133,21 @@ namespace Game.Tests
 					Assert.StartsWith("game server stand-in on", server.StandardOutput.ReadLine());
 					Assert.StartsWith("file server stand-in on", server.StandardOutput.ReadLine());
 					bool town = false;
+					int towns = 0;
 					string first = Session(player, data, line =>
 						line == "Refresh serverlist success!" ? new[] { "tap btnLogin" } :
 						line == "GUIWindow Show WinCreateRoleNavigator" || line == "GUIWindow Show WinCreateRoleAppearance" ? new[] { "tap btnNext" } :
 						line == "GUIWindow Show WinCreateRoleConfirm" ? new[] { "tap btnConfirm" } :
 						line == "GUIWindow Show WinCreateRoleName" ? Typed(2000, "type inputName ", "tap btnOK", "type inputName Named", "tap btnOK") :
 						line == "GUIWindow Show WinFightTutorialTip" ? Typed(2000, "tap lockBackCollider") :
+						line == "GUIWindow Show WinFightMain" ? new[] { "show" } :
 						line == "GUIWindow Show WinFightWin" ? Typed(2000, "tap btnExit") :
-						line == "GUIWindow Show WinMainTown" ? new[] { "show" } : null,
-						line => (town = town || line == "window WinMainTown") && !line.StartsWith("  ") && line != "window WinMainTown");
+						// back in the town after the prologue: the dungeon list's first dungeon (the second fight of the run); after it, the town again
+						line.Contains("MainCityState ShowUI time") ? (++towns == 1 ? Typed(2000, "show", "tap bottomBtnToggle") : new[] { "show" }) :
+						line == "UINode Hide CmdMainTownPublicChatSimple" && towns == 1 ? Typed(1000, "tap 副本") :
+						line == "GUIWindow Show WinDungeonList" ? Typed(1000, "tap city1") :
+						line == "GUIWindow Show WinDungeon" ? Typed(1000, "tap btnEnter") : null,
+						line => (town = town || towns == 2 && line == "window WinMainTown") && !line.StartsWith("  ") && line != "window WinMainTown");
 					Assert.Contains("{RoleCreate:{type:10003,", first);
 					Assert.Contains("GameRoleLoginState -> GameRoleRenameState", first);
 					Assert.DoesNotContain("role_name:\"\"", first);
@@ -152,13 +158,22 @@ namespace Game.Tests
 					Assert.Contains("GameDyingState -> GameBattleResultState", first);
 					Assert.Contains("GameBattleResultState -> GameBattleUnloadState, e : InterruptBattle", first);
 					Assert.Contains("window WinMainTown" + Environment.NewLine + "  roleName: Named", first);
+					// then dungeon 1 from the town's dungeon list, with the fight's HUD: won, and back to the town
+					string again = first.Substring(first.IndexOf("GameMainCityState -> GameBattleLoadingState, e : EnterBattle"));
+					Assert.Matches(@"\{DungeonEnter:\{type:10600,serial:\d+,dungeonId:1,", first.Substring(first.IndexOf("window WinMainTown")));
+					Assert.Contains("window WinFightMain", again);
+					Assert.Matches(@"\{DungeonOver:\{type:10602,serial:\d+,dungeonId:1,status:0,", again);
+					Assert.Contains("GameBattleResultState -> GameBattleUnloadState, e : InterruptBattle", again);
+					Assert.Contains("window WinMainTown" + Environment.NewLine + "  roleName: Named", again);
 					Assert.DoesNotContain("Exception", first);
 
 					// the town's menu and two module screens from it: the heroes, closed back to the town, then the bag
-					bool heroes = false, bag = false;
+					bool heroes = false, bag = false, toggled = false;
 					string second = Session(player, data, line =>
 						line == "Refresh serverlist success!" ? new[] { "tap btnLogin" } :
-						line.Contains("MainCityState ShowUI time") ? Typed(2000, "tap bottomBtnToggle") :
+						line.Contains("MainCityState ShowUI time") && (toggled = true) ? Typed(2000, "tap bottomBtnToggle") :
+						// the first start left the bottom row unfolded (the town keeps it so): the tap folds it, the next one unfolds it
+						toggled && line == "UINode Show CmdMainTownPublicChatSimple" ? Typed(1000, "tap bottomBtnToggle") :
 						// the bottom row unfolds (its animation's start takes the simple chat down) a frame later
 						line == "UINode Hide CmdMainTownPublicChatSimple" ? Typed(1000, "show", "tap 武将") :
 						line == "GUIWindow Show WinHeroList" ? Typed(1000, "show", "tap btnBack") :
@@ -169,7 +184,7 @@ namespace Game.Tests
 					Assert.Contains("GameStagePreEnterState -> GameMainCityState", second);
 					Assert.Contains("window WinMainTown" + Environment.NewLine + "  roleName: Named", second);
 					Assert.Contains("window WinMainTownMenu", second);
-					Assert.Contains("btnNameLabel: 武将", second);
+					Assert.Contains("  name: 武将", second); // the menu row's caption (its label, named name in the bundle)
 					// the hero list: the role (level 2, its role's level) and its partner (level 1)
 					string heroScreen = second.Substring(second.IndexOf("window WinHeroList"));
 					Assert.Contains("  name: [FFFFFFFF]Named[-]" + Environment.NewLine + "  level: 2", heroScreen);
