@@ -261,6 +261,23 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// The fight's set-up (FightGame), the record switch on, and the dungeon's enter answered; 60 frames (as
+		/// App.Update runs them) load the battle. Returns the frame.
+		/// </summary>
+		internal static Action EnterDungeon(int dungeon)
+		{
+			var game = FightGame();
+			Singleton<CALTAVIA.Fight.FightRecordMan>.Instance.Recording = true; // the debug console's fight record switch
+			Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.Standard, dungeon);
+			var enter = Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = dungeon }, opponent = null, hiree = null });
+			Assert.Equal(dungeon, enter.dungeonId);
+			Assert.Equal(CALTAVIA.Game.GameFSMStateType.LoadingBattle, game.GetFSMState());
+			Action frame = () => Frame(game);
+			for (int i = 0; i < 60; i++) frame();
+			return frame;
+		}
+
+		/// <summary>
 		/// A dungeon entered through DungeonMan.CommitDungeonEnter: the server's DungeonEnter_Re goes to the
 		/// task, the game's state machine loads the stage (LoadingBattle, PreEnterStage) and the fight
 		/// core runs it (Battle) with the shipped data of gamedata/: hero 100 with its attribute tables
@@ -271,14 +288,8 @@ namespace Game.Tests
 		[Fact]
 		public void Fight_DungeonEnter_TheAutoFightWinsTheStage_DungeonOverGoesOutWon_AndItsRecordValidates()
 		{
-			var game = FightGame();
-			Singleton<CALTAVIA.Fight.FightRecordMan>.Instance.Recording = true; // the debug console's fight record switch
-			Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.Standard, 1);
-			var enter = Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = 1 }, opponent = null, hiree = null });
-			Assert.Equal(1, enter.dungeonId);
-			Assert.Equal(CALTAVIA.Game.GameFSMStateType.LoadingBattle, game.GetFSMState());
-			Action frame = () => Frame(game);
-			for (int i = 0; i < 60; i++) frame();
+			var game = CALTAVIA.Game.Game.Instance;
+			Action frame = EnterDungeon(1);
 
 			Assert.Equal(CALTAVIA.Game.GameFSMStateType.Battle, game.GetFSMState());
 			Assert.Equal(1, CALTAVIA.Fight.StageManager.Instance.CurrentDungeonID);
