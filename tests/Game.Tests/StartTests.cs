@@ -184,7 +184,7 @@ namespace Game.Tests
 					Assert.Contains("GameStagePreEnterState -> GameMainCityState", second);
 					Assert.Contains("window WinMainTown" + Environment.NewLine + "  roleName: Named", second);
 					Assert.Contains("window WinMainTownMenu", second);
-					Assert.Contains("  name: 武将", second); // the menu row's caption (its label, named name in the bundle)
+					Assert.Contains("btnNameLabel: 武将", second);
 					// the hero list: the role (level 2, its role's level) and its partner (level 1)
 					string heroScreen = second.Substring(second.IndexOf("window WinHeroList"));
 					Assert.Contains("  name: [FFFFFFFF]Named[-]" + Environment.NewLine + "  level: 2", heroScreen);
