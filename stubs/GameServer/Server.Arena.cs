@@ -7,6 +7,11 @@
 // The stand-in's console takes typed lines: "level <role name> <level>" sets a kept role's level (its main
 // hero's too), which the role has from its next login. The endless challenge, whose sync the client sends once the arena is
 // unlocked (EndlessChallengeMan reads the arena's unlock), gets an empty EndlessChallengeSync_Re (the stand-in keeps none).
+// Treasure plunder: PlunderMatchOpponent gives the other kept roles holding a wanted fragment and, when asked for robots,
+// the role made from the shipped heroes; a plunder DungeonEnter (GPlunderDungeonRequest) gets the opponent's troop, and
+// its won DungeonOver gives the role one of the fragment (taken from no one: no probability, no protection time);
+// PlunderLoseRecordsGet lists no losses (no role loses fragments); TreasureCompose takes one of each fragment of the
+// treasure (the data folder's itemtreasures.xml) and gives the treasure. A new role holds one fragment 501.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,6 +27,8 @@ namespace GameServer
 		private readonly List<GRoleData> arena = new List<GRoleData>();
 		private readonly Dictionary<long, List<GBattleRecord>> arenaRecords = new Dictionary<long, List<GBattleRecord>>();
 		private readonly Dictionary<long, GBattleRecord> arenaFights = new Dictionary<long, GBattleRecord>();
+		private readonly Dictionary<long, int> plunderFights = new Dictionary<long, int>();
+		private GRoleData robot;
 
 		private int ArenaRank(GRoleData role)
 		{
@@ -55,7 +62,9 @@ namespace GameServer
 		/// </summary>
 		private GRoleData ShippedHeroesRole()
 		{
-			var role = new GRoleData();
+			if (robot != null)
+				return robot;
+			var role = robot = new GRoleData();
 			role.rolebase.roleid = ++nextId;
 			role.rolebase.rolename = "Robot";
 			role.rolestatus.level = 1;
@@ -99,6 +108,17 @@ namespace GameServer
 		{
 			var re = reply as DungeonEnter_Re;
 			var arenaRequest = p.extraData as GArenaDungeonRequest;
+			var plunderRequest = p.extraData as GPlunderDungeonRequest;
+			if (re != null && plunderRequest != null)
+				lock (mutex)
+				{
+					GRoleData target = plunderRequest.opponentId == ShippedHeroesRole().rolebase.roleid ? robot : roleOfUser.Values.FirstOrDefault(r => r.rolebase.roleid == plunderRequest.opponentId);
+					if (target == null)
+						return new ErrorInfo { retcode = RetcodeNoRole, msg = "no plunder role " + plunderRequest.opponentId };
+					re.opponent = FightInfo(target);
+					plunderFights[role.rolebase.roleid] = plunderRequest.treasureId;
+					return re;
+				}
 			if (re == null || arenaRequest == null)
 				return reply;
 			lock (mutex)
@@ -120,6 +140,14 @@ namespace GameServer
 		{
 			lock (mutex)
 			{
+				int fragment;
+				var re = reply as DungeonOver_Re;
+				if (plunderFights.TryGetValue(role.rolebase.roleid, out fragment))
+				{
+					plunderFights.Remove(role.rolebase.roleid);
+					if (re != null && p.status == 0)
+						re.bonuses.Add(new GCostOrBonusResult { bags = { GiveItem(role, CALTAVIA.BagType.MAIN_PACK, fragment, 1) } });
+				}
 				GBattleRecord record;
 				if (arenaFights.TryGetValue(role.rolebase.roleid, out record))
 				{
@@ -142,6 +170,72 @@ namespace GameServer
 				List<GBattleRecord> records;
 				if (arenaRecords.TryGetValue(role.rolebase.roleid, out records))
 					re.arena_battle_records.AddRange(records);
+			}
+			return re;
+		}
+
+		/// <summary>
+		/// Adds count (may be negative) of an item to a bag of the role; the bag's change as the client takes it.
+		/// </summary>
+		private GRoleBagItemChange GiveItem(GRoleData role, CALTAVIA.BagType type, int itemid, int count)
+		{
+			GRoleBag bag = role.rolebags.Find(b => b.type == (int)type);
+			if (bag == null)
+				role.rolebags.Add(bag = new GRoleBag { type = (int)type });
+			GItem item = bag.gItems.Find(i => i.itemid == itemid);
+			if (item == null)
+				bag.gItems.Add(item = new GItem { uuid = ++nextId, itemid = itemid });
+			item.count += count;
+			if (item.count == 0)
+				bag.gItems.Remove(item);
+			return new GRoleBagItemChange { type = bag.type, gItems = { new GItem { uuid = item.uuid, itemid = itemid, count = item.count } } };
+		}
+
+		private static int Count(GRoleData role, int itemid)
+		{
+			return role.rolebags.SelectMany(b => b.gItems).Where(i => i.itemid == itemid).Sum(i => i.count);
+		}
+
+		/// <summary>
+		/// A new role's fragment of the plunder's treasure (itemtreasurefragments 501).
+		/// </summary>
+		private void GivePlunderFragment(GRoleData role)
+		{
+			GiveItem(role, CALTAVIA.BagType.MAIN_PACK, 501, 1);
+		}
+
+		private Protocol OnPlunderMatchOpponent(GRoleData role, PlunderMatchOpponent p)
+		{
+			var re = new PlunderMatchOpponent_Re();
+			lock (mutex)
+			{
+				foreach (GRoleData other in roleOfUser.Values)
+				{
+					var plunders = p.treasure_ids.Where(id => Count(other, id) > 0).ToDictionary(id => id, id => Count(other, id));
+					if (other != role && plunders.Count > 0)
+						re.roles.Add(new GSimplePlunderOpponent { info = SimpleInfo(other), plunders = plunders });
+				}
+				if (p.receive_robots)
+					re.robots.Add(SimpleInfo(ShippedHeroesRole()));
+			}
+			return re;
+		}
+
+		private Protocol OnTreasureCompose(GRoleData role, TreasureCompose p)
+		{
+			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "itemtreasures.xml");
+			XElement row = File.Exists(file) ? XDocument.Load(file).Root.Elements().FirstOrDefault(r => (int)r.Element("id") == p.treasure_id) : null;
+			if (row == null)
+				return new ErrorInfo { retcode = RetcodeNotServed, msg = "no treasure " + p.treasure_id };
+			int[] fragments = row.Element("compose_fragments").Elements().Select(e => (int)e).ToArray();
+			var re = new TreasureCompose_Re();
+			lock (mutex)
+			{
+				if (fragments.Any(id => Count(role, id) < 1))
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "fragments missing for treasure " + p.treasure_id };
+				foreach (int id in fragments)
+					re.result.bags.Add(GiveItem(role, CALTAVIA.BagType.MAIN_PACK, id, -1));
+				re.result.bags.Add(GiveItem(role, CALTAVIA.BagType.TREASURE_PACK, p.treasure_id, 1));
 			}
 			return re;
 		}

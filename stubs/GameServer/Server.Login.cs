@@ -40,6 +40,7 @@ namespace GameServer
 			role.rolebags[0].gItems.Add(new GItem { uuid = ++nextId, itemid = StartExpItem, count = 1 });
 			role.roledungeonhistories.Add(new GDungeonHistory { dungeonid = TutorialDungeon, count = 1 });
 			GiveShops(role);
+			GivePlunderFragment(role);
 		}
 
 		/// <summary>

@@ -134,6 +134,9 @@ namespace GameServer
 			case ArenaMatchOpponent.PROTOCOL_TYPE: return WithRole(c, role => OnArenaMatchOpponent(role));
 			case ArenaBattleRecordList.PROTOCOL_TYPE: return WithRole(c, role => OnArenaBattleRecordList(role));
 			case EndlessChallengeSync.PROTOCOL_TYPE: return WithRole(c, role => new EndlessChallengeSync_Re());
+			case PlunderMatchOpponent.PROTOCOL_TYPE: return WithRole(c, role => OnPlunderMatchOpponent(role, (PlunderMatchOpponent)p));
+			case PlunderLoseRecordsGet.PROTOCOL_TYPE: return WithRole(c, role => new PlunderLoseRecordsGet_Re());
+			case TreasureCompose.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureCompose(role, (TreasureCompose)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
