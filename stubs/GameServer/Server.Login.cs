@@ -44,6 +44,7 @@ namespace GameServer
 			GiveItems(role);
 			GiveSocial(role);
 			GiveCard(role);
+			GivePlunderFragment(role);
 		}
 
 		/// <summary>

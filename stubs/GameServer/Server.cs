@@ -183,6 +183,9 @@ namespace GameServer
 			case FriendSearch.PROTOCOL_TYPE: return WithRole(c, role => OnFriendSearch(role, (FriendSearch)p));
 			case FriendApply.PROTOCOL_TYPE: return WithRole(c, role => OnFriendApply(role, (FriendApply)p));
 			case FriendApplicantAgree.PROTOCOL_TYPE: return WithRole(c, role => OnFriendApplicantAgree(role, (FriendApplicantAgree)p));
+			case PlunderMatchOpponent.PROTOCOL_TYPE: return WithRole(c, role => OnPlunderMatchOpponent(role, (PlunderMatchOpponent)p));
+			case PlunderLoseRecordsGet.PROTOCOL_TYPE: return WithRole(c, role => new PlunderLoseRecordsGet_Re());
+			case TreasureCompose.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureCompose(role, (TreasureCompose)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
