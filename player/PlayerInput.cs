@@ -38,8 +38,11 @@ public static class PlayerInput
 	{
 		if (pressed != null)
 		{
+			// released over it (a skill button casts on a release over itself)
+			UICamera.hoveredObject = pressed;
 			UICamera.Notify(pressed, "OnPress", false);
 			UICamera.Notify(pressed, "OnClick", null);
+			UICamera.hoveredObject = null;
 			pressed = null;
 		}
 		string line;

@@ -1,8 +1,7 @@
 // Stand-in for the game's server: listens on 127.0.0.1, keeps accounts and roles in memory and
 // answers the requests of the client's jobs (Handle; each part's answers in its Server.<Part>.cs).
-// Most replies are made from the request and that state. Fixed ones: the role login's farm, mail,
-// alert and friend syncs are empty (none of those is kept), the faction poll's FactionDataIsReady
-// is always "not ready" (no factions are kept), the messages the client awaits no answer to
+// Most replies are made from the request and that state. Fixed ones: the role login's farm and
+// alert syncs are empty (neither is kept), the messages the client awaits no answer to
 // (PlayerMove, PlayerEnterBattle, PlayerLeaveBattle) get none, and any other request gets an
 // ErrorInfo (retcode 3).
 using System;
