@@ -6,6 +6,13 @@
 // alchemy level. A shop refresh (the mysterious shop's) counts the refresh and gives the shop back
 // with its rows as they are. Plain: no cost is taken, nothing fails, no critical hit, no new goods
 // drawn, no server rule (level caps, costs and refresh limits are the client's checks).
+// Treasure development answers from the treasure the role holds (500, and the food treasure 4600):
+// a strengthen adds one strengthen level for each food named, a refine one refine level, a casting
+// turns the treasure into the one its treasurecastings row names. Plain too: no food or cost is
+// taken, no exp counted.
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using LANRAREL.IO;
 using LANRAREL.Realm;
 
@@ -17,6 +24,7 @@ namespace GameServer
 		public const int StartRefineStone = 401;
 		public const int StartTreasure = 500;
 		public const int StartGem = 600;
+		public const int FoodTreasure = 4600;
 		/// <summary>
 		/// The refine exp a new piece needs to the top (the client's refine-to-top reads it from the
 		/// piece): two refine levels of one stone each (config XML equipmentrefines, itemequipments).
@@ -25,7 +33,8 @@ namespace GameServer
 
 		/// <summary>
 		/// The items part of a new role: 100 cash, 50 spirit, equipment 400, five refine stones 401,
-		/// treasure 500 and gem 600 (one in each bag page).
+		/// treasure 500 and gem 600 (one in each bag page); the food treasure 4600. A treasure starts at
+		/// strengthen level 1, as the client counts it.
 		/// </summary>
 		private void GiveItems(GRoleData role)
 		{
@@ -33,7 +42,8 @@ namespace GameServer
 			role.rolestatus.spirit = 50;
 			Bag(role, CALTAVIA.BagType.EQUIPMENT_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.EQUIPMENT, uuid = ++nextId, itemid = DevelopedEquipment, count = 1, data = new GItemDataEquipment { refine_exp = StartRefineExp } });
 			Bag(role, CALTAVIA.BagType.MAIN_PACK).gItems.Add(new GItem { uuid = ++nextId, itemid = StartRefineStone, count = 5 });
-			Bag(role, CALTAVIA.BagType.TREASURE_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.TREASURE, uuid = ++nextId, itemid = StartTreasure, count = 1, data = new GItemDataTreasure() });
+			Bag(role, CALTAVIA.BagType.TREASURE_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.TREASURE, uuid = ++nextId, itemid = StartTreasure, count = 1, data = new GItemDataTreasure { strengthen_level = 1 } });
+			Bag(role, CALTAVIA.BagType.TREASURE_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.TREASURE, uuid = ++nextId, itemid = FoodTreasure, count = 1, data = new GItemDataTreasure { strengthen_level = 1 } });
 			Bag(role, CALTAVIA.BagType.GEM_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.GEM, uuid = ++nextId, itemid = StartGem, count = 1, data = new GItemDataGem() });
 		}
 
@@ -141,6 +151,65 @@ namespace GameServer
 				var data = (GItemDataEquipment)item.data;
 				data.alchemy_level++;
 				return new EquipmentAlchemize_Re { alchemy_level = data.alchemy_level };
+			}
+		}
+
+		/// <summary>
+		/// The treasure of the role with this uuid (its item in the treasure bag).
+		/// </summary>
+		private static GItem Treasure(GRoleData role, long uuid)
+		{
+			GRoleBag bag = Bag(role, CALTAVIA.BagType.TREASURE_PACK);
+			return bag == null ? null : bag.gItems.Find(i => i.uuid == uuid && i.data is GItemDataTreasure);
+		}
+
+		private static Protocol NoTreasure(long uuid)
+		{
+			return new ErrorInfo { retcode = RetcodeNotServed, msg = "no treasure " + uuid };
+		}
+
+		private Protocol OnTreasureStrengthen(GRoleData role, TreasureStrengthen p)
+		{
+			lock (mutex)
+			{
+				GItem item = Treasure(role, p.uuid);
+				if (item == null)
+					return NoTreasure(p.uuid);
+				var data = (GItemDataTreasure)item.data;
+				data.strengthen_level += p.uuid_list.Count;
+				return new TreasureStrengthen_Re { strengthen_level = data.strengthen_level, strengthen_exp = data.strengthen_exp };
+			}
+		}
+
+		private Protocol OnTreasureRefine(GRoleData role, TreasureRefine p)
+		{
+			lock (mutex)
+			{
+				GItem item = Treasure(role, p.uuid);
+				if (item == null)
+					return NoTreasure(p.uuid);
+				var data = (GItemDataTreasure)item.data;
+				data.refine_level++;
+				return new TreasureRefine_Re { refine_level = data.refine_level };
+			}
+		}
+
+		private Protocol OnTreasureCasting(GRoleData role, TreasureCasting p)
+		{
+			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "treasurecastings.xml");
+			lock (mutex)
+			{
+				var re = new TreasureCasting_Re();
+				foreach (long uuid in p.uuid)
+				{
+					GItem item = Treasure(role, uuid);
+					XElement row = item == null || !File.Exists(file) ? null : XDocument.Load(file).Root.Elements().FirstOrDefault(r => (int)r.Element("treasure_id") == item.itemid);
+					if (row == null)
+						return NoTreasure(uuid);
+					item.itemid = (int)row.Element("casting_treasure_id");
+					re.treasure.Add(item);
+				}
+				return re;
 			}
 		}
 	}

@@ -143,6 +143,9 @@ namespace GameServer
 			case EquipmentQuickRefine.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentQuickRefine(role, (EquipmentQuickRefine)p));
 			case EquipmentStarUp.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentStarUp(role, (EquipmentStarUp)p));
 			case EquipmentAlchemize.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentAlchemize(role, (EquipmentAlchemize)p));
+			case TreasureStrengthen.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureStrengthen(role, (TreasureStrengthen)p));
+			case TreasureRefine.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureRefine(role, (TreasureRefine)p));
+			case TreasureCasting.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureCasting(role, (TreasureCasting)p));
 			// social
 			case MailListGet.PROTOCOL_TYPE: return WithRole(c, role => OnMailListGet(role));
 			case MailRead.PROTOCOL_TYPE: return WithRole(c, role => OnMailRead(role, (MailRead)p));

@@ -13,7 +13,7 @@ namespace Game.Tests
 	[Collection("jobs")]
 	public class ItemsTests
 	{
-		static bool equipmentReady;
+		static bool equipmentReady, treasureReady;
 
 		// the role logs in and gets the shipped equipment piece 400 in its equipment bag, as the stand-in's new role holds it
 		static void LogInWithEquipment()
@@ -48,6 +48,42 @@ namespace Game.Tests
 			// at the top of the shipped data: one star, one alchemy
 			Assert.True(equipment.ReachingMaxStarCount);
 			Assert.True(equipment.MaxAlchemy);
+		}
+
+		[Fact]
+		public void Treasure_StrengthenRefineAndCasting_SendTheirRequests_AndTakeTheServersTreasure()
+		{
+			if (!treasureReady)
+			{
+				// initialised as Game.Init does, before a role logs in
+				JobTests.LogIn();
+				Bean<TreasureMan>.Instance.OnInit();
+				treasureReady = true;
+			}
+			JobTests.LogIn(JobTests.Shipped("itemtreasures", "treasurestrengthens", "treasurerefines", "treasurecastings", "treasureconst"));
+			Bean<ItemMan>.Instance.ProcessBagChanges(new List<GRoleBagItemChange> { new GRoleBagItemChange { type = (int)BagType.TREASURE_PACK, gItems = {
+				new GItem { type = (int)ItemType.TREASURE, uuid = 50, itemid = 500, count = 1, data = new GItemDataTreasure { strengthen_level = 1 } },
+				new GItem { type = (int)ItemType.TREASURE, uuid = 51, itemid = 4600, count = 1, data = new GItemDataTreasure { strengthen_level = 1 } } } } });
+			var treasures = Bean<TreasureMan>.Instance;
+			// the food the strengthen panel's auto add picks: the food treasure, not the one strengthened
+			var food = treasures.GetFoodTreasureList(50);
+			Assert.Equal(new long[] { 51 }, food.ConvertAll(t => t.uuid));
+
+			treasures.CommitTreasureStrength(50, new List<long> { 51 });
+			var strengthen = JobTests.Answer<TaskTreasureStrengthen>(new TreasureStrengthen_Re { strengthen_level = 2 });
+			treasures.CommitTreasureRefine(50, new List<long>());
+			JobTests.Answer<TaskTreasureRefine>(new TreasureRefine_Re { refine_level = 1 });
+			var treasure = treasures.GetDataItemTreasure(50);
+			Assert.True(treasure.Castable);
+			treasures.CommitTreasureCasting(50);
+			JobTests.Answer<TaskTreasureCasting>(new TreasureCasting_Re { treasure = { new GItem { type = (int)ItemType.TREASURE, uuid = 50, itemid = 4601, count = 1, data = new GItemDataTreasure { strengthen_level = 2, refine_level = 1 } } } });
+
+			Assert.Equal(new long[] { 51 }, strengthen.uuid_list);
+			treasure = treasures.GetDataItemTreasure(50);
+			Assert.Equal(new[] { 4601, 2, 1 }, new[] { treasure.id, treasure.StrengthenLevel, treasure.RefineLevel });
+			// at the top of the shipped rows
+			Assert.True(treasures.AchieveMaxStrengthLevel(50));
+			Assert.True(treasures.AchieveMaxRefineLevel(50));
 		}
 	}
 }

@@ -51,6 +51,7 @@ namespace CALTAVIA.Game
 
         private void InitEventHandler()
         {
+            UIEventUtils.OnClick(ConfirmButton, () => Bean<UIMan>.Instance.NavigateHide(CmdID.CmdTreasureCastingComplete));
         }
 
         #endregion
