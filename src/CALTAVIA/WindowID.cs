@@ -109,5 +109,8 @@ namespace CALTAVIA
         WinHeroLotteryMain,
         WinHeroLottery3D,
         WinTreasureCastingComplete,
+        WinTreasurePlunderMain,
+        WinTreasurePlunderOpponentList,
+        WinTreasurePlunderRecord,
     }
 }
