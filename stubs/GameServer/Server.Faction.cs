@@ -6,10 +6,20 @@
 // FactionMembersGet, FactionFacilitiesGet, FactionApplicantsGet: none, FactionEventsGet,
 // FactionApplyRecordList: none), and what a member's managers ask on joining (FactionRestaurantSeatsGet,
 // FactionGamblingSync, FactionBattleGetLoginData, FactionRoutineChapterGet/DungeonGet/DungeonRewardGet:
-// no seat taken, no packets, no war data, routine chapter 1 with no dungeon played). Plain: every facility is at level 1 and stays there, no funds,
-// no ranking, no version sync pushed to the other members, no approval, no quit penalty.
+// no seat taken, no war data, routine chapter 1 with no dungeon played), and the gambling's red packets
+// (FactionGamblingSync: the faction's packets; FactionGamblingPacketSend: a packet of that quality with the
+// quality row's starting cash and duration, counted per role, no cost, told to the other members on line;
+// FactionGamblingPacketGet: the wheel stops on the first sector of factiongamblingawardweightings, chosen:
+// no weighted draw; its award for the packet's quality, an item into the main bag or a share of the cash,
+// a record kept and told to the other members), and the faction's chat channel (PublicChat on the guild
+// channel, which the gambling's broadcasts send: taken, and told to the other members on line; no other channel). Plain: every facility is at level 1 and stays there, no funds,
+// no ranking, no version sync pushed to the other members, no approval, no quit penalty, no daily reset of
+// the packets sent, no check that a role opens a packet once (the client's).
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using LANRAREL.IO;
 using LANRAREL.Realm;
 
@@ -28,7 +38,10 @@ namespace GameServer
 			public GFaction info = new GFaction();
 			public List<GFactionMember> members = new List<GFactionMember>();
 			public List<GFactionEvent> events = new List<GFactionEvent>();
+			public List<GFactionGamblingPacket> packets = new List<GFactionGamblingPacket>();
 		}
+
+		private readonly Dictionary<long, int> packetsSent = new Dictionary<long, int>();
 
 		private readonly List<Faction> factions = new List<Faction>();
 		private readonly Dictionary<long, Faction> factionOfRole = new Dictionary<long, Faction>();
@@ -104,7 +117,21 @@ namespace GameServer
 				case FactionRestaurantSeatsGet.PROTOCOL_TYPE:
 					return new FactionRestaurantSeatsGet_Re();
 				case FactionGamblingSync.PROTOCOL_TYPE:
-					return new FactionGamblingSync_Re();
+					var sync = new FactionGamblingSync_Re { totalPacket = mine.packets.Count };
+					foreach (GFactionGamblingPacket packet in mine.packets)
+						sync.packets.Add(PacketAsSeenBy(packet, role));
+					return sync;
+				case FactionGamblingPacketSend.PROTOCOL_TYPE:
+					return OnGamblingPacketSend(mine, role, ((FactionGamblingPacketSend)p).quality, now);
+				case FactionGamblingPacketGet.PROTOCOL_TYPE:
+					return OnGamblingPacketGet(mine, role, ((FactionGamblingPacketGet)p).packetId, now);
+				case PublicChat.PROTOCOL_TYPE:
+					if (((PublicChat)p).chat_channel != (int)CALTAVIA.ChatChannel.GUILD)
+						return new ErrorInfo { retcode = RetcodeNotServed, msg = "only the faction's chat channel is served" };
+					foreach (GFactionMember member in mine.members)
+						if (member.roleid != role.rolebase.roleid)
+							Push(member.roleid, p);
+					return new PublicChat_Re { isSuccess = true };
 				case FactionBattleGetLoginData.PROTOCOL_TYPE:
 					return new FactionBattleGetLoginData_Re();
 				case FactionRoutineChapterGet.PROTOCOL_TYPE:
@@ -141,6 +168,84 @@ namespace GameServer
 			f.members.Add(new GFactionMember { roleid = role.rolebase.roleid, info = info, last_join_time = now, hierarchy = (int)hierarchy, online = true });
 			f.events.Add(new GFactionEvent { time = now, event_type = (int)happened, roleid = role.rolebase.roleid, rolename = role.rolebase.rolename });
 			factionOfRole[role.rolebase.roleid] = f;
+		}
+
+		private Protocol OnGamblingPacketSend(Faction mine, GRoleData role, int quality, long now)
+		{
+			XElement row = GamblingRows("factiongamblingawardqualitys").FirstOrDefault(r => (int)r.Element("quality") == quality);
+			if (row == null)
+				return new ErrorInfo { retcode = RetcodeFactionRefused, msg = "no packet quality " + quality };
+			var packet = new GFactionGamblingPacket
+			{
+				id = ++nextId, roleId = role.rolebase.roleid, roleName = role.rolebase.rolename, qualityId = quality,
+				cashRemained = (int)row.Element("init_cash_number"),
+				deadTime = now + (long)TimeSpan.Parse((string)row.Element("duration_time"), System.Globalization.CultureInfo.InvariantCulture).TotalSeconds,
+			};
+			mine.packets.Add(packet);
+			int sent;
+			packetsSent.TryGetValue(role.rolebase.roleid, out sent);
+			packetsSent[role.rolebase.roleid] = ++sent;
+			foreach (GFactionMember member in mine.members)
+				if (member.roleid != role.rolebase.roleid)
+					Push(member.roleid, new FactionGamblingPacketSendNotify { packet = packet });
+			return new FactionGamblingPacketSend_Re { today_normal_send_count = sent, packet = PacketAsSeenBy(packet, role) };
+		}
+
+		private Protocol OnGamblingPacketGet(Faction mine, GRoleData role, long packetId, long now)
+		{
+			GFactionGamblingPacket packet = mine.packets.Find(x => x.id == packetId);
+			XElement sector = GamblingRows("factiongamblingawardweightings").FirstOrDefault();
+			XElement quality = GamblingRows("factiongamblingawardqualitys").FirstOrDefault(r => packet != null && (int)r.Element("quality") == packet.qualityId);
+			if (sector == null || quality == null)
+				return new ErrorInfo { retcode = RetcodeFactionRefused, msg = "no such packet or no sector" };
+			var re = new FactionGamblingPacketGet_Re { sectorId = (int)sector.Element("sector_id"), quality = packet.qualityId };
+			re.awardType = (int)Enum.Parse(typeof(CALTAVIA.FactionGamblingAwardType), (string)sector.Element("award_type"));
+			var record = new GFactionGamblingPacketHistory { packetId = packet.id, time = now * 1000, awardRoleName = role.rolebase.rolename, sectorId = re.sectorId };
+			if (re.awardType == (int)CALTAVIA.FactionGamblingAwardType.Bonus)
+			{
+				XElement bonus = sector.Element("award_bonus").Elements().ElementAt(packet.qualityId - 1);
+				if ((string)bonus.Element("bonus_type") == "GOODS_ITEM")
+					re.itemAward.bags.Add(AddToMainBag(role, (int)bonus.Element("bonus_id"), (int)bonus.Element("bonus_count")));
+				re.cashIncrement = (int)quality.Element("gambling_cash_increment");
+				packet.cashRemained += re.cashIncrement;
+			}
+			else
+			{
+				XElement share = sector.Element("award_gambling_bonus").Elements().ElementAt(packet.qualityId - 1);
+				record.cashGet = re.cashIncrement = packet.cashRemained * (int)share.Element("awardPercent") / 100;
+				packet.cashRemained -= record.cashGet;
+				role.rolebase.cash += record.cashGet;
+			}
+			re.cash = record.cashRemained = packet.cashRemained;
+			packet.packetOpenHistories.Add(record);
+			packet.be_opened_count++;
+			re.record = record;
+			foreach (GFactionMember member in mine.members)
+				if (member.roleid != role.rolebase.roleid)
+					Push(member.roleid, new FactionGamblingPacketGetNotify { record = record });
+			return re;
+		}
+
+		/// <summary>
+		/// The packet as this role's client takes it: opened when the role has opened it.
+		/// </summary>
+		private static GFactionGamblingPacket PacketAsSeenBy(GFactionGamblingPacket packet, GRoleData role)
+		{
+			return new GFactionGamblingPacket
+			{
+				id = packet.id, roleId = packet.roleId, roleName = packet.roleName, cashRemained = packet.cashRemained, deadTime = packet.deadTime,
+				qualityId = packet.qualityId, be_opened_count = packet.be_opened_count, packetOpenHistories = new List<GFactionGamblingPacketHistory>(packet.packetOpenHistories),
+				opened = packet.packetOpenHistories.Exists(h => h.awardRoleName == role.rolebase.rolename),
+			};
+		}
+
+		/// <summary>
+		/// The rows of a gambling config XML table of the data folder, as the client reads it.
+		/// </summary>
+		private IEnumerable<XElement> GamblingRows(string table)
+		{
+			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", table + ".xml");
+			return File.Exists(file) ? XDocument.Load(file).Root.Elements() : Enumerable.Empty<XElement>();
 		}
 
 		private static GSimpleFaction Simple(Faction f)

@@ -167,6 +167,9 @@ namespace GameServer
 			case FactionRoutineChapterGet.PROTOCOL_TYPE:
 			case FactionRoutineDungeonGet.PROTOCOL_TYPE:
 			case FactionRoutineDungeonRewardGet.PROTOCOL_TYPE:
+			case FactionGamblingPacketSend.PROTOCOL_TYPE:
+			case FactionGamblingPacketGet.PROTOCOL_TYPE:
+			case PublicChat.PROTOCOL_TYPE:
 				return WithRole(c, role => OnFaction(role, p));
 			case CardHistoryInfo.PROTOCOL_TYPE:
 			case CardSystemExchange.PROTOCOL_TYPE:

@@ -28,6 +28,7 @@ namespace UnityEngine
 		public float outTangent { get; set; }
 	}
 
+	[System.Serializable]
 	public partial class AnimationCurve
 	{
 		List<Keyframe> keyList = new List<Keyframe>();

@@ -10,7 +10,8 @@
 // of it (a line repeated for the same array adds one element each time; so for a List<T> of them), and a third word names it ("a/b": named b, a
 // child of the component's child a). A field of another type takes the line's second word as its value ("...LabelSlots[1].Usage Count");
 // "null" empties a field of an object type (a prefab whose reference is not set); "@a.b" puts the object
-// already at that path of the main asset (one object held in two fields).
+// already at that path of the main asset (one object held in two fields); an AnimationCurve field takes
+// its keys, "time:value,time:value".
 // A type "A+B" is a blank A whose object carries a B too. A name that is no field of a prefab's component names a child object of it ("asset.itemListNew.layout
 // CALTAVIA.Unity.UIFlowView": the list's layout, which the list finds among its children).
 // WWW reads local files (file:// or a path); it has no network transport.
@@ -153,6 +154,14 @@ namespace UnityEngine
 				else if (blank is Component)
 					blank = ((Component)blank).gameObject;
 				value = blank;
+			}
+			else if (t == typeof(AnimationCurve))
+			{
+				// a curve as its keys, time:value, comma-separated (a prefab's serialized keys)
+				var keys = new List<Keyframe>();
+				foreach (string key in line[1].Split(','))
+					keys.Add(new Keyframe(float.Parse(key.Split(':')[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(key.Split(':')[1], System.Globalization.CultureInfo.InvariantCulture)));
+				value = new AnimationCurve(keys.ToArray());
 			}
 			else
 				value = t.IsEnum ? Enum.Parse(t, line[1]) : Convert.ChangeType(line[1], t, System.Globalization.CultureInfo.InvariantCulture);

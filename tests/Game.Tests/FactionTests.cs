@@ -13,7 +13,7 @@ namespace Game.Tests
 	[Collection("jobs")]
 	public class FactionTests
 	{
-		static bool factionReady;
+		static bool factionReady, gamblingReady;
 
 		static GFactionMember Member(long roleid, string name, FactionMemberHierarchy hierarchy)
 		{
@@ -78,6 +78,40 @@ namespace Game.Tests
 			JobTests.Answer<TaskCardSystemExchange>(new CardSystemExchange_Re { exchangeCount = 1, bonus = { bags = { JobTests.MainBag(8, 302, 0), JobTests.MainBag(7, 300, 6) } } });
 
 			Assert.Equal(0, cards.GetScheduleSysExchangeCountLeft(schedule));
+			Assert.Equal(6, Bean<ItemMan>.Instance.GetItemCountByID(300));
+		}
+	
+		[Fact]
+		public void Gambling_ASentPacketIsListed_AndOpeningItTurnsToTheServersSector_ThenGivesItsAwardAndMarksItOpened()
+		{
+			JobTests.LogIn(JobTests.Shipped("factiongamblingawardqualitys", "factiongamblingawardweightings", "factiondiamondgamblingconst"));
+			if (!gamblingReady)
+			{
+				Bean<FactionGamblingMan>.Instance.OnInit(); // as Game.Init initialises it
+				gamblingReady = true;
+			}
+			var gambling = Bean<FactionGamblingMan>.Instance;
+			gambling.Data.Clear();
+			string free;
+			Assert.True(gambling.CanFreeSendPacket(out free));
+
+			// the send screen's send: the packet of the role's quality (VIP 0: quality 1) goes into the list
+			gambling.CommitFactionGamblingPacketSend(gambling.GetCurrentAwardQuality());
+			long now = Bean<TimeMan>.Instance.Now;
+			JobTests.Answer<TaskFactionGamblingPacketSend>(new FactionGamblingPacketSend_Re { today_normal_send_count = 1, packet = new GFactionGamblingPacket { id = 40, roleId = 5, roleName = "Ann", cashRemained = 100, deadTime = now + 86400, qualityId = 1 } });
+			Assert.False(gambling.CanFreeSendPacket(out free));
+			DataFactionGamblingPacket packet = gambling.Data.GamblingPackets.Single();
+			Assert.Equal(FactionGamblingPacketState.CanGet, packet.packetState);
+
+			// the info pane's open: the wheel's sector is the server's; the award lands when the wheel stops
+			gambling.CurrentPacket = packet;
+			gambling.SendGetPacket();
+			JobTests.Answer<TaskFactionGamblingPacketGet>(new FactionGamblingPacketGet_Re { awardType = (int)FactionGamblingAwardType.Bonus, sectorId = 1, quality = 1, cash = 110, cashIncrement = 10, itemAward = { bags = { JobTests.MainBag(7, 300, 6) } }, record = new GFactionGamblingPacketHistory { packetId = 40, time = now * 1000, awardRoleName = "Ann", sectorId = 1, cashRemained = 110 } });
+			Assert.Equal(1, gambling.GetCacheResultSector());
+			Assert.Equal(5, Bean<ItemMan>.Instance.GetItemCountByID(300));
+			gambling.ExcuteGetPacket();
+			Assert.True(packet.opened);
+			Assert.False(gambling.PacketGeting);
 			Assert.Equal(6, Bean<ItemMan>.Instance.GetItemCountByID(300));
 		}
 	}
