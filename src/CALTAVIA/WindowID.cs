@@ -112,5 +112,6 @@ namespace CALTAVIA
         WinTreasurePlunderMain,
         WinTreasurePlunderOpponentList,
         WinTreasurePlunderRecord,
+        WinFactionGamblingSendPacket,
     }
 }
