@@ -108,5 +108,10 @@ namespace CALTAVIA
         WinFightArena,
         WinHeroLotteryMain,
         WinHeroLottery3D,
+        WinTowerMain,
+        WinTowerGetBuff,
+        WinEndlessChallengeMain,
+        WinEndlessChallengeDifficulty,
+        WinPresembledDialog,
     }
 }

@@ -6,7 +6,7 @@
 // record, which ArenaBattleRecordList lists. Plain: no ranks change, no rewards, no costs, no daily limits.
 // The stand-in's console takes typed lines: "level <role name> <level>" sets a kept role's level (its main
 // hero's too), which the role has from its next login. The endless challenge, whose sync the client sends once the arena is
-// unlocked (EndlessChallengeMan reads the arena's unlock), gets an empty EndlessChallengeSync_Re (the stand-in keeps none).
+// unlocked (EndlessChallengeMan reads the arena's unlock), is answered in Server.Tower.cs.
 // Treasure plunder: PlunderMatchOpponent gives the other kept roles holding a wanted fragment and, when asked for robots,
 // the role made from the shipped heroes; a plunder DungeonEnter (GPlunderDungeonRequest) gets the opponent's troop, and
 // its won DungeonOver gives the role one of the fragment (taken from no one: no probability, no protection time);

@@ -121,13 +121,13 @@ namespace GameServer
 			case ItemUse.PROTOCOL_TYPE: return WithRole(c, role => OnItemUse(role, (ItemUse)p));
 			case BuyShopItem.PROTOCOL_TYPE: return WithRole(c, role => OnBuyShopItem(role, (BuyShopItem)p));
 			case DungeonEnter.PROTOCOL_TYPE:
-				return WithRole(c, role => FightModeEnter(role, (DungeonEnter)p, OnDungeonEnter((DungeonEnter)p)));
+				return WithRole(c, role => FightModeEnter(role, (DungeonEnter)p, TowerModeEnter(role, (DungeonEnter)p, OnDungeonEnter((DungeonEnter)p))));
 			case PlayerMove.PROTOCOL_TYPE: return null;
 			case PlayerEnterBattle.PROTOCOL_TYPE: return null;
 			case PlayerLeaveBattle.PROTOCOL_TYPE: return null;
 			case ShopOpen.PROTOCOL_TYPE: return WithRole(c, role => OnShopOpen(role, (ShopOpen)p));
 			case DungeonOver.PROTOCOL_TYPE:
-				return WithRole(c, role => FightModeOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p)));
+				return WithRole(c, role => FightModeOver(role, (DungeonOver)p, TowerModeOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p))));
 			case RecentDungeonAllStarRoleListGet.PROTOCOL_TYPE:
 				return WithRole(c, role => new RecentDungeonAllStarRoleListGet_Re { dungeon_id = ((RecentDungeonAllStarRoleListGet)p).dungeon_id });
 			// daily
@@ -174,7 +174,6 @@ namespace GameServer
 			// arena
 			case ArenaMatchOpponent.PROTOCOL_TYPE: return WithRole(c, role => OnArenaMatchOpponent(role));
 			case ArenaBattleRecordList.PROTOCOL_TYPE: return WithRole(c, role => OnArenaBattleRecordList(role));
-			case EndlessChallengeSync.PROTOCOL_TYPE: return WithRole(c, role => new EndlessChallengeSync_Re());
 			case HeroLottery.PROTOCOL_TYPE: return WithRole(c, role => OnHeroLottery(role, (HeroLottery)p));
 			case RefreshShop.PROTOCOL_TYPE: return WithRole(c, role => OnRefreshShop(role, (RefreshShop)p));
 			case FriendDataGet.PROTOCOL_TYPE: return WithRole(c, role => OnFriendDataGet(c, role));
@@ -185,6 +184,12 @@ namespace GameServer
 			case PlunderMatchOpponent.PROTOCOL_TYPE: return WithRole(c, role => OnPlunderMatchOpponent(role, (PlunderMatchOpponent)p));
 			case PlunderLoseRecordsGet.PROTOCOL_TYPE: return WithRole(c, role => new PlunderLoseRecordsGet_Re());
 			case TreasureCompose.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureCompose(role, (TreasureCompose)p));
+			// tower
+			case TowerReset.PROTOCOL_TYPE: return WithRole(c, role => OnTowerReset(role));
+			case TowerChooseRewardBuff.PROTOCOL_TYPE: return WithRole(c, role => OnTowerChooseRewardBuff(role, (TowerChooseRewardBuff)p));
+			case EndlessChallengeSync.PROTOCOL_TYPE: return WithRole(c, role => OnEndlessChallengeSync(role));
+			case EndlessChallengeReset.PROTOCOL_TYPE: return WithRole(c, role => OnEndlessChallengeReset(role));
+			case TopTableSelfGet.PROTOCOL_TYPE: return WithRole(c, role => OnTopTableSelfGet(role, (TopTableSelfGet)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

@@ -1,0 +1,139 @@
+using System.Linq;
+using CALTAVIA;
+using CALTAVIA.Net;
+using LANRAREL.Realm;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The tower and the endless challenge through their managers, as their screens call them, with the shipped rows of
+	/// gamedata/: each mode's request goes out as its task, the server's answer is handed to it, and its floor's fight runs
+	/// through DungeonMan.CommitDungeonEnter of that kind and the fight core to the result, as JobTests' fight does.
+	/// </summary>
+	[Collection("jobs")]
+	public class TowerTests : System.IDisposable
+	{
+		static bool endlessReady;
+		static bool trialsStartedHere;
+
+		// JobTests' fight set-up with these shipped tables (and arenaconst, which TrialMan's login reads), and the modes'
+		// beans, started once a process as Game.Init starts them
+		static CALTAVIA.Game.Game Ready(params string[] tables)
+		{
+			var game = JobTests.FightGame(JobTests.Shipped(tables.Append("arenaconst").ToArray()));
+			if (typeof(TrialMan).GetField("cachedModuleDic", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Bean<TrialMan>.Instance) == null)
+			{
+				Bean<ModuleMan>.Instance.OnInit(); Bean<TrialMan>.Instance.OnInit();
+				trialsStartedHere = true;
+			}
+			if (!endlessReady)
+			{
+				Bean<EndlessChallengeMan>.Instance.OnInit();
+				endlessReady = true;
+			}
+			return game;
+		}
+
+		// After each test the task layer takes off the finished tasks, as the network's tick does each second (the other job
+		// tests count the fight's tasks); TrialMan's role-login handler, which the other job tests' logins (without
+		// arenaconst, which its arena part reads) do not expect, is taken off again after each test here that started
+		// TrialMan (ArenaTests starts it again).
+		public void Dispose()
+		{
+			Bean<TaskLayer>.Instance.Update(1f);
+			if (!trialsStartedHere)
+				return;
+			Bean<UserMan>.Instance.OnRoleBasicLoginSuccess -= (FFAction<NetRoleData>)System.Delegate.CreateDelegate(typeof(FFAction<NetRoleData>), Bean<TrialMan>.Instance, "RecvRoleBasicLoginSuccess");
+			typeof(TrialMan).GetField("cachedModuleDic", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Bean<TrialMan>.Instance, null);
+			trialsStartedHere = false;
+		}
+
+		// The entered floor's fight, from its loading to the DungeonOver the won stage sends, which gets this answer, and
+		// the fight's end.
+		static TaskDungeonOver Win(CALTAVIA.Game.Game game, DungeonOver_Re reply)
+		{
+			for (int i = 0; i < 60; i++) JobTests.Frame(game);
+			Assert.Equal(CALTAVIA.Game.GameFSMStateType.Battle, game.GetFSMState());
+			Singleton<Client.StageEventManager>.Instance.FireEvent(Metadata.StageEventType.FightRealStart, Client.StageEventManager.Usage.Immediate); // as the start banner does
+			var earlier = Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>().ToList(); // of another test's fight
+			for (int i = 0; i < 1800 && !Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>().Except(earlier).Any(); i++) JobTests.Frame(game);
+			Assert.NotEmpty(Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>().Except(earlier));
+			var over = JobTests.Answer<TaskDungeonOver>(reply);
+			Bean<CALTAVIA.Fight.UnityFightMan>.Instance.EndFight(); // as the battle's unload ends it
+			return over;
+		}
+
+		/// <summary>
+		/// MODULE_NAME_TOWER: locked below level 20; at 20 the tower's data (TowerReset) comes, floor 1's fight
+		/// (GUITowerMain's start: CommitDungeonEnter of kind Tower with the floor) against the floor's defender is won
+		/// and the floor passed; the next
+		/// TowerReset brings the floor's buff to choose, and TowerChooseRewardBuff (GUITowerGetBuff's choice) gives it to
+		/// the hero.
+		/// </summary>
+		[Fact]
+		public void Tower_UnlockedAt20_ItsFloorsFightIsWon_AndTheFloorsBuffGoesToTheChosenHero()
+		{
+			var game = Ready("accesscontrols", "towerconst", "towermains", "dungeonclassify", "pvpfightpowersuppress");
+			var tower = (TrialTowerModule)Bean<TrialMan>.Instance.Tower;
+			var trials = Singleton<DataRun>.Instance.trials;
+			tower.OnConfigLoaded(false); // as TrialMan hands it the loaded tables
+			Assert.Null(tower.CommitFirstRequestTowerChapterData()); // the role's level 10 is below the tower's 20
+			Singleton<DataRun>.Instance.role.level = 20;
+			tower.firstRequestCommited = false; // a new login
+			Assert.NotNull(tower.CommitFirstRequestTowerChapterData());
+			JobTests.Answer<TaskTowerReset>(new TowerReset_Re { difficulty = 1 });
+			Assert.True(tower.firstRequestCommited);
+			Assert.Equal(0, trials.MaxPassedChapterId);
+
+			var main = Config.Get<ConfTowerMain>(1);
+			Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.Tower, main.dungeonId, 0, 0, main.id, true);
+			var enter = JobTests.Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = main.dungeonId }, hiree = null, // the floor's defender
+				opponent = new GRoleInfo { roleid = 6, rolename = "Bo", level = 2, career = 1, face_id = 1, hair_id = 1, heros = { new GBattleHero { uuid = 600, heroid = 100, level = 2, main_partner = true, troops_index = 1 } } } });
+			Assert.Equal(1, ((GTowerDungeonRequest)enter.request).floor);
+			Win(game, new DungeonOver_Re { dungeonId = main.dungeonId, status = 0, star = 7, extraData = new GTowerDungeonResponse { floor = 1 } });
+			Assert.Equal(1, trials.MaxPassedChapterId);
+
+			Bean<TrialMan>.Instance.RequestTowerChapterData();
+			JobTests.Answer<TaskTowerReset>(new TowerReset_Re { difficulty = 1, towerfloors = { new GTowerFloor { floor = 1, finished = true, buffid = main.dropTowerBuffers[0] } } });
+			Assert.Equal(main.dropTowerBuffers[0], trials.newGetTowerBuff.buffId);
+			bool chosen = false;
+			tower.onChooseTowerBuffRe = ok => chosen = ok;
+			tower.RequestChooseTowerBuff(100, 1, 1);
+			JobTests.Answer<TaskTowerChooseRewardBuff>(new TowerChooseRewardBuff_Re { floor = 1, buffid = main.dropTowerBuffers[0], herouuid = 100 });
+			Assert.True(chosen);
+			Assert.Equal(main.dropTowerBuffers[0], trials.heroTowerBuffsCachedDic[100].Single().buffId);
+		}
+
+		/// <summary>
+		/// MODULE_NAME_ENDLESS_CHALLENGE: its data (EndlessChallengeSync) comes once the arena's level is reached, as
+		/// EndlessChallengeMan asks; the floor's fight (GUIEndlessChallengeDifficultyItem's: CommitDungeonEnter of kind
+		/// EndlessChallenge with the floor) is won, which passes the floor with its stars, and EndlessChallengeReset
+		/// (the main screen's reset) puts the role back on floor 1.
+		/// </summary>
+		[Fact]
+		public void EndlessChallenge_TheSyncedFloorsFightIsWon_WhichPassesIt_AndTheResetGoesBackToTheFirstFloor()
+		{
+			var game = Ready("accesscontrols", "endlesschallengeconst", "endlesschallengemains");
+			var endless = Bean<EndlessChallengeMan>.Instance;
+			Singleton<DataRun>.Instance.role.level = 20;
+			Bean<RoleMan>.Instance.OnRoleStatusChange(); // as RoleMan tells its listeners of the role's new level
+			JobTests.Answer<TaskEndlessChallengeSync>(new EndlessChallengeSync_Re { floorId = 1, battleCount = 3, resetCount = 1 });
+			Assert.Equal(1, endless.CurrFloorId);
+
+			var floor = endless.GetCurrentFloorConf().level_infoes[0];
+			Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.EndlessChallenge, floor.dungeon_id, 0, 0, new object[] { endless.CurrFloorId });
+			endless.CachedData.CachedLevelStarCountForNet = floor.star_count;
+			var enter = JobTests.Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = floor.dungeon_id }, opponent = null, hiree = null });
+			Assert.Equal(1, ((GEndlessChallengeDungeonRequest)enter.request).floorId);
+			Win(game, new DungeonOver_Re { dungeonId = floor.dungeon_id, status = 0, star = 7, extraData = new GEndlessChallengeDungeonResponse() });
+			Assert.Equal(2, endless.CurrFloorId);
+			Assert.Equal(floor.star_count, endless.HighestStarCountCurrRound);
+
+			endless.CommitEndlessChallengeReset();
+			JobTests.Answer<TaskEndlessChallengeReset>(new EndlessChallengeReset_Re { floorId = 1, resetCount = 1 });
+			Assert.Equal(1, endless.CurrFloorId);
+			Assert.Equal(0, endless.HighestStarCountCurrRound);
+		}
+	}
+}
