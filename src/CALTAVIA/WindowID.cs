@@ -113,5 +113,10 @@ namespace CALTAVIA
         WinTreasurePlunderOpponentList,
         WinTreasurePlunderRecord,
         WinFactionGamblingSendPacket,
+        WinTowerMain,
+        WinTowerGetBuff,
+        WinEndlessChallengeMain,
+        WinEndlessChallengeDifficulty,
+        WinPresembledDialog,
     }
 }
