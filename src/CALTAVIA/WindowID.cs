@@ -108,5 +108,13 @@ namespace CALTAVIA
         WinFightArena,
         WinHeroLotteryMain,
         WinHeroLottery3D,
+        WinMainTownMenuMore,
+        WinChargeFirst,
+        WinChargeMonthCard,
+        WinChargeGiftBagDetail,
+        WinSysComingSoon,
+        WinGeneralPopupWindow,
+        WinVIPMain,
+        WinDialogYesNoMessage,
     }
 }

@@ -4,9 +4,15 @@
 // records the completion the client reports, TaskFinish gives the task's bonuses, read from the
 // config XML tasks the client reads too, into the main bag once and marks it finished). Plain: mails
 // never expire, no cost mail is charged, no other mail is ever sent; no task objective is checked
-// (the client checks it), no follow-up task is given.
+// (the client checks it), no follow-up task is given. The VIP level gift (VipAward of the level gift
+// type) gives the items of the vips row of that level into the main bag; its cost is not taken and the
+// role's VIP level is not checked (the client checks both); an award that needs a payment (the cards)
+// is answered unpaid, as nothing is ever charged. BillingGiftVerify lets a charge gift bag of the
+// config XML chargegiftbags go to its purchase, which no billing makes on the desktop; no purchase is
+// recorded.
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml.Linq;
 using LANRAREL.IO;
 using LANRAREL.Realm;
@@ -167,6 +173,41 @@ namespace GameServer
 				}
 			}
 			return re;
+		}
+
+		/// <summary>
+		/// VIPAwardType.Level, the VIP level gift, bought with the role's diamonds (GUIVIPMain).
+		/// </summary>
+		public const int VipLevelGift = 3;
+
+		/// <summary>
+		/// The VIP level gift: the items of the level's vips row go into the main bag. The other awards
+		/// (month, week and privilege cards) need a payment, which nothing makes: they are refused.
+		/// </summary>
+		private Protocol OnVipAward(GRoleData role, VipAward p)
+		{
+			if (p.type != VipLevelGift)
+				return new ErrorInfo { retcode = RetcodeNotServed, msg = "not paid" };
+			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "vips.xml");
+			XElement row = XDocument.Load(file).Root.Elements().FirstOrDefault(r => (int)r.Element("level") == p.award_vip_level);
+			if (row == null || row.Element("level_gifts") == null)
+				return new ErrorInfo { retcode = RetcodeNotServed, msg = "no VIP level gift " + p.award_vip_level };
+			var re = new VipAward_Re();
+			lock (mutex)
+			{
+				foreach (XElement bonus in row.Element("level_gifts").Element("items").Elements())
+					if ((string)bonus.Element("bonus_type") == "GOODS_ITEM")
+						re.item_award.bags.Add(AddToMainBag(role, (int)bonus.Element("bonus_id"), (int)bonus.Element("bonus_count")));
+			}
+			return re;
+		}
+
+		/// <summary>
+		/// A charge gift bag's check before its purchase: errorCode 0 for a bag of chargegiftbags, 1 for none.
+		/// </summary>
+		private Protocol OnBillingGiftVerify(BillingGiftVerify p)
+		{
+			return new BillingGiftVerify_Re { errorCode = ConfigRow("chargegiftbags", p.giftId) != null ? 0 : 1 };
 		}
 
 		/// <summary>

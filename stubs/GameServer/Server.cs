@@ -185,6 +185,9 @@ namespace GameServer
 			case PlunderMatchOpponent.PROTOCOL_TYPE: return WithRole(c, role => OnPlunderMatchOpponent(role, (PlunderMatchOpponent)p));
 			case PlunderLoseRecordsGet.PROTOCOL_TYPE: return WithRole(c, role => new PlunderLoseRecordsGet_Re());
 			case TreasureCompose.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureCompose(role, (TreasureCompose)p));
+			// social
+			case VipAward.PROTOCOL_TYPE: return WithRole(c, role => OnVipAward(role, (VipAward)p));
+			case BillingGiftVerify.PROTOCOL_TYPE: return WithRole(c, role => OnBillingGiftVerify((BillingGiftVerify)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

@@ -61,5 +61,19 @@ namespace Game.Tests
 			FriendMan.Instance.SendAddFriendRequest(new PlayerId(8));
 			Assert.True(JobTests.Answer<TaskFriendApply>(new FriendApply_Re { successIds = { 8 } }).IsAccpeted);
 		}
+
+		[Fact]
+		public void Vip_TheLevelGiftIsBought_ItsItemsLandInTheBag_AndTheLevelCountsAwarded()
+		{
+			JobTests.LogIn(JobTests.Shipped("vips"));
+			int level = (int)CALTAVIA.Game.GUIVIPMain.VIPAwardType.Level;
+			Assert.False(VIPMan.Instance.HasAwarded(level, 0));
+
+			VIPMan.Instance.CommitVipAward(level, 0);
+			JobTests.Answer<TaskVipAward>(new VipAward_Re { item_award = { bags = { JobTests.MainBag(7, 300, 6) } } });
+
+			Assert.Equal(6, ItemMan.Instance.GetItemCountByID(300));
+			Assert.True(VIPMan.Instance.HasAwarded(level, 0));
+		}
 	}
 }
