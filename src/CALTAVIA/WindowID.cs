@@ -116,5 +116,6 @@ namespace CALTAVIA
         WinGeneralPopupWindow,
         WinVIPMain,
         WinDialogYesNoMessage,
+        WinWebNavigator,
     }
 }
