@@ -118,5 +118,14 @@ namespace CALTAVIA
         WinEndlessChallengeMain,
         WinEndlessChallengeDifficulty,
         WinPresembledDialog,
+        WinMainTownMenuMore,
+        WinChargeFirst,
+        WinChargeMonthCard,
+        WinChargeGiftBagDetail,
+        WinSysComingSoon,
+        WinGeneralPopupWindow,
+        WinVIPMain,
+        WinDialogYesNoMessage,
+        WinWebNavigator,
     }
 }

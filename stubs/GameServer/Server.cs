@@ -196,6 +196,9 @@ namespace GameServer
 			case EndlessChallengeSync.PROTOCOL_TYPE: return WithRole(c, role => OnEndlessChallengeSync(role));
 			case EndlessChallengeReset.PROTOCOL_TYPE: return WithRole(c, role => OnEndlessChallengeReset(role));
 			case TopTableSelfGet.PROTOCOL_TYPE: return WithRole(c, role => OnTopTableSelfGet(role, (TopTableSelfGet)p));
+			// social
+			case VipAward.PROTOCOL_TYPE: return WithRole(c, role => OnVipAward(role, (VipAward)p));
+			case BillingGiftVerify.PROTOCOL_TYPE: return WithRole(c, role => OnBillingGiftVerify((BillingGiftVerify)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
