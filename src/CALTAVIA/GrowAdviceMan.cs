@@ -115,6 +115,7 @@ namespace CALTAVIA
 			// Clamping below means a zero or out-of-range stored value needs no special case.
 			CurFightPowerLevel = Singleton<DataRun>.Instance.role.fightpower_level + 1;//也可以为直接为nextUnAwardedFightPowerLevel赋值，经过思考有了以下两行代码，这样写会更灵活，零值或是0xff这样的假值不需要特殊处理
 			int maxLevelCount = Config.ReadFullDict<ConfGrowAdviceTarget>().Count;
+			completeAllFightLevels = false;
 			if (CurFightPowerLevel > maxLevelCount)
 			{
 				CurFightPowerLevel = maxLevelCount;

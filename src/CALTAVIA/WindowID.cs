@@ -108,5 +108,12 @@ namespace CALTAVIA
         WinFightArena,
         WinHeroLotteryMain,
         WinHeroLottery3D,
+        WinEquipmentLottery3D,
+        WinGemLottery3D,
+        WinPetLottery3D,
+        WinEquipmentLotteryResult,
+        WinGemLotteryResult,
+        WinGrowAdvice,
+        WinDialogAward,
     }
 }

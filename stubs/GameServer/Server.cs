@@ -185,6 +185,11 @@ namespace GameServer
 			case PlunderMatchOpponent.PROTOCOL_TYPE: return WithRole(c, role => OnPlunderMatchOpponent(role, (PlunderMatchOpponent)p));
 			case PlunderLoseRecordsGet.PROTOCOL_TYPE: return WithRole(c, role => new PlunderLoseRecordsGet_Re());
 			case TreasureCompose.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureCompose(role, (TreasureCompose)p));
+			// eidolon
+			case EquipmentLottery.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentLottery(role, (EquipmentLottery)p));
+			case GemLottery.PROTOCOL_TYPE: return WithRole(c, role => OnGemLottery(role, (GemLottery)p));
+			case PetLottery.PROTOCOL_TYPE: return WithRole(c, role => OnPetLottery(role, (PetLottery)p));
+			case FightPowerLevelAward.PROTOCOL_TYPE: return WithRole(c, role => OnFightPowerLevelAward(role, (FightPowerLevelAward)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

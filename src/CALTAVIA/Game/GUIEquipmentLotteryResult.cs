@@ -254,11 +254,11 @@ namespace CALTAVIA.Game
         void OnClickOk()
         {
             Finish();
-            // Any type other than Equipment returns to the mount lottery screen.
+            // Any type other than Equipment returns to the pet lottery screen.
             var cmdID = GetLotteryType() ==
                         LotteryMan.LotteryType.Equipment ?
-                        CmdID.CmdCommonLotteryOfEquipment :
-                        CmdID.CmdCommonLotteryOfHorse;
+                        CmdID.CmdEquipmentLottery :
+                        CmdID.CmdPetLottery;
             Bean<UIMan>.Instance.UpdateCmd<GUICommonLottery3D.Cmd>(cmdID, cmd =>
             {
                 cmd.restoreWin = new GUICommonLottery3D.CmdRestoreUIWindows();

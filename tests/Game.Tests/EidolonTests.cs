@@ -1,0 +1,92 @@
+using System.Collections.Generic;
+using LANRAREL.Realm;
+using CALTAVIA;
+using CALTAVIA.Game;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Issue 28's grow advice and pet lottery and issue 29's equipment and gem lotteries, through their
+	/// managers (as JobTests joins them): a request goes out as the manager's task and the server's
+	/// answer lands in the role's bags.
+	/// </summary>
+	[Collection("jobs")]
+	public class EidolonTests
+	{
+		static bool beansReady;
+
+		// A role logs in (JobTests) with the shipped tables given, after LotteryMan and GrowAdviceMan,
+		// which read the role at its login, are initialised (after ItemMan, as Game.Init does).
+		static void LogIn(long[] troop, params string[] tables)
+		{
+			if (!beansReady)
+			{
+				JobTests.LogIn(tables);
+				Bean<LotteryMan>.Instance.OnInit();
+				Bean<GrowAdviceMan>.Instance.OnInit();
+				beansReady = true;
+			}
+			JobTests.LogIn(new LANRAREL.Common.Octets(), troop, tables);
+		}
+
+		// The three lotteries of GUICommonLottery3D: a new role's first draw is free; the draw's item
+		// lands in its bag and reaches the result, and the server's free-draw time makes the next draw
+		// the half-price one.
+		[Fact]
+		public void Lotteries_AFreeDraw_GivesTheItemOfTheServersAnswer_AndTheNextDrawIsHalfPrice()
+		{
+			LogIn(new long[0], JobTests.Shipped("equipmentlotteryconst", "gemlotteryconst", "petlotteryconst", "itemequipments", "itemgems", "itemaddvalues", "bagconst", "chatconst"));
+			var draws = new (LotteryMan.LotteryType type, System.Action<Dictionary<int, long>, GRoleBagItemChange> answer)[]
+			{
+				(LotteryMan.LotteryType.Equipment, (times, bag) => { JobTests.Answer<TaskEquipmentLottery>(new EquipmentLottery_Re { lottery_results = { new GCostOrBonusResult { bags = { bag } } }, lastFreeLotteryTimeMap = times }); }),
+				(LotteryMan.LotteryType.Gem, (times, bag) => { JobTests.Answer<TaskGemLottery>(new GemLottery_Re { lottery_result = { bags = { bag } }, lastFreeLotteryTimeMap = times }); }),
+				(LotteryMan.LotteryType.Pet, (times, bag) => { JobTests.Answer<TaskPetLottery>(new PetLottery_Re { lottery_results = { new GCostOrBonusResult { bags = { bag } } }, lastFreeLotteryTimeMap = times }); }),
+			};
+			var items = new Dictionary<LotteryMan.LotteryType, GRoleBagItemChange>
+			{
+				[LotteryMan.LotteryType.Equipment] = new GRoleBagItemChange { type = (int)BagType.EQUIPMENT_PACK, gItems = { new GItem { type = (int)ItemType.EQUIPMENT, uuid = 20, itemid = 310, count = 1, data = new GItemDataEquipment() } } },
+				[LotteryMan.LotteryType.Gem] = new GRoleBagItemChange { type = (int)BagType.GEM_PACK, gItems = { new GItem { type = (int)ItemType.GEM, uuid = 21, itemid = 600, count = 1, data = new GItemDataGem() } } },
+				[LotteryMan.LotteryType.Pet] = JobTests.MainBag(7, 300, 6),
+			};
+			foreach (var draw in draws)
+			{
+				SubLotteryController controller = Bean<LotteryMan>.Instance.GetSubController(draw.type);
+				Assert.Equal(LotteryMode.X1Free, controller.GetCurrentOnceLotteryMode());
+				LotteryRetState result = null;
+				FFAction<LotteryRetState> listener = state => result = state;
+				Bean<LotteryMan>.Instance.LotteryEvent += listener;
+
+				Assert.True(CommonLotteryToolInstance.Get(controller).TryLotteryOnce(false));
+				draw.answer(new Dictionary<int, long> { [1] = Bean<TimeMan>.Instance.Now }, items[draw.type]);
+				Bean<LotteryMan>.Instance.LotteryEvent -= listener;
+
+				Assert.True(result.isAccept);
+				GItem drawn = items[draw.type].gItems[0];
+				Assert.Equal(drawn.itemid, result.items[0].id);
+				Assert.Equal(drawn.itemid, Bean<ItemMan>.Instance.GetItemByUuid(drawn.uuid).id);
+				Assert.Equal(LotteryMode.X1Half, controller.GetCurrentOnceLotteryMode());
+			}
+		}
+
+		// The grow advice: the shipped level's one system is complete for the role (the level of the
+		// partner in its troop), so the award can be claimed; the claim's bonus lands in the bag and
+		// every level is then claimed.
+		[Fact]
+		public void GrowAdvice_TheAwardOfACompleteLevel_LandsInTheBag_AndNoLevelIsLeft()
+		{
+			LogIn(new long[] { 100, 101 }, JobTests.Shipped("growadvices", "growadvicetargets", "itemexpmedicines", "chatconst"));
+			GrowAdviceMan advice = Bean<GrowAdviceMan>.Instance;
+			Assert.Equal(1, advice.CurFightPowerLevel);
+			Assert.True(advice.CanGetAwards());
+
+			advice.CommitGetFightPowerLevelAward();
+			var award = JobTests.Answer<TaskFightPowerLevelAward>(new FightPowerLevelAward_Re { result = { bags = { JobTests.MainBag(30, 301, 1) } } });
+
+			Assert.True(award.IsAccpeted);
+			Assert.Equal(301, Bean<ItemMan>.Instance.GetItemByUuid(30).id);
+			Assert.True(advice.completeAllFightLevels);
+			Assert.False(advice.CanGetAwards());
+		}
+	}
+}
