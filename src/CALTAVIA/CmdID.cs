@@ -595,5 +595,6 @@ namespace CALTAVIA
 		CmdFactionGamblingGroup,
 		CmdTowerMain,
 		CmdVIPMainFacade,
+		CmdPetLotteryGroup,
 	}
 }

@@ -127,5 +127,12 @@ namespace CALTAVIA
         WinVIPMain,
         WinDialogYesNoMessage,
         WinWebNavigator,
+        WinEquipmentLottery3D,
+        WinGemLottery3D,
+        WinPetLottery3D,
+        WinEquipmentLotteryResult,
+        WinGemLotteryResult,
+        WinGrowAdvice,
+        WinDialogAward,
     }
 }

@@ -199,6 +199,11 @@ namespace GameServer
 			// social
 			case VipAward.PROTOCOL_TYPE: return WithRole(c, role => OnVipAward(role, (VipAward)p));
 			case BillingGiftVerify.PROTOCOL_TYPE: return WithRole(c, role => OnBillingGiftVerify((BillingGiftVerify)p));
+			// eidolon
+			case EquipmentLottery.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentLottery(role, (EquipmentLottery)p));
+			case GemLottery.PROTOCOL_TYPE: return WithRole(c, role => OnGemLottery(role, (GemLottery)p));
+			case PetLottery.PROTOCOL_TYPE: return WithRole(c, role => OnPetLottery(role, (PetLottery)p));
+			case FightPowerLevelAward.PROTOCOL_TYPE: return WithRole(c, role => OnFightPowerLevelAward(role, (FightPowerLevelAward)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
