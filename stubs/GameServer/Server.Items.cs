@@ -9,7 +9,7 @@
 // Treasure development answers from the treasure the role holds (500, and the food treasure 4600):
 // a strengthen adds one strengthen level for each food named, a refine one refine level, a casting
 // turns the treasure into the one its treasurecastings row names. Plain too: no food or cost is
-// taken, no exp counted.
+// taken, no exp counted. A gem strengthen (gem 600, food gem 4602) adds one level for each food named.
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -25,6 +25,7 @@ namespace GameServer
 		public const int StartTreasure = 500;
 		public const int StartGem = 600;
 		public const int FoodTreasure = 4600;
+		public const int FoodGem = 4602;
 		/// <summary>
 		/// The refine exp a new piece needs to the top (the client's refine-to-top reads it from the
 		/// piece): two refine levels of one stone each (config XML equipmentrefines, itemequipments).
@@ -33,8 +34,8 @@ namespace GameServer
 
 		/// <summary>
 		/// The items part of a new role: 100 cash, 50 spirit, equipment 400, five refine stones 401,
-		/// treasure 500 and gem 600 (one in each bag page); the food treasure 4600. A treasure starts at
-		/// strengthen level 1, as the client counts it.
+		/// treasure 500 and gem 600 (one in each bag page); the food treasure 4600 and the food gem 4602. A
+		/// treasure and a gem start at level 1, as the client counts them.
 		/// </summary>
 		private void GiveItems(GRoleData role)
 		{
@@ -44,7 +45,8 @@ namespace GameServer
 			Bag(role, CALTAVIA.BagType.MAIN_PACK).gItems.Add(new GItem { uuid = ++nextId, itemid = StartRefineStone, count = 5 });
 			Bag(role, CALTAVIA.BagType.TREASURE_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.TREASURE, uuid = ++nextId, itemid = StartTreasure, count = 1, data = new GItemDataTreasure { strengthen_level = 1 } });
 			Bag(role, CALTAVIA.BagType.TREASURE_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.TREASURE, uuid = ++nextId, itemid = FoodTreasure, count = 1, data = new GItemDataTreasure { strengthen_level = 1 } });
-			Bag(role, CALTAVIA.BagType.GEM_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.GEM, uuid = ++nextId, itemid = StartGem, count = 1, data = new GItemDataGem() });
+			Bag(role, CALTAVIA.BagType.GEM_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.GEM, uuid = ++nextId, itemid = StartGem, count = 1, data = new GItemDataGem { level = 1 } });
+			Bag(role, CALTAVIA.BagType.GEM_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.GEM, uuid = ++nextId, itemid = FoodGem, count = 1, data = new GItemDataGem { level = 1 } });
 		}
 
 		private static GRoleBag Bag(GRoleData role, CALTAVIA.BagType type)
@@ -210,6 +212,20 @@ namespace GameServer
 					re.treasure.Add(item);
 				}
 				return re;
+			}
+		}
+
+		private Protocol OnGemStrengthen(GRoleData role, GemStrengthen p)
+		{
+			lock (mutex)
+			{
+				GRoleBag bag = Bag(role, CALTAVIA.BagType.GEM_PACK);
+				GItem item = bag == null ? null : bag.gItems.Find(i => i.uuid == p.uuid && i.data is GItemDataGem);
+				if (item == null)
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no gem " + p.uuid };
+				var data = (GItemDataGem)item.data;
+				data.level += p.uuid_list.Count;
+				return new GemStrengthen_Re { strengthen_level = data.level, strengthen_exp = (int)data.exp };
 			}
 		}
 	}

@@ -13,7 +13,7 @@ namespace Game.Tests
 	[Collection("jobs")]
 	public class ItemsTests
 	{
-		static bool equipmentReady, treasureReady;
+		static bool equipmentReady, treasureReady, gemReady;
 
 		// the role logs in and gets the shipped equipment piece 400 in its equipment bag, as the stand-in's new role holds it
 		static void LogInWithEquipment()
@@ -84,6 +84,33 @@ namespace Game.Tests
 			// at the top of the shipped rows
 			Assert.True(treasures.AchieveMaxStrengthLevel(50));
 			Assert.True(treasures.AchieveMaxRefineLevel(50));
+		}
+
+		[Fact]
+		public void Gem_Strengthen_SendsTheFoodGem_AndTakesTheServersLevel()
+		{
+			if (!gemReady)
+			{
+				// initialised as Game.Init does, before a role logs in
+				JobTests.LogIn();
+				Bean<ItemGemMan>.Instance.OnInit();
+				gemReady = true;
+			}
+			JobTests.LogIn(JobTests.Shipped("itemgems", "itemgemlevelups", "itemgemconst"));
+			Bean<ItemMan>.Instance.ProcessBagChanges(new List<GRoleBagItemChange> { new GRoleBagItemChange { type = (int)BagType.GEM_PACK, gItems = {
+				new GItem { type = (int)ItemType.GEM, uuid = 60, itemid = 600, count = 1, data = new GItemDataGem { level = 1 } },
+				new GItem { type = (int)ItemType.GEM, uuid = 61, itemid = 4602, count = 1, data = new GItemDataGem { level = 1 } } } } });
+			var gems = Bean<ItemGemMan>.Instance;
+			// the food gem gives the one exp that gem 600's first level needs
+			Assert.True(gems.GetDataItemGem(61).IsExpProvider());
+			Assert.Equal(1, ItemGemMan.GetItemStrengthExpNeedByLevel(1, 1));
+
+			gems.CommitGemStrengthen(60, new List<long> { 61 });
+			JobTests.Answer<TaskGemStrengthen>(new GemStrengthen_Re { strengthen_level = 2 });
+
+			var gem = gems.GetDataItemGem(60);
+			Assert.Equal(2, gem.Level);
+			Assert.Equal(gem.MaxLevel, gem.Level);
 		}
 	}
 }
