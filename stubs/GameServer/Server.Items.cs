@@ -10,6 +10,8 @@
 // a strengthen adds one strengthen level for each food named, a refine one refine level, a casting
 // turns the treasure into the one its treasurecastings row names. Plain too: no food or cost is
 // taken, no exp counted. A gem strengthen (gem 600, food gem 4602) adds one level for each food named.
+// An equipment fragment compose (two fragments 4603 in the main bag) puts a new piece of the equipment
+// asked for in the equipment bag; the fragments stay (no cost).
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -26,6 +28,7 @@ namespace GameServer
 		public const int StartGem = 600;
 		public const int FoodTreasure = 4600;
 		public const int FoodGem = 4602;
+		public const int EquipmentFragment = 4603;
 		/// <summary>
 		/// The refine exp a new piece needs to the top (the client's refine-to-top reads it from the
 		/// piece): two refine levels of one stone each (config XML equipmentrefines, itemequipments).
@@ -34,7 +37,8 @@ namespace GameServer
 
 		/// <summary>
 		/// The items part of a new role: 100 cash, 50 spirit, equipment 400, five refine stones 401,
-		/// treasure 500 and gem 600 (one in each bag page); the food treasure 4600 and the food gem 4602. A
+		/// treasure 500 and gem 600 (one in each bag page); the food treasure 4600, the food gem 4602 and two
+		/// fragments 4603 of equipment 400. A
 		/// treasure and a gem start at level 1, as the client counts them.
 		/// </summary>
 		private void GiveItems(GRoleData role)
@@ -46,6 +50,7 @@ namespace GameServer
 			Bag(role, CALTAVIA.BagType.TREASURE_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.TREASURE, uuid = ++nextId, itemid = StartTreasure, count = 1, data = new GItemDataTreasure { strengthen_level = 1 } });
 			Bag(role, CALTAVIA.BagType.TREASURE_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.TREASURE, uuid = ++nextId, itemid = FoodTreasure, count = 1, data = new GItemDataTreasure { strengthen_level = 1 } });
 			Bag(role, CALTAVIA.BagType.GEM_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.GEM, uuid = ++nextId, itemid = StartGem, count = 1, data = new GItemDataGem { level = 1 } });
+			Bag(role, CALTAVIA.BagType.MAIN_PACK).gItems.Add(new GItem { uuid = ++nextId, itemid = EquipmentFragment, count = 2 });
 			Bag(role, CALTAVIA.BagType.GEM_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.GEM, uuid = ++nextId, itemid = FoodGem, count = 1, data = new GItemDataGem { level = 1 } });
 		}
 
@@ -226,6 +231,16 @@ namespace GameServer
 				var data = (GItemDataGem)item.data;
 				data.level += p.uuid_list.Count;
 				return new GemStrengthen_Re { strengthen_level = data.level, strengthen_exp = (int)data.exp };
+			}
+		}
+
+		private Protocol OnEquipmentFragmentCompose(GRoleData role, EquipmentFragmentCompose p)
+		{
+			lock (mutex)
+			{
+				var item = new GItem { type = (int)CALTAVIA.ItemType.EQUIPMENT, uuid = ++nextId, itemid = p.equipment_id, count = 1, data = new GItemDataEquipment() };
+				Bag(role, CALTAVIA.BagType.EQUIPMENT_PACK).gItems.Add(item);
+				return new EquipmentFragmentCompose_Re { item = item, bags = { new GRoleBagItemChange { type = (int)CALTAVIA.BagType.EQUIPMENT_PACK, gItems = { item } } } };
 			}
 		}
 	}

@@ -146,6 +146,7 @@ namespace GameServer
 			case TreasureStrengthen.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureStrengthen(role, (TreasureStrengthen)p));
 			case TreasureRefine.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureRefine(role, (TreasureRefine)p));
 			case TreasureCasting.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureCasting(role, (TreasureCasting)p));
+			case EquipmentFragmentCompose.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentFragmentCompose(role, (EquipmentFragmentCompose)p));
 			case GemStrengthen.PROTOCOL_TYPE: return WithRole(c, role => OnGemStrengthen(role, (GemStrengthen)p));
 			// social
 			case MailListGet.PROTOCOL_TYPE: return WithRole(c, role => OnMailListGet(role));

@@ -112,5 +112,21 @@ namespace Game.Tests
 			Assert.Equal(2, gem.Level);
 			Assert.Equal(gem.MaxLevel, gem.Level);
 		}
+
+		[Fact]
+		public void EquipmentFragments_Compose_AsksForTheirEquipment_AndTheNewPieceLandsInTheEquipmentBag()
+		{
+			LogInWithEquipment();
+			JobTests.LogIn(JobTests.Shipped("itemequipments", "itemequipmentfragments"));
+			Bean<ItemMan>.Instance.ProcessBagChanges(new List<GRoleBagItemChange> { JobTests.MainBag(46, 4603, 2) });
+			Assert.True(CALTAVIA.Game.EquipmentTool.CanEquipmentFragmentCompose(4603));
+
+			EquipmentMan.Instance.CommitEquipmentCompose(4603);
+			var piece = new GItem { type = (int)ItemType.EQUIPMENT, uuid = 47, itemid = 400, count = 1, data = new GItemDataEquipment() };
+			var compose = JobTests.Answer<TaskEquipmentCompose>(new EquipmentFragmentCompose_Re { item = piece, bags = { new GRoleBagItemChange { type = (int)BagType.EQUIPMENT_PACK, gItems = { piece } } } });
+
+			Assert.True(compose.IsAccpeted);
+			Assert.Equal(400, EquipmentMan.Instance.GetDataItemEquipment(47).id);
+		}
 	}
 }
