@@ -596,5 +596,6 @@ namespace CALTAVIA
 		CmdTowerMain,
 		CmdVIPMainFacade,
 		CmdPetLotteryGroup,
+		CmdGemStrengthFacade,
 	}
 }
