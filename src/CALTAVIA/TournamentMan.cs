@@ -485,12 +485,15 @@ namespace CALTAVIA
             });
         }
 
+        /// <summary>
+        /// The tournament proxy reads param[0] as its optional failure callback: none is given.
+        /// </summary>
         public void CommitEnterFight()
         {
             if (GetCurrenSeasonType() == SeasonType.BO3)
-                Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.PeakTournament, Config.tournamentconst.bo3_dungeon_id, 0, 0);
+                Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.PeakTournament, Config.tournamentconst.bo3_dungeon_id, 0, 0, (System.Action)null);
             else
-                Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.Tournament, Config.tournamentconst.dungeon_id, 0, 0);
+                Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.Tournament, Config.tournamentconst.dungeon_id, 0, 0, (System.Action)null);
         }
 
         public void CommitWipe()

@@ -111,5 +111,7 @@ namespace CALTAVIA
         WinTreasurePlunderMain,
         WinTreasurePlunderOpponentList,
         WinTreasurePlunderRecord,
+        WinTournamentMain,
+        WinFightTournamentResult,
     }
 }

@@ -12,6 +12,12 @@
 // its won DungeonOver gives the role one of the fragment (taken from no one: no probability, no protection time);
 // PlunderLoseRecordsGet lists no losses (no role loses fragments); TreasureCompose takes one of each fragment of the
 // treasure (the data folder's itemtreasures.xml) and gives the treasure. A new role holds one fragment 501.
+// Tournament: TournamentSync gives the data folder's first season (tournamentseasons.xml) and first rank
+// (tournamentranks.xml) at 0 stars and 0 credit, and tournamentconst's free_challenge_count as the chances left;
+// TournamentOpponentFind gives another kept role, or the role made from the shipped heroes, at that rank; a tournament
+// DungeonEnter fights that opponent's troop, and its DungeonOver gives the role's rank back unchanged. Plain: no
+// matching by rank, no stars, credit, counts or rewards, no messages (TournamentMessageGet lists none), the role is
+// first of its ranking (TopTableSelfGet), the standard time is the reply's time.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,6 +35,7 @@ namespace GameServer
 		private readonly Dictionary<long, GBattleRecord> arenaFights = new Dictionary<long, GBattleRecord>();
 		private readonly Dictionary<long, int> plunderFights = new Dictionary<long, int>();
 		private GRoleData robot;
+		private readonly Dictionary<long, GRoleData> tournamentOpponents = new Dictionary<long, GRoleData>();
 
 		private int ArenaRank(GRoleData role)
 		{
@@ -119,6 +126,16 @@ namespace GameServer
 					plunderFights[role.rolebase.roleid] = plunderRequest.treasureId;
 					return re;
 				}
+			if (re != null && p.playType == (int)CALTAVIA.DungeonPlayType.Tournament)
+				lock (mutex)
+				{
+					GRoleData found;
+					if (!tournamentOpponents.TryGetValue(role.rolebase.roleid, out found))
+						return new ErrorInfo { retcode = RetcodeNoRole, msg = "no tournament opponent found" };
+					re.opponent = FightInfo(found);
+					re.extraData = new GTournamentDungeonResponse { dan = FirstRow("tournamentranks.xml") };
+					return re;
+				}
 			if (re == null || arenaRequest == null)
 				return reply;
 			lock (mutex)
@@ -148,6 +165,8 @@ namespace GameServer
 					if (re != null && p.status == 0)
 						re.bonuses.Add(new GCostOrBonusResult { bags = { GiveItem(role, CALTAVIA.BagType.MAIN_PACK, fragment, 1) } });
 				}
+				if (re != null && tournamentOpponents.Remove(role.rolebase.roleid))
+					re.extraData = new GTournamentDungeonResponse { dan = FirstRow("tournamentranks.xml") };
 				GBattleRecord record;
 				if (arenaFights.TryGetValue(role.rolebase.roleid, out record))
 				{
@@ -238,6 +257,39 @@ namespace GameServer
 				re.result.bags.Add(GiveItem(role, CALTAVIA.BagType.TREASURE_PACK, p.treasure_id, 1));
 			}
 			return re;
+		}
+
+		/// <summary>
+		/// The id of the first row of a table of the data folder (0 when it has none).
+		/// </summary>
+		private int FirstRow(string table)
+		{
+			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", table);
+			XElement row = File.Exists(file) ? XDocument.Load(file).Root.Elements().FirstOrDefault() : null;
+			return row == null ? 0 : (int)row.Element("id");
+		}
+
+		private Protocol OnTournamentSync()
+		{
+			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "tournamentconst.xml");
+			int chances = File.Exists(file) ? (int?)XDocument.Load(file).Root.Element("free_challenge_count") ?? 0 : 0;
+			int rank = FirstRow("tournamentranks.xml");
+			return new TournamentSync_Re { seasonId = FirstRow("tournamentseasons.xml"), dan = rank, highestDan = rank, battleChance = chances };
+		}
+
+		private Protocol OnTournamentOpponentFind(GRoleData role)
+		{
+			lock (mutex)
+			{
+				GRoleData found = roleOfUser.Values.FirstOrDefault(r => r != role) ?? ShippedHeroesRole();
+				tournamentOpponents[role.rolebase.roleid] = found;
+				return new TournamentOpponentFind_Re { opponent = new GTournamentOpponent { info = FightInfo(found), dan = FirstRow("tournamentranks.xml") } };
+			}
+		}
+
+		private static Protocol OnTopTableSelfGet(GRoleData role, TopTableSelfGet p)
+		{
+			return new TopTableSelfGet_Re { my = new GRank { id = role.rolebase.roleid, name = role.rolebase.rolename, level = role.rolestatus.level, rank = 1, old_rank = 1 } };
 		}
 
 		/// <summary>

@@ -185,6 +185,11 @@ namespace GameServer
 			case PlunderMatchOpponent.PROTOCOL_TYPE: return WithRole(c, role => OnPlunderMatchOpponent(role, (PlunderMatchOpponent)p));
 			case PlunderLoseRecordsGet.PROTOCOL_TYPE: return WithRole(c, role => new PlunderLoseRecordsGet_Re());
 			case TreasureCompose.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureCompose(role, (TreasureCompose)p));
+			case TournamentSync.PROTOCOL_TYPE: return WithRole(c, role => OnTournamentSync());
+			case TournamentStandardTimeGet.PROTOCOL_TYPE: return WithRole(c, role => new TournamentStandardTimeGet_Re { standardTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
+			case TournamentMessageGet.PROTOCOL_TYPE: return WithRole(c, role => new TournamentMessageGet_Re());
+			case TournamentOpponentFind.PROTOCOL_TYPE: return WithRole(c, role => OnTournamentOpponentFind(role));
+			case TopTableSelfGet.PROTOCOL_TYPE: return WithRole(c, role => OnTopTableSelfGet(role, (TopTableSelfGet)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

@@ -24,7 +24,7 @@ namespace Game.Tests
 			var game = JobTests.FightGame(JobTests.Shipped(tables));
 			if (!modesReady)
 			{
-				Bean<ModuleMan>.Instance.OnInit(); Bean<TrialMan>.Instance.OnInit(); Bean<TreasurePlunderMan>.Instance.OnInit();
+				Bean<ModuleMan>.Instance.OnInit(); Bean<TrialMan>.Instance.OnInit(); Bean<TreasurePlunderMan>.Instance.OnInit(); Bean<TournamentMan>.Instance.OnInit();
 				modesReady = true;
 			}
 			return game;
@@ -89,7 +89,7 @@ namespace Game.Tests
 		[Fact]
 		public void Plunder_AMatchedOpponentIsFoughtForTheMissingFragment_WhoseWinGivesIt_AndTheFragmentsComposeTheTreasure()
 		{
-			var game = Ready("dungeonclassify", "pvpfightpowersuppress", "treasureplunderconst", "itemtreasures", "itemtreasurefragments", "chatconst");
+			var game = Ready("arenaconst", "dungeonclassify", "pvpfightpowersuppress", "treasureplunderconst", "itemtreasures", "itemtreasurefragments", "chatconst");
 			Bean<ItemMan>.Instance.SynGCostOrBonusResultData(new GCostOrBonusResult { bags = { Bag(BagType.MAIN_PACK, 501, 501, 1) } }); // treasure 500's first fragment
 			var treasure = Config.Get<ConfItemTreasure>(500);
 			Assert.False(Bean<TreasurePlunderMan>.Instance.HasCanbeComposedTreasure()); // as the plunder screen asks
@@ -123,6 +123,39 @@ namespace Game.Tests
 			Bean<TreasurePlunderMan>.Instance.CommitComposeTreasure(500);
 			JobTests.Answer<TaskTreasureCompose>(new TreasureCompose_Re { result = { bags = { Bag(BagType.MAIN_PACK, 501, 501, 0), Bag(BagType.MAIN_PACK, 502, 502, 0), Bag(BagType.MAIN_PACK, 503, 500, 1) } } }); // (the test role has the main bag only)
 			Assert.Equal(new[] { 0, 0, 1 }, new[] { 501, 502, 500 }.Select(ItemMan.Instance.GetItemCountByID));
+		}
+
+		[Fact]
+		public void Tournament_TheSyncedSeasonsFoundOpponentIsFoughtInTheTournamentDungeon_ToTheResult_AndTheRecordLists()
+		{
+			var game = Ready("arenaconst", "tournamentconst", "tournamentseasons", "tournamentranks", "dungeonclassify", "pvpfightpowersuppress");
+			var tournament = Bean<TournamentMan>.Instance;
+			tournament.TryCommitSync();
+			JobTests.Answer<TaskTournamentSync>(new TournamentSync_Re { seasonId = 4300, dan = 4300, highestDan = 4300, battleChance = 5 });
+			Assert.True(tournament.CurrentSeasonIsOpen() && tournament.CanFight()); // the season and the day's window hold now
+			Assert.Equal(4300, tournament.GetCurrentRank().id);
+
+			FightRoleInfo found = null;
+			tournament.OnOpponentFind = (skipable, opponent) => found = opponent;
+			tournament.CommitOpponentFind();
+			var info = new GRoleInfo { roleid = 6, rolename = "Bo", level = 2, career = 1, face_id = 1, hair_id = 1, heros = { new GBattleHero { uuid = 600, heroid = 100, level = 2, main_partner = true, troops_index = 1 } } };
+			JobTests.Answer<TaskTournamentOpponentFind>(new TournamentOpponentFind_Re { opponent = new GTournamentOpponent { info = info, dan = 4300 } });
+			Assert.Equal("Bo", found.name);
+
+			var earlier = Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>().ToArray();
+			tournament.CommitEnterFight();
+			var enter = JobTests.Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = 4300 }, hiree = null, opponent = info, extraData = new GTournamentDungeonResponse { dan = 4300 } });
+			Assert.Equal(4300, enter.dungeonId);
+			for (int i = 0; i < 60; i++) JobTests.Frame(game);
+			Assert.Equal(4300, CALTAVIA.Fight.StageManager.Instance.CurrentDungeonID);
+			Singleton<Client.StageEventManager>.Instance.FireEvent(Metadata.StageEventType.FightRealStart, Client.StageEventManager.Usage.Immediate);
+			Func<TaskDungeonOver[]> overs = () => Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>().Except(earlier).ToArray();
+			for (int i = 0; i < 3600 && overs().Length == 0; i++) JobTests.Frame(game);
+
+			var over = Assert.Single(overs());
+			Assert.Equal((byte)0, typeof(TaskDungeonOver).GetField("status", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(over)); // won
+			over.Process(new DungeonOver_Re { dungeonId = 4300, status = 0, extraData = new GTournamentDungeonResponse { dan = 4300 } });
+			Assert.Single(tournament.GetBattleRecords());
 		}
 	}
 }
