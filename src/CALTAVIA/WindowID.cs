@@ -134,5 +134,7 @@ namespace CALTAVIA
         WinGemLotteryResult,
         WinGrowAdvice,
         WinDialogAward,
+        WinTournamentMain,
+        WinFightTournamentResult,
     }
 }

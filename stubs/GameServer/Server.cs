@@ -206,6 +206,11 @@ namespace GameServer
 			case GemLottery.PROTOCOL_TYPE: return WithRole(c, role => OnGemLottery(role, (GemLottery)p));
 			case PetLottery.PROTOCOL_TYPE: return WithRole(c, role => OnPetLottery(role, (PetLottery)p));
 			case FightPowerLevelAward.PROTOCOL_TYPE: return WithRole(c, role => OnFightPowerLevelAward(role, (FightPowerLevelAward)p));
+			case TournamentSync.PROTOCOL_TYPE: return WithRole(c, role => OnTournamentSync());
+			case TournamentStandardTimeGet.PROTOCOL_TYPE: return WithRole(c, role => new TournamentStandardTimeGet_Re { standardTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
+			case TournamentMessageGet.PROTOCOL_TYPE: return WithRole(c, role => new TournamentMessageGet_Re());
+			case TournamentOpponentFind.PROTOCOL_TYPE: return WithRole(c, role => OnTournamentOpponentFind(role));
+			case TopTableSelfGet.PROTOCOL_TYPE: return WithRole(c, role => OnTopTableSelfGet(role, (TopTableSelfGet)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
