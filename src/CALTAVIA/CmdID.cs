@@ -593,5 +593,6 @@ namespace CALTAVIA
 		CmdArenaGroup,
 		CmdArenaMatchVsGroup,
 		CmdFactionGamblingGroup,
+		CmdFactionRoutineDungeonChapterListGroup,
 	}
 }

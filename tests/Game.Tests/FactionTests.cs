@@ -13,7 +13,7 @@ namespace Game.Tests
 	[Collection("jobs")]
 	public class FactionTests
 	{
-		static bool factionReady, gamblingReady;
+		static bool factionReady, gamblingReady, routineReady;
 
 		static GFactionMember Member(long roleid, string name, FactionMemberHierarchy hierarchy)
 		{
@@ -113,6 +113,37 @@ namespace Game.Tests
 			Assert.True(packet.opened);
 			Assert.False(gambling.PacketGeting);
 			Assert.Equal(6, Bean<ItemMan>.Instance.GetItemCountByID(300));
+		}
+	
+		[Fact]
+		public void RoutineDungeon_OnJoining_TheServersChapterIsSet_AndItsDungeonsListed()
+		{
+			JobTests.LogIn(JobTests.Shipped("factionlevels", "factionfacilities", "factionmemberauthorities", "factionroutinedungeonchapters", "factionroutinedungeonconst"));
+			if (!factionReady)
+			{
+				Bean<FactionMan>.Instance.OnInit();
+				Bean<LocalUserFactionMan>.Instance.OnInit();
+				factionReady = true;
+			}
+			if (!routineReady)
+			{
+				Bean<FactionRoutineDungeonMan>.Instance.OnInit(); // as Game.Init initialises it
+				routineReady = true;
+			}
+			var local = Bean<LocalUserFactionMan>.Instance;
+			local.MyFaction = null;
+			local.ApplyFor(9);
+			JobTests.Answer<TaskFactionMemberApply>(new FactionMemberApply_Re { info = new GFaction { factionid = 9, factionname = "Dragons", level = 1, president_id = 6, president_name = "Ann", facilities = { 1, 1, 1, 1, 1 } } });
+
+			// the member's routine dungeon asks its chapter, dungeons and rewards; the chapter is set once all three are in
+			JobTests.Answer<TaskFactionRoutineDungeonChaptersGet>(new FactionRoutineChapterGet_Re { max_chapter = 1, current_chapter = 1, today_start_chapter = 1 });
+			JobTests.Answer<TaskFactionRoutineDungeonGet>(new FactionRoutineDungeonGet_Re());
+			JobTests.Answer<TaskFactionRoutineDungeonRewardsGet>(new FactionRoutineDungeonRewardGet_Re());
+			var routine = Bean<FactionRoutineDungeonMan>.Instance;
+			Assert.Equal(1, routine.CurrentChapterId);
+			Assert.True(routine.IsChapterOpenToday(1));
+			using (var dungeons = routine.CurrentChapter.Dungeons)
+				Assert.Equal(1, dungeons.Single().DungeonId);
 		}
 	}
 }
