@@ -597,5 +597,6 @@ namespace CALTAVIA
 		CmdVIPMainFacade,
 		CmdPetLotteryGroup,
 		CmdGemStrengthFacade,
+		CmdFactionRoutineDungeonChapterListGroup,
 	}
 }
