@@ -108,5 +108,8 @@ namespace CALTAVIA
         WinFightArena,
         WinHeroLotteryMain,
         WinHeroLottery3D,
+        WinTitle,
+        WinHeroAwaken,
+        WinAwakenJointInfo,
     }
 }

@@ -185,6 +185,18 @@ namespace GameServer
 			case PlunderMatchOpponent.PROTOCOL_TYPE: return WithRole(c, role => OnPlunderMatchOpponent(role, (PlunderMatchOpponent)p));
 			case PlunderLoseRecordsGet.PROTOCOL_TYPE: return WithRole(c, role => new PlunderLoseRecordsGet_Re());
 			case TreasureCompose.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureCompose(role, (TreasureCompose)p));
+			// awaken
+			case TitlePutOn.PROTOCOL_TYPE: return WithRole(c, role => OnTitlePut(role, ((TitlePutOn)p).titleId, true));
+			case TitlePutOff.PROTOCOL_TYPE: return WithRole(c, role => OnTitlePut(role, ((TitlePutOff)p).titleId, false));
+			case TitleVisible.PROTOCOL_TYPE: return WithRole(c, role => OnTitleVisible(role, (TitleVisible)p));
+			case HeroAwaken.PROTOCOL_TYPE: return WithRole(c, role => OnHeroAwaken(role, (HeroAwaken)p));
+			case HeroMirrorShift.PROTOCOL_TYPE: return WithRole(c, role => OnHeroMirrorShift(role, (HeroMirrorShift)p));
+			case CaptainLevelUp.PROTOCOL_TYPE: return WithRole(c, role => OnCaptainLevelUp(role, (CaptainLevelUp)p));
+			case CaptainUpgrade.PROTOCOL_TYPE: return WithRole(c, role => OnCaptainUpgrade(role, (CaptainUpgrade)p));
+			case CaptainReborn.PROTOCOL_TYPE: return WithRole(c, role => OnCaptainReborn(role, (CaptainReborn)p));
+			case HeroFashionPut.PROTOCOL_TYPE: return WithRole(c, role => OnHeroFashionPut(role, (HeroFashionPut)p));
+			case HeroFashionStrengthen.PROTOCOL_TYPE: return WithRole(c, role => OnHeroFashionLevel(role, ((HeroFashionStrengthen)p).fashionId, false));
+			case HeroFashionReborn.PROTOCOL_TYPE: return WithRole(c, role => OnHeroFashionLevel(role, ((HeroFashionReborn)p).fashionId, true));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

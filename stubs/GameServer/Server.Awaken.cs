@@ -1,0 +1,179 @@
+// Stand-in for the game's server: the answers of the hero screens grouped under the town's growth
+// menu (a title put on, put off and shown; an awaken joint; a hero's shift to another hero; a
+// captain's level up, upgrade and reborn; a fashion put on, strengthened and reborn), made from
+// the request and the role the server keeps. Plain: each step is the one asked (one level, the
+// grade asked, back to 0) at no cost; it checks no expiry, cost, cap or area rule and gives no
+// attribute or refund; the client checks what it checks.
+using System.Collections.Generic;
+using LANRAREL.IO;
+using LANRAREL.Realm;
+
+namespace GameServer
+{
+	public partial class Server
+	{
+		/// <summary>
+		/// A title (config XML titles) that a new role holds, to put on.
+		/// </summary>
+		public const int StartTitle = 1;
+
+		/// <summary>
+		/// An item (config XML itemnormals) that each awaken joint costs one of.
+		/// </summary>
+		public const int AwakenStone = 4400;
+
+		/// <summary>
+		/// What the growth menu's screens need of a new role: one permanent title and two awaken
+		/// stones (one for each shipped joint).
+		/// </summary>
+		private void GiveNewRoleAwaken(GRoleData role)
+		{
+			role.titles.Add(new GTitle { id = ++nextId, titleId = StartTitle, isPermanent = true });
+			role.rolebags[0].gItems.Add(new GItem { uuid = ++nextId, itemid = AwakenStone, count = 2 });
+		}
+
+		/// <summary>
+		/// Marks the title asked as the one worn (none when put off) and answers with the role's titles.
+		/// </summary>
+		private Protocol OnTitlePut(GRoleData role, int titleId, bool on)
+		{
+			lock (mutex)
+			{
+				if (!role.titles.Exists(t => t.titleId == titleId))
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no title " + titleId };
+				role.titles.ForEach(t => t.isUsed = on && t.titleId == titleId);
+				if (on)
+					return new TitlePutOn_Re { titles = new List<GTitle>(role.titles), titleInShow = role.titleInShow };
+				return new TitlePutOff_Re { titles = new List<GTitle>(role.titles), titleInShow = role.titleInShow };
+			}
+		}
+
+		/// <summary>
+		/// The title shown to others (0: none).
+		/// </summary>
+		private Protocol OnTitleVisible(GRoleData role, TitleVisible p)
+		{
+			lock (mutex)
+			{
+				role.titleInShow = p.titleInShow;
+				return new TitleVisible_Re { titleInShow = p.titleInShow };
+			}
+		}
+
+		/// <summary>
+		/// The joint awakened, among the role's joints; no area is reported whole.
+		/// </summary>
+		private Protocol OnHeroAwaken(GRoleData role, HeroAwaken p)
+		{
+			lock (mutex)
+			{
+				if (!role.hero_awaken_joints.Contains(p.awaken_joint_id))
+					role.hero_awaken_joints.Add(p.awaken_joint_id);
+				return new HeroAwaken_Re();
+			}
+		}
+
+		/// <summary>
+		/// The hero becomes the hero asked (same uuid, level and grade); the answer carries it.
+		/// </summary>
+		private Protocol OnHeroMirrorShift(GRoleData role, HeroMirrorShift p)
+		{
+			lock (mutex)
+			{
+				GHero hero = HeroOf(role, p.from_hero_uuid);
+				if (hero == null)
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no hero " + p.from_hero_uuid };
+				hero.heroid = p.to_hero_id;
+				var re = new HeroMirrorShift_Re { costOrBonusResult = new GCostOrBonusResult() };
+				re.costOrBonusResult.heros.Add(hero);
+				return re;
+			}
+		}
+
+		private Protocol OnCaptain(GRoleData role, long uuid, System.Func<GCaptain, Protocol> answer)
+		{
+			lock (mutex)
+			{
+				GCaptain captain = role.captains.Find(x => x.uuid == uuid);
+				if (captain == null)
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no captain " + uuid };
+				return answer(captain);
+			}
+		}
+
+		/// <summary>
+		/// One captain level more, its exp kept.
+		/// </summary>
+		private Protocol OnCaptainLevelUp(GRoleData role, CaptainLevelUp p)
+		{
+			return OnCaptain(role, p.captain_uuid, c => new CaptainLevelUp_Re { level = ++c.level, exp = c.exp });
+		}
+
+		/// <summary>
+		/// The grade asked, at level 0 (as the client sets it).
+		/// </summary>
+		private Protocol OnCaptainUpgrade(GRoleData role, CaptainUpgrade p)
+		{
+			return OnCaptain(role, p.captain_uuid, c =>
+			{
+				c.grade = p.grade;
+				c.level = 0;
+				return new CaptainUpgrade_Re();
+			});
+		}
+
+		/// <summary>
+		/// Back to grade 0 and level 0; nothing is given back.
+		/// </summary>
+		private Protocol OnCaptainReborn(GRoleData role, CaptainReborn p)
+		{
+			return OnCaptain(role, p.captain_uuid, c =>
+			{
+				c.grade = 0;
+				c.level = 0;
+				c.exp = 0;
+				return new CaptainReborn_Re();
+			});
+		}
+
+		/// <summary>
+		/// The role's fashion of that id, made at level 0 when it has none.
+		/// </summary>
+		private GHeroFashion FashionOf(GRoleData role, int id)
+		{
+			GHeroFashion fashion = role.herofashions.Find(f => f.fashionId == id);
+			if (fashion == null)
+				role.herofashions.Add(fashion = new GHeroFashion { fashionId = id });
+			return fashion;
+		}
+
+		/// <summary>
+		/// The fashion worn (the role's hero_fashion_id).
+		/// </summary>
+		private Protocol OnHeroFashionPut(GRoleData role, HeroFashionPut p)
+		{
+			lock (mutex)
+			{
+				role.rolestatus.hero_fashion_id = p.fashionId;
+				return new HeroFashionPut_Re { fashionId = p.fashionId };
+			}
+		}
+
+		/// <summary>
+		/// One strengthen level more (to 0 for a reborn); the answer carries the fashion.
+		/// </summary>
+		private Protocol OnHeroFashionLevel(GRoleData role, int id, bool reborn)
+		{
+			lock (mutex)
+			{
+				GHeroFashion fashion = FashionOf(role, id);
+				fashion.strengthen_level = reborn ? 0 : fashion.strengthen_level + 1;
+				var cost = new GCostOrBonusResult();
+				cost.herofashions.Add(new GHeroFashion { fashionId = id, strengthen_level = fashion.strengthen_level });
+				if (reborn)
+					return new HeroFashionReborn_Re { cost = cost };
+				return new HeroFashionStrengthen_Re { cost = cost };
+			}
+		}
+	}
+}

@@ -1,0 +1,61 @@
+using LANRAREL.Realm;
+using CALTAVIA;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Issue 28, the hero screens of the town menu's awaken and title buttons, through their managers
+	/// (as JobTests joins them): a request goes out as the manager's task and the server's answer
+	/// lands on the role.
+	/// </summary>
+	[Collection("jobs")]
+	public class AwakenTests
+	{
+		static bool beansReady;
+
+		// A role logs in (JobTests) with the shipped tables given; the managers of these screens are
+		// initialised once (after HeroMan, as Game.Init does), so they take the role's login.
+		static void LogIn(params string[] tables)
+		{
+			if (!beansReady)
+			{
+				JobTests.LogIn(tables);
+				Bean<HeroAwakenMan>.Instance.OnInit();
+				Bean<TitleMan>.Instance.OnInit();
+				beansReady = true;
+			}
+			JobTests.LogIn(tables);
+		}
+
+		// The title screen: the role's title put on, then put off.
+		[Fact]
+		public void Title_PutOnAndOff_TakeTheWornTitleOfTheServersAnswer()
+		{
+			LogIn(JobTests.Shipped("titletabs", "titles", "titleconst", "chatconst"));
+			Assert.Equal(0, Bean<TitleMan>.Instance.EquipedTitleId);
+
+			Bean<TitleMan>.Instance.PutOnTitle(1);
+			JobTests.Answer<TaskTitlePutOn>(new TitlePutOn_Re { titles = { new GTitle { id = 9, titleId = 1, isPermanent = true, isUsed = true } } });
+			Assert.Equal(1, Bean<TitleMan>.Instance.EquipedTitleId);
+
+			Bean<TitleMan>.Instance.PutOffTitle(1);
+			JobTests.Answer<TaskTitlePutOff>(new TitlePutOff_Re { titles = { new GTitle { id = 9, titleId = 1, isPermanent = true } } });
+			Assert.Equal(0, Bean<TitleMan>.Instance.EquipedTitleId);
+		}
+
+		// The awaken screen: the first joint awakened, which makes the next one awakable.
+		[Fact]
+		public void Awaken_AJoint_IsAwakenedByTheServersAnswer_AndOpensTheNext()
+		{
+			LogIn(JobTests.Shipped("heroawakenpages", "heroawakenareas", "heroawakenjoints", "chatconst"));
+			Assert.Equal(HeroAwakenMan.JointAwakenState.NotAwakable, Bean<HeroAwakenMan>.Instance.GetJointAwakenState(2));
+
+			Bean<HeroAwakenMan>.Instance.CommitJointAwaken(1);
+			JobTests.Answer<TaskHeroAwaken>(new HeroAwaken_Re());
+
+			Assert.Equal(HeroAwakenMan.JointAwakenState.Awaken, Bean<HeroAwakenMan>.Instance.GetJointAwakenState(1));
+			Assert.Equal(HeroAwakenMan.JointAwakenState.Awakable, Bean<HeroAwakenMan>.Instance.GetJointAwakenState(2));
+		}
+	}
+}
