@@ -74,18 +74,23 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The hero becomes the hero asked (same uuid, level and grade); the answer carries it.
+		/// The hero leaves the role and a hero of the id asked joins it with the same level, grade,
+		/// stars and skill levels (a new uuid: the client adds a hero by uuid only once); the answer
+		/// carries the one deleted and the one new.
 		/// </summary>
 		private Protocol OnHeroMirrorShift(GRoleData role, HeroMirrorShift p)
 		{
 			lock (mutex)
 			{
-				GHero hero = HeroOf(role, p.from_hero_uuid);
+				GHero hero = role.partners.Find(h => h.uuid == p.from_hero_uuid);
 				if (hero == null)
-					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no hero " + p.from_hero_uuid };
-				hero.heroid = p.to_hero_id;
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no partner " + p.from_hero_uuid };
+				var shifted = new GHero { uuid = ++nextId, heroid = p.to_hero_id, level = hero.level, exp = hero.exp, grade = hero.grade, upstar = hero.upstar, skill_slots_level = new List<int>(hero.skill_slots_level) };
+				role.partners.Remove(hero);
+				role.partners.Add(shifted);
 				var re = new HeroMirrorShift_Re { costOrBonusResult = new GCostOrBonusResult() };
-				re.costOrBonusResult.heros.Add(hero);
+				re.costOrBonusResult.heros.Add(new GHero { uuid = hero.uuid, heroid = hero.heroid, is_delete = true });
+				re.costOrBonusResult.heros.Add(shifted);
 				return re;
 			}
 		}

@@ -15,12 +15,14 @@ namespace Game.Tests
 		static bool beansReady;
 
 		// A role logs in (JobTests) with the shipped tables given; the managers of these screens are
-		// initialised once (after HeroMan, as Game.Init does), so they take the role's login.
+		// initialised once (after HeroMan, as Game.Init does), so they take the role's login, and
+		// CaptainMan, which a hero's arrival in a server's answer reaches.
 		static void LogIn(params string[] tables)
 		{
 			if (!beansReady)
 			{
 				JobTests.LogIn(tables);
+				Bean<CaptainMan>.Instance.OnInit();
 				Bean<HeroAwakenMan>.Instance.OnInit();
 				Bean<TitleMan>.Instance.OnInit();
 				beansReady = true;
@@ -56,6 +58,20 @@ namespace Game.Tests
 
 			Assert.Equal(HeroAwakenMan.JointAwakenState.Awaken, Bean<HeroAwakenMan>.Instance.GetJointAwakenState(1));
 			Assert.Equal(HeroAwakenMan.JointAwakenState.Awakable, Bean<HeroAwakenMan>.Instance.GetJointAwakenState(2));
+		}
+
+		// The shift screen: a hero out of the troop shifted to another hero of its quality.
+		[Fact]
+		public void Shift_AHero_BecomesTheHeroOfTheServersAnswer()
+		{
+			LogIn(JobTests.Shipped("heroes", "heroshifts", "chatconst"));
+			Bean<HeroShiftMan>.Instance.CommitHeroShift(101, 4401);
+			var shift = JobTests.Answer<TaskHeroShift>(new HeroMirrorShift_Re { costOrBonusResult = new GCostOrBonusResult { heros = {
+				new GHero { uuid = 101, heroid = 101, is_delete = true }, new GHero { uuid = 102, heroid = 4401, level = 3 } } } });
+
+			Assert.True(shift.IsAccpeted);
+			Assert.Null(HeroMan.Instance.GetHeroFromUUID(101));
+			Assert.Equal(4401, HeroMan.Instance.GetHeroFromUUID(102).cfgId);
 		}
 	}
 }
