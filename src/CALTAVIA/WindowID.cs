@@ -136,5 +136,8 @@ namespace CALTAVIA
         WinDialogAward,
         WinTournamentMain,
         WinFightTournamentResult,
+        WinTitle,
+        WinHeroAwaken,
+        WinAwakenJointInfo,
     }
 }
