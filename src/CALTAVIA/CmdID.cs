@@ -592,5 +592,6 @@ namespace CALTAVIA
 		CmdCardGroup,
 		CmdArenaGroup,
 		CmdArenaMatchVsGroup,
+		CmdTrialBountyMission,
 	}
 }

@@ -108,5 +108,6 @@ namespace CALTAVIA
         WinFightArena,
         WinHeroLotteryMain,
         WinHeroLottery3D,
+        WinTrialBountyMission,
     }
 }

@@ -127,7 +127,7 @@ namespace GameServer
 			case PlayerLeaveBattle.PROTOCOL_TYPE: return null;
 			case ShopOpen.PROTOCOL_TYPE: return WithRole(c, role => OnShopOpen(role, (ShopOpen)p));
 			case DungeonOver.PROTOCOL_TYPE:
-				return WithRole(c, role => FightModeOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p)));
+				return WithRole(c, role => FightModeOver(role, (DungeonOver)p, TrialOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p))));
 			case RecentDungeonAllStarRoleListGet.PROTOCOL_TYPE:
 				return WithRole(c, role => new RecentDungeonAllStarRoleListGet_Re { dungeon_id = ((RecentDungeonAllStarRoleListGet)p).dungeon_id });
 			// daily
@@ -185,6 +185,10 @@ namespace GameServer
 			case PlunderMatchOpponent.PROTOCOL_TYPE: return WithRole(c, role => OnPlunderMatchOpponent(role, (PlunderMatchOpponent)p));
 			case PlunderLoseRecordsGet.PROTOCOL_TYPE: return WithRole(c, role => new PlunderLoseRecordsGet_Re());
 			case TreasureCompose.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureCompose(role, (TreasureCompose)p));
+			// trial
+			case BountyMissionGet.PROTOCOL_TYPE: return WithRole(c, role => OnBountyMissionGet(role));
+			case BountyMissionRefresh.PROTOCOL_TYPE: return WithRole(c, role => OnBountyMissionRefresh(role));
+			case InvadersGet.PROTOCOL_TYPE: return WithRole(c, role => OnInvadersGet(role));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

@@ -19,7 +19,7 @@ namespace Game.Tests
 		static bool modesReady;
 
 		// JobTests' fight set-up with these shipped tables, and the fight modes' beans, started once a process as Game.Init starts them
-		static CALTAVIA.Game.Game Ready(params string[] tables)
+		internal static CALTAVIA.Game.Game Ready(params string[] tables)
 		{
 			var game = JobTests.FightGame(JobTests.Shipped(tables));
 			if (!modesReady)

@@ -68,7 +68,7 @@ namespace Game.Tests
 				"<vips><vip><level>0</level><privileges /></vip></vips>",
 				"<shopitems><shopitem><id>900</id><type>SHOP_TYPE_ARENA</type></shopitem></shopitems>",
 				"<rolefightpowerparamconst><settings><FightPowerSetting><base_type>REAL_PHYSIC_ATTACK</base_type><param>10000</param></FightPowerSetting></settings></rolefightpowerparamconst>",
-			}.Concat(tables).ToArray());
+			}.Concat(Shipped("arenaconst")).Concat(tables).ToArray()); // arenaconst: the arena's login handler reads it once a test has started TrialMan
 			if (!beansReady)
 			{
 				// every bean exists, as Game.Init creates them all before any initialises

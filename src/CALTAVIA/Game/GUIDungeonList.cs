@@ -82,6 +82,16 @@ namespace CALTAVIA.Game
         /// chapter's dungeon count are hidden.
         /// </summary>
         public GUIDungeonCityIcon[] cityIcons;
+        /// <summary>
+        /// One tab per chapter kind, in DungeonChaptersType order (normal, hard, nightmare); a kind
+        /// that is not open (its module locked, its first chapter not open) has its tab hidden.
+        /// </summary>
+        public Collider[] chapterTabs;
+        /// <summary>
+        /// The first invader of the enemy invasion, shown while there is one; a tap fights it.
+        /// </summary>
+        public Collider btnInvader;
+        public UILabel invaderName;
 
         private readonly DungeonListModel model = new DungeonListModel();
         private bool openDungeonWhenReady;
@@ -91,6 +101,12 @@ namespace CALTAVIA.Game
             base.OnInit();
             btnPrevChapter.OnClick(OnClickPrevChapter);
             btnNextChapter.OnClick(OnClickNextChapter);
+            for (int i = 0; i < chapterTabs.Length; i++)
+            {
+                var type = (DungeonChaptersType)i;
+                chapterTabs[i].OnClick(() => Open(Bean<DungeonMan>.Instance.GetLastOpenedChapterId(type), 0, true, false));
+            }
+            btnInvader.OnClick(() => EnemyInvasionTool.FightInvader(0));
         }
 
         protected override void OnPreloadBeforeShow(IList<IBundleLoadOperation> operations)
@@ -114,6 +130,8 @@ namespace CALTAVIA.Game
             {
                 DungeonListScene.Instance.OnDungeonMapReady += OnDungeonMapReady;
             }
+            Bean<EnemyInvasionMan>.Instance.OnInvadersChanged += RefreshInvader;
+            RefreshInvader();
         }
 
         protected override void OnHide()
@@ -123,6 +141,15 @@ namespace CALTAVIA.Game
             {
                 DungeonListScene.Instance.OnDungeonMapReady -= OnDungeonMapReady;
             }
+            Bean<EnemyInvasionMan>.Instance.OnInvadersChanged -= RefreshInvader;
+        }
+
+        void RefreshInvader()
+        {
+            var invasion = Config.Get<ConfEnemyInvasion>(Bean<EnemyInvasionMan>.Instance.GetInvaderId(0), false);
+            btnInvader.SetActiveEx(Bean<EnemyInvasionMan>.Instance.HasInvasions && invasion != null);
+            if (invasion != null)
+                invaderName.SetTextEx(Locale.L(invasion.name));
         }
 
         protected override void OnBeforeDestroy()
@@ -175,6 +202,8 @@ namespace CALTAVIA.Game
             btnPrevChapter.SetActiveEx(Bean<DungeonMan>.Instance.GetPreChapterId(chapterId) > 0);
             btnNextChapter.SetActiveEx(Bean<DungeonMan>.Instance.GetNextChapterId(chapterId) > 0);
             RefreshIcons(chapter);
+            for (int i = 0; i < chapterTabs.Length; i++)
+                chapterTabs[i].SetActiveEx(Bean<DungeonMan>.Instance.GetChapterTypeIsOpen((DungeonChaptersType)i));
 
             openDungeonWhenReady = openDungeon;
             var scene = DungeonListScene.Instance;

@@ -1,0 +1,126 @@
+// Stand-in for the game's server, the trial part of the daily play: the bounty missions and the enemy invasion.
+// A new role has one mission of the data folder's bountymissions.xml per slot; BountyMissionGet gives the
+// role's missions and counts, BountyMissionRefresh gives each slot the next mission of that table, not passed,
+// and counts a free refresh; the DungeonOver of a won bounty fight marks its mission passed and counts a play.
+// A new role has one invader (the first row of invasions.xml); InvadersGet gives the role's invaders, and a
+// won fight in the invasion dungeon (invasionconst.xml) takes the first. It takes no cost, gives no reward,
+// keeps no recovery or emergence times, makes no new invaders and does not check the play or refresh counts
+// (the client checks them against its config).
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using LANRAREL.IO;
+using LANRAREL.Realm;
+
+namespace GameServer
+{
+	public partial class Server
+	{
+		/// <summary>
+		/// The mission ids of the data folder's bountymissions.xml, in its order.
+		/// </summary>
+		private List<int> BountyMissionIds()
+		{
+			XDocument table = Table("bountymissions");
+			return table != null ? table.Root.Elements().Select(m => (int)m.Element("id")).ToList() : new List<int>();
+		}
+
+		private XDocument Table(string name)
+		{
+			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", name + ".xml");
+			return File.Exists(file) ? XDocument.Load(file) : null;
+		}
+
+		private void GiveNewRoleTrial(GRoleData role)
+		{
+			List<int> ids = BountyMissionIds();
+			for (int i = 0; i < ids.Count && i < BountyMissionSlots; i++)
+				role.bounty_missions.Add(new GBountyMission { id = ids[i], idx = i + 1 });
+			var invasion = Table("invasions")?.Root.Elements().FirstOrDefault();
+			invaders[role.rolebase.roleid] = new List<GInvader>();
+			if (invasion != null)
+				invaders[role.rolebase.roleid].Add(new GInvader { invasion_id = (int)invasion.Element("id"), robot_id = (int)invasion.Element("robot_id"), career = role.rolestatus.career });
+		}
+
+		/// <summary>
+		/// The invaders of each role (by role id).
+		/// </summary>
+		private readonly Dictionary<long, List<GInvader>> invaders = new Dictionary<long, List<GInvader>>();
+
+		private Protocol OnInvadersGet(GRoleData role)
+		{
+			lock (mutex)
+			{
+				List<GInvader> list;
+				invaders.TryGetValue(role.rolebase.roleid, out list);
+				return new InvadersGet_Re { invaders = list ?? new List<GInvader>() };
+			}
+		}
+
+		/// <summary>
+		/// The slots of missions (roleconst.bounty_mission_default_num of the shipped data).
+		/// </summary>
+		private const int BountyMissionSlots = 1;
+
+		private Protocol OnBountyMissionGet(GRoleData role)
+		{
+			lock (mutex)
+				return new BountyMissionGet_Re
+				{
+					bounty_missions = role.bounty_missions,
+					bounty_mission_count = role.rolestatus.bounty_mission_count,
+					last_refresh_bounty_mission_time = role.rolestatus.last_refresh_bounty_mission_time,
+					free_refresh_bounty_mission_count = role.rolestatus.free_refresh_bounty_mission_count,
+				};
+		}
+
+		private Protocol OnBountyMissionRefresh(GRoleData role)
+		{
+			List<int> ids = BountyMissionIds();
+			lock (mutex)
+			{
+				foreach (GBountyMission mission in role.bounty_missions)
+				{
+					mission.id = ids[(ids.IndexOf(mission.id) + 1) % ids.Count];
+					mission.status = 0;
+				}
+				role.rolestatus.free_refresh_bounty_mission_count++;
+				return new BountyMissionRefresh_Re
+				{
+					bounty_missions = role.bounty_missions,
+					bounty_mission_count = role.rolestatus.bounty_mission_count,
+					free_refresh_bounty_mission_count = role.rolestatus.free_refresh_bounty_mission_count,
+				};
+			}
+		}
+
+		/// <summary>
+		/// The DungeonOver of a trial fight: a won bounty mission is passed and counts a play, a won invasion takes the
+		/// role's first invader.
+		/// </summary>
+		private Protocol TrialOver(GRoleData role, DungeonOver p, Protocol reply)
+		{
+			var re = reply as DungeonOver_Re;
+			var bounty = p.extraData as GBountyMissionDungeonRequest;
+			var invasion = Table("invasionconst");
+			List<GInvader> list;
+			lock (mutex)
+				if (re != null && p.status == 0 && invasion != null && p.dungeonId == (int)invasion.Root.Element("dungeon_id") && invaders.TryGetValue(role.rolebase.roleid, out list) && list.Count > 0)
+					list.RemoveAt(0);
+			if (re == null || bounty == null)
+				return reply;
+			lock (mutex)
+			{
+				GBountyMission mission = role.bounty_missions.Find(m => m.idx == bounty.missionIdx);
+				if (p.status == 0 && mission != null)
+				{
+					mission.status = 1;
+					role.rolestatus.bounty_mission_count++;
+				}
+				re.extraData = new GBountyMissionDungeonResponse { bountyMissionCount = role.rolestatus.bounty_mission_count, bountyMissions = role.bounty_missions };
+			}
+			return re;
+		}
+	}
+}

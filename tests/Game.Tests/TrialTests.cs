@@ -1,0 +1,121 @@
+using System.Linq;
+using CALTAVIA;
+using CALTAVIA.Net;
+using LANRAREL.Realm;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The trial part of the daily play (bounty missions …) through its managers, as its screens call them, with the
+	/// shipped rows of gamedata/; the fights run through DungeonMan.CommitDungeonEnter and the fight core as JobTests' fight.
+	/// </summary>
+	[Collection("jobs")]
+	public class TrialTests
+	{
+		// DungeonMan's chapter lists as a config reload leaves them (ReadConfig swaps the tables without the reload's event)
+		static void ChaptersReloaded()
+		{
+			typeof(DungeonMan).GetMethod("OnConfigLoadOrReload", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Bean<DungeonMan>.Instance, new object[] { false });
+		}
+
+		// The entered dungeon's fight, from its loading to the DungeonOver the won stage sends, which gets the reply.
+		static TaskDungeonOver FightToTheOver(CALTAVIA.Game.Game game, DungeonOver_Re reply)
+		{
+			var earlier = Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>().ToList(); // of another test's fight
+			for (int i = 0; i < 60; i++) JobTests.Frame(game);
+			Assert.Equal(CALTAVIA.Game.GameFSMStateType.Battle, game.GetFSMState());
+			Singleton<Client.StageEventManager>.Instance.FireEvent(Metadata.StageEventType.FightRealStart, Client.StageEventManager.Usage.Immediate); // as the start banner does
+			for (int i = 0; i < 1800 && !Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>().Except(earlier).Any(); i++) JobTests.Frame(game);
+			var over = Assert.Single(Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>().Except(earlier));
+			over.Process(reply);
+			Bean<TaskLayer>.Instance.Update(1); // NetworkMan.Update's tick, which drops the finished tasks
+			Bean<CALTAVIA.Fight.UnityFightMan>.Instance.EndFight(); // as the battle's unload ends it (the fight record's switch is free again)
+			return over;
+		}
+
+		/// <summary>
+		/// MODULE_NAME_BOUNTYMISSION: the screen's refresh (BountyMissionRefresh) takes the answer's missions, the go
+		/// button's DoGoTo enters the mission's dungeon with the mission's slot, the won fight's DungeonOver carries it
+		/// too, and its answer marks the mission passed, counts a play and adds the mission's stars.
+		/// </summary>
+		[Fact]
+		public void BountyMission_TheRefreshedMissionIsFoughtInItsDungeon_WhoseWonOverPassesItAndCountsAPlay()
+		{
+			var game = ArenaTests.Ready("roleconst", "bountymissions", "bountymissionconst");
+			var bounty = (TrialBountyMissionModule)Bean<TrialMan>.Instance.BountyMission;
+			var trials = Singleton<DataRun>.Instance.trials;
+			trials.hasPlayCount = 0;
+			bounty.DoRefreshen();
+			JobTests.Answer<TaskBountyMissionRefresh>(new BountyMissionRefresh_Re { bounty_missions = { new GBountyMission { id = 4201, idx = 1 } }, free_refresh_bounty_mission_count = 1 });
+			Assert.Equal(4201, Assert.Single(bounty.BountyMissionDataArray).bountyMissionId);
+			Assert.False(bounty.CanRefreshFree()); // roleconst gives one free refresh
+			int plays = bounty.CanPlayedCount, stars = trials.totalBountyMissionStarCount;
+
+			var mission = Config.Get<ConfBountyMissionMainData>(4201);
+			bounty.DoGoTo(1, mission.dungeon_id);
+			var enter = JobTests.Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = mission.dungeon_id }, opponent = null, hiree = null });
+			Assert.Equal(1, ((GBountyMissionDungeonRequest)enter.request).missionIdx);
+			var over = FightToTheOver(game, new DungeonOver_Re { dungeonId = mission.dungeon_id, status = 0, star = 7,
+				extraData = new GBountyMissionDungeonResponse { bountyMissionCount = 1, bountyMissions = { new GBountyMission { id = 4201, idx = 1, status = 1 } } } });
+			Assert.Equal(1, ((GBountyMissionDungeonRequest)over.request).missionIdx);
+
+			Assert.True(bounty.BountyMissionDataArray[0].hasPassed);
+			Assert.Equal(plays - 1, bounty.CanPlayedCount);
+			Assert.Equal(stars + mission.startLevel, trials.totalBountyMissionStarCount);
+		}
+
+		/// <summary>
+		/// MODULE_HARD_DUNGEON and MODULE_NIGHTMARE_DUNGEON (the dungeon list's chapter tabs share the path): each kind is
+		/// open with its module and first chapter, the list opens its last opened chapter, and that chapter's dungeon is
+		/// entered as a Standard dungeon, whose won fight finishes it.
+		/// </summary>
+		[Fact]
+		public void HardAndNightmareChapters_AreOpenWithTheirModules_AndTheHardChaptersDungeonIsFoughtToItsFinish()
+		{
+			var game = ArenaTests.Ready("dungeonchapters", "accesscontrols");
+			ChaptersReloaded();
+			try
+			{
+			var dungeons = Bean<DungeonMan>.Instance;
+			Assert.True(dungeons.GetChapterTypeIsOpen(DungeonChaptersType.DUNGEONCHAPTERS_HARD));
+			Assert.True(dungeons.GetChapterTypeIsOpen(DungeonChaptersType.DUNGEONCHAPTERS_NIGHTMARE));
+			Assert.Equal(4202, dungeons.GetLastOpenedChapterId(DungeonChaptersType.DUNGEONCHAPTERS_NIGHTMARE));
+			int chapter = dungeons.GetLastOpenedChapterId(DungeonChaptersType.DUNGEONCHAPTERS_HARD);
+			int dungeon = dungeons.GetNewestDungeonId(chapter);
+			Assert.Equal(4203, dungeon);
+			Assert.True(dungeons.IsHardDungeon(dungeon));
+
+			dungeons.CommitDungeonEnter(DungeonPlayType.Standard, dungeon);
+			JobTests.Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = dungeon }, opponent = null, hiree = null });
+			Assert.False(dungeons.IsFinished(dungeon));
+			FightToTheOver(game, new DungeonOver_Re { dungeonId = dungeon, status = 0, star = 7 });
+			Assert.True(dungeons.IsFinished(dungeon));
+			}
+			finally { ChaptersReloaded(); } // the other tests' tables have no chapters of these kinds
+		}
+
+		/// <summary>
+		/// MODULE_NAME_ENEMY_INVASION: the role login's sync asks for the invaders (InvadersGet, an emergence time of
+		/// invasionconst has passed; called as the login calls it, the manager's sync kept off the other tests' logins), the list's invader button (EnemyInvasionTool.FightInvader) enters the invasion
+		/// dungeon against the invader, and the won fight takes the invader off the list.
+		/// </summary>
+		[Fact]
+		public void EnemyInvasion_TheLoginsInvaderIsFoughtInTheInvasionDungeon_WhoseWinTakesItOff()
+		{
+			var game = ArenaTests.Ready("accesscontrols", "invasionconst", "invasions", "bagconst");
+			var invasion = Bean<EnemyInvasionMan>.Instance;
+			Assert.NotNull(typeof(EnemyInvasionMan).GetMethod("TryCommitGetInvaders", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(invasion, null));
+			JobTests.Answer<TaskInvadersGet>(new InvadersGet_Re { invaders = { new GInvader { opponent_id = 0, invasion_id = 4201, career = 1 } } });
+			Assert.True(invasion.HasInvasions);
+			Assert.Equal(4201, invasion.GetInvaderId(0));
+
+			CALTAVIA.Game.EnemyInvasionTool.FightInvader(0);
+			var enter = JobTests.Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = Config.invasionconst.dungeon_id }, opponent = null, hiree = null });
+			Assert.Equal(4205, enter.dungeonId);
+			Assert.IsType<GInvasionDungeonRequest>(enter.request);
+			FightToTheOver(game, new DungeonOver_Re { dungeonId = 4205, status = 0, star = 7 });
+			Assert.False(invasion.HasInvasions);
+		}
+	}
+}
