@@ -598,5 +598,6 @@ namespace CALTAVIA
 		CmdPetLotteryGroup,
 		CmdGemStrengthFacade,
 		CmdFactionRoutineDungeonChapterListGroup,
+		CmdTrialBountyMission,
 	}
 }

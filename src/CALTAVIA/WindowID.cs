@@ -139,5 +139,6 @@ namespace CALTAVIA
         WinTitle,
         WinHeroAwaken,
         WinAwakenJointInfo,
+        WinTrialBountyMission,
     }
 }

@@ -46,6 +46,7 @@ namespace GameServer
 			GiveCard(role);
 			GivePlunderFragment(role);
 			GiveNewRoleAwaken(role);
+			GiveNewRoleTrial(role);
 		}
 
 		/// <summary>

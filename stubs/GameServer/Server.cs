@@ -128,6 +128,7 @@ namespace GameServer
 			case ShopOpen.PROTOCOL_TYPE: return WithRole(c, role => OnShopOpen(role, (ShopOpen)p));
 			case DungeonOver.PROTOCOL_TYPE:
 				return WithRole(c, role => FightModeOver(role, (DungeonOver)p, TowerModeOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p))));
+				return WithRole(c, role => FightModeOver(role, (DungeonOver)p, TrialOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p))));
 			case RecentDungeonAllStarRoleListGet.PROTOCOL_TYPE:
 				return WithRole(c, role => new RecentDungeonAllStarRoleListGet_Re { dungeon_id = ((RecentDungeonAllStarRoleListGet)p).dungeon_id });
 			// daily
@@ -223,6 +224,10 @@ namespace GameServer
 			case HeroFashionPut.PROTOCOL_TYPE: return WithRole(c, role => OnHeroFashionPut(role, (HeroFashionPut)p));
 			case HeroFashionStrengthen.PROTOCOL_TYPE: return WithRole(c, role => OnHeroFashionLevel(role, ((HeroFashionStrengthen)p).fashionId, false));
 			case HeroFashionReborn.PROTOCOL_TYPE: return WithRole(c, role => OnHeroFashionLevel(role, ((HeroFashionReborn)p).fashionId, true));
+			// trial
+			case BountyMissionGet.PROTOCOL_TYPE: return WithRole(c, role => OnBountyMissionGet(role));
+			case BountyMissionRefresh.PROTOCOL_TYPE: return WithRole(c, role => OnBountyMissionRefresh(role));
+			case InvadersGet.PROTOCOL_TYPE: return WithRole(c, role => OnInvadersGet(role));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
