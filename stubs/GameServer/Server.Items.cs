@@ -10,7 +10,7 @@
 // a strengthen adds one strengthen level for each food named, a refine one refine level, a casting
 // turns the treasure into the one its treasurecastings row names. Plain too: no food or cost is
 // taken, no exp counted. A gem strengthen (gem 600, food gem 4602) adds one level for each food named.
-// An equipment fragment compose (two fragments 4603 in the main bag) puts a new piece of the equipment
+// An equipment fragment compose (fragments 4603 in the main bag) puts a new piece of the equipment
 // asked for in the equipment bag; the fragments stay (no cost).
 using System.IO;
 using System.Linq;
@@ -37,8 +37,8 @@ namespace GameServer
 
 		/// <summary>
 		/// The items part of a new role: 100 cash, 50 spirit, equipment 400, five refine stones 401,
-		/// treasure 500 and gem 600 (one in each bag page); the food treasure 4600, the food gem 4602 and two
-		/// fragments 4603 of equipment 400. A
+		/// treasure 500 and gem 600 (one in each bag page); the food treasure 4600, the food gem 4602 and one of
+		/// the two fragments 4603 that make equipment 400 (the item shop sells the second). A
 		/// treasure and a gem start at level 1, as the client counts them.
 		/// </summary>
 		private void GiveItems(GRoleData role)
@@ -50,7 +50,7 @@ namespace GameServer
 			Bag(role, CALTAVIA.BagType.TREASURE_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.TREASURE, uuid = ++nextId, itemid = StartTreasure, count = 1, data = new GItemDataTreasure { strengthen_level = 1 } });
 			Bag(role, CALTAVIA.BagType.TREASURE_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.TREASURE, uuid = ++nextId, itemid = FoodTreasure, count = 1, data = new GItemDataTreasure { strengthen_level = 1 } });
 			Bag(role, CALTAVIA.BagType.GEM_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.GEM, uuid = ++nextId, itemid = StartGem, count = 1, data = new GItemDataGem { level = 1 } });
-			Bag(role, CALTAVIA.BagType.MAIN_PACK).gItems.Add(new GItem { uuid = ++nextId, itemid = EquipmentFragment, count = 2 });
+			Bag(role, CALTAVIA.BagType.MAIN_PACK).gItems.Add(new GItem { uuid = ++nextId, itemid = EquipmentFragment, count = 1 });
 			Bag(role, CALTAVIA.BagType.GEM_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.GEM, uuid = ++nextId, itemid = FoodGem, count = 1, data = new GItemDataGem { level = 1 } });
 		}
 
