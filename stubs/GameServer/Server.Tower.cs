@@ -9,8 +9,8 @@
 // floor (1 at first); EndlessChallengeSync gives that floor and the endlesschallengeconst's challenge and free
 // reset counts (no counts are kept or spent), EndlessChallengeReset puts the role back on floor 1, and an
 // endless challenge DungeonOver (GEndlessChallengeDungeonRequest) won moves the role past its floor (no stars,
-// buffs or awards). TopTableSelfGet (the tower's and the endless challenge's own rank) gives the role unranked
-// (rank 0: the stand-in keeps no ranks). Nothing costs anything.
+// buffs or awards). TopTableSelfGet (the tower's and the endless challenge's own rank) is the arena's
+// answer (Server.Arena.cs). Nothing costs anything.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -38,11 +38,6 @@ namespace GameServer
 			if (!towerFloors.TryGetValue(role.rolebase.roleid, out floors))
 				towerFloors.Add(role.rolebase.roleid, floors = new List<GTowerFloor>());
 			return floors;
-		}
-
-		private Protocol OnTopTableSelfGet(GRoleData role, TopTableSelfGet p)
-		{
-			return new TopTableSelfGet_Re { my = new GRank { id = p.roleid, name = role.rolebase.rolename, level = role.rolestatus.level } };
 		}
 
 		private Protocol OnTowerReset(GRoleData role)

@@ -127,8 +127,7 @@ namespace GameServer
 			case PlayerLeaveBattle.PROTOCOL_TYPE: return null;
 			case ShopOpen.PROTOCOL_TYPE: return WithRole(c, role => OnShopOpen(role, (ShopOpen)p));
 			case DungeonOver.PROTOCOL_TYPE:
-				return WithRole(c, role => FightModeOver(role, (DungeonOver)p, TowerModeOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p))));
-				return WithRole(c, role => FightModeOver(role, (DungeonOver)p, TrialOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p))));
+				return WithRole(c, role => FightModeOver(role, (DungeonOver)p, TrialOver(role, (DungeonOver)p, TowerModeOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p)))));
 			case RecentDungeonAllStarRoleListGet.PROTOCOL_TYPE:
 				return WithRole(c, role => new RecentDungeonAllStarRoleListGet_Re { dungeon_id = ((RecentDungeonAllStarRoleListGet)p).dungeon_id });
 			// daily
@@ -198,7 +197,6 @@ namespace GameServer
 			case TowerChooseRewardBuff.PROTOCOL_TYPE: return WithRole(c, role => OnTowerChooseRewardBuff(role, (TowerChooseRewardBuff)p));
 			case EndlessChallengeSync.PROTOCOL_TYPE: return WithRole(c, role => OnEndlessChallengeSync(role));
 			case EndlessChallengeReset.PROTOCOL_TYPE: return WithRole(c, role => OnEndlessChallengeReset(role));
-			case TopTableSelfGet.PROTOCOL_TYPE: return WithRole(c, role => OnTopTableSelfGet(role, (TopTableSelfGet)p));
 			// social
 			case VipAward.PROTOCOL_TYPE: return WithRole(c, role => OnVipAward(role, (VipAward)p));
 			case BillingGiftVerify.PROTOCOL_TYPE: return WithRole(c, role => OnBillingGiftVerify((BillingGiftVerify)p));
@@ -207,6 +205,7 @@ namespace GameServer
 			case GemLottery.PROTOCOL_TYPE: return WithRole(c, role => OnGemLottery(role, (GemLottery)p));
 			case PetLottery.PROTOCOL_TYPE: return WithRole(c, role => OnPetLottery(role, (PetLottery)p));
 			case FightPowerLevelAward.PROTOCOL_TYPE: return WithRole(c, role => OnFightPowerLevelAward(role, (FightPowerLevelAward)p));
+			// arena
 			case TournamentSync.PROTOCOL_TYPE: return WithRole(c, role => OnTournamentSync());
 			case TournamentStandardTimeGet.PROTOCOL_TYPE: return WithRole(c, role => new TournamentStandardTimeGet_Re { standardTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
 			case TournamentMessageGet.PROTOCOL_TYPE: return WithRole(c, role => new TournamentMessageGet_Re());
