@@ -594,5 +594,6 @@ namespace CALTAVIA
 		CmdArenaMatchVsGroup,
 		CmdFactionGamblingGroup,
 		CmdFactionRoutineDungeonChapterListGroup,
+		CmdFactionWarEnrollGroup,
 	}
 }

@@ -12,7 +12,8 @@
 // FactionGamblingPacketGet: the wheel stops on the first sector of factiongamblingawardweightings, chosen:
 // no weighted draw; its award for the packet's quality, an item into the main bag or a share of the cash,
 // a record kept and told to the other members), and the faction's chat channel (PublicChat on the guild
-// channel, which the gambling's broadcasts send: taken, and told to the other members on line; no other channel). Plain: every facility is at level 1 and stays there, no funds,
+// channel, which the gambling's broadcasts send: taken, and told to the other members on line; no other channel),
+// and the war's enroll screen (FactionBattleGetHistoryInfo: no reports; FactionBattleApply: taken, no season kept). Plain: every facility is at level 1 and stays there, no funds,
 // no ranking, no version sync pushed to the other members, no approval, no quit penalty, no daily reset of
 // the packets sent, no check that a role opens a packet once (the client's).
 using System;
@@ -125,6 +126,10 @@ namespace GameServer
 					return OnGamblingPacketSend(mine, role, ((FactionGamblingPacketSend)p).quality, now);
 				case FactionGamblingPacketGet.PROTOCOL_TYPE:
 					return OnGamblingPacketGet(mine, role, ((FactionGamblingPacketGet)p).packetId, now);
+				case FactionBattleGetHistoryInfo.PROTOCOL_TYPE:
+					return new FactionBattleGetHistoryInfo_Re();
+				case FactionBattleApply.PROTOCOL_TYPE:
+					return new FactionBattleApply_Re();
 				case PublicChat.PROTOCOL_TYPE:
 					if (((PublicChat)p).chat_channel != (int)CALTAVIA.ChatChannel.GUILD)
 						return new ErrorInfo { retcode = RetcodeNotServed, msg = "only the faction's chat channel is served" };

@@ -170,6 +170,8 @@ namespace GameServer
 			case FactionGamblingPacketSend.PROTOCOL_TYPE:
 			case FactionGamblingPacketGet.PROTOCOL_TYPE:
 			case PublicChat.PROTOCOL_TYPE:
+			case FactionBattleGetHistoryInfo.PROTOCOL_TYPE:
+			case FactionBattleApply.PROTOCOL_TYPE:
 				return WithRole(c, role => OnFaction(role, p));
 			case CardHistoryInfo.PROTOCOL_TYPE:
 			case CardSystemExchange.PROTOCOL_TYPE:

@@ -145,5 +145,38 @@ namespace Game.Tests
 			using (var dungeons = routine.CurrentChapter.Dungeons)
 				Assert.Equal(1, dungeons.Single().DungeonId);
 		}
+	
+		[Fact]
+		public void War_TheEnrollScreensApply_MarksTheFactionAppliedForTheSeason()
+		{
+			JobTests.LogIn(JobTests.Shipped("factionlevels", "factionfacilities", "factionmemberauthorities", "factionwarconst"));
+			if (!factionReady)
+			{
+				Bean<FactionMan>.Instance.OnInit();
+				Bean<LocalUserFactionMan>.Instance.OnInit();
+				factionReady = true;
+			}
+			var local = Bean<LocalUserFactionMan>.Instance;
+			local.MyFaction = null;
+			local.ApplyFor(9);
+			JobTests.Answer<TaskFactionMemberApply>(new FactionMemberApply_Re { info = new GFaction { factionid = 9, factionname = "Dragons", level = 1, president_id = 6, president_name = "Ann", facilities = { 1, 1, 1, 1, 1 } } });
+			var war = Bean<FactionWarMan>.Instance;
+			local.AppliedWarSeasonRound = war.CurFactionWarSeasonRound - 1;
+			Assert.False(war.AppliedCurSeason);
+
+			// the enroll screen listens for the reports while shown; its enroll button applies
+			FFAction<List<FactionWarMan.WarGroupReportsInfo>> onReports = reports => { };
+			war.OnGetReports += onReports;
+			try
+			{
+				war.CommitEnroll();
+				JobTests.Answer<TaskFactionBattleApply>(new FactionBattleApply_Re());
+				Assert.True(war.AppliedCurSeason);
+			}
+			finally
+			{
+				war.OnGetReports -= onReports;
+			}
+		}
 	}
 }
