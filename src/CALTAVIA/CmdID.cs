@@ -599,5 +599,6 @@ namespace CALTAVIA
 		CmdGemStrengthFacade,
 		CmdFactionRoutineDungeonChapterListGroup,
 		CmdTrialBountyMission,
+		CmdFactionWarEnrollGroup,
 	}
 }
