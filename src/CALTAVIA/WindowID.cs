@@ -117,5 +117,9 @@ namespace CALTAVIA
         WinVIPMain,
         WinDialogYesNoMessage,
         WinWebNavigator,
+        WinAchievement,
+        WinAchievementGot,
+        WinDialogAward,
+        WinTopRankingList,
     }
 }

@@ -9,7 +9,12 @@
 // role's VIP level is not checked (the client checks both); an award that needs a payment (the cards)
 // is answered unpaid, as nothing is ever charged. BillingGiftVerify lets a charge gift bag of the
 // config XML chargegiftbags go to its purchase, which no billing makes on the desktop; no purchase is
-// recorded.
+// recorded. A new role has achievement 4800 accepted too (tasks row of type TASK_TYPE_ACHIEVEMENT);
+// AchievementPointAward and ActivityPointAward give the bonuses of the achievementlevels row of that
+// level and of the activitypointawards row of that id into the main bag; the role's achievement and
+// activity points are not checked (the client checks them) and the claims are not recorded.
+// TopTableList of the level table (the client's RankingLevel) ranks the roles the stand-in keeps by
+// their level (then by id); it keeps no other table, no history (old_rank) and no cache version.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -32,6 +37,10 @@ namespace GameServer
 		/// </summary>
 		public const int FirstTask = 1;
 		/// <summary>
+		/// The achievement a new role has accepted (config XML tasks; objective role level 2, as task 1).
+		/// </summary>
+		public const int FirstAchievement = 4800;
+		/// <summary>
 		/// GTask.task_status as the client reads it at login (NetDataUtil): 0 accepted, 3 completed, 1 finished.
 		/// </summary>
 		public const int TaskAccepted = 0, TaskCompleted = 3, TaskFinished = 1;
@@ -44,6 +53,7 @@ namespace GameServer
 		private void GiveSocial(GRoleData role)
 		{
 			role.task_info.tasks.Add(new GTask { task_id = FirstTask, task_status = TaskAccepted, create_time = System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() });
+			role.task_info.tasks.Add(new GTask { task_id = FirstAchievement, task_status = TaskAccepted, create_time = System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() });
 			mailsOfRole[role.rolebase.roleid] = new List<GMail>
 			{
 				new GMail
@@ -211,15 +221,77 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// The items of a config XML row's bonuses into the main bag (an error for no row).
+		/// </summary>
+		private Protocol GiveBonuses(GRoleData role, XElement row, GCostOrBonusResult result, Protocol re)
+		{
+			if (row == null)
+				return new ErrorInfo { retcode = RetcodeNotServed, msg = "no award row" };
+			lock (mutex)
+			{
+				foreach (XElement bonus in row.Element("bonuses").Elements())
+					if ((string)bonus.Element("bonus_type") == "GOODS_ITEM")
+						result.bags.Add(AddToMainBag(role, (int)bonus.Element("bonus_id"), (int)bonus.Element("bonus_count")));
+			}
+			return re;
+		}
+
+		/// <summary>
+		/// The achievement level's award (achievementlevels, keyed by level).
+		/// </summary>
+		private Protocol OnAchievementPointAward(GRoleData role, AchievementPointAward p)
+		{
+			var re = new AchievementPointAward_Re();
+			return GiveBonuses(role, ConfigRow("achievementlevels", p.id, "level"), re.item_bonus, re);
+		}
+
+		/// <summary>
+		/// The daily activity box's award (activitypointawards).
+		/// </summary>
+		private Protocol OnActivityPointAward(GRoleData role, ActivityPointAward p)
+		{
+			var re = new ActivityPointAward_Re();
+			return GiveBonuses(role, ConfigRow("activitypointawards", p.id), re.item_bonus, re);
+		}
+
+		/// <summary>
+		/// TopTableList.ranktype of the level table (TopRankingListMan.ConvertGlobalRankTypeAtServer).
+		/// </summary>
+		public const byte RankLevel = 4;
+
+		/// <summary>
+		/// The level table over the roles kept: up to max rows (all for 0), and the role's own row.
+		/// </summary>
+		private Protocol OnTopTableList(GRoleData role, TopTableList p)
+		{
+			if (p.ranktype != RankLevel)
+				return new ErrorInfo { retcode = RetcodeNotServed, msg = "no ranking table " + p.ranktype };
+			var re = new TopTableList_Re();
+			lock (mutex)
+			{
+				List<GRoleData> ranked = roleOfUser.Values.OrderByDescending(r => r.rolestatus.level).ThenBy(r => r.rolebase.roleid).ToList();
+				for (int i = 0; i < ranked.Count; ++i)
+				{
+					var rank = new GRank { id = ranked[i].rolebase.roleid, name = ranked[i].rolebase.rolename, level = ranked[i].rolestatus.level, rank = i + 1, value = ranked[i].rolestatus.level };
+					if (p.max <= 0 || i < p.max)
+						re.rank_list.Add(rank);
+					if (ranked[i] == role)
+						re.my = rank;
+				}
+			}
+			return re;
+		}
+
+		/// <summary>
 		/// The row of this id of a config XML table of the data folder, as the client reads it.
 		/// </summary>
-		private XElement ConfigRow(string table, int id)
+		private XElement ConfigRow(string table, int id, string key = "id")
 		{
 			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", table + ".xml");
 			if (!File.Exists(file))
 				return null;
 			foreach (XElement row in XDocument.Load(file).Root.Elements())
-				if ((int?)row.Element("id") == id)
+				if ((int?)row.Element(key) == id)
 					return row;
 			return null;
 		}

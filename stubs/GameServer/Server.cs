@@ -188,6 +188,9 @@ namespace GameServer
 			// social
 			case VipAward.PROTOCOL_TYPE: return WithRole(c, role => OnVipAward(role, (VipAward)p));
 			case BillingGiftVerify.PROTOCOL_TYPE: return WithRole(c, role => OnBillingGiftVerify((BillingGiftVerify)p));
+			case AchievementPointAward.PROTOCOL_TYPE: return WithRole(c, role => OnAchievementPointAward(role, (AchievementPointAward)p));
+			case ActivityPointAward.PROTOCOL_TYPE: return WithRole(c, role => OnActivityPointAward(role, (ActivityPointAward)p));
+			case TopTableList.PROTOCOL_TYPE: return WithRole(c, role => OnTopTableList(role, (TopTableList)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

@@ -75,5 +75,22 @@ namespace Game.Tests
 			Assert.Equal(6, ItemMan.Instance.GetItemCountByID(300));
 			Assert.True(VIPMan.Instance.HasAwarded(level, 0));
 		}
+
+		[Fact]
+		public void Achievement_TheLevelBoxAndTheActivityBoxAreClaimed_TheirItemsLandInTheBag_AndBothCountClaimed()
+		{
+			JobTests.LogIn(JobTests.Shipped("tasks", "taskconst", "achievementlevels", "activitypointawards"));
+			Assert.Equal(1, TaskTool.UIShowAchievementLevelConf().level);
+			Assert.False(TaskMan.Instance.HasAchievementLevelAwardGot(1));
+
+			TaskMan.Instance.CommitAchievementPointAwardGot(1);
+			JobTests.Answer<TaskAchievementPointAward>(new AchievementPointAward_Re { item_bonus = { bags = { JobTests.MainBag(7, 300, 2) } } });
+			Assert.True(TaskMan.Instance.HasAchievementLevelAwardGot(1));
+
+			TaskMan.Instance.CommitActivityPointAwardGot(1);
+			JobTests.Answer<TaskActivityPointAward>(new ActivityPointAward_Re { item_bonus = { bags = { JobTests.MainBag(7, 300, 3) } } });
+			Assert.True(TaskMan.Instance.HasActivityPointAwardGot(1));
+			Assert.Equal(3, ItemMan.Instance.GetItemCountByID(300));
+		}
 	}
 }
