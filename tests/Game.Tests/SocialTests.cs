@@ -92,5 +92,25 @@ namespace Game.Tests
 			Assert.True(TaskMan.Instance.HasActivityPointAwardGot(1));
 			Assert.Equal(3, ItemMan.Instance.GetItemCountByID(300));
 		}
+
+		[Fact]
+		public void Ranking_TheLevelTableAnswered_ReachesTheListeners_WithTheRolesOwnRank()
+		{
+			JobTests.LogIn(JobTests.Shipped("rankinglist", "rankinglistsubitems", "worshipconst"));
+			var man = TopRankingListMan.Instance;
+			man.OnInit();
+			System.Collections.Generic.List<DataRank> shown = null;
+			DataRank mine = null;
+			man.onTopRankingListRet += list => shown = list;
+			man.onPlayerInfoRet += my => mine = my;
+
+			man.CommitRankingList(RankingType.RankingLevel);
+			JobTests.Answer<TaskTopRankingList>(new TopTableList_Re { my = new GRank { id = 100, name = "Ann", level = 2, rank = 2, value = 2 }, rank_list = { new GRank { id = 7, name = "Bob", level = 3, rank = 1, value = 3 }, new GRank { id = 100, name = "Ann", level = 2, rank = 2, value = 2 } } });
+
+			Assert.Equal(new[] { "Bob", "Ann" }, shown.ConvertAll(r => r.name));
+			Assert.Equal(RankingType.RankingLevel, shown[0].rankingType);
+			Assert.Equal(2, mine.rank);
+			Assert.Equal(2, man.MyRankInList);
+		}
 	}
 }

@@ -20,7 +20,7 @@ namespace CALTAVIA.Game
         {
             // Returns null unless the first result from the Lua call is a PlayerInfo.
             object[] rets = Singleton<VirtualLuaMan>.Instance.CallStaticLuaFunc("CALTAVIA.WorshipMan", "GetTopOnePlayerInfo", type);
-            if (rets.Length > 0)
+            if (rets != null && rets.Length > 0)
             {
                 if(rets[0] is PlayerInfo)
                     return rets[0] as PlayerInfo;
