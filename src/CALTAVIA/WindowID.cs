@@ -140,5 +140,8 @@ namespace CALTAVIA
         WinHeroAwaken,
         WinAwakenJointInfo,
         WinTrialBountyMission,
+        WinAchievement,
+        WinAchievementGot,
+        WinTopRankingList,
     }
 }

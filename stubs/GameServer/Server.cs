@@ -229,6 +229,9 @@ namespace GameServer
 			case BountyMissionGet.PROTOCOL_TYPE: return WithRole(c, role => OnBountyMissionGet(role));
 			case BountyMissionRefresh.PROTOCOL_TYPE: return WithRole(c, role => OnBountyMissionRefresh(role));
 			case InvadersGet.PROTOCOL_TYPE: return WithRole(c, role => OnInvadersGet(role));
+			case AchievementPointAward.PROTOCOL_TYPE: return WithRole(c, role => OnAchievementPointAward(role, (AchievementPointAward)p));
+			case ActivityPointAward.PROTOCOL_TYPE: return WithRole(c, role => OnActivityPointAward(role, (ActivityPointAward)p));
+			case TopTableList.PROTOCOL_TYPE: return WithRole(c, role => OnTopTableList(role, (TopTableList)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

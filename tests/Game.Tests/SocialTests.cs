@@ -75,5 +75,42 @@ namespace Game.Tests
 			Assert.Equal(6, ItemMan.Instance.GetItemCountByID(300));
 			Assert.True(VIPMan.Instance.HasAwarded(level, 0));
 		}
+
+		[Fact]
+		public void Achievement_TheLevelBoxAndTheActivityBoxAreClaimed_TheirItemsLandInTheBag_AndBothCountClaimed()
+		{
+			JobTests.LogIn(JobTests.Shipped("tasks", "taskconst", "achievementlevels", "activitypointawards"));
+			Assert.Equal(1, TaskTool.UIShowAchievementLevelConf().level);
+			Assert.False(TaskMan.Instance.HasAchievementLevelAwardGot(1));
+
+			TaskMan.Instance.CommitAchievementPointAwardGot(1);
+			JobTests.Answer<TaskAchievementPointAward>(new AchievementPointAward_Re { item_bonus = { bags = { JobTests.MainBag(7, 300, 2) } } });
+			Assert.True(TaskMan.Instance.HasAchievementLevelAwardGot(1));
+
+			TaskMan.Instance.CommitActivityPointAwardGot(1);
+			JobTests.Answer<TaskActivityPointAward>(new ActivityPointAward_Re { item_bonus = { bags = { JobTests.MainBag(7, 300, 3) } } });
+			Assert.True(TaskMan.Instance.HasActivityPointAwardGot(1));
+			Assert.Equal(3, ItemMan.Instance.GetItemCountByID(300));
+		}
+
+		[Fact]
+		public void Ranking_TheLevelTableAnswered_ReachesTheListeners_WithTheRolesOwnRank()
+		{
+			JobTests.LogIn(JobTests.Shipped("rankinglist", "rankinglistsubitems", "worshipconst"));
+			var man = TopRankingListMan.Instance;
+			man.OnInit();
+			System.Collections.Generic.List<DataRank> shown = null;
+			DataRank mine = null;
+			man.onTopRankingListRet += list => shown = list;
+			man.onPlayerInfoRet += my => mine = my;
+
+			man.CommitRankingList(RankingType.RankingLevel);
+			JobTests.Answer<TaskTopRankingList>(new TopTableList_Re { my = new GRank { id = 100, name = "Ann", level = 2, rank = 2, value = 2 }, rank_list = { new GRank { id = 7, name = "Bob", level = 3, rank = 1, value = 3 }, new GRank { id = 100, name = "Ann", level = 2, rank = 2, value = 2 } } });
+
+			Assert.Equal(new[] { "Bob", "Ann" }, shown.ConvertAll(r => r.name));
+			Assert.Equal(RankingType.RankingLevel, shown[0].rankingType);
+			Assert.Equal(2, mine.rank);
+			Assert.Equal(2, man.MyRankInList);
+		}
 	}
 }
