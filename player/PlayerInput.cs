@@ -82,7 +82,10 @@ public static class PlayerInput
 			row != null ? (Component)row.GetComponentInParent<UILayoutView>() : null;
 		if (layout == null && go.GetComponent<UIEventListener>()?.onPress != null)
 		{
+			// the touch a press handler reads (a long press's button cancels the touch's click)
+			UICamera.currentTouch = new UICamera.MouseOrTouch { current = go, pressed = go };
 			UICamera.Notify(go, "OnPress", true);
+			UICamera.currentTouch = null;
 			pressed = go;
 			return;
 		}

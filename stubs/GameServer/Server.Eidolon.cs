@@ -6,6 +6,10 @@
 // half-price draw is used (as the request's mode says), in memory and not in the role's login data.
 // The grow advice's award gives the bonuses of the growadvicetargets row asked for; it checks no
 // fight power and does not keep the role's awarded level.
+// The eidolon: a new role has the shipped eidolon (4501), at level 1 and no star, and
+// eidolon activation coins; an upgrade adds a star (a level once the stars of a level are full, as
+// eidolonconst's activation_steps_per_level says) and takes the cost of the eidolon's level row. It
+// checks neither the coins nor the level cap (the client does) and serves no summon, no couple.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -132,6 +136,54 @@ namespace GameServer
 						re.result.bags.Add(AddToMainBag(role, (int)bonus.Element("bonus_id"), (int)bonus.Element("bonus_count")));
 			}
 			return re;
+		}
+
+		/// <summary>
+		/// A new role's eidolon (the shipped eidolons row) and its coins for the eidolon's upgrades.
+		/// </summary>
+		public const int StartEidolon = 4501, StartEidolonCoins = 10;
+
+		/// <summary>
+		/// A new role's eidolon, unlocked at level 1 with no star, not in front (equip 0: no eidolon
+		/// in fights); and its coins.
+		/// </summary>
+		private void GiveNewRoleEidolon(GRoleData role)
+		{
+			role.eidolons.Add(new GEidolon { uuid = ++nextId, eidolon_id = StartEidolon, level = 1, star = 0 });
+			role.rolestatus.eidolon_activition_coin = StartEidolonCoins;
+		}
+
+		/// <summary>
+		/// An eidolon's upgrade: one star more, or the next level's first star once the level's stars
+		/// are full; the cost of the level row the client shows (the eidolon's levels, at the level
+		/// the star goes to) is taken from the role's coins.
+		/// </summary>
+		private Protocol OnEidolonUpgrade(GRoleData role, EidolonUpgrade p)
+		{
+			string constFile = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "eidolonconst.xml");
+			int steps = (int?)XDocument.Load(constFile).Root.Element("activation_steps_per_level") ?? 7;
+			lock (mutex)
+			{
+				GEidolon eidolon = role.eidolons.Find(e => e.uuid == p.uuid);
+				if (eidolon == null)
+					return new ErrorInfo { retcode = 3, msg = "no such eidolon" };
+				if (eidolon.star >= steps)
+				{
+					eidolon.level++;
+					eidolon.star = 0;
+				}
+				eidolon.star++;
+				XElement row = ConfigRow("eidolons", eidolon.eidolon_id);
+				int levelId = (int)row.Element("levels").Elements().ElementAt(eidolon.level - 1);
+				var re = new EidolonUpgrade_Re { star = eidolon.star, level = eidolon.level };
+				foreach (XElement cost in ConfigRow("eidolonlevels", levelId).Element("activation_costs").Elements())
+					if ((string)cost.Element("cost_type") == "GOODS_EIDOLON_ACTIVATION_COIN")
+					{
+						role.rolestatus.eidolon_activition_coin -= (int)cost.Element("cost_count");
+						re.result.bonuses.Add(new GSpecificalBonus { type = (int)CALTAVIA.EGoodsType.GOODS_EIDOLON_ACTIVATION_COIN, count = -(int)cost.Element("cost_count") });
+					}
+				return re;
+			}
 		}
 	}
 }

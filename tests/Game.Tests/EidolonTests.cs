@@ -88,5 +88,45 @@ namespace Game.Tests
 			Assert.True(advice.completeAllFightLevels);
 			Assert.False(advice.CanGetAwards());
 		}
+
+		static bool eidolonReady;
+
+		// The eidolon: the module shows once the role has an eidolon (an eidolon as goods, as the
+		// server hands one over); an upgrade paid with the level row's coin adds a star.
+		[Fact]
+		public void Eidolon_TheRolesEidolonShowsTheModule_AndAnUpgradeAddsAStarForTheLevelsCoin()
+		{
+			string[] tables = JobTests.Shipped("eidolons", "eidolonlevels", "eidolonconst");
+			LogIn(new long[0], tables);
+			EidolonMan eidolons = Bean<EidolonMan>.Instance;
+			if (!eidolonReady)
+			{
+				// as Game.Init initialises it; then the tables' load as Config.BroadcastLoaded hands it
+				// on (which itself needs the boot config's locales)
+				eidolons.OnInit();
+				eidolonReady = true;
+			}
+			typeof(EidolonMan).GetMethod("OnConfigLoadOrReload", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(eidolons, new object[] { false });
+			// the role's login hands the manager the role's eidolons (all of the table, none unlocked)
+			JobTests.LogIn(new LANRAREL.Common.Octets(), new long[0], tables);
+			Assert.False(Bean<ModuleMan>.Instance.IsModuleVisible(ModuleName.MODULE_NAME_EIDOLON));
+
+			Bean<ItemMan>.Instance.SynGCostOrBonusResultData(new GCostOrBonusResult
+			{
+				eidolons = { new GEidolon { uuid = 40, eidolon_id = 4501, level = 1 } },
+				bonuses = { new GSpecificalBonus { type = (int)EGoodsType.GOODS_EIDOLON_ACTIVATION_COIN, count = 1 } },
+			});
+			DataEidolon eidolon = eidolons.GetEidolonById(4501);
+			Assert.True(Bean<ModuleMan>.Instance.IsModuleVisible(ModuleName.MODULE_NAME_EIDOLON));
+			Assert.True(eidolon.HasResourcesToUpgrade);
+
+			eidolons.Upgrade(eidolon);
+			var upgrade = JobTests.Answer<TaskEidolonUpgrade>(new EidolonUpgrade_Re { star = 1, level = 1, result = { bonuses = { new GSpecificalBonus { type = (int)EGoodsType.GOODS_EIDOLON_ACTIVATION_COIN, count = -1 } } } });
+
+			Assert.True(upgrade.IsAccpeted);
+			Assert.Equal(1, eidolon.StarStep);
+			Assert.Equal(0, Bean<RoleMan>.Instance.EidolonActivationCoin);
+			Assert.False(eidolon.HasResourcesToUpgrade);
+		}
 	}
 }
