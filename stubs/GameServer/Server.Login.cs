@@ -47,6 +47,7 @@ namespace GameServer
 			GivePlunderFragment(role);
 			GiveNewRoleAwaken(role);
 			GiveNewRoleTrial(role);
+			GiveNewRoleEidolon(role);
 		}
 
 		/// <summary>

@@ -232,6 +232,7 @@ namespace GameServer
 			case AchievementPointAward.PROTOCOL_TYPE: return WithRole(c, role => OnAchievementPointAward(role, (AchievementPointAward)p));
 			case ActivityPointAward.PROTOCOL_TYPE: return WithRole(c, role => OnActivityPointAward(role, (ActivityPointAward)p));
 			case TopTableList.PROTOCOL_TYPE: return WithRole(c, role => OnTopTableList(role, (TopTableList)p));
+			case EidolonUpgrade.PROTOCOL_TYPE: return WithRole(c, role => OnEidolonUpgrade(role, (EidolonUpgrade)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
