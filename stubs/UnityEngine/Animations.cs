@@ -94,7 +94,8 @@ namespace UnityEngine
 
 	public sealed partial class AnimationClip : Object
 	{
-		public float length { get; set; }
+		// the clip's length in seconds; a bundle line sets it (the engine derives it from the clip's keys)
+		public float length;
 
 		public void SampleAnimation(GameObject go, float time) {}
 	}
