@@ -340,7 +340,9 @@ namespace CALTAVIA
             DataChatRun chat = ChatData;
             if (!chat.privateChatDataCahce.ContainsKey(data.playerId))
             {
-                DataRemotePlayer sender = new DataRemotePlayer(data.playerId) { PlayerName = data.rolename, VipLevel = data.vipLevel };
+                // a friend's contact is its friend data (level, main hero, look), as the info page's chat button hands it
+                DataRemotePlayer sender = (DataRemotePlayer)Bean<FriendMan>.Instance.GetFriendByPlayerId(data.playerId)
+                    ?? new DataRemotePlayer(data.playerId) { PlayerName = data.rolename, VipLevel = data.vipLevel };
                 chat.ChatToSomeone(sender);
                 if (OnRecentContactsChanged != null) OnRecentContactsChanged();
             }

@@ -117,5 +117,7 @@ namespace CALTAVIA
         WinVIPMain,
         WinDialogYesNoMessage,
         WinWebNavigator,
+        WinShowFriendInfo,
+        WinChatPrivateMain,
     }
 }

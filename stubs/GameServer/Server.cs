@@ -121,7 +121,7 @@ namespace GameServer
 			case ItemUse.PROTOCOL_TYPE: return WithRole(c, role => OnItemUse(role, (ItemUse)p));
 			case BuyShopItem.PROTOCOL_TYPE: return WithRole(c, role => OnBuyShopItem(role, (BuyShopItem)p));
 			case DungeonEnter.PROTOCOL_TYPE:
-				return WithRole(c, role => FightModeEnter(role, (DungeonEnter)p, OnDungeonEnter((DungeonEnter)p)));
+				return WithRole(c, role => FightModeEnter(role, (DungeonEnter)p, FriendFightEnter((DungeonEnter)p, OnDungeonEnter((DungeonEnter)p))));
 			case PlayerMove.PROTOCOL_TYPE: return null;
 			case PlayerEnterBattle.PROTOCOL_TYPE: return null;
 			case PlayerLeaveBattle.PROTOCOL_TYPE: return null;
@@ -188,6 +188,9 @@ namespace GameServer
 			// social
 			case VipAward.PROTOCOL_TYPE: return WithRole(c, role => OnVipAward(role, (VipAward)p));
 			case BillingGiftVerify.PROTOCOL_TYPE: return WithRole(c, role => OnBillingGiftVerify((BillingGiftVerify)p));
+			// chat
+			case RoleSimpleRoleInfoGet.PROTOCOL_TYPE: return WithRole(c, role => OnRoleSimpleRoleInfoGet((RoleSimpleRoleInfoGet)p));
+			case PrivateChat.PROTOCOL_TYPE: return WithRole(c, role => OnPrivateChat((PrivateChat)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

@@ -1,0 +1,57 @@
+// Stand-in for the game's server, the private chat and the friend's info page and fight: RoleSimpleRoleInfoGet
+// answers the kept role's name, level, look and troop (the info page); PrivateChat is handed as sent to the
+// other role's client when it is on line (its friend sync marks it, Server.Friends.cs) and answered; a friend
+// fight's DungeonEnter (GFriendLearnDungeonRequest) gets the friend's troop as its opponent. Plain: no chat
+// rules (no energy, cool-down or level), no offline messages (a line to a role not on line is dropped), no
+// blacklist; the friend fight needs no friendship, gives no reward and keeps no record.
+using LANRAREL.IO;
+using LANRAREL.Realm;
+
+namespace GameServer
+{
+	public partial class Server
+	{
+		private Protocol OnRoleSimpleRoleInfoGet(RoleSimpleRoleInfoGet p)
+		{
+			lock (mutex)
+			{
+				GRoleData other = RoleById(p.roleIdNew.roleId);
+				if (other == null)
+					return new ErrorInfo { retcode = RetcodeNoRole, msg = "no role " + p.roleIdNew.roleId };
+				GSimpleRoleInfo info = SimpleInfo(other);
+				info.serverId = p.roleIdNew.serverId;
+				info.last_login_time = other.rolebase.last_login_time;
+				return new RoleSimpleRoleInfoGet_Re { roleInfo = info };
+			}
+		}
+
+		private Protocol OnPrivateChat(PrivateChat p)
+		{
+			lock (mutex)
+			{
+				// a push of its own (serial 0): the request's serial would name a task of the other client
+				Push(p.dst_roleid, new PrivateChat { src_serverid = p.src_serverid, src_roleid = p.src_roleid, src_rolename = p.src_rolename, dst_serverid = p.dst_serverid, dst_roleid = p.dst_roleid, dst_rolename = p.dst_rolename, msg = p.msg, url = p.url, data = p.data });
+			}
+			return new PrivateChat_Re();
+		}
+
+		/// <summary>
+		/// The DungeonEnter answer of a friend fight: the friend's troop is the opponent.
+		/// </summary>
+		private Protocol FriendFightEnter(DungeonEnter p, Protocol reply)
+		{
+			var re = reply as DungeonEnter_Re;
+			var request = p.extraData as GFriendLearnDungeonRequest;
+			if (re == null || request == null)
+				return reply;
+			lock (mutex)
+			{
+				GRoleData friend = RoleById(request.opponentId);
+				if (friend == null)
+					return new ErrorInfo { retcode = RetcodeNoRole, msg = "no role " + request.opponentId };
+				re.opponent = FightInfo(friend);
+			}
+			return re;
+		}
+	}
+}
