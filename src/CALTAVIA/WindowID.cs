@@ -143,5 +143,7 @@ namespace CALTAVIA
         WinAchievement,
         WinAchievementGot,
         WinTopRankingList,
+        WinShowFriendInfo,
+        WinChatPrivateMain,
     }
 }

@@ -122,6 +122,7 @@ namespace GameServer
 			case BuyShopItem.PROTOCOL_TYPE: return WithRole(c, role => OnBuyShopItem(role, (BuyShopItem)p));
 			case DungeonEnter.PROTOCOL_TYPE:
 				return WithRole(c, role => FightModeEnter(role, (DungeonEnter)p, TowerModeEnter(role, (DungeonEnter)p, OnDungeonEnter((DungeonEnter)p))));
+				return WithRole(c, role => FightModeEnter(role, (DungeonEnter)p, FriendFightEnter((DungeonEnter)p, OnDungeonEnter((DungeonEnter)p))));
 			case PlayerMove.PROTOCOL_TYPE: return null;
 			case PlayerEnterBattle.PROTOCOL_TYPE: return null;
 			case PlayerLeaveBattle.PROTOCOL_TYPE: return null;
@@ -233,6 +234,9 @@ namespace GameServer
 			case ActivityPointAward.PROTOCOL_TYPE: return WithRole(c, role => OnActivityPointAward(role, (ActivityPointAward)p));
 			case TopTableList.PROTOCOL_TYPE: return WithRole(c, role => OnTopTableList(role, (TopTableList)p));
 			case EidolonUpgrade.PROTOCOL_TYPE: return WithRole(c, role => OnEidolonUpgrade(role, (EidolonUpgrade)p));
+			// chat
+			case RoleSimpleRoleInfoGet.PROTOCOL_TYPE: return WithRole(c, role => OnRoleSimpleRoleInfoGet((RoleSimpleRoleInfoGet)p));
+			case PrivateChat.PROTOCOL_TYPE: return WithRole(c, role => OnPrivateChat((PrivateChat)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
