@@ -742,6 +742,7 @@ namespace CALTAVIA
 		public static void BeforeBinaryExport()
 		{
 			ConfigSerializer.RebuildSuperTypeMap(typeof(Config));
+			heroTrialChapDungeonToLevel = ConfHeroTrialLevel.BuildHeroTrialChapterIdAndDungeonIdUnitedKeyToLevelId();
 		}
 
 		public static void DisposeStreamReader()

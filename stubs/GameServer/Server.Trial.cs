@@ -6,6 +6,10 @@
 // won fight in the invasion dungeon (invasionconst.xml) takes the first. It takes no cost, gives no reward,
 // keeps no recovery or emergence times, makes no new invaders and does not check the play or refresh counts
 // (the client checks them against its config).
+// The hero trial: HeroTrialRound gives the role's round (1 before any), HeroTrialAssistPartner no partner
+// (the stand-in keeps no factions), HeroTrialWipe one empty bonus list per dungeon asked, and the DungeonOver of
+// a level of herotriallevels.xml carries a GHeroTrialDungeonOverResponse without a critical; no rounds pass,
+// no cost, no reward, no check of the challenge or cleanout counts.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -95,6 +99,23 @@ namespace GameServer
 			}
 		}
 
+		private Protocol OnHeroTrialRound(GRoleData role)
+		{
+			lock (mutex)
+				return new HeroTrialRound_Re { round = System.Math.Max(1, role.rolestatus.hero_trial_round_count) };
+		}
+
+		private Protocol OnHeroTrialWipe(HeroTrialWipe p)
+		{
+			var re = new HeroTrialWipe_Re();
+			foreach (int dungeonId in p.dungeonIdList)
+			{
+				re.bonuses.Add(new List<GCostOrBonusResult>());
+				re.critical.Add(false);
+			}
+			return re;
+		}
+
 		/// <summary>
 		/// The DungeonOver of a trial fight: a won bounty mission is passed and counts a play, a won invasion takes the
 		/// role's first invader.
@@ -108,6 +129,8 @@ namespace GameServer
 			lock (mutex)
 				if (re != null && p.status == 0 && invasion != null && p.dungeonId == (int)invasion.Root.Element("dungeon_id") && invaders.TryGetValue(role.rolebase.roleid, out list) && list.Count > 0)
 					list.RemoveAt(0);
+			if (re != null && Table("herotriallevels")?.Root.Elements().Any(l => (int)l.Element("dungeon_id") == p.dungeonId) == true)
+				re.extraData = new GHeroTrialDungeonOverResponse();
 			if (re == null || bounty == null)
 				return reply;
 			lock (mutex)

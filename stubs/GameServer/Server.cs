@@ -189,6 +189,9 @@ namespace GameServer
 			case BountyMissionGet.PROTOCOL_TYPE: return WithRole(c, role => OnBountyMissionGet(role));
 			case BountyMissionRefresh.PROTOCOL_TYPE: return WithRole(c, role => OnBountyMissionRefresh(role));
 			case InvadersGet.PROTOCOL_TYPE: return WithRole(c, role => OnInvadersGet(role));
+			case HeroTrialRound.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTrialRound(role));
+			case HeroTrialAssistPartner.PROTOCOL_TYPE: return WithRole(c, role => new HeroTrialAssistPartner_Re());
+			case HeroTrialWipe.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTrialWipe((HeroTrialWipe)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

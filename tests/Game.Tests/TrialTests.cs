@@ -117,5 +117,36 @@ namespace Game.Tests
 			FightToTheOver(game, new DungeonOver_Re { dungeonId = 4205, status = 0, star = 7 });
 			Assert.False(invasion.HasInvasions);
 		}
+
+		/// <summary>
+		/// MODULE_NAME_HERO_TRIAL: with herotrialconst's open week and the role login's data the hub's row is open, the
+		/// round's one chapter holds the level whose dungeon the select-level screen's start enters (CommitDungeonEnter of
+		/// a HeroTrial dungeon), and the won fight finishes it, which passes the chapter.
+		/// </summary>
+		[Fact]
+		public void HeroTrial_TheOpenChaptersLevelIsFoughtInItsDungeon_WhoseWinPassesTheChapter()
+		{
+			var game = ArenaTests.Ready("accesscontrols", "herotrialconst", "herotrialchapters", "herotriallevels");
+			Config.BeforeBinaryExport(); // the dungeon-to-level map that ConfigGen builds into the binary config
+			var trial = Bean<HeroTrialMan>.Instance;
+			typeof(HeroTrialMan).GetField("data", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(trial, Singleton<DataRun>.Instance.heroTrialData); // as OnInit takes it (OnInit's login handler is kept off the other tests' logins)
+			trial.OnConfigLoad();
+			var login = (NetRoleData)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(NetRoleData)); // the role login's data: only its hero trial part is read
+			login.heroTrial = new DataHeroTrialRun();
+			typeof(HeroTrialMan).GetMethod("RecvRoleBasicLoginSuccess", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.Invoke(trial, new object[] { login }); // as the role login calls it
+			Assert.True(trial.IsDailyPlayOpenninig());
+			Assert.Equal(1, Assert.Single(trial.GetCurrRoundConfChaptersByCount()).chapter_count);
+			trial.CalculateCurrentChapAndLevel();
+			int dungeon = trial.GetCurrentDungeonId();
+			Assert.Equal(4206, dungeon);
+			Assert.False(trial.IsChapterDone(1));
+
+			Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.HeroTrial, dungeon, 0L, 0L, new object[0]);
+			JobTests.Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = dungeon }, opponent = null, hiree = null });
+			FightToTheOver(game, new DungeonOver_Re { dungeonId = dungeon, status = 0, star = 7, extraData = new GHeroTrialDungeonOverResponse() });
+			Assert.True(trial.IsChapterDone(1));
+			Assert.Equal(dungeon, trial.LastPlayedLevelAnimationDungeonId);
+		}
 	}
 }
