@@ -145,5 +145,7 @@ namespace CALTAVIA
         WinTopRankingList,
         WinShowFriendInfo,
         WinChatPrivateMain,
+        WinHeroTrialMain,
+        WinHeroTrialSelectLevel,
     }
 }

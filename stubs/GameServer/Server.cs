@@ -237,6 +237,9 @@ namespace GameServer
 			// chat
 			case RoleSimpleRoleInfoGet.PROTOCOL_TYPE: return WithRole(c, role => OnRoleSimpleRoleInfoGet((RoleSimpleRoleInfoGet)p));
 			case PrivateChat.PROTOCOL_TYPE: return WithRole(c, role => OnPrivateChat((PrivateChat)p));
+			case HeroTrialRound.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTrialRound(role));
+			case HeroTrialAssistPartner.PROTOCOL_TYPE: return WithRole(c, role => new HeroTrialAssistPartner_Re());
+			case HeroTrialWipe.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTrialWipe((HeroTrialWipe)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
