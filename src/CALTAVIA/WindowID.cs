@@ -111,5 +111,7 @@ namespace CALTAVIA
         WinTitle,
         WinHeroAwaken,
         WinAwakenJointInfo,
+        WinCaptain,
+        WinCaptainInfo,
     }
 }

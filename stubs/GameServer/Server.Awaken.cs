@@ -23,13 +23,26 @@ namespace GameServer
 		public const int AwakenStone = 4400;
 
 		/// <summary>
-		/// What the growth menu's screens need of a new role: one permanent title and two awaken
-		/// stones (one for each shipped joint).
+		/// A captain (config XML captainupgrades, a hero id) that a new role holds, at grade 0 level 0.
+		/// </summary>
+		public const int StartCaptain = 4403;
+
+		/// <summary>
+		/// A captain item (config XML itemcaptains) giving the exp of one captain level.
+		/// </summary>
+		public const int CaptainBook = 4405;
+
+		/// <summary>
+		/// What the growth menu's screens need of a new role: one permanent title, two awaken
+		/// stones (one for each shipped joint), a captain and two captain books (a level of each
+		/// of its two grades).
 		/// </summary>
 		private void GiveNewRoleAwaken(GRoleData role)
 		{
 			role.titles.Add(new GTitle { id = ++nextId, titleId = StartTitle, isPermanent = true });
 			role.rolebags[0].gItems.Add(new GItem { uuid = ++nextId, itemid = AwakenStone, count = 2 });
+			role.captains.Add(new GCaptain { uuid = ++nextId, heroid = StartCaptain });
+			role.rolebags[0].gItems.Add(new GItem { uuid = ++nextId, itemid = CaptainBook, count = 2 });
 		}
 
 		/// <summary>

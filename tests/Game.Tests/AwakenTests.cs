@@ -73,5 +73,22 @@ namespace Game.Tests
 			Assert.Null(HeroMan.Instance.GetHeroFromUUID(101));
 			Assert.Equal(4401, HeroMan.Instance.GetHeroFromUUID(102).cfgId);
 		}
+
+		// The captain screen: a captain book's use levels the captain up to its grade's last level,
+		// after which the captain is to be upgraded.
+		[Fact]
+		public void Captain_LevelUp_TakesTheLevelOfTheServersAnswer()
+		{
+			LogIn(JobTests.Shipped("heroes", "captainconst", "captainupgrades", "captaingrades", "captaingradelevelupexps", "itemcaptains", "chatconst"));
+			Bean<CaptainMan>.Instance.OnCaptainInfoChange(new GCaptain { uuid = 9, heroid = 4403 });
+			DataCaptain captain = Bean<CaptainMan>.Instance.GetDataCaptain(4403);
+			Assert.False(CaptainTool.CaptainCanUpgrade(captain));
+
+			Bean<CaptainMan>.Instance.CommitCaptainLevelUp(9, 0, 4405, 1);
+			JobTests.Answer<TaskCaptainLevelUp>(new CaptainLevelUp_Re { level = 1 });
+
+			Assert.Equal(1, captain.level);
+			Assert.True(CaptainTool.CaptainCanUpgrade(captain));
+		}
 	}
 }
