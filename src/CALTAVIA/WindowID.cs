@@ -147,5 +147,7 @@ namespace CALTAVIA
         WinChatPrivateMain,
         WinHeroTrialMain,
         WinHeroTrialSelectLevel,
+        WinCaptain,
+        WinCaptainInfo,
     }
 }
