@@ -121,8 +121,7 @@ namespace GameServer
 			case ItemUse.PROTOCOL_TYPE: return WithRole(c, role => OnItemUse(role, (ItemUse)p));
 			case BuyShopItem.PROTOCOL_TYPE: return WithRole(c, role => OnBuyShopItem(role, (BuyShopItem)p));
 			case DungeonEnter.PROTOCOL_TYPE:
-				return WithRole(c, role => FightModeEnter(role, (DungeonEnter)p, TowerModeEnter(role, (DungeonEnter)p, OnDungeonEnter((DungeonEnter)p))));
-				return WithRole(c, role => FightModeEnter(role, (DungeonEnter)p, FriendFightEnter((DungeonEnter)p, OnDungeonEnter((DungeonEnter)p))));
+				return WithRole(c, role => FightModeEnter(role, (DungeonEnter)p, FriendFightEnter((DungeonEnter)p, TowerModeEnter(role, (DungeonEnter)p, OnDungeonEnter((DungeonEnter)p)))));
 			case PlayerMove.PROTOCOL_TYPE: return null;
 			case PlayerEnterBattle.PROTOCOL_TYPE: return null;
 			case PlayerLeaveBattle.PROTOCOL_TYPE: return null;
