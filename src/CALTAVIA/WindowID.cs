@@ -113,5 +113,6 @@ namespace CALTAVIA
         WinTreasurePlunderRecord,
         WinTournamentMain,
         WinFightTournamentResult,
+        WinTeamDungeonMain,
     }
 }

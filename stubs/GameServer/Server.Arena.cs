@@ -18,6 +18,12 @@
 // DungeonEnter fights that opponent's troop, and its DungeonOver gives the role's rank back unchanged. Plain: no
 // matching by rank, no stars, credit, counts or rewards, no messages (TournamentMessageGet lists none), the role is
 // first of its ranking (TopTableSelfGet), the standard time is the reply's time.
+// Team rooms (kept in memory): RoomCreate makes a room of the asked type and extra data (the team dungeon); RoomEnter
+// puts the role in it (its first member is the master) and tells the other members (RoomNotify MemberEnter, with the
+// role's troop); RoomQuickEnterId gives a room of that type and team dungeon which the role is not in (0: none);
+// RoomLeave takes the role out and tells the others (MemberLeave; ChangeMaster when the master left), and an empty room
+// is dropped. A new role has teamdungeonconst's play_times as its team dungeon times of the day. Plain: no places limit,
+// no counts kept, no invitations, no expelling.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -36,6 +42,15 @@ namespace GameServer
 		private readonly Dictionary<long, int> plunderFights = new Dictionary<long, int>();
 		private GRoleData robot;
 		private readonly Dictionary<long, GRoleData> tournamentOpponents = new Dictionary<long, GRoleData>();
+		private readonly Dictionary<long, TeamRoom> teamRooms = new Dictionary<long, TeamRoom>();
+
+		private class TeamRoom
+		{
+			public long id;
+			public byte type;
+			public LANRAREL.Common.MarshalData extra;
+			public readonly List<GRoleData> members = new List<GRoleData>();
+		}
 
 		private int ArenaRank(GRoleData role)
 		{
@@ -290,6 +305,92 @@ namespace GameServer
 		private static Protocol OnTopTableSelfGet(GRoleData role, TopTableSelfGet p)
 		{
 			return new TopTableSelfGet_Re { my = new GRank { id = role.rolebase.roleid, name = role.rolebase.rolename, level = role.rolestatus.level, rank = 1, old_rank = 1 } };
+		}
+
+		private void GiveTeamDungeonTimes(GRoleData role)
+		{
+			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "teamdungeonconst.xml");
+			role.team_dungeon_total_time = (int?)XDocument.Load(file).Root.Element("play_times") ?? 0;
+		}
+
+		private Protocol OnRoomCreate(RoomCreate p)
+		{
+			lock (mutex)
+			{
+				var room = new TeamRoom { id = ++nextId, type = p.roomType, extra = p.roomExtraData };
+				teamRooms.Add(room.id, room);
+				return new RoomCreate_Re { roomType = room.type, roomId = room.id, roomExtraData = room.extra };
+			}
+		}
+
+		private static int TeamDungeonOf(LANRAREL.Common.MarshalData data)
+		{
+			var extra = data as LANRAREL.Realm.GRoomExtraTeamDungeonData;
+			var quick = data as LANRAREL.Realm.GRoomQuickEnterTeamDungeonData;
+			return extra != null ? extra.dungeonId : quick != null ? quick.index : 0;
+		}
+
+		private Protocol OnRoomQuickEnterId(GRoleData role, RoomQuickEnterId p)
+		{
+			lock (mutex)
+			{
+				TeamRoom room = teamRooms.Values.FirstOrDefault(r => r.type == p.roomType && TeamDungeonOf(r.extra) == TeamDungeonOf(p.quickData) && !r.members.Contains(role));
+				return new RoomQuickEnterId_Re { roomId = room != null ? room.id : 0 };
+			}
+		}
+
+		private static GRoleInfo RoomMemberInfo(GRoleData role)
+		{
+			GRoleInfo info = FightInfo(role);
+			info.serverId = 1;
+			return info;
+		}
+
+		/// <summary>
+		/// Tells the room's other members of a change about one role.
+		/// </summary>
+		private void RoomNotifyOthers(TeamRoom room, CALTAVIA.RoomNotifyType type, GRoleData about)
+		{
+			var notify = new RoomNotify { notifyType = (byte)type, parameter1 = about.rolebase.roleid, parameter1ServerId = 1, roleInfo = RoomMemberInfo(about) };
+			notify.members.AddRange(room.members.Select(r => new GServerRoleId { roleId = r.rolebase.roleid, serverId = 1 }));
+			foreach (GRoleData other in room.members)
+				if (other != about)
+					Push(other.rolebase.roleid, notify);
+		}
+
+		private Protocol OnRoomEnter(GRoleData role, RoomEnter p)
+		{
+			lock (mutex)
+			{
+				TeamRoom room;
+				if (!teamRooms.TryGetValue(p.roomId, out room))
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no room " + p.roomId };
+				if (!room.members.Contains(role))
+					room.members.Add(role);
+				RoomNotifyOthers(room, CALTAVIA.RoomNotifyType.MemberEnter, role);
+				var re = new RoomEnter_Re { roomId = room.id, roomType = room.type, roomExtraData = room.extra };
+				re.roomMembers.AddRange(room.members.Select(r => new GRoomMemberDetail { roomManager = r == room.members[0], roleInfo = RoomMemberInfo(r) }));
+				return re;
+			}
+		}
+
+		private Protocol OnRoomLeave(GRoleData role, RoomLeave p)
+		{
+			lock (mutex)
+			{
+				TeamRoom room;
+				if (teamRooms.TryGetValue(p.roomId, out room) && room.members.Contains(role))
+				{
+					bool master = room.members[0] == role;
+					room.members.Remove(role);
+					if (room.members.Count == 0)
+						teamRooms.Remove(room.id);
+					RoomNotifyOthers(room, CALTAVIA.RoomNotifyType.MemberLeave, role);
+					if (master && room.members.Count > 0)
+						RoomNotifyOthers(room, CALTAVIA.RoomNotifyType.ChangeMaster, room.members[0]);
+				}
+				return new RoomLeave_Re { roomId = p.roomId };
+			}
 		}
 
 		/// <summary>

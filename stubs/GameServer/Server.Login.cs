@@ -45,6 +45,7 @@ namespace GameServer
 			GiveSocial(role);
 			GiveCard(role);
 			GivePlunderFragment(role);
+			GiveTeamDungeonTimes(role);
 		}
 
 		/// <summary>

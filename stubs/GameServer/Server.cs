@@ -190,6 +190,10 @@ namespace GameServer
 			case TournamentMessageGet.PROTOCOL_TYPE: return WithRole(c, role => new TournamentMessageGet_Re());
 			case TournamentOpponentFind.PROTOCOL_TYPE: return WithRole(c, role => OnTournamentOpponentFind(role));
 			case TopTableSelfGet.PROTOCOL_TYPE: return WithRole(c, role => OnTopTableSelfGet(role, (TopTableSelfGet)p));
+			case RoomCreate.PROTOCOL_TYPE: return WithRole(c, role => OnRoomCreate((RoomCreate)p));
+			case RoomEnter.PROTOCOL_TYPE: return WithRole(c, role => OnRoomEnter(role, (RoomEnter)p));
+			case RoomQuickEnterId.PROTOCOL_TYPE: return WithRole(c, role => OnRoomQuickEnterId(role, (RoomQuickEnterId)p));
+			case RoomLeave.PROTOCOL_TYPE: return WithRole(c, role => OnRoomLeave(role, (RoomLeave)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

@@ -157,5 +157,46 @@ namespace Game.Tests
 			over.Process(new DungeonOver_Re { dungeonId = 4300, status = 0, extraData = new GTournamentDungeonResponse { dan = 4300 } });
 			Assert.Single(tournament.GetBattleRecords());
 		}
+
+		static bool roomsReady;
+
+		[Fact]
+		public void TeamRoom_ACreatedRoomIsEntered_AnotherMembersEnterAndLeaveAreShown_AndTheLeaveGoesOut()
+		{
+			JobTests.LogIn(JobTests.Shipped("teamdungeons", "teamdungeonconst", "accesscontrols", "chatconst"));
+			if (!roomsReady)
+			{
+				Bean<TitleMan>.Instance.OnInit(); Bean<RoomMan>.Instance.OnInit(); Bean<TeamDungeonMan>.Instance.OnInit();
+				roomsReady = true;
+			}
+			Singleton<DataRun>.Instance.user.roleid = 5; // the user login announced the role, as UserMan records it
+			var rooms = Bean<RoomMan>.Instance;
+			var roomData = Singleton<DataRun>.Instance.roomData;
+			// the quick enter finds no room, so one is created, which the role then enters
+			rooms.CommitDuplicateRoomFastEnter(RoomType.Duplicate, 4300);
+			JobTests.Answer<TaskDuplicateRoomFastEnter>(new RoomQuickEnterId_Re { roomId = 0 });
+			var extra = (GRoomExtraTeamDungeonData)typeof(TaskDuplicateRoomCreate).GetField("roomExtraData").GetValue(Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDuplicateRoomCreate>().Last());
+			Assert.Equal(4300, extra.dungeonId);
+			JobTests.Answer<TaskDuplicateRoomCreate>(new RoomCreate_Re { roomType = (byte)RoomType.Duplicate, roomId = 77, roomExtraData = extra });
+			Assert.Equal(77, Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDuplicateRoomEnter>().Last().roomID);
+			JobTests.Answer<TaskDuplicateRoomEnter>(new RoomEnter_Re { roomId = 77, roomType = (byte)RoomType.Duplicate, roomExtraData = extra,
+				roomMembers = { new GRoomMemberDetail { roomManager = true, roleInfo = new GRoleInfo { roleid = 5, serverId = 1, heros = { new GBattleHero { uuid = 100, heroid = 100, level = 10, main_partner = true, troops_index = 1 } } } } } });
+			Assert.Equal(77, roomData.roomID);
+			Assert.True(rooms.IsMaster());
+			Assert.Equal(4300, Singleton<DataRun>.Instance.teamDungeon.selectedTeamDungeon.id);
+
+			// the stand-in tells of another member's enter and leave
+			var notify = BackgroundSingletonTask<BGTaskCommonRoomNotify>.Instance;
+			var bo = new GRoleInfo { roleid = 6, serverId = 1, rolename = "Bo", level = 2, heros = { new GBattleHero { uuid = 600, heroid = 100, level = 2, main_partner = true, troops_index = 1 } } };
+			notify.Process(new RoomNotify { notifyType = (byte)RoomNotifyType.MemberEnter, parameter1 = 6, parameter1ServerId = 1, roleInfo = bo, members = { new GServerRoleId { roleId = 5, serverId = 1 }, new GServerRoleId { roleId = 6, serverId = 1 } } });
+			Assert.Equal(new[] { "Bo" }, roomData.items.Where(item => item.playerId.roleId == 6).Select(item => item.name));
+			notify.Process(new RoomNotify { notifyType = (byte)RoomNotifyType.MemberLeave, parameter1 = 6, parameter1ServerId = 1, roleInfo = bo, members = { new GServerRoleId { roleId = 5, serverId = 1 } } });
+			Assert.Equal(new long[] { 5 }, roomData.items.Select(item => item.playerId.roleId));
+
+			rooms.CommitDuplicateRoomLeave();
+			Assert.Equal(77, Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDuplicateRoomLeave>().Last().roomId);
+			Assert.Equal(0, roomData.roomID);
+			Assert.True(JobTests.Answer<TaskDuplicateRoomLeave>(new RoomLeave_Re { roomId = 77 }).IsAccpeted);
+		}
 	}
 }
