@@ -114,5 +114,7 @@ namespace CALTAVIA
         WinTournamentMain,
         WinFightTournamentResult,
         WinTeamDungeonMain,
+        WinTeamDungeonRoomInfo,
+        WinRoomFramework,
     }
 }

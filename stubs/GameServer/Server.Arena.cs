@@ -19,7 +19,7 @@
 // matching by rank, no stars, credit, counts or rewards, no messages (TournamentMessageGet lists none), the role is
 // first of its ranking (TopTableSelfGet), the standard time is the reply's time.
 // Team rooms (kept in memory): RoomCreate makes a room of the asked type and extra data (the team dungeon); RoomEnter
-// puts the role in it (its first member is the master) and tells the other members (RoomNotify MemberEnter, with the
+// puts the role in it, out of any other (its first member is the master), and tells the other members (RoomNotify MemberEnter, with the
 // role's troop); RoomQuickEnterId gives a room of that type and team dungeon which the role is not in (0: none);
 // RoomLeave takes the role out and tells the others (MemberLeave; ChangeMaster when the master left), and an empty room
 // is dropped. A new role has teamdungeonconst's play_times as its team dungeon times of the day. Plain: no places limit,
@@ -365,6 +365,8 @@ namespace GameServer
 				TeamRoom room;
 				if (!teamRooms.TryGetValue(p.roomId, out room))
 					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no room " + p.roomId };
+				foreach (TeamRoom other in teamRooms.Values.Where(r => r != room && r.members.Contains(role)).ToList())
+					OnRoomLeave(role, new RoomLeave { roomId = other.id }); // a role is in one room (it left the room of its last login)
 				if (!room.members.Contains(role))
 					room.members.Add(role);
 				RoomNotifyOthers(room, CALTAVIA.RoomNotifyType.MemberEnter, role);
