@@ -310,7 +310,8 @@ namespace GameServer
 		private void GiveTeamDungeonTimes(GRoleData role)
 		{
 			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "teamdungeonconst.xml");
-			role.team_dungeon_total_time = (int?)XDocument.Load(file).Root.Element("play_times") ?? 0;
+			if (File.Exists(file)) // a data folder without the team dungeon's table (a test's) gives none
+				role.team_dungeon_total_time = (int?)XDocument.Load(file).Root.Element("play_times") ?? 0;
 		}
 
 		private Protocol OnRoomCreate(RoomCreate p)

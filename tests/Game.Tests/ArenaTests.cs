@@ -163,7 +163,7 @@ namespace Game.Tests
 		[Fact]
 		public void TeamRoom_ACreatedRoomIsEntered_AnotherMembersEnterAndLeaveAreShown_AndTheLeaveGoesOut()
 		{
-			JobTests.LogIn(JobTests.Shipped("teamdungeons", "teamdungeonconst", "accesscontrols", "chatconst"));
+			JobTests.LogIn(JobTests.Shipped("teamdungeons", "teamdungeonconst", "accesscontrols", "chatconst", "arenaconst"));
 			if (!roomsReady)
 			{
 				Bean<TitleMan>.Instance.OnInit(); Bean<RoomMan>.Instance.OnInit(); Bean<TeamDungeonMan>.Instance.OnInit();
