@@ -149,5 +149,8 @@ namespace CALTAVIA
         WinHeroTrialSelectLevel,
         WinCaptain,
         WinCaptainInfo,
+        WinTeamDungeonMain,
+        WinTeamDungeonRoomInfo,
+        WinRoomFramework,
     }
 }

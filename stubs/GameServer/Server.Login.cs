@@ -48,6 +48,7 @@ namespace GameServer
 			GiveNewRoleAwaken(role);
 			GiveNewRoleTrial(role);
 			GiveNewRoleEidolon(role);
+			GiveTeamDungeonTimes(role);
 		}
 
 		/// <summary>

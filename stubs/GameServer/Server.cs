@@ -239,6 +239,10 @@ namespace GameServer
 			case HeroTrialRound.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTrialRound(role));
 			case HeroTrialAssistPartner.PROTOCOL_TYPE: return WithRole(c, role => new HeroTrialAssistPartner_Re());
 			case HeroTrialWipe.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTrialWipe((HeroTrialWipe)p));
+			case RoomCreate.PROTOCOL_TYPE: return WithRole(c, role => OnRoomCreate((RoomCreate)p));
+			case RoomEnter.PROTOCOL_TYPE: return WithRole(c, role => OnRoomEnter(role, (RoomEnter)p));
+			case RoomQuickEnterId.PROTOCOL_TYPE: return WithRole(c, role => OnRoomQuickEnterId(role, (RoomQuickEnterId)p));
+			case RoomLeave.PROTOCOL_TYPE: return WithRole(c, role => OnRoomLeave(role, (RoomLeave)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
