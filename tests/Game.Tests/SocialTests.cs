@@ -66,6 +66,9 @@ namespace Game.Tests
 		public void Vip_TheLevelGiftIsBought_ItsItemsLandInTheBag_AndTheLevelCountsAwarded()
 		{
 			JobTests.LogIn(JobTests.Shipped("vips"));
+			// VIPMan takes the role's awards when the login completes; once another test has started the tower and the endless
+			// challenge, the login waits for their syncs, so the awards of a role with none are handed over as the login would
+			typeof(VIPMan).GetMethod("RecvRoleLoginSuccess", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(VIPMan.Instance, new object[] { new NetRoleData(new GRoleData { hero = new GHero { uuid = 100, heroid = 100 } }) });
 			int level = (int)CALTAVIA.Game.GUIVIPMain.VIPAwardType.Level;
 			Assert.False(VIPMan.Instance.HasAwarded(level, 0));
 
