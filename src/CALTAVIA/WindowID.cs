@@ -109,5 +109,7 @@ namespace CALTAVIA
         WinHeroLotteryMain,
         WinHeroLottery3D,
         WinTreasureCastingComplete,
+        WinFurnace,
+        WinDialogBonusList,
     }
 }

@@ -12,6 +12,10 @@
 // taken, no exp counted. A gem strengthen (gem 600, food gem 4602) adds one level for each food named.
 // An equipment fragment compose (fragments 4603 in the main bag) puts a new piece of the equipment
 // asked for in the equipment bag; the fragments stay (no cost).
+// The furnace: an equipment decompose takes the pieces named out of the equipment bag and gives what the
+// furnacebaseequipdecs row of each piece's quality (itemequipments) lists (items to the main bag, money);
+// an equipment reborn puts the piece back to level 0 (no strengthen, refine, star or alchemy level; its
+// refine exp to the top back). Plain: no reborn cost is taken, nothing spent on the piece is given back.
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -241,6 +245,60 @@ namespace GameServer
 				var item = new GItem { type = (int)CALTAVIA.ItemType.EQUIPMENT, uuid = ++nextId, itemid = p.equipment_id, count = 1, data = new GItemDataEquipment() };
 				Bag(role, CALTAVIA.BagType.EQUIPMENT_PACK).gItems.Add(item);
 				return new EquipmentFragmentCompose_Re { item = item, bags = { new GRoleBagItemChange { type = (int)CALTAVIA.BagType.EQUIPMENT_PACK, gItems = { item } } } };
+			}
+		}
+
+		/// <summary>
+		/// The row of a config table (config_override/common/config/&lt;table&gt;.xml) whose key element is this value.
+		/// </summary>
+		private XElement ConfigRow(string table, string key, int value)
+		{
+			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", table + ".xml");
+			return File.Exists(file) ? XDocument.Load(file).Root.Elements().FirstOrDefault(r => (int?)r.Element(key) == value) : null;
+		}
+
+		private Protocol OnEquipmentDecompose(GRoleData role, EquipmentDecompose p)
+		{
+			lock (mutex)
+			{
+				var re = new EquipmentDecompose_Re();
+				foreach (long uuid in p.equipment_uuids)
+				{
+					GItem item = Equipment(role, uuid);
+					if (item == null)
+						return NoEquipment(uuid);
+					Bag(role, CALTAVIA.BagType.EQUIPMENT_PACK).gItems.Remove(item);
+					item.count = 0;
+					re.costOrBonusResult.bags.Add(new GRoleBagItemChange { type = (int)CALTAVIA.BagType.EQUIPMENT_PACK, gItems = { item } });
+					XElement piece = ConfigRow("itemequipments", "id", item.itemid);
+					XElement row = piece == null ? null : ConfigRow("furnacebaseequipdecs", "quality", (int)piece.Element("quality"));
+					foreach (XElement bonus in row == null ? Enumerable.Empty<XElement>() : row.Element("arrbonus").Elements())
+					{
+						int count = (int)bonus.Element("bonus_count");
+						if ((string)bonus.Element("bonus_type") == "GOODS_ITEM")
+							re.costOrBonusResult.bags.Add(GiveItem(role, CALTAVIA.BagType.MAIN_PACK, (int)bonus.Element("bonus_id"), count));
+						else if ((string)bonus.Element("bonus_type") == "GOODS_MONEY")
+						{
+							role.rolestatus.money += count;
+							re.costOrBonusResult.money += count;
+						}
+					}
+				}
+				return re;
+			}
+		}
+
+		private Protocol OnEquipmentReborn(GRoleData role, EquipmentReborn p)
+		{
+			lock (mutex)
+			{
+				GItem item = Equipment(role, p.equipment_uuid);
+				if (item == null)
+					return NoEquipment(p.equipment_uuid);
+				var data = (GItemDataEquipment)item.data;
+				data.refine_exp += data.refine_level;
+				data.strengthen_level = data.refine_level = data.star = data.alchemy_level = 0;
+				return new EquipmentReborn_Re { costOrBonusResult = { bags = { new GRoleBagItemChange { type = (int)CALTAVIA.BagType.EQUIPMENT_PACK, gItems = { item } } } } };
 			}
 		}
 	}

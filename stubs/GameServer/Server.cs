@@ -148,6 +148,8 @@ namespace GameServer
 			case TreasureCasting.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureCasting(role, (TreasureCasting)p));
 			case EquipmentFragmentCompose.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentFragmentCompose(role, (EquipmentFragmentCompose)p));
 			case GemStrengthen.PROTOCOL_TYPE: return WithRole(c, role => OnGemStrengthen(role, (GemStrengthen)p));
+			case EquipmentDecompose.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentDecompose(role, (EquipmentDecompose)p));
+			case EquipmentReborn.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentReborn(role, (EquipmentReborn)p));
 			// social
 			case MailListGet.PROTOCOL_TYPE: return WithRole(c, role => OnMailListGet(role));
 			case MailRead.PROTOCOL_TYPE: return WithRole(c, role => OnMailRead(role, (MailRead)p));

@@ -13,7 +13,7 @@ namespace Game.Tests
 	[Collection("jobs")]
 	public class ItemsTests
 	{
-		static bool equipmentReady, treasureReady, gemReady;
+		static bool equipmentReady, treasureReady, gemReady, furnaceReady;
 
 		// the role logs in and gets the shipped equipment piece 400 in its equipment bag, as the stand-in's new role holds it
 		static void LogInWithEquipment()
@@ -25,7 +25,7 @@ namespace Game.Tests
 				Bean<EquipmentMan>.Instance.OnInit();
 				equipmentReady = true;
 			}
-			JobTests.LogIn(JobTests.Shipped("itemequipments", "itemequipmentrefinestones", "equipmentstrengthens", "equipmentrefines", "equipmentstarlevelups", "equipmentalchemys", "equipconst"));
+			JobTests.LogIn(JobTests.Shipped("itemequipments", "itemequipmentrefinestones", "equipmentstrengthens", "equipmentrefines", "equipmentstarlevelups", "equipmentalchemys", "equipconst", "chatconst"));
 			Bean<ItemMan>.Instance.ProcessBagChanges(new List<GRoleBagItemChange> { new GRoleBagItemChange { type = (int)BagType.EQUIPMENT_PACK, gItems = { new GItem { type = (int)ItemType.EQUIPMENT, uuid = 40, itemid = 400, count = 1, data = new GItemDataEquipment() } } } });
 		}
 
@@ -127,6 +127,40 @@ namespace Game.Tests
 
 			Assert.True(compose.IsAccpeted);
 			Assert.Equal(400, EquipmentMan.Instance.GetDataItemEquipment(47).id);
+		}
+
+		[Fact]
+		public void Furnace_EquipmentRebornThenDecompose_SendThePiece_AndTakeTheServersPieceAndReturn()
+		{
+			LogInWithEquipment();
+			FurnaceMan furnace = Bean<FurnaceMan>.Instance;
+			if (!furnaceReady)
+			{
+				furnace.OnInit();
+				furnaceReady = true;
+			}
+			int reborn = 0, decomposed = 0;
+			FFAction onReborn = () => reborn++, onDecomposed = () => decomposed++;
+			furnace.OnEquipmentReborn += onReborn;
+			furnace.OnEquipmentDec += onDecomposed;
+			int stones = Bean<ItemMan>.Instance.GetItemCountByID(401);
+			try
+			{
+				furnace.CommitEquipmentReborn(40);
+				var rebornTask = JobTests.Answer<TaskEquipmentReborn>(new EquipmentReborn_Re { costOrBonusResult = { bags = { new GRoleBagItemChange { type = (int)BagType.EQUIPMENT_PACK, gItems = { new GItem { type = (int)ItemType.EQUIPMENT, uuid = 40, itemid = 400, count = 1, data = new GItemDataEquipment() } } } } } });
+				furnace.CommitEquipmentResolve(new long[] { 40 });
+				var decompose = JobTests.Answer<TaskEquipmentDec>(new EquipmentDecompose_Re { costOrBonusResult = { bags = { new GRoleBagItemChange { type = (int)BagType.EQUIPMENT_PACK, gItems = { new GItem { type = (int)ItemType.EQUIPMENT, uuid = 40, itemid = 400, count = 0, data = new GItemDataEquipment() } } }, JobTests.MainBag(48, 401, 1) } } });
+
+				Assert.True(rebornTask.IsAccpeted && decompose.IsAccpeted);
+				Assert.Equal(new[] { 1, 1 }, new[] { reborn, decomposed });
+				Assert.Null(EquipmentMan.Instance.GetDataItemEquipment(40));
+				Assert.Equal(stones + 1, Bean<ItemMan>.Instance.GetItemCountByID(401));
+			}
+			finally
+			{
+				furnace.OnEquipmentReborn -= onReborn;
+				furnace.OnEquipmentDec -= onDecomposed;
+			}
 		}
 	}
 }
