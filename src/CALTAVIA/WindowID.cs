@@ -152,5 +152,7 @@ namespace CALTAVIA
         WinTeamDungeonMain,
         WinTeamDungeonRoomInfo,
         WinRoomFramework,
+        WinFurnace,
+        WinDialogBonusList,
     }
 }
