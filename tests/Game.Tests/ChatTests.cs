@@ -14,16 +14,23 @@ namespace Game.Tests
 	[Collection("jobs")]
 	public class ChatTests
 	{
+		static bool chatReady;
+
 		[Fact]
 		public void PrivateChat_ALineToTheFriendGoesOut_JoinsTheConversationWhenTaken_AndThePushedReplyFollowsIt()
 		{
 			JobTests.LogIn(JobTests.Shipped("chatchannels", "chatconst", "friendconst"));
-			if (BackgroundSingletonTask<BGTaskPrivateChat>.Instance == null)
+			if (!chatReady)
 			{
-				// the chat's push tasks (NetworkMan.OnInit starts them in the game) and ChatMan listening to them, as Game.Init starts it
-				BackgroundSingletonTask<BGTaskPublicChat>.CreateInstance();
-				BackgroundSingletonTask<BGTaskPrivateChat>.CreateInstance();
+				// the chat's push tasks (NetworkMan.OnInit starts them in the game; a protocol test may have) and ChatMan
+				// listening to them, as Game.Init starts it
+				if (BackgroundSingletonTask<BGTaskPrivateChat>.Instance == null)
+				{
+					BackgroundSingletonTask<BGTaskPublicChat>.CreateInstance();
+					BackgroundSingletonTask<BGTaskPrivateChat>.CreateInstance();
+				}
 				Bean<ChatMan>.Instance.OnInit();
+				chatReady = true;
 			}
 			var bob = new DataRemotePlayer(new PlayerId(7, 1)) { PlayerName = "Bob", Level = 2 };
 			Bean<ChatMan>.Instance.ChatToSomeone(bob); // the info page's chat button (UIChatTools.DoPrivateChatToSomeone)
