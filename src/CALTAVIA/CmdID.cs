@@ -595,5 +595,6 @@ namespace CALTAVIA
 		CmdFactionGamblingGroup,
 		CmdFactionRoutineDungeonChapterListGroup,
 		CmdFactionWarEnrollGroup,
+		CmdCrystalTransportMain,
 	}
 }

@@ -13,7 +13,9 @@
 // no weighted draw; its award for the packet's quality, an item into the main bag or a share of the cash,
 // a record kept and told to the other members), and the faction's chat channel (PublicChat on the guild
 // channel, which the gambling's broadcasts send: taken, and told to the other members on line; no other channel),
-// and the war's enroll screen (FactionBattleGetHistoryInfo: no reports; FactionBattleApply: taken, no season kept). Plain: every facility is at level 1 and stays there, no funds,
+// and the war's enroll screen (FactionBattleGetHistoryInfo: no reports; FactionBattleApply: taken, no season kept),
+// the crystal transport's window (FactionCrystalTransportWindowOpen: no ships sailing, no events; its close taken)
+// and the ranking it asks (TopTableList: no ranks). Plain: every facility is at level 1 and stays there, no funds,
 // no ranking, no version sync pushed to the other members, no approval, no quit penalty, no daily reset of
 // the packets sent, no check that a role opens a packet once (the client's).
 using System;
@@ -130,6 +132,12 @@ namespace GameServer
 					return new FactionBattleGetHistoryInfo_Re();
 				case FactionBattleApply.PROTOCOL_TYPE:
 					return new FactionBattleApply_Re();
+				case FactionCrystalTransportWindowOpen.PROTOCOL_TYPE:
+					return new FactionCrystalTransportWindowOpen_Re();
+				case FactionCrystalTransportWindowClose.PROTOCOL_TYPE:
+					return new FactionCrystalTransportWindowClose_Re();
+				case TopTableList.PROTOCOL_TYPE:
+					return new TopTableList_Re();
 				case PublicChat.PROTOCOL_TYPE:
 					if (((PublicChat)p).chat_channel != (int)CALTAVIA.ChatChannel.GUILD)
 						return new ErrorInfo { retcode = RetcodeNotServed, msg = "only the faction's chat channel is served" };

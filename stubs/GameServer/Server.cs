@@ -172,6 +172,9 @@ namespace GameServer
 			case PublicChat.PROTOCOL_TYPE:
 			case FactionBattleGetHistoryInfo.PROTOCOL_TYPE:
 			case FactionBattleApply.PROTOCOL_TYPE:
+			case FactionCrystalTransportWindowOpen.PROTOCOL_TYPE:
+			case FactionCrystalTransportWindowClose.PROTOCOL_TYPE:
+			case TopTableList.PROTOCOL_TYPE:
 				return WithRole(c, role => OnFaction(role, p));
 			case CardHistoryInfo.PROTOCOL_TYPE:
 			case CardSystemExchange.PROTOCOL_TYPE:

@@ -178,5 +178,28 @@ namespace Game.Tests
 				war.OnGetReports -= onReports;
 			}
 		}
+
+		[Fact]
+		public void CrystalTransport_TheWindowsOpen_MarksItWorking_RefreshesTheShips_AndTakesTheLastRedShip()
+		{
+			JobTests.LogIn(JobTests.Shipped("crystaltransportconst"));
+			var crystal = Bean<CrystalTransportMan>.Instance;
+			crystal.isWorking = false;
+			int refreshed = 0;
+			FFAction onRefresh = () => refreshed++;
+			crystal.OnCarrierRefresh += onRefresh;
+			try
+			{
+				crystal.CommitCrystalTransportWindowOpen();
+				JobTests.Answer<TaskCrystalTransportWindowOpen>(new FactionCrystalTransportWindowOpen_Re { last_special_color_carrier_rolename = "Ann", last_special_color_carrier_departure_time = 5 });
+				Assert.True(crystal.isWorking);
+				Assert.Equal(1, refreshed);
+				Assert.Equal("Ann", crystal.newestRedShipOwner);
+			}
+			finally
+			{
+				crystal.OnCarrierRefresh -= onRefresh;
+			}
+		}
 	}
 }

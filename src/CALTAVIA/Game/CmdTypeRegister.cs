@@ -438,6 +438,7 @@ namespace CALTAVIA.Game
             architecture.RegisterCmdType(CmdID.CmdRoomInvite, typeof(GUIRoomInvite.Cmd));
             architecture.RegisterCmdType(CmdID.CmdRoomInviteReply, typeof(GUIRoomInviteReply.Cmd));
 
+            architecture.RegisterCmdType(CmdID.CmdCrystalTransportMain, typeof(CmdEmpty));
             architecture.RegisterCmdType(CmdID.CmdCrystalTransportCommonCurrency, typeof(GUICrystalTransportMain.CmdCommonCurrency));
 
             architecture.RegisterCmdType(CmdID.CmdLoginAnnouncement, typeof(GUILoginAnnouncement.Cmd));
