@@ -15,7 +15,8 @@
 // channel, which the gambling's broadcasts send: taken, and told to the other members on line; no other channel),
 // and the war's enroll screen (FactionBattleGetHistoryInfo: no reports; FactionBattleApply: taken, no season kept),
 // the crystal transport's window (FactionCrystalTransportWindowOpen: no ships sailing, no events; its close taken)
-// and the ranking it asks (TopTableList: no ranks). Plain: every facility is at level 1 and stays there, no funds,
+// and the ranking it asks (TopTableList: no ranks), its wheel's roll (FactionCrystalTransportBingoRoll: the asked colour,
+// or White for a plain roll, chosen: no draw; the seven colours of the wheel, the role's rolls counted; no cost). Plain: every facility is at level 1 and stays there, no funds,
 // no ranking, no version sync pushed to the other members, no approval, no quit penalty, no daily reset of
 // the packets sent, no check that a role opens a packet once (the client's).
 using System;
@@ -45,6 +46,7 @@ namespace GameServer
 		}
 
 		private readonly Dictionary<long, int> packetsSent = new Dictionary<long, int>();
+		private readonly Dictionary<long, int> crystalRolls = new Dictionary<long, int>();
 
 		private readonly List<Faction> factions = new List<Faction>();
 		private readonly Dictionary<long, Faction> factionOfRole = new Dictionary<long, Faction>();
@@ -138,6 +140,12 @@ namespace GameServer
 					return new FactionCrystalTransportWindowClose_Re();
 				case TopTableList.PROTOCOL_TYPE:
 					return new TopTableList_Re();
+				case FactionCrystalTransportBingoRoll.PROTOCOL_TYPE:
+					int asked = ((FactionCrystalTransportBingoRoll)p).roll_color;
+					int rolls;
+					crystalRolls.TryGetValue(role.rolebase.roleid, out rolls);
+					crystalRolls[role.rolebase.roleid] = ++rolls;
+					return new FactionCrystalTransportBingoRoll_Re { rolled_color = asked != 0 ? asked : 1, colors = { 0, 1, 2, 3, 4, 5, 6 }, faction_transport_bingo_roll_count = rolls };
 				case PublicChat.PROTOCOL_TYPE:
 					if (((PublicChat)p).chat_channel != (int)CALTAVIA.ChatChannel.GUILD)
 						return new ErrorInfo { retcode = RetcodeNotServed, msg = "only the faction's chat channel is served" };

@@ -175,6 +175,7 @@ namespace GameServer
 			case FactionCrystalTransportWindowOpen.PROTOCOL_TYPE:
 			case FactionCrystalTransportWindowClose.PROTOCOL_TYPE:
 			case TopTableList.PROTOCOL_TYPE:
+			case FactionCrystalTransportBingoRoll.PROTOCOL_TYPE:
 				return WithRole(c, role => OnFaction(role, p));
 			case CardHistoryInfo.PROTOCOL_TYPE:
 			case CardSystemExchange.PROTOCOL_TYPE:
