@@ -600,5 +600,6 @@ namespace CALTAVIA
 		CmdFactionRoutineDungeonChapterListGroup,
 		CmdTrialBountyMission,
 		CmdFactionWarEnrollGroup,
+		CmdCrystalTransportMain,
 	}
 }
