@@ -15,7 +15,7 @@
 // channel, which the gambling's broadcasts send: taken, and told to the other members on line; no other channel),
 // and the war's enroll screen (FactionBattleGetHistoryInfo: no reports; FactionBattleApply: taken, no season kept),
 // the crystal transport's window (FactionCrystalTransportWindowOpen: no ships sailing, no events; its close taken)
-// and the ranking it asks (TopTableList: no ranks), its wheel's roll (FactionCrystalTransportBingoRoll: the asked colour,
+// and the ranking it asks (TopTableList of its table: empty, Server.Social.cs), its wheel's roll (FactionCrystalTransportBingoRoll: the asked colour,
 // or White for a plain roll, chosen: no draw; the seven colours of the wheel, the role's rolls counted; no cost). Plain: every facility is at level 1 and stays there, no funds,
 // no ranking, no version sync pushed to the other members, no approval, no quit penalty, no daily reset of
 // the packets sent, no check that a role opens a packet once (the client's).
@@ -138,8 +138,6 @@ namespace GameServer
 					return new FactionCrystalTransportWindowOpen_Re();
 				case FactionCrystalTransportWindowClose.PROTOCOL_TYPE:
 					return new FactionCrystalTransportWindowClose_Re();
-				case TopTableList.PROTOCOL_TYPE:
-					return new TopTableList_Re();
 				case FactionCrystalTransportBingoRoll.PROTOCOL_TYPE:
 					int asked = ((FactionCrystalTransportBingoRoll)p).roll_color;
 					int rolls;

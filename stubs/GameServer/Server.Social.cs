@@ -260,12 +260,13 @@ namespace GameServer
 		public const byte RankLevel = 4;
 
 		/// <summary>
-		/// The level table over the roles kept: up to max rows (all for 0), and the role's own row.
+		/// The level table over the roles kept: up to max rows (all for 0), and the role's own row; another table (the
+		/// crystal transport's …) is empty: no other ranks are kept.
 		/// </summary>
 		private Protocol OnTopTableList(GRoleData role, TopTableList p)
 		{
 			if (p.ranktype != RankLevel)
-				return new ErrorInfo { retcode = RetcodeNotServed, msg = "no ranking table " + p.ranktype };
+				return new TopTableList_Re();
 			var re = new TopTableList_Re();
 			lock (mutex)
 			{

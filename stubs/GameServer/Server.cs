@@ -181,7 +181,6 @@ namespace GameServer
 			case FactionBattleApply.PROTOCOL_TYPE:
 			case FactionCrystalTransportWindowOpen.PROTOCOL_TYPE:
 			case FactionCrystalTransportWindowClose.PROTOCOL_TYPE:
-			case TopTableList.PROTOCOL_TYPE:
 			case FactionCrystalTransportBingoRoll.PROTOCOL_TYPE:
 				return WithRole(c, role => OnFaction(role, p));
 			case CardHistoryInfo.PROTOCOL_TYPE:
