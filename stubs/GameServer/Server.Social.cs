@@ -14,7 +14,7 @@
 // level and of the activitypointawards row of that id into the main bag; the role's achievement and
 // activity points are not checked (the client checks them) and the claims are not recorded.
 // TopTableList of the level table (the client's RankingLevel) ranks the roles the stand-in keeps by
-// their level (then by id); it keeps no other table, no history (old_rank) and no cache version.
+// their level (then by id); another table is answered empty (no other ranks are kept), no history (old_rank) and no cache version.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
