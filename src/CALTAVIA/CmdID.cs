@@ -601,5 +601,10 @@ namespace CALTAVIA
 		CmdTrialBountyMission,
 		CmdFactionWarEnrollGroup,
 		CmdCrystalTransportMain,
+		CmdHeroTroopGroup,
+		CmdHeroShiftMainGroup,
+		CmdCaptainInfoGroup,
+		CmdFurnaceResolveGroup,
+		CmdFurnaceRebornGroup,
 	}
 }
