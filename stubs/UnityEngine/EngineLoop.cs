@@ -458,6 +458,15 @@ namespace UnityEngine
 				Object mapped;
 				if (eo != null && map.TryGetValue(eo, out mapped))
 					ef.SetValue(e, mapped);
+				else if (ef.GetValue(e) is Array && SerializedElements(ef))
+				{
+					// nested ones (an animation collection's steps) too, as the engine serializes every depth
+					Array a = (Array)((Array)ef.GetValue(e)).Clone();
+					for (int i = 0; i < a.Length; i++)
+						if (a.GetValue(i) != null)
+							a.SetValue(Copied(a.GetValue(i), map), i);
+					ef.SetValue(e, a);
+				}
 			}
 			return e;
 		}
