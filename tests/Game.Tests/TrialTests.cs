@@ -120,11 +120,12 @@ namespace Game.Tests
 
 		/// <summary>
 		/// MODULE_NAME_HERO_TRIAL: with herotrialconst's open week and the role login's data the hub's row is open, the
-		/// round's one chapter holds the level whose dungeon the select-level screen's start enters (CommitDungeonEnter of
-		/// a HeroTrial dungeon), and the won fight finishes it, which passes the chapter.
+		/// round's one chapter holds a level for each of the select-level screen's five checkpoints, the first one's dungeon
+		/// is the one its start enters (CommitDungeonEnter of a HeroTrial dungeon), and the won fight finishes it, which
+		/// moves the chapter on to its second level.
 		/// </summary>
 		[Fact]
-		public void HeroTrial_TheOpenChaptersLevelIsFoughtInItsDungeon_WhoseWinPassesTheChapter()
+		public void HeroTrial_TheOpenChaptersFirstLevelIsFoughtInItsDungeon_WhoseWinMovesTheChapterToTheNextLevel()
 		{
 			var game = ArenaTests.Ready("accesscontrols", "herotrialconst", "herotrialchapters", "herotriallevels");
 			Config.BeforeBinaryExport(); // the dungeon-to-level map that ConfigGen builds into the binary config
@@ -138,14 +139,18 @@ namespace Game.Tests
 			Assert.True(trial.IsDailyPlayOpenninig());
 			Assert.Equal(1, Assert.Single(trial.GetCurrRoundConfChaptersByCount()).chapter_count);
 			trial.CalculateCurrentChapAndLevel();
+			for (int level = 0; level < 5; level++)
+				Assert.NotNull(trial.GetConfLevelByIndex(1, level)); // the select-level screen builds its five checkpoints from them
 			int dungeon = trial.GetCurrentDungeonId();
 			Assert.Equal(4206, dungeon);
-			Assert.False(trial.IsChapterDone(1));
 
 			Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.HeroTrial, dungeon, 0L, 0L, new object[0]);
 			JobTests.Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = dungeon }, opponent = null, hiree = null });
 			FightToTheOver(game, new DungeonOver_Re { dungeonId = dungeon, status = 0, star = 7, extraData = new GHeroTrialDungeonOverResponse() });
-			Assert.True(trial.IsChapterDone(1));
+			trial.CalculateCurrentChapAndLevel(); // as the select-level screen's OnShow does
+			Assert.Equal(1, trial.CurrentLevelIndex);
+			Assert.Equal(4207, trial.GetCurrentDungeonId());
+			Assert.False(trial.IsChapterDone(1));
 			Assert.Equal(dungeon, trial.LastPlayedLevelAnimationDungeonId);
 		}
 	}
