@@ -1,7 +1,7 @@
 // Stand-in for the game's server: the answers of the hero screens grouped under the town's growth
 // menu (a title put on, put off and shown; an awaken joint; a hero's shift to another hero; a
-// captain's level up, upgrade and reborn; a fashion put on, strengthened and reborn), made from
-// the request and the role the server keeps. Plain: each step is the one asked (one level, the
+// captain's level up, upgrade and reborn, and its evolve records; a fashion put on, strengthened
+// and reborn), made from the request and the role the server keeps. Plain: each step is the one asked (one level, the
 // grade asked, back to 0) at no cost; it checks no expiry, cost, cap or area rule and gives no
 // attribute or refund; the client checks what it checks.
 using System.Collections.Generic;
@@ -152,6 +152,18 @@ namespace GameServer
 				c.exp = 0;
 				return new CaptainReborn_Re();
 			});
+		}
+
+		/// <summary>
+		/// The captains' evolve-dungeon records as the client sends them (after a reborn), kept and answered.
+		/// </summary>
+		private Protocol OnCaptainRecordSet(GRoleData role, CaptainRecordSet p)
+		{
+			lock (mutex)
+			{
+				role.captain_record = new List<int>(p.records);
+				return new CaptainRecordSet_Re { records = new List<int>(p.records) };
+			}
 		}
 
 		/// <summary>

@@ -230,6 +230,7 @@ namespace GameServer
 			case HeroFashionPut.PROTOCOL_TYPE: return WithRole(c, role => OnHeroFashionPut(role, (HeroFashionPut)p));
 			case HeroFashionStrengthen.PROTOCOL_TYPE: return WithRole(c, role => OnHeroFashionLevel(role, ((HeroFashionStrengthen)p).fashionId, false));
 			case HeroFashionReborn.PROTOCOL_TYPE: return WithRole(c, role => OnHeroFashionLevel(role, ((HeroFashionReborn)p).fashionId, true));
+			case CaptainRecordSet.PROTOCOL_TYPE: return WithRole(c, role => OnCaptainRecordSet(role, (CaptainRecordSet)p));
 			// trial
 			case BountyMissionGet.PROTOCOL_TYPE: return WithRole(c, role => OnBountyMissionGet(role));
 			case BountyMissionRefresh.PROTOCOL_TYPE: return WithRole(c, role => OnBountyMissionRefresh(role));

@@ -90,5 +90,25 @@ namespace Game.Tests
 			Assert.Equal(1, captain.level);
 			Assert.True(CaptainTool.CaptainCanUpgrade(captain));
 		}
+
+		// The captain info: a captain at its grade's last level upgraded to the next grade, then reborn
+		// to grade 0.
+		[Fact]
+		public void Captain_UpgradeAndReborn_TakeTheGradeOfTheServersAnswers()
+		{
+			LogIn(JobTests.Shipped("heroes", "captainconst", "captainupgrades", "captaingrades", "captaingradelevelupexps", "captainreborncosts", "itemcaptains", "chatconst"));
+			Bean<CaptainMan>.Instance.OnCaptainInfoChange(new GCaptain { uuid = 9, heroid = 4403, level = 1 });
+			DataCaptain captain = Bean<CaptainMan>.Instance.GetDataCaptain(4403);
+
+			Bean<CaptainMan>.Instance.CommitCaptainUpgrade(9, 1);
+			JobTests.Answer<TaskCaptainUpgrade>(new CaptainUpgrade_Re());
+			captain = Bean<CaptainMan>.Instance.GetDataCaptain(4403);
+			Assert.Equal(1, captain.grade);
+			Assert.Equal(0, captain.level);
+
+			Bean<CaptainMan>.Instance.CommitCaptainReborn(9);
+			JobTests.Answer<TaskCaptainReborn>(new CaptainReborn_Re());
+			Assert.Equal(0, Bean<CaptainMan>.Instance.GetDataCaptain(4403).grade);
+		}
 	}
 }
