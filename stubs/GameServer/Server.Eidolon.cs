@@ -9,7 +9,11 @@
 // The eidolon: a new role has the shipped eidolon (4501), at level 1 and no star, and
 // eidolon activation coins; an upgrade adds a star (a level once the stars of a level are full, as
 // eidolonconst's activation_steps_per_level says) and takes the cost of the eidolon's level row. It
-// checks neither the coins nor the level cap (the client does) and serves no summon, no couple.
+// checks neither the coins nor the level cap (the client does).
+// The summon: a wake gives the eidolon that the woken one's row unlocks (unlocks_eidolon_id), an
+// obtain the eidolon asked for, each at level 1 with no star; it checks no level and no condition.
+// The couples: an awaken gives the role the couple at level 0, a level-up one level more and takes
+// the coins of the couple's next level row; it checks neither the eidolons nor the conditions.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -177,6 +181,82 @@ namespace GameServer
 				int levelId = (int)row.Element("levels").Elements().ElementAt(eidolon.level - 1);
 				var re = new EidolonUpgrade_Re { star = eidolon.star, level = eidolon.level };
 				foreach (XElement cost in ConfigRow("eidolonlevels", levelId).Element("activation_costs").Elements())
+					if ((string)cost.Element("cost_type") == "GOODS_EIDOLON_ACTIVATION_COIN")
+					{
+						role.rolestatus.eidolon_activition_coin -= (int)cost.Element("cost_count");
+						re.result.bonuses.Add(new GSpecificalBonus { type = (int)CALTAVIA.EGoodsType.GOODS_EIDOLON_ACTIVATION_COIN, count = -(int)cost.Element("cost_count") });
+					}
+				return re;
+			}
+		}
+
+		/// <summary>
+		/// A new eidolon of this id for the role, unlocked at level 1 with no star; the bonus as the
+		/// client takes it.
+		/// </summary>
+		private GCostOrBonusResult NewEidolon(GRoleData role, int eidolonId)
+		{
+			var eidolon = new GEidolon { uuid = ++nextId, eidolon_id = eidolonId, level = 1, star = 0 };
+			role.eidolons.Add(eidolon);
+			return new GCostOrBonusResult { eidolons = { eidolon } };
+		}
+
+		/// <summary>
+		/// The summon by the previous eidolon's level: the eidolon its row unlocks.
+		/// </summary>
+		private Protocol OnEidolonWake(GRoleData role, EidolonWake p)
+		{
+			lock (mutex)
+			{
+				GEidolon previous = role.eidolons.Find(e => e.uuid == p.uuid);
+				if (previous == null)
+					return new ErrorInfo { retcode = 3, msg = "no such eidolon" };
+				int next = (int?)ConfigRow("eidolons", previous.eidolon_id).Element("unlocks_eidolon_id") ?? 0;
+				if (next == 0 || role.eidolons.Exists(e => e.eidolon_id == next))
+					return new ErrorInfo { retcode = 3, msg = "nothing to wake" };
+				return new EidolonWake_Re { result = NewEidolon(role, next) };
+			}
+		}
+
+		/// <summary>
+		/// The summon by conditions: the eidolon asked for.
+		/// </summary>
+		private Protocol OnEidolonObtain(GRoleData role, EidolonObtain p)
+		{
+			lock (mutex)
+			{
+				if (ConfigRow("eidolons", p.id) == null || role.eidolons.Exists(e => e.eidolon_id == p.id))
+					return new ErrorInfo { retcode = 3, msg = "nothing to obtain" };
+				return new EidolonObtain_Re { result = NewEidolon(role, p.id) };
+			}
+		}
+
+		private Protocol OnEidolonCoupleAwaken(GRoleData role, EidolonCoupleAwaken p)
+		{
+			lock (mutex)
+			{
+				if (ConfigRow("eidoloncouples", p.id) == null || role.eidolonCouple.Exists(e => e.couple_id == p.id))
+					return new ErrorInfo { retcode = 3, msg = "no such couple to awaken" };
+				var couple = new GEidolonCouple { couple_id = p.id, level = 0 };
+				role.eidolonCouple.Add(couple);
+				return new EidolonCoupleAwaken_Re { eidolon_couple = couple };
+			}
+		}
+
+		/// <summary>
+		/// A couple's level-up: one level more; the coins of the level row it goes to are taken.
+		/// </summary>
+		private Protocol OnEidolonCoupleLevelUp(GRoleData role, EidolonCoupleLevelUp p)
+		{
+			lock (mutex)
+			{
+				GEidolonCouple couple = role.eidolonCouple.Find(e => e.couple_id == p.id);
+				XElement level = couple == null ? null : ConfigRow("eidoloncouples", p.id).Element("levels").Elements().ElementAtOrDefault(couple.level);
+				if (level == null)
+					return new ErrorInfo { retcode = 3, msg = "no such couple level" };
+				couple.level++;
+				var re = new EidolonCoupleLevelUp_Re { eidolon_couple = couple };
+				foreach (XElement cost in level.Element("costs").Elements())
 					if ((string)cost.Element("cost_type") == "GOODS_EIDOLON_ACTIVATION_COIN")
 					{
 						role.rolestatus.eidolon_activition_coin -= (int)cost.Element("cost_count");

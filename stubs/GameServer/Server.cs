@@ -248,6 +248,11 @@ namespace GameServer
 			case RoomEnter.PROTOCOL_TYPE: return WithRole(c, role => OnRoomEnter(role, (RoomEnter)p));
 			case RoomQuickEnterId.PROTOCOL_TYPE: return WithRole(c, role => OnRoomQuickEnterId(role, (RoomQuickEnterId)p));
 			case RoomLeave.PROTOCOL_TYPE: return WithRole(c, role => OnRoomLeave(role, (RoomLeave)p));
+			// eidolon
+			case EidolonWake.PROTOCOL_TYPE: return WithRole(c, role => OnEidolonWake(role, (EidolonWake)p));
+			case EidolonObtain.PROTOCOL_TYPE: return WithRole(c, role => OnEidolonObtain(role, (EidolonObtain)p));
+			case EidolonCoupleAwaken.PROTOCOL_TYPE: return WithRole(c, role => OnEidolonCoupleAwaken(role, (EidolonCoupleAwaken)p));
+			case EidolonCoupleLevelUp.PROTOCOL_TYPE: return WithRole(c, role => OnEidolonCoupleLevelUp(role, (EidolonCoupleLevelUp)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

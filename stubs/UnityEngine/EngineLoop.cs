@@ -372,18 +372,22 @@ namespace UnityEngine
 			{
 				if (c is Transform || !c)
 					continue;
-				Component cc = (Component)c.CloneObject();
+				// A project script's copy is a new object given the original's serialized fields: its
+				// other fields are its constructor's (its own state, such as a "started" flag, and the
+				// handlers it makes for itself, which act on the copy). The stand-ins' own components
+				// keep their state but lose the handlers.
+				bool script = IsScript(c.GetType());
+				Component cc = script ? (Component)Activator.CreateInstance(c.GetType(), true) : (Component)c.CloneObject();
 				cc.gameObject = go;
-				// Only serialized fields are copied: the copy's other fields are those of a new object
-				// (a project script's own state, such as a "started" flag; handlers given to the
-				// original). The stand-ins' own components keep their state but lose the handlers.
-				object fresh = null;
 				for (Type type = cc.GetType(); type != null && type != typeof(Component); type = type.BaseType)
 					foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						if (IsScript(type) && !Serialized(f))
-							f.SetValue(cc, f.GetValue(fresh = fresh ?? Activator.CreateInstance(cc.GetType(), true)));
-						else if (typeof(Delegate).IsAssignableFrom(f.FieldType) && !f.IsInitOnly)
-							f.SetValue(cc, null);
+						if (!IsScript(type) && typeof(Delegate).IsAssignableFrom(f.FieldType))
+						{
+							if (!f.IsInitOnly)
+								f.SetValue(cc, null);
+						}
+						else if (script && (!IsScript(type) || Serialized(f)))
+							f.SetValue(cc, f.GetValue(c));
 				MonoBehaviour m = cc as MonoBehaviour;
 				if (m != null)
 				{

@@ -91,31 +91,40 @@ namespace Game.Tests
 
 		static bool eidolonReady;
 
+		// A role logs in with the shipped eidolon tables, EidolonMan initialised as Game.Init does and
+		// the tables' load handed on as Config.BroadcastLoaded does (which itself needs the boot
+		// config's locales); the role's login hands the manager the role's eidolons (all of the
+		// table, none unlocked, no couple activated). Then the server hands over the eidolons asked
+		// for as goods, with one coin each.
+		static EidolonMan LogInWithEidolons(params int[] given)
+		{
+			string[] tables = JobTests.Shipped("eidolons", "eidolonlevels", "eidolonconst", "eidoloncouples", "attributesets", "chatconst");
+			LogIn(new long[0], tables);
+			EidolonMan eidolons = Bean<EidolonMan>.Instance;
+			if (!eidolonReady)
+			{
+				eidolons.OnInit();
+				eidolonReady = true;
+			}
+			typeof(EidolonMan).GetMethod("OnConfigLoadOrReload", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(eidolons, new object[] { false });
+			JobTests.LogIn(new LANRAREL.Common.Octets(), new long[0], tables);
+			Assert.False(Bean<ModuleMan>.Instance.IsModuleVisible(ModuleName.MODULE_NAME_EIDOLON));
+			var goods = new GCostOrBonusResult();
+			foreach (int id in given)
+			{
+				goods.eidolons.Add(new GEidolon { uuid = id - 4460, eidolon_id = id, level = 1 });
+				goods.bonuses.Add(new GSpecificalBonus { type = (int)EGoodsType.GOODS_EIDOLON_ACTIVATION_COIN, count = 1 });
+			}
+			Bean<ItemMan>.Instance.SynGCostOrBonusResultData(goods);
+			return eidolons;
+		}
+
 		// The eidolon: the module shows once the role has an eidolon (an eidolon as goods, as the
 		// server hands one over); an upgrade paid with the level row's coin adds a star.
 		[Fact]
 		public void Eidolon_TheRolesEidolonShowsTheModule_AndAnUpgradeAddsAStarForTheLevelsCoin()
 		{
-			string[] tables = JobTests.Shipped("eidolons", "eidolonlevels", "eidolonconst");
-			LogIn(new long[0], tables);
-			EidolonMan eidolons = Bean<EidolonMan>.Instance;
-			if (!eidolonReady)
-			{
-				// as Game.Init initialises it; then the tables' load as Config.BroadcastLoaded hands it
-				// on (which itself needs the boot config's locales)
-				eidolons.OnInit();
-				eidolonReady = true;
-			}
-			typeof(EidolonMan).GetMethod("OnConfigLoadOrReload", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(eidolons, new object[] { false });
-			// the role's login hands the manager the role's eidolons (all of the table, none unlocked)
-			JobTests.LogIn(new LANRAREL.Common.Octets(), new long[0], tables);
-			Assert.False(Bean<ModuleMan>.Instance.IsModuleVisible(ModuleName.MODULE_NAME_EIDOLON));
-
-			Bean<ItemMan>.Instance.SynGCostOrBonusResultData(new GCostOrBonusResult
-			{
-				eidolons = { new GEidolon { uuid = 40, eidolon_id = 4501, level = 1 } },
-				bonuses = { new GSpecificalBonus { type = (int)EGoodsType.GOODS_EIDOLON_ACTIVATION_COIN, count = 1 } },
-			});
+			EidolonMan eidolons = LogInWithEidolons(4501);
 			DataEidolon eidolon = eidolons.GetEidolonById(4501);
 			Assert.True(Bean<ModuleMan>.Instance.IsModuleVisible(ModuleName.MODULE_NAME_EIDOLON));
 			Assert.True(eidolon.HasResourcesToUpgrade);
@@ -127,6 +136,53 @@ namespace Game.Tests
 			Assert.Equal(1, eidolon.StarStep);
 			Assert.Equal(0, Bean<RoleMan>.Instance.EidolonActivationCoin);
 			Assert.False(eidolon.HasResourcesToUpgrade);
+		}
+
+		// The summon: the second eidolon is locked and unlocked by the first one's level (its row's
+		// unlocks_eidolon_id and unlock_next_level); the wake the manager sends unlocks the eidolon of
+		// the server's answer, and the couple of the two can then be activated.
+		[Fact]
+		public void EidolonSummon_TheFirstsLevelUnlocksTheSecond_AndTheWakesAnswerUnlocksIt()
+		{
+			EidolonMan eidolons = LogInWithEidolons(4501);
+			DataEidolon second = eidolons.GetEidolonById(4502);
+			Assert.False(second.Unlocked);
+			Assert.True(second.CanUnlock);
+			Assert.False(eidolons.DefaultCouple.CanActivate);
+
+			Assert.IsType<TaskEidolonSummon>(eidolons.Summon(second));
+			var wake = JobTests.Answer<TaskEidolonSummon>(new EidolonWake_Re { result = { eidolons = { new GEidolon { uuid = 42, eidolon_id = 4502, level = 1 } } } });
+
+			Assert.True(wake.IsAccpeted);
+			Assert.Equal(42, second.Uuid);
+			Assert.Equal(2, eidolons.EidolonCount);
+			Assert.True(eidolons.DefaultCouple.CanActivate);
+		}
+
+		// The couple of the two eidolons: the activation (awaken) the screen sends, then its level-up,
+		// whose condition (the eidolons' level sum) both eidolons at level 1 meet and whose cost is
+		// the level row's coin.
+		[Fact]
+		public void EidolonCouple_AnActivatedCoupleLevelsUpForItsLevelsCoin_ToItsLastLevel()
+		{
+			EidolonMan eidolons = LogInWithEidolons(4501, 4502);
+			DataEidolonCouple couple = eidolons.DefaultCouple;
+			Assert.Equal(4501, couple.ID);
+			Assert.True(couple.CanActivate);
+
+			eidolons.ActivateCouple(couple.ID);
+			JobTests.Answer<TaskEidolonCoupleAwaken>(new EidolonCoupleAwaken_Re { eidolon_couple = { couple_id = 4501 } });
+			Assert.True(couple.Activated);
+			Assert.True(couple.CanLevelup);
+			Assert.True(Bean<ItemMan>.Instance.CheckCostEnough(couple.ActionCosts, 1));
+
+			eidolons.LevelupCouple(couple.ID);
+			var levelUp = JobTests.Answer<TaskEidolonCoupleLevelUp>(new EidolonCoupleLevelUp_Re { eidolon_couple = { couple_id = 4501, level = 1 }, result = { bonuses = { new GSpecificalBonus { type = (int)EGoodsType.GOODS_EIDOLON_ACTIVATION_COIN, count = -1 } } } });
+
+			Assert.True(levelUp.IsAccpeted);
+			Assert.Equal(1, couple.Level);
+			Assert.True(couple.IsMaxLevel);
+			Assert.Equal(1, Bean<RoleMan>.Instance.EidolonActivationCoin);
 		}
 	}
 }
