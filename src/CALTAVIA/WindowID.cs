@@ -155,5 +155,7 @@ namespace CALTAVIA
         WinFurnace,
         WinDialogBonusList,
         WinCaptainEvolveScene,
+        WinEidolonCouple,
+        WinDialogMessageWithCaption,
     }
 }
