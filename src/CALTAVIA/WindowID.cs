@@ -154,5 +154,9 @@ namespace CALTAVIA
         WinRoomFramework,
         WinFurnace,
         WinDialogBonusList,
+        WinComposeAndTransformMain,
+        WinGemCompose,
+        WinGemComposeOption,
+        WinGetBonus,
     }
 }

@@ -16,6 +16,13 @@
 // furnacebaseequipdecs row of each piece's quality (itemequipments) lists (items to the main bag, money);
 // an equipment reborn puts the piece back to level 0 (no strengthen, refine, star or alchemy level; its
 // refine exp to the top back). Plain: no reborn cost is taken, nothing spent on the piece is given back.
+// Gem compose: the gems named leave the gem bag and one new gem of the next qualification comes in (the
+// first equipable itemgems row of that qualification: no weighted draw, no critical compose); a quick
+// compose takes every composable gem below the qualification asked but those the client keeps back, and
+// composes them upward, itemgemconst's gem_synth_count to one, keeping what is left of each qualification;
+// a transform turns the gem into the first other equipable gem of its qualification (a new uuid, its level
+// kept). Plain: no cost, no exp returned, equipped gems not kept apart (the stand-in keeps no gem slots).
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -33,6 +40,12 @@ namespace GameServer
 		public const int FoodTreasure = 4600;
 		public const int FoodGem = 4602;
 		public const int EquipmentFragment = 4603;
+		/// <summary>
+		/// A composable gem of qualification 1 (config XML itemgems); a new role holds six, two for a
+		/// compose and four for a quick compose (the client sends no quick compose for fewer than four).
+		/// </summary>
+		public const int ComposeGem = 4605;
+		public const int ComposeGemCount = 6;
 		/// <summary>
 		/// The refine exp a new piece needs to the top (the client's refine-to-top reads it from the
 		/// piece): two refine levels of one stone each (config XML equipmentrefines, itemequipments).
@@ -56,6 +69,8 @@ namespace GameServer
 			Bag(role, CALTAVIA.BagType.GEM_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.GEM, uuid = ++nextId, itemid = StartGem, count = 1, data = new GItemDataGem { level = 1 } });
 			Bag(role, CALTAVIA.BagType.MAIN_PACK).gItems.Add(new GItem { uuid = ++nextId, itemid = EquipmentFragment, count = 1 });
 			Bag(role, CALTAVIA.BagType.GEM_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.GEM, uuid = ++nextId, itemid = FoodGem, count = 1, data = new GItemDataGem { level = 1 } });
+			for (int i = 0; i < ComposeGemCount; i++)
+				Bag(role, CALTAVIA.BagType.GEM_PACK).gItems.Add(NewGem(ComposeGem, 1));
 		}
 
 		private static GRoleBag Bag(GRoleData role, CALTAVIA.BagType type)
@@ -299,6 +314,108 @@ namespace GameServer
 				data.refine_exp += data.refine_level;
 				data.strengthen_level = data.refine_level = data.star = data.alchemy_level = 0;
 				return new EquipmentReborn_Re { costOrBonusResult = { bags = { new GRoleBagItemChange { type = (int)CALTAVIA.BagType.EQUIPMENT_PACK, gItems = { item } } } } };
+			}
+		}
+
+		private GItem NewGem(int itemid, int level)
+		{
+			return new GItem { type = (int)CALTAVIA.ItemType.GEM, uuid = ++nextId, itemid = itemid, count = 1, data = new GItemDataGem { level = level } };
+		}
+
+		/// <summary>
+		/// The itemgems row of a gem item id.
+		/// </summary>
+		private XElement GemRow(int itemid)
+		{
+			return ConfigRow("itemgems", "id", itemid);
+		}
+
+		/// <summary>
+		/// The first equipable gem of this qualification in itemgems, other than the one given (0: none).
+		/// </summary>
+		private int GemOfQualification(int qualification, int other)
+		{
+			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "itemgems.xml");
+			XElement row = XDocument.Load(file).Root.Elements().FirstOrDefault(r => (int)r.Element("qualification") == qualification && (bool)r.Element("equipable") && (int)r.Element("id") != other);
+			return row == null ? 0 : (int)row.Element("id");
+		}
+
+		/// <summary>
+		/// Takes the gem out of the gem bag and lists it in the change as gone (count 0).
+		/// </summary>
+		private static void TakeGem(GRoleData role, GItem gem, GRoleBagItemChange change)
+		{
+			Bag(role, CALTAVIA.BagType.GEM_PACK).gItems.Remove(gem);
+			change.gItems.Add(new GItem { type = gem.type, uuid = gem.uuid, itemid = gem.itemid, count = 0, data = gem.data });
+		}
+
+		private GItem GiveGem(GRoleData role, int itemid, int level, GRoleBagItemChange change)
+		{
+			GItem gem = NewGem(itemid, level);
+			Bag(role, CALTAVIA.BagType.GEM_PACK).gItems.Add(gem);
+			change.gItems.Add(gem);
+			return gem;
+		}
+
+		private Protocol OnGemCompose(GRoleData role, GemCompose p)
+		{
+			lock (mutex)
+			{
+				GRoleBag bag = Bag(role, CALTAVIA.BagType.GEM_PACK);
+				List<GItem> gems = p.uuid_list.Select(u => bag.gItems.Find(i => i.uuid == u && i.data is GItemDataGem)).ToList();
+				if (gems.Count == 0 || gems.Contains(null))
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no gems " + string.Join(",", p.uuid_list) };
+				int made = GemOfQualification((int)GemRow(gems[0].itemid).Element("qualification") + 1, 0);
+				if (made == 0)
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no gem above " + gems[0].itemid };
+				var change = new GRoleBagItemChange { type = bag.type };
+				gems.ForEach(g => TakeGem(role, g, change));
+				GItem gem = GiveGem(role, made, 1, change);
+				return new GemCompose_Re { new_gem_uuids = { gem.uuid }, result = { bags = { change } } };
+			}
+		}
+
+		private Protocol OnGemQuickCompose(GRoleData role, GemQuickCompose p)
+		{
+			int synth = (int?)XDocument.Load(Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "itemgemconst.xml")).Root.Element("gem_synth_count") ?? 0;
+			lock (mutex)
+			{
+				GRoleBag bag = Bag(role, CALTAVIA.BagType.GEM_PACK);
+				var used = bag.gItems.Where(i => i.data is GItemDataGem && !p.removeUuidList.Contains(i.uuid)).Select(i => new { gem = i, row = GemRow(i.itemid) })
+					.Where(g => (bool?)g.row.Element("gradeupable") == true && (int)g.row.Element("qualification") < p.qualificationReached).ToList();
+				if (synth <= 0 || used.Count == 0)
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "nothing to compose" };
+				var change = new GRoleBagItemChange { type = bag.type };
+				// upward, quality by quality: what is left of each stays (the gems held first), the rest is composed
+				int carry = 0;
+				for (int q = used.Min(g => (int)g.row.Element("qualification")); q < p.qualificationReached; q++)
+				{
+					List<GItem> held = used.Where(g => (int)g.row.Element("qualification") == q).Select(g => g.gem).ToList();
+					int left = (held.Count + carry) % synth;
+					carry = (held.Count + carry) / synth;
+					held.Skip(left).ToList().ForEach(g => TakeGem(role, g, change));
+					for (int i = held.Count; i < left; i++)
+						GiveGem(role, GemOfQualification(q, 0), 1, change);
+				}
+				for (int i = 0; i < carry; i++)
+					GiveGem(role, GemOfQualification(p.qualificationReached, 0), 1, change);
+				return new GemQuickCompose_Re { results = { new GCostOrBonusResult { bags = { change } } } };
+			}
+		}
+
+		private Protocol OnGemTransform(GRoleData role, GemTransform p)
+		{
+			lock (mutex)
+			{
+				GRoleBag bag = Bag(role, CALTAVIA.BagType.GEM_PACK);
+				GItem gem = bag.gItems.Find(i => i.uuid == p.gemUuid && i.data is GItemDataGem);
+				int to = gem == null ? 0 : GemOfQualification((int)GemRow(gem.itemid).Element("qualification"), gem.itemid);
+				if (to == 0)
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no gem to transform " + p.gemUuid };
+				var change = new GRoleBagItemChange { type = bag.type };
+				TakeGem(role, gem, change);
+				GItem made = GiveGem(role, to, ((GItemDataGem)gem.data).level, change);
+				return new GemTransform_Re { result = { bags = { change } }, newGemUuid = made.uuid };
 			}
 		}
 	}

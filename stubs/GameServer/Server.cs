@@ -150,6 +150,9 @@ namespace GameServer
 			case GemStrengthen.PROTOCOL_TYPE: return WithRole(c, role => OnGemStrengthen(role, (GemStrengthen)p));
 			case EquipmentDecompose.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentDecompose(role, (EquipmentDecompose)p));
 			case EquipmentReborn.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentReborn(role, (EquipmentReborn)p));
+			case GemCompose.PROTOCOL_TYPE: return WithRole(c, role => OnGemCompose(role, (GemCompose)p));
+			case GemQuickCompose.PROTOCOL_TYPE: return WithRole(c, role => OnGemQuickCompose(role, (GemQuickCompose)p));
+			case GemTransform.PROTOCOL_TYPE: return WithRole(c, role => OnGemTransform(role, (GemTransform)p));
 			// social
 			case MailListGet.PROTOCOL_TYPE: return WithRole(c, role => OnMailListGet(role));
 			case MailRead.PROTOCOL_TYPE: return WithRole(c, role => OnMailRead(role, (MailRead)p));

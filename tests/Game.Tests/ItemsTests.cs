@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using CALTAVIA;
 using LANRAREL.Realm;
 using Xunit;
@@ -111,6 +112,74 @@ namespace Game.Tests
 			var gem = gems.GetDataItemGem(60);
 			Assert.Equal(2, gem.Level);
 			Assert.Equal(gem.MaxLevel, gem.Level);
+		}
+
+		[Fact]
+		public void Gem_ComposeQuickComposeAndTransform_SendTheGems_AndTakeTheServersNewGems()
+		{
+			if (!gemReady)
+			{
+				// initialised as Game.Init does, before a role logs in
+				JobTests.LogIn();
+				Bean<ItemGemMan>.Instance.OnInit();
+				gemReady = true;
+			}
+			JobTests.LogIn(JobTests.Shipped("itemgems", "itemgemlevelups", "itemgemconst", "gemqualificationcfgs", "chatconst"));
+			var bag = new GRoleBagItemChange { type = (int)BagType.GEM_PACK, gItems = { Gem(76, 600) } };
+			for (long uuid = 70; uuid < 76; uuid++)
+				bag.gItems.Add(Gem(uuid, 4605));
+			Bean<ItemMan>.Instance.ProcessBagChanges(new List<GRoleBagItemChange> { bag });
+			var gems = Bean<ItemGemMan>.Instance;
+			TaskGemCompose.Result composed = null;
+			List<ConfBonus> quick = null;
+			TaskGemExchange.Result exchanged = null;
+			FFAction<TaskGemCompose.Result> onCompose = r => composed = r;
+			FFAction<List<ConfBonus>, bool> onQuick = (r, critical) => quick = critical ? null : r;
+			FFAction<TaskGemExchange.Result> onExchange = r => exchanged = r;
+			gems.OnGemComposeSuccess += onCompose;
+			gems.OnGemQuickComposeSuccess += onQuick;
+			gems.OnGemExchangeSuccess += onExchange;
+			try
+			{
+				// two of qualification 1 make one of qualification 2
+				gems.CommitGemCompose(new List<long> { 70, 71 });
+				JobTests.Answer<TaskGemCompose>(new GemCompose_Re { new_gem_uuids = { 80 }, result = { bags = { new GRoleBagItemChange { type = (int)BagType.GEM_PACK, gItems = { Gone(70, 4605), Gone(71, 4605), Gem(80, 4604) } } } } });
+				// a quick compose to qualification 3 uses the four left of qualification 1 and keeps the one of 2 back
+				List<long> used, unused;
+				gems.GetGemQuickComposeData(3, out used, out unused);
+				Assert.Equal(new long[] { 72, 73, 74, 75 }, used.OrderBy(u => u));
+				Assert.Equal(new long[] { 80 }, unused);
+				gems.CommitQuickCompose(unused, 3, used);
+				JobTests.Answer<TaskGemQuickCompose>(new GemQuickCompose_Re { results = { new GCostOrBonusResult { bags = { new GRoleBagItemChange { type = (int)BagType.GEM_PACK, gItems = { Gone(72, 4605), Gone(73, 4605), Gone(74, 4605), Gone(75, 4605), Gem(81, 4606) } } } } } });
+				gems.CommitGemExchange(76);
+				JobTests.Answer<TaskGemExchange>(new GemTransform_Re { newGemUuid = 82, result = { bags = { new GRoleBagItemChange { type = (int)BagType.GEM_PACK, gItems = { Gone(76, 600), Gem(82, 4605) } } } } });
+
+				Assert.Equal(new long[] { 80 }, composed.new_gem_uuids);
+				Assert.Equal(2, gems.GetDataItemGem(80).Qualification);
+				// the gained gem is the one the client counted on (a plain compose, no critical: quick is set)
+				Assert.Equal(4606, Assert.Single(quick).bonus_id);
+				Assert.Equal(new long[] { 76, 82 }, new[] { exchanged.oldGemUuid, exchanged.newGemUuid });
+				Assert.Equal(4605, gems.GetDataItemGem(82).id);
+				Assert.All(new long[] { 70, 72, 76 }, uuid => Assert.Null(gems.GetDataItemGem(uuid)));
+			}
+			finally
+			{
+				gems.OnGemComposeSuccess -= onCompose;
+				gems.OnGemQuickComposeSuccess -= onQuick;
+				gems.OnGemExchangeSuccess -= onExchange;
+			}
+		}
+
+		static GItem Gem(long uuid, int itemid)
+		{
+			return new GItem { type = (int)ItemType.GEM, uuid = uuid, itemid = itemid, count = 1, data = new GItemDataGem { level = 1 } };
+		}
+
+		static GItem Gone(long uuid, int itemid)
+		{
+			GItem gem = Gem(uuid, itemid);
+			gem.count = 0;
+			return gem;
 		}
 
 		[Fact]
