@@ -157,5 +157,9 @@ namespace CALTAVIA
         WinCaptainEvolveScene,
         WinEidolonCouple,
         WinDialogMessageWithCaption,
+        WinComposeAndTransformMain,
+        WinGemCompose,
+        WinGemComposeOption,
+        WinGetBonus,
     }
 }
