@@ -24,6 +24,13 @@
 // RoomLeave takes the role out and tells the others (MemberLeave; ChangeMaster when the master left), and an empty room
 // is dropped. A new role has teamdungeonconst's play_times as its team dungeon times of the day. Plain: no places limit,
 // no counts kept, no invitations, no expelling.
+// Team fight: a member's RoomOperate StartDungeon (the one operation served) is echoed, and each member is told the
+// battle (MultiBattleDungeonInfoSync: the team dungeon's dungeon of teamdungeons.xml, kind TeamCoopBattle, every member's
+// troop with the attributes of heroattributebases' first row, one monster of each normal monster of the dungeon's first
+// stage in stages.xml); once every member has sent MultiBattleDungeonRoleReady, all are told MultiBattleDungeonStart; the
+// members' MultiBattleDungeonRoleDamage takes the monsters' HP (TeamMonsterHp each), and when none is left all are told
+// MultiBattleDungeonResult won; a member's MultiBattleDungeonRoleStatus is told to all (MultiBattleDungeonRoleStatusNotify).
+// Plain: no awards, costs or counts, no loss (the status is not read), no relay of the members' skills or damage.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -43,6 +50,20 @@ namespace GameServer
 		private GRoleData robot;
 		private readonly Dictionary<long, GRoleData> tournamentOpponents = new Dictionary<long, GRoleData>();
 		private readonly Dictionary<long, TeamRoom> teamRooms = new Dictionary<long, TeamRoom>();
+		private readonly Dictionary<long, TeamBattle> teamBattleOfRole = new Dictionary<long, TeamBattle>();
+
+		/// <summary>
+		/// The HP the client gives a monster without monsterattribute rows (CharacterAttributeMan's default), as the shipped monsters are.
+		/// </summary>
+		private const long TeamMonsterHp = 100;
+
+		private class TeamBattle
+		{
+			public int dungeon;
+			public List<GRoleData> members;
+			public readonly HashSet<GRoleData> ready = new HashSet<GRoleData>();
+			public readonly Dictionary<long, long> monsterHp = new Dictionary<long, long>();
+		}
 
 		private class TeamRoom
 		{
@@ -393,6 +414,118 @@ namespace GameServer
 						RoomNotifyOthers(room, CALTAVIA.RoomNotifyType.ChangeMaster, room.members[0]);
 				}
 				return new RoomLeave_Re { roomId = p.roomId };
+			}
+		}
+
+		private Protocol OnRoomOperate(GRoleData role, RoomOperate p)
+		{
+			lock (mutex)
+			{
+				TeamRoom room = teamRooms.Values.FirstOrDefault(r => r.members.Contains(role));
+				if (room == null || p.operate != (byte)CALTAVIA.RoomOperateType.StartDungeon)
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "room operate " + p.operate + " is not served by the server stand-in" };
+				string config = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config");
+				XElement teamDungeon = XDocument.Load(Path.Combine(config, "teamdungeons.xml")).Root.Elements().First(e => (int)e.Element("id") == TeamDungeonOf(room.extra));
+				var battle = new TeamBattle { dungeon = (int)teamDungeon.Element("dungeon_id"), members = room.members.ToList() };
+				XElement dungeon = XDocument.Load(Path.Combine(config, "dungeons.xml")).Root.Elements().First(e => (int)e.Element("id") == battle.dungeon);
+				int stage = (int)dungeon.Element("stages").Elements().First();
+				XElement stageRow = XDocument.Load(Path.Combine(config, "stages.xml")).Root.Elements().First(e => (int)e.Element("id") == stage);
+				var sync = new MultiBattleDungeonInfoSync { battleId = ++nextId, dungeonid = battle.dungeon, dungeonPlayType = (byte)CALTAVIA.DungeonPlayType.TeamCoopBattle };
+				sync.dungeonInfo.dungeonid = battle.dungeon;
+				foreach (XElement monster in stageRow.Elements("normalMonsterDatas").Elements())
+				{
+					var one = new GBattleMonster { uuid = ++nextId, stageid = stage, spawnid = (int)monster.Element("id"), monsterid = (int)monster.Element("monsterTemplateID") };
+					sync.dungeonInfo.monsters.Add(one);
+					battle.monsterHp.Add(one.uuid, TeamMonsterHp);
+				}
+				sync.roleInfos.AddRange(battle.members.Select(RoomMemberInfo));
+				Dictionary<int, long> attributes = TeamHeroAttributes(config);
+				foreach (GBattleHero hero in sync.roleInfos.SelectMany(r => r.heros))
+					foreach (KeyValuePair<int, long> attribute in attributes)
+						hero.attributes[attribute.Key] = attribute.Value;
+				foreach (GRoleData member in battle.members)
+				{
+					teamBattleOfRole[member.rolebase.roleid] = battle;
+					Push(member.rolebase.roleid, sync);
+				}
+				return new RoomOperate_Re { operate = p.operate, parameter1 = p.parameter1, parameter2 = p.parameter2 };
+			}
+		}
+
+		/// <summary>
+		/// A team fight's hero attributes, which the client takes from the server (RemotePlayerDataHero): those of heroattributebases'
+		/// first row (X or X_ABS as REAL_X, the fight move speed as REAL_MOVE_SPEED), in the server's fixed point (x 10000).
+		/// </summary>
+		private static Dictionary<int, long> TeamHeroAttributes(string config)
+		{
+			var attributes = new Dictionary<int, long>();
+			XElement row = XDocument.Load(Path.Combine(config, "heroattributebases.xml")).Root.Elements().First();
+			foreach (XElement attribute in row.Element("attributes").Elements())
+			{
+				string type = attribute.Element("attribute_type").Value;
+				type = type == "MOVE_SPEED_FIGHT_ABS" ? "MOVE_SPEED" : type.EndsWith("_ABS") ? type.Substring(0, type.Length - 4) : type;
+				CALTAVIA.RealAttributeType real;
+				if (Enum.TryParse("REAL_" + type, out real))
+					attributes[(int)real] = (long)((double)attribute.Element("value") * 10000);
+			}
+			return attributes;
+		}
+
+		private Protocol OnTeamBattleReady(GRoleData role)
+		{
+			lock (mutex)
+			{
+				TeamBattle battle;
+				if (teamBattleOfRole.TryGetValue(role.rolebase.roleid, out battle) && battle.ready.Add(role) && battle.ready.Count == battle.members.Count)
+				{
+					var start = new MultiBattleDungeonStart { dungeonid = battle.dungeon };
+					start.roles.AddRange(battle.members.Select(r => r.rolebase.roleid));
+					foreach (GRoleData member in battle.members)
+						Push(member.rolebase.roleid, start);
+				}
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// A member's hero status, told to every member of its battle (the client counts a battle without news as a lost link).
+		/// </summary>
+		private Protocol OnTeamBattleStatus(GRoleData role, MultiBattleDungeonRoleStatus p)
+		{
+			lock (mutex)
+			{
+				TeamBattle battle;
+				if (!teamBattleOfRole.TryGetValue(role.rolebase.roleid, out battle))
+					return null;
+				var notify = new MultiBattleDungeonRoleStatusNotify { serverId = 1, roleId = role.rolebase.roleid };
+				notify.status.AddRange(p.status.OfType<MultiBattleDungeonRoleStatusData>());
+				foreach (GRoleData member in battle.members)
+					Push(member.rolebase.roleid, notify);
+				return null;
+			}
+		}
+
+		private Protocol OnTeamBattleDamage(GRoleData role, MultiBattleDungeonRoleDamage p)
+		{
+			lock (mutex)
+			{
+				TeamBattle battle;
+				if (!teamBattleOfRole.TryGetValue(role.rolebase.roleid, out battle) || battle.monsterHp.Count == 0)
+					return null;
+				foreach (MultiBattleDungeonRoleDamageData damage in p.damgeDetail)
+					if (battle.monsterHp.ContainsKey(damage.targetId))
+						battle.monsterHp[damage.targetId] -= damage.damage;
+				if (battle.monsterHp.Values.All(hp => hp <= 0))
+				{
+					battle.monsterHp.Clear();
+					var result = new MultiBattleDungeonResult { dungeonId = battle.dungeon, result = 0 };
+					foreach (GRoleData member in battle.members)
+					{
+						teamBattleOfRole.Remove(member.rolebase.roleid);
+						Push(member.rolebase.roleid, result);
+					}
+				}
+				return null;
 			}
 		}
 

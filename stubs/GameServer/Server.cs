@@ -248,6 +248,12 @@ namespace GameServer
 			case RoomEnter.PROTOCOL_TYPE: return WithRole(c, role => OnRoomEnter(role, (RoomEnter)p));
 			case RoomQuickEnterId.PROTOCOL_TYPE: return WithRole(c, role => OnRoomQuickEnterId(role, (RoomQuickEnterId)p));
 			case RoomLeave.PROTOCOL_TYPE: return WithRole(c, role => OnRoomLeave(role, (RoomLeave)p));
+			// team
+			case RoomOperate.PROTOCOL_TYPE: return WithRole(c, role => OnRoomOperate(role, (RoomOperate)p));
+			case MultiBattleDungeonRoleReady.PROTOCOL_TYPE: return WithRole(c, role => OnTeamBattleReady(role));
+			case MultiBattleDungeonRoleDamage.PROTOCOL_TYPE: return WithRole(c, role => OnTeamBattleDamage(role, (MultiBattleDungeonRoleDamage)p));
+			case MultiBattleDungeonRoleStatus.PROTOCOL_TYPE: return WithRole(c, role => OnTeamBattleStatus(role, (MultiBattleDungeonRoleStatus)p));
+			case MultiBattleDungeonRoleOperate.PROTOCOL_TYPE: return null;
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
