@@ -198,5 +198,59 @@ namespace Game.Tests
 			Assert.Equal(0, roomData.roomID);
 			Assert.True(JobTests.Answer<TaskDuplicateRoomLeave>(new RoomLeave_Re { roomId = 77 }).IsAccpeted);
 		}
+
+		static bool coopReady;
+
+		[Fact]
+		public void TeamFight_TheMastersStartGoesOut_TheToldBattleIsFoughtInTheTeamDungeonOnceStarted_AndItsResultWinsIt()
+		{
+			var game = Ready("teamdungeons", "teamdungeonconst", "accesscontrols", "chatconst", "dungeonclassify", "coopbattleconst");
+			if (!roomsReady)
+			{
+				Bean<TitleMan>.Instance.OnInit(); Bean<RoomMan>.Instance.OnInit(); Bean<TeamDungeonMan>.Instance.OnInit();
+				roomsReady = true;
+			}
+			if (!coopReady)
+			{
+				Bean<CoopBattleMan>.Instance.OnInit();
+				coopReady = true;
+			}
+			var rooms = Bean<RoomMan>.Instance;
+			rooms.CommitDuplicateRoomEnter(78, RoomType.Duplicate);
+			JobTests.Answer<TaskDuplicateRoomEnter>(new RoomEnter_Re { roomId = 78, roomType = (byte)RoomType.Duplicate, roomExtraData = new GRoomExtraTeamDungeonData { dungeonId = 4300 },
+				roomMembers = { new GRoomMemberDetail { roomManager = true, roleInfo = new GRoleInfo { roleid = 5, serverId = 1, heros = { new GBattleHero { uuid = 100, heroid = 100, level = 10, main_partner = true, troops_index = 1 } } } } } });
+			Assert.True(rooms.IsMaster());
+
+			// the master's start, then the battle the server tells each member: both troops (with the server's attributes) and the stage's monster
+			rooms.CommitDuplicateRoomStartDungeon();
+			var start = JobTests.Answer<TaskDuplicateRoomOperate>(new RoomOperate_Re { operate = (byte)RoomOperateType.StartDungeon });
+			Assert.Equal((byte)RoomOperateType.StartDungeon, start.operate);
+			Func<long, long, GRoleInfo> member = (roleid, uuid) => new GRoleInfo { roleid = roleid, serverId = 1, level = 10, career = 1, face_id = 1, hair_id = 1,
+				heros = { new GBattleHero { uuid = uuid, heroid = 100, level = 10, main_partner = true, troops_index = 1, attributes = { { (int)RealAttributeType.REAL_HP, 1000 * 10000 }, { (int)RealAttributeType.REAL_PHYSIC_ATTACK, 100 * 10000 }, { (int)RealAttributeType.REAL_MOVE_SPEED, 5 * 10000 } } } } };
+			var battle = BackgroundSingletonTask<BGTaskMultiBattle>.Instance;
+			battle.Process(new MultiBattleDungeonInfoSync { battleId = 1, dungeonid = 4301, dungeonPlayType = (byte)DungeonPlayType.TeamCoopBattle,
+				dungeonInfo = new GDungeon { dungeonid = 4301, monsters = { new GBattleMonster { uuid = 9, stageid = 1, spawnid = 1, monsterid = 200 } } }, roleInfos = { member(5, 100), member(6, 600) } });
+			for (int i = 0; i < 60; i++) JobTests.Frame(game);
+			Assert.Equal(CALTAVIA.Game.GameFSMStateType.Battle, game.GetFSMState());
+			Assert.Equal(4301, CALTAVIA.Fight.StageManager.Instance.CurrentDungeonID);
+			Assert.True(CALTAVIA.Fight.StageManager.Instance.IsTeamCoopBattle());
+			var waiting = (List<LANRAREL.IO.Protocol>)typeof(BGTaskMultiBattle).GetField("_protocolsWaitingToSend", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(battle);
+			Assert.Contains(waiting, p => p is MultiBattleDungeonRoleReady && ((MultiBattleDungeonRoleReady)p).roleId == 5); // kept while the link is down
+
+			// the server's start: the host's hero fights the monster, whose damage goes out for the server to count
+			battle.Process(new MultiBattleDungeonStart { dungeonid = 4301, roles = { 5, 6 } });
+			Func<bool> hit = () => waiting.OfType<MultiBattleDungeonRoleDamage>().SelectMany(d => d.damgeDetail).Any(d => d.targetId == 9 && d.damage > 0);
+			for (int i = 0; i < 3600 && !hit(); i++) JobTests.Frame(game);
+			Assert.True(hit());
+
+			// the server's result ends the fight won
+			battle.Process(new MultiBattleDungeonResult { dungeonId = 4301, result = 0 });
+			Assert.True(Singleton<DataRun>.Instance.dungeons.preDungeonWin);
+			Assert.Equal(4301, Singleton<DataRun>.Instance.dungeons.preDungeon.id);
+			Assert.Equal(DungeonPlayType.TeamCoopBattle, Singleton<DataRun>.Instance.dungeons.LastDungeonPlayType);
+			for (int i = 0; i < 10; i++) JobTests.Frame(game);
+			Assert.NotEqual(CALTAVIA.Game.GameFSMStateType.Battle, game.GetFSMState());
+			rooms.CommitDuplicateRoomLeave();
+		}
 	}
 }
