@@ -161,5 +161,6 @@ namespace CALTAVIA
         WinGemCompose,
         WinGemComposeOption,
         WinGetBonus,
+        WinFightWaitTeammate,
     }
 }

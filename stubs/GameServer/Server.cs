@@ -257,6 +257,12 @@ namespace GameServer
 			case EidolonObtain.PROTOCOL_TYPE: return WithRole(c, role => OnEidolonObtain(role, (EidolonObtain)p));
 			case EidolonCoupleAwaken.PROTOCOL_TYPE: return WithRole(c, role => OnEidolonCoupleAwaken(role, (EidolonCoupleAwaken)p));
 			case EidolonCoupleLevelUp.PROTOCOL_TYPE: return WithRole(c, role => OnEidolonCoupleLevelUp(role, (EidolonCoupleLevelUp)p));
+			// team
+			case RoomOperate.PROTOCOL_TYPE: return WithRole(c, role => OnRoomOperate(role, (RoomOperate)p));
+			case MultiBattleDungeonRoleReady.PROTOCOL_TYPE: return WithRole(c, role => OnTeamBattleReady(role));
+			case MultiBattleDungeonRoleDamage.PROTOCOL_TYPE: return WithRole(c, role => OnTeamBattleDamage(role, (MultiBattleDungeonRoleDamage)p));
+			case MultiBattleDungeonRoleStatus.PROTOCOL_TYPE: return WithRole(c, role => OnTeamBattleStatus(role, (MultiBattleDungeonRoleStatus)p));
+			case MultiBattleDungeonRoleOperate.PROTOCOL_TYPE: return null;
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
