@@ -154,5 +154,7 @@ namespace CALTAVIA
         WinRoomFramework,
         WinFurnace,
         WinDialogBonusList,
+        WinFarmAttackPrepare,
+        WinFarmHeroSelectList,
     }
 }

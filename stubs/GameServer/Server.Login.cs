@@ -1,6 +1,6 @@
 // Stand-in for the game's server: the login chain's answers (a new role's heroes and items, its
-// naming, the role login's syncs of farm and alert data; the stand-in keeps none of those, so
-// each reply is empty; the mail list is Server.Social.cs's, the friend data Server.Friends.cs's).
+// naming, the role login's alert sync (the stand-in keeps no alerts, so the reply is empty; the farm sync is
+// Server.Farm.cs's, the mail list Server.Social.cs's, the friend data Server.Friends.cs's).
 using LANRAREL.IO;
 using LANRAREL.Realm;
 
@@ -69,12 +69,12 @@ namespace GameServer
 			}
 		}
 
-		private Protocol OnLoginSync(Protocol p)
+		private Protocol OnLoginSync(GRoleData role, Protocol p)
 		{
 			switch (p.GetProtocolType())
 			{
 			case FarmStatusSync.PROTOCOL_TYPE:
-				return new FarmStatusSync_Re();
+				return OnFarmStatusSync(role);
 			default:
 				return new AlertListGet_Re();
 			}

@@ -1,7 +1,7 @@
 // Stand-in for the game's server: listens on 127.0.0.1, keeps accounts and roles in memory and
 // answers the requests of the client's jobs (Handle; each part's answers in its Server.<Part>.cs).
-// Most replies are made from the request and that state. Fixed ones: the role login's farm and
-// alert syncs are empty (neither is kept), the messages the client awaits no answer to
+// Most replies are made from the request and that state. Fixed ones: the role login's
+// alert sync is empty (not kept; the farm sync is Server.Farm.cs's), the messages the client awaits no answer to
 // (PlayerMove, PlayerEnterBattle, PlayerLeaveBattle) get none, and any other request gets an
 // ErrorInfo (retcode 3).
 using System;
@@ -114,7 +114,7 @@ namespace GameServer
 				return WithRole(c, role => OnBagUnlock(role, (BagUnlock)p));
 			case FarmStatusSync.PROTOCOL_TYPE:
 			case AlertListGet.PROTOCOL_TYPE:
-				return WithRole(c, role => OnLoginSync(p));
+				return WithRole(c, role => OnLoginSync(role, p));
 			case RoleRename.PROTOCOL_TYPE:
 				return WithRole(c, role => OnRoleRename(role, (RoleRename)p));
 			case HeroLevelUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroLevelUp(role, (HeroLevelUp)p));
@@ -127,7 +127,7 @@ namespace GameServer
 			case PlayerLeaveBattle.PROTOCOL_TYPE: return null;
 			case ShopOpen.PROTOCOL_TYPE: return WithRole(c, role => OnShopOpen(role, (ShopOpen)p));
 			case DungeonOver.PROTOCOL_TYPE:
-				return WithRole(c, role => FightModeOver(role, (DungeonOver)p, TrialOver(role, (DungeonOver)p, TowerModeOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p)))));
+				return WithRole(c, role => FarmUnlockOver(role, (DungeonOver)p, FightModeOver(role, (DungeonOver)p, TrialOver(role, (DungeonOver)p, TowerModeOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p))))));
 			case RecentDungeonAllStarRoleListGet.PROTOCOL_TYPE:
 				return WithRole(c, role => new RecentDungeonAllStarRoleListGet_Re { dungeon_id = ((RecentDungeonAllStarRoleListGet)p).dungeon_id });
 			// daily
@@ -248,6 +248,12 @@ namespace GameServer
 			case RoomEnter.PROTOCOL_TYPE: return WithRole(c, role => OnRoomEnter(role, (RoomEnter)p));
 			case RoomQuickEnterId.PROTOCOL_TYPE: return WithRole(c, role => OnRoomQuickEnterId(role, (RoomQuickEnterId)p));
 			case RoomLeave.PROTOCOL_TYPE: return WithRole(c, role => OnRoomLeave(role, (RoomLeave)p));
+			// farm
+			case FarmStart.PROTOCOL_TYPE: return WithRole(c, role => OnFarmStart(role, (FarmStart)p));
+			case FarmWormHelper.PROTOCOL_TYPE: return WithRole(c, role => OnFarmWormHelper(role));
+			case FarmFriendListGet.PROTOCOL_TYPE: return WithRole(c, role => OnFarmFriendListGet((FarmFriendListGet)p));
+			case FarmFriendStatus.PROTOCOL_TYPE: return WithRole(c, role => OnFarmFriendStatus((FarmFriendStatus)p));
+			case FarmWormKill.PROTOCOL_TYPE: return WithRole(c, role => OnFarmWormKill(role, (FarmWormKill)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

@@ -111,4 +111,8 @@ public class UICamera : MonoBehaviour
 	void OnEnable () { if (!list.Contains(this)) list.Add(this); }
 
 	void OnDisable () { list.Remove(this); }
+
+	/// Each frame an enabled event camera takes its turn at the events (nothing is ray-cast here), so the last
+	/// camera that did stays the current one, as NGUI's per-frame pass leaves it.
+	void Update () { currentCamera = cachedCamera; }
 }

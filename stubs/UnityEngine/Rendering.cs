@@ -33,6 +33,8 @@ namespace UnityEngine
 	{
 		readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
+		// an asset's material as the deserializer makes it (a blank one: no shader)
+		Material() { }
 		public Material(Shader shader) { this.shader = shader; }
 		public Material(Material source)
 		{
@@ -205,7 +207,7 @@ namespace UnityEngine
 	public partial class Renderer : Component
 	{
 		bool m_Enabled = true;
-		Material[] m_Materials = new Material[0];
+		[SerializeField] Material[] m_Materials = new Material[0];
 
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
 		public bool isVisible { get { return false; } }

@@ -1,0 +1,155 @@
+// Stand-in for the game's server, the farm part: the role's farm areas (FarmStatusSync, the role login's sync:
+// the crops the role has started), a crop's start (FarmStart: the hero, the start time and the duration asked are
+// kept as the area's farming history; no cost is taken and no award is drawn) and the unlock fight's win (a won
+// farm area's dungeon is kept among the role's dungeon histories, so the area stays conquered at the next login).
+// A started crop has one worm, due at once (chosen); a friend's visit (FarmFriendListGet: the friends' worm counts;
+// FarmFriendStatus: the friend's conquered areas and crops with their worms) may kill it (FarmWormKill: the worm goes,
+// the helper is kept on the area and listed to its owner by FarmWormHelper; no award is given).
+// Plain: no harvest, no assistants, no help limit of its own (the client counts its helps).
+using System;
+using System.Collections.Generic;
+using LANRAREL.IO;
+using LANRAREL.Realm;
+
+namespace GameServer
+{
+	public partial class Server
+	{
+		private readonly Dictionary<long, List<GFarmingHistoryStatus>> farms = new Dictionary<long, List<GFarmingHistoryStatus>>();
+		private readonly Dictionary<long, List<GFarmingFriendHistoryStatus>> farmWorms = new Dictionary<long, List<GFarmingFriendHistoryStatus>>();
+		private readonly Dictionary<long, List<GFarmWormHelper>> farmHelpers = new Dictionary<long, List<GFarmWormHelper>>();
+
+		private static List<T> Kept<T>(Dictionary<long, List<T>> kept, long roleid)
+		{
+			List<T> list;
+			if (!kept.TryGetValue(roleid, out list))
+				kept.Add(roleid, list = new List<T>());
+			return list;
+		}
+
+		private List<GFarmingHistoryStatus> FarmOf(GRoleData role)
+		{
+			List<GFarmingHistoryStatus> farm;
+			if (!farms.TryGetValue(role.rolebase.roleid, out farm))
+				farms.Add(role.rolebase.roleid, farm = new List<GFarmingHistoryStatus>());
+			return farm;
+		}
+
+		private Protocol OnFarmStatusSync(GRoleData role)
+		{
+			lock (mutex)
+			{
+				return new FarmStatusSync_Re { newFarmAreaInfoList = new List<GFarmingHistoryStatus>(FarmOf(role)) };
+			}
+		}
+
+		private Protocol OnFarmStart(GRoleData role, FarmStart p)
+		{
+			lock (mutex)
+			{
+				GHero hero = role.hero.uuid == p.farmHeroId ? role.hero : role.partners.Find(h => h.uuid == p.farmHeroId);
+				if (hero == null)
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no hero " + p.farmHeroId };
+				List<GFarmingHistoryStatus> farm = FarmOf(role);
+				farm.RemoveAll(a => a.farmAreaId == p.farmAreaId);
+				var area = new GFarmingHistoryStatus
+				{
+					farmAreaId = p.farmAreaId,
+					heroId = hero.heroid,
+					farmingStartedTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+					farmingDuration = p.farmDuration,
+				};
+				farm.Add(area);
+				List<GFarmingFriendHistoryStatus> worms = Kept(farmWorms, role.rolebase.roleid);
+				worms.RemoveAll(a => a.farmAreaId == p.farmAreaId);
+				worms.Add(new GFarmingFriendHistoryStatus
+				{
+					farmAreaId = area.farmAreaId,
+					heroId = area.heroId,
+					farmingStartedTime = area.farmingStartedTime,
+					farmingDuration = area.farmingDuration,
+					wormProductTimes = { area.farmingStartedTime },
+				});
+				return new FarmStart_Re { isSuccess = true, farmingHistoryStatus = area };
+			}
+		}
+
+		private Protocol FarmUnlockOver(GRoleData role, DungeonOver p, Protocol reply)
+		{
+			if (reply is DungeonOver_Re && p.status == 0 && ConfigRow("farmareas", p.dungeonId, "dungeon_id") != null)
+				lock (mutex)
+				{
+					if (!role.roledungeonhistories.Exists(h => h.dungeonid == p.dungeonId))
+						role.roledungeonhistories.Add(new GDungeonHistory { dungeonid = p.dungeonId, count = 1 });
+				}
+			return reply;
+		}
+	
+		private Protocol OnFarmWormHelper(GRoleData role)
+		{
+			lock (mutex)
+			{
+				return new FarmWormHelper_Re { FarmWormHelpers = new List<GFarmWormHelper>(Kept(farmHelpers, role.rolebase.roleid)) };
+			}
+		}
+
+		private int FarmWormCount(long roleid)
+		{
+			long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+			return Kept(farmWorms, roleid).FindAll(a => a.wormProductTimes.Exists(t => t <= now)).Count;
+		}
+
+		private Protocol OnFarmFriendListGet(FarmFriendListGet p)
+		{
+			var re = new FarmFriendListGet_Re();
+			lock (mutex)
+			{
+				foreach (long roleid in p.friendRoleIds)
+					re.wormCountMap[roleid] = FarmWormCount(roleid);
+				foreach (GServerRoleId id in p.friendRoleIdsNew)
+					re.wormCountMapNew[id] = FarmWormCount(id.roleId);
+			}
+			return re;
+		}
+
+		private Protocol OnFarmFriendStatus(FarmFriendStatus p)
+		{
+			var re = new FarmFriendStatus_Re();
+			lock (mutex)
+			{
+				GRoleData friend = null;
+				foreach (GRoleData r in roleOfUser.Values)
+					if (r.rolebase.roleid == p.friendRoleIdNew.roleId)
+						friend = r;
+				if (friend == null)
+					return new ErrorInfo { retcode = RetcodeNoRole, msg = "no role " + p.friendRoleIdNew.roleId };
+				foreach (GDungeonHistory h in friend.roledungeonhistories)
+				{
+					re.dungeonPassedIdList.Add(h.dungeonid);
+					System.Xml.Linq.XElement area = ConfigRow("farmareas", h.dungeonid, "dungeon_id");
+					if (area != null)
+						re.openedFarmAreaIds.Add((int)area.Element("id"));
+				}
+				re.friendStatusList.AddRange(Kept(farmWorms, friend.rolebase.roleid));
+			}
+			return re;
+		}
+
+		private Protocol OnFarmWormKill(GRoleData role, FarmWormKill p)
+		{
+			lock (mutex)
+			{
+				long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+				GFarmingFriendHistoryStatus area = Kept(farmWorms, p.friendRoleIdNew.roleId).Find(a => a.farmAreaId == p.farmAreaId);
+				if (area == null || !area.wormProductTimes.Exists(t => t <= now))
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no worm on area " + p.farmAreaId };
+				area.wormProductTimes.Remove(area.wormProductTimes.Find(t => t <= now));
+				Kept(farmHelpers, p.friendRoleIdNew.roleId).Add(new GFarmWormHelper
+				{
+					farmAreaId = p.farmAreaId, serverId = 1, roleId = role.rolebase.roleid, roleName = role.rolebase.rolename, helpTime = now,
+				});
+				return new FarmWormKill_Re();
+			}
+		}
+	}
+}
