@@ -162,5 +162,7 @@ namespace CALTAVIA
         WinGemComposeOption,
         WinGetBonus,
         WinFightWaitTeammate,
+        WinFarmAttackPrepare,
+        WinFarmHeroSelectList,
     }
 }
