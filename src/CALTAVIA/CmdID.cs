@@ -606,5 +606,6 @@ namespace CALTAVIA
 		CmdCaptainInfoGroup,
 		CmdFurnaceResolveGroup,
 		CmdFurnaceRebornGroup,
+		CmdHeroFashionGroup,
 	}
 }

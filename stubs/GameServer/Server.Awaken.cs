@@ -33,9 +33,14 @@ namespace GameServer
 		public const int CaptainBook = 4405;
 
 		/// <summary>
+		/// A fashion (config XML herofashions) of the main hero that a new role holds, at strengthen level 0.
+		/// </summary>
+		public const int StartFashion = 4408;
+
+		/// <summary>
 		/// What the growth menu's screens need of a new role: one permanent title, two awaken
 		/// stones (one for each shipped joint), a captain and two captain books (a level of each
-		/// of its two grades).
+		/// of its two grades), and one fashion, not worn.
 		/// </summary>
 		private void GiveNewRoleAwaken(GRoleData role)
 		{
@@ -43,6 +48,7 @@ namespace GameServer
 			role.rolebags[0].gItems.Add(new GItem { uuid = ++nextId, itemid = AwakenStone, count = 2 });
 			role.captains.Add(new GCaptain { uuid = ++nextId, heroid = StartCaptain });
 			role.rolebags[0].gItems.Add(new GItem { uuid = ++nextId, itemid = CaptainBook, count = 2 });
+			role.herofashions.Add(new GHeroFashion { fashionId = StartFashion });
 		}
 
 		/// <summary>
@@ -190,7 +196,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// One strengthen level more (to 0 for a reborn); the answer carries the fashion.
+		/// One strengthen level more (to 0 for a reborn), also the role's fashion level (which the
+		/// client reads at login); the answer carries the fashion.
 		/// </summary>
 		private Protocol OnHeroFashionLevel(GRoleData role, int id, bool reborn)
 		{
@@ -198,6 +205,7 @@ namespace GameServer
 			{
 				GHeroFashion fashion = FashionOf(role, id);
 				fashion.strengthen_level = reborn ? 0 : fashion.strengthen_level + 1;
+				role.rolestatus.hero_fashion_level = fashion.strengthen_level;
 				var cost = new GCostOrBonusResult();
 				cost.herofashions.Add(new GHeroFashion { fashionId = id, strengthen_level = fashion.strengthen_level });
 				if (reborn)

@@ -25,6 +25,7 @@ namespace Game.Tests
 				Bean<CaptainMan>.Instance.OnInit();
 				Bean<HeroAwakenMan>.Instance.OnInit();
 				Bean<TitleMan>.Instance.OnInit();
+				Bean<HeroFashionMan>.Instance.OnInit();
 				beansReady = true;
 			}
 			JobTests.LogIn(tables);
@@ -109,6 +110,26 @@ namespace Game.Tests
 			Bean<CaptainMan>.Instance.CommitCaptainReborn(9);
 			JobTests.Answer<TaskCaptainReborn>(new CaptainReborn_Re());
 			Assert.Equal(0, Bean<CaptainMan>.Instance.GetDataCaptain(4403).grade);
+		}
+
+		// The fashion screen: the main hero's fashion put on, strengthened one level, then reborn.
+		[Fact]
+		public void Fashion_PutOnStrengthenAndReborn_TakeTheFashionAndLevelOfTheServersAnswers()
+		{
+			LogIn(JobTests.Shipped("heroes", "herofashions", "herofashionstrengthens", "herofashionconst", "chatconst"));
+			Bean<HeroFashionMan>.Instance.CommitEquip(4408);
+			JobTests.Answer<TaskHeroFashionPut>(new HeroFashionPut_Re { fashionId = 4408 });
+			Assert.Equal(4408, Bean<HeroFashionMan>.Instance.EquippedFashion.id);
+
+			DataHeroFashion fashion = Bean<HeroFashionMan>.Instance.GetFashion(4408);
+			Bean<HeroFashionMan>.Instance.CommitStrengthen(4408);
+			JobTests.Answer<TaskHeroFashionStrengthen>(new HeroFashionStrengthen_Re { cost = new GCostOrBonusResult { herofashions = { new GHeroFashion { fashionId = 4408, strengthen_level = 1 } } } });
+			Assert.Equal(1, fashion.StrengthenLevel);
+			Assert.True(fashion.Rebornable);
+
+			Bean<HeroFashionMan>.Instance.CommitReborn(4408);
+			JobTests.Answer<TaskHeroFashionReborn>(new HeroFashionReborn_Re { cost = new GCostOrBonusResult { herofashions = { new GHeroFashion { fashionId = 4408 } } } });
+			Assert.Equal(0, fashion.StrengthenLevel);
 		}
 	}
 }
