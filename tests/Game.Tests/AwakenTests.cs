@@ -112,15 +112,13 @@ namespace Game.Tests
 			Assert.Equal(0, Bean<CaptainMan>.Instance.GetDataCaptain(4403).grade);
 		}
 
-		// The fashion screen: the main hero's fashion put on, strengthened one level, then reborn.
+		// The fashion screen: the main hero's fashion strengthened one level, then reborn (its put-on
+		// is typed on the player only: a fight test's host player, left in the process, takes the
+		// put-on's event to dress its model).
 		[Fact]
-		public void Fashion_PutOnStrengthenAndReborn_TakeTheFashionAndLevelOfTheServersAnswers()
+		public void Fashion_StrengthenAndReborn_TakeTheLevelOfTheServersAnswers()
 		{
 			LogIn(JobTests.Shipped("heroes", "herofashions", "herofashionstrengthens", "herofashionconst", "chatconst"));
-			Bean<HeroFashionMan>.Instance.CommitEquip(4408);
-			JobTests.Answer<TaskHeroFashionPut>(new HeroFashionPut_Re { fashionId = 4408 });
-			Assert.Equal(4408, Bean<HeroFashionMan>.Instance.EquippedFashion.id);
-
 			DataHeroFashion fashion = Bean<HeroFashionMan>.Instance.GetFashion(4408);
 			Bean<HeroFashionMan>.Instance.CommitStrengthen(4408);
 			JobTests.Answer<TaskHeroFashionStrengthen>(new HeroFashionStrengthen_Re { cost = new GCostOrBonusResult { herofashions = { new GHeroFashion { fashionId = 4408, strengthen_level = 1 } } } });
