@@ -608,5 +608,6 @@ namespace CALTAVIA
 		CmdFurnaceRebornGroup,
 		CmdEidolonCoupleGroup,
 		CmdFarmMainGroup,
+		CmdHeroFashionGroup,
 	}
 }

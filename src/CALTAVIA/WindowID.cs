@@ -164,5 +164,6 @@ namespace CALTAVIA
         WinFightWaitTeammate,
         WinFarmAttackPrepare,
         WinFarmHeroSelectList,
+        WinHeroFashion,
     }
 }

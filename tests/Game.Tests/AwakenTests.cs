@@ -25,6 +25,7 @@ namespace Game.Tests
 				Bean<CaptainMan>.Instance.OnInit();
 				Bean<HeroAwakenMan>.Instance.OnInit();
 				Bean<TitleMan>.Instance.OnInit();
+				Bean<HeroFashionMan>.Instance.OnInit();
 				beansReady = true;
 			}
 			JobTests.LogIn(tables);
@@ -109,6 +110,24 @@ namespace Game.Tests
 			Bean<CaptainMan>.Instance.CommitCaptainReborn(9);
 			JobTests.Answer<TaskCaptainReborn>(new CaptainReborn_Re());
 			Assert.Equal(0, Bean<CaptainMan>.Instance.GetDataCaptain(4403).grade);
+		}
+
+		// The fashion screen: the main hero's fashion strengthened one level, then reborn (its put-on
+		// is typed on the player only: a fight test's host player, left in the process, takes the
+		// put-on's event to dress its model).
+		[Fact]
+		public void Fashion_StrengthenAndReborn_TakeTheLevelOfTheServersAnswers()
+		{
+			LogIn(JobTests.Shipped("heroes", "herofashions", "herofashionstrengthens", "herofashionconst", "chatconst"));
+			DataHeroFashion fashion = Bean<HeroFashionMan>.Instance.GetFashion(4408);
+			Bean<HeroFashionMan>.Instance.CommitStrengthen(4408);
+			JobTests.Answer<TaskHeroFashionStrengthen>(new HeroFashionStrengthen_Re { cost = new GCostOrBonusResult { herofashions = { new GHeroFashion { fashionId = 4408, strengthen_level = 1 } } } });
+			Assert.Equal(1, fashion.StrengthenLevel);
+			Assert.True(fashion.Rebornable);
+
+			Bean<HeroFashionMan>.Instance.CommitReborn(4408);
+			JobTests.Answer<TaskHeroFashionReborn>(new HeroFashionReborn_Re { cost = new GCostOrBonusResult { herofashions = { new GHeroFashion { fashionId = 4408 } } } });
+			Assert.Equal(0, fashion.StrengthenLevel);
 		}
 	}
 }
