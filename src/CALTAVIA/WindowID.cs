@@ -154,5 +154,6 @@ namespace CALTAVIA
         WinRoomFramework,
         WinFurnace,
         WinDialogBonusList,
+        WinCrystalTransportRaffleSuccess,
     }
 }

@@ -16,7 +16,11 @@
 // and the war's enroll screen (FactionBattleGetHistoryInfo: no reports; FactionBattleApply: taken, no season kept),
 // the crystal transport's window (FactionCrystalTransportWindowOpen: no ships sailing, no events; its close taken)
 // and the ranking it asks (TopTableList of its table: empty, Server.Social.cs), its wheel's roll (FactionCrystalTransportBingoRoll: the asked colour,
-// or White for a plain roll, chosen: no draw; the seven colours of the wheel, the role's rolls counted; no cost). Plain: every facility is at level 1 and stays there, no funds,
+// or White for a plain roll, chosen: no draw; the seven colours of the wheel, the role's rolls counted; no cost), its team room
+// (FactionCrystalTransportTeamEnter: team 0 is a new team with the role as owner, another id that team; the member carries its
+// rolled colour at the left; FactionCrystalTransportTeamLeave) and the sail (FactionCrystalTransportSail: the owner's team, or the
+// role alone for team 0, becomes a ship departing now, listed on the window's open while crystaltransportconst's shippingTime
+// lasts; the role's sails counted; no income, no snatch, no arrival). Plain: every facility is at level 1 and stays there, no funds,
 // no ranking, no version sync pushed to the other members, no approval, no quit penalty, no daily reset of
 // the packets sent, no check that a role opens a packet once (the client's).
 using System;
@@ -47,6 +51,10 @@ namespace GameServer
 
 		private readonly Dictionary<long, int> packetsSent = new Dictionary<long, int>();
 		private readonly Dictionary<long, int> crystalRolls = new Dictionary<long, int>();
+		private readonly Dictionary<long, int> crystalColour = new Dictionary<long, int>();
+		private readonly Dictionary<long, int> crystalSails = new Dictionary<long, int>();
+		private readonly List<GFactionCrystalTransportCarrier> crystalCarriers = new List<GFactionCrystalTransportCarrier>();
+		private readonly Dictionary<long, GFactionCrystalTransportTeam> crystalTeams = new Dictionary<long, GFactionCrystalTransportTeam>();
 
 		private readonly List<Faction> factions = new List<Faction>();
 		private readonly Dictionary<long, Faction> factionOfRole = new Dictionary<long, Faction>();
@@ -135,7 +143,10 @@ namespace GameServer
 				case FactionBattleApply.PROTOCOL_TYPE:
 					return new FactionBattleApply_Re();
 				case FactionCrystalTransportWindowOpen.PROTOCOL_TYPE:
-					return new FactionCrystalTransportWindowOpen_Re();
+					// the ships still sailing (departed less than crystaltransportconst's shippingTime ago)
+					int shipping = (int)GamblingRows("crystaltransportconst").First(e => e.Name == "shippingTime");
+					crystalCarriers.RemoveAll(c => c.departure_time + shipping <= now);
+					return new FactionCrystalTransportWindowOpen_Re { carriers = new List<GFactionCrystalTransportCarrier>(crystalCarriers) };
 				case FactionCrystalTransportWindowClose.PROTOCOL_TYPE:
 					return new FactionCrystalTransportWindowClose_Re();
 				case FactionCrystalTransportBingoRoll.PROTOCOL_TYPE:
@@ -143,7 +154,36 @@ namespace GameServer
 					int rolls;
 					crystalRolls.TryGetValue(role.rolebase.roleid, out rolls);
 					crystalRolls[role.rolebase.roleid] = ++rolls;
-					return new FactionCrystalTransportBingoRoll_Re { rolled_color = asked != 0 ? asked : 1, colors = { 0, 1, 2, 3, 4, 5, 6 }, faction_transport_bingo_roll_count = rolls };
+					crystalColour[role.rolebase.roleid] = asked != 0 ? asked : 1;
+					return new FactionCrystalTransportBingoRoll_Re { rolled_color = crystalColour[role.rolebase.roleid], colors = { 0, 1, 2, 3, 4, 5, 6 }, faction_transport_bingo_roll_count = rolls };
+				case FactionCrystalTransportTeamEnter.PROTOCOL_TYPE:
+					return OnCrystalTeamEnter(mine, role, ((FactionCrystalTransportTeamEnter)p).teamid);
+				case FactionCrystalTransportTeamLeave.PROTOCOL_TYPE:
+					GFactionCrystalTransportTeam left;
+					if (crystalTeams.TryGetValue(((FactionCrystalTransportTeamLeave)p).teamid, out left))
+					{
+						left.members.RemoveAll(m => m.info.roleid == role.rolebase.roleid);
+						if (left.members.Count == 0)
+							crystalTeams.Remove(left.team_id);
+						else if (left.owner_id == role.rolebase.roleid)
+							left.owner_id = left.members[0].info.roleid;
+					}
+					return new FactionCrystalTransportTeamLeave_Re();
+				case FactionCrystalTransportSail.PROTOCOL_TYPE:
+					// team 0: the role sails alone (the setout's quick sail), as a team of its own
+					long teamid = ((FactionCrystalTransportSail)p).teamid;
+					if (teamid == 0)
+						teamid = ((FactionCrystalTransportTeamEnter_Re)OnCrystalTeamEnter(mine, role, 0)).info.team_id;
+					GFactionCrystalTransportTeam team;
+					if (!crystalTeams.TryGetValue(teamid, out team) || team.owner_id != role.rolebase.roleid)
+						return new ErrorInfo { retcode = RetcodeFactionRefused, msg = "not the owner of that team" };
+					crystalTeams.Remove(team.team_id);
+					int sails;
+					crystalSails.TryGetValue(role.rolebase.roleid, out sails);
+					crystalSails[role.rolebase.roleid] = ++sails;
+					var carrier = new GFactionCrystalTransportCarrier { carrier_id = team.team_id, departure_time = now, team = team };
+					crystalCarriers.Add(carrier);
+					return new FactionCrystalTransportSail_Re { info = carrier, faction_transport_sail_count = sails };
 				case PublicChat.PROTOCOL_TYPE:
 					if (((PublicChat)p).chat_channel != (int)CALTAVIA.ChatChannel.GUILD)
 						return new ErrorInfo { retcode = RetcodeNotServed, msg = "only the faction's chat channel is served" };
@@ -167,6 +207,28 @@ namespace GameServer
 					return events;
 				}
 			}
+		}
+
+		/// <summary>
+		/// The crystal transport's team room: team 0 is a new team of the role's faction with the role as its owner,
+		/// another the team of that id; the role is a member with the colour it rolled, at the left (chosen: one position).
+		/// </summary>
+		private Protocol OnCrystalTeamEnter(Faction mine, GRoleData role, long teamid)
+		{
+			GFactionCrystalTransportTeam team;
+			if (teamid == 0)
+			{
+				team = new GFactionCrystalTransportTeam { team_id = ++nextId, owner_id = role.rolebase.roleid, faction_id = mine.info.factionid, faction_name = mine.info.factionname, faction_level = mine.info.level };
+				crystalTeams[team.team_id] = team;
+			}
+			else if (!crystalTeams.TryGetValue(teamid, out team))
+				return new ErrorInfo { retcode = RetcodeFactionRefused, msg = "no such team" };
+			int colour;
+			crystalColour.TryGetValue(role.rolebase.roleid, out colour);
+			GSimpleRoleInfo info = mine.members.Find(m => m.roleid == role.rolebase.roleid).info;
+			team.members.RemoveAll(m => m.info.roleid == role.rolebase.roleid);
+			team.members.Add(new GFactionCrystalTransportTeamMember { position = (int)CALTAVIA.CrystalTransportPosition.LEFT, cargo_color = colour, info = info });
+			return new FactionCrystalTransportTeamEnter_Re { info = team };
 		}
 
 		private void Join(Faction f, GRoleData role, CALTAVIA.FactionMemberHierarchy hierarchy, CALTAVIA.FactionEventType happened, long now)

@@ -248,6 +248,11 @@ namespace GameServer
 			case RoomEnter.PROTOCOL_TYPE: return WithRole(c, role => OnRoomEnter(role, (RoomEnter)p));
 			case RoomQuickEnterId.PROTOCOL_TYPE: return WithRole(c, role => OnRoomQuickEnterId(role, (RoomQuickEnterId)p));
 			case RoomLeave.PROTOCOL_TYPE: return WithRole(c, role => OnRoomLeave(role, (RoomLeave)p));
+			// faction
+			case FactionCrystalTransportTeamEnter.PROTOCOL_TYPE:
+			case FactionCrystalTransportTeamLeave.PROTOCOL_TYPE:
+			case FactionCrystalTransportSail.PROTOCOL_TYPE:
+				return WithRole(c, role => OnFaction(role, p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

@@ -201,5 +201,48 @@ namespace Game.Tests
 				crystal.OnCarrierRefresh -= onRefresh;
 			}
 		}
+
+		[Fact]
+		public void CrystalTransport_ARolledShipEntersATeamRoom_WhoseSailLeavesTheRoomWithTheShipSailing()
+		{
+			JobTests.LogIn(JobTests.Shipped("crystaltransportconst", "rooms"));
+			// as Game.Init initialises them (once: another test may have)
+			foreach (var (bean, cache) in new (object, string)[] { (Bean<TitleMan>.Instance, "cachedData"), (Bean<RoomMan>.Instance, "runCache"), (Bean<CrystalTransportMan>.Instance, "runCache") })
+				if (bean.GetType().GetField(cache, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(bean) == null)
+					((IBeanType)bean).OnInit();
+			Singleton<DataRun>.Instance.user.roleid = 5;
+			var run = Singleton<DataRun>.Instance.crystalTransportData;
+			var roomData = Singleton<DataRun>.Instance.roomData;
+			roomData.ClearRoomData();
+			// the roll's result, as the wheel's stop applies it: a white ship at the left
+			run.crystalColor = RaffleColorType.White;
+			run.crystalTransportPosition = CrystalTransportPosition.LEFT;
+			run.selfCarrierID = new PlayerId(0, 0);
+			bool? entered = null;
+			FFAction<bool> onEnter = ok => entered = ok;
+			Bean<RoomMan>.Instance.OnRoomEnter += onEnter;
+			try
+			{
+				// the setout's team button: a new team room, the role its owner
+				Bean<RoomMan>.Instance.CommitCrystalTransportRoomEnter(0, 0);
+				var team = new GFactionCrystalTransportTeam { team_id = 40, owner_id = 5, faction_id = 9, faction_name = "Dragons", faction_level = 1, members = { new GFactionCrystalTransportTeamMember { cargo_color = 1, info = new GSimpleRoleInfo { roleid = 5, rolename = "Ann", level = 2 } } } };
+				JobTests.Answer<TaskCrystalTransportRoomEnter>(new FactionCrystalTransportTeamEnter_Re { info = team });
+				Assert.True(entered);
+				Assert.Equal(RoomType.CrystalTransport, roomData.roomType);
+				Assert.Equal(40, roomData.roomID);
+				Assert.True(Bean<RoomMan>.Instance.IsMaster());
+
+				// the room's start (the adapter's begin): the team sails, the room is left, the ship is the role's
+				Bean<CrystalTransportMan>.Instance.CommitCrystalTransportGo(roomData.roomID);
+				JobTests.Answer<TaskCrystalTransportWindowGo>(new FactionCrystalTransportSail_Re { info = new GFactionCrystalTransportCarrier { carrier_id = 40, departure_time = Bean<TimeMan>.Instance.Now, team = team }, faction_transport_sail_count = 1 });
+				Assert.Equal(0, roomData.roomID);
+				Assert.Equal(40, run.selfCarrierID.roleId);
+				Assert.Equal(1, run.crystalTransportSetoutCount);
+			}
+			finally
+			{
+				Bean<RoomMan>.Instance.OnRoomEnter -= onEnter;
+			}
+		}
 	}
 }

@@ -518,7 +518,8 @@ namespace CALTAVIA.Game {
 
 					RaffleColorType colorType = Bean<CrystalTransportMan>.Instance.GetSectionEffectType(idx);
 
-					if (colorType == RaffleColorType.None)
+					// an unchanged section is -1 (GetSectionEffectType): no effect, as for None
+					if (colorType <= RaffleColorType.None)
 					{
 						continue;
 					}
