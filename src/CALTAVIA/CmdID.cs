@@ -606,5 +606,7 @@ namespace CALTAVIA
 		CmdCaptainInfoGroup,
 		CmdFurnaceResolveGroup,
 		CmdFurnaceRebornGroup,
+		CmdFactionWarAreaGroup,
+		CmdFactionWarMapGroup,
 	}
 }

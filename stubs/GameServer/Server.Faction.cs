@@ -13,7 +13,9 @@
 // no weighted draw; its award for the packet's quality, an item into the main bag or a share of the cash,
 // a record kept and told to the other members), and the faction's chat channel (PublicChat on the guild
 // channel, which the gambling's broadcasts send: taken, and told to the other members on line; no other channel),
-// and the war's enroll screen (FactionBattleGetHistoryInfo: no reports; FactionBattleApply: taken, no season kept),
+// and the war's enroll screen (FactionBattleGetHistoryInfo: no reports; FactionBattleApply: taken, no season kept), its area and
+// map panels (FactionBattleGetRegionPanelData, FactionBattleGetMapPanelData: the role's score, room for one fort (chosen), the
+// ranking of the role's faction alone, no log, the region's one map, the map's one fort held by none; FactionBattleQuitPanel),
 // the crystal transport's window (FactionCrystalTransportWindowOpen: no ships sailing, no events; its close taken)
 // and the ranking it asks (TopTableList of its table: empty, Server.Social.cs), its wheel's roll (FactionCrystalTransportBingoRoll: the asked colour,
 // or White for a plain roll, chosen: no draw; the seven colours of the wheel, the role's rolls counted; no cost), its team room
@@ -191,6 +193,20 @@ namespace GameServer
 						if (member.roleid != role.rolebase.roleid)
 							Push(member.roleid, p);
 					return new PublicChat_Re { isSuccess = true };
+				case FactionBattleGetRegionPanelData.PROTOCOL_TYPE:
+					byte region = ((FactionBattleGetRegionPanelData)p).regionIndex;
+					var regionPanel = new FactionBattleGetRegionPanelData_Re { regionIndex = region };
+					WarPanelData(mine, regionPanel.dataMap);
+					regionPanel.dataMap[(byte)CALTAVIA.FactionWarNetDataType.RegionBrief] = new GFactionBattleDataNotifyRegionBrief { regionIndex = region, mapBriefInfo = { new GFactionBattleDataOccupyCityInfo { mapIndex = 1 } } };
+					return regionPanel;
+				case FactionBattleGetMapPanelData.PROTOCOL_TYPE:
+					var mapAsked = (FactionBattleGetMapPanelData)p;
+					var mapPanel = new FactionBattleGetMapPanelData_Re { regionIndex = mapAsked.regionIndex, mapIndex = mapAsked.mapIndex };
+					WarPanelData(mine, mapPanel.dataMap);
+					mapPanel.dataMap[(byte)CALTAVIA.FactionWarNetDataType.MapInfo] = new GFactionBattleDataNotifyMapInfo { regionIndex = mapAsked.regionIndex, mapIndex = mapAsked.mapIndex, fortsInfo = { new GFactionBattleDataFortBriefInfo { fortIndex = 1 } } };
+					return mapPanel;
+				case FactionBattleQuitPanel.PROTOCOL_TYPE:
+					return new FactionBattleQuitPanel_Re();
 				case FactionBattleGetLoginData.PROTOCOL_TYPE:
 					return new FactionBattleGetLoginData_Re();
 				case FactionRoutineChapterGet.PROTOCOL_TYPE:
@@ -229,6 +245,17 @@ namespace GameServer
 			team.members.RemoveAll(m => m.info.roleid == role.rolebase.roleid);
 			team.members.Add(new GFactionCrystalTransportTeamMember { position = (int)CALTAVIA.CrystalTransportPosition.LEFT, cargo_color = colour, info = info });
 			return new FactionCrystalTransportTeamEnter_Re { info = team };
+		}
+
+		/// <summary>
+		/// What the war's area and map panels share: the role's own score (no fort held, room for one, chosen), the ranking
+		/// (the role's faction alone, no score) and the log (empty).
+		/// </summary>
+		private static void WarPanelData(Faction mine, Dictionary<byte, LANRAREL.Common.MarshalData> data)
+		{
+			data[(byte)CALTAVIA.FactionWarNetDataType.SelfInfo] = new GFactionBattleDataNotifySelfInfo { fortLimit = 1, rank = 1 };
+			data[(byte)CALTAVIA.FactionWarNetDataType.RankingList] = new GFactionBattleDataNotifyFactionRankList { rankList = { new GFactionBattleDataFactionRank { factionId = mine.info.factionid, factionName = mine.info.factionname } } };
+			data[(byte)CALTAVIA.FactionWarNetDataType.LogInfo] = new GFactionBattleDataNotifyLogInfo();
 		}
 
 		private void Join(Faction f, GRoleData role, CALTAVIA.FactionMemberHierarchy hierarchy, CALTAVIA.FactionEventType happened, long now)

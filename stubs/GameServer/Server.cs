@@ -252,6 +252,9 @@ namespace GameServer
 			case FactionCrystalTransportTeamEnter.PROTOCOL_TYPE:
 			case FactionCrystalTransportTeamLeave.PROTOCOL_TYPE:
 			case FactionCrystalTransportSail.PROTOCOL_TYPE:
+			case FactionBattleGetRegionPanelData.PROTOCOL_TYPE:
+			case FactionBattleGetMapPanelData.PROTOCOL_TYPE:
+			case FactionBattleQuitPanel.PROTOCOL_TYPE:
 				return WithRole(c, role => OnFaction(role, p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };

@@ -244,5 +244,41 @@ namespace Game.Tests
 				Bean<RoomMan>.Instance.OnRoomEnter -= onEnter;
 			}
 		}
+
+		[Fact]
+		public void War_TheAreaAndMapPanels_ShowTheServersScoreRegionAndForts()
+		{
+			JobTests.LogIn(JobTests.Shipped("factionwarconst", "factionwarareas", "factionwarmaps"));
+			var war = Bean<FactionWarMan>.Instance;
+			DataFactionWarSelfInfo self = null;
+			int maps = -1, forts = -1;
+			FFAction<object, FactionWarAreaPanelEventArgs> onArea = (s, e) => { self = e.selfInfo; maps = e.areaBrief.maps.Count; };
+			FFAction<object, FactionWarMapPanelEventArgs> onMap = (s, e) => forts = e.map.occupiedResrcPt.Count;
+			war.OnUpdateAreaPanel += onArea;
+			war.OnUpdateMapPanel += onMap;
+			try
+			{
+				// the area window's show: its panel data, the role's score and the region's maps
+				war.CommitAreaPanelData(FactionWarAreaType.Dragon);
+				JobTests.Answer<TaskFactionBattleGetRegionPanelData>(new FactionBattleGetRegionPanelData_Re { regionIndex = 1, dataMap = {
+					{ (byte)FactionWarNetDataType.SelfInfo, new GFactionBattleDataNotifySelfInfo { fortLimit = 1, rank = 1 } },
+					{ (byte)FactionWarNetDataType.RegionBrief, new GFactionBattleDataNotifyRegionBrief { regionIndex = 1, mapBriefInfo = { new GFactionBattleDataOccupyCityInfo { mapIndex = 1 } } } } } });
+				Assert.Equal(1, self.resourcePtLimit);
+				Assert.Equal(1, self.myRank);
+				Assert.Equal(1, maps);
+
+				// a map cube's tap: that map's panel data, its forts
+				war.CommitMapPanelData(FactionWarAreaType.Dragon, 1);
+				JobTests.Answer<TaskFactionBattleGetMapPanelData>(new FactionBattleGetMapPanelData_Re { regionIndex = 1, mapIndex = 1, dataMap = {
+					{ (byte)FactionWarNetDataType.MapInfo, new GFactionBattleDataNotifyMapInfo { regionIndex = 1, mapIndex = 1, fortsInfo = { new GFactionBattleDataFortBriefInfo { fortIndex = 1 } } } } } });
+				Assert.Equal(1, war.CurMapIndex);
+				Assert.Equal(1, forts);
+			}
+			finally
+			{
+				war.OnUpdateAreaPanel -= onArea;
+				war.OnUpdateMapPanel -= onMap;
+			}
+		}
 	}
 }
