@@ -609,5 +609,7 @@ namespace CALTAVIA
 		CmdEidolonCoupleGroup,
 		CmdFarmMainGroup,
 		CmdHeroFashionGroup,
+		CmdFactionWarAreaGroup,
+		CmdFactionWarMapGroup,
 	}
 }

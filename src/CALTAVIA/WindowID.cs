@@ -165,5 +165,6 @@ namespace CALTAVIA
         WinFarmAttackPrepare,
         WinFarmHeroSelectList,
         WinHeroFashion,
+        WinCrystalTransportRaffleSuccess,
     }
 }

@@ -269,6 +269,14 @@ namespace GameServer
 			case FarmFriendListGet.PROTOCOL_TYPE: return WithRole(c, role => OnFarmFriendListGet((FarmFriendListGet)p));
 			case FarmFriendStatus.PROTOCOL_TYPE: return WithRole(c, role => OnFarmFriendStatus((FarmFriendStatus)p));
 			case FarmWormKill.PROTOCOL_TYPE: return WithRole(c, role => OnFarmWormKill(role, (FarmWormKill)p));
+			// faction
+			case FactionCrystalTransportTeamEnter.PROTOCOL_TYPE:
+			case FactionCrystalTransportTeamLeave.PROTOCOL_TYPE:
+			case FactionCrystalTransportSail.PROTOCOL_TYPE:
+			case FactionBattleGetRegionPanelData.PROTOCOL_TYPE:
+			case FactionBattleGetMapPanelData.PROTOCOL_TYPE:
+			case FactionBattleQuitPanel.PROTOCOL_TYPE:
+				return WithRole(c, role => OnFaction(role, p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

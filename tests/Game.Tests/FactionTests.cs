@@ -201,5 +201,84 @@ namespace Game.Tests
 				crystal.OnCarrierRefresh -= onRefresh;
 			}
 		}
+
+		[Fact]
+		public void CrystalTransport_ARolledShipEntersATeamRoom_WhoseSailLeavesTheRoomWithTheShipSailing()
+		{
+			JobTests.LogIn(JobTests.Shipped("crystaltransportconst", "rooms"));
+			// as Game.Init initialises them (once: another test may have)
+			foreach (var (bean, cache) in new (object, string)[] { (Bean<TitleMan>.Instance, "cachedData"), (Bean<RoomMan>.Instance, "runCache"), (Bean<CrystalTransportMan>.Instance, "runCache") })
+				if (bean.GetType().GetField(cache, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(bean) == null)
+					((IBeanType)bean).OnInit();
+			Singleton<DataRun>.Instance.user.roleid = 5;
+			var run = Singleton<DataRun>.Instance.crystalTransportData;
+			var roomData = Singleton<DataRun>.Instance.roomData;
+			roomData.ClearRoomData();
+			// the roll's result, as the wheel's stop applies it: a white ship at the left
+			run.crystalColor = RaffleColorType.White;
+			run.crystalTransportPosition = CrystalTransportPosition.LEFT;
+			run.selfCarrierID = new PlayerId(0, 0);
+			bool? entered = null;
+			FFAction<bool> onEnter = ok => entered = ok;
+			Bean<RoomMan>.Instance.OnRoomEnter += onEnter;
+			try
+			{
+				// the setout's team button: a new team room, the role its owner
+				Bean<RoomMan>.Instance.CommitCrystalTransportRoomEnter(0, 0);
+				var team = new GFactionCrystalTransportTeam { team_id = 40, owner_id = 5, faction_id = 9, faction_name = "Dragons", faction_level = 1, members = { new GFactionCrystalTransportTeamMember { cargo_color = 1, info = new GSimpleRoleInfo { roleid = 5, rolename = "Ann", level = 2 } } } };
+				JobTests.Answer<TaskCrystalTransportRoomEnter>(new FactionCrystalTransportTeamEnter_Re { info = team });
+				Assert.True(entered);
+				Assert.Equal(RoomType.CrystalTransport, roomData.roomType);
+				Assert.Equal(40, roomData.roomID);
+				Assert.True(Bean<RoomMan>.Instance.IsMaster());
+
+				// the room's start (the adapter's begin): the team sails, the room is left, the ship is the role's
+				Bean<CrystalTransportMan>.Instance.CommitCrystalTransportGo(roomData.roomID);
+				JobTests.Answer<TaskCrystalTransportWindowGo>(new FactionCrystalTransportSail_Re { info = new GFactionCrystalTransportCarrier { carrier_id = 40, departure_time = Bean<TimeMan>.Instance.Now, team = team }, faction_transport_sail_count = 1 });
+				Assert.Equal(0, roomData.roomID);
+				Assert.Equal(40, run.selfCarrierID.roleId);
+				Assert.Equal(1, run.crystalTransportSetoutCount);
+			}
+			finally
+			{
+				Bean<RoomMan>.Instance.OnRoomEnter -= onEnter;
+			}
+		}
+
+		[Fact]
+		public void War_TheAreaAndMapPanels_ShowTheServersScoreRegionAndForts()
+		{
+			JobTests.LogIn(JobTests.Shipped("factionwarconst", "factionwarareas", "factionwarmaps"));
+			var war = Bean<FactionWarMan>.Instance;
+			DataFactionWarSelfInfo self = null;
+			int maps = -1, forts = -1;
+			FFAction<object, FactionWarAreaPanelEventArgs> onArea = (s, e) => { self = e.selfInfo; maps = e.areaBrief.maps.Count; };
+			FFAction<object, FactionWarMapPanelEventArgs> onMap = (s, e) => forts = e.map.occupiedResrcPt.Count;
+			war.OnUpdateAreaPanel += onArea;
+			war.OnUpdateMapPanel += onMap;
+			try
+			{
+				// the area window's show: its panel data, the role's score and the region's maps
+				war.CommitAreaPanelData(FactionWarAreaType.Dragon);
+				JobTests.Answer<TaskFactionBattleGetRegionPanelData>(new FactionBattleGetRegionPanelData_Re { regionIndex = 1, dataMap = {
+					{ (byte)FactionWarNetDataType.SelfInfo, new GFactionBattleDataNotifySelfInfo { fortLimit = 1, rank = 1 } },
+					{ (byte)FactionWarNetDataType.RegionBrief, new GFactionBattleDataNotifyRegionBrief { regionIndex = 1, mapBriefInfo = { new GFactionBattleDataOccupyCityInfo { mapIndex = 1 } } } } } });
+				Assert.Equal(1, self.resourcePtLimit);
+				Assert.Equal(1, self.myRank);
+				Assert.Equal(1, maps);
+
+				// a map cube's tap: that map's panel data, its forts
+				war.CommitMapPanelData(FactionWarAreaType.Dragon, 1);
+				JobTests.Answer<TaskFactionBattleGetMapPanelData>(new FactionBattleGetMapPanelData_Re { regionIndex = 1, mapIndex = 1, dataMap = {
+					{ (byte)FactionWarNetDataType.MapInfo, new GFactionBattleDataNotifyMapInfo { regionIndex = 1, mapIndex = 1, fortsInfo = { new GFactionBattleDataFortBriefInfo { fortIndex = 1 } } } } } });
+				Assert.Equal(1, war.CurMapIndex);
+				Assert.Equal(1, forts);
+			}
+			finally
+			{
+				war.OnUpdateAreaPanel -= onArea;
+				war.OnUpdateMapPanel -= onMap;
+			}
+		}
 	}
 }
