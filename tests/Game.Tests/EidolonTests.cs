@@ -69,6 +69,30 @@ namespace Game.Tests
 			}
 		}
 
+		// The ten-draw (btnTenth): the lottery's ten-draw cost is checked and the draw goes out as the
+		// ten-draw mode; the ten items of the answer reach the result as a ten-draw.
+		[Fact]
+		public void Lotteries_ATenDraw_GivesTheTenItemsOfTheServersAnswer_AsATenDraw()
+		{
+			LogIn(new long[0], JobTests.Shipped("equipmentlotteryconst", "itemequipments", "itemaddvalues", "bagconst", "chatconst"));
+			SubLotteryController controller = Bean<LotteryMan>.Instance.GetSubController(LotteryMan.LotteryType.Equipment);
+			LotteryRetState result = null;
+			FFAction<LotteryRetState> listener = state => result = state;
+			Bean<LotteryMan>.Instance.LotteryEvent += listener;
+
+			Assert.True(CommonLotteryToolInstance.Get(controller).TryLotteryTenth(false));
+			var ten = new GRoleBagItemChange { type = (int)BagType.EQUIPMENT_PACK };
+			for (int i = 0; i < 10; i++)
+				ten.gItems.Add(new GItem { type = (int)ItemType.EQUIPMENT, uuid = 50 + i, itemid = 310, count = 1, data = new GItemDataEquipment() });
+			JobTests.Answer<TaskEquipmentLottery>(new EquipmentLottery_Re { lottery_results = { new GCostOrBonusResult { bags = { ten } } } });
+			Bean<LotteryMan>.Instance.LotteryEvent -= listener;
+
+			Assert.True(result.isAccept);
+			Assert.True(result.isTenth);
+			Assert.Equal(10, result.items.Length);
+			Assert.Equal(310, Bean<ItemMan>.Instance.GetItemByUuid(59).id);
+		}
+
 		// The grow advice: the shipped level's one system is complete for the role (the level of the
 		// partner in its troop), so the award can be claimed; the claim's bonus lands in the bag and
 		// every level is then claimed.

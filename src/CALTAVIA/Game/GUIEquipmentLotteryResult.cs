@@ -46,8 +46,8 @@ namespace CALTAVIA.Game
         private static HashSet<int> resultList = new HashSet<int>();
         static GUIEquipmentLotteryResult()
         {
-            resultList.Add((int)CmdID.CmdHorseBodyAptitudeLottery);
-            resultList.Add((int)CmdID.CmdHorseHeadAptitudeLottery);
+            resultList.Add((int)CmdID.CmdEquipmentLotteryResultList);
+            resultList.Add((int)CmdID.CmdPetLotteryResultList);
         }
 
         private static bool isListResult(CmdID id)
