@@ -156,5 +156,6 @@ namespace CALTAVIA
         WinDialogBonusList,
         WinEidolonCouple,
         WinDialogMessageWithCaption,
+        WinDialogAwardEx,
     }
 }
