@@ -166,5 +166,6 @@ namespace CALTAVIA
         WinFarmHeroSelectList,
         WinHeroFashion,
         WinCrystalTransportRaffleSuccess,
+        WinDialogAwardEx,
     }
 }
