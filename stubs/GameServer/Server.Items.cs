@@ -22,6 +22,12 @@
 // composes them upward, itemgemconst's gem_synth_count to one, keeping what is left of each qualification;
 // a transform turns the gem into the first other equipable gem of its qualification (a new uuid, its level
 // kept). Plain: no cost, no exp returned, equipped gems not kept apart (the stand-in keeps no gem slots).
+// The furnace's other capabilities, for a new role's spare hero 4600 (level 2, in no troop), hero fragment
+// 4607, treasure 4608 (strengthen level 2) and gem 4606 (level 2): a hero decompose takes the heroes named
+// and gives their fragment's decompose_to row (itemherofragments) once a fragment they are worth; a
+// fragment decompose takes the counts named and gives decompose_to for each; a hero, treasure or gem
+// reborn puts it back to level 1 (a treasure to strengthen level 1, refine 0). Plain: no reborn cost is
+// taken, nothing spent on them (exp, money, skill or star costs) is given back.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -47,6 +53,15 @@ namespace GameServer
 		public const int ComposeGem = 4605;
 		public const int ComposeGemCount = 6;
 		/// <summary>
+		/// What a new role holds for the furnace's hero, fragment, treasure and gem capabilities: a
+		/// spare hero and its fragment (config XML heroes, itemherofragments), a treasure of qualification 8
+		/// (above the treasures a strengthen takes as food) and a gem of qualification 3 (none composes it).
+		/// </summary>
+		public const int SpareHero = 4600;
+		public const int HeroFragment = 4607;
+		public const int RebornTreasure = 4608;
+		public const int RebornGem = 4606;
+		/// <summary>
 		/// The refine exp a new piece needs to the top (the client's refine-to-top reads it from the
 		/// piece): two refine levels of one stone each (config XML equipmentrefines, itemequipments).
 		/// </summary>
@@ -71,6 +86,10 @@ namespace GameServer
 			Bag(role, CALTAVIA.BagType.GEM_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.GEM, uuid = ++nextId, itemid = FoodGem, count = 1, data = new GItemDataGem { level = 1 } });
 			for (int i = 0; i < ComposeGemCount; i++)
 				Bag(role, CALTAVIA.BagType.GEM_PACK).gItems.Add(NewGem(ComposeGem, 1));
+			role.partners.Add(new GHero { uuid = ++nextId, heroid = SpareHero, level = 2 });
+			Bag(role, CALTAVIA.BagType.MAIN_PACK).gItems.Add(new GItem { uuid = ++nextId, itemid = HeroFragment, count = 1 });
+			Bag(role, CALTAVIA.BagType.TREASURE_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.TREASURE, uuid = ++nextId, itemid = RebornTreasure, count = 1, data = new GItemDataTreasure { strengthen_level = 2 } });
+			Bag(role, CALTAVIA.BagType.GEM_PACK).gItems.Add(NewGem(RebornGem, 2));
 		}
 
 		private static GRoleBag Bag(GRoleData role, CALTAVIA.BagType type)
@@ -416,6 +435,92 @@ namespace GameServer
 				TakeGem(role, gem, change);
 				GItem made = GiveGem(role, to, ((GItemDataGem)gem.data).level, change);
 				return new GemTransform_Re { result = { bags = { change } }, newGemUuid = made.uuid };
+			}
+		}
+
+		/// <summary>
+		/// Gives the decompose_to row of a hero fragment (itemherofragments) this many times.
+		/// </summary>
+		private void GiveFragmentReturn(GRoleData role, XElement fragment, int times, GCostOrBonusResult re)
+		{
+			foreach (XElement bonus in fragment == null ? Enumerable.Empty<XElement>() : fragment.Element("decompose_to").Elements())
+				if ((string)bonus.Element("bonus_type") == "GOODS_ITEM")
+					re.bags.Add(GiveItem(role, CALTAVIA.BagType.MAIN_PACK, (int)bonus.Element("bonus_id"), (int)bonus.Element("bonus_count") * times));
+		}
+
+		private Protocol OnHeroDecompose(GRoleData role, HeroDecompose p)
+		{
+			lock (mutex)
+			{
+				var re = new HeroDecompose_Re();
+				foreach (long uuid in p.hero_uuids)
+				{
+					GHero hero = role.partners.Find(h => h.uuid == uuid);
+					if (hero == null || role.hero_troops.Contains(uuid))
+						return new ErrorInfo { retcode = RetcodeNotServed, msg = "no spare hero " + uuid };
+					role.partners.Remove(hero);
+					re.costOrBonusResult.heros.Add(new GHero { uuid = hero.uuid, heroid = hero.heroid, is_delete = true });
+					XElement fragment = ConfigRow("itemherofragments", "hero_id", hero.heroid);
+					GiveFragmentReturn(role, fragment, fragment == null ? 0 : (int)fragment.Element("req_fragment_count_to_convert"), re.costOrBonusResult);
+				}
+				return re;
+			}
+		}
+
+		private Protocol OnHeroFragmentDecompose(GRoleData role, HeroFragmentDecompose p)
+		{
+			lock (mutex)
+			{
+				var re = new HeroFragmentDecompose_Re();
+				foreach (var asked in p.herofragments)
+				{
+					GItem item = Bag(role, CALTAVIA.BagType.MAIN_PACK).gItems.Find(i => i.uuid == asked.Key);
+					if (item == null || item.count < asked.Value)
+						return new ErrorInfo { retcode = RetcodeNotServed, msg = "no fragments " + asked.Key };
+					re.costOrBonusResult.bags.Add(GiveItem(role, CALTAVIA.BagType.MAIN_PACK, item.itemid, -asked.Value));
+					GiveFragmentReturn(role, ConfigRow("itemherofragments", "id", item.itemid), asked.Value, re.costOrBonusResult);
+				}
+				return re;
+			}
+		}
+
+		private Protocol OnHeroReborn(GRoleData role, HeroReborn p)
+		{
+			lock (mutex)
+			{
+				GHero hero = role.partners.Find(h => h.uuid == p.hero_uuid);
+				if (hero == null)
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no hero " + p.hero_uuid };
+				hero.level = 1;
+				hero.exp = 0;
+				return new HeroReborn_Re { costOrBonusResult = { heros = { hero } } };
+			}
+		}
+
+		private Protocol OnTreasureReborn(GRoleData role, TreasureReborn p)
+		{
+			lock (mutex)
+			{
+				GItem item = Treasure(role, p.treasure_uuid);
+				if (item == null)
+					return NoTreasure(p.treasure_uuid);
+				var data = (GItemDataTreasure)item.data;
+				data.strengthen_level = 1;
+				data.strengthen_exp = data.refine_level = 0;
+				return new TreasureReborn_Re { costOrBonusResult = { bags = { new GRoleBagItemChange { type = (int)CALTAVIA.BagType.TREASURE_PACK, gItems = { item } } } } };
+			}
+		}
+
+		private Protocol OnGemReborn(GRoleData role, GemReborn p)
+		{
+			lock (mutex)
+			{
+				GItem item = Bag(role, CALTAVIA.BagType.GEM_PACK).gItems.Find(i => i.uuid == p.gem_uuid && i.data is GItemDataGem);
+				if (item == null)
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no gem " + p.gem_uuid };
+				((GItemDataGem)item.data).level = 1;
+				((GItemDataGem)item.data).exp = 0;
+				return new GemReborn_Re { costOrBonusResult = { bags = { new GRoleBagItemChange { type = (int)CALTAVIA.BagType.GEM_PACK, gItems = { item } } } } };
 			}
 		}
 	}

@@ -153,6 +153,11 @@ namespace GameServer
 			case GemCompose.PROTOCOL_TYPE: return WithRole(c, role => OnGemCompose(role, (GemCompose)p));
 			case GemQuickCompose.PROTOCOL_TYPE: return WithRole(c, role => OnGemQuickCompose(role, (GemQuickCompose)p));
 			case GemTransform.PROTOCOL_TYPE: return WithRole(c, role => OnGemTransform(role, (GemTransform)p));
+			case HeroDecompose.PROTOCOL_TYPE: return WithRole(c, role => OnHeroDecompose(role, (HeroDecompose)p));
+			case HeroFragmentDecompose.PROTOCOL_TYPE: return WithRole(c, role => OnHeroFragmentDecompose(role, (HeroFragmentDecompose)p));
+			case HeroReborn.PROTOCOL_TYPE: return WithRole(c, role => OnHeroReborn(role, (HeroReborn)p));
+			case TreasureReborn.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureReborn(role, (TreasureReborn)p));
+			case GemReborn.PROTOCOL_TYPE: return WithRole(c, role => OnGemReborn(role, (GemReborn)p));
 			// social
 			case MailListGet.PROTOCOL_TYPE: return WithRole(c, role => OnMailListGet(role));
 			case MailRead.PROTOCOL_TYPE: return WithRole(c, role => OnMailRead(role, (MailRead)p));

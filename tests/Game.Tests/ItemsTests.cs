@@ -14,7 +14,7 @@ namespace Game.Tests
 	[Collection("jobs")]
 	public class ItemsTests
 	{
-		static bool equipmentReady, treasureReady, gemReady, furnaceReady;
+		static bool equipmentReady, treasureReady, gemReady, furnaceReady, captainsReady;
 
 		// the role logs in and gets the shipped equipment piece 400 in its equipment bag, as the stand-in's new role holds it
 		static void LogInWithEquipment()
@@ -230,6 +230,72 @@ namespace Game.Tests
 				furnace.OnEquipmentReborn -= onReborn;
 				furnace.OnEquipmentDec -= onDecomposed;
 			}
+		}
+		[Fact]
+		public void Furnace_HeroRebornThenDecompose_SendTheSpareHero_AndTakeTheServersHero()
+		{
+			LogInWithEquipment();
+			FurnaceMan furnace = Bean<FurnaceMan>.Instance;
+			if (!furnaceReady)
+			{
+				furnace.OnInit();
+				furnaceReady = true;
+			}
+			if (!captainsReady)
+			{
+				// which a hero in a server's answer reaches, initialised as Game.Init does
+				Bean<CaptainMan>.Instance.OnInit();
+				captainsReady = true;
+			}
+			JobTests.LogIn(JobTests.Shipped("furnacecapabilities", "chatconst"));
+			furnace.OnConfigLoadOrReload(false);
+			HeroMan heroes = Bean<HeroMan>.Instance;
+			// the partner (level 3, in no troop) is the spare hero the reborn lists
+			using (var rebornable = heroes.GetAllHeroesCanBeFurnaced(true))
+				Assert.Contains(rebornable, h => h.uuid == 101);
+			int reborn = 0;
+			long[] decomposed = null;
+			FFAction onReborn = () => reborn++;
+			FFAction<long[]> onDecomposed = uuids => decomposed = uuids;
+			furnace.OnHeroReborn += onReborn;
+			furnace.OnHeroResolve += onDecomposed;
+			try
+			{
+				furnace.CommitHeroReborn(101);
+				JobTests.Answer<TaskHeroReborn>(new HeroReborn_Re { costOrBonusResult = { heros = { new GHero { uuid = 101, heroid = 101, level = 1 } } } });
+				Assert.Equal(1, heroes.GetHeroFromUUID(101).level);
+				furnace.CommitHeroResolve(new long[] { 101 });
+				JobTests.Answer<TaskHeroDecompose>(new HeroDecompose_Re { costOrBonusResult = { heros = { new GHero { uuid = 101, heroid = 101, is_delete = true } }, bags = { JobTests.MainBag(48, 401, 1) } } });
+
+				Assert.Equal(1, reborn);
+				Assert.Equal(new long[] { 101 }, decomposed);
+				Assert.Null(heroes.GetHeroFromUUID(101));
+			}
+			finally
+			{
+				furnace.OnHeroReborn -= onReborn;
+				furnace.OnHeroResolve -= onDecomposed;
+			}
+		}
+
+		[Fact]
+		public void Furnace_FragmentDecompose_TheConfirmDialogSetsEachWholeStack_WhichTheRequestCarries()
+		{
+			LogInWithEquipment();
+			JobTests.LogIn(JobTests.Shipped("itemherofragments", "chatconst"));
+			Bean<ItemMan>.Instance.ProcessBagChanges(new List<GRoleBagItemChange> { JobTests.MainBag(49, 4607, 3) });
+			FurnaceMan furnace = Bean<FurnaceMan>.Instance;
+			var fragment = (DataItemHeroFragment)Bean<ItemMan>.Instance.GetItemByUuid(49);
+			// as the furnace's preview: no amounts set, then its confirm dialog
+			furnace.ResolveDataDic.Clear();
+			new CALTAVIA.Game.GUIDialogBonusListNew.Cmd(new List<DataItemHeroFragment> { fragment }, FurnaceCapability.FragmentResolve, "", "", "", new List<ConfBonus>(), "", null, null);
+
+			furnace.CommitFragmentResolve(new long[] { 49 });
+			var task = JobTests.Answer<TaskFragmentResolve>(new HeroFragmentDecompose_Re { costOrBonusResult = { bags = { JobTests.MainBag(49, 4607, 0) } } });
+
+			Assert.Equal(new Dictionary<long, int> { { 49, 3 } }, furnace.ResolveDataDic);
+			Assert.True(task.IsAccpeted);
+			Assert.Null(Bean<ItemMan>.Instance.GetItemByUuid(49));
 		}
 	}
 }

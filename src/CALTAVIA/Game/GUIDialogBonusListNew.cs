@@ -24,6 +24,13 @@ namespace CALTAVIA.Game
                 this.datalist = datalist;
                 this.capability = capability;
                 this.itemChange = itemChange;
+                // the amounts to resolve, which the furnace commits from FurnaceMan.ResolveDataDic: a
+                // fragment's whole stack unless an amount was set for it
+                var fragments = datalist as List<DataItemHeroFragment>;
+                if (fragments != null)
+                    foreach (DataItemHeroFragment fragment in fragments)
+                        if (!Bean<FurnaceMan>.Instance.ResolveDataDic.ContainsKey(fragment.uuid))
+                            Bean<FurnaceMan>.Instance.ResolveDataDic[fragment.uuid] = fragment.count;
             }
         }
 
