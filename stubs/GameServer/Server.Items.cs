@@ -22,8 +22,8 @@
 // composes them upward, itemgemconst's gem_synth_count to one, keeping what is left of each qualification;
 // a transform turns the gem into the first other equipable gem of its qualification (a new uuid, its level
 // kept). Plain: no cost, no exp returned, equipped gems not kept apart (the stand-in keeps no gem slots).
-// The furnace's other capabilities, for a new role's spare hero 4600 (level 2, in no troop), hero fragment
-// 4607, treasure 4608 (strengthen level 2) and gem 4606 (level 2): a hero decompose takes the heroes named
+// The furnace's other capabilities, for a new role's spare hero 4600 (level 2, in no troop) and hero fragment
+// 4607 (a treasure or gem is reborn once strengthened, as the develop screens do it): a hero decompose takes the heroes named
 // and gives their fragment's decompose_to row (itemherofragments) once a fragment they are worth; a
 // fragment decompose takes the counts named and gives decompose_to for each; a hero, treasure or gem
 // reborn puts it back to level 1 (a treasure to strengthen level 1, refine 0). Plain: no reborn cost is
@@ -53,14 +53,11 @@ namespace GameServer
 		public const int ComposeGem = 4605;
 		public const int ComposeGemCount = 6;
 		/// <summary>
-		/// What a new role holds for the furnace's hero, fragment, treasure and gem capabilities: a
-		/// spare hero and its fragment (config XML heroes, itemherofragments), a treasure of qualification 8
-		/// (above the treasures a strengthen takes as food) and a gem of qualification 3 (none composes it).
+		/// What a new role holds for the furnace's hero capabilities: a spare hero and its fragment
+		/// (config XML heroes, itemherofragments).
 		/// </summary>
 		public const int SpareHero = 4600;
 		public const int HeroFragment = 4607;
-		public const int RebornTreasure = 4608;
-		public const int RebornGem = 4606;
 		/// <summary>
 		/// The refine exp a new piece needs to the top (the client's refine-to-top reads it from the
 		/// piece): two refine levels of one stone each (config XML equipmentrefines, itemequipments).
@@ -88,8 +85,6 @@ namespace GameServer
 				Bag(role, CALTAVIA.BagType.GEM_PACK).gItems.Add(NewGem(ComposeGem, 1));
 			role.partners.Add(new GHero { uuid = ++nextId, heroid = SpareHero, level = 2 });
 			Bag(role, CALTAVIA.BagType.MAIN_PACK).gItems.Add(new GItem { uuid = ++nextId, itemid = HeroFragment, count = 1 });
-			Bag(role, CALTAVIA.BagType.TREASURE_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.TREASURE, uuid = ++nextId, itemid = RebornTreasure, count = 1, data = new GItemDataTreasure { strengthen_level = 2 } });
-			Bag(role, CALTAVIA.BagType.GEM_PACK).gItems.Add(NewGem(RebornGem, 2));
 		}
 
 		private static GRoleBag Bag(GRoleData role, CALTAVIA.BagType type)

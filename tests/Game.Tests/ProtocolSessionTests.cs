@@ -101,12 +101,12 @@ namespace Game.Tests
 				Assert.Equal(roleid, ((TaskRoleCreate.Result)again.GetResult()).roleid);
 
 				// the role login (with the syncs the managers registered) turns the server's role into
-				// the client's data: its main hero and partner
+				// the client's data: its main hero, partner and the furnace's spare hero
 				var login = Bean<UserMan>.Instance.CommitRoleLogin();
 				UpdateUntil(() => login.IsFinished, "no role login");
 				Assert.True(login.IsAccpeted);
 				Assert.Equal(100, Bean<HeroMan>.Instance.GetMain().cfgId);
-				Assert.Equal(2, Bean<HeroMan>.Instance.GetTotalHeroCount());
+				Assert.Equal(3, Bean<HeroMan>.Instance.GetTotalHeroCount());
 
 				// the name step: a name is taken
 				var rename = Bean<UserMan>.Instance.CommitRoleRename("Named");
