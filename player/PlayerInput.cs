@@ -4,7 +4,9 @@
 //                         the parent of the active label showing that text (a row's button by its caption);
 //                         an object in a list's row that takes no click itself (the row, a caption in it) is
 //                         tapped through the list's layout, with the pointer on the row: the layout finds the
-//                         row under the pointer
+//                         row under the pointer; an object of the 3D scene (a collider, not under the UI root) is
+//                         tapped where it shows: the finger goes down there for a frame (Input's touch and mouse
+//                         button), over what NGUI's event camera hits there
 //   type <object> <text>  the text of the UIInput on that object, submitted as the widget runs it
 //   show                  UIMan's open windows and the text of each active label in them
 using System;
@@ -45,6 +47,11 @@ public static class PlayerInput
 			UICamera.hoveredObject = null;
 			pressed = null;
 		}
+		if (touched)
+		{
+			UICamera.hoveredObject = null;
+			touched = false;
+		}
 		string line;
 		while (lines.TryDequeue(out line))
 		{
@@ -56,6 +63,8 @@ public static class PlayerInput
 				continue;
 			else if (go == null)
 				Console.WriteLine("no active object " + (words.Length > 1 ? words[1] : ""));
+			else if (words[0] == "tap" && go.GetComponent<Collider>() != null && go.GetComponentInParent<UIRoot>() == null)
+				TapScene(go);
 			else if (words[0] == "tap")
 				Tap(go);
 			else
@@ -114,6 +123,42 @@ public static class PlayerInput
 		UICamera.current = pointer;
 		UICamera.Notify(layout.gameObject, "OnClick", null);
 		UICamera.current = null;
+	}
+
+	/// <summary>
+	/// Whether a tap on the 3D scene put the finger down for the frame that runs next.
+	/// </summary>
+	static bool touched;
+
+	/// <summary>
+	/// The finger goes down where the object shows, through the camera that has it in view (the one
+	/// drawn last); NGUI's event camera hits what of the UI lies there (its last hit, the hovered object).
+	/// </summary>
+	static void TapScene(GameObject go)
+	{
+		Camera seeing = null;
+		foreach (Camera camera in Camera.allCameras)
+		{
+			Vector3 v = camera.WorldToViewportPoint(go.transform.position);
+			if (camera.GetComponent<UICamera>() == null && (camera.cullingMask & 1 << go.layer) != 0
+				&& v.z > camera.nearClipPlane && v.z < camera.farClipPlane && v.x >= 0f && v.x <= 1f && v.y >= 0f && v.y <= 1f
+				&& (seeing == null || camera.depth >= seeing.depth))
+				seeing = camera;
+		}
+		if (seeing == null)
+		{
+			Console.WriteLine("no camera sees " + go.name);
+			return;
+		}
+		Input.mousePosition = seeing.WorldToScreenPoint(go.transform.position);
+		Input.pointerDownFrame = Time.frameCount + 1;
+		RaycastHit hit = new RaycastHit();
+		foreach (UICamera ui in UICamera.list)
+			if (ui.isActiveAndEnabled && Physics.Raycast(ui.cachedCamera.ScreenPointToRay(Input.mousePosition), out hit, ui.cachedCamera.farClipPlane, ui.eventReceiverMask))
+				break;
+		UICamera.lastHit = hit;
+		UICamera.hoveredObject = hit.collider == null ? null : hit.collider.gameObject;
+		touched = true;
 	}
 
 	static GameObject Captioned(string text)

@@ -1,7 +1,8 @@
 // Stand-in for the game's server, the tower and the endless challenge. Tower: TowerReset (the role login's
-// tower sync once the tower is unlocked, and the tower screen's reset) is answered with the floors the role has
-// won (difficulty 1; nothing is reset: the request carries no reset, and the stand-in keeps no reset counts,
-// times, scores or ranks); a tower DungeonEnter (GTowerDungeonRequest) keeps its floor and gets the floor's defender,
+// tower sync once the tower is unlocked, and the tower screen's reset) is answered with each floor of the data
+// folder's towermains, its easy and hard defender (the arena's role made from the shipped heroes), its buff (the
+// first of its row's), whether the role has won it and the hero the buff went to (difficulty 1; nothing is reset: the request carries no reset, and the stand-in keeps no reset
+// counts, times, scores or ranks); a tower DungeonEnter (GTowerDungeonRequest) keeps its floor and gets the floor's defender,
 // the arena's role made from the shipped heroes (no tower robots), and its won DungeonOver
 // marks that floor won, with the first buff of its towermains row (the data folder's towermains.xml) to choose,
 // and answers with the floor and the heroes' remains the client sent (GTowerDungeonResponse);
@@ -43,7 +44,18 @@ namespace GameServer
 		private Protocol OnTowerReset(GRoleData role)
 		{
 			lock (mutex)
-				return new TowerReset_Re { difficulty = 1, towerfloors = TowerFloors(role).ToList() };
+			{
+				GSimpleRoleInfo defender = SimpleInfo(ShippedHeroesRole());
+				var re = new TowerReset_Re { difficulty = 1 };
+				foreach (XElement row in ConfigTable("towermains").Elements())
+				{
+					int id = (int)row.Element("id");
+					XElement buff = row.Element("dropTowerBuffers")?.Elements().FirstOrDefault();
+					GTowerFloor won = TowerFloors(role).FirstOrDefault(f => f.floor == id);
+					re.towerfloors.Add(new GTowerFloor { floor = id, finished = won != null, buffid = buff == null ? 0 : (int)buff, herouuid = won?.herouuid ?? 0, simple_info = defender, hard_info = defender });
+				}
+				return re;
+			}
 		}
 
 		private Protocol OnTowerChooseRewardBuff(GRoleData role, TowerChooseRewardBuff p)

@@ -11,7 +11,8 @@
 // child of the component's child a). A field of another type takes the line's second word as its value ("...LabelSlots[1].Usage Count");
 // "null" empties a field of an object type (a prefab whose reference is not set); "@a.b" puts the object
 // already at that path of the main asset (one object held in two fields); an AnimationCurve field takes
-// its keys, "time:value,time:value".
+// its keys, "time:value,time:value"; a Vector3 field its "x,y,z" (an object's place: "<path>.m_LocalPosition 0,0,10",
+// the field of its Transform).
 // A type "A+B" is a blank A whose object carries a B too. A name that is no field of a prefab's component names a child object of it ("asset.itemListNew.layout
 // CALTAVIA.Unity.UIFlowView": the list's layout, which the list finds among its children).
 // WWW reads local files (file:// or a path); it has no network transport.
@@ -162,6 +163,11 @@ namespace UnityEngine
 				foreach (string key in line[1].Split(','))
 					keys.Add(new Keyframe(float.Parse(key.Split(':')[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(key.Split(':')[1], System.Globalization.CultureInfo.InvariantCulture)));
 				value = new AnimationCurve(keys.ToArray());
+			}
+			else if (t == typeof(Vector3))
+			{
+				string[] xyz = line[1].Split(',');
+				value = new Vector3(float.Parse(xyz[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xyz[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xyz[2], System.Globalization.CultureInfo.InvariantCulture));
 			}
 			else
 				value = t.IsEnum ? Enum.Parse(t, line[1]) : Convert.ChangeType(line[1], t, System.Globalization.CultureInfo.InvariantCulture);

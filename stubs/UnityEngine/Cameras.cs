@@ -23,6 +23,9 @@ namespace UnityEngine
 			}
 		}
 
+		// The enabled cameras of the scene's active objects.
+		public static Camera[] allCameras { get { return Array.FindAll(FindObjectsOfType<Camera>(), c => c.enabled); } }
+
 		public float fieldOfView { get; set; } = 60f;
 		public float nearClipPlane { get; set; } = 0.3f;
 		public float farClipPlane { get; set; } = 1000f;

@@ -58,7 +58,10 @@ namespace UnityEngine
 	{
 		// Where the pointer is: the host (the player's tap) puts it.
 		public static Vector3 mousePosition { get; set; }
-		public static int touchCount { get { return 0; } }
+		// The frame a finger's tap goes down in, at the pointer: the touch begins and the mouse button 0,
+		// which the engine works from touches too, is down. The host (the player's tap) puts it.
+		public static int pointerDownFrame { get; set; } = -1;
+		public static int touchCount { get { return Time.frameCount == pointerDownFrame ? 1 : 0; } }
 		public static bool anyKeyDown { get { return false; } }
 		public static string inputString { get { return ""; } }
 
@@ -66,10 +69,15 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode key) { return false; }
 		public static bool GetKeyUp(KeyCode key) { return false; }
 		public static bool GetButton(string buttonName) { return false; }
-		public static bool GetMouseButtonDown(int button) { return false; }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && Time.frameCount == pointerDownFrame; }
 		public static bool GetMouseButtonUp(int button) { return false; }
 		public static float GetAxis(string axisName) { return 0f; }
-		public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
+		public static Touch GetTouch(int index)
+		{
+			if (index >= touchCount)
+				throw new ArgumentException("Index out of bounds.");
+			return new Touch { position = mousePosition, phase = TouchPhase.Began };
+		}
 	}
 
 	public enum DeviceType { Desktop = 3 }

@@ -1,6 +1,9 @@
 // Stands in for the Unity engine: colliders and physics queries. There is no physics world here:
-// colliders keep their shape, a raycast or shape cast hits nothing, nothing collides.
+// colliders keep their shape, a raycast hits the enabled colliders of active objects as their bounds
+// (nearest first; a ray that starts inside a collider does not hit it, as the engine's), a shape cast
+// hits nothing, nothing collides.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -140,13 +143,50 @@ namespace UnityEngine
 	{
 		static readonly bool[,] ignored = new bool[32, 32];
 
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) { return false; }
-		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask) { return new RaycastHit[0]; }
-		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) { return new RaycastHit[0]; }
+		// Every layer but "Ignore Raycast".
+		public const int DefaultRaycastLayers = ~4;
+
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, Mathf.Infinity, DefaultRaycastLayers); }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers); }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
+		{
+			RaycastHit[] hits = RaycastAll(ray, maxDistance, layerMask);
+			hitInfo = hits.Length > 0 ? hits[0] : new RaycastHit();
+			return hits.Length > 0;
+		}
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) { return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask); }
+		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) { RaycastHit hit; return Raycast(new Ray(origin, direction), out hit, maxDistance, layerMask); }
+		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) { return RaycastAll(ray, maxDistance, DefaultRaycastLayers); }
+		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask)
+		{
+			List<RaycastHit> hits = new List<RaycastHit>();
+			foreach (Collider c in Object.FindObjectsOfType<Collider>())
+			{
+				if (!c.enabled || (layerMask & (1 << c.gameObject.layer)) == 0)
+					continue;
+				// where the ray enters the box of the bounds (slabs): after its origin, within the distance
+				Bounds b = c.bounds;
+				float enter = float.NegativeInfinity, exit = float.PositiveInfinity;
+				for (int axis = 0; axis < 3; ++axis)
+				{
+					float o = Axis(ray.origin, axis), d = Axis(ray.direction, axis), min = Axis(b.min, axis), max = Axis(b.max, axis);
+					if (d == 0f)
+					{
+						if (o < min || o > max)
+							exit = float.NegativeInfinity;
+						continue;
+					}
+					float t1 = (min - o) / d, t2 = (max - o) / d;
+					enter = Math.Max(enter, Math.Min(t1, t2));
+					exit = Math.Min(exit, Math.Max(t1, t2));
+				}
+				if (enter > 0f && enter <= exit && enter <= maxDistance)
+					hits.Add(new RaycastHit { collider = c, distance = enter, point = ray.origin + ray.direction * enter });
+			}
+			hits.Sort((a, b) => a.distance.CompareTo(b.distance));
+			return hits.ToArray();
+		}
+		static float Axis(Vector3 v, int axis) { return axis == 0 ? v.x : axis == 1 ? v.y : v.z; }
 		public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = new RaycastHit(); return false; }
 		public static bool CapsuleCast(Vector3 point1, Vector3 point2, float radius, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = new RaycastHit(); return false; }
 		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore)
