@@ -64,8 +64,17 @@ namespace Game.Tests
 			return over;
 		}
 
+		// The calls the tower model makes to its screen (GUITowerMain's ITowerAnimCallbackInterface), by name and first argument.
+		public class ScreenCalls : System.Reflection.DispatchProxy
+		{
+			public readonly System.Collections.Generic.List<string> calls = new System.Collections.Generic.List<string>();
+			protected override object Invoke(System.Reflection.MethodInfo method, object[] args) { calls.Add(method.Name + (args.Length > 0 ? " " + args[0] : "")); return null; }
+		}
+
 		/// <summary>
-		/// MODULE_NAME_TOWER: locked below level 20; at 20 the tower's data (TowerReset) comes, floor 1's fight
+		/// MODULE_NAME_TOWER: locked below level 20; at 20 the tower's data (TowerReset) comes; a finger's tap on the
+		/// floor's ball of the shipped tower model (TowerModelControler.DoClickEventCheck, as GUITowerMain's Update calls
+		/// it: the touch's ray from the model's camera) opens floor 1, whose fight
 		/// (GUITowerMain's start: CommitDungeonEnter of kind Tower with the floor) against the floor's defender is won
 		/// and the floor passed; the next
 		/// TowerReset brings the floor's buff to choose, and TowerChooseRewardBuff (GUITowerGetBuff's choice) gives it to
@@ -85,6 +94,18 @@ namespace Game.Tests
 			JobTests.Answer<TaskTowerReset>(new TowerReset_Re { difficulty = 1 });
 			Assert.True(tower.firstRequestCommited);
 			Assert.Equal(0, trials.MaxPassedChapterId);
+
+			var content = (CALTAVIA.Game.MainBundleContent)UnityEngine.AssetBundle.LoadFromFile(System.IO.Path.Combine(JobTests.DataRoot(), "com.lorderex.ff", "Android", "assets", "main", "ui", "ui_tower_gfx.bundle")).mainAsset;
+			var model = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(content.asset)).GetComponent<CALTAVIA.Game.TowerModelControler>();
+			var screen = System.Reflection.DispatchProxy.Create<CALTAVIA.Game.ITowerAnimCallbackInterface, ScreenCalls>();
+			model.UpdateUIBallShow(); // as TowerModelControler.LoadModel does
+			model.SetClickCallback(screen);
+			model.SetSingleItemQueue(CALTAVIA.Game.ETowerUIShowState.LoopDoNothing); // the loop that takes taps
+			UnityEngine.Input.mousePosition = model.modelCamera.WorldToScreenPoint(model.lastBallItem.transform.position); // the one floor's ball
+			UnityEngine.Input.pointerDownFrame = UnityEngine.Time.frameCount;
+			model.DoClickEventCheck();
+			UnityEngine.Object.DestroyImmediate(model.gameObject);
+			Assert.Equal(new[] { "OnClickItem 1" }, ((ScreenCalls)(object)screen).calls);
 
 			var main = Config.Get<ConfTowerMain>(1);
 			Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.Tower, main.dungeonId, 0, 0, main.id, true);
