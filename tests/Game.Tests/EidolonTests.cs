@@ -183,6 +183,25 @@ namespace Game.Tests
 			Assert.True(eidolons.DefaultCouple.CanActivate);
 		}
 
+		// The summon by conditions: the third eidolon's unlock condition (the role's level 1) is met,
+		// so the summon asks for it by its id (EidolonObtain), and the obtain's answer unlocks it.
+		[Fact]
+		public void EidolonObtain_AMetUnlockCondition_SummonsByTheEidolonsId_AndTheObtainsAnswerUnlocksIt()
+		{
+			EidolonMan eidolons = LogInWithEidolons(4501);
+			DataEidolon third = eidolons.GetEidolonById(4503);
+			Assert.True(third.CanUnlock);
+
+			var summon = Assert.IsType<TaskEidolonSummon>(eidolons.Summon(third));
+			var request = typeof(TaskEidolonSummon).GetField("p", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(summon);
+			Assert.Equal(4503, Assert.IsType<EidolonObtain>(request).id);
+			var obtain = JobTests.Answer<TaskEidolonSummon>(new EidolonObtain_Re { result = { eidolons = { new GEidolon { uuid = 43, eidolon_id = 4503, level = 1 } } } });
+
+			Assert.True(obtain.IsAccpeted);
+			Assert.Equal(43, third.Uuid);
+			Assert.Equal(2, eidolons.EidolonCount);
+		}
+
 		// The couple of the two eidolons: the activation (awaken) the screen sends, then its level-up,
 		// whose condition (the eidolons' level sum) both eidolons at level 1 meet and whose cost is
 		// the level row's coin.
