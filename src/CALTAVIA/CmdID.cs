@@ -607,5 +607,6 @@ namespace CALTAVIA
 		CmdFurnaceResolveGroup,
 		CmdFurnaceRebornGroup,
 		CmdHeroFashionGroup,
+		CmdHeroLotteryGroup,
 	}
 }
