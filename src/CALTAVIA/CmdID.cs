@@ -611,5 +611,6 @@ namespace CALTAVIA
 		CmdHeroFashionGroup,
 		CmdFactionWarAreaGroup,
 		CmdFactionWarMapGroup,
+		CmdHeroLotteryGroup,
 	}
 }
