@@ -118,6 +118,47 @@ namespace Game.Tests
 			Assert.False(invasion.HasInvasions);
 		}
 
+		// The hero trial as the role login leaves it (with the shipped rows read by the caller's Ready)
+		static HeroTrialMan HeroTrialLoggedIn()
+		{
+			Config.BeforeBinaryExport(); // the dungeon-to-level map that ConfigGen builds into the binary config
+			var trial = Bean<HeroTrialMan>.Instance;
+			typeof(HeroTrialMan).GetField("data", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(trial, Singleton<DataRun>.Instance.heroTrialData); // as OnInit takes it (OnInit's login handler is kept off the other tests' logins)
+			trial.OnConfigLoad();
+			var login = (NetRoleData)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(NetRoleData)); // the role login's data: only its hero trial part is read
+			login.heroTrial = new DataHeroTrialRun();
+			typeof(HeroTrialMan).GetMethod("RecvRoleBasicLoginSuccess", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.Invoke(trial, new object[] { login }); // as the role login calls it
+			foreach (int level in trial.GetDungeonIdsByChapterId(1)) Bean<DungeonMan>.Instance.ClearDungeonStatus(level); // as a new round leaves them (another test may have fought one)
+			return trial;
+		}
+
+		/// <summary>
+		/// HeroTrialWipe: the main screen's sweep (btnCleaount, HeroTrialCleanoutController) asks for the chapter's levels
+		/// that herotrialconst lets it sweep, less the finished ones; the answer's runs are the result window's rows (titled
+		/// by chapter and level) and each swept level counts one of today's challenges, but is not finished by it.
+		/// </summary>
+		[Fact]
+		public void HeroTrialWipe_SweepsTheChaptersUnfinishedLevels_WhoseRunsAreShownAndCountTodaysChallenges()
+		{
+			ArenaTests.Ready("accesscontrols", "herotrialconst", "herotrialchapters", "herotriallevels");
+			var trial = HeroTrialLoggedIn();
+			var dungeons = Bean<DungeonMan>.Instance;
+			dungeons.RefreshStatus(4206, 1); // the first level won, as its DungeonOver records it
+			Assert.True(trial.HasWipeDungeon()); // the screen shows btnCleaount
+
+			var sweep = new HeroTrialCleanoutController();
+			bool shown = false;
+			sweep.FetchData(0, () => shown = true);
+			var wipe = JobTests.Answer<TaskHeroTrialWipe>(new HeroTrialWipe_Re { bonuses = { new(), new(), new(), new() }, critical = { false, false, false, false } });
+			Assert.True(shown); // the result window opens
+			Assert.Equal(new[] { 4207, 4208, 4209, 4210 }, ((TaskHeroTrialWipe.Result)wipe.GetResult()).dungeonIdList);
+			Assert.Equal(4, sweep.TargetCount); // the result window shows a row a run
+			Assert.Equal(Locale.L("ui.herotrial.cleanout.title", 1, 2), sweep.CleanoutOrderLocale(0));
+			Assert.Equal(1, dungeons.Data.status[4207].todayCount);
+			Assert.False(dungeons.IsFinished(4207));
+		}
+
 		/// <summary>
 		/// MODULE_NAME_HERO_TRIAL: with herotrialconst's open week and the role login's data the hub's row is open, the
 		/// round's one chapter holds a level for each of the select-level screen's five checkpoints, the first one's dungeon
@@ -128,14 +169,7 @@ namespace Game.Tests
 		public void HeroTrial_TheOpenChaptersFirstLevelIsFoughtInItsDungeon_WhoseWinMovesTheChapterToTheNextLevel()
 		{
 			var game = ArenaTests.Ready("accesscontrols", "herotrialconst", "herotrialchapters", "herotriallevels");
-			Config.BeforeBinaryExport(); // the dungeon-to-level map that ConfigGen builds into the binary config
-			var trial = Bean<HeroTrialMan>.Instance;
-			typeof(HeroTrialMan).GetField("data", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(trial, Singleton<DataRun>.Instance.heroTrialData); // as OnInit takes it (OnInit's login handler is kept off the other tests' logins)
-			trial.OnConfigLoad();
-			var login = (NetRoleData)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(NetRoleData)); // the role login's data: only its hero trial part is read
-			login.heroTrial = new DataHeroTrialRun();
-			typeof(HeroTrialMan).GetMethod("RecvRoleBasicLoginSuccess", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-				.Invoke(trial, new object[] { login }); // as the role login calls it
+			var trial = HeroTrialLoggedIn();
 			Assert.True(trial.IsDailyPlayOpenninig());
 			Assert.Equal(1, Assert.Single(trial.GetCurrRoundConfChaptersByCount()).chapter_count);
 			trial.CalculateCurrentChapAndLevel();
