@@ -160,6 +160,34 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// HeroTrialAssistPartner: the main screen's show asks it for a faction member (CommitAssistPartner); the answer's
+		/// partner is kept and the screen's handler is told, and the next ask, answered without one, leaves none.
+		/// </summary>
+		[Fact]
+		public void HeroTrialAssistPartner_TheAnswersPartnerIsKept_AndAnAskAnsweredWithoutOneLeavesNone()
+		{
+			ArenaTests.Ready("accesscontrols", "herotrialconst", "herotrialchapters", "herotriallevels");
+			var trial = HeroTrialLoggedIn();
+			int told = 0;
+			FFAction screen = () => told++;
+			trial.ActPartnerRevSucceed += screen;
+			try
+			{
+				trial.CommitAssistPartner();
+				JobTests.Answer<TaskHeroTrialAssistPartner>(new HeroTrialAssistPartner_Re { role_uuid = 7, level_id = 4202 });
+				Assert.True(trial.HasPartner());
+				Assert.Equal(7, trial.PartnerAssistData.uuid);
+				Assert.Equal(4202, trial.PartnerAssistData.levelId);
+
+				trial.CommitAssistPartner();
+				JobTests.Answer<TaskHeroTrialAssistPartner>(new HeroTrialAssistPartner_Re());
+				Assert.False(trial.HasPartner());
+				Assert.Equal(2, told);
+			}
+			finally { trial.ActPartnerRevSucceed -= screen; }
+		}
+
+		/// <summary>
 		/// MODULE_NAME_HERO_TRIAL: with herotrialconst's open week and the role login's data the hub's row is open, the
 		/// round's one chapter holds a level for each of the select-level screen's five checkpoints, the first one's dungeon
 		/// is the one its start enters (CommitDungeonEnter of a HeroTrial dungeon), and the won fight finishes it, which
