@@ -6,6 +6,8 @@
 //                         tapped through the list's layout, with the pointer on the row: the layout finds the
 //                         row under the pointer
 //   type <object> <text>  the text of the UIInput on that object, submitted as the widget runs it
+//   drag <object> <onto>  the NGUI drag of the object let go over the other: its OnDragStart, OnDrop on the
+//                         other (with the dragged object), its OnDragEnd
 //   show                  UIMan's open windows and the text of each active label in them
 using System;
 using System.Collections.Concurrent;
@@ -52,12 +54,20 @@ public static class PlayerInput
 			GameObject go = words.Length > 1 ? GameObject.Find(words[1]) ?? Captioned(words[1]) : null;
 			if (words[0] == "show")
 				Show();
-			else if (words[0] != "tap" && words[0] != "type")
+			else if (words[0] != "tap" && words[0] != "type" && words[0] != "drag")
 				continue;
 			else if (go == null)
 				Console.WriteLine("no active object " + (words.Length > 1 ? words[1] : ""));
 			else if (words[0] == "tap")
 				Tap(go);
+			else if (words[0] == "drag")
+			{
+				// the finger takes the object and lets it go over the other one: its drag start, the drop on
+				// the other, its drag end
+				UICamera.Notify(go, "OnDragStart", null);
+				UICamera.Notify(words.Length > 2 ? GameObject.Find(words[2]) ?? Captioned(words[2]) : null, "OnDrop", go);
+				UICamera.Notify(go, "OnDragEnd", null);
+			}
 			else
 			{
 				UIInput input = go.GetComponent<UIInput>() ?? go.GetComponentInChildren<UIInput>();

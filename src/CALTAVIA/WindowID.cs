@@ -156,5 +156,7 @@ namespace CALTAVIA
         WinDialogBonusList,
         WinFarmAttackPrepare,
         WinFarmHeroSelectList,
+        WinCardShelve,
+        WinCardTradeRecord,
     }
 }

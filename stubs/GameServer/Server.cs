@@ -254,6 +254,9 @@ namespace GameServer
 			case FarmFriendListGet.PROTOCOL_TYPE: return WithRole(c, role => OnFarmFriendListGet((FarmFriendListGet)p));
 			case FarmFriendStatus.PROTOCOL_TYPE: return WithRole(c, role => OnFarmFriendStatus((FarmFriendStatus)p));
 			case FarmWormKill.PROTOCOL_TYPE: return WithRole(c, role => OnFarmWormKill(role, (FarmWormKill)p));
+			case CardShow.PROTOCOL_TYPE: return WithRole(c, role => OnCardShow(role, (CardShow)p));
+			case CardShowInfo.PROTOCOL_TYPE: return WithRole(c, role => OnCardShowInfo(role, (CardShowInfo)p));
+			case CardFriendExchange.PROTOCOL_TYPE: return WithRole(c, role => OnCardFriendExchange(role, (CardFriendExchange)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}

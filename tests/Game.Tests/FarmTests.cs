@@ -66,5 +66,34 @@ namespace Game.Tests
 			JobTests.Answer<TaskFarmHelpFriend>(new FarmWormKill_Re());
 			Assert.Equal(1, helpedArea);
 		}
+
+		[Fact]
+		public void Cards_AFriendsShelvedCardIsExchangedForOneOfItsGroup_ThenTheFriendsShelfIsAskedAgain()
+		{
+			JobTests.LogIn(JobTests.Shipped("itemcards", "cardbonuses", "cardschedules", "cardexchangegroups", "cardconst", "chatconst"));
+			var cards = Bean<TradeCardMan>.Instance;
+			if (cards.CardData == null)
+				cards.OnInit(); // as Game.Init initialises it
+			Bean<ItemMan>.Instance.SynGCostOrBonusResultData(new GCostOrBonusResult { bags = { JobTests.MainBag(9, 5001, 1) } });
+			PlayerId friend = NetDataUtil.ToPlayerId(5, 0);
+
+			// the exchange screen's friend tab asks the friends' shelves; a shelved card's exchange takes a card of its group
+			cards.CommitFriendCardShowInfo(new List<PlayerId> { friend }, TradeCardMan.CardExchangeContentType.FRIEND);
+			JobTests.Answer<TaskCardShowInfo>(new CardShowInfo_Re { infoList = { new GCardInfo { roleId = 5, serverId = friend.serverId, infoMap = { { 0, 302 } } } } });
+			Assert.Equal(302, cards.CardData.GetFriendCardData(friend)[0]);
+			using (var candidates = cards.GetCardFriendChangeCandidates(302))
+				Assert.Equal(new[] { 5001 }, candidates.ToArray());
+
+			// the select screen's confirm: the cards change hands, the day's exchanges are the server's count
+			cards.CommitCardFriendExchange(cards.GetActivedCardScheduleByItemId(5001).id, 9, friend, 0, 302, cards.GetExchangeGroupId(5001, 302), cards.GetActivedCardScheduleByItemId(302).id);
+			JobTests.Answer<TaskCardFriendExchange>(new CardFriendExchange_Re { card = { bags = { JobTests.MainBag(9, 5001, 0), JobTests.MainBag(10, 302, 1) } }, card_exchange_count = 1 });
+			Assert.Equal(1, Bean<RoleMan>.Instance.CardExchangeCount);
+			Assert.Equal(0, Bean<ItemMan>.Instance.GetItemCountByID(5001));
+			Assert.Equal(1, Bean<ItemMan>.Instance.GetItemCountByID(302));
+
+			// the friend's shelf is asked again and shows the slot emptied
+			JobTests.Answer<TaskCardShowInfo>(new CardShowInfo_Re { infoList = { new GCardInfo { roleId = 5, serverId = friend.serverId } } });
+			Assert.Equal(0, cards.CardData.GetFriendCardData(friend)[0]);
+		}
 	}
 }
