@@ -167,5 +167,7 @@ namespace CALTAVIA
         WinHeroFashion,
         WinCrystalTransportRaffleSuccess,
         WinDialogAwardEx,
+        WinCardShelve,
+        WinCardTradeRecord,
     }
 }

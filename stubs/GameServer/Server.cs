@@ -282,6 +282,9 @@ namespace GameServer
 			case FactionBattleGetMapPanelData.PROTOCOL_TYPE:
 			case FactionBattleQuitPanel.PROTOCOL_TYPE:
 				return WithRole(c, role => OnFaction(role, p));
+			case CardShow.PROTOCOL_TYPE: return WithRole(c, role => OnCardShow(role, (CardShow)p));
+			case CardShowInfo.PROTOCOL_TYPE: return WithRole(c, role => OnCardShowInfo(role, (CardShowInfo)p));
+			case CardFriendExchange.PROTOCOL_TYPE: return WithRole(c, role => OnCardFriendExchange(role, (CardFriendExchange)p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
