@@ -155,5 +155,6 @@ namespace CALTAVIA
         WinFurnace,
         WinDialogBonusList,
         WinCrystalTransportRaffleSuccess,
+        WinFactionWarResrcPt,
     }
 }

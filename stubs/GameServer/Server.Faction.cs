@@ -42,6 +42,10 @@ namespace GameServer
 		/// The routine dungeon chapter a faction is at (chosen: the first).
 		/// </summary>
 		public const int RoutineChapter = 1;
+		/// <summary>
+		/// The server the roles are on (the login's OnlineAnnounce serverid): the war's factions and forts carry it.
+		/// </summary>
+		public const int ServerId = 1;
 
 		private class Faction
 		{
@@ -57,6 +61,8 @@ namespace GameServer
 		private readonly Dictionary<long, int> crystalSails = new Dictionary<long, int>();
 		private readonly List<GFactionCrystalTransportCarrier> crystalCarriers = new List<GFactionCrystalTransportCarrier>();
 		private readonly Dictionary<long, GFactionCrystalTransportTeam> crystalTeams = new Dictionary<long, GFactionCrystalTransportTeam>();
+		private readonly Dictionary<Tuple<byte, int, byte>, GFactionBattleDataFortBriefInfo> forts = new Dictionary<Tuple<byte, int, byte>, GFactionBattleDataFortBriefInfo>();
+		private readonly Dictionary<long, GFactionBattleDungeonRequest> warFights = new Dictionary<long, GFactionBattleDungeonRequest>();
 
 		private readonly List<Faction> factions = new List<Faction>();
 		private readonly Dictionary<long, Faction> factionOfRole = new Dictionary<long, Faction>();
@@ -203,8 +209,20 @@ namespace GameServer
 					var mapAsked = (FactionBattleGetMapPanelData)p;
 					var mapPanel = new FactionBattleGetMapPanelData_Re { regionIndex = mapAsked.regionIndex, mapIndex = mapAsked.mapIndex };
 					WarPanelData(mine, mapPanel.dataMap);
-					mapPanel.dataMap[(byte)CALTAVIA.FactionWarNetDataType.MapInfo] = new GFactionBattleDataNotifyMapInfo { regionIndex = mapAsked.regionIndex, mapIndex = mapAsked.mapIndex, fortsInfo = { new GFactionBattleDataFortBriefInfo { fortIndex = 1 } } };
+					mapPanel.dataMap[(byte)CALTAVIA.FactionWarNetDataType.MapInfo] = new GFactionBattleDataNotifyMapInfo { regionIndex = mapAsked.regionIndex, mapIndex = mapAsked.mapIndex, fortsInfo = { Fort(mapAsked.regionIndex, mapAsked.mapIndex, 1) } };
 					return mapPanel;
+				case FactionBattleGetFortPanelData.PROTOCOL_TYPE:
+					var fortAsked = (FactionBattleGetFortPanelData)p;
+					var fortPanel = new FactionBattleGetFortPanelData_Re { regionIndex = fortAsked.regionIndex, mapIndex = fortAsked.mapIndex, fortIndex = fortAsked.fortIndex };
+					WarPanelData(mine, fortPanel.dataMap);
+					GFactionBattleDataFortBriefInfo fort = Fort(fortAsked.regionIndex, fortAsked.mapIndex, fortAsked.fortIndex);
+					GRoleData holder = roleOfUser.Values.FirstOrDefault(r => r.rolebase.roleid == fort.occupyRoleId);
+					fortPanel.dataMap[(byte)CALTAVIA.FactionWarNetDataType.ResrcPtDetail] = new GFactionBattleDataNotifyFortDetail { briefInfo = fort, roleInfo = holder == null ? new GRoleInfo() : FightInfo(holder) };
+					return fortPanel;
+				case FactionBattleOccupyEmptyFort.PROTOCOL_TYPE:
+					var occupy = (FactionBattleOccupyEmptyFort)p;
+					Occupy(role, mine, occupy.regionIndex, occupy.mapIndex, occupy.fortIndex);
+					return new FactionBattleOccupyEmptyFort_Re { regionIndex = occupy.regionIndex, mapIndex = occupy.mapIndex, fortIndex = occupy.fortIndex };
 				case FactionBattleQuitPanel.PROTOCOL_TYPE:
 					return new FactionBattleQuitPanel_Re();
 				case FactionBattleGetLoginData.PROTOCOL_TYPE:
@@ -251,11 +269,69 @@ namespace GameServer
 		/// What the war's area and map panels share: the role's own score (no fort held, room for one, chosen), the ranking
 		/// (the role's faction alone, no score) and the log (empty).
 		/// </summary>
-		private static void WarPanelData(Faction mine, Dictionary<byte, LANRAREL.Common.MarshalData> data)
+		private void WarPanelData(Faction mine, Dictionary<byte, LANRAREL.Common.MarshalData> data)
 		{
 			data[(byte)CALTAVIA.FactionWarNetDataType.SelfInfo] = new GFactionBattleDataNotifySelfInfo { fortLimit = 1, rank = 1 };
-			data[(byte)CALTAVIA.FactionWarNetDataType.RankingList] = new GFactionBattleDataNotifyFactionRankList { rankList = { new GFactionBattleDataFactionRank { factionId = mine.info.factionid, factionName = mine.info.factionname } } };
+			var ranking = new GFactionBattleDataNotifyFactionRankList();
+			foreach (Faction f in factions)
+				ranking.rankList.Add(new GFactionBattleDataFactionRank { factionId = f.info.factionid, factionName = f.info.factionname, serverId = ServerId });
+			data[(byte)CALTAVIA.FactionWarNetDataType.RankingList] = ranking;
 			data[(byte)CALTAVIA.FactionWarNetDataType.LogInfo] = new GFactionBattleDataNotifyLogInfo();
+		}
+
+		/// <summary>
+		/// A war fort as the stand-in keeps it: held by the role that last took it, else by none.
+		/// </summary>
+		private GFactionBattleDataFortBriefInfo Fort(byte region, int map, byte fort)
+		{
+			GFactionBattleDataFortBriefInfo held;
+			return forts.TryGetValue(Tuple.Create(region, map, fort), out held) ? held : new GFactionBattleDataFortBriefInfo { fortIndex = fort };
+		}
+
+		private void Occupy(GRoleData role, Faction mine, byte region, int map, byte fort)
+		{
+			forts[Tuple.Create(region, map, fort)] = new GFactionBattleDataFortBriefInfo { fortIndex = fort, occupyRoleId = role.rolebase.roleid, occupyRoleName = role.rolebase.rolename, occupyServerId = ServerId, occupyFactionId = mine.info.factionid, occupyTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() };
+		}
+
+		/// <summary>
+		/// A war fight's DungeonEnter (GFactionBattleDungeonRequest): the fort's holder is the opponent, and the fight is
+		/// remembered for its DungeonOver.
+		/// </summary>
+		private Protocol FactionWarEnter(GRoleData role, DungeonEnter p, Protocol reply)
+		{
+			var re = reply as DungeonEnter_Re;
+			var request = p.extraData as GFactionBattleDungeonRequest;
+			if (re == null || request == null)
+				return reply;
+			lock (mutex)
+			{
+				GFactionBattleDataFortBriefInfo fort = Fort(request.regionIndex, request.mapIndex, request.fortIndex);
+				GRoleData holder = roleOfUser.Values.FirstOrDefault(r => r.rolebase.roleid == fort.occupyRoleId);
+				if (holder == null)
+					return new ErrorInfo { retcode = RetcodeNoRole, msg = "no holder of fort " + request.fortIndex };
+				re.opponent = FightInfo(holder);
+				re.extraData = new GFactionBattleDungeonResponse { fortLimit = 1 };
+				warFights[role.rolebase.roleid] = request;
+			}
+			return re;
+		}
+
+		/// <summary>
+		/// The DungeonOver of a war fight that FactionWarEnter began: won, the fort is the role's.
+		/// </summary>
+		private Protocol FactionWarOver(GRoleData role, DungeonOver p, Protocol reply)
+		{
+			lock (mutex)
+			{
+				GFactionBattleDungeonRequest fight;
+				if (warFights.TryGetValue(role.rolebase.roleid, out fight))
+				{
+					warFights.Remove(role.rolebase.roleid);
+					if (reply is DungeonOver_Re && p.status == 0 && FactionOf(role) != null)
+						Occupy(role, FactionOf(role), fight.regionIndex, fight.mapIndex, fight.fortIndex);
+				}
+			}
+			return reply;
 		}
 
 		private void Join(Faction f, GRoleData role, CALTAVIA.FactionMemberHierarchy hierarchy, CALTAVIA.FactionEventType happened, long now)

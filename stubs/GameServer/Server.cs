@@ -121,13 +121,13 @@ namespace GameServer
 			case ItemUse.PROTOCOL_TYPE: return WithRole(c, role => OnItemUse(role, (ItemUse)p));
 			case BuyShopItem.PROTOCOL_TYPE: return WithRole(c, role => OnBuyShopItem(role, (BuyShopItem)p));
 			case DungeonEnter.PROTOCOL_TYPE:
-				return WithRole(c, role => FightModeEnter(role, (DungeonEnter)p, FriendFightEnter((DungeonEnter)p, TowerModeEnter(role, (DungeonEnter)p, OnDungeonEnter((DungeonEnter)p)))));
+				return WithRole(c, role => FactionWarEnter(role, (DungeonEnter)p, FightModeEnter(role, (DungeonEnter)p, FriendFightEnter((DungeonEnter)p, TowerModeEnter(role, (DungeonEnter)p, OnDungeonEnter((DungeonEnter)p))))));
 			case PlayerMove.PROTOCOL_TYPE: return null;
 			case PlayerEnterBattle.PROTOCOL_TYPE: return null;
 			case PlayerLeaveBattle.PROTOCOL_TYPE: return null;
 			case ShopOpen.PROTOCOL_TYPE: return WithRole(c, role => OnShopOpen(role, (ShopOpen)p));
 			case DungeonOver.PROTOCOL_TYPE:
-				return WithRole(c, role => FightModeOver(role, (DungeonOver)p, TrialOver(role, (DungeonOver)p, TowerModeOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p)))));
+				return WithRole(c, role => FactionWarOver(role, (DungeonOver)p, FightModeOver(role, (DungeonOver)p, TrialOver(role, (DungeonOver)p, TowerModeOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p))))));
 			case RecentDungeonAllStarRoleListGet.PROTOCOL_TYPE:
 				return WithRole(c, role => new RecentDungeonAllStarRoleListGet_Re { dungeon_id = ((RecentDungeonAllStarRoleListGet)p).dungeon_id });
 			// daily
@@ -255,6 +255,8 @@ namespace GameServer
 			case FactionBattleGetRegionPanelData.PROTOCOL_TYPE:
 			case FactionBattleGetMapPanelData.PROTOCOL_TYPE:
 			case FactionBattleQuitPanel.PROTOCOL_TYPE:
+			case FactionBattleGetFortPanelData.PROTOCOL_TYPE:
+			case FactionBattleOccupyEmptyFort.PROTOCOL_TYPE:
 				return WithRole(c, role => OnFaction(role, p));
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };

@@ -280,5 +280,49 @@ namespace Game.Tests
 				war.OnUpdateMapPanel -= onMap;
 			}
 		}
+
+		[Fact]
+		public void War_AFortAnotherFactionsMemberHolds_IsFoughtForInTheWarDungeon_AndTheWonFightCommitsItsOver()
+		{
+			var game = JobTests.FightGame(JobTests.Shipped("factionwarconst", "factionwarareas", "factionwarmaps", "dungeonclassify", "pvpfightpowersuppress"));
+			// TrialMan keeps the fight's two sides in the role's PVP data as its OnInit takes it; its login handlers, which need the arena's tables, stay off
+			typeof(TrialMan).GetField("cachedPVPData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Bean<TrialMan>.Instance, Singleton<DataRun>.Instance.pvp);
+			var war = Bean<FactionWarMan>.Instance;
+			war.UsedBattleCount = 0;
+			var bob = new GRoleInfo { roleid = 6, rolename = "Bob", level = 2, career = 1, face_id = 1, hair_id = 1, heros = { new GBattleHero { uuid = 600, heroid = 100, level = 2, main_partner = true, troops_index = 1 } } };
+			DataFactionWarResrcPtDetail detail = null;
+			FFAction<object, FactionResrcDetailPanelEventArgs> onDetail = (s, e) => detail = e.resrcPtDetail;
+			war.OnUpdateResrcDetailPanel += onDetail;
+			var earlier = Bean<CALTAVIA.Net.TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>().ToArray();
+			try
+			{
+				// the fort's panel (GUIFactionWarResrcPt's show): its holder, of another faction, and the holder's troop
+				war.CommitResrcPtDetailPanelData(FactionWarAreaType.Dragon, 1, 1);
+				JobTests.Answer<TaskFactionBattleGetFortPanelData>(new FactionBattleGetFortPanelData_Re { regionIndex = 1, mapIndex = 1, fortIndex = 1, dataMap = {
+					{ (byte)FactionWarNetDataType.ResrcPtDetail, new GFactionBattleDataNotifyFortDetail { briefInfo = new GFactionBattleDataFortBriefInfo { fortIndex = 1, occupyRoleId = 6, occupyRoleName = "Bob", occupyServerId = 1, occupyFactionId = 9 }, roleInfo = bob } } } });
+				Assert.Equal("Bob", detail.occupiedResrcPtBrief.occupyRoleName);
+				Assert.Equal(600, Assert.Single(detail.roleInfo.heros).uuid);
+
+				// its beginBattle: the war's dungeon against the holder
+				Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.FactionBattle, Config.factionwarconst.PVEBattleId, 0, 0, FactionWarAreaType.Dragon, 1, 1, 1);
+				JobTests.Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = Config.factionwarconst.PVEBattleId }, hiree = null, opponent = bob, extraData = new GFactionBattleDungeonResponse { fortLimit = 1 } });
+				Assert.Equal(1, war.UsedBattleCount);
+				Assert.Equal(1, war.AttackingResrcPtPosition.resrcPtIndex);
+				for (int i = 0; i < 60; i++) JobTests.Frame(game);
+				Assert.Equal(CALTAVIA.Game.GameFSMStateType.Battle, game.GetFSMState());
+				Singleton<Client.StageEventManager>.Instance.FireEvent(Metadata.StageEventType.FightRealStart, Client.StageEventManager.Usage.Immediate);
+				System.Func<TaskDungeonOver[]> overs = () => Bean<CALTAVIA.Net.TaskLayer>.Instance.GetTasks().OfType<TaskDungeonOver>().Except(earlier).ToArray();
+				for (int i = 0; i < 3600 && overs().Length == 0; i++) JobTests.Frame(game);
+
+				// won, the fort is taken through the fight's over (TryOccupyResrcPt), not left as full
+				var over = Assert.Single(overs());
+				Assert.Equal((byte)0, typeof(TaskDungeonOver).GetField("status", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(over));
+				Assert.False(war.TryConquerOccupiedButFull);
+			}
+			finally
+			{
+				war.OnUpdateResrcDetailPanel -= onDetail;
+			}
+		}
 	}
 }
