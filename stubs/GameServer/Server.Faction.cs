@@ -15,7 +15,10 @@
 // channel, which the gambling's broadcasts send: taken, and told to the other members on line; no other channel),
 // and the war's enroll screen (FactionBattleGetHistoryInfo: no reports; FactionBattleApply: taken, no season kept), its area and
 // map panels (FactionBattleGetRegionPanelData, FactionBattleGetMapPanelData: the role's score, room for one fort (chosen), the
-// ranking of the role's faction alone, no log, the region's one map, the map's one fort held by none; FactionBattleQuitPanel),
+// ranking of every faction it keeps, no log, the region's one map, the map's one fort as kept; FactionBattleQuitPanel), the war's
+// forts (FactionBattleOccupyEmptyFort: the fort is the role's; FactionBattleGetFortPanelData: its holder and the holder's troop;
+// a war fight's DungeonEnter (GFactionBattleDungeonRequest) gets the holder's troop as its opponent, and its won DungeonOver
+// makes the fort the winner's; no protection time, no score, no attack count, no fort limit kept),
 // the crystal transport's window (FactionCrystalTransportWindowOpen: no ships sailing, no events; its close taken)
 // and the ranking it asks (TopTableList of its table: empty, Server.Social.cs), its wheel's roll (FactionCrystalTransportBingoRoll: the asked colour,
 // or White for a plain roll, chosen: no draw; the seven colours of the wheel, the role's rolls counted; no cost), its team room
