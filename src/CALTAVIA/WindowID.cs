@@ -169,5 +169,6 @@ namespace CALTAVIA
         WinDialogAwardEx,
         WinCardShelve,
         WinCardTradeRecord,
+        WinFactionWarResrcPt,
     }
 }
