@@ -127,8 +127,7 @@ namespace GameServer
 			case PlayerLeaveBattle.PROTOCOL_TYPE: return null;
 			case ShopOpen.PROTOCOL_TYPE: return WithRole(c, role => OnShopOpen(role, (ShopOpen)p));
 			case DungeonOver.PROTOCOL_TYPE:
-				return WithRole(c, role => FarmUnlockOver(role, (DungeonOver)p, FightModeOver(role, (DungeonOver)p, TrialOver(role, (DungeonOver)p, TowerModeOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p))))));
-				return WithRole(c, role => FactionWarOver(role, (DungeonOver)p, FightModeOver(role, (DungeonOver)p, TrialOver(role, (DungeonOver)p, TowerModeOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p))))));
+				return WithRole(c, role => FactionWarOver(role, (DungeonOver)p, FarmUnlockOver(role, (DungeonOver)p, FightModeOver(role, (DungeonOver)p, TrialOver(role, (DungeonOver)p, TowerModeOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p)))))));
 			case RecentDungeonAllStarRoleListGet.PROTOCOL_TYPE:
 				return WithRole(c, role => new RecentDungeonAllStarRoleListGet_Re { dungeon_id = ((RecentDungeonAllStarRoleListGet)p).dungeon_id });
 			// daily
