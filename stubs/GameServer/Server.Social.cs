@@ -2,7 +2,8 @@
 // mail with an attachment, one item 300; MailRead marks mails read, MailAttachmentGet puts a mail's
 // attachment into the main bag once); the role's tasks (a new role has task 1 accepted; TaskComplete
 // records the completion the client reports, TaskFinish gives the task's bonuses, read from the
-// config XML tasks the client reads too, into the main bag once and marks it finished). Plain: mails
+// config XML tasks the client reads too, into the main bag once, activity points into the role's
+// status, and marks it finished). Plain: mails
 // never expire, no cost mail is charged, no other mail is ever sent; no task objective is checked
 // (the client checks it), no follow-up task is given. The VIP level gift (VipAward of the level gift
 // type) gives the items of the vips row of that level into the main bag; its cost is not taken and the
@@ -44,6 +45,10 @@ namespace GameServer
 		/// GTask.task_status as the client reads it at login (NetDataUtil): 0 accepted, 3 completed, 1 finished.
 		/// </summary>
 		public const int TaskAccepted = 0, TaskCompleted = 3, TaskFinished = 1;
+		/// <summary>
+		/// EGoodsType.GOODS_ACTIVITY_POINT, a bonus of the role's activity points (GSpecificalBonus.type).
+		/// </summary>
+		public const int GoodsActivityPoint = 103;
 
 		private readonly Dictionary<long, List<GMail>> mailsOfRole = new Dictionary<long, List<GMail>>();
 
@@ -177,6 +182,11 @@ namespace GameServer
 					foreach (XElement bonus in row.Element("bonuses").Elements())
 						if ((string)bonus.Element("bonus_type") == "GOODS_ITEM")
 							re.item_bonus.bags.Add(AddToMainBag(role, (int)bonus.Element("bonus_id"), (int)bonus.Element("bonus_count")));
+						else if ((string)bonus.Element("bonus_type") == "GOODS_ACTIVITY_POINT")
+						{
+							role.rolestatus.activity_point += (int)bonus.Element("bonus_count");
+							re.item_bonus.bonuses.Add(new GSpecificalBonus { type = GoodsActivityPoint, count = (int)bonus.Element("bonus_count") });
+						}
 					role.task_info.tasks.Remove(task);
 					role.task_info.finish_task_list.Add(task.task_id);
 					re.tasks.Add(new GTask { task_id = task.task_id, task_status = TaskFinished, create_time = task.create_time });

@@ -115,5 +115,45 @@ namespace Game.Tests
 			Assert.Equal(2, mine.rank);
 			Assert.Equal(2, man.MyRankInList);
 		}
+
+		[Fact]
+		public void DailyGift_TheTasksActivityPointsCrossTheGiftsThreshold_AndTheGiftIsDrawn()
+		{
+			JobTests.LogIn(JobTests.Shipped("tasks", "taskconst", "dailytasksgifts", "chatconst", "chatchannels", "currencies"));
+			using (var file = System.IO.File.OpenRead(System.IO.Path.Combine(JobTests.DataRoot(), "com.lorderex.ff", "bootconfig", "functionswitchconst.xml")))
+				AppConfig.functionswitchconst = (ConfFunctionSwitchConst)new System.Xml.Serialization.XmlSerializer(typeof(ConfFunctionSwitchConst)).Deserialize(file);
+			// as Game.Init starts it (once: it adds its listener to RoleMan)
+			if (RoleMan.Instance.OnActivityPointChange == null || System.Array.TrueForAll(RoleMan.Instance.OnActivityPointChange.GetInvocationList(), d => d.Target != GeneralGiftMan.Instance))
+				GeneralGiftMan.Instance.OnInit();
+			Bean<SettingsMan>.Instance.DailyGiftTime = 0;
+			Assert.Equal(0, GeneralGiftMan.Instance.GetDailyGiftRemainTime());
+
+			TaskMan.Instance.CommitTaskFinish(1, false);
+			JobTests.Answer<TaskFinishTask>(new TaskFinish_Re { tasks = { new GTask { task_id = 1, task_status = 1 } }, item_bonus = { bonuses = { new GSpecificalBonus { type = (int)EGoodsType.GOODS_ACTIVITY_POINT, count = 10 } } } });
+
+			Assert.Equal(10, RoleMan.Instance.GetActivityPoint());
+			// the gift drawn at 10 points (dailytasksgifts 4800) counts down its duration, as the town's gift button shows it
+			Assert.Equal(60, GeneralGiftMan.Instance.GetDailyGiftRemainTime());
+		}
+
+		static bool unlockRewardsStarted;
+
+		[Fact]
+		public void ComingSoon_TheShippedPreviewOfAModuleStillLocked_IsTheNextToUnlock()
+		{
+			JobTests.LogIn(JobTests.Shipped("accesscontrols", "moduleunlockrewardconst", "dungeonchapters", "dungeons"));
+			Singleton<DataRun>.Instance.role.level = 2; // the stand-in's new role
+			var man = ModuleUnlockRewardMan.Instance;
+			if (!unlockRewardsStarted)
+			{
+				ModuleMan.Instance.OnInit(); man.OnInit(); // as Game.Init starts them
+				unlockRewardsStarted = true;
+			}
+			typeof(ModuleUnlockRewardMan).GetMethod("OnRoleLoginSuccess", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(man, new object[] { new NetRoleData(new GRoleData { hero = new GHero { uuid = 100, heroid = 100 } }) });
+
+			DataSystemPreview preview = man.NextModuleToUnlock;
+			Assert.Equal(ModuleName.MODULE_NAME_PET, preview.Data.Conf.module);
+			Assert.True(preview.Data.Locked);
+		}
 	}
 }
