@@ -155,5 +155,24 @@ namespace Game.Tests
 			Assert.Equal(ModuleName.MODULE_NAME_PET, preview.Data.Conf.module);
 			Assert.True(preview.Data.Locked);
 		}
+
+		[Fact]
+		public void Questionnaire_TheTownButtonsModule_OpensTheURLOfItsRow_WithTheRoleAndServer()
+		{
+			JobTests.LogIn(JobTests.Shipped("fortunequestionnaires"));
+			var logged = new System.Collections.Generic.List<string>();
+			UnityEngine.LogCallback log = (text, stack, type) => logged.Add(text);
+			UnityEngine.Application.logMessageReceived += log;
+			try
+			{
+				// the town's button passes its entry's id, 0 (GUIMainTownMenuItem → JumpTool.OpenModule)
+				Assert.True(CALTAVIA.Game.JumpTool.OpenModule(ModuleName.MODULE_NAME_FORTUNE_QUESTIONNAIRE, 0));
+			}
+			finally
+			{
+				UnityEngine.Application.logMessageReceived -= log;
+			}
+			Assert.Contains("OpenURL http://127.0.0.1:29002/web/index.html?role=5&server=1", logged);
+		}
 	}
 }
