@@ -405,6 +405,8 @@ namespace GameServer
 			while ((line = input.ReadLine()) != null)
 			{
 				string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+				if (words.Length == 1 && words[0] == "midnight")
+					MoveClockBeforeMidnight();
 				int level;
 				if (words.Length != 3 || words[0] != "level" || !int.TryParse(words[2], out level))
 					continue;

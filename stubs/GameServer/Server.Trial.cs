@@ -9,7 +9,8 @@
 // The hero trial: HeroTrialRound gives the role's round (1 before any), HeroTrialAssistPartner no partner
 // (the stand-in keeps no assist requests, so no member has accepted one), HeroTrialWipe one empty bonus list
 // per dungeon asked, and the DungeonOver of a level of herotriallevels.xml carries a GHeroTrialDungeonOverResponse without a critical; no rounds pass,
-// no cost, no reward, no check of the challenge or cleanout counts.
+// no cost, no reward, no check of the challenge or cleanout counts. TimeIsFlying gives the stand-in's clock, which the
+// console line midnight sets to 30 seconds before its next midnight (UTC), so that the client's day change runs.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -97,6 +98,30 @@ namespace GameServer
 					free_refresh_bounty_mission_count = role.rolestatus.free_refresh_bounty_mission_count,
 				};
 			}
+		}
+
+		/// <summary>
+		/// Seconds the stand-in's clock runs ahead of the machine's (moved by the console line midnight).
+		/// </summary>
+		private long clockOffset;
+
+		/// <summary>
+		/// The stand-in's clock (UTC seconds), which KeepAlive, OnlineAnnounce and TimeIsFlying give.
+		/// </summary>
+		internal long Clock()
+		{
+			return System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() + System.Threading.Interlocked.Read(ref clockOffset);
+		}
+
+		/// <summary>
+		/// Sets the clock to 30 seconds before its next midnight (UTC, the zone KeepAlive gives the client), so that
+		/// the client's clock, set by its next KeepAlive (every 20 seconds), passes midnight on its own.
+		/// </summary>
+		private void MoveClockBeforeMidnight()
+		{
+			long now = Clock();
+			System.Threading.Interlocked.Add(ref clockOffset, now - now % 86400 + 86400 - 30 - now);
+			System.Console.WriteLine("clock at {0:u}", System.DateTimeOffset.FromUnixTimeSeconds(Clock()));
 		}
 
 		private Protocol OnHeroTrialRound(GRoleData role)

@@ -101,7 +101,7 @@ namespace GameServer
 			switch (p.GetProtocolType())
 			{
 			case KeepAlive.PROTOCOL_TYPE:
-				return new KeepAlive { t = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), timezone = ((KeepAlive)p).timezone };
+				return new KeepAlive { t = Clock(), timezone = ((KeepAlive)p).timezone };
 			case Login.PROTOCOL_TYPE:
 				return OnLogin(c);
 			case RoleNameObtain.PROTOCOL_TYPE:
@@ -248,6 +248,8 @@ namespace GameServer
 			case RoomEnter.PROTOCOL_TYPE: return WithRole(c, role => OnRoomEnter(role, (RoomEnter)p));
 			case RoomQuickEnterId.PROTOCOL_TYPE: return WithRole(c, role => OnRoomQuickEnterId(role, (RoomQuickEnterId)p));
 			case RoomLeave.PROTOCOL_TYPE: return WithRole(c, role => OnRoomLeave(role, (RoomLeave)p));
+			// trial
+			case TimeIsFlying.PROTOCOL_TYPE: return new TimeIsFlying { t = Clock() };
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
@@ -451,7 +453,7 @@ namespace GameServer
 					roleid = role != null ? role.rolebase.roleid : 0,
 					zoneid = 1,
 					serverid = 1,
-					t = DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+					t = server.Clock(),
 					timezone = (long)TimeZoneInfo.Local.BaseUtcOffset.TotalSeconds,
 				};
 				online.versions.Add("PROTO_CHECKSUM", Server.ProtocolChecksum);
