@@ -160,6 +160,39 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// HeroTrialRound: TimeMan's across-day check (as its Update runs it for the online user) sees the server's clock
+		/// pass 10 s after midnight, asks TimeIsFlying, and on an answer of the new day runs the hero trial's action, which
+		/// asks the round; on herotrialconst's beginDayOfWeek (7, a Sunday) the answer starts the round: the finished
+		/// level is cleared.
+		/// </summary>
+		[Fact]
+		public void HeroTrialRound_IsAskedAtTheDayChangeThatTimeIsFlyingConfirms_AndOnTheRoundsWeekdayClearsTheFinishedLevels()
+		{
+			ArenaTests.Ready("accesscontrols", "herotrialconst", "herotrialchapters", "herotriallevels");
+			var trial = HeroTrialLoggedIn();
+			Bean<DungeonMan>.Instance.RefreshStatus(4206, 1); // the first level won
+			var time = Bean<TimeMan>.Instance;
+			var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+			long offset = (long)typeof(TimeMan).GetField("server_time_offset", flags).GetValue(time), zone = (long)typeof(TimeMan).GetField("server_timezone_offset", flags).GetValue(time);
+			var check = typeof(TimeMan).GetMethod("UpdateAcrossDayRefreshAction", flags);
+			long sunday = new System.DateTimeOffset(2026, 12, 20, 0, 0, 5, System.TimeSpan.Zero).ToUnixTimeSeconds();
+			try
+			{
+				time.SetTimeCalibrate(sunday - (long)time.LocalMachineTimeDoubleFloatingPoint(), 0); // the clock 5 s after midnight, as KeepAlive sets it
+				check.Invoke(time, new object[] { time.Now, 1f });
+				time.SetTimeCalibrate(sunday + 10 - (long)time.LocalMachineTimeDoubleFloatingPoint(), 0);
+				check.Invoke(time, new object[] { time.Now, 1f }); // past the first 10 s: the day changed
+				check.Invoke(time, new object[] { time.Now, 1f });
+				JobTests.Answer<TaskTimeIsFlying>(new TimeIsFlying { t = time.Now });
+				check.Invoke(time, new object[] { time.Now, 1f });
+				JobTests.Answer<TaskHeroTrialGetRound>(new HeroTrialRound_Re { round = 1 });
+				Assert.True(trial.IsCrossingDay);
+				Assert.False(Bean<DungeonMan>.Instance.IsFinished(4206));
+			}
+			finally { time.SetTimeCalibrate(offset, zone); }
+		}
+
+		/// <summary>
 		/// HeroTrialAssistPartner: the main screen's show asks it for a faction member (CommitAssistPartner); the answer's
 		/// partner is kept and the screen's handler is told, and the next ask, answered without one, leaves none.
 		/// </summary>
