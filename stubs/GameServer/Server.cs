@@ -101,7 +101,7 @@ namespace GameServer
 			switch (p.GetProtocolType())
 			{
 			case KeepAlive.PROTOCOL_TYPE:
-				return new KeepAlive { t = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), timezone = ((KeepAlive)p).timezone };
+				return new KeepAlive { t = Clock(), timezone = ((KeepAlive)p).timezone };
 			case Login.PROTOCOL_TYPE:
 				return OnLogin(c);
 			case RoleNameObtain.PROTOCOL_TYPE:
@@ -287,6 +287,8 @@ namespace GameServer
 			case CardShow.PROTOCOL_TYPE: return WithRole(c, role => OnCardShow(role, (CardShow)p));
 			case CardShowInfo.PROTOCOL_TYPE: return WithRole(c, role => OnCardShowInfo(role, (CardShowInfo)p));
 			case CardFriendExchange.PROTOCOL_TYPE: return WithRole(c, role => OnCardFriendExchange(role, (CardFriendExchange)p));
+			// trial
+			case TimeIsFlying.PROTOCOL_TYPE: return new TimeIsFlying { t = Clock() };
 			}
 			return new ErrorInfo { retcode = RetcodeNotServed, msg = p.Name + " is not served by the server stand-in" };
 		}
@@ -490,7 +492,7 @@ namespace GameServer
 					roleid = role != null ? role.rolebase.roleid : 0,
 					zoneid = 1,
 					serverid = 1,
-					t = DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+					t = server.Clock(),
 					timezone = (long)TimeZoneInfo.Local.BaseUtcOffset.TotalSeconds,
 				};
 				online.versions.Add("PROTO_CHECKSUM", Server.ProtocolChecksum);
