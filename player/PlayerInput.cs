@@ -132,7 +132,7 @@ public static class PlayerInput
 
 	/// <summary>
 	/// The finger goes down where the object shows, through the camera that has it in view (the one
-	/// drawn last); NGUI's event camera hits what of the UI lies there (its last hit, the hovered object).
+	/// drawn last); NGUI's event camera hits what of the UI lies there, nearest first (its last hit, the hovered object).
 	/// </summary>
 	static void TapScene(GameObject go)
 	{
@@ -152,10 +152,13 @@ public static class PlayerInput
 		}
 		Input.mousePosition = seeing.WorldToScreenPoint(go.transform.position);
 		Input.pointerDownFrame = Time.frameCount + 1;
+		// (the UI camera draws the UI layers only: what of the scene its ray meets is not hit)
 		RaycastHit hit = new RaycastHit();
 		foreach (UICamera ui in UICamera.list)
-			if (ui.isActiveAndEnabled && Physics.Raycast(ui.cachedCamera.ScreenPointToRay(Input.mousePosition), out hit, ui.cachedCamera.farClipPlane, ui.eventReceiverMask))
-				break;
+			if (ui.isActiveAndEnabled)
+				foreach (RaycastHit h in Physics.RaycastAll(ui.cachedCamera.ScreenPointToRay(Input.mousePosition), ui.cachedCamera.farClipPlane, ui.eventReceiverMask))
+					if (hit.collider == null && h.collider.GetComponentInParent<UIRoot>() != null)
+						hit = h;
 		UICamera.lastHit = hit;
 		UICamera.hoveredObject = hit.collider == null ? null : hit.collider.gameObject;
 		touched = true;

@@ -59,9 +59,10 @@ namespace UnityEngine
 		// Where the pointer is: the host (the player's tap) puts it.
 		public static Vector3 mousePosition { get; set; }
 		// The frame a finger's tap goes down in, at the pointer: the touch begins and the mouse button 0,
-		// which the engine works from touches too, is down. The host (the player's tap) puts it.
+		// which the engine works from touches too, is down; the next frame the finger lifts (the touch ends).
+		// The host (the player's tap) puts it.
 		public static int pointerDownFrame { get; set; } = -1;
-		public static int touchCount { get { return Time.frameCount == pointerDownFrame ? 1 : 0; } }
+		public static int touchCount { get { return Time.frameCount == pointerDownFrame || Time.frameCount == pointerDownFrame + 1 ? 1 : 0; } }
 		public static bool anyKeyDown { get { return false; } }
 		public static string inputString { get { return ""; } }
 
@@ -76,7 +77,7 @@ namespace UnityEngine
 		{
 			if (index >= touchCount)
 				throw new ArgumentException("Index out of bounds.");
-			return new Touch { position = mousePosition, phase = TouchPhase.Began };
+			return new Touch { position = mousePosition, phase = Time.frameCount == pointerDownFrame ? TouchPhase.Began : TouchPhase.Ended };
 		}
 	}
 
