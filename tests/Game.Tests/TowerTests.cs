@@ -156,5 +156,40 @@ namespace Game.Tests
 			Assert.Equal(1, endless.CurrFloorId);
 			Assert.Equal(0, endless.HighestStarCountCurrRound);
 		}
+
+		/// <summary>
+		/// MODULE_NAME_NPC_BATTLE from the town: the town's stage (city: stage 2) places its talking NPC (its AI spawns the
+		/// unit, talkingnpcs 4101); a finger's tap on it (HostPlayerController's click in the town: the ray from the town's
+		/// camera hits its view) talks to it, which opens its module with its dungeon (TalkingNPC.Talk → JumpTool.OpenModule):
+		/// DungeonEnter of the task dungeon 12, whose fight is won.
+		/// </summary>
+		[Fact]
+		public void NpcBattle_AFingersTapOnTheTownsTalkingNPCEntersItsTaskDungeon_WhoseFightIsWon()
+		{
+			var game = Ready("accesscontrols", "city", "roleconst");
+			Singleton<CALTAVIA.Fight.StagePausePolicy>.Instance.Resume(CALTAVIA.Fight.StagePausePolicy.Type.AI, CALTAVIA.Fight.StagePausePolicy.Reason.BattleEnd); // as the result state leaves an earlier test's fight
+			game.BackToMainCity();
+			for (int i = 0; i < 300 && game.GetFSMState() != CALTAVIA.Game.GameFSMStateType.MainCity; i++) JobTests.Frame(game);
+			Assert.Equal(CALTAVIA.Game.GameFSMStateType.MainCity, game.GetFSMState());
+			for (int i = 0; i < 30; i++) JobTests.Frame(game);
+			var npcs = new System.Collections.Generic.List<Client.Character.NPC>();
+			Client.Character.NPCManager.Instance.GetNPCByTemplateID(4101, npcs);
+			var npc = Assert.IsType<Client.Character.TalkingNPC>(Assert.Single(npcs));
+			var camera = new UnityEngine.GameObject("Main Camera").AddComponent<UnityEngine.Camera>(); // the scene's camera, which the town's camera takes
+			Unique.Cameras.SmartCamera.Instance.SetCamera(camera);
+			UnityEngine.Input.mousePosition = camera.WorldToScreenPoint((UnityEngine.Vector3)npc.Position);
+			UnityEngine.Input.pointerDownFrame = UnityEngine.Time.frameCount + 1;
+			var enters = Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonEnter>().Count();
+			for (int i = 0; i < 5; i++) JobTests.Frame(game);
+			Unique.Cameras.SmartCamera.Instance.SetCamera(null);
+			UnityEngine.Object.DestroyImmediate(camera.gameObject);
+			Assert.Equal(enters + 1, Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonEnter>().Count());
+			var enter = JobTests.Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = 12 }, opponent = null, hiree = null });
+			Assert.Equal(12, enter.dungeonId);
+			Assert.Equal(12, Bean<DungeonMan>.Instance.GetDungeonProxy(DungeonPlayType.TaskDungeon).dungeonId);
+			Win(game, new DungeonOver_Re { dungeonId = 12, status = 0, star = 7 });
+			Assert.True(Bean<DungeonMan>.Instance.IsFinished(12));
+			typeof(CityMan).GetField("_mainTownData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Bean<CityMan>.Instance, null); // the town left for the fight, which a logout forgets
+		}
 	}
 }
