@@ -170,5 +170,7 @@ namespace CALTAVIA
         WinCardShelve,
         WinCardTradeRecord,
         WinFactionWarResrcPt,
+        WinTreasureInfo,
+        WinGemInfo,
     }
 }
