@@ -174,5 +174,22 @@ namespace Game.Tests
 			}
 			Assert.Contains("OpenURL http://127.0.0.1:29002/web/index.html?role=5&server=1", logged);
 		}
+
+		[Fact]
+		public void Appeal_TheFarmsRowIsTheTownsAppeal_OnceACropIsRipe()
+		{
+			JobTests.LogIn(JobTests.Shipped("activityappeallist", "accesscontrols", "farmareas", "farmconst"));
+			var man = Bean<ActivityAppealMan>.Instance;
+			typeof(ActivityAppealMan).GetMethod("ParseConfig", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(man, null); // as the config's load does
+			long now = Bean<TimeMan>.Instance.Now;
+			var farm = Bean<FarmMan>.Instance.FarmData;
+			farm.SetData(new System.Collections.Generic.List<GFarmingHistoryStatus> { new GFarmingHistoryStatus { farmAreaId = 1, heroId = 101, farmingStartedTime = now, farmingDuration = 3600 } });
+			man.Appeal();
+			Assert.Null(man.CurrentAppeal); // still growing
+
+			farm.SetData(new System.Collections.Generic.List<GFarmingHistoryStatus> { new GFarmingHistoryStatus { farmAreaId = 1, heroId = 101, farmingStartedTime = now - 3600, farmingDuration = 3600 } });
+			man.Appeal();
+			Assert.IsType<FarmHarvestAppeal>(man.CurrentAppeal);
+		}
 	}
 }
