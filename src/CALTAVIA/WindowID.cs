@@ -172,5 +172,6 @@ namespace CALTAVIA
         WinFactionWarResrcPt,
         WinTreasureInfo,
         WinGemInfo,
+        WinEquipmentInfo,
     }
 }

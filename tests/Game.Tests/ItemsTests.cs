@@ -51,6 +51,21 @@ namespace Game.Tests
 			Assert.True(equipment.MaxAlchemy);
 		}
 
+		// the troop pane's quick strengthen: every piece the hero wears below the cap, in one request
+		[Fact]
+		public void Equipment_QuickStrengthenFromTheTroop_SendsTheHerosPieces_AndTakesTheServersLevels()
+		{
+			LogInWithEquipment();
+			EquipmentMan.Instance.CommitPutOnEquipment(40, 1);
+			JobTests.Answer<TaskEquipmentPutOn>(new EquipmentPutOn_Re { pos = 1 });
+
+			CALTAVIA.Game.EquipmentTool.QuickStengthenHero(0);
+			var quick = JobTests.Answer<TaskEquipmentQuickStrengthen>(new EquipmentQuickStrengthen_Re { equipment_strengthen = { new GEquipmentStrengthen { uuid = 40, strengthen_level = 3, critical_counts = { 0 } } } });
+
+			Assert.Equal(new List<long> { 40 }, quick.uuids);
+			Assert.Equal(3, EquipmentMan.Instance.GetDataItemEquipment(40).StrengthenLevel);
+		}
+
 		[Fact]
 		public void Treasure_StrengthenRefineAndCasting_SendTheirRequests_AndTakeTheServersTreasure()
 		{
