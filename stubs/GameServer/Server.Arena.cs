@@ -16,8 +16,9 @@
 // (tournamentranks.xml) at 0 stars and 0 credit, and tournamentconst's free_challenge_count as the chances left;
 // TournamentOpponentFind gives another kept role, or the role made from the shipped heroes, at that rank; a tournament
 // DungeonEnter fights that opponent's troop, and its DungeonOver gives the role's rank back unchanged. Plain: no
-// matching by rank, no stars, credit, counts or rewards, no messages (TournamentMessageGet lists none), the role is
-// first of its ranking (TopTableSelfGet), the standard time is the reply's time.
+// matching by rank, no stars, credit, counts or rewards, no messages (TournamentMessageGet lists none), no tournament
+// ranking (TopTableSelfGet: unranked), the standard time is the reply's time. TopTableSelfGet ranks the kept roles in the
+// tables the stand-in keeps: the tower (floors won), the endless challenge (floors passed) and the level table.
 // Team rooms (kept in memory): RoomCreate makes a room of the asked type and extra data (the team dungeon); RoomEnter
 // puts the role in it, out of any other (its first member is the master), and tells the other members (RoomNotify MemberEnter, with the
 // role's troop); RoomQuickEnterId gives a room of that type and team dungeon which the role is not in (0: none);
@@ -323,9 +324,36 @@ namespace GameServer
 			}
 		}
 
-		private static Protocol OnTopTableSelfGet(GRoleData role, TopTableSelfGet p)
+		/// <summary>
+		/// TopTableSelfGet.ranktype of the tower and of the endless challenge (TopRankingListMan.ConvertGlobalRankTypeAtServer).
+		/// </summary>
+		public const byte RankTower = 1, RankEndlessChallenge = 21;
+
+		/// <summary>
+		/// The asked role's place among the roles kept, by what the table ranks as the stand-in keeps it: the tower by the
+		/// floors won, the endless challenge by the floors passed (its stars: none kept), the level table by level; ties by
+		/// id. Unranked (0) in a table the stand-in keeps none of, or for an id of no kept role.
+		/// </summary>
+		private Protocol OnTopTableSelfGet(GRoleData role, TopTableSelfGet p)
 		{
-			return new TopTableSelfGet_Re { my = new GRank { id = role.rolebase.roleid, name = role.rolebase.rolename, level = role.rolestatus.level, rank = 1, old_rank = 1 } };
+			lock (mutex)
+			{
+				Func<GRoleData, long> value = null;
+				if (p.ranktype == RankTower)
+					value = r => towerFloors.ContainsKey(r.rolebase.roleid) ? towerFloors[r.rolebase.roleid].Count(f => f.finished) : 0;
+				else if (p.ranktype == RankEndlessChallenge)
+					value = r => EndlessFloor(r) - 1;
+				else if (p.ranktype == RankLevel)
+					value = r => r.rolestatus.level;
+				var re = new TopTableSelfGet_Re { my = new GRank { id = role.rolebase.roleid, name = role.rolebase.rolename, level = role.rolestatus.level } };
+				if (value == null)
+					return re;
+				List<GRoleData> ranked = roleOfUser.Values.OrderByDescending(value).ThenBy(r => r.rolebase.roleid).ToList();
+				int i = ranked.FindIndex(r => r.rolebase.roleid == p.roleid);
+				if (i >= 0)
+					re.my = new GRank { id = ranked[i].rolebase.roleid, name = ranked[i].rolebase.rolename, level = ranked[i].rolestatus.level, rank = i + 1, value = value(ranked[i]) };
+				return re;
+			}
 		}
 
 		private void GiveTeamDungeonTimes(GRoleData role)

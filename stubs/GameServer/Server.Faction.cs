@@ -26,8 +26,10 @@
 // rolled colour at the left; FactionCrystalTransportTeamLeave) and the sail (FactionCrystalTransportSail: the owner's team, or the
 // role alone for team 0, becomes a ship departing now, listed on the window's open while crystaltransportconst's shippingTime
 // lasts; the role's sails counted; no income, no snatch, no arrival). Plain: every facility is at level 1 and stays there, no funds,
-// no ranking, no version sync pushed to the other members, no approval, no quit penalty, no daily reset of
-// the packets sent, no check that a role opens a packet once (the client's).
+// no ranking, no approval, no quit penalty, no daily reset of
+// the packets sent, no check that a role opens a packet once (the client's). A join moves the faction's members version,
+// told to its other members on line (FactionVersionsSync), whose FactionMembersGet by id gets those members; no leave is
+// served (no quit or expel request), so nothing else moves it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -53,6 +55,7 @@ namespace GameServer
 		private class Faction
 		{
 			public GFaction info = new GFaction();
+			public long membersVersion;
 			public List<GFactionMember> members = new List<GFactionMember>();
 			public List<GFactionEvent> events = new List<GFactionEvent>();
 			public List<GFactionGamblingPacket> packets = new List<GFactionGamblingPacket>();
@@ -131,8 +134,10 @@ namespace GameServer
 				case FactionBaseInfoGet.PROTOCOL_TYPE:
 					return new FactionBaseInfoGet_Re { info = mine.info };
 				case FactionMembersGet.PROTOCOL_TYPE:
-					var members = new FactionMembersGet_Re();
-					members.members.AddRange(mine.members);
+					// the members asked by id (a version sync's), or all
+					List<long> ids = ((FactionMembersGet)p).ids;
+					var members = new FactionMembersGet_Re { version = mine.membersVersion };
+					members.members.AddRange(mine.members.Where(m => ids.Count == 0 || ids.Contains(m.roleid)));
 					return members;
 				case FactionFacilitiesGet.PROTOCOL_TYPE:
 					var facilities = new FactionFacilitiesGet_Re();
@@ -355,6 +360,24 @@ namespace GameServer
 			f.members.Add(new GFactionMember { roleid = role.rolebase.roleid, info = info, last_join_time = now, hierarchy = (int)hierarchy, online = true });
 			f.events.Add(new GFactionEvent { time = now, event_type = (int)happened, roleid = role.rolebase.roleid, rolename = role.rolebase.rolename });
 			factionOfRole[role.rolebase.roleid] = f;
+			MembersMoved(f, role.rolebase.roleid, 0);
+		}
+
+		/// <summary>
+		/// FactionVersionsSync.type of the members (BGTaskFactionVersionSync's "FactionMembers").
+		/// </summary>
+		public const int FactionMembersVersion = 1;
+
+		/// <summary>
+		/// A member joined (operation 0) or left (any other): the faction's members version moves and its other members on
+		/// line are told (FactionVersionsSync), upon which their clients ask for that member (FactionMembersGet by id).
+		/// </summary>
+		private void MembersMoved(Faction f, long roleid, int operation)
+		{
+			var sync = new FactionVersionsSync { type = FactionMembersVersion, versions = { new GFactionVersion { version = ++f.membersVersion, operation = operation, id = roleid } } };
+			foreach (GFactionMember member in f.members)
+				if (member.roleid != roleid)
+					Push(member.roleid, sync);
 		}
 
 		private Protocol OnGamblingPacketSend(Faction mine, GRoleData role, int quality, long now)

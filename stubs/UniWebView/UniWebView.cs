@@ -1,10 +1,13 @@
 // Stand-in for the UniWebView web view plugin: a web view with no page engine. It draws nothing
 // and runs no script; it keeps its address and history, reports each load when it is done (a
-// local file loads when it exists), and hands a "uniwebview://" address to OnReceivedMessage as
-// a message, the way a page talks to the game.
+// local file loads when it exists, an http(s) page is requested and loads on a success answer;
+// the answer is reported in the first frame after it comes), and hands a "uniwebview://" address
+// to OnReceivedMessage as a message, the way a page talks to the game.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net.Http;
+using System.Threading.Tasks;
 using UnityEngine;
 
 public class UniWebView : MonoBehaviour
@@ -26,6 +29,10 @@ public class UniWebView : MonoBehaviour
 
 	readonly List<string> history = new List<string>();
 	int current = -1;
+
+	static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+	// The http load in flight (its error, null on success); a newer load takes its place.
+	Task<string> request;
 
 	public string currentUrl
 	{
@@ -60,10 +67,47 @@ public class UniWebView : MonoBehaviour
 	{
 		string page = currentUrl;
 		string error = null;
+		request = null;
 		if (string.IsNullOrEmpty(page))
 			error = "no address";
 		else if (page.StartsWith("file://", StringComparison.Ordinal) && !File.Exists(new Uri(page).LocalPath))
 			error = "file not found: " + page;
+		else if (page.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || page.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+		{
+			request = Request(page);
+			return;
+		}
+		Report(error);
+	}
+
+	static async Task<string> Request(string page)
+	{
+		try
+		{
+			using (HttpResponseMessage answer = await http.GetAsync(page))
+				return answer.IsSuccessStatusCode ? null : string.Format("{0} {1}: {2}", (int)answer.StatusCode, answer.ReasonPhrase, page);
+		}
+		catch (HttpRequestException e)
+		{
+			return e.Message + ": " + page;
+		}
+		catch (TaskCanceledException)
+		{
+			return "timed out: " + page;
+		}
+	}
+
+	void Update()
+	{
+		if (request == null || !request.IsCompleted)
+			return;
+		string error = request.Result;
+		request = null;
+		Report(error);
+	}
+
+	void Report(string error)
+	{
 		if (error == null && autoShowWhenLoadComplete)
 			Show();
 		if (OnLoadComplete != null)
