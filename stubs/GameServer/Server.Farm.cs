@@ -5,9 +5,13 @@
 // A started crop has one worm, due at once (chosen); a friend's visit (FarmFriendListGet: the friends' worm counts;
 // FarmFriendStatus: the friend's conquered areas and crops with their worms) may kill it (FarmWormKill: the worm goes,
 // the helper is kept on the area and listed to its owner by FarmWormHelper; no award is given).
-// Plain: no harvest, no assistants, no help limit of its own (the client counts its helps).
+// A ripe crop's harvest (FarmAwards: by the stand-in's clock the crop's duration has passed) gives the area's awards
+// (each award's drop's first bonus, times the awards_coef of the farm item of the crop's duration) into the main bag
+// and frees the area (its crop and worm go).
+// Plain: no draw, no hero fragments, no criticals, no assistants, no help limit of its own (the client counts its helps).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using LANRAREL.IO;
 using LANRAREL.Realm;
 
@@ -72,6 +76,38 @@ namespace GameServer
 				});
 				return new FarmStart_Re { isSuccess = true, farmingHistoryStatus = area };
 			}
+		}
+
+		private Protocol OnFarmAwards(GRoleData role, FarmAwards p)
+		{
+			var re = new FarmAwards_Re();
+			lock (mutex)
+			{
+				List<GFarmingHistoryStatus> farm = FarmOf(role);
+				foreach (int areaId in p.farmAreaIds)
+				{
+					GFarmingHistoryStatus crop = farm.Find(a => a.farmAreaId == areaId);
+					System.Xml.Linq.XElement row = ConfigRow("farmareas", areaId);
+					if (crop == null || row == null || crop.farmingStartedTime + crop.farmingDuration > Clock())
+						continue;
+					int coef = 1;
+					foreach (System.Xml.Linq.XElement item in row.Element("farm_items").Elements())
+						if ((long)item.Element("duration") == crop.farmingDuration)
+							coef = (int)item.Element("awards_coef");
+					var award = new GFarmAward();
+					foreach (System.Xml.Linq.XElement a in row.Element("awards").Elements())
+					{
+						System.Xml.Linq.XElement bonus = ConfigRow("randomdropawards", (int)a.Element("drop_id")).Element("awards").Elements().First().Element("bonus");
+						if ((string)bonus.Element("bonus_type") == "GOODS_ITEM")
+							award.award.bags.Add(AddToMainBag(role, (int)bonus.Element("bonus_id"), (int)bonus.Element("bonus_count") * coef));
+					}
+					farm.Remove(crop);
+					Kept(farmWorms, role.rolebase.roleid).RemoveAll(a => a.farmAreaId == areaId);
+					re.successIds.Add(areaId);
+					re.awardInfo[areaId] = award;
+				}
+			}
+			return re;
 		}
 
 		private Protocol FarmUnlockOver(GRoleData role, DungeonOver p, Protocol reply)

@@ -16,6 +16,8 @@
 // activity points are not checked (the client checks them) and the claims are not recorded.
 // TopTableList of the level table (the client's RankingLevel) ranks the roles the stand-in keeps by
 // their level (then by id); another table is answered empty (no other ranks are kept), no history (old_rank) and no cache version.
+// AccessControlAward (the coming-soon window's claim) gives the unlock_rewards of the accesscontrols row of that
+// system_reward_identity into the main bag once and keeps the claim in the role's login data.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -262,6 +264,27 @@ namespace GameServer
 		{
 			var re = new ActivityPointAward_Re();
 			return GiveBonuses(role, ConfigRow("activitypointawards", p.id), re.item_bonus, re);
+		}
+
+		/// <summary>
+		/// The coming-soon window's claim: the unlock_rewards of the accesscontrols row whose system_reward_identity is the
+		/// id, into the main bag, and the id kept among the role's claimed rewards (its login data); a claimed id is refused.
+		/// The module's unlock is not checked (the client offers the claim only once it is unlocked).
+		/// </summary>
+		private Protocol OnAccessControlAward(GRoleData role, AccessControlAward p)
+		{
+			var re = new AccessControlAward_Re();
+			XElement row = ConfigRow("accesscontrols", p.id, "system_reward_identity");
+			lock (mutex)
+			{
+				if (row == null || role.rolestatus.access_control_awards.Contains(p.id))
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no reward " + p.id };
+				foreach (XElement bonus in row.Element("unlock_rewards").Elements())
+					if ((string)bonus.Element("bonus_type") == "GOODS_ITEM")
+						re.bonus.bags.Add(AddToMainBag(role, (int)bonus.Element("bonus_id"), (int)bonus.Element("bonus_count")));
+				role.rolestatus.access_control_awards.Add(p.id);
+			}
+			return re;
 		}
 
 		/// <summary>

@@ -245,6 +245,7 @@ namespace GameServer
 			case InvadersGet.PROTOCOL_TYPE: return WithRole(c, role => OnInvadersGet(role));
 			case AchievementPointAward.PROTOCOL_TYPE: return WithRole(c, role => OnAchievementPointAward(role, (AchievementPointAward)p));
 			case ActivityPointAward.PROTOCOL_TYPE: return WithRole(c, role => OnActivityPointAward(role, (ActivityPointAward)p));
+			case AccessControlAward.PROTOCOL_TYPE: return WithRole(c, role => OnAccessControlAward(role, (AccessControlAward)p));
 			case TopTableList.PROTOCOL_TYPE: return WithRole(c, role => OnTopTableList(role, (TopTableList)p));
 			case EidolonUpgrade.PROTOCOL_TYPE: return WithRole(c, role => OnEidolonUpgrade(role, (EidolonUpgrade)p));
 			// chat
@@ -274,6 +275,7 @@ namespace GameServer
 			case FarmFriendListGet.PROTOCOL_TYPE: return WithRole(c, role => OnFarmFriendListGet((FarmFriendListGet)p));
 			case FarmFriendStatus.PROTOCOL_TYPE: return WithRole(c, role => OnFarmFriendStatus((FarmFriendStatus)p));
 			case FarmWormKill.PROTOCOL_TYPE: return WithRole(c, role => OnFarmWormKill(role, (FarmWormKill)p));
+			case FarmAwards.PROTOCOL_TYPE: return WithRole(c, role => OnFarmAwards(role, (FarmAwards)p));
 			// faction
 			case FactionCrystalTransportTeamEnter.PROTOCOL_TYPE:
 			case FactionCrystalTransportTeamLeave.PROTOCOL_TYPE:

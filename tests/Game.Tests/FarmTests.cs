@@ -16,7 +16,7 @@ namespace Game.Tests
 	public class FarmTests
 	{
 		[Fact]
-		public void Farm_TheAreaIsUnconqueredTillItsUnlockFightIsWon_ThenACropStartsWithTheChosenHeroAndFarms()
+		public void Farm_TheAreaIsUnconqueredTillItsUnlockFightIsWon_ThenACropStartsWithTheChosenHeroAndFarms_AndItsHarvestFreesTheArea()
 		{
 			var game = JobTests.FightGame(JobTests.Shipped("farmareas", "farmconst"));
 			var farm = Bean<FarmMan>.Instance;
@@ -45,6 +45,14 @@ namespace Game.Tests
 			JobTests.Answer<TaskStartFarming>(new FarmStart_Re { isSuccess = true, farmingHistoryStatus = new GFarmingHistoryStatus { farmAreaId = 1, heroId = 101, farmingStartedTime = now, farmingDuration = 3600 } });
 			Assert.Equal(DataFarmRun.FarmState.FS_FARMING, farm.GetFarmAreaData(1).State);
 			Assert.True(farm.IsHeroFarming(101));
+
+			// the ripe area's tap harvests it (FarmAwards with the area): the answer's award lands in the bag, the area is free
+			int potions = Bean<ItemMan>.Instance.GetItemCountByID(300);
+			farm.CommitGetHarvests(new List<int> { 1 });
+			JobTests.Answer<TaskGetFarmAwards>(new FarmAwards_Re { successIds = { 1 }, awardInfo = { { 1, new GFarmAward { award = { bags = { JobTests.MainBag(7, 300, potions + 1) } } } } } });
+			Assert.Equal(potions + 1, Bean<ItemMan>.Instance.GetItemCountByID(300));
+			Assert.Equal(DataFarmRun.FarmState.FS_READY, farm.GetFarmAreaData(1).State);
+			Assert.False(farm.IsHeroFarming(101));
 		}
 
 		[Fact]
