@@ -177,5 +177,6 @@ namespace CALTAVIA
         WinDialogPathFindInfo,
         WinGetItemPanelForTask,
         WinTrackShowTip,
+        WinFarmAwards,
     }
 }
