@@ -7,7 +7,8 @@
 // the helper is kept on the area and listed to its owner by FarmWormHelper; no award is given).
 // A ripe crop's harvest (FarmAwards: by the stand-in's clock the crop's duration has passed) gives the area's awards
 // (each award's drop's first bonus, times the awards_coef of the farm item of the crop's duration) into the main bag
-// and frees the area (its crop and worm go).
+// and frees the area (its crop and worm go). TutorialSet (the farm map's tutorial, marked finished once a crop farms)
+// keeps the role's tutorial history as sent.
 // Plain: no draw, no hero fragments, no criticals, no assistants, no help limit of its own (the client counts its helps).
 using System;
 using System.Collections.Generic;
@@ -108,6 +109,19 @@ namespace GameServer
 				}
 			}
 			return re;
+		}
+
+		/// <summary>
+		/// The tutorials the client reports finished (the farm map's, which the farm screen marks once a crop farms): kept as
+		/// the role's tutorial history, which the role login gives back.
+		/// </summary>
+		private Protocol OnTutorialSet(GRoleData role, TutorialSet p)
+		{
+			lock (mutex)
+			{
+				role.rolestatus.tutorial = p.tutorial;
+				return new TutorialSet_Re { tutorial = p.tutorial };
+			}
 		}
 
 		private Protocol FarmUnlockOver(GRoleData role, DungeonOver p, Protocol reply)

@@ -276,6 +276,7 @@ namespace GameServer
 			case FarmFriendStatus.PROTOCOL_TYPE: return WithRole(c, role => OnFarmFriendStatus((FarmFriendStatus)p));
 			case FarmWormKill.PROTOCOL_TYPE: return WithRole(c, role => OnFarmWormKill(role, (FarmWormKill)p));
 			case FarmAwards.PROTOCOL_TYPE: return WithRole(c, role => OnFarmAwards(role, (FarmAwards)p));
+			case TutorialSet.PROTOCOL_TYPE: return WithRole(c, role => OnTutorialSet(role, (TutorialSet)p));
 			// faction
 			case FactionCrystalTransportTeamEnter.PROTOCOL_TYPE:
 			case FactionCrystalTransportTeamLeave.PROTOCOL_TYPE:
