@@ -79,6 +79,10 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>
+		/// The harvest of the areas asked: each kept crop whose duration has passed by the stand-in's clock gives its area's
+		/// awards into the main bag and leaves the area free; an area with no ripe crop is left out of the answer.
+		/// </summary>
 		private Protocol OnFarmAwards(GRoleData role, FarmAwards p)
 		{
 			var re = new FarmAwards_Re();
