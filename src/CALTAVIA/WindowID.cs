@@ -173,5 +173,10 @@ namespace CALTAVIA
         WinTreasureInfo,
         WinGemInfo,
         WinEquipmentInfo,
+        WinTreasureComposeSuccess,
+        WinDialogPathFindInfo,
+        WinGetItemPanelForTask,
+        WinTrackShowTip,
+        WinFarmAwards,
     }
 }
