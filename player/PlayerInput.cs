@@ -6,7 +6,8 @@
 //                         tapped through the list's layout, with the pointer on the row: the layout finds the
 //                         row under the pointer; an object of the 3D scene (a collider, not under the UI root) is
 //                         tapped where it shows: the finger goes down there for a frame (Input's touch and mouse
-//                         button), over what NGUI's event camera hits there
+//                         button), over what NGUI's event camera hits there; an object whose colliders are all
+//                         disabled takes no tap (a touch never reaches it): the line says so and does nothing
 //   type <object> <text>  the text of the UIInput on that object, submitted as the widget runs it
 //   drag <object> <onto>  the NGUI drag of the object let go over the other: its OnDragStart, OnDrop on the
 //                         other (with the dragged object), its OnDragEnd
@@ -65,6 +66,8 @@ public static class PlayerInput
 				continue;
 			else if (go == null)
 				Console.WriteLine("no active object " + (words.Length > 1 ? words[1] : ""));
+			else if (words[0] == "tap" && go.GetComponent<Collider>() != null && !Array.Exists(go.GetComponents<Collider>(), c => c.enabled))
+				Console.WriteLine("collider disabled " + words[1]);
 			else if (words[0] == "tap" && go.GetComponent<Collider>() != null && go.GetComponentInParent<UIRoot>() == null)
 				TapScene(go);
 			else if (words[0] == "tap")
