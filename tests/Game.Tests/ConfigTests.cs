@@ -218,5 +218,24 @@ namespace Game.Tests
             var e = Assert.Throws<FFException>(() => ConfigSerializer.ReadStaticFields(typeof(Config), folder, FFDataFormat.DATA_FORMAT_CODEGEN));
             Assert.Equal(FFResult.BadConfigSerializorMD5, e.result);
         }
+
+        /// <summary>
+        /// Issue 39: the shipped sensitive word lists (locale/zhcn/sensitivewords, the files ConfPath names) are read,
+        /// and the name check of the role's name and rename (NameValidator.validate) refuses a name holding a shipped
+        /// sensitive name or word, and takes a plain one.
+        /// </summary>
+        [Fact]
+        public void NameCheck_RefusesANameHoldingAShippedSensitiveName()
+        {
+            var folder = UseTempData();
+            AppConfig.path_context = ConfPathContext.CreateAndSetOsSettingByOs(folder, DataFolder(), "zhcn", "save", "", "", "cn");
+            SensitiveWords.Clear();
+            SensitiveWords.ReadData();
+
+            Assert.False(CALTAVIA.Game.NameValidator.validate("Ann管理员", false));
+            Assert.False(CALTAVIA.Game.NameValidator.validate("混蛋Ann", false));
+            Assert.True(CALTAVIA.Game.NameValidator.validate("Ann", false));
+            SensitiveWords.Clear();
+        }
     }
 }
