@@ -173,5 +173,16 @@ namespace CALTAVIA
         WinTreasureInfo,
         WinGemInfo,
         WinEquipmentInfo,
+        WinInnerTopRankingList,
+        WinTowerBuffList,
+        WinEndlessChallengeRank,
+        WinEndlessChallengeDirect,
+        WinEndlessChallengeBuff,
+        WinTournamentMissionList,
+        WinTournamentRankList,
+        WinRoomInvite,
+        WinRoomConvene,
+        WinRoomInviteReply,
+        WinTeamDungeonReward,
     }
 }

@@ -4,6 +4,7 @@
 // other role is kept it makes one from the shipped heroes (main hero 100 at level 1). An arena DungeonEnter
 // (GArenaDungeonRequest) gets the opponent's troop and rank; its DungeonOver is kept as the role's battle
 // record, which ArenaBattleRecordList lists. Plain: no ranks change, no rewards, no costs, no daily limits.
+// TopTableList of the arena's table (ranktype 0) lists the arena list in its order, with each fight power (value1).
 // The stand-in's console takes typed lines: "level <role name> <level>" sets a kept role's level (its main
 // hero's too), which the role has from its next login. The endless challenge, whose sync the client sends once the arena is
 // unlocked (EndlessChallengeMan reads the arena's unlock), is answered in Server.Tower.cs.
@@ -117,6 +118,32 @@ namespace GameServer
 			role.hero = new GHero { uuid = ++nextId, heroid = MainHero, level = 1 };
 			role.hero_troops.Add(role.hero.uuid);
 			return role;
+		}
+
+		/// <summary>
+		/// TopTableList.ranktype of the arena's table (TopRankingListMan.ConvertGlobalRankTypeAtServer).
+		/// </summary>
+		public const byte RankArena = 0;
+
+		/// <summary>
+		/// The arena's table: the arena list in its order (value1 the fight power), up to max rows (all for 0), and the
+		/// role's own row when it stands in the list.
+		/// </summary>
+		private Protocol ArenaTable(GRoleData role, TopTableList p)
+		{
+			var re = new TopTableList_Re();
+			lock (mutex)
+			{
+				for (int i = 0; i < arena.Count; ++i)
+				{
+					var rank = new GRank { id = arena[i].rolebase.roleid, name = arena[i].rolebase.rolename, level = arena[i].rolestatus.level, rank = i + 1, value1 = arena[i].rolestatus.fightpower };
+					if (p.max <= 0 || i < p.max)
+						re.rank_list.Add(rank);
+					if (arena[i] == role)
+						re.my = rank;
+				}
+			}
+			return re;
 		}
 
 		private static GSimpleRoleInfo SimpleInfo(GRoleData role)

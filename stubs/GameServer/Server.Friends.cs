@@ -29,6 +29,8 @@ namespace GameServer
 			foreach (GRoleData role in roleOfUser.Values)
 				if (role.rolebase.roleid == roleid)
 					return role;
+			if (robot != null && robot.rolebase.roleid == roleid)
+				return robot;
 			return null;
 		}
 

@@ -275,6 +275,8 @@ namespace GameServer
 		/// </summary>
 		private Protocol OnTopTableList(GRoleData role, TopTableList p)
 		{
+			if (p.ranktype == RankArena)
+				return ArenaTable(role, p);
 			if (p.ranktype != RankLevel)
 				return new TopTableList_Re();
 			var re = new TopTableList_Re();
