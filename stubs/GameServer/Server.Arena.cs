@@ -18,7 +18,10 @@
 // TournamentOpponentFind gives another kept role, or the role made from the shipped heroes, at that rank; a tournament
 // DungeonEnter fights that opponent's troop, and its DungeonOver gives the role's rank back unchanged. Plain: no
 // matching by rank, no stars, credit, counts or rewards, no messages (TournamentMessageGet lists none), the role is
-// first of its ranking (TopTableSelfGet), the standard time is the reply's time.
+// first of its ranking (TopTableSelfGet), the standard time is the reply's time. A mission's (TournamentTaskAwardGet)
+// or a rank's award (TournamentDanAwardGet) gives the items of its row's awards (tournamentmissions.xml,
+// tournamentranks.xml); no claim is kept, nothing checks the mission's count or the rank reached. The sync gives the
+// role's tournament fights and wins counted so far as both the day's and the season's (no day is kept).
 // Team rooms (kept in memory): RoomCreate makes a room of the asked type and extra data (the team dungeon); RoomEnter
 // puts the role in it, out of any other (its first member is the master), and tells the other members (RoomNotify MemberEnter, with the
 // role's troop); RoomQuickEnterId gives a room of that type and team dungeon which the role is not in (0: none);
@@ -50,6 +53,7 @@ namespace GameServer
 		private readonly Dictionary<long, int> plunderFights = new Dictionary<long, int>();
 		private GRoleData robot;
 		private readonly Dictionary<long, GRoleData> tournamentOpponents = new Dictionary<long, GRoleData>();
+		private readonly Dictionary<long, int[]> tournamentCounts = new Dictionary<long, int[]>();
 		private readonly Dictionary<long, TeamRoom> teamRooms = new Dictionary<long, TeamRoom>();
 		private readonly Dictionary<long, TeamBattle> teamBattleOfRole = new Dictionary<long, TeamBattle>();
 
@@ -229,7 +233,15 @@ namespace GameServer
 						re.bonuses.Add(new GCostOrBonusResult { bags = { GiveItem(role, CALTAVIA.BagType.MAIN_PACK, fragment, 1) } });
 				}
 				if (re != null && tournamentOpponents.Remove(role.rolebase.roleid))
+				{
 					re.extraData = new GTournamentDungeonResponse { dan = FirstRow("tournamentranks.xml") };
+					int[] counts;
+					if (!tournamentCounts.TryGetValue(role.rolebase.roleid, out counts))
+						tournamentCounts.Add(role.rolebase.roleid, counts = new int[2]);
+					counts[0]++;
+					if (p.status == 0)
+						counts[1]++;
+				}
 				GBattleRecord record;
 				if (arenaFights.TryGetValue(role.rolebase.roleid, out record))
 				{
@@ -332,12 +344,17 @@ namespace GameServer
 			return row == null ? 0 : (int)row.Element("id");
 		}
 
-		private Protocol OnTournamentSync()
+		private Protocol OnTournamentSync(GRoleData role)
 		{
 			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "tournamentconst.xml");
 			int chances = File.Exists(file) ? (int?)XDocument.Load(file).Root.Element("free_challenge_count") ?? 0 : 0;
 			int rank = FirstRow("tournamentranks.xml");
-			return new TournamentSync_Re { seasonId = FirstRow("tournamentseasons.xml"), dan = rank, highestDan = rank, battleChance = chances };
+			int[] counts;
+			lock (mutex)
+				if (!tournamentCounts.TryGetValue(role.rolebase.roleid, out counts))
+					counts = new int[2];
+			return new TournamentSync_Re { seasonId = FirstRow("tournamentseasons.xml"), dan = rank, highestDan = rank, battleChance = chances,
+				todayBattleCount = counts[0], seasonBattleCount = counts[0], todayWinCount = counts[1], seasonWinCount = counts[1] };
 		}
 
 		private Protocol OnTournamentOpponentFind(GRoleData role)
@@ -348,6 +365,22 @@ namespace GameServer
 				tournamentOpponents[role.rolebase.roleid] = found;
 				return new TournamentOpponentFind_Re { opponent = new GTournamentOpponent { info = FightInfo(found), dan = FirstRow("tournamentranks.xml") } };
 			}
+		}
+
+		/// <summary>
+		/// The items of the row's awards (a tournament mission's or rank's), put in the main bag.
+		/// </summary>
+		private Protocol GiveAwards<T>(GRoleData role, XElement row, T re, Func<T, GCostOrBonusResult> result) where T : Protocol
+		{
+			if (row == null)
+				return new ErrorInfo { retcode = RetcodeNotServed, msg = "no award row" };
+			lock (mutex)
+			{
+				foreach (XElement bonus in row.Elements("awards").Elements())
+					if ((string)bonus.Element("bonus_type") == "GOODS_ITEM")
+						result(re).bags.Add(AddToMainBag(role, (int)bonus.Element("bonus_id"), (int)bonus.Element("bonus_count")));
+			}
+			return re;
 		}
 
 		private static Protocol OnTopTableSelfGet(GRoleData role, TopTableSelfGet p)
