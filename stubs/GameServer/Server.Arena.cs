@@ -28,7 +28,9 @@
 // RoomLeave takes the role out and tells the others (MemberLeave; ChangeMaster when the master left), and an empty room
 // is dropped. A new role has teamdungeonconst's play_times as its team dungeon times of the day. Plain: no places limit,
 // no counts kept, no invitations, no expelling.
-// Team fight: a member's RoomOperate StartDungeon (the one operation served) is echoed, and each member is told the
+// RoomOperate Convene (the room's recruiting line) is echoed (no chat is relayed); ChangeDuplicate sets the room's team
+// dungeon, tells the other members (RoomNotify ChangeDuplicate) and is echoed.
+// Team fight: a member's RoomOperate StartDungeon is echoed, and each member is told the
 // battle (MultiBattleDungeonInfoSync: the team dungeon's dungeon of teamdungeons.xml, kind TeamCoopBattle, every member's
 // troop with the attributes of heroattributebases' first row, one monster of each normal monster of the dungeon's first
 // stage in stages.xml); once every member has sent MultiBattleDungeonRoleReady, all are told MultiBattleDungeonStart; the
@@ -482,6 +484,15 @@ namespace GameServer
 			lock (mutex)
 			{
 				TeamRoom room = teamRooms.Values.FirstOrDefault(r => r.members.Contains(role));
+				if (room != null && p.operate == (byte)CALTAVIA.RoomOperateType.Convene)
+					return new RoomOperate_Re { operate = p.operate, parameter1 = p.parameter1, parameter2 = p.parameter2 };
+				if (room != null && p.operate == (byte)CALTAVIA.RoomOperateType.ChangeDuplicate)
+				{
+					room.extra = new GRoomExtraTeamDungeonData { dungeonId = (int)p.parameter1 };
+					foreach (GRoleData other in room.members.Where(m => m != role))
+						Push(other.rolebase.roleid, new RoomNotify { notifyType = (byte)CALTAVIA.RoomNotifyType.ChangeDuplicate, parameter1 = p.parameter1 });
+					return new RoomOperate_Re { operate = p.operate, parameter1 = p.parameter1, parameter2 = p.parameter2 };
+				}
 				if (room == null || p.operate != (byte)CALTAVIA.RoomOperateType.StartDungeon)
 					return new ErrorInfo { retcode = RetcodeNotServed, msg = "room operate " + p.operate + " is not served by the server stand-in" };
 				string config = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config");
