@@ -126,9 +126,9 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Tournament_TheSyncedSeasonsFoundOpponentIsFoughtInTheTournamentDungeon_ToTheResult_AndTheRecordLists()
+		public void Tournament_TheSyncedSeasonsFoundOpponentIsFoughtInTheTournamentDungeon_ToTheResult_AndTheRecordLists_AndTheMissionAndRankAwardsAreTakenOnce()
 		{
-			var game = Ready("arenaconst", "tournamentconst", "tournamentseasons", "tournamentranks", "dungeonclassify", "pvpfightpowersuppress");
+			var game = Ready("arenaconst", "tournamentconst", "tournamentseasons", "tournamentranks", "tournamentmissions", "dungeonclassify", "pvpfightpowersuppress");
 			var tournament = Bean<TournamentMan>.Instance;
 			tournament.TryCommitSync();
 			JobTests.Answer<TaskTournamentSync>(new TournamentSync_Re { seasonId = 4300, dan = 4300, highestDan = 4300, battleChance = 5 });
@@ -156,6 +156,17 @@ namespace Game.Tests
 			Assert.Equal((byte)0, typeof(TaskDungeonOver).GetField("status", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(over)); // won
 			over.Process(new DungeonOver_Re { dungeonId = 4300, status = 0, extraData = new GTournamentDungeonResponse { dan = 4300 } });
 			Assert.Single(tournament.GetBattleRecords());
+
+			// the won fight counts for the day's mission (one fight); its award, once taken, is kept taken; so is the rank's
+			var mission = Assert.Single(tournament.GetMissionList());
+			Assert.Equal(AwardStatus.Open, tournament.GetMissionStatus(mission));
+			tournament.CommitMissionAward(mission.id);
+			JobTests.Answer<TaskTournamentGetMissionAward>(new TournamentTaskAwardGet_Re());
+			Assert.Equal(AwardStatus.Empty, tournament.GetMissionStatus(mission));
+			Assert.Equal(AwardStatus.Open, tournament.GetRankAwardStatus(4300));
+			tournament.CommitRankAward(4300, null);
+			JobTests.Answer<TaskTournamentGetDanAward>(new TournamentDanAwardGet_Re());
+			Assert.Equal(AwardStatus.Empty, tournament.GetRankAwardStatus(4300));
 		}
 
 		static bool roomsReady;
