@@ -178,5 +178,12 @@ namespace CALTAVIA
         WinGetItemPanelForTask,
         WinTrackShowTip,
         WinFarmAwards,
+        WinInnerTopRankingList,
+        WinEndlessChallengeRank,
+        WinEndlessChallengeDirect,
+        WinTournamentMissionList,
+        WinTournamentRankList,
+        WinRoomInvite,
+        WinRoomConvene,
     }
 }

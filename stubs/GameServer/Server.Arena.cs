@@ -4,6 +4,7 @@
 // other role is kept it makes one from the shipped heroes (main hero 100 at level 1). An arena DungeonEnter
 // (GArenaDungeonRequest) gets the opponent's troop and rank; its DungeonOver is kept as the role's battle
 // record, which ArenaBattleRecordList lists. Plain: no ranks change, no rewards, no costs, no daily limits.
+// TopTableList of the arena's table (ranktype 0) lists the arena list in its order, with each fight power (value1).
 // The stand-in's console takes typed lines: "level <role name> <level>" sets a kept role's level (its main
 // hero's too), which the role has from its next login. The endless challenge, whose sync the client sends once the arena is
 // unlocked (EndlessChallengeMan reads the arena's unlock), is answered in Server.Tower.cs.
@@ -17,15 +18,21 @@
 // TournamentOpponentFind gives another kept role, or the role made from the shipped heroes, at that rank; a tournament
 // DungeonEnter fights that opponent's troop, and its DungeonOver gives the role's rank back unchanged. Plain: no
 // matching by rank, no stars, credit, counts or rewards, no messages (TournamentMessageGet lists none), no tournament
-// ranking (TopTableSelfGet: unranked), the standard time is the reply's time. TopTableSelfGet ranks the kept roles in the
-// tables the stand-in keeps: the tower (floors won), the endless challenge (floors passed) and the level table.
+// ranking (TopTableSelfGet: unranked), the standard time is the reply's time. A mission's (TournamentTaskAwardGet)
+// or a rank's award (TournamentDanAwardGet) gives the items of its row's awards (tournamentmissions.xml,
+// tournamentranks.xml); no claim is kept, nothing checks the mission's count or the rank reached. The sync gives the
+// role's tournament fights and wins counted so far as both the day's and the season's (no day is kept).
+// TopTableSelfGet ranks the kept roles in the tables the stand-in keeps: the tower (floors won), the endless challenge
+// (floors passed) and the level table.
 // Team rooms (kept in memory): RoomCreate makes a room of the asked type and extra data (the team dungeon); RoomEnter
 // puts the role in it, out of any other (its first member is the master), and tells the other members (RoomNotify MemberEnter, with the
 // role's troop); RoomQuickEnterId gives a room of that type and team dungeon which the role is not in (0: none);
 // RoomLeave takes the role out and tells the others (MemberLeave; ChangeMaster when the master left), and an empty room
 // is dropped. A new role has teamdungeonconst's play_times as its team dungeon times of the day. Plain: no places limit,
 // no counts kept, no invitations, no expelling.
-// Team fight: a member's RoomOperate StartDungeon (the one operation served) is echoed, and each member is told the
+// RoomOperate Convene (the room's recruiting line) is echoed (no chat is relayed); ChangeDuplicate sets the room's team
+// dungeon, tells the other members (RoomNotify ChangeDuplicate) and is echoed.
+// Team fight: a member's RoomOperate StartDungeon is echoed, and each member is told the
 // battle (MultiBattleDungeonInfoSync: the team dungeon's dungeon of teamdungeons.xml, kind TeamCoopBattle, every member's
 // troop with the attributes of heroattributebases' first row, one monster of each normal monster of the dungeon's first
 // stage in stages.xml); once every member has sent MultiBattleDungeonRoleReady, all are told MultiBattleDungeonStart; the
@@ -50,6 +57,7 @@ namespace GameServer
 		private readonly Dictionary<long, int> plunderFights = new Dictionary<long, int>();
 		private GRoleData robot;
 		private readonly Dictionary<long, GRoleData> tournamentOpponents = new Dictionary<long, GRoleData>();
+		private readonly Dictionary<long, int[]> tournamentCounts = new Dictionary<long, int[]>();
 		private readonly Dictionary<long, TeamRoom> teamRooms = new Dictionary<long, TeamRoom>();
 		private readonly Dictionary<long, TeamBattle> teamBattleOfRole = new Dictionary<long, TeamBattle>();
 
@@ -118,6 +126,32 @@ namespace GameServer
 			role.hero = new GHero { uuid = ++nextId, heroid = MainHero, level = 1 };
 			role.hero_troops.Add(role.hero.uuid);
 			return role;
+		}
+
+		/// <summary>
+		/// TopTableList.ranktype of the arena's table (TopRankingListMan.ConvertGlobalRankTypeAtServer).
+		/// </summary>
+		public const byte RankArena = 0;
+
+		/// <summary>
+		/// The arena's table: the arena list in its order (value1 the fight power), up to max rows (all for 0), and the
+		/// role's own row when it stands in the list.
+		/// </summary>
+		private Protocol ArenaTable(GRoleData role, TopTableList p)
+		{
+			var re = new TopTableList_Re();
+			lock (mutex)
+			{
+				for (int i = 0; i < arena.Count; ++i)
+				{
+					var rank = new GRank { id = arena[i].rolebase.roleid, name = arena[i].rolebase.rolename, level = arena[i].rolestatus.level, rank = i + 1, value1 = arena[i].rolestatus.fightpower };
+					if (p.max <= 0 || i < p.max)
+						re.rank_list.Add(rank);
+					if (arena[i] == role)
+						re.my = rank;
+				}
+			}
+			return re;
 		}
 
 		private static GSimpleRoleInfo SimpleInfo(GRoleData role)
@@ -203,7 +237,15 @@ namespace GameServer
 						re.bonuses.Add(new GCostOrBonusResult { bags = { GiveItem(role, CALTAVIA.BagType.MAIN_PACK, fragment, 1) } });
 				}
 				if (re != null && tournamentOpponents.Remove(role.rolebase.roleid))
+				{
 					re.extraData = new GTournamentDungeonResponse { dan = FirstRow("tournamentranks.xml") };
+					int[] counts;
+					if (!tournamentCounts.TryGetValue(role.rolebase.roleid, out counts))
+						tournamentCounts.Add(role.rolebase.roleid, counts = new int[2]);
+					counts[0]++;
+					if (p.status == 0)
+						counts[1]++;
+				}
 				GBattleRecord record;
 				if (arenaFights.TryGetValue(role.rolebase.roleid, out record))
 				{
@@ -306,12 +348,17 @@ namespace GameServer
 			return row == null ? 0 : (int)row.Element("id");
 		}
 
-		private Protocol OnTournamentSync()
+		private Protocol OnTournamentSync(GRoleData role)
 		{
 			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "tournamentconst.xml");
 			int chances = File.Exists(file) ? (int?)XDocument.Load(file).Root.Element("free_challenge_count") ?? 0 : 0;
 			int rank = FirstRow("tournamentranks.xml");
-			return new TournamentSync_Re { seasonId = FirstRow("tournamentseasons.xml"), dan = rank, highestDan = rank, battleChance = chances };
+			int[] counts;
+			lock (mutex)
+				if (!tournamentCounts.TryGetValue(role.rolebase.roleid, out counts))
+					counts = new int[2];
+			return new TournamentSync_Re { seasonId = FirstRow("tournamentseasons.xml"), dan = rank, highestDan = rank, battleChance = chances,
+				todayBattleCount = counts[0], seasonBattleCount = counts[0], todayWinCount = counts[1], seasonWinCount = counts[1] };
 		}
 
 		private Protocol OnTournamentOpponentFind(GRoleData role)
@@ -322,6 +369,22 @@ namespace GameServer
 				tournamentOpponents[role.rolebase.roleid] = found;
 				return new TournamentOpponentFind_Re { opponent = new GTournamentOpponent { info = FightInfo(found), dan = FirstRow("tournamentranks.xml") } };
 			}
+		}
+
+		/// <summary>
+		/// The items of the row's awards (a tournament mission's or rank's), put in the main bag.
+		/// </summary>
+		private Protocol GiveAwards<T>(GRoleData role, XElement row, T re, Func<T, GCostOrBonusResult> result) where T : Protocol
+		{
+			if (row == null)
+				return new ErrorInfo { retcode = RetcodeNotServed, msg = "no award row" };
+			lock (mutex)
+			{
+				foreach (XElement bonus in row.Elements("awards").Elements())
+					if ((string)bonus.Element("bonus_type") == "GOODS_ITEM")
+						result(re).bags.Add(AddToMainBag(role, (int)bonus.Element("bonus_id"), (int)bonus.Element("bonus_count")));
+			}
+			return re;
 		}
 
 		/// <summary>
@@ -450,6 +513,15 @@ namespace GameServer
 			lock (mutex)
 			{
 				TeamRoom room = teamRooms.Values.FirstOrDefault(r => r.members.Contains(role));
+				if (room != null && p.operate == (byte)CALTAVIA.RoomOperateType.Convene)
+					return new RoomOperate_Re { operate = p.operate, parameter1 = p.parameter1, parameter2 = p.parameter2 };
+				if (room != null && p.operate == (byte)CALTAVIA.RoomOperateType.ChangeDuplicate)
+				{
+					room.extra = new GRoomExtraTeamDungeonData { dungeonId = (int)p.parameter1 };
+					foreach (GRoleData other in room.members.Where(m => m != role))
+						Push(other.rolebase.roleid, new RoomNotify { notifyType = (byte)CALTAVIA.RoomNotifyType.ChangeDuplicate, parameter1 = p.parameter1 });
+					return new RoomOperate_Re { operate = p.operate, parameter1 = p.parameter1, parameter2 = p.parameter2 };
+				}
 				if (room == null || p.operate != (byte)CALTAVIA.RoomOperateType.StartDungeon)
 					return new ErrorInfo { retcode = RetcodeNotServed, msg = "room operate " + p.operate + " is not served by the server stand-in" };
 				string config = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config");
