@@ -173,5 +173,8 @@ namespace CALTAVIA
         WinTreasureInfo,
         WinGemInfo,
         WinEquipmentInfo,
+        WinAwakenPageInfo,
+        WinTitlePassiveProperty,
+        WinHeroSelectList,
     }
 }

@@ -136,6 +136,7 @@ namespace GameServer
 			case HeroSkillLevelUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroSkillLevelUp(role, (HeroSkillLevelUp)p));
 			case HeroStarUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroStarUp(role, (HeroStarUp)p));
 			case HeroUpgrade.PROTOCOL_TYPE: return WithRole(c, role => OnHeroUpgrade(role, (HeroUpgrade)p));
+			case HeroTroopsSwitch.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTroopsSwitch(role, (HeroTroopsSwitch)p));
 			case EquipmentPutOn.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentPutOn(role, (EquipmentPutOn)p));
 			// items
 			case EquipmentStrengthen.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentStrengthen(role, (EquipmentStrengthen)p));
