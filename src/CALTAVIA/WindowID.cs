@@ -176,5 +176,8 @@ namespace CALTAVIA
         WinAwakenPageInfo,
         WinTitlePassiveProperty,
         WinHeroSelectList,
+        WinHeroFragmentInfo,
+        WinGetHero,
+        WinCaptainUpgradeConfirm,
     }
 }

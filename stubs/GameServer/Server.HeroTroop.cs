@@ -1,6 +1,9 @@
 // Stand-in for the game's server: the answers of the hero troop's switch (the hero select list and
-// the assists pane), made from the request and the role the server keeps. Plain: the troop and the
-// assists become the lists sent; it checks no slot, unlock or same-hero rule (the client does).
+// the assists pane) and of a hero fragment's compose, made from the request and the role the server
+// keeps. Plain: the troop and the assists become the lists sent; it checks no slot, unlock or
+// same-hero rule (the client does). A compose takes the fragment's count to convert
+// (itemherofragments) and gives the hero at level 1.
+using System.Xml.Linq;
 using LANRAREL.IO;
 using LANRAREL.Realm;
 
@@ -26,6 +29,39 @@ namespace GameServer
 				role.hero_assist_troops = new System.Collections.Generic.List<long>(p.hero_assist_troops);
 				return new HeroTroopsSwitch_Re { is_success = 1 };
 			}
+		}
+
+		/// <summary>
+		/// The fragment's count to convert leaves the main bag, and its hero joins the role's partners
+		/// (out of the troop); the answer holds both, as the client's tracker takes them.
+		/// </summary>
+		private Protocol OnHeroExchange(GRoleData role, HeroExchange p)
+		{
+			lock (mutex)
+			{
+				XElement fragment = ConfigRow("itemherofragments", "id", p.item_id);
+				int need = fragment == null ? 0 : (int)fragment.Element("req_fragment_count_to_convert");
+				if (fragment == null || (int)fragment.Element("hero_id") != p.hero_id || Count(role, p.item_id) < need)
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no fragments to compose " + p.item_id };
+				var re = new HeroExchange_Re();
+				re.result.bags.Add(GiveItem(role, CALTAVIA.BagType.MAIN_PACK, p.item_id, -need));
+				var hero = new GHero { uuid = ++nextId, heroid = p.hero_id, level = 1, is_new = true };
+				GiveSkillSlots(hero);
+				role.partners.Add(hero);
+				re.result.heros.Add(hero);
+				return re;
+			}
+		}
+
+		/// <summary>
+		/// A hero fragment (config XML itemherofragments) of a hero a new role lacks, 侠客 4401: one
+		/// fragment composes it.
+		/// </summary>
+		public const int ComposableFragment = 4430;
+
+		private void GiveNewRoleHeroFragment(GRoleData role)
+		{
+			role.rolebags[0].gItems.Add(new GItem { uuid = ++nextId, itemid = ComposableFragment, count = 1 });
 		}
 	}
 }

@@ -49,6 +49,7 @@ namespace GameServer
 			GiveNewRoleTrial(role);
 			GiveNewRoleEidolon(role);
 			GiveTeamDungeonTimes(role);
+			GiveNewRoleHeroFragment(role);
 		}
 
 		/// <summary>

@@ -137,6 +137,7 @@ namespace GameServer
 			case HeroStarUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroStarUp(role, (HeroStarUp)p));
 			case HeroUpgrade.PROTOCOL_TYPE: return WithRole(c, role => OnHeroUpgrade(role, (HeroUpgrade)p));
 			case HeroTroopsSwitch.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTroopsSwitch(role, (HeroTroopsSwitch)p));
+			case HeroExchange.PROTOCOL_TYPE: return WithRole(c, role => OnHeroExchange(role, (HeroExchange)p));
 			case EquipmentPutOn.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentPutOn(role, (EquipmentPutOn)p));
 			// items
 			case EquipmentStrengthen.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentStrengthen(role, (EquipmentStrengthen)p));
