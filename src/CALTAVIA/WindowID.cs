@@ -185,5 +185,11 @@ namespace CALTAVIA
         WinTournamentRankList,
         WinRoomInvite,
         WinRoomConvene,
+        WinAwakenPageInfo,
+        WinTitlePassiveProperty,
+        WinHeroSelectList,
+        WinHeroFragmentInfo,
+        WinGetHero,
+        WinCaptainUpgradeConfirm,
     }
 }
