@@ -331,6 +331,8 @@ namespace GameServer
 				{
 					warFights.Remove(role.rolebase.roleid);
 					if (reply is DungeonOver_Re && p.status == 0 && FactionOf(role) != null)
+						WarRecord(role, fight);
+					if (reply is DungeonOver_Re && p.status == 0 && FactionOf(role) != null)
 						Occupy(role, FactionOf(role), fight.regionIndex, fight.mapIndex, fight.fortIndex);
 				}
 			}

@@ -284,6 +284,18 @@ namespace GameServer
 			case FactionBattleGetFortPanelData.PROTOCOL_TYPE:
 			case FactionBattleOccupyEmptyFort.PROTOCOL_TYPE:
 				return WithRole(c, role => OnFaction(role, p));
+			// the faction's other screens (Server.FactionCabins.cs)
+			case FactionMemberDonate.PROTOCOL_TYPE:
+			case FactionDonateRefreshAward.PROTOCOL_TYPE:
+			case FactionRecruitConditionSet.PROTOCOL_TYPE:
+			case FactionFacilityUpgrade.PROTOCOL_TYPE:
+			case FactionMessageSend.PROTOCOL_TYPE:
+			case FactionNameOrBadgeChange.PROTOCOL_TYPE:
+			case FactionNotificationChange.PROTOCOL_TYPE:
+			case FactionMemberRemarksChange.PROTOCOL_TYPE:
+			case FactionCrystalTransportPersonalRecordsGet.PROTOCOL_TYPE:
+			case FactionBattleGetPersonRecord.PROTOCOL_TYPE:
+				return WithRole(c, role => OnFactionCabins(role, p));
 			case CardShow.PROTOCOL_TYPE: return WithRole(c, role => OnCardShow(role, (CardShow)p));
 			case CardShowInfo.PROTOCOL_TYPE: return WithRole(c, role => OnCardShowInfo(role, (CardShowInfo)p));
 			case CardFriendExchange.PROTOCOL_TYPE: return WithRole(c, role => OnCardFriendExchange(role, (CardFriendExchange)p));
