@@ -67,6 +67,39 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void Donation_TheAnswerSetsTheDaysProgressAndFunds_MarksTheRoleDonated_AndOpensTheRewardItReaches()
+		{
+			JobTests.LogIn(JobTests.Shipped("factionlevels", "factionfacilities", "factionmemberauthorities", "factiondonations"));
+			if (!factionReady)
+			{
+				// as Game.Init initialises them
+				Bean<FactionMan>.Instance.OnInit();
+				Bean<LocalUserFactionMan>.Instance.OnInit();
+				factionReady = true;
+			}
+			var local = Bean<LocalUserFactionMan>.Instance;
+			local.MyFaction = null;
+			local.ApplyFor(9);
+			JobTests.Answer<TaskFactionMemberApply>(new FactionMemberApply_Re { info = new GFaction { factionid = 9, factionname = "Dragons", level = 1, president_id = 5, president_name = "Bob", facilities = { 1, 1, 1, 1, 1 } } });
+			JobTests.Answer<TaskFactionMembersGet>(new FactionMembersGet_Re { members = { Member(5, "Bob", FactionMemberHierarchy.Master) } });
+			Assert.False(local.HasDonatedToday);
+			Assert.False(local.IsDonationRewardAvailable(FactionDonationRewardBitmask.First));
+
+			// a plan's donate: the day's progress, donors and funds are the server's; the role has donated today
+			local.Donate(FactionDonationLevel.Standard);
+			JobTests.Answer<TaskFactionDonate>(new FactionMemberDonate_Re { total_donate_value = 10, total_donator_count = 1, fund = 10 });
+			Assert.Equal(10, local.MyFaction.DonationProgressToday);
+			Assert.Equal(1, local.MyFaction.DonorCountToday);
+			Assert.Equal(10, local.MyFaction.Funds);
+			Assert.True(local.HasDonatedToday);
+			// factionlevels level 1's first reward needs 10 points of the day
+			Assert.Equal(10, local.Rewards.Single().qualification_value);
+			Assert.Equal(FactionDonationRewardBitmask.First, local.Rewards.Single().order);
+			Assert.True(local.IsDonationRewardAvailable(FactionDonationRewardBitmask.First));
+			Assert.Equal(300, local.GetReward(FactionDonationRewardBitmask.First).Single().bonus_id);
+		}
+
+		[Fact]
 		public void Cards_SystemExchange_TakesTheCardsAndCountsTheSchedulesExchanges()
 		{
 			JobTests.LogIn(JobTests.Shipped("itemcards", "cardbonuses", "cardschedules"));
