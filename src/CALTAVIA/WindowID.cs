@@ -185,5 +185,6 @@ namespace CALTAVIA
         WinInnerTopRankingList,
         WinFactionDialogText,
         WinFactionDialogTextCost,
+        WinFactionRoutineDungeonSettings,
     }
 }

@@ -5,7 +5,8 @@
 // from the faction's funds; no construction time) the faction's notice (FactionMessageSend: counted, no mail sent), and the faction screen's dialogs (FactionNameOrBadgeChange,
 // FactionNotificationChange, FactionMemberRemarksChange: the name, bulletin or member's remarks kept; no cost, no name check),
 // the crystal transport's records (FactionCrystalTransportPersonalRecordsGet: none, as no ship is snatched), and the war's
-// personal records (FactionBattleGetPersonRecord: the won war fights the role fought, as attacker or as the fort's holder).
+// personal records (FactionBattleGetPersonRecord: the won war fights the role fought, as attacker or as the fort's holder),
+// and the routine dungeon's reset setting (FactionRoutineDungeonDifficultySet: answered as asked; not kept).
 // Plain: no cost taken from the role, no daily reset, no check of the progress a reward needs or of authority (the client's).
 using System;
 using System.Collections.Generic;
@@ -129,6 +130,8 @@ namespace GameServer
 					if (warRecords.TryGetValue(role.rolebase.roleid, out kept))
 						records.records.AddRange(kept);
 					return records;
+				case FactionRoutineDungeonDifficultySet.PROTOCOL_TYPE:
+					return new FactionRoutineDungeonDifficultySet_Re { how = ((FactionRoutineDungeonDifficultySet)p).how };
 				case FactionCrystalTransportPersonalRecordsGet.PROTOCOL_TYPE:
 					return new FactionCrystalTransportPersonalRecordsGet_Re();
 				}

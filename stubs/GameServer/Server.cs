@@ -295,6 +295,7 @@ namespace GameServer
 			case FactionMemberRemarksChange.PROTOCOL_TYPE:
 			case FactionCrystalTransportPersonalRecordsGet.PROTOCOL_TYPE:
 			case FactionBattleGetPersonRecord.PROTOCOL_TYPE:
+			case FactionRoutineDungeonDifficultySet.PROTOCOL_TYPE:
 				return WithRole(c, role => OnFactionCabins(role, p));
 			case CardShow.PROTOCOL_TYPE: return WithRole(c, role => OnCardShow(role, (CardShow)p));
 			case CardShowInfo.PROTOCOL_TYPE: return WithRole(c, role => OnCardShowInfo(role, (CardShowInfo)p));
