@@ -191,5 +191,16 @@ namespace CALTAVIA
         WinHeroFragmentInfo,
         WinGetHero,
         WinCaptainUpgradeConfirm,
+        WinFactionDonation,
+        WinFactionAdministration,
+        WinFactionRecruitingRestrictions,
+        WinFactionFacilityMainHall,
+        WinFactionFacilityUpgrade,
+        WinFactionWarPersonalRecord,
+        WinFarmOneKeyFarm,
+        WinCrystalTransportRaffleSpecialConfirm,
+        WinFactionDialogText,
+        WinFactionDialogTextCost,
+        WinFactionRoutineDungeonSettings,
     }
 }
