@@ -173,5 +173,9 @@ namespace CALTAVIA
         WinTreasureInfo,
         WinGemInfo,
         WinEquipmentInfo,
+        WinSetting,
+        WinFightStatistics,
+        WinFightFail,
+        WinDungeonRecentPassedRole,
     }
 }
