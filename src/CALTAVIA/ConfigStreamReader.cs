@@ -196,9 +196,15 @@ namespace CALTAVIA
 
         public void ReadAll(Type type)
         {
-            // Types without their own table, including base types, are ignored.
+            // Types without their own table are ignored; a base type reads the tables joined into it.
             if (!fieldIndex.ContainsKey(type))
+            {
+                Dictionary<int, Type> subTable;
+                if (baseTypeIndex.TryGetValue(type, out subTable))
+                    foreach (var sub in new HashSet<Type>(subTable.Values))
+                        ReadAll(fieldIndex[sub], sub);
                 return;
+            }
             ReadAll(fieldIndex[type], type);
         }
         private void ReadAll(int index, Type type)

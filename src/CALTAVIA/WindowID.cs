@@ -177,5 +177,8 @@ namespace CALTAVIA
         WinFightStatistics,
         WinFightFail,
         WinDungeonRecentPassedRole,
+        WinTutorialConversation,
+        WinTutorialTip,
+        WinTutorialLock,
     }
 }

@@ -118,6 +118,7 @@ namespace GameServer
 			case RoleRename.PROTOCOL_TYPE:
 				return WithRole(c, role => OnRoleRename(role, (RoleRename)p));
 			case HeroLevelUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroLevelUp(role, (HeroLevelUp)p));
+			case TutorialSet.PROTOCOL_TYPE: return WithRole(c, role => OnTutorialSet(role, (TutorialSet)p));
 			case ItemUse.PROTOCOL_TYPE: return WithRole(c, role => OnItemUse(role, (ItemUse)p));
 			case BuyShopItem.PROTOCOL_TYPE: return WithRole(c, role => OnBuyShopItem(role, (BuyShopItem)p));
 			case DungeonEnter.PROTOCOL_TYPE:
@@ -125,6 +126,7 @@ namespace GameServer
 			case PlayerMove.PROTOCOL_TYPE: return null;
 			case PlayerEnterBattle.PROTOCOL_TYPE: return null;
 			case PlayerLeaveBattle.PROTOCOL_TYPE: return null;
+			case LogPrint.PROTOCOL_TYPE: return null;
 			case ShopOpen.PROTOCOL_TYPE: return WithRole(c, role => OnShopOpen(role, (ShopOpen)p));
 			case DungeonOver.PROTOCOL_TYPE:
 				return WithRole(c, role => FactionWarOver(role, (DungeonOver)p, FarmUnlockOver(role, (DungeonOver)p, FightModeOver(role, (DungeonOver)p, TrialOver(role, (DungeonOver)p, TowerModeOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p)))))));
