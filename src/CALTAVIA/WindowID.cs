@@ -180,5 +180,6 @@ namespace CALTAVIA
         WinTutorialConversation,
         WinTutorialTip,
         WinTutorialLock,
+        WinFightShowAwardItem,
     }
 }
