@@ -202,5 +202,13 @@ namespace CALTAVIA
         WinFactionDialogText,
         WinFactionDialogTextCost,
         WinFactionRoutineDungeonSettings,
+        WinSetting,
+        WinFightStatistics,
+        WinFightFail,
+        WinDungeonRecentPassedRole,
+        WinTutorialConversation,
+        WinTutorialTip,
+        WinTutorialLock,
+        WinFightShowAwardItem,
     }
 }
