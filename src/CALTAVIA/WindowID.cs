@@ -173,5 +173,9 @@ namespace CALTAVIA
         WinTreasureInfo,
         WinGemInfo,
         WinEquipmentInfo,
+        WinTreasureList,
+        WinGemList,
+        WinTreasureFoodList,
+        WinGemFoodList,
     }
 }

@@ -137,6 +137,12 @@ namespace GameServer
 			case HeroStarUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroStarUp(role, (HeroStarUp)p));
 			case HeroUpgrade.PROTOCOL_TYPE: return WithRole(c, role => OnHeroUpgrade(role, (HeroUpgrade)p));
 			case EquipmentPutOn.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentPutOn(role, (EquipmentPutOn)p));
+			case TreasurePutOn.PROTOCOL_TYPE: return WithRole(c, role => OnTreasurePutOn(role, (TreasurePutOn)p));
+			case TreasurePutOff.PROTOCOL_TYPE: return WithRole(c, role => OnTreasurePutOff(role, (TreasurePutOff)p));
+			case GemPutOn.PROTOCOL_TYPE: return WithRole(c, role => OnGemPutOn(role, (GemPutOn)p));
+			case GemPutOff.PROTOCOL_TYPE: return WithRole(c, role => OnGemPutOff(role, (GemPutOff)p));
+			case PutOnPatch.PROTOCOL_TYPE: return WithRole(c, role => OnPutOnPatch(role, (PutOnPatch)p));
+			case PutOffPatch.PROTOCOL_TYPE: return WithRole(c, role => OnPutOffPatch(role, (PutOffPatch)p));
 			// items
 			case EquipmentStrengthen.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentStrengthen(role, (EquipmentStrengthen)p));
 			case EquipmentQuickStrengthen.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentQuickStrengthen(role, (EquipmentQuickStrengthen)p));
