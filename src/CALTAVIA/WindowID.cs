@@ -177,5 +177,8 @@ namespace CALTAVIA
         WinGemList,
         WinTreasureFoodList,
         WinGemFoodList,
+        WinShortOfGem,
+        WinGiftChoose,
+        WinGemComposeCriticalResult,
     }
 }

@@ -540,6 +540,10 @@ namespace GameServer
 				string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 				if (words.Length == 1 && words[0] == "midnight")
 					MoveClockBeforeMidnight();
+				if (words.Length == 2 && words[0] == "critical")
+					lock (mutex)
+						foreach (GRoleData critical in roleOfUser.Values.Where(r => r.rolebase.rolename == words[1]))
+							Console.WriteLine("role {0}: the next gem compose is critical ({1})", words[1], criticalCompose.Add(critical.rolebase.roleid));
 				int level;
 				if (words.Length != 3 || words[0] != "level" || !int.TryParse(words[2], out level))
 					continue;

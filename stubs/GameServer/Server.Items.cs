@@ -371,6 +371,11 @@ namespace GameServer
 			return gem;
 		}
 
+		/// <summary>
+		/// The roles whose next gem compose is critical (the console's line "critical &lt;role name&gt;").
+		/// </summary>
+		private readonly HashSet<long> criticalCompose = new HashSet<long>();
+
 		private Protocol OnGemCompose(GRoleData role, GemCompose p)
 		{
 			lock (mutex)
@@ -384,8 +389,11 @@ namespace GameServer
 					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no gem above " + gems[0].itemid };
 				var change = new GRoleBagItemChange { type = bag.type };
 				gems.ForEach(g => TakeGem(role, g, change));
-				GItem gem = GiveGem(role, made, 1, change);
-				return new GemCompose_Re { new_gem_uuids = { gem.uuid }, result = { bags = { change } } };
+				var re = new GemCompose_Re { result = { bags = { change } } };
+				// The console's "critical <role name>" makes the role's next compose a critical one: two gems.
+				for (int n = criticalCompose.Remove(role.rolebase.roleid) ? 2 : 1; n > 0; n--)
+					re.new_gem_uuids.Add(GiveGem(role, made, 1, change).uuid);
+				return re;
 			}
 		}
 
