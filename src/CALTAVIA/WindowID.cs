@@ -180,5 +180,6 @@ namespace CALTAVIA
         WinShortOfGem,
         WinGiftChoose,
         WinGemComposeCriticalResult,
+        WinEquipmentFragmentInfo,
     }
 }
