@@ -103,6 +103,44 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void Treasure_PuttingOnAWornTreasureTakesItOffFirst_AndTheOneKeyPutOnFillsTheEquipmentThenTheTreasureSlots()
+		{
+			LogInWithEquipment();
+			if (!treasureReady)
+			{
+				Bean<TreasureMan>.Instance.OnInit();
+				treasureReady = true;
+			}
+			JobTests.LogIn(new LANRAREL.Common.Octets(), new long[] { 100 }, JobTests.Shipped("heroes", "itemequipments", "equipconst", "itemtreasures", "treasureconst", "chatconst"));
+			Bean<ItemMan>.Instance.ProcessBagChanges(new List<GRoleBagItemChange> {
+				new GRoleBagItemChange { type = (int)BagType.EQUIPMENT_PACK, gItems = { new GItem { type = (int)ItemType.EQUIPMENT, uuid = 40, itemid = 400, count = 1, data = new GItemDataEquipment() } } },
+				new GRoleBagItemChange { type = (int)BagType.TREASURE_PACK, gItems = { new GItem { type = (int)ItemType.TREASURE, uuid = 50, itemid = 500, count = 1, data = new GItemDataTreasure { strengthen_level = 1 } } } } });
+			var treasures = Bean<TreasureMan>.Instance;
+			treasures.CommitPutOnTreasure(50, 1);
+			JobTests.Answer<TaskTreasurePutOn>(new TreasurePutOn_Re { pos = 1 });
+			Assert.Equal(50, treasures.GetDataTreasureOnPos(1).uuid);
+
+			// the worn treasure put on the hero's other slot: its old slot is emptied first, then it is put on
+			treasures.CommitPutOnTreasure(50, 2);
+			JobTests.Answer<TaskTreasurePutOff>(new TreasurePutOff_Re { pos = 1 });
+			JobTests.Answer<TaskTreasurePutOn>(new TreasurePutOn_Re { pos = 2 });
+			Assert.False(treasures.IsEquippedOnPos(1));
+			Assert.Equal(50, treasures.GetDataTreasureOnPos(2).uuid);
+
+			// the one-key put-on names the hero's equipment slots, then its treasure slots (0: left empty)
+			var hero = HeroMan.Instance.GetTroopHero(0);
+			HeroMan.Instance.CommitOneKeyPutOn(hero, new List<long> { 40, 50, 0 }, 0);
+			JobTests.Answer<TaskHeroOneKeyPutOn>(new PutOnPatch_Re { success = true });
+			Assert.Equal(40, EquipmentMan.Instance.GetEquipmentOfPos(1));
+			Assert.Equal(50, treasures.GetDataTreasureOnPos(1).uuid);
+			Assert.False(treasures.IsEquippedOnPos(2));
+			HeroMan.Instance.CommitOneKeyPutOff(hero, 0);
+			JobTests.Answer<TaskHeroOneKeyPutOff>(new PutOffPatch_Re { type = 0, heroUuid = hero.uuid });
+			Assert.False(EquipmentMan.Instance.IsEquippedOnPos(1));
+			Assert.False(treasures.IsEquippedOnPos(1));
+		}
+
+		[Fact]
 		public void Gem_Strengthen_SendsTheFoodGem_AndTakesTheServersLevel()
 		{
 			if (!gemReady)
