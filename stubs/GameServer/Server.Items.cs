@@ -17,11 +17,11 @@
 // an equipment reborn puts the piece back to level 0 (no strengthen, refine, star or alchemy level; its
 // refine exp to the top back). Plain: no reborn cost is taken, nothing spent on the piece is given back.
 // Gem compose: the gems named leave the gem bag and one new gem of the next qualification comes in (the
-// first equipable itemgems row of that qualification: no weighted draw, no critical compose); a quick
+// first equipable itemgems row of that qualification: no weighted draw, no critical compose but after the console line critical); a quick
 // compose takes every composable gem below the qualification asked but those the client keeps back, and
 // composes them upward, itemgemconst's gem_synth_count to one, keeping what is left of each qualification;
 // a transform turns the gem into the first other equipable gem of its qualification (a new uuid, its level
-// kept). Plain: no cost, no exp returned, equipped gems not kept apart (the stand-in keeps no gem slots).
+// kept). Plain: no cost, no exp returned, equipped gems not kept apart (the gem slots of Server.Wear.cs are not looked at).
 // The furnace's other capabilities, for a new role's spare hero 4600 (level 2, in no troop) and hero fragment
 // 4607 (a treasure or gem is reborn once strengthened, as the develop screens do it): a hero decompose takes the heroes named
 // and gives their fragment's decompose_to row (itemherofragments) once a fragment they are worth; a
