@@ -210,5 +210,13 @@ namespace CALTAVIA
         WinTutorialTip,
         WinTutorialLock,
         WinFightShowAwardItem,
+        WinTreasureList,
+        WinGemList,
+        WinTreasureFoodList,
+        WinGemFoodList,
+        WinShortOfGem,
+        WinGiftChoose,
+        WinGemComposeCriticalResult,
+        WinEquipmentFragmentInfo,
     }
 }

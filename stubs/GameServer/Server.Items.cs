@@ -17,11 +17,11 @@
 // an equipment reborn puts the piece back to level 0 (no strengthen, refine, star or alchemy level; its
 // refine exp to the top back). Plain: no reborn cost is taken, nothing spent on the piece is given back.
 // Gem compose: the gems named leave the gem bag and one new gem of the next qualification comes in (the
-// first equipable itemgems row of that qualification: no weighted draw, no critical compose); a quick
+// first equipable itemgems row of that qualification: no weighted draw, no critical compose but after the console line critical); a quick
 // compose takes every composable gem below the qualification asked but those the client keeps back, and
 // composes them upward, itemgemconst's gem_synth_count to one, keeping what is left of each qualification;
 // a transform turns the gem into the first other equipable gem of its qualification (a new uuid, its level
-// kept). Plain: no cost, no exp returned, equipped gems not kept apart (the stand-in keeps no gem slots).
+// kept). Plain: no cost, no exp returned, equipped gems not kept apart (the gem slots of Server.Wear.cs are not looked at).
 // The furnace's other capabilities, for a new role's spare hero 4600 (level 2, in no troop) and hero fragment
 // 4607 (a treasure or gem is reborn once strengthened, as the develop screens do it): a hero decompose takes the heroes named
 // and gives their fragment's decompose_to row (itemherofragments) once a fragment they are worth; a
@@ -371,6 +371,11 @@ namespace GameServer
 			return gem;
 		}
 
+		/// <summary>
+		/// The roles whose next gem compose is critical (the console's line "critical &lt;role name&gt;").
+		/// </summary>
+		private readonly HashSet<long> criticalCompose = new HashSet<long>();
+
 		private Protocol OnGemCompose(GRoleData role, GemCompose p)
 		{
 			lock (mutex)
@@ -384,8 +389,11 @@ namespace GameServer
 					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no gem above " + gems[0].itemid };
 				var change = new GRoleBagItemChange { type = bag.type };
 				gems.ForEach(g => TakeGem(role, g, change));
-				GItem gem = GiveGem(role, made, 1, change);
-				return new GemCompose_Re { new_gem_uuids = { gem.uuid }, result = { bags = { change } } };
+				var re = new GemCompose_Re { result = { bags = { change } } };
+				// The console's "critical <role name>" makes the role's next compose a critical one: two gems.
+				for (int n = criticalCompose.Remove(role.rolebase.roleid) ? 2 : 1; n > 0; n--)
+					re.new_gem_uuids.Add(GiveGem(role, made, 1, change).uuid);
+				return re;
 			}
 		}
 
