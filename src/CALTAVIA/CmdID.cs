@@ -612,5 +612,6 @@ namespace CALTAVIA
 		CmdFactionWarAreaGroup,
 		CmdFactionWarMapGroup,
 		CmdHeroLotteryGroup,
+		CmdRoleInfoGroup,
 	}
 }

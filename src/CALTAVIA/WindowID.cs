@@ -173,5 +173,7 @@ namespace CALTAVIA
         WinTreasureInfo,
         WinGemInfo,
         WinEquipmentInfo,
+        WinRoleInfo,
+        WinRename,
     }
 }
