@@ -1,9 +1,11 @@
 // Stand-in for the game's server, the friends part: the other roles it keeps as recommendations and
 // search results (by a part of the name), an application (FriendApply, told at once to the other
 // role's client when it is on line: FriendApplyNotify), its acceptance (FriendApplicantAgree: both
-// roles are friends, the applicant's client is told: FriendAddedNotify) and the role login's friend
-// data (friends and applicants). Plain: no friend limit, no refusal, no gifts, no blacklist; a role is
-// on line from its login's friend sync on.
+// roles are friends, the applicant's client is told: FriendAddedNotify), its refusal
+// (FriendApplicantDisagree), a friend's deletion (FriendDelete: both ways, the other's client is told:
+// FriendDeleteNotify), the role's black list (BlackListAdd, BlackListDelete) and the role login's friend
+// data (friends, applicants and the black list). Plain: no friend limit, no gifts, the black list
+// blocks nothing here; a role is on line from its login's friend sync on.
 using System.Collections.Generic;
 using LANRAREL.IO;
 using LANRAREL.Realm;
@@ -15,6 +17,7 @@ namespace GameServer
 		private readonly Dictionary<long, Connection> onlineRoles = new Dictionary<long, Connection>();
 		private readonly Dictionary<long, HashSet<long>> friendsOf = new Dictionary<long, HashSet<long>>();
 		private readonly Dictionary<long, Dictionary<long, long>> applicantsOf = new Dictionary<long, Dictionary<long, long>>();
+		private readonly Dictionary<long, HashSet<long>> blackListOf = new Dictionary<long, HashSet<long>>();
 
 		private T Of<T>(Dictionary<long, T> map, long roleid) where T : new()
 		{
@@ -75,6 +78,8 @@ namespace GameServer
 					re.friendList.Add(new GFriend { roleInfo = BasicInfo(RoleById(id)) });
 				foreach (KeyValuePair<long, long> applicant in Of(applicantsOf, role.rolebase.roleid))
 					re.friendApplicantList.Add(new GFriendApplicant { roleInfo = BasicInfo(RoleById(applicant.Key)), applyTime = applicant.Value });
+				foreach (long id in Of(blackListOf, role.rolebase.roleid))
+					re.blackList.Add(BasicInfo(RoleById(id)));
 			}
 			return re;
 		}
@@ -138,6 +143,59 @@ namespace GameServer
 					re.successFriendInfo.Add(new GFriend { roleInfo = BasicInfo(RoleById(id)) });
 					Push(id, new FriendAddedNotify { friendInfo = new GFriend { roleInfo = BasicInfo(role) } });
 				}
+			}
+			return re;
+		}
+
+		private Protocol OnFriendApplicantDisagree(GRoleData role, FriendApplicantDisagree p)
+		{
+			var re = new FriendApplicantDisagree_Re();
+			lock (mutex)
+			{
+				foreach (long id in p.resultIdList)
+					if (Of(applicantsOf, role.rolebase.roleid).Remove(id))
+						re.successIds.Add(id);
+			}
+			return re;
+		}
+
+		private Protocol OnFriendDelete(GRoleData role, FriendDelete p)
+		{
+			var re = new FriendDelete_Re();
+			lock (mutex)
+			{
+				foreach (long id in p.uuids)
+				{
+					if (!Of(friendsOf, role.rolebase.roleid).Remove(id))
+						continue;
+					Of(friendsOf, id).Remove(role.rolebase.roleid);
+					re.successIds.Add(id);
+					Push(id, new FriendDeleteNotify { roleInfo = BasicInfo(role) });
+				}
+			}
+			return re;
+		}
+
+		private Protocol OnBlackListAdd(GRoleData role, BlackListAdd p)
+		{
+			var re = new BlackListAdd_Re();
+			lock (mutex)
+			{
+				foreach (long id in p.roleIds)
+					if (RoleById(id) != null && id != role.rolebase.roleid && Of(blackListOf, role.rolebase.roleid).Add(id))
+						re.basicRoleInfos.Add(BasicInfo(RoleById(id)));
+			}
+			return re;
+		}
+
+		private Protocol OnBlackListDelete(GRoleData role, BlackListDelete p)
+		{
+			var re = new BlackListDelete_Re();
+			lock (mutex)
+			{
+				foreach (long id in p.roleIds)
+					if (Of(blackListOf, role.rolebase.roleid).Remove(id))
+						re.successfulRoleIds.Add(id);
 			}
 			return re;
 		}

@@ -1,6 +1,6 @@
 // Stand-in for the game's server, the social part: the role's mails (a new role gets one welcome
 // mail with an attachment, one item 300; MailRead marks mails read, MailAttachmentGet puts a mail's
-// attachment into the main bag once); the role's tasks (a new role has task 1 accepted; TaskComplete
+// attachment into the main bag once, MailDelete deletes mails); the role's tasks (a new role has task 1 accepted; TaskComplete
 // records the completion the client reports, TaskFinish gives the task's bonuses, read from the
 // config XML tasks the client reads too, into the main bag once, activity points into the role's
 // status, and marks it finished). Plain: mails
@@ -106,6 +106,23 @@ namespace GameServer
 						mail.read = true;
 						re.isReadMap[mail.mailId] = mail.mailSendTime + mail.keepDuration;
 					}
+			}
+			return re;
+		}
+
+		/// <summary>
+		/// Deletes the role's mails of these ids; answers the ids deleted.
+		/// </summary>
+		private Protocol OnMailDelete(GRoleData role, MailDelete p)
+		{
+			var re = new MailDelete_Re();
+			lock (mutex)
+			{
+				foreach (GMail mail in MailsOf(role).FindAll(m => p.mailIds.Contains(m.mailId)))
+				{
+					MailsOf(role).Remove(mail);
+					re.isDelete.Add(mail.mailId);
+				}
 			}
 			return re;
 		}

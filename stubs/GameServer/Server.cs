@@ -162,6 +162,7 @@ namespace GameServer
 			case MailListGet.PROTOCOL_TYPE: return WithRole(c, role => OnMailListGet(role));
 			case MailRead.PROTOCOL_TYPE: return WithRole(c, role => OnMailRead(role, (MailRead)p));
 			case MailAttachmentGet.PROTOCOL_TYPE: return WithRole(c, role => OnMailAttachmentGet(role, (MailAttachmentGet)p));
+			case MailDelete.PROTOCOL_TYPE: return WithRole(c, role => OnMailDelete(role, (MailDelete)p));
 			case TaskComplete.PROTOCOL_TYPE: return WithRole(c, role => OnTaskComplete(role, (TaskComplete)p));
 			case TaskFinish.PROTOCOL_TYPE: return WithRole(c, role => OnTaskFinish(role, (TaskFinish)p));
 			// faction
@@ -204,6 +205,10 @@ namespace GameServer
 			case FriendSearch.PROTOCOL_TYPE: return WithRole(c, role => OnFriendSearch(role, (FriendSearch)p));
 			case FriendApply.PROTOCOL_TYPE: return WithRole(c, role => OnFriendApply(role, (FriendApply)p));
 			case FriendApplicantAgree.PROTOCOL_TYPE: return WithRole(c, role => OnFriendApplicantAgree(role, (FriendApplicantAgree)p));
+			case FriendApplicantDisagree.PROTOCOL_TYPE: return WithRole(c, role => OnFriendApplicantDisagree(role, (FriendApplicantDisagree)p));
+			case FriendDelete.PROTOCOL_TYPE: return WithRole(c, role => OnFriendDelete(role, (FriendDelete)p));
+			case BlackListAdd.PROTOCOL_TYPE: return WithRole(c, role => OnBlackListAdd(role, (BlackListAdd)p));
+			case BlackListDelete.PROTOCOL_TYPE: return WithRole(c, role => OnBlackListDelete(role, (BlackListDelete)p));
 			case PlunderMatchOpponent.PROTOCOL_TYPE: return WithRole(c, role => OnPlunderMatchOpponent(role, (PlunderMatchOpponent)p));
 			case PlunderLoseRecordsGet.PROTOCOL_TYPE: return WithRole(c, role => new PlunderLoseRecordsGet_Re());
 			case TreasureCompose.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureCompose(role, (TreasureCompose)p));

@@ -46,7 +46,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Friends_TheLoginListsAnApplicant_WhoBecomesAFriendWhenAgreed_AndAnApplicationGoesOut()
+		public void Friends_TheLoginListsAnApplicant_WhoBecomesAFriendWhenAgreed_IsBlackListedAndBack_AndDeleted_AndAnApplicationGoesOut()
 		{
 			JobTests.LogIn(JobTests.Shipped("friendconst", "chatconst"));
 			JobTests.Answer<TaskFriendDataGet>(new FriendDataGet_Re { friendApplicantList = { new GFriendApplicant { roleInfo = new GBasicRoleInfo { uuid = 7, roleName = "Bob", serverId = 1 } } } });
@@ -60,6 +60,17 @@ namespace Game.Tests
 
 			FriendMan.Instance.SendAddFriendRequest(new PlayerId(8));
 			Assert.True(JobTests.Answer<TaskFriendApply>(new FriendApply_Re { successIds = { 8 } }).IsAccpeted);
+
+			FriendMan.Instance.AddToBlackList(bob);
+			JobTests.Answer<TaskBlackListAdd>(new BlackListAdd_Re { basicRoleInfos = { new GBasicRoleInfo { uuid = 7, roleName = "Bob", serverId = 1 } } });
+			Assert.True(FriendMan.Instance.IsInBlackList(bob));
+			FriendMan.Instance.RemoveFromBlackList(bob);
+			JobTests.Answer<TaskBlackListDelete>(new BlackListDelete_Re { successfulRoleIds = { 7 } });
+			Assert.False(FriendMan.Instance.IsInBlackList(bob));
+
+			FriendMan.Instance.DoDeleteFriend(bob);
+			JobTests.Answer<TaskFriendDelete>(new FriendDelete_Re { successIds = { 7 } });
+			Assert.False(FriendMan.Instance.IsFriend(bob));
 		}
 
 		[Fact]
