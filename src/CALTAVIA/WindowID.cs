@@ -175,5 +175,6 @@ namespace CALTAVIA
         WinEquipmentInfo,
         WinRoleInfo,
         WinRename,
+        WinTip,
     }
 }
