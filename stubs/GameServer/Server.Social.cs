@@ -184,7 +184,8 @@ namespace GameServer
 
 		/// <summary>
 		/// Finishes the role's tasks of these ids that are not finished yet: their bonuses (the items of the
-		/// task's row) go into the main bag, the task is answered finished and listed as such.
+		/// task's row) go into the main bag, its role exp is added to the role's (the client works out the
+		/// level), the task is answered finished and listed as such.
 		/// </summary>
 		private Protocol OnTaskFinish(GRoleData role, TaskFinish p)
 		{
@@ -203,6 +204,11 @@ namespace GameServer
 						{
 							role.rolestatus.activity_point += (int)bonus.Element("bonus_count");
 							re.item_bonus.bonuses.Add(new GSpecificalBonus { type = GoodsActivityPoint, count = (int)bonus.Element("bonus_count") });
+						}
+						else if ((string)bonus.Element("bonus_type") == "GOODS_EXP")
+						{
+							role.rolestatus.exp += (int)bonus.Element("bonus_count");
+							re.item_bonus.exp += (int)bonus.Element("bonus_count");
 						}
 					role.task_info.tasks.Remove(task);
 					role.task_info.finish_task_list.Add(task.task_id);

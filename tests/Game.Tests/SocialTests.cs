@@ -33,16 +33,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Tasks_TheShippedTaskIsClaimed_ItsBonusLandsInTheBag_AndItCountsFinished()
+		public void Tasks_TheShippedTaskIsClaimed_ItsBonusLandsInTheBag_ItsExpRaisesTheLevel_AndItCountsFinished()
 		{
-			JobTests.LogIn(JobTests.Shipped("tasks", "taskconst"));
+			// the login's role is level 10: its row asks 200 exp, as level 2's shipped row does
+			string[] shipped = JobTests.Shipped("tasks", "taskconst", "roleconst");
+			JobTests.LogIn(shipped[0], shipped[1], shipped[2], "<rolelevelexps><rolelevelexp><level>10</level><exp>200</exp></rolelevelexp><rolelevelexp><level>11</level><exp>300</exp></rolelevelexp></rolelevelexps>");
 			Assert.False(TaskMan.Instance.IsTaskFinished(1));
 
 			TaskMan.Instance.CommitTaskFinish(1, false);
-			JobTests.Answer<TaskFinishTask>(new TaskFinish_Re { tasks = { new GTask { task_id = 1, task_status = 1 } }, item_bonus = { bags = { JobTests.MainBag(8, 301, 1) } } });
+			JobTests.Answer<TaskFinishTask>(new TaskFinish_Re { tasks = { new GTask { task_id = 1, task_status = 1 } }, item_bonus = { bags = { JobTests.MainBag(8, 301, 1) }, exp = 200 } });
 
 			Assert.True(TaskMan.Instance.IsTaskFinished(1));
 			Assert.Equal(1, ItemMan.Instance.GetItemCountByID(301));
+			Assert.Equal(11, RoleMan.Instance.GetLevel());
+			Assert.Equal(0, RoleMan.Instance.Exp);
 		}
 
 		[Fact]
