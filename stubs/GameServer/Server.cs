@@ -165,6 +165,7 @@ namespace GameServer
 			case MailDelete.PROTOCOL_TYPE: return WithRole(c, role => OnMailDelete(role, (MailDelete)p));
 			case TaskComplete.PROTOCOL_TYPE: return WithRole(c, role => OnTaskComplete(role, (TaskComplete)p));
 			case TaskFinish.PROTOCOL_TYPE: return WithRole(c, role => OnTaskFinish(role, (TaskFinish)p));
+			case TaskInfo.PROTOCOL_TYPE: return WithRole(c, role => new TaskInfo_Re { task_info = role.task_info });
 			// faction
 			case FactionDataIsReady.PROTOCOL_TYPE:
 			case FactionFind.PROTOCOL_TYPE:
