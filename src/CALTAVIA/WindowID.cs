@@ -176,5 +176,6 @@ namespace CALTAVIA
         WinRoleInfo,
         WinRename,
         WinTip,
+        WinDialogCallboard,
     }
 }
