@@ -613,5 +613,6 @@ namespace CALTAVIA
 		CmdFactionWarMapGroup,
 		CmdHeroLotteryGroup,
 		CmdTopRankingListGroup,
+		CmdRoleInfoGroup,
 	}
 }

@@ -218,5 +218,9 @@ namespace CALTAVIA
         WinGiftChoose,
         WinGemComposeCriticalResult,
         WinEquipmentFragmentInfo,
+        WinRoleInfo,
+        WinRename,
+        WinTip,
+        WinDialogCallboard,
     }
 }

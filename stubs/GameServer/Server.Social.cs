@@ -1,6 +1,6 @@
 // Stand-in for the game's server, the social part: the role's mails (a new role gets one welcome
 // mail with an attachment, one item 300; MailRead marks mails read, MailAttachmentGet puts a mail's
-// attachment into the main bag once); the role's tasks (a new role has task 1 accepted; TaskComplete
+// attachment into the main bag once, MailDelete deletes mails); the role's tasks (a new role has task 1 accepted; TaskComplete
 // records the completion the client reports, TaskFinish gives the task's bonuses, read from the
 // config XML tasks the client reads too, into the main bag once, activity points into the role's
 // status, and marks it finished). Plain: mails
@@ -113,6 +113,23 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// Deletes the role's mails of these ids; answers the ids deleted.
+		/// </summary>
+		private Protocol OnMailDelete(GRoleData role, MailDelete p)
+		{
+			var re = new MailDelete_Re();
+			lock (mutex)
+			{
+				foreach (GMail mail in MailsOf(role).FindAll(m => p.mailIds.Contains(m.mailId)))
+				{
+					MailsOf(role).Remove(mail);
+					re.isDelete.Add(mail.mailId);
+				}
+			}
+			return re;
+		}
+
+		/// <summary>
 		/// Puts the attachments of these mails, those not taken yet, into the main bag.
 		/// </summary>
 		private Protocol OnMailAttachmentGet(GRoleData role, MailAttachmentGet p)
@@ -169,7 +186,8 @@ namespace GameServer
 
 		/// <summary>
 		/// Finishes the role's tasks of these ids that are not finished yet: their bonuses (the items of the
-		/// task's row) go into the main bag, the task is answered finished and listed as such.
+		/// task's row) go into the main bag, its role exp is added to the role's (the client works out the
+		/// level), the task is answered finished and listed as such.
 		/// </summary>
 		private Protocol OnTaskFinish(GRoleData role, TaskFinish p)
 		{
@@ -188,6 +206,11 @@ namespace GameServer
 						{
 							role.rolestatus.activity_point += (int)bonus.Element("bonus_count");
 							re.item_bonus.bonuses.Add(new GSpecificalBonus { type = GoodsActivityPoint, count = (int)bonus.Element("bonus_count") });
+						}
+						else if ((string)bonus.Element("bonus_type") == "GOODS_EXP")
+						{
+							role.rolestatus.exp += (int)bonus.Element("bonus_count");
+							re.item_bonus.exp += (int)bonus.Element("bonus_count");
 						}
 					role.task_info.tasks.Remove(task);
 					role.task_info.finish_task_list.Add(task.task_id);

@@ -33,20 +33,24 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Tasks_TheShippedTaskIsClaimed_ItsBonusLandsInTheBag_AndItCountsFinished()
+		public void Tasks_TheShippedTaskIsClaimed_ItsBonusLandsInTheBag_ItsExpRaisesTheLevel_AndItCountsFinished()
 		{
-			JobTests.LogIn(JobTests.Shipped("tasks", "taskconst"));
+			// the login's role is level 10: its row asks 200 exp, as level 2's shipped row does
+			string[] shipped = JobTests.Shipped("tasks", "taskconst", "roleconst");
+			JobTests.LogIn(shipped[0], shipped[1], shipped[2], "<rolelevelexps><rolelevelexp><level>10</level><exp>200</exp></rolelevelexp><rolelevelexp><level>11</level><exp>300</exp></rolelevelexp></rolelevelexps>");
 			Assert.False(TaskMan.Instance.IsTaskFinished(1));
 
 			TaskMan.Instance.CommitTaskFinish(1, false);
-			JobTests.Answer<TaskFinishTask>(new TaskFinish_Re { tasks = { new GTask { task_id = 1, task_status = 1 } }, item_bonus = { bags = { JobTests.MainBag(8, 301, 1) } } });
+			JobTests.Answer<TaskFinishTask>(new TaskFinish_Re { tasks = { new GTask { task_id = 1, task_status = 1 } }, item_bonus = { bags = { JobTests.MainBag(8, 301, 1) }, exp = 200 } });
 
 			Assert.True(TaskMan.Instance.IsTaskFinished(1));
 			Assert.Equal(1, ItemMan.Instance.GetItemCountByID(301));
+			Assert.Equal(11, RoleMan.Instance.GetLevel());
+			Assert.Equal(0, RoleMan.Instance.Exp);
 		}
 
 		[Fact]
-		public void Friends_TheLoginListsAnApplicant_WhoBecomesAFriendWhenAgreed_AndAnApplicationGoesOut()
+		public void Friends_TheLoginListsAnApplicant_WhoBecomesAFriendWhenAgreed_IsBlackListedAndBack_AndDeleted_AndAnApplicationGoesOut()
 		{
 			JobTests.LogIn(JobTests.Shipped("friendconst", "chatconst"));
 			JobTests.Answer<TaskFriendDataGet>(new FriendDataGet_Re { friendApplicantList = { new GFriendApplicant { roleInfo = new GBasicRoleInfo { uuid = 7, roleName = "Bob", serverId = 1 } } } });
@@ -60,6 +64,17 @@ namespace Game.Tests
 
 			FriendMan.Instance.SendAddFriendRequest(new PlayerId(8));
 			Assert.True(JobTests.Answer<TaskFriendApply>(new FriendApply_Re { successIds = { 8 } }).IsAccpeted);
+
+			FriendMan.Instance.AddToBlackList(bob);
+			JobTests.Answer<TaskBlackListAdd>(new BlackListAdd_Re { basicRoleInfos = { new GBasicRoleInfo { uuid = 7, roleName = "Bob", serverId = 1 } } });
+			Assert.True(FriendMan.Instance.IsInBlackList(bob));
+			FriendMan.Instance.RemoveFromBlackList(bob);
+			JobTests.Answer<TaskBlackListDelete>(new BlackListDelete_Re { successfulRoleIds = { 7 } });
+			Assert.False(FriendMan.Instance.IsInBlackList(bob));
+
+			FriendMan.Instance.DoDeleteFriend(bob);
+			JobTests.Answer<TaskFriendDelete>(new FriendDelete_Re { successIds = { 7 } });
+			Assert.False(FriendMan.Instance.IsFriend(bob));
 		}
 
 		[Fact]
