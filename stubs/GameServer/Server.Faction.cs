@@ -144,7 +144,7 @@ namespace GameServer
 					facilities.info.facilities.AddRange(mine.info.facilities);
 					return facilities;
 				case FactionRestaurantSeatsGet.PROTOCOL_TYPE:
-					return new FactionRestaurantSeatsGet_Re();
+					return RestaurantSeats(mine);
 				case FactionGamblingSync.PROTOCOL_TYPE:
 					var sync = new FactionGamblingSync_Re { totalPacket = mine.packets.Count };
 					foreach (GFactionGamblingPacket packet in mine.packets)

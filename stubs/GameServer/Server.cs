@@ -206,6 +206,11 @@ namespace GameServer
 			case CardHistoryInfo.PROTOCOL_TYPE:
 			case CardSystemExchange.PROTOCOL_TYPE:
 				return WithRole(c, role => OnCard(role, p));
+			case FactionRestaurantSitDown.PROTOCOL_TYPE:
+			case FactionRestaurantEat.PROTOCOL_TYPE:
+			case FactionRestaurantSummon.PROTOCOL_TYPE:
+			case FactionRestaurantMessagesGet.PROTOCOL_TYPE:
+				return WithRole(c, role => OnFactionRestaurant(role, p));
 			// arena
 			case ArenaMatchOpponent.PROTOCOL_TYPE: return WithRole(c, role => OnArenaMatchOpponent(role));
 			case ArenaBattleRecordList.PROTOCOL_TYPE: return WithRole(c, role => OnArenaBattleRecordList(role));

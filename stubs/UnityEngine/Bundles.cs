@@ -77,7 +77,7 @@ namespace UnityEngine
 									((Component)Assets.Blank(member, EngineLoop.FindType(line[1], typeof(Component)))).transform.SetParent(parent, false);
 							}
 							else if (p < path.Length - 1)
-								holder = index >= 0 ? Element(holder, f, index).GetValue(index) : f.GetValue(holder);
+								holder = index >= 0 ? Element(holder, f, index)[index] : f.GetValue(holder);
 							else
 								Put(holder, f, index, line, owner);
 						}
@@ -100,6 +100,8 @@ namespace UnityEngine
 				index = index >= 0 ? index : ((Array)f.GetValue(holder) ?? Array.Empty<object>()).Length;
 			}
 			// so is a list of them (List<T>)
+			else if (index >= 0 && t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+				t = t.GetGenericArguments()[0];
 			System.Collections.IList list = null;
 			if (index < 0 && t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) && typeof(Object).IsAssignableFrom(t.GetGenericArguments()[0]))
 			{
@@ -112,7 +114,7 @@ namespace UnityEngine
 			if (line[1] == "null" && typeof(Object).IsAssignableFrom(t))
 			{
 				// "null": the field holds no object (the blank one it was filled with goes)
-				Object was = (Object)(index >= 0 ? Element(holder, f, index).GetValue(index) : f.GetValue(holder));
+				Object was = (Object)(index >= 0 ? Element(holder, f, index)[index] : f.GetValue(holder));
 				if (was)
 					Object.DestroyImmediate(was is Component ? ((Component)was).gameObject : was);
 				value = null;
@@ -174,7 +176,7 @@ namespace UnityEngine
 			if (list != null)
 				list.Add(value);
 			else if (index >= 0)
-				Element(holder, f, index).SetValue(value, index);
+				Element(holder, f, index)[index] = value;
 			else
 				f.SetValue(holder, value);
 		}
@@ -193,15 +195,29 @@ namespace UnityEngine
 					member = member.Substring(0, b);
 				}
 				object value = Field(o, member).GetValue(Holder(o, member));
-				o = index >= 0 ? ((Array)value).GetValue(index) : value;
+				o = index >= 0 ? ((IList)value)[index] : value;
 			}
 			return o;
 		}
 
 		// The array of the field, grown to hold [index]; a new element of a serializable class is
 		// made as the deserializer makes one.
-		static Array Element(object holder, System.Reflection.FieldInfo f, int index)
+		static IList Element(object holder, System.Reflection.FieldInfo f, int index)
 		{
+			// a List<T> of a serializable class by index: grown with elements made as the deserializer makes them
+			if (!f.FieldType.IsArray)
+			{
+				IList items = (IList)f.GetValue(holder);
+				if (items == null)
+					f.SetValue(holder, items = (IList)Activator.CreateInstance(f.FieldType));
+				while (items.Count <= index)
+				{
+					object item = Activator.CreateInstance(f.FieldType.GetGenericArguments()[0]);
+					Assets.FillSerialized(item, typeof(object), 1);
+					items.Add(item);
+				}
+				return items;
+			}
 			Array a = (Array)f.GetValue(holder);
 			Type e = f.FieldType.GetElementType();
 			if (a == null || a.Length <= index)
