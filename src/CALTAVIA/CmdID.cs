@@ -615,5 +615,6 @@ namespace CALTAVIA
 		CmdTopRankingListGroup,
 		CmdRoleInfoGroup,
 		CmdFactionRestaurantGroup,
+		CmdFactionResearchGroup,
 	}
 }

@@ -224,5 +224,7 @@ namespace CALTAVIA
         WinDialogCallboard,
         WinFactionFacilityRestaurant,
         WinFactionRestaurantReward,
+        WinFactionFacilityResearch,
+        WinFactionFacilityResearchTechInfo,
     }
 }

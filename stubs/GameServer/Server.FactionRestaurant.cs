@@ -4,7 +4,9 @@
 // full table's feast (each diner told FactionRestaurantReady with the spirit of factionrestauranteffects for the
 // restaurant's level), the feast eaten (FactionRestaurantEat: the spirit given, the diner's seat freed), the summon
 // (FactionRestaurantSummon: answered, no cost taken) and the messages (FactionRestaurantMessagesGet: none kept).
-// Plain: no daily reset, no check of a meal already eaten today (the client shows it).
+// The research: a tech's upgrade (FactionTechUpgrade: the role's tech a level up, kept in its faction data, which its login
+// carries; the money cost of the factionresearchtechs level taken).
+// Plain: no daily reset, no check of a meal already eaten today (the client shows it), no check of a tech's unlock (the client's).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -106,6 +108,26 @@ namespace GameServer
 					return new FactionRestaurantSummon_Re();
 				case FactionRestaurantMessagesGet.PROTOCOL_TYPE:
 					return new FactionRestaurantMessagesGet_Re();
+				case FactionTechUpgrade.PROTOCOL_TYPE:
+					int techId = ((FactionTechUpgrade)p).id;
+					List<GRoleFactionTech> techs = role.roleFactionIndispensableData.factionTechs;
+					GRoleFactionTech tech = techs.Find(t => t.id == techId);
+					int next = tech == null ? 1 : tech.level + 1;
+					XElement step = GamblingRows("factionresearchtechs").Where(r => (int)r.Element("id") == techId)
+						.SelectMany(r => r.Element("research_tech_levels").Elements()).FirstOrDefault(r => (int)r.Element("level") == next);
+					if (step == null)
+						return new ErrorInfo { retcode = RetcodeFactionRefused, msg = "no such tech level" };
+					var upgraded = new FactionTechUpgrade_Re();
+					foreach (XElement cost in step.Element("tech_cost").Elements().Where(c => (string)c.Element("cost_type") == "GOODS_MONEY"))
+					{
+						role.rolestatus.money -= (int)cost.Element("cost_count");
+						upgraded.cost.money -= (int)cost.Element("cost_count");
+					}
+					if (tech == null)
+						techs.Add(tech = new GRoleFactionTech { id = techId });
+					tech.level = next;
+					upgraded.info = new GRoleFactionTech { id = techId, level = next };
+					return upgraded;
 				}
 				return new ErrorInfo { retcode = RetcodeNotServed, msg = "not served" };
 			}

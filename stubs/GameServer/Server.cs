@@ -210,6 +210,7 @@ namespace GameServer
 			case FactionRestaurantEat.PROTOCOL_TYPE:
 			case FactionRestaurantSummon.PROTOCOL_TYPE:
 			case FactionRestaurantMessagesGet.PROTOCOL_TYPE:
+			case FactionTechUpgrade.PROTOCOL_TYPE:
 				return WithRole(c, role => OnFactionRestaurant(role, p));
 			// arena
 			case ArenaMatchOpponent.PROTOCOL_TYPE: return WithRole(c, role => OnArenaMatchOpponent(role));
