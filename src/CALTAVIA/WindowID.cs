@@ -226,5 +226,6 @@ namespace CALTAVIA
         WinFactionRestaurantReward,
         WinFactionFacilityResearch,
         WinFactionFacilityResearchTechInfo,
+        WinFactionSelectBadge,
     }
 }
