@@ -149,6 +149,24 @@ namespace Game.Tests
 		}
 	
 		[Fact]
+		public void Restaurant_TheReadyFeastIsEaten_TheAnswersSpiritIsSet_AndTheRoleHasEatenToday()
+		{
+			JobTests.LogIn(JobTests.Shipped("factionrestaurantconst", "factionrestauranteffects"));
+			var restaurant = Bean<FactionRestaurantMan>.Instance;
+			// the full table's push: the feast of the restaurant level's spirit
+			restaurant.RefreshFeastState(10);
+			Assert.True(Singleton<DataRun>.Instance.factionRestaurant.HasFeast);
+			Assert.False(Singleton<DataRun>.Instance.factionRestaurant.HasEatenFeastToday);
+
+			// the reward's eat: the answer's spirit set, the feast gone, the meal stamped today
+			restaurant.Eat();
+			JobTests.Answer<TaskEat>(new FactionRestaurantEat_Re { reward = { new GCostOrBonusResult { currentValues = { new GCurrentValue { type = (int)EGoodsType.GOODS_SPIRIT, value = 60, time = Bean<TimeMan>.Instance.Now } } } } });
+			Assert.Equal(60, Bean<RoleMan>.Instance.GetRole().spirit);
+			Assert.False(Singleton<DataRun>.Instance.factionRestaurant.HasFeast);
+			Assert.True(Singleton<DataRun>.Instance.factionRestaurant.HasEatenFeastToday);
+		}
+
+		[Fact]
 		public void RoutineDungeon_OnJoining_TheServersChapterIsSet_AndItsDungeonsListed()
 		{
 			JobTests.LogIn(JobTests.Shipped("factionlevels", "factionfacilities", "factionmemberauthorities", "factionroutinedungeonchapters", "factionroutinedungeonconst"));
