@@ -222,5 +222,9 @@ namespace CALTAVIA
         WinRename,
         WinTip,
         WinDialogCallboard,
+        WinFarmFriendHelpList,
+        WinFarmBuyFarmSkill,
+        WinCrystalTransportTargetDetails,
+        WinDialogCrystalTransportRevenge,
     }
 }

@@ -9,7 +9,8 @@
 // (each award's drop's first bonus, times the awards_coef of the farm item of the crop's duration) into the main bag
 // and frees the area (its crop and worm go); the farm map's tutorial, marked finished once a crop farms, goes to
 // TutorialSet (Server.Tutorial.cs).
-// Plain: no draw, no hero fragments, no criticals, no assistants, no help limit of its own (the client counts its helps).
+// An assistant bought for an area (FarmAssistantBuy) is kept and listed by the sync's assistant map; no cost is taken.
+// Plain: no draw, no hero fragments, no criticals, no help limit of its own (the client counts its helps).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,6 +24,7 @@ namespace GameServer
 		private readonly Dictionary<long, List<GFarmingHistoryStatus>> farms = new Dictionary<long, List<GFarmingHistoryStatus>>();
 		private readonly Dictionary<long, List<GFarmingFriendHistoryStatus>> farmWorms = new Dictionary<long, List<GFarmingFriendHistoryStatus>>();
 		private readonly Dictionary<long, List<GFarmWormHelper>> farmHelpers = new Dictionary<long, List<GFarmWormHelper>>();
+		private readonly Dictionary<long, Dictionary<int, List<int>>> farmAssistants = new Dictionary<long, Dictionary<int, List<int>>>();
 
 		private static List<T> Kept<T>(Dictionary<long, List<T>> kept, long roleid)
 		{
@@ -44,7 +46,28 @@ namespace GameServer
 		{
 			lock (mutex)
 			{
-				return new FarmStatusSync_Re { newFarmAreaInfoList = new List<GFarmingHistoryStatus>(FarmOf(role)) };
+				var re = new FarmStatusSync_Re { newFarmAreaInfoList = new List<GFarmingHistoryStatus>(FarmOf(role)) };
+				Dictionary<int, List<int>> assistants;
+				if (farmAssistants.TryGetValue(role.rolebase.roleid, out assistants))
+					foreach (KeyValuePair<int, List<int>> area in assistants)
+						re.assistantMap[area.Key] = new List<int>(area.Value);
+				return re;
+			}
+		}
+
+		private Protocol OnFarmAssistantBuy(GRoleData role, FarmAssistantBuy p)
+		{
+			lock (mutex)
+			{
+				Dictionary<int, List<int>> assistants;
+				if (!farmAssistants.TryGetValue(role.rolebase.roleid, out assistants))
+					farmAssistants.Add(role.rolebase.roleid, assistants = new Dictionary<int, List<int>>());
+				List<int> area;
+				if (!assistants.TryGetValue(p.farmAreaId, out area))
+					assistants.Add(p.farmAreaId, area = new List<int>());
+				if (!area.Contains(p.assistantId))
+					area.Add(p.assistantId);
+				return new FarmAssistantBuy_Re();
 			}
 		}
 

@@ -65,7 +65,7 @@ namespace GameServer
 		public const int StartRefineExp = 2;
 
 		/// <summary>
-		/// The items part of a new role: 100 cash, 50 spirit, equipment 400, five refine stones 401,
+		/// The items part of a new role: 100 cash, 50 spirit, 50 stamina, equipment 400, five refine stones 401,
 		/// treasure 500 and gem 600 (one in each bag page); the food treasure 4600, the food gem 4602 and one of
 		/// the two fragments 4603 that make equipment 400 (the item shop sells the second). A
 		/// treasure and a gem start at level 1, as the client counts them.
@@ -74,6 +74,7 @@ namespace GameServer
 		{
 			role.rolebase.cash = 100;
 			role.rolestatus.spirit = 50;
+			role.rolestatus.stamina = 50;
 			Bag(role, CALTAVIA.BagType.EQUIPMENT_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.EQUIPMENT, uuid = ++nextId, itemid = DevelopedEquipment, count = 1, data = new GItemDataEquipment { refine_exp = StartRefineExp } });
 			Bag(role, CALTAVIA.BagType.MAIN_PACK).gItems.Add(new GItem { uuid = ++nextId, itemid = StartRefineStone, count = 5 });
 			Bag(role, CALTAVIA.BagType.TREASURE_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.TREASURE, uuid = ++nextId, itemid = StartTreasure, count = 1, data = new GItemDataTreasure { strengthen_level = 1 } });

@@ -289,6 +289,7 @@ namespace GameServer
 			case MultiBattleDungeonRoleOperate.PROTOCOL_TYPE: return null;
 			// farm
 			case FarmStart.PROTOCOL_TYPE: return WithRole(c, role => OnFarmStart(role, (FarmStart)p));
+			case FarmAssistantBuy.PROTOCOL_TYPE: return WithRole(c, role => OnFarmAssistantBuy(role, (FarmAssistantBuy)p));
 			case FarmWormHelper.PROTOCOL_TYPE: return WithRole(c, role => OnFarmWormHelper(role));
 			case FarmFriendListGet.PROTOCOL_TYPE: return WithRole(c, role => OnFarmFriendListGet((FarmFriendListGet)p));
 			case FarmFriendStatus.PROTOCOL_TYPE: return WithRole(c, role => OnFarmFriendStatus((FarmFriendStatus)p));
