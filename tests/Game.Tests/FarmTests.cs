@@ -16,7 +16,7 @@ namespace Game.Tests
 	public class FarmTests
 	{
 		[Fact]
-		public void Farm_TheAreaIsUnconqueredTillItsUnlockFightIsWon_ThenACropStartsWithTheChosenHeroAndFarms_AndItsHarvestFreesTheArea()
+		public void Farm_TheAreaIsUnconqueredTillItsUnlockFightIsWon_ThenAnAssistantIsBought_ACropStartsWithTheChosenHeroAndFarms_AndItsHarvestFreesTheArea()
 		{
 			var game = JobTests.FightGame(JobTests.Shipped("farmareas", "farmconst"));
 			var farm = Bean<FarmMan>.Instance;
@@ -39,6 +39,13 @@ namespace Game.Tests
 			Assert.Equal(1, farm.lastUnlockAreaId);
 			farm.ResetAllLocalState(); // as the farm screen does on each refresh
 			Assert.Equal(DataFarmRun.FarmState.FS_READY, farm.GetFarmAreaData(1).State);
+
+			// the farm start's buy of the level assistant (FarmAssistantBuy): its answer marks the assistant bought on the area
+			var assistant = farm.GetFarmAreaData(1).Conf.GetAssistant(1);
+			Assert.False(farm.GetFarmAreaData(1).IsSkillBought(assistant));
+			farm.CommitBuyFarmAssistant(1, 1);
+			JobTests.Answer<TaskFarmAssistantBuy>(new FarmAssistantBuy_Re());
+			Assert.True(farm.GetFarmAreaData(1).IsSkillBought(assistant));
 
 			farm.CommitStartFarming(1, 101, 3600);
 			long now = Bean<TimeMan>.Instance.Now;
