@@ -1,7 +1,8 @@
 // Stand-in for the game's server, the faction's other screens: the donation (FactionMemberDonate: the
 // level's progress, funds and bonuses of factiondonations, the faction's progress and donors of the day kept;
 // FactionDonateRefreshAward: the bonuses of the role's faction level's reward of that order, taken once), the
-// administration's recruit conditions (FactionRecruitConditionSet: answered as asked; not kept), a facility's upgrade (FactionFacilityUpgrade: the level asked at once, its factionfacilities fund cost taken
+// administration's recruit conditions (FactionRecruitConditionSet: answered as asked; not kept) and its recruit broadcast (FactionRecruitPublish:
+// sent now, once; no chat line sent), a facility's upgrade (FactionFacilityUpgrade: the level asked at once, its factionfacilities fund cost taken
 // from the faction's funds; no construction time) the faction's notice (FactionMessageSend: counted, no mail sent), and the faction screen's dialogs (FactionNameOrBadgeChange,
 // FactionNotificationChange, FactionMemberRemarksChange: the name, bulletin or member's remarks kept; no cost, no name check),
 // the crystal transport's records (FactionCrystalTransportPersonalRecordsGet: none, as no ship is snatched), and the war's
@@ -89,6 +90,8 @@ namespace GameServer
 				case FactionRecruitConditionSet.PROTOCOL_TYPE:
 					var conditions = (FactionRecruitConditionSet)p;
 					return new FactionRecruitConditionSet_Re { level = conditions.level, operation = conditions.operation, manifesto = conditions.manifesto };
+				case FactionRecruitPublish.PROTOCOL_TYPE:
+					return new FactionRecruitPublish_Re { last_recruit_publish_time = Clock(), recruit_publish_count = 1 };
 				case FactionFacilityUpgrade.PROTOCOL_TYPE:
 					var upgrade = (FactionFacilityUpgrade)p;
 					int index = Array.IndexOf(Enum.GetValues(typeof(CALTAVIA.FactionFacilityType)), (CALTAVIA.FactionFacilityType)upgrade.facility);

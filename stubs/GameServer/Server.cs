@@ -309,6 +309,7 @@ namespace GameServer
 			case FactionMemberDonate.PROTOCOL_TYPE:
 			case FactionDonateRefreshAward.PROTOCOL_TYPE:
 			case FactionRecruitConditionSet.PROTOCOL_TYPE:
+			case FactionRecruitPublish.PROTOCOL_TYPE:
 			case FactionFacilityUpgrade.PROTOCOL_TYPE:
 			case FactionMessageSend.PROTOCOL_TYPE:
 			case FactionNameOrBadgeChange.PROTOCOL_TYPE:
