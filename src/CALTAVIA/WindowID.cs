@@ -227,5 +227,9 @@ namespace CALTAVIA
         WinFactionFacilityResearch,
         WinFactionFacilityResearchTechInfo,
         WinFactionSelectBadge,
+        WinFarmFriendHelpList,
+        WinFarmBuyFarmSkill,
+        WinCrystalTransportTargetDetails,
+        WinDialogCrystalTransportRevenge,
     }
 }

@@ -295,6 +295,7 @@ namespace GameServer
 			case MultiBattleDungeonRoleOperate.PROTOCOL_TYPE: return null;
 			// farm
 			case FarmStart.PROTOCOL_TYPE: return WithRole(c, role => OnFarmStart(role, (FarmStart)p));
+			case FarmAssistantBuy.PROTOCOL_TYPE: return WithRole(c, role => OnFarmAssistantBuy(role, (FarmAssistantBuy)p));
 			case FarmWormHelper.PROTOCOL_TYPE: return WithRole(c, role => OnFarmWormHelper(role));
 			case FarmFriendListGet.PROTOCOL_TYPE: return WithRole(c, role => OnFarmFriendListGet((FarmFriendListGet)p));
 			case FarmFriendStatus.PROTOCOL_TYPE: return WithRole(c, role => OnFarmFriendStatus((FarmFriendStatus)p));
@@ -314,6 +315,7 @@ namespace GameServer
 			case FactionMemberDonate.PROTOCOL_TYPE:
 			case FactionDonateRefreshAward.PROTOCOL_TYPE:
 			case FactionRecruitConditionSet.PROTOCOL_TYPE:
+			case FactionRecruitPublish.PROTOCOL_TYPE:
 			case FactionFacilityUpgrade.PROTOCOL_TYPE:
 			case FactionMessageSend.PROTOCOL_TYPE:
 			case FactionNameOrBadgeChange.PROTOCOL_TYPE:
