@@ -614,5 +614,6 @@ namespace CALTAVIA
 		CmdHeroLotteryGroup,
 		CmdTopRankingListGroup,
 		CmdRoleInfoGroup,
+		CmdOneTimeRewardGroup,
 	}
 }

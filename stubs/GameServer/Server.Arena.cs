@@ -374,13 +374,13 @@ namespace GameServer
 		/// <summary>
 		/// The items of the row's awards (a tournament mission's or rank's), put in the main bag.
 		/// </summary>
-		private Protocol GiveAwards<T>(GRoleData role, XElement row, T re, Func<T, GCostOrBonusResult> result) where T : Protocol
+		private Protocol GiveAwards<T>(GRoleData role, XElement row, T re, Func<T, GCostOrBonusResult> result, string awards = "awards") where T : Protocol
 		{
 			if (row == null)
 				return new ErrorInfo { retcode = RetcodeNotServed, msg = "no award row" };
 			lock (mutex)
 			{
-				foreach (XElement bonus in row.Elements("awards").Elements())
+				foreach (XElement bonus in row.Elements(awards).Elements())
 					if ((string)bonus.Element("bonus_type") == "GOODS_ITEM")
 						result(re).bags.Add(AddToMainBag(role, (int)bonus.Element("bonus_id"), (int)bonus.Element("bonus_count")));
 			}

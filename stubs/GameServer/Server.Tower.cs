@@ -11,7 +11,9 @@
 // reset counts (no counts are kept or spent), EndlessChallengeReset puts the role back on floor 1, and an
 // endless challenge DungeonOver (GEndlessChallengeDungeonRequest) won moves the role past its floor (no stars,
 // buffs or awards). TopTableSelfGet (the tower's and the endless challenge's own rank) is the arena's
-// answer (Server.Arena.cs). Nothing costs anything.
+// answer (Server.Arena.cs). A one-time reward (TowerScoreExchange: towerhighpointrewards.xml; ArenaHistoryTopAward:
+// arenahighrankingrewards.xml) gives the items of its row and keeps its id among the role's claimed ones (sent back, and at
+// login); neither the points nor the rank is checked. Nothing costs anything.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -68,6 +70,21 @@ namespace GameServer
 				floor.herouuid = p.uuid;
 				return new TowerChooseRewardBuff_Re { floor = floor.floor, buffid = floor.buffid, herouuid = floor.herouuid };
 			}
+		}
+
+		private Protocol OnOneTimeReward<T>(GRoleData role, XElement row, string awards, List<int> claimed, T re, System.Func<T, GCostOrBonusResult> result, System.Func<T, List<int>> ids) where T : Protocol
+		{
+			Protocol given = GiveAwards(role, row, re, result, awards);
+			if (given != (Protocol)re)
+				return given;
+			lock (mutex)
+			{
+				int id = (int)row.Element("id");
+				if (!claimed.Contains(id))
+					claimed.Add(id);
+				ids(re).AddRange(claimed);
+			}
+			return re;
 		}
 
 		private int EndlessFloor(GRoleData role)
