@@ -223,5 +223,7 @@ namespace CALTAVIA
         WinTip,
         WinDialogCallboard,
         WinOneTimeReward,
+        WinEndlessChallengeBuff,
+        WinEndlessChallengeCleanout,
     }
 }

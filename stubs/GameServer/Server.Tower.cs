@@ -9,8 +9,10 @@
 // TowerChooseRewardBuff gives the floor's buff to the hero the client chose. Endless challenge: each role is on a
 // floor (1 at first); EndlessChallengeSync gives that floor and the endlesschallengeconst's challenge and free
 // reset counts (no counts are kept or spent), EndlessChallengeReset puts the role back on floor 1, and an
-// endless challenge DungeonOver (GEndlessChallengeDungeonRequest) won moves the role past its floor (no stars,
-// buffs or awards). TopTableSelfGet (the tower's and the endless challenge's own rank) is the arena's
+// endless challenge DungeonOver (GEndlessChallengeDungeonRequest) won moves the role past its floor, adds the floor's
+// stars (its endlesschallengemains row's star_count) to the role's and offers the first three endlesschallengebuffs
+// rows for that floor (GEndlessChallengeDungeonResponse.buffMap; no awards); EndlessChallengeBuffSelect takes each
+// chosen buff's star_cost, puts it in use and drops its floor's offer; the reset drops stars, offers and buffs. TopTableSelfGet (the tower's and the endless challenge's own rank) is the arena's
 // answer (Server.Arena.cs). A one-time reward (TowerScoreExchange: towerhighpointrewards.xml; ArenaHistoryTopAward:
 // arenahighrankingrewards.xml) gives the items of its row and keeps its id among the role's claimed ones (sent back, and at
 // login); neither the points nor the rank is checked. Nothing costs anything.
@@ -29,6 +31,9 @@ namespace GameServer
 		private readonly Dictionary<long, int> towerFights = new Dictionary<long, int>();
 		private readonly Dictionary<long, int> endlessFloors = new Dictionary<long, int>();
 		private readonly Dictionary<long, int> endlessFights = new Dictionary<long, int>();
+		private readonly Dictionary<long, int> endlessStars = new Dictionary<long, int>();
+		private readonly Dictionary<long, Dictionary<int, List<int>>> endlessOffers = new Dictionary<long, Dictionary<int, List<int>>>();
+		private readonly Dictionary<long, List<int>> endlessBuffs = new Dictionary<long, List<int>>();
 
 		private XElement ConfigTable(string table)
 		{
@@ -97,13 +102,59 @@ namespace GameServer
 		{
 			XElement conf = ConfigTable("endlesschallengeconst");
 			lock (mutex)
-				return new EndlessChallengeSync_Re { floorId = EndlessFloor(role), battleCount = (int?)conf.Element("challenge_count") ?? 0, resetCount = (int?)conf.Element("free_refresh_count") ?? 0 };
+				return new EndlessChallengeSync_Re { floorId = EndlessFloor(role), battleCount = (int?)conf.Element("challenge_count") ?? 0, resetCount = (int?)conf.Element("free_refresh_count") ?? 0,
+					starRemain = EndlessStars(role), buffMap = new Dictionary<int, List<int>>(EndlessOffers(role)), buffInUseList = new List<int>(EndlessBuffs(role)) };
+		}
+
+		private int EndlessStars(GRoleData role)
+		{
+			int stars;
+			return endlessStars.TryGetValue(role.rolebase.roleid, out stars) ? stars : 0;
+		}
+
+		private Dictionary<int, List<int>> EndlessOffers(GRoleData role)
+		{
+			Dictionary<int, List<int>> offers;
+			if (!endlessOffers.TryGetValue(role.rolebase.roleid, out offers))
+				endlessOffers.Add(role.rolebase.roleid, offers = new Dictionary<int, List<int>>());
+			return offers;
+		}
+
+		private List<int> EndlessBuffs(GRoleData role)
+		{
+			List<int> buffs;
+			if (!endlessBuffs.TryGetValue(role.rolebase.roleid, out buffs))
+				endlessBuffs.Add(role.rolebase.roleid, buffs = new List<int>());
+			return buffs;
+		}
+
+		private Protocol OnEndlessChallengeBuffSelect(GRoleData role, EndlessChallengeBuffSelect p)
+		{
+			lock (mutex)
+			{
+				foreach (KeyValuePair<int, int> chosen in p.selectMap)
+				{
+					List<int> offer;
+					if (!EndlessOffers(role).TryGetValue(chosen.Key, out offer) || !offer.Contains(chosen.Value))
+						return new ErrorInfo { retcode = RetcodeNotServed, msg = "buff " + chosen.Value + " not offered on floor " + chosen.Key };
+					XElement row = ConfigTable("endlesschallengebuffs").Elements().First(r => (int)r.Element("id") == chosen.Value);
+					endlessStars[role.rolebase.roleid] = EndlessStars(role) - ((int?)row.Element("star_cost") ?? 0);
+					EndlessOffers(role).Remove(chosen.Key);
+					EndlessBuffs(role).Add(chosen.Value);
+				}
+				return new EndlessChallengeBuffSelect_Re { starRemained = EndlessStars(role), buffMap = new Dictionary<int, List<int>>(EndlessOffers(role)), buffInUseList = new List<int>(EndlessBuffs(role)) };
+			}
 		}
 
 		private Protocol OnEndlessChallengeReset(GRoleData role)
 		{
 			lock (mutex)
+			{
 				endlessFloors[role.rolebase.roleid] = 1;
+				endlessStars.Remove(role.rolebase.roleid);
+				EndlessOffers(role).Clear();
+				EndlessBuffs(role).Clear();
+			}
 			return new EndlessChallengeReset_Re { floorId = 1, resetCount = (int?)ConfigTable("endlesschallengeconst").Element("free_refresh_count") ?? 0 };
 		}
 
@@ -138,9 +189,20 @@ namespace GameServer
 				if (re != null && endlessFights.TryGetValue(role.rolebase.roleid, out endlessFloor))
 				{
 					endlessFights.Remove(role.rolebase.roleid);
+					var response = new GEndlessChallengeDungeonResponse();
 					if (p.status == 0)
+					{
 						endlessFloors[role.rolebase.roleid] = endlessFloor + 1;
-					re.extraData = new GEndlessChallengeDungeonResponse();
+						XElement floor = ConfigTable("endlesschallengemains").Elements().FirstOrDefault(r => (int)r.Element("id") == endlessFloor);
+						endlessStars[role.rolebase.roleid] = EndlessStars(role) + (floor?.Descendants("star_count").Select(e => (int)e).FirstOrDefault() ?? 0);
+						string buffs = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "endlesschallengebuffs.xml");
+						if (File.Exists(buffs))
+							EndlessOffers(role)[endlessFloor] = ConfigTable("endlesschallengebuffs").Elements().Take(3).Select(r => (int)r.Element("id")).ToList();
+					}
+					response.buffMap = new Dictionary<int, List<int>>(EndlessOffers(role));
+					response.starRemain = EndlessStars(role);
+					response.buffInUseList = new List<int>(EndlessBuffs(role));
+					re.extraData = response;
 				}
 				if (re == null || !towerFights.TryGetValue(role.rolebase.roleid, out towerFloor))
 					return reply;

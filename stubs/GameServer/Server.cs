@@ -228,6 +228,7 @@ namespace GameServer
 			case TowerChooseRewardBuff.PROTOCOL_TYPE: return WithRole(c, role => OnTowerChooseRewardBuff(role, (TowerChooseRewardBuff)p));
 			case EndlessChallengeSync.PROTOCOL_TYPE: return WithRole(c, role => OnEndlessChallengeSync(role));
 			case EndlessChallengeReset.PROTOCOL_TYPE: return WithRole(c, role => OnEndlessChallengeReset(role));
+			case EndlessChallengeBuffSelect.PROTOCOL_TYPE: return WithRole(c, role => OnEndlessChallengeBuffSelect(role, (EndlessChallengeBuffSelect)p));
 			case TowerScoreExchange.PROTOCOL_TYPE: return WithRole(c, role => OnOneTimeReward(role, ConfigRow("towerhighpointrewards", ((TowerScoreExchange)p).mission_index), "rewards", role.tower_obtained_records, new TowerScoreExchange_Re(), re => re.item_bonus, re => re.tower_obtained_records));
 			case ArenaHistoryTopAward.PROTOCOL_TYPE: return WithRole(c, role => OnOneTimeReward(role, ConfigRow("arenahighrankingrewards", ((ArenaHistoryTopAward)p).award_id), "additional_reward", role.arena_obtained_records, new ArenaHistoryTopAward_Re(), re => re.item_bonus, re => re.obtain_ids));
 			// social
