@@ -225,5 +225,6 @@ namespace CALTAVIA
         WinOneTimeReward,
         WinEndlessChallengeBuff,
         WinEndlessChallengeCleanout,
+        WinTowerBuffShow,
     }
 }

@@ -101,7 +101,7 @@ namespace Game.Tests
 			model.UpdateUIBallShow(); // as TowerModelControler.LoadModel does
 			model.SetClickCallback(screen);
 			model.SetSingleItemQueue(CALTAVIA.Game.ETowerUIShowState.LoopDoNothing); // the loop that takes taps
-			UnityEngine.Input.mousePosition = model.modelCamera.WorldToScreenPoint(model.lastBallItem.transform.position); // the one floor's ball
+			UnityEngine.Input.mousePosition = model.modelCamera.WorldToScreenPoint(model.ballGameObjectArray[0].transform.position); // the first floor's ball
 			UnityEngine.Input.pointerDownFrame = UnityEngine.Time.frameCount;
 			model.DoClickEventCheck();
 			UnityEngine.Object.DestroyImmediate(model.gameObject);
