@@ -234,8 +234,9 @@ namespace GameServer
 			// social
 			case VipAward.PROTOCOL_TYPE: return WithRole(c, role => OnVipAward(role, (VipAward)p));
 			case BillingGiftVerify.PROTOCOL_TYPE: return WithRole(c, role => OnBillingGiftVerify((BillingGiftVerify)p));
-			// an invitation (the faction's invite from a player's page) is echoed; nothing is told to the invitee
+			// an invitation (the faction's invite from a player's page, a room's invite of a friend) is answered; nothing is told to the invitee
 			case InvitationPost.PROTOCOL_TYPE: return WithRole(c, role => new InvitationPost_Re { iType = ((InvitationPost)p).iType });
+			case RoomInvitationPost.PROTOCOL_TYPE: return WithRole(c, role => new RoomInvitationPost_Re());
 			// eidolon
 			case EquipmentLottery.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentLottery(role, (EquipmentLottery)p));
 			case GemLottery.PROTOCOL_TYPE: return WithRole(c, role => OnGemLottery(role, (GemLottery)p));
