@@ -616,5 +616,6 @@ namespace CALTAVIA
 		CmdRoleInfoGroup,
 		CmdFactionRestaurantGroup,
 		CmdFactionResearchGroup,
+		CmdOneTimeRewardGroup,
 	}
 }

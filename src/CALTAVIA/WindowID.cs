@@ -231,5 +231,9 @@ namespace CALTAVIA
         WinFarmBuyFarmSkill,
         WinCrystalTransportTargetDetails,
         WinDialogCrystalTransportRevenge,
+        WinOneTimeReward,
+        WinEndlessChallengeBuff,
+        WinEndlessChallengeCleanout,
+        WinTowerBuffShow,
     }
 }
