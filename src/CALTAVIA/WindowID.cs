@@ -222,5 +222,7 @@ namespace CALTAVIA
         WinRename,
         WinTip,
         WinDialogCallboard,
+        WinFightFirstPassReward,
+        WinFightDestinyAnim,
     }
 }

@@ -1,8 +1,10 @@
 // Stand-in for the game's server, the fight part: DungeonEnter is granted (no opponent, no hiree) for a
 // dungeon that the dungeon table in the data folder holds
 // (com.lorderex.ff/config_override/common/config/dungeons.xml), and DungeonOver is acknowledged with what
-// the client sent. No rewards, no checks of the result. The dungeon screen's RecentDungeonAllStarRoleListGet
-// is answered with no roles (the stand-in keeps no ranks).
+// the client sent. No rewards, no checks of the result, but a role's first win of a dungeon whose row names
+// first_pass_suprise_drop_items gets their cash (hint FirstPassSupriseDrop; the stand-in keeps the dungeons
+// each role had them for). The dungeon screen's RecentDungeonAllStarRoleListGet is answered with no roles
+// (the stand-in keeps no ranks).
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -38,9 +40,22 @@ namespace GameServer
 			return new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = p.dungeonId }, opponent = null, hiree = null, secretResponse = p.secretRequest };
 		}
 
-		private Protocol OnDungeonOver(DungeonOver p)
+		private HashSet<string> surpriseGiven = new HashSet<string>();
+
+		private Protocol OnDungeonOver(GRoleData role, DungeonOver p)
 		{
-			return new DungeonOver_Re { dungeonId = p.dungeonId, status = p.status, star = p.star };
+			var re = new DungeonOver_Re { dungeonId = p.dungeonId, status = p.status, star = p.star };
+			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "dungeons.xml");
+			XElement row = p.status != 0 || !File.Exists(file) ? null : XDocument.Load(file).Root.Elements().FirstOrDefault(d => (int)d.Element("id") == p.dungeonId);
+			XElement surprise = row == null ? null : row.Element("first_pass_suprise_drop_items");
+			lock (mutex)
+				if (surprise != null && surpriseGiven.Add(role.rolebase.roleid + "/" + p.dungeonId))
+					foreach (XElement bonus in surprise.Elements().Where(b => (string)b.Element("bonus_type") == "GOODS_CASH"))
+					{
+						role.rolebase.cash += (int)bonus.Element("bonus_count");
+						re.bonuses.Add(new GCostOrBonusResult { hint_type = (int)CALTAVIA.DungeonFinishAwardType.FirstPassSupriseDrop, cash = (int)bonus.Element("bonus_count") });
+					}
+			return re;
 		}
 	}
 }

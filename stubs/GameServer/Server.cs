@@ -129,11 +129,11 @@ namespace GameServer
 			case LogPrint.PROTOCOL_TYPE: return null;
 			case ShopOpen.PROTOCOL_TYPE: return WithRole(c, role => OnShopOpen(role, (ShopOpen)p));
 			case DungeonOver.PROTOCOL_TYPE:
-				return WithRole(c, role => FactionWarOver(role, (DungeonOver)p, FarmUnlockOver(role, (DungeonOver)p, FightModeOver(role, (DungeonOver)p, TrialOver(role, (DungeonOver)p, TowerModeOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p)))))));
+				return WithRole(c, role => FactionWarOver(role, (DungeonOver)p, FarmUnlockOver(role, (DungeonOver)p, FightModeOver(role, (DungeonOver)p, TrialOver(role, (DungeonOver)p, TowerModeOver(role, (DungeonOver)p, OnDungeonOver(role, (DungeonOver)p)))))));
 			case RecentDungeonAllStarRoleListGet.PROTOCOL_TYPE:
 				return WithRole(c, role => new RecentDungeonAllStarRoleListGet_Re { dungeon_id = ((RecentDungeonAllStarRoleListGet)p).dungeon_id });
 			// daily
-			case DungeonWipe.PROTOCOL_TYPE: return WithRole(c, role => OnDungeonWipe((DungeonWipe)p));
+			case DungeonWipe.PROTOCOL_TYPE: return WithRole(c, role => OnDungeonWipe(role, (DungeonWipe)p));
 			// hero
 			case HeroSkillLevelUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroSkillLevelUp(role, (HeroSkillLevelUp)p));
 			case HeroStarUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroStarUp(role, (HeroStarUp)p));
