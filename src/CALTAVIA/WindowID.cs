@@ -224,5 +224,6 @@ namespace CALTAVIA
         WinDialogCallboard,
         WinFightFirstPassReward,
         WinFightDestinyAnim,
+        WinMoviePlayer,
     }
 }
