@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using CALTAVIA;
 using CALTAVIA.Game;
 using Unique;
@@ -58,6 +59,37 @@ namespace Game.Tests
 			{
 				Singleton<Client.StageEventManager>.Instance.UnsubscribeEvent(Metadata.StageEventType.CastSkill, onCast);
 			}
+		}
+
+		/// <summary>
+		/// A tutorial's end (TutorialMan.SetTutorialFinishedAndCommit, as the town tutorial's last step ends it)
+		/// adds it to the role's kept list of finished tutorials and sends the whole list (TutorialSet); the
+		/// server's copy then replaces the kept one, and a tutorial already in it is not sent again.
+		/// </summary>
+		[Fact]
+		public void TutorialSet_AFinishedTutorialJoinsTheKeptList_WhichGoesOutWhole_AndIsNotSentTwice()
+		{
+			var kept = new DataTutorialHistory();
+			kept.AddTutorial(1);
+			JobTests.LogIn(kept.ToOctets(), new long[0]);
+			Singleton<DataRun>.Instance.user.roleid = 5; // the user login's role (UserMan.OnRecvUserLogin), which CommitTutorialSet asks for
+			Func<int> sets = () => Bean<CALTAVIA.Net.TaskLayer>.Instance.GetTasks().OfType<TaskTutorialSet>().Count(t => !t.IsFinished);
+
+			Bean<TutorialMan>.Instance.SetTutorialFinishedAndCommit(2);
+			var role = Singleton<DataRun>.Instance.role.tutorial;
+			Assert.Equal(1, sets());
+			Assert.True(role.ContainsTutorial(1) && role.ContainsTutorial(2));
+			Assert.False(role.Changed);
+
+			var stored = new DataTutorialHistory();
+			stored.AddTutorial(1);
+			stored.AddTutorial(2);
+			JobTests.Answer<TaskTutorialSet>(new LANRAREL.Realm.TutorialSet_Re { tutorial = stored.ToOctets() });
+			Assert.Equal(0, sets());
+			Assert.True(role.ContainsTutorial(1) && role.ContainsTutorial(2) && !role.ContainsTutorial(3));
+
+			Bean<TutorialMan>.Instance.SetTutorialFinishedAndCommit(2);
+			Assert.Equal(0, sets());
 		}
 	}
 }
