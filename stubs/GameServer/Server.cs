@@ -236,6 +236,7 @@ namespace GameServer
 			case GemLottery.PROTOCOL_TYPE: return WithRole(c, role => OnGemLottery(role, (GemLottery)p));
 			case PetLottery.PROTOCOL_TYPE: return WithRole(c, role => OnPetLottery(role, (PetLottery)p));
 			case FightPowerLevelAward.PROTOCOL_TYPE: return WithRole(c, role => OnFightPowerLevelAward(role, (FightPowerLevelAward)p));
+			case FightPowerNotify.PROTOCOL_TYPE: return WithRole(c, role => new FightPowerNotify_Re { historical_max_fight_power = role.rolestatus.historical_max_fightpower });
 			// arena
 			case TournamentSync.PROTOCOL_TYPE: return WithRole(c, role => OnTournamentSync(role));
 			case TournamentStandardTimeGet.PROTOCOL_TYPE: return WithRole(c, role => new TournamentStandardTimeGet_Re { standardTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
