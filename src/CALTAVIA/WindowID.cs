@@ -235,5 +235,8 @@ namespace CALTAVIA
         WinEndlessChallengeBuff,
         WinEndlessChallengeCleanout,
         WinTowerBuffShow,
+        WinFightFirstPassReward,
+        WinFightDestinyAnim,
+        WinMoviePlayer,
     }
 }

@@ -129,11 +129,11 @@ namespace GameServer
 			case LogPrint.PROTOCOL_TYPE: return null;
 			case ShopOpen.PROTOCOL_TYPE: return WithRole(c, role => OnShopOpen(role, (ShopOpen)p));
 			case DungeonOver.PROTOCOL_TYPE:
-				return WithRole(c, role => FactionWarOver(role, (DungeonOver)p, FarmUnlockOver(role, (DungeonOver)p, FightModeOver(role, (DungeonOver)p, TrialOver(role, (DungeonOver)p, TowerModeOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p)))))));
+				return WithRole(c, role => FactionWarOver(role, (DungeonOver)p, FarmUnlockOver(role, (DungeonOver)p, FightModeOver(role, (DungeonOver)p, TrialOver(role, (DungeonOver)p, TowerModeOver(role, (DungeonOver)p, OnDungeonOver(role, (DungeonOver)p)))))));
 			case RecentDungeonAllStarRoleListGet.PROTOCOL_TYPE:
 				return WithRole(c, role => new RecentDungeonAllStarRoleListGet_Re { dungeon_id = ((RecentDungeonAllStarRoleListGet)p).dungeon_id });
 			// daily
-			case DungeonWipe.PROTOCOL_TYPE: return WithRole(c, role => OnDungeonWipe((DungeonWipe)p));
+			case DungeonWipe.PROTOCOL_TYPE: return WithRole(c, role => OnDungeonWipe(role, (DungeonWipe)p));
 			// hero
 			case HeroSkillLevelUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroSkillLevelUp(role, (HeroSkillLevelUp)p));
 			case HeroStarUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroStarUp(role, (HeroStarUp)p));
@@ -248,6 +248,7 @@ namespace GameServer
 			case GemLottery.PROTOCOL_TYPE: return WithRole(c, role => OnGemLottery(role, (GemLottery)p));
 			case PetLottery.PROTOCOL_TYPE: return WithRole(c, role => OnPetLottery(role, (PetLottery)p));
 			case FightPowerLevelAward.PROTOCOL_TYPE: return WithRole(c, role => OnFightPowerLevelAward(role, (FightPowerLevelAward)p));
+			case FightPowerNotify.PROTOCOL_TYPE: return WithRole(c, role => new FightPowerNotify_Re { historical_max_fight_power = role.rolestatus.historical_max_fightpower });
 			// arena
 			case TournamentSync.PROTOCOL_TYPE: return WithRole(c, role => OnTournamentSync(role));
 			case TournamentStandardTimeGet.PROTOCOL_TYPE: return WithRole(c, role => new TournamentStandardTimeGet_Re { standardTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
