@@ -222,5 +222,15 @@ namespace CALTAVIA
         WinRename,
         WinTip,
         WinDialogCallboard,
+        WinCaptainElementPrestigeUpgrade,
+        WinCaptainElementPrestigeShow,
+        WinCaptainUpgradeSuccess,
+        WinCaptainEvolveEffectShow,
+        WinHeroEvolveConfirm,
+        WinHeroLotteryIllustrate,
+        WinHeroTroopRecommend,
+        WinHeroLotteryResultList,
+        WinHeroSwitchWarTroop,
+        WinHeroTrialAssistantInfoes,
     }
 }

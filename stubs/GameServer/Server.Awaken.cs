@@ -1,6 +1,6 @@
 // Stand-in for the game's server: the answers of the hero screens grouped under the town's growth
 // menu (a title put on, put off and shown; an awaken joint; a hero's shift to another hero; a
-// captain's level up, upgrade and reborn, and its evolve records; a fashion put on, strengthened
+// captain's level up, upgrade and reborn, and its evolve records; an element's prestige level up; a fashion put on, strengthened
 // and reborn), made from the request and the role the server keeps. Plain: each step is the one asked (one level, the
 // grade asked, back to 0) at no cost; it checks no expiry, cost, cap or area rule and gives no
 // attribute or refund; the client checks what it checks.
@@ -169,6 +169,21 @@ namespace GameServer
 			{
 				role.captain_record = new List<int>(p.records);
 				return new CaptainRecordSet_Re { records = new List<int>(p.records) };
+			}
+		}
+
+		/// <summary>
+		/// One prestige level more for the element asked (the role's plane of it, made at level 0 when it has none); no
+		/// prestige point or cost is taken.
+		/// </summary>
+		private Protocol OnCaptainPlaneSkillLevelUp(GRoleData role, CaptainPlaneSkillLevelUp p)
+		{
+			lock (mutex)
+			{
+				GCaptainPlane plane = role.captain_planes.Find(x => x.element == p.element);
+				if (plane == null)
+					role.captain_planes.Add(plane = new GCaptainPlane { element = p.element });
+				return new CaptainPlaneSkillLevelUp_Re { level = ++plane.level, result = new GCostOrBonusResult() };
 			}
 		}
 

@@ -48,7 +48,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A draw of the hero call up: one new hero, the shipped hero (config XML heroes, less the main
+		/// A draw of the hero call up: one new hero (ten for a ten-draw), the shipped hero (config XML heroes, less the main
 		/// hero's) after the last one drawn, as a partner out of the troop; the lottery's cost and the free draws' times are
 		/// not kept.
 		/// </summary>
@@ -59,13 +59,21 @@ namespace GameServer
 			var re = new HeroLottery_Re();
 			lock (mutex)
 			{
-				var hero = new GHero { uuid = ++nextId, heroid = ids[drawn++ % ids.Count], level = 1, is_new = true };
-				GiveSkillSlots(hero);
-				role.partners.Add(hero);
-				re.lottery_result.heros.Add(hero);
+				for (int i = 0; i < (p.lottery_type == TenDraw ? 10 : 1); i++)
+				{
+					var hero = new GHero { uuid = ++nextId, heroid = ids[drawn++ % ids.Count], level = 1, is_new = true };
+					GiveSkillSlots(hero);
+					role.partners.Add(hero);
+					re.lottery_result.heros.Add(hero);
+				}
 			}
 			return re;
 		}
+
+		/// <summary>
+		/// HeroLottery.lottery_type of a ten-draw (the client's TaskHeroLottery.LotteryMode.X10), which gives ten heroes.
+		/// </summary>
+		public const byte TenDraw = 2;
 
 		/// <summary>
 		/// The heroes the call up has given so far (the next draw gives the next shipped hero).

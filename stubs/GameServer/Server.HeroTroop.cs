@@ -2,7 +2,8 @@
 // the assists pane) and of a hero fragment's compose, made from the request and the role the server
 // keeps. Plain: the troop and the assists become the lists sent; it checks no slot, unlock or
 // same-hero rule (the client does). A compose takes the fragment's count to convert
-// (itemherofragments) and gives the hero at level 1.
+// (itemherofragments) and gives the hero at level 1. A troop recommend's reward gives its awards
+// (trooprecommends) and keeps the claim. A war troop's switch keeps the troop sent for its position.
 using System.Xml.Linq;
 using LANRAREL.IO;
 using LANRAREL.Realm;
@@ -51,6 +52,32 @@ namespace GameServer
 				re.result.heros.Add(hero);
 				return re;
 			}
+		}
+
+		/// <summary>
+		/// The role's war troop of the position asked (the client's BattlePositionType) becomes the list sent.
+		/// </summary>
+		private Protocol OnHeroWarTroopsSwitch(GRoleData role, HeroWarTroopsSwitch p)
+		{
+			lock (mutex)
+			{
+				role.hero_war_troops[p.func_enum] = new System.Collections.Generic.List<int>(p.hero_troops);
+				return new HeroWarTroopsSwitch_Re { is_success = true };
+			}
+		}
+
+		/// <summary>
+		/// The awards of the troop recommend asked (config XML trooprecommends) go into the main bag, and the recommend
+		/// is kept as claimed; whether its heroes were owned is not checked (the client checks it).
+		/// </summary>
+		private Protocol OnHeroRecommendGroupObtainReward(GRoleData role, HeroRecommendGroupObtainReward p)
+		{
+			var re = new HeroRecommendGroupObtainReward_Re { recommendId = p.recommendId, reward = new GCostOrBonusResult() };
+			Protocol answer = GiveAwards(role, ConfigRow("trooprecommends", p.recommendId), re, r => r.reward);
+			if (answer == re)
+				lock (mutex)
+					role.heroRecommendHasObtainReward.Add(p.recommendId);
+			return answer;
 		}
 
 		/// <summary>

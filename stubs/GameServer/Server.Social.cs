@@ -15,7 +15,7 @@
 // level and of the activitypointawards row of that id into the main bag; the role's achievement and
 // activity points are not checked (the client checks them) and the claims are not recorded.
 // TopTableList of the level table (the client's RankingLevel) ranks the roles the stand-in keeps by
-// their level (then by id); another table is answered empty (no other ranks are kept), no history (old_rank) and no cache version.
+// their level (then by id), that of the captains (RankingCaptain) by their prestige; another table is answered empty (no other ranks are kept), no history (old_rank) and no cache version.
 // AccessControlAward (the coming-soon window's claim) gives the unlock_rewards of the accesscontrols row of that
 // system_reward_identity into the main bag once and keeps the claim in the role's login data.
 using System.Collections.Generic;
@@ -316,22 +316,28 @@ namespace GameServer
 		public const byte RankLevel = 4;
 
 		/// <summary>
-		/// The level table over the roles kept: up to max rows (all for 0), and the role's own row; another table (the
+		/// TopTableList.ranktype of the captains' table (RankingCaptain), ranked by the role's prestige.
+		/// </summary>
+		public const byte RankCaptain = 9;
+
+		/// <summary>
+		/// The level table (or the captains' table, by prestige) over the roles kept: up to max rows (all for 0), and the role's own row; another table (the
 		/// crystal transport's …) is empty: no other ranks are kept.
 		/// </summary>
 		private Protocol OnTopTableList(GRoleData role, TopTableList p)
 		{
 			if (p.ranktype == RankArena)
 				return ArenaTable(role, p);
-			if (p.ranktype != RankLevel)
+			if (p.ranktype != RankLevel && p.ranktype != RankCaptain)
 				return new TopTableList_Re();
+			System.Func<GRoleData, int> valueOf = r => p.ranktype == RankCaptain ? r.rolestatus.prestige : r.rolestatus.level;
 			var re = new TopTableList_Re();
 			lock (mutex)
 			{
-				List<GRoleData> ranked = roleOfUser.Values.OrderByDescending(r => r.rolestatus.level).ThenBy(r => r.rolebase.roleid).ToList();
+				List<GRoleData> ranked = roleOfUser.Values.OrderByDescending(valueOf).ThenBy(r => r.rolebase.roleid).ToList();
 				for (int i = 0; i < ranked.Count; ++i)
 				{
-					var rank = new GRank { id = ranked[i].rolebase.roleid, name = ranked[i].rolebase.rolename, level = ranked[i].rolestatus.level, rank = i + 1, value = ranked[i].rolestatus.level };
+					var rank = new GRank { id = ranked[i].rolebase.roleid, name = ranked[i].rolebase.rolename, level = ranked[i].rolestatus.level, rank = i + 1, value = valueOf(ranked[i]) };
 					if (p.max <= 0 || i < p.max)
 						re.rank_list.Add(rank);
 					if (ranked[i] == role)

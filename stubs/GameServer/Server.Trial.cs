@@ -7,7 +7,7 @@
 // keeps no recovery or emergence times, makes no new invaders and does not check the play or refresh counts
 // (the client checks them against its config).
 // The hero trial: HeroTrialRound gives the role's round (1 before any), HeroTrialAssistPartner no partner
-// (the stand-in keeps no assist requests, so no member has accepted one), HeroTrialWipe one empty bonus list
+// (nothing the client sends accepts a request: Server.TrialAssist.cs), HeroTrialWipe one empty bonus list
 // per dungeon asked, and the DungeonOver of a level of herotriallevels.xml carries a GHeroTrialDungeonOverResponse without a critical; no rounds pass,
 // no cost, no reward, no check of the challenge or cleanout counts. TimeIsFlying gives the stand-in's clock, which the
 // console line midnight sets to 30 seconds before its next midnight (UTC), so that the client's day change runs.

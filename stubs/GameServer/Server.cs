@@ -139,6 +139,8 @@ namespace GameServer
 			case HeroStarUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroStarUp(role, (HeroStarUp)p));
 			case HeroUpgrade.PROTOCOL_TYPE: return WithRole(c, role => OnHeroUpgrade(role, (HeroUpgrade)p));
 			case HeroTroopsSwitch.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTroopsSwitch(role, (HeroTroopsSwitch)p));
+			case HeroWarTroopsSwitch.PROTOCOL_TYPE: return WithRole(c, role => OnHeroWarTroopsSwitch(role, (HeroWarTroopsSwitch)p));
+			case HeroRecommendGroupObtainReward.PROTOCOL_TYPE: return WithRole(c, role => OnHeroRecommendGroupObtainReward(role, (HeroRecommendGroupObtainReward)p));
 			case HeroExchange.PROTOCOL_TYPE: return WithRole(c, role => OnHeroExchange(role, (HeroExchange)p));
 			case EquipmentPutOn.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentPutOn(role, (EquipmentPutOn)p));
 			case TreasurePutOn.PROTOCOL_TYPE: return WithRole(c, role => OnTreasurePutOn(role, (TreasurePutOn)p));
@@ -257,6 +259,7 @@ namespace GameServer
 			case HeroFashionStrengthen.PROTOCOL_TYPE: return WithRole(c, role => OnHeroFashionLevel(role, ((HeroFashionStrengthen)p).fashionId, false));
 			case HeroFashionReborn.PROTOCOL_TYPE: return WithRole(c, role => OnHeroFashionLevel(role, ((HeroFashionReborn)p).fashionId, true));
 			case CaptainRecordSet.PROTOCOL_TYPE: return WithRole(c, role => OnCaptainRecordSet(role, (CaptainRecordSet)p));
+			case CaptainPlaneSkillLevelUp.PROTOCOL_TYPE: return WithRole(c, role => OnCaptainPlaneSkillLevelUp(role, (CaptainPlaneSkillLevelUp)p));
 			// trial
 			case BountyMissionGet.PROTOCOL_TYPE: return WithRole(c, role => OnBountyMissionGet(role));
 			case BountyMissionRefresh.PROTOCOL_TYPE: return WithRole(c, role => OnBountyMissionRefresh(role));
@@ -271,6 +274,8 @@ namespace GameServer
 			case PrivateChat.PROTOCOL_TYPE: return WithRole(c, role => OnPrivateChat((PrivateChat)p));
 			case HeroTrialRound.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTrialRound(role));
 			case HeroTrialAssistPartner.PROTOCOL_TYPE: return WithRole(c, role => new HeroTrialAssistPartner_Re());
+			case HeroTrialAssistInfo.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTrialAssistInfo((HeroTrialAssistInfo)p));
+			case HeroTrialAssistRequest.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTrialAssistRequest(role, (HeroTrialAssistRequest)p));
 			case HeroTrialWipe.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTrialWipe((HeroTrialWipe)p));
 			case RoomCreate.PROTOCOL_TYPE: return WithRole(c, role => OnRoomCreate((RoomCreate)p));
 			case RoomEnter.PROTOCOL_TYPE: return WithRole(c, role => OnRoomEnter(role, (RoomEnter)p));
