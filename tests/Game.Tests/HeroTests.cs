@@ -79,5 +79,19 @@ namespace Game.Tests
 			Assert.Equal(3, HeroMan.Instance.GetTotalHeroCount());
 			Assert.Equal(101, HeroMan.Instance.GetHeroFromUUID(102).cfgId);
 		}
+
+		// The call up's troop recommend: a claimed reward is kept as claimed, under the id of the server's answer.
+		[Fact]
+		public void HeroCallUp_ATroopRecommendsReward_IsKeptClaimedUnderTheIdOfTheServersAnswer()
+		{
+			LogIn(JobTests.Shipped("heroes", "trooprecommends", "chatconst"));
+			Assert.False(HeroMan.Instance.HasTroopRecommemdRewardObatind(1));
+
+			HeroMan.Instance.CommitHeroTroopRecommendGetReward(1);
+			JobTests.Answer<TaskHeroTroopRecommendGetReward>(new HeroRecommendGroupObtainReward_Re { recommendId = 1, reward = new GCostOrBonusResult() });
+
+			Assert.True(HeroMan.Instance.HasTroopRecommemdRewardObatind(1));
+			Assert.False(HeroMan.Instance.HasTroopRecommemdRewardObatind(2));
+		}
 	}
 }
