@@ -238,5 +238,15 @@ namespace CALTAVIA
         WinFightFirstPassReward,
         WinFightDestinyAnim,
         WinMoviePlayer,
+        WinCaptainElementPrestigeUpgrade,
+        WinCaptainElementPrestigeShow,
+        WinCaptainUpgradeSuccess,
+        WinCaptainEvolveEffectShow,
+        WinHeroEvolveConfirm,
+        WinHeroLotteryIllustrate,
+        WinHeroTroopRecommend,
+        WinHeroLotteryResultList,
+        WinHeroSwitchWarTroop,
+        WinHeroTrialAssistantInfoes,
     }
 }
