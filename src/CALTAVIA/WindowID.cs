@@ -222,5 +222,15 @@ namespace CALTAVIA
         WinRename,
         WinTip,
         WinDialogCallboard,
+        WinExtraAttrInfo,
+        WinTreasureBatchCasting,
+        WinQuickBuySupplement,
+        WinDialogConsumeItem,
+        WinDialogExhaustItem,
+        WinBatchGetItem,
+        WinEquipmentGrading,
+        WinGemGrading,
+        WinShopBuyTimes,
+        WinTreasureComposeAllSuccess,
     }
 }

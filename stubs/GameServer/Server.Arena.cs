@@ -12,7 +12,8 @@
 // the role made from the shipped heroes; a plunder DungeonEnter (GPlunderDungeonRequest) gets the opponent's troop, and
 // its won DungeonOver gives the role one of the fragment (taken from no one: no probability, no protection time);
 // PlunderLoseRecordsGet lists no losses (no role loses fragments); TreasureCompose takes one of each fragment of the
-// treasure (the data folder's itemtreasures.xml) and gives the treasure. A new role holds one fragment 501.
+// treasure (the data folder's itemtreasures.xml) and gives the treasure; TreasureQuickCompose does that for each treasure
+// asked, as many times as asked. A new role holds one fragment 501.
 // Tournament: TournamentSync gives the data folder's first season (tournamentseasons.xml) and first rank
 // (tournamentranks.xml) at 0 stars and 0 credit, and tournamentconst's free_challenge_count as the chances left;
 // TournamentOpponentFind gives another kept role, or the role made from the shipped heroes, at that rank; a tournament
@@ -335,6 +336,23 @@ namespace GameServer
 					re.result.bags.Add(GiveItem(role, CALTAVIA.BagType.MAIN_PACK, id, -1));
 				re.result.bags.Add(GiveItem(role, CALTAVIA.BagType.TREASURE_PACK, p.treasure_id, 1));
 			}
+			return re;
+		}
+
+		/// <summary>
+		/// The quick compose: each treasure asked, as many times as asked, composed as TreasureCompose does.
+		/// </summary>
+		private Protocol OnTreasureQuickCompose(GRoleData role, TreasureQuickCompose p)
+		{
+			var re = new TreasureQuickCompose_Re();
+			foreach (var asked in p.treasure_list)
+				for (int i = 0; i < asked.Value; i++)
+				{
+					Protocol one = OnTreasureCompose(role, new TreasureCompose { treasure_id = asked.Key });
+					if (!(one is TreasureCompose_Re))
+						return one;
+					re.result.bags.AddRange(((TreasureCompose_Re)one).result.bags);
+				}
 			return re;
 		}
 

@@ -223,6 +223,7 @@ namespace GameServer
 			case PlunderMatchOpponent.PROTOCOL_TYPE: return WithRole(c, role => OnPlunderMatchOpponent(role, (PlunderMatchOpponent)p));
 			case PlunderLoseRecordsGet.PROTOCOL_TYPE: return WithRole(c, role => new PlunderLoseRecordsGet_Re());
 			case TreasureCompose.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureCompose(role, (TreasureCompose)p));
+			case TreasureQuickCompose.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureQuickCompose(role, (TreasureQuickCompose)p));
 			// tower
 			case TowerReset.PROTOCOL_TYPE: return WithRole(c, role => OnTowerReset(role));
 			case TowerChooseRewardBuff.PROTOCOL_TYPE: return WithRole(c, role => OnTowerChooseRewardBuff(role, (TowerChooseRewardBuff)p));

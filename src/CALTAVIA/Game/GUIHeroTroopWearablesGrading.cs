@@ -153,9 +153,9 @@ namespace CALTAVIA.Game
         {
             if (gradeEquipments)
             {
-                CmdUniversal cmd = new CmdUniversal(CmdID.CmdEquipmentGrading);
-                cmd.Set("troop", troopData);
-                cmd.Set("troop_index", troopIndex);
+                GUIEquipmentGrading.Cmd cmd = new GUIEquipmentGrading.Cmd();
+                cmd.TroopData = troopData;
+                cmd.TroopIndex = troopIndex;
                 return cmd;
             }
 
