@@ -230,7 +230,6 @@ namespace CALTAVIA
         WinBatchGetItem,
         WinEquipmentGrading,
         WinGemGrading,
-        WinShopBuyTimes,
         WinTreasureComposeAllSuccess,
     }
 }

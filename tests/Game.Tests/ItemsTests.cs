@@ -67,7 +67,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Treasure_StrengthenRefineAndCasting_SendTheirRequests_AndTakeTheServersTreasure()
+		public void Treasure_StrengthenRefineCastingAndBatchCasting_SendTheirRequests_AndTakeTheServersTreasure()
 		{
 			if (!treasureReady)
 			{
@@ -91,10 +91,17 @@ namespace Game.Tests
 			JobTests.Answer<TaskTreasureRefine>(new TreasureRefine_Re { refine_level = 1 });
 			var treasure = treasures.GetDataItemTreasure(50);
 			Assert.True(treasure.Castable);
+			// the batch casting's list: the other castable treasures of its position that no hero wears
+			var batch = treasures.GetTreasuresListForBatchingCastToTarget(treasure).ConvertAll(t => t.uuid);
 			treasures.CommitTreasureCasting(50);
 			JobTests.Answer<TaskTreasureCasting>(new TreasureCasting_Re { treasure = { new GItem { type = (int)ItemType.TREASURE, uuid = 50, itemid = 4601, count = 1, data = new GItemDataTreasure { strengthen_level = 2, refine_level = 1 } } } });
+			treasures.CommitTreasureBatchCasting(batch);
+			var batchCasting = JobTests.Answer<TaskTreasureCasting>(new TreasureCasting_Re { treasure = { new GItem { type = (int)ItemType.TREASURE, uuid = 51, itemid = 4601, count = 1, data = new GItemDataTreasure { strengthen_level = 1 } } } });
 
 			Assert.Equal(new long[] { 51 }, strengthen.uuid_list);
+			Assert.Equal(new List<long> { 51 }, batchCasting.batchedUuids);
+			Assert.True(batchCasting.isBatch);
+			Assert.Equal(4601, treasures.GetDataItemTreasure(51).id);
 			treasure = treasures.GetDataItemTreasure(50);
 			Assert.Equal(new[] { 4601, 2, 1 }, new[] { treasure.id, treasure.StrengthenLevel, treasure.RefineLevel });
 			// at the top of the shipped rows
