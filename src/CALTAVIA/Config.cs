@@ -587,7 +587,7 @@ namespace CALTAVIA
 		[FFData] [LuaConf(false)] public static ObjectDictionary<int, CALTAVIA.ConfShopFestivalItems> shopfestivals;
 		[FFData] [LuaConf(false)] public static ObjectDictionary<int, CALTAVIA.ConfShopFortuneItems> shopfortunes;
 		[FFData] public static ObjectDictionary<int, CALTAVIA.ConfShopHeroTrialItems> shopherotrials;
-		[FFData] [LuaConf(false)] public static ObjectDictionary<int, ConfShopHideItems> shophides;
+		[FFData(map = typeof(ConfShopItem))] [LuaConf(false)] public static ObjectDictionary<int, ConfShopHideItems> shophides;
 		[FFData] public static ObjectDictionary<int, ConfShopHomeLandItems> shophomelands;
 		[FFData(map = typeof(ConfShopItem))] public static ObjectDictionary<int, ConfShopPropItems> shopitems;
 		[FFData] public static ObjectDictionary<int, ConfShopMysteryItems> shopmysteriouses;

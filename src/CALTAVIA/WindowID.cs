@@ -231,5 +231,6 @@ namespace CALTAVIA
         WinEquipmentGrading,
         WinGemGrading,
         WinTreasureComposeAllSuccess,
+        WinCommonShopBuyTimes,
     }
 }

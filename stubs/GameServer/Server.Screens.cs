@@ -102,16 +102,20 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The row of the shop table (config XML shopitems, as the client reads it) with this id.
+		/// The row of the shop tables (config XML shopitems, then shophides: the hidden rows a buy-times
+		/// window sells, as the client reads them) with this id.
 		/// </summary>
 		private XElement ShopRow(int id)
 		{
-			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "shopitems.xml");
-			if (!File.Exists(file))
-				return null;
-			foreach (XElement row in XDocument.Load(file).Root.Elements())
-				if ((int?)row.Element("id") == id)
-					return row;
+			foreach (string table in new[] { "shopitems.xml", "shophides.xml" })
+			{
+				string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", table);
+				if (!File.Exists(file))
+					continue;
+				foreach (XElement row in XDocument.Load(file).Root.Elements())
+					if ((int?)row.Element("id") == id)
+						return row;
+			}
 			return null;
 		}
 	}

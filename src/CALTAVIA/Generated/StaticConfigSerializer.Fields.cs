@@ -456,7 +456,7 @@ namespace CALTAVIA.Generated
 			new ConfigFieldInfo("shopfestivals", typeof(CALTAVIA.ConfShopFestivalItems), ConfigFieldInfo.Mode.KeyValue, lua: true),
 			new ConfigFieldInfo("shopfortunes", typeof(CALTAVIA.ConfShopFortuneItems), ConfigFieldInfo.Mode.KeyValue, lua: true),
 			new ConfigFieldInfo("shopherotrials", typeof(CALTAVIA.ConfShopHeroTrialItems), ConfigFieldInfo.Mode.KeyValue),
-			new ConfigFieldInfo("shophides", typeof(ConfShopHideItems), ConfigFieldInfo.Mode.KeyValue, lua: true),
+			new ConfigFieldInfo("shophides", typeof(ConfShopHideItems), ConfigFieldInfo.Mode.KeyValue, map: typeof(ConfShopItem), lua: true),
 			new ConfigFieldInfo("shophomelands", typeof(ConfShopHomeLandItems), ConfigFieldInfo.Mode.KeyValue),
 			new ConfigFieldInfo("shopitems", typeof(ConfShopPropItems), ConfigFieldInfo.Mode.KeyValue, map: typeof(ConfShopItem)),
 			new ConfigFieldInfo("shopmysteriouses", typeof(ConfShopMysteryItems), ConfigFieldInfo.Mode.KeyValue),
