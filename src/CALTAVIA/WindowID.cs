@@ -248,5 +248,15 @@ namespace CALTAVIA
         WinHeroLotteryResultList,
         WinHeroSwitchWarTroop,
         WinHeroTrialAssistantInfoes,
+        WinExtraAttrInfo,
+        WinTreasureBatchCasting,
+        WinQuickBuySupplement,
+        WinDialogConsumeItem,
+        WinDialogExhaustItem,
+        WinBatchGetItem,
+        WinEquipmentGrading,
+        WinGemGrading,
+        WinTreasureComposeAllSuccess,
+        WinCommonShopBuyTimes,
     }
 }
