@@ -1,5 +1,5 @@
 // Stand-in for the game's server, the private chat and the friend's info page and fight: RoleSimpleRoleInfoGet
-// answers the kept role's name, level, look and troop (the info page); PrivateChat is handed as sent to the
+// answers the kept role's name, level, look, troop and faction (the info page); PrivateChat is handed as sent to the
 // other role's client when it is on line (its friend sync marks it, Server.Friends.cs) and answered; a friend
 // fight's DungeonEnter (GFriendLearnDungeonRequest) gets the friend's troop as its opponent. Plain: no chat
 // rules (no energy, cool-down or level), no offline messages (a line to a role not on line is dropped), no
@@ -21,6 +21,12 @@ namespace GameServer
 				GSimpleRoleInfo info = SimpleInfo(other);
 				info.serverId = p.roleIdNew.serverId;
 				info.last_login_time = other.rolebase.last_login_time;
+				Faction faction = FactionOf(other);
+				if (faction != null)
+				{
+					info.factionId = faction.info.factionid;
+					info.factionName = faction.info.factionname;
+				}
 				return new RoleSimpleRoleInfoGet_Re { roleInfo = info };
 			}
 		}
