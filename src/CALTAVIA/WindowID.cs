@@ -223,5 +223,7 @@ namespace CALTAVIA
         WinTip,
         WinDialogCallboard,
         WinPopupMenu,
+        WinDialogYesNoInputBox,
+        WinChatTools,
     }
 }

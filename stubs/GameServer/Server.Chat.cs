@@ -1,9 +1,11 @@
 // Stand-in for the game's server, the private chat and the friend's info page and fight: RoleSimpleRoleInfoGet
 // answers the kept role's name, level, look, troop and faction (the info page); PrivateChat is handed as sent to the
-// other role's client when it is on line (its friend sync marks it, Server.Friends.cs) and answered; a friend
-// fight's DungeonEnter (GFriendLearnDungeonRequest) gets the friend's troop as its opponent. Plain: no chat
+// other role's client when it is on line (its friend sync marks it, Server.Friends.cs) and answered; a fast chat
+// sentence (ChatCommonSentenceUpdate) is kept and listed in the role's friend data; a ChatReport gets no answer and
+// is not kept; a friend fight's DungeonEnter (GFriendLearnDungeonRequest) gets the friend's troop as its opponent. Plain: no chat
 // rules (no energy, cool-down or level), no offline messages (a line to a role not on line is dropped), no
 // blacklist; the friend fight needs no friendship, gives no reward and keeps no record.
+using System.Collections.Generic;
 using LANRAREL.IO;
 using LANRAREL.Realm;
 
@@ -29,6 +31,15 @@ namespace GameServer
 				}
 				return new RoleSimpleRoleInfoGet_Re { roleInfo = info };
 			}
+		}
+
+		private readonly Dictionary<long, Dictionary<int, string>> sentencesOf = new Dictionary<long, Dictionary<int, string>>();
+
+		private Protocol OnChatCommonSentenceUpdate(GRoleData role, ChatCommonSentenceUpdate p)
+		{
+			lock (mutex)
+				Of(sentencesOf, role.rolebase.roleid)[p.sentenceIndex] = p.sentenceContent;
+			return new ChatCommonSentenceUpdate_Re();
 		}
 
 		private Protocol OnPrivateChat(PrivateChat p)

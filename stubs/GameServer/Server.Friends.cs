@@ -4,7 +4,7 @@
 // roles are friends, the applicant's client is told: FriendAddedNotify), its refusal
 // (FriendApplicantDisagree), a friend's deletion (FriendDelete: both ways, the other's client is told:
 // FriendDeleteNotify), the role's black list (BlackListAdd, BlackListDelete) and the role login's friend
-// data (friends, applicants and the black list). Plain: no friend limit, no gifts, the black list
+// data (friends, applicants, the black list and the fast chat sentences), the friend list again (FriendListGet). Plain: no friend limit, no gifts, the black list
 // blocks nothing here; a role is on line from its login's friend sync on.
 using System.Collections.Generic;
 using LANRAREL.IO;
@@ -82,6 +82,19 @@ namespace GameServer
 					re.friendApplicantList.Add(new GFriendApplicant { roleInfo = BasicInfo(RoleById(applicant.Key)), applyTime = applicant.Value });
 				foreach (long id in Of(blackListOf, role.rolebase.roleid))
 					re.blackList.Add(BasicInfo(RoleById(id)));
+				foreach (KeyValuePair<int, string> sentence in Of(sentencesOf, role.rolebase.roleid))
+					re.commonSentenceMap[sentence.Key] = sentence.Value;
+			}
+			return re;
+		}
+
+		private Protocol OnFriendListGet(GRoleData role)
+		{
+			var re = new FriendListGet_Re();
+			lock (mutex)
+			{
+				foreach (long id in Of(friendsOf, role.rolebase.roleid))
+					re.friendList.Add(new GFriend { roleInfo = BasicInfo(RoleById(id)) });
 			}
 			return re;
 		}

@@ -213,6 +213,7 @@ namespace GameServer
 			case RefreshShop.PROTOCOL_TYPE: return WithRole(c, role => OnRefreshShop(role, (RefreshShop)p));
 			case FriendDataGet.PROTOCOL_TYPE: return WithRole(c, role => OnFriendDataGet(c, role));
 			case FriendRecommendListGet.PROTOCOL_TYPE: return WithRole(c, role => OnFriendRecommendListGet(role));
+			case FriendListGet.PROTOCOL_TYPE: return WithRole(c, role => OnFriendListGet(role));
 			case FriendSearch.PROTOCOL_TYPE: return WithRole(c, role => OnFriendSearch(role, (FriendSearch)p));
 			case FriendApply.PROTOCOL_TYPE: return WithRole(c, role => OnFriendApply(role, (FriendApply)p));
 			case FriendApplicantAgree.PROTOCOL_TYPE: return WithRole(c, role => OnFriendApplicantAgree(role, (FriendApplicantAgree)p));
@@ -269,6 +270,8 @@ namespace GameServer
 			// chat
 			case RoleSimpleRoleInfoGet.PROTOCOL_TYPE: return WithRole(c, role => OnRoleSimpleRoleInfoGet((RoleSimpleRoleInfoGet)p));
 			case PrivateChat.PROTOCOL_TYPE: return WithRole(c, role => OnPrivateChat((PrivateChat)p));
+			case ChatCommonSentenceUpdate.PROTOCOL_TYPE: return WithRole(c, role => OnChatCommonSentenceUpdate(role, (ChatCommonSentenceUpdate)p));
+			case ChatReport.PROTOCOL_TYPE: return null;
 			case HeroTrialRound.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTrialRound(role));
 			case HeroTrialAssistPartner.PROTOCOL_TYPE: return WithRole(c, role => new HeroTrialAssistPartner_Re());
 			case HeroTrialWipe.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTrialWipe((HeroTrialWipe)p));
