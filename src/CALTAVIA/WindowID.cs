@@ -258,5 +258,8 @@ namespace CALTAVIA
         WinGemGrading,
         WinTreasureComposeAllSuccess,
         WinCommonShopBuyTimes,
+        WinPopupMenu,
+        WinDialogYesNoInputBox,
+        WinChatTools,
     }
 }
