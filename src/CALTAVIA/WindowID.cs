@@ -222,5 +222,6 @@ namespace CALTAVIA
         WinRename,
         WinTip,
         WinDialogCallboard,
+        WinRegulation,
     }
 }

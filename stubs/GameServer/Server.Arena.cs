@@ -630,7 +630,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Lines typed on the stand-in's console: "level &lt;role name&gt; &lt;level&gt;".
+		/// Lines typed on the stand-in's console: "level &lt;role name&gt; &lt;level&gt;"; "announce &lt;id&gt;"
+		/// hands every role on line the roll announcement of that roleeventbroadcastmessages row.
 		/// </summary>
 		public void ReadTypedLines(TextReader input)
 		{
@@ -640,6 +641,11 @@ namespace GameServer
 				string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 				if (words.Length == 1 && words[0] == "midnight")
 					MoveClockBeforeMidnight();
+				int confId;
+				if (words.Length == 2 && words[0] == "announce" && int.TryParse(words[1], out confId))
+					lock (mutex)
+						foreach (long online in onlineRoles.Keys.ToList())
+							Push(online, new RollAnnouncementNotify { confId = confId, messageSendTime = Clock() });
 				if (words.Length == 2 && words[0] == "critical")
 					lock (mutex)
 						foreach (GRoleData critical in roleOfUser.Values.Where(r => r.rolebase.rolename == words[1]))
