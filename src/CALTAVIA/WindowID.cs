@@ -223,5 +223,6 @@ namespace CALTAVIA
         WinTip,
         WinDialogCallboard,
         WinRegulation,
+        WinDialogPrompt,
     }
 }
