@@ -261,5 +261,7 @@ namespace CALTAVIA
         WinPopupMenu,
         WinDialogYesNoInputBox,
         WinChatTools,
+        WinRegulation,
+        WinDialogPrompt,
     }
 }
