@@ -232,5 +232,8 @@ namespace CALTAVIA
         WinHeroLotteryResultList,
         WinHeroSwitchWarTroop,
         WinHeroTrialAssistantInfoes,
+        WinResonance,
+        WinGemResonance,
+        WinHeroTroopAssists,
     }
 }
