@@ -263,5 +263,8 @@ namespace CALTAVIA
         WinChatTools,
         WinRegulation,
         WinDialogPrompt,
+        WinResonance,
+        WinGemResonance,
+        WinHeroTroopAssists,
     }
 }
