@@ -51,7 +51,7 @@ namespace CALTAVIA.Game
                 TempList<ConfFactionBadgeSprite> tempList;
                 tempList = TempList<ConfFactionBadgeSprite>.Alloc();
 
-                var enumerator = Config.factionbadgeforegrounds.Values.GetEnumerator();
+                var enumerator = Config.ReadFullDict<ConfFactionBadgeSpriteForeground>().Values.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
                     tempList.Add(enumerator.Current);
@@ -64,7 +64,7 @@ namespace CALTAVIA.Game
                 TempList<ConfFactionBadgeSprite> tempList;
                 tempList = TempList<ConfFactionBadgeSprite>.Alloc();
 
-                var enumerator = Config.factionbadgebackgrounds.Values.GetEnumerator();
+                var enumerator = Config.ReadFullDict<ConfFactionBadgeSpriteBackground>().Values.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
                     tempList.Add(enumerator.Current);
