@@ -614,6 +614,8 @@ namespace CALTAVIA
 		CmdHeroLotteryGroup,
 		CmdTopRankingListGroup,
 		CmdRoleInfoGroup,
+		CmdFactionRestaurantGroup,
+		CmdFactionResearchGroup,
 		CmdOneTimeRewardGroup,
 	}
 }

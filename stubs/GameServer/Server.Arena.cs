@@ -12,7 +12,8 @@
 // the role made from the shipped heroes; a plunder DungeonEnter (GPlunderDungeonRequest) gets the opponent's troop, and
 // its won DungeonOver gives the role one of the fragment (taken from no one: no probability, no protection time);
 // PlunderLoseRecordsGet lists no losses (no role loses fragments); TreasureCompose takes one of each fragment of the
-// treasure (the data folder's itemtreasures.xml) and gives the treasure. A new role holds one fragment 501.
+// treasure (the data folder's itemtreasures.xml) and gives the treasure; TreasureQuickCompose does that for each treasure
+// asked, as many times as asked. A new role holds one fragment 501.
 // Tournament: TournamentSync gives the data folder's first season (tournamentseasons.xml) and first rank
 // (tournamentranks.xml) at 0 stars and 0 credit, and tournamentconst's free_challenge_count as the chances left;
 // TournamentOpponentFind gives another kept role, or the role made from the shipped heroes, at that rank; a tournament
@@ -339,6 +340,23 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// The quick compose: each treasure asked, as many times as asked, composed as TreasureCompose does.
+		/// </summary>
+		private Protocol OnTreasureQuickCompose(GRoleData role, TreasureQuickCompose p)
+		{
+			var re = new TreasureQuickCompose_Re();
+			foreach (var asked in p.treasure_list)
+				for (int i = 0; i < asked.Value; i++)
+				{
+					Protocol one = OnTreasureCompose(role, new TreasureCompose { treasure_id = asked.Key });
+					if (!(one is TreasureCompose_Re))
+						return one;
+					re.result.bags.AddRange(((TreasureCompose_Re)one).result.bags);
+				}
+			return re;
+		}
+
+		/// <summary>
 		/// The id of the first row of a table of the data folder (0 when it has none).
 		/// </summary>
 		private int FirstRow(string table)
@@ -630,7 +648,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Lines typed on the stand-in's console: "level &lt;role name&gt; &lt;level&gt;".
+		/// Lines typed on the stand-in's console: "level &lt;role name&gt; &lt;level&gt;"; "announce &lt;id&gt;"
+		/// hands every role on line the roll announcement of that roleeventbroadcastmessages row.
 		/// </summary>
 		public void ReadTypedLines(TextReader input)
 		{
@@ -640,6 +659,11 @@ namespace GameServer
 				string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 				if (words.Length == 1 && words[0] == "midnight")
 					MoveClockBeforeMidnight();
+				int confId;
+				if (words.Length == 2 && words[0] == "announce" && int.TryParse(words[1], out confId))
+					lock (mutex)
+						foreach (long online in onlineRoles.Keys.ToList())
+							Push(online, new RollAnnouncementNotify { confId = confId, messageSendTime = Clock() });
 				if (words.Length == 2 && words[0] == "critical")
 					lock (mutex)
 						foreach (GRoleData critical in roleOfUser.Values.Where(r => r.rolebase.rolename == words[1]))

@@ -129,16 +129,18 @@ namespace GameServer
 			case LogPrint.PROTOCOL_TYPE: return null;
 			case ShopOpen.PROTOCOL_TYPE: return WithRole(c, role => OnShopOpen(role, (ShopOpen)p));
 			case DungeonOver.PROTOCOL_TYPE:
-				return WithRole(c, role => FactionWarOver(role, (DungeonOver)p, FarmUnlockOver(role, (DungeonOver)p, FightModeOver(role, (DungeonOver)p, TrialOver(role, (DungeonOver)p, TowerModeOver(role, (DungeonOver)p, OnDungeonOver((DungeonOver)p)))))));
+				return WithRole(c, role => FactionWarOver(role, (DungeonOver)p, FarmUnlockOver(role, (DungeonOver)p, FightModeOver(role, (DungeonOver)p, TrialOver(role, (DungeonOver)p, TowerModeOver(role, (DungeonOver)p, OnDungeonOver(role, (DungeonOver)p)))))));
 			case RecentDungeonAllStarRoleListGet.PROTOCOL_TYPE:
 				return WithRole(c, role => new RecentDungeonAllStarRoleListGet_Re { dungeon_id = ((RecentDungeonAllStarRoleListGet)p).dungeon_id });
 			// daily
-			case DungeonWipe.PROTOCOL_TYPE: return WithRole(c, role => OnDungeonWipe((DungeonWipe)p));
+			case DungeonWipe.PROTOCOL_TYPE: return WithRole(c, role => OnDungeonWipe(role, (DungeonWipe)p));
 			// hero
 			case HeroSkillLevelUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroSkillLevelUp(role, (HeroSkillLevelUp)p));
 			case HeroStarUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroStarUp(role, (HeroStarUp)p));
 			case HeroUpgrade.PROTOCOL_TYPE: return WithRole(c, role => OnHeroUpgrade(role, (HeroUpgrade)p));
 			case HeroTroopsSwitch.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTroopsSwitch(role, (HeroTroopsSwitch)p));
+			case HeroWarTroopsSwitch.PROTOCOL_TYPE: return WithRole(c, role => OnHeroWarTroopsSwitch(role, (HeroWarTroopsSwitch)p));
+			case HeroRecommendGroupObtainReward.PROTOCOL_TYPE: return WithRole(c, role => OnHeroRecommendGroupObtainReward(role, (HeroRecommendGroupObtainReward)p));
 			case HeroExchange.PROTOCOL_TYPE: return WithRole(c, role => OnHeroExchange(role, (HeroExchange)p));
 			case EquipmentPutOn.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentPutOn(role, (EquipmentPutOn)p));
 			case TreasurePutOn.PROTOCOL_TYPE: return WithRole(c, role => OnTreasurePutOn(role, (TreasurePutOn)p));
@@ -206,6 +208,12 @@ namespace GameServer
 			case CardHistoryInfo.PROTOCOL_TYPE:
 			case CardSystemExchange.PROTOCOL_TYPE:
 				return WithRole(c, role => OnCard(role, p));
+			case FactionRestaurantSitDown.PROTOCOL_TYPE:
+			case FactionRestaurantEat.PROTOCOL_TYPE:
+			case FactionRestaurantSummon.PROTOCOL_TYPE:
+			case FactionRestaurantMessagesGet.PROTOCOL_TYPE:
+			case FactionTechUpgrade.PROTOCOL_TYPE:
+				return WithRole(c, role => OnFactionRestaurant(role, p));
 			// arena
 			case ArenaMatchOpponent.PROTOCOL_TYPE: return WithRole(c, role => OnArenaMatchOpponent(role));
 			case ArenaBattleRecordList.PROTOCOL_TYPE: return WithRole(c, role => OnArenaBattleRecordList(role));
@@ -213,6 +221,7 @@ namespace GameServer
 			case RefreshShop.PROTOCOL_TYPE: return WithRole(c, role => OnRefreshShop(role, (RefreshShop)p));
 			case FriendDataGet.PROTOCOL_TYPE: return WithRole(c, role => OnFriendDataGet(c, role));
 			case FriendRecommendListGet.PROTOCOL_TYPE: return WithRole(c, role => OnFriendRecommendListGet(role));
+			case FriendListGet.PROTOCOL_TYPE: return WithRole(c, role => OnFriendListGet(role));
 			case FriendSearch.PROTOCOL_TYPE: return WithRole(c, role => OnFriendSearch(role, (FriendSearch)p));
 			case FriendApply.PROTOCOL_TYPE: return WithRole(c, role => OnFriendApply(role, (FriendApply)p));
 			case FriendApplicantAgree.PROTOCOL_TYPE: return WithRole(c, role => OnFriendApplicantAgree(role, (FriendApplicantAgree)p));
@@ -223,6 +232,7 @@ namespace GameServer
 			case PlunderMatchOpponent.PROTOCOL_TYPE: return WithRole(c, role => OnPlunderMatchOpponent(role, (PlunderMatchOpponent)p));
 			case PlunderLoseRecordsGet.PROTOCOL_TYPE: return WithRole(c, role => new PlunderLoseRecordsGet_Re());
 			case TreasureCompose.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureCompose(role, (TreasureCompose)p));
+			case TreasureQuickCompose.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureQuickCompose(role, (TreasureQuickCompose)p));
 			// tower
 			case TowerReset.PROTOCOL_TYPE: return WithRole(c, role => OnTowerReset(role));
 			case TowerChooseRewardBuff.PROTOCOL_TYPE: return WithRole(c, role => OnTowerChooseRewardBuff(role, (TowerChooseRewardBuff)p));
@@ -242,6 +252,7 @@ namespace GameServer
 			case GemLottery.PROTOCOL_TYPE: return WithRole(c, role => OnGemLottery(role, (GemLottery)p));
 			case PetLottery.PROTOCOL_TYPE: return WithRole(c, role => OnPetLottery(role, (PetLottery)p));
 			case FightPowerLevelAward.PROTOCOL_TYPE: return WithRole(c, role => OnFightPowerLevelAward(role, (FightPowerLevelAward)p));
+			case FightPowerNotify.PROTOCOL_TYPE: return WithRole(c, role => new FightPowerNotify_Re { historical_max_fight_power = role.rolestatus.historical_max_fightpower });
 			// arena
 			case TournamentSync.PROTOCOL_TYPE: return WithRole(c, role => OnTournamentSync(role));
 			case TournamentStandardTimeGet.PROTOCOL_TYPE: return WithRole(c, role => new TournamentStandardTimeGet_Re { standardTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
@@ -263,6 +274,7 @@ namespace GameServer
 			case HeroFashionStrengthen.PROTOCOL_TYPE: return WithRole(c, role => OnHeroFashionLevel(role, ((HeroFashionStrengthen)p).fashionId, false));
 			case HeroFashionReborn.PROTOCOL_TYPE: return WithRole(c, role => OnHeroFashionLevel(role, ((HeroFashionReborn)p).fashionId, true));
 			case CaptainRecordSet.PROTOCOL_TYPE: return WithRole(c, role => OnCaptainRecordSet(role, (CaptainRecordSet)p));
+			case CaptainPlaneSkillLevelUp.PROTOCOL_TYPE: return WithRole(c, role => OnCaptainPlaneSkillLevelUp(role, (CaptainPlaneSkillLevelUp)p));
 			// trial
 			case BountyMissionGet.PROTOCOL_TYPE: return WithRole(c, role => OnBountyMissionGet(role));
 			case BountyMissionRefresh.PROTOCOL_TYPE: return WithRole(c, role => OnBountyMissionRefresh(role));
@@ -275,8 +287,12 @@ namespace GameServer
 			// chat
 			case RoleSimpleRoleInfoGet.PROTOCOL_TYPE: return WithRole(c, role => OnRoleSimpleRoleInfoGet((RoleSimpleRoleInfoGet)p));
 			case PrivateChat.PROTOCOL_TYPE: return WithRole(c, role => OnPrivateChat((PrivateChat)p));
+			case ChatCommonSentenceUpdate.PROTOCOL_TYPE: return WithRole(c, role => OnChatCommonSentenceUpdate(role, (ChatCommonSentenceUpdate)p));
+			case ChatReport.PROTOCOL_TYPE: return null;
 			case HeroTrialRound.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTrialRound(role));
 			case HeroTrialAssistPartner.PROTOCOL_TYPE: return WithRole(c, role => new HeroTrialAssistPartner_Re());
+			case HeroTrialAssistInfo.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTrialAssistInfo((HeroTrialAssistInfo)p));
+			case HeroTrialAssistRequest.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTrialAssistRequest(role, (HeroTrialAssistRequest)p));
 			case HeroTrialWipe.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTrialWipe((HeroTrialWipe)p));
 			case RoomCreate.PROTOCOL_TYPE: return WithRole(c, role => OnRoomCreate((RoomCreate)p));
 			case RoomEnter.PROTOCOL_TYPE: return WithRole(c, role => OnRoomEnter(role, (RoomEnter)p));
@@ -295,6 +311,7 @@ namespace GameServer
 			case MultiBattleDungeonRoleOperate.PROTOCOL_TYPE: return null;
 			// farm
 			case FarmStart.PROTOCOL_TYPE: return WithRole(c, role => OnFarmStart(role, (FarmStart)p));
+			case FarmAssistantBuy.PROTOCOL_TYPE: return WithRole(c, role => OnFarmAssistantBuy(role, (FarmAssistantBuy)p));
 			case FarmWormHelper.PROTOCOL_TYPE: return WithRole(c, role => OnFarmWormHelper(role));
 			case FarmFriendListGet.PROTOCOL_TYPE: return WithRole(c, role => OnFarmFriendListGet((FarmFriendListGet)p));
 			case FarmFriendStatus.PROTOCOL_TYPE: return WithRole(c, role => OnFarmFriendStatus((FarmFriendStatus)p));
@@ -314,6 +331,7 @@ namespace GameServer
 			case FactionMemberDonate.PROTOCOL_TYPE:
 			case FactionDonateRefreshAward.PROTOCOL_TYPE:
 			case FactionRecruitConditionSet.PROTOCOL_TYPE:
+			case FactionRecruitPublish.PROTOCOL_TYPE:
 			case FactionFacilityUpgrade.PROTOCOL_TYPE:
 			case FactionMessageSend.PROTOCOL_TYPE:
 			case FactionNameOrBadgeChange.PROTOCOL_TYPE:
