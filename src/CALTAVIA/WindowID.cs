@@ -225,5 +225,6 @@ namespace CALTAVIA
         WinPopupMenu,
         WinDialogYesNoInputBox,
         WinChatTools,
+        WinMailCostDisplay,
     }
 }

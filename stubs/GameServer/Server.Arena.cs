@@ -644,6 +644,9 @@ namespace GameServer
 					lock (mutex)
 						foreach (GRoleData critical in roleOfUser.Values.Where(r => r.rolebase.rolename == words[1]))
 							Console.WriteLine("role {0}: the next gem compose is critical ({1})", words[1], criticalCompose.Add(critical.rolebase.roleid));
+				int costItem, costCount;
+				if (words.Length == 4 && words[0] == "costmail" && int.TryParse(words[2], out costItem) && int.TryParse(words[3], out costCount))
+					GiveCostMail(words[1], costItem, costCount);
 				int level;
 				if (words.Length != 3 || words[0] != "level" || !int.TryParse(words[2], out level))
 					continue;

@@ -4,7 +4,7 @@
 // records the completion the client reports, TaskFinish gives the task's bonuses, read from the
 // config XML tasks the client reads too, into the main bag once, activity points into the role's
 // status, and marks it finished). Plain: mails
-// never expire, no cost mail is charged, no other mail is ever sent; no task objective is checked
+// never expire, no cost mail is charged, no other mail is sent (but the console line costmail's, listed at the next login); no task objective is checked
 // (the client checks it), no follow-up task is given. The VIP level gift (VipAward of the level gift
 // type) gives the items of the vips row of that level into the main bag; its cost is not taken and the
 // role's VIP level is not checked (the client checks both); an award that needs a payment (the cards)
@@ -76,6 +76,32 @@ namespace GameServer
 					attachments = { new GMailAttachmentPair { itemId = StartItem, count = 1 } },
 				},
 			};
+		}
+
+		/// <summary>
+		/// The console line "costmail &lt;role name&gt; &lt;item id&gt; &lt;count&gt;": the role gets a mail (one item 300
+		/// attached) whose claim costs that many of that item; the client lists it at its next login (MailListGet).
+		/// </summary>
+		private void GiveCostMail(string roleName, int itemid, int count)
+		{
+			lock (mutex)
+				foreach (GRoleData role in roleOfUser.Values.Where(r => r.rolebase.rolename == roleName))
+				{
+					MailsOf(role).Add(new GMail
+					{
+						mailId = ++nextId,
+						dstRoleId = role.rolebase.roleid,
+						srcRoleName = "系统",
+						subject = "补领",
+						title = "补领奖励",
+						content = "领取需要花费。",
+						mailSendTime = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+						keepDuration = MailKeepDuration,
+						costs = { new GMailCostTriple { goodsType = (int)CALTAVIA.EGoodsType.GOODS_ITEM, goodsId = itemid, goodsCount = count } },
+						attachments = { new GMailAttachmentPair { itemId = StartItem, count = 1 } },
+					});
+					System.Console.WriteLine("role {0}: a mail costing {1} of item {2}", roleName, count, itemid);
+				}
 		}
 
 		private List<GMail> MailsOf(GRoleData role)
