@@ -630,7 +630,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Lines typed on the stand-in's console: "level &lt;role name&gt; &lt;level&gt;".
+		/// Lines typed on the stand-in's console: "level &lt;role name&gt; &lt;level&gt;", "costmail" (Server.Social.cs).
 		/// </summary>
 		public void ReadTypedLines(TextReader input)
 		{
