@@ -266,5 +266,6 @@ namespace CALTAVIA
         WinResonance,
         WinGemResonance,
         WinHeroTroopAssists,
+        WinMailCostDisplay,
     }
 }

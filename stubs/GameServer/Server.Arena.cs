@@ -648,7 +648,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Lines typed on the stand-in's console: "level &lt;role name&gt; &lt;level&gt;"; "announce &lt;id&gt;"
+		/// Lines typed on the stand-in's console: "level &lt;role name&gt; &lt;level&gt;", "costmail" (Server.Social.cs); "announce &lt;id&gt;"
 		/// hands every role on line the roll announcement of that roleeventbroadcastmessages row.
 		/// </summary>
 		public void ReadTypedLines(TextReader input)
@@ -668,6 +668,9 @@ namespace GameServer
 					lock (mutex)
 						foreach (GRoleData critical in roleOfUser.Values.Where(r => r.rolebase.rolename == words[1]))
 							Console.WriteLine("role {0}: the next gem compose is critical ({1})", words[1], criticalCompose.Add(critical.rolebase.roleid));
+				int costItem, costCount;
+				if (words.Length == 4 && words[0] == "costmail" && int.TryParse(words[2], out costItem) && int.TryParse(words[3], out costCount))
+					GiveCostMail(words[1], costItem, costCount);
 				int level;
 				if (words.Length != 3 || words[0] != "level" || !int.TryParse(words[2], out level))
 					continue;
