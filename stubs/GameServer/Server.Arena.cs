@@ -39,6 +39,9 @@
 // stage in stages.xml); once every member has sent MultiBattleDungeonRoleReady, all are told MultiBattleDungeonStart; the
 // members' MultiBattleDungeonRoleDamage takes the monsters' HP (TeamMonsterHp each), and when none is left all are told
 // MultiBattleDungeonResult won; a member's MultiBattleDungeonRoleStatus is told to all (MultiBattleDungeonRoleStatusNotify).
+// A won team dungeon is kept in each member's team_dungeon_has_pass (told by TeamDungeonNewPassNotify the first time);
+// TeamDungeonObtainFirstPassReward of a passed team dungeon not yet claimed gives the cash of its row's
+// first_pass_drop_items and keeps it in team_dungeon_has_obatin_first_pass_reward.
 // Plain: no awards, costs or counts, no loss (the status is not read), no relay of the members' skills or damage.
 using System;
 using System.Collections.Generic;
@@ -70,6 +73,7 @@ namespace GameServer
 		private class TeamBattle
 		{
 			public int dungeon;
+			public int teamDungeon;
 			public List<GRoleData> members;
 			public readonly HashSet<GRoleData> ready = new HashSet<GRoleData>();
 			public readonly Dictionary<long, long> monsterHp = new Dictionary<long, long>();
@@ -544,7 +548,7 @@ namespace GameServer
 					return new ErrorInfo { retcode = RetcodeNotServed, msg = "room operate " + p.operate + " is not served by the server stand-in" };
 				string config = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config");
 				XElement teamDungeon = XDocument.Load(Path.Combine(config, "teamdungeons.xml")).Root.Elements().First(e => (int)e.Element("id") == TeamDungeonOf(room.extra));
-				var battle = new TeamBattle { dungeon = (int)teamDungeon.Element("dungeon_id"), members = room.members.ToList() };
+				var battle = new TeamBattle { dungeon = (int)teamDungeon.Element("dungeon_id"), teamDungeon = (int)teamDungeon.Element("id"), members = room.members.ToList() };
 				XElement dungeon = XDocument.Load(Path.Combine(config, "dungeons.xml")).Root.Elements().First(e => (int)e.Element("id") == battle.dungeon);
 				int stage = (int)dungeon.Element("stages").Elements().First();
 				XElement stageRow = XDocument.Load(Path.Combine(config, "stages.xml")).Root.Elements().First(e => (int)e.Element("id") == stage);
@@ -641,9 +645,36 @@ namespace GameServer
 					{
 						teamBattleOfRole.Remove(member.rolebase.roleid);
 						Push(member.rolebase.roleid, result);
+						if (!member.team_dungeon_has_pass.Contains(battle.teamDungeon))
+						{
+							member.team_dungeon_has_pass.Add(battle.teamDungeon);
+							Push(member.rolebase.roleid, new TeamDungeonNewPassNotify { team_dungeon_new_pass = battle.teamDungeon });
+						}
 					}
 				}
 				return null;
+			}
+		}
+
+		/// <summary>
+		/// The first-pass award of a team dungeon the role passed and has not claimed: the cash of its row's first_pass_drop_items.
+		/// </summary>
+		private Protocol OnTeamDungeonFirstPassReward(GRoleData role, TeamDungeonObtainFirstPassReward p)
+		{
+			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "teamdungeons.xml");
+			XElement row = XDocument.Load(file).Root.Elements().FirstOrDefault(e => (int)e.Element("id") == p.dungeon_id);
+			lock (mutex)
+			{
+				if (row == null || !role.team_dungeon_has_pass.Contains(p.dungeon_id) || role.team_dungeon_has_obatin_first_pass_reward.Contains(p.dungeon_id))
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "team dungeon " + p.dungeon_id + " has no first-pass award to claim" };
+				role.team_dungeon_has_obatin_first_pass_reward.Add(p.dungeon_id);
+				var re = new TeamDungeonObtainFirstPassReward_Re { dungeon_id = p.dungeon_id };
+				foreach (XElement bonus in row.Elements("first_pass_drop_items").Elements().Where(b => (string)b.Element("bonus_type") == "GOODS_CASH"))
+				{
+					role.rolebase.cash += (int)bonus.Element("bonus_count");
+					re.dungeon_first_pass_award.cash += (int)bonus.Element("bonus_count");
+				}
+				return re;
 			}
 		}
 

@@ -307,6 +307,7 @@ namespace GameServer
 			case RoomOperate.PROTOCOL_TYPE: return WithRole(c, role => OnRoomOperate(role, (RoomOperate)p));
 			case MultiBattleDungeonRoleReady.PROTOCOL_TYPE: return WithRole(c, role => OnTeamBattleReady(role));
 			case MultiBattleDungeonRoleDamage.PROTOCOL_TYPE: return WithRole(c, role => OnTeamBattleDamage(role, (MultiBattleDungeonRoleDamage)p));
+			case TeamDungeonObtainFirstPassReward.PROTOCOL_TYPE: return WithRole(c, role => OnTeamDungeonFirstPassReward(role, (TeamDungeonObtainFirstPassReward)p));
 			case MultiBattleDungeonRoleStatus.PROTOCOL_TYPE: return WithRole(c, role => OnTeamBattleStatus(role, (MultiBattleDungeonRoleStatus)p));
 			case MultiBattleDungeonRoleOperate.PROTOCOL_TYPE: return null;
 			// farm
