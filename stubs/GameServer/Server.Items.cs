@@ -63,6 +63,11 @@ namespace GameServer
 		/// piece): two refine levels of one stone each (config XML equipmentrefines, itemequipments).
 		/// </summary>
 		public const int StartRefineExp = 2;
+		/// <summary>
+		/// A change card (config XML itemchangecards) a new role holds already expired: its expiry is the
+		/// role's creation (ms), so the bag offers its delete (ExpiredItemDelete).
+		/// </summary>
+		public const int ExpiredChangeCard = 4620;
 
 		/// <summary>
 		/// The items part of a new role: 100 cash, 50 spirit, 50 stamina, equipment 400, five refine stones 401,
@@ -86,6 +91,27 @@ namespace GameServer
 				Bag(role, CALTAVIA.BagType.GEM_PACK).gItems.Add(NewGem(ComposeGem, 1));
 			role.partners.Add(new GHero { uuid = ++nextId, heroid = SpareHero, level = 2 });
 			Bag(role, CALTAVIA.BagType.MAIN_PACK).gItems.Add(new GItem { uuid = ++nextId, itemid = HeroFragment, count = 1 });
+			Bag(role, CALTAVIA.BagType.CHANGE_CARD_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.CHANGE_CARD, uuid = ++nextId, itemid = ExpiredChangeCard, count = 1, expiredTime = role.rolebase.create_time * 1000, data = new GItemDataChangeCard { remain_use_count = 1 } });
+		}
+
+		/// <summary>
+		/// Takes the count asked of the item with that uuid out of the role's bags; the bag change.
+		/// </summary>
+		private Protocol OnExpiredItemDelete(GRoleData role, ExpiredItemDelete p)
+		{
+			lock (mutex)
+			{
+				GRoleBag bag = role.rolebags.Find(b => b.gItems.Exists(i => i.uuid == p.uuid));
+				if (bag == null)
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no item " + p.uuid };
+				GItem item = bag.gItems.Find(i => i.uuid == p.uuid);
+				item.count = System.Math.Max(0, item.count - p.count);
+				if (item.count == 0)
+					bag.gItems.Remove(item);
+				var re = new ExpiredItemDelete_Re();
+				re.bags.Add(new GRoleBagItemChange { type = bag.type, gItems = { new GItem { uuid = item.uuid, itemid = item.itemid, count = item.count } } });
+				return re;
+			}
 		}
 
 		private static GRoleBag Bag(GRoleData role, CALTAVIA.BagType type)

@@ -120,6 +120,7 @@ namespace GameServer
 			case HeroLevelUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroLevelUp(role, (HeroLevelUp)p));
 			case TutorialSet.PROTOCOL_TYPE: return WithRole(c, role => OnTutorialSet(role, (TutorialSet)p));
 			case ItemUse.PROTOCOL_TYPE: return WithRole(c, role => OnItemUse(role, (ItemUse)p));
+			case ExpiredItemDelete.PROTOCOL_TYPE: return WithRole(c, role => OnExpiredItemDelete(role, (ExpiredItemDelete)p));
 			case BuyShopItem.PROTOCOL_TYPE: return WithRole(c, role => OnBuyShopItem(role, (BuyShopItem)p));
 			case DungeonEnter.PROTOCOL_TYPE:
 				return WithRole(c, role => FactionWarEnter(role, (DungeonEnter)p, FightModeEnter(role, (DungeonEnter)p, FriendFightEnter((DungeonEnter)p, TowerModeEnter(role, (DungeonEnter)p, OnDungeonEnter((DungeonEnter)p))))));
