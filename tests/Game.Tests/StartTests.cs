@@ -189,12 +189,12 @@ namespace Game.Tests
 					string heroScreen = second.Substring(second.IndexOf("window WinHeroList"));
 					Assert.Contains("  name: [FFFFFFFF]Named[-]" + Environment.NewLine + "  level: 2", heroScreen);
 					Assert.Contains("  name: [FFFFFFFF]伙伴[-]" + Environment.NewLine + "  level: 1", heroScreen);
-					// its back button: the town again, then the bag with the role's one potion
+					// its back button: the town again, then the bag with the role's one potion and its expired change card
 					string back = heroScreen.Substring(heroScreen.IndexOf("UINode Hide CmdHeroListFacade"));
 					Assert.Contains("window WinMainTown" + Environment.NewLine + "  roleName: Named", back);
 					Assert.DoesNotContain("window WinHeroList", back);
 					string bagScreen = back.Substring(back.IndexOf("window WinMainPackage"));
-					Assert.Contains("countLabel: 1/100", bagScreen);
+					Assert.Contains("countLabel: 2/100", bagScreen);
 					Assert.Contains("name: [FFFFFFFF]药水[-]" + Environment.NewLine + "  count: 1", bagScreen);
 					Assert.DoesNotContain("Exception", second);
 				}
