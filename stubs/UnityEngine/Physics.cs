@@ -27,6 +27,16 @@ namespace UnityEngine
 		public float radius { get; set; } = 0.5f;
 		public float height { get; set; } = 2f;
 		public int direction { get; set; } = 1;
+		// the box around the capsule: its height along its direction, its diameter across
+		public override Bounds bounds
+		{
+			get
+			{
+				float d = radius * 2f, h = Math.Max(height, d);
+				Vector3 size = direction == 0 ? new Vector3(h, d, d) : direction == 1 ? new Vector3(d, h, d) : new Vector3(d, d, h);
+				return new Bounds(transform.TransformPoint(center), Vector3.Scale(size, transform.lossyScale));
+			}
+		}
 	}
 
 	public partial class CharacterController : Collider
