@@ -268,5 +268,7 @@ namespace CALTAVIA
         WinHeroTroopAssists,
         WinMailCostDisplay,
         WinPopUpDialogue,
+        WinDialogCommander,
+        WinDialogSpecial,
     }
 }
