@@ -267,5 +267,8 @@ namespace CALTAVIA
         WinGemResonance,
         WinHeroTroopAssists,
         WinMailCostDisplay,
+        WinFactionWarDropResrcPt,
+        WinFactionWarCity,
+        WinFactionWarReports,
     }
 }

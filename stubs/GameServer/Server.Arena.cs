@@ -679,7 +679,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Lines typed on the stand-in's console: "level &lt;role name&gt; &lt;level&gt;", "costmail" (Server.Social.cs); "announce &lt;id&gt;"
+		/// Lines typed on the stand-in's console: "level &lt;role name&gt; &lt;level&gt;", "costmail" (Server.Social.cs); "crossserver &lt;faction name&gt;" (Server.War.cs); "announce &lt;id&gt;"
 		/// hands every role on line the roll announcement of that roleeventbroadcastmessages row.
 		/// </summary>
 		public void ReadTypedLines(TextReader input)
@@ -695,6 +695,8 @@ namespace GameServer
 					lock (mutex)
 						foreach (long online in onlineRoles.Keys.ToList())
 							Push(online, new RollAnnouncementNotify { confId = confId, messageSendTime = Clock() });
+				if (words.Length == 2 && words[0] == "crossserver")
+					MarkCrossServer(words[1]);
 				if (words.Length == 2 && words[0] == "critical")
 					lock (mutex)
 						foreach (GRoleData critical in roleOfUser.Values.Where(r => r.rolebase.rolename == words[1]))

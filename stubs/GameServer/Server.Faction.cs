@@ -13,9 +13,10 @@
 // no weighted draw; its award for the packet's quality, an item into the main bag or a share of the cash,
 // a record kept and told to the other members), and the faction's chat channel (PublicChat on the guild
 // channel, which the gambling's broadcasts send: taken, and told to the other members on line; no other channel),
-// and the war's enroll screen (FactionBattleGetHistoryInfo: no reports; FactionBattleApply: taken, no season kept), its area and
-// map panels (FactionBattleGetRegionPanelData, FactionBattleGetMapPanelData: the role's score, room for one fort (chosen), the
-// ranking of every faction it keeps, no log, the region's one map, the map's one fort as kept; FactionBattleQuitPanel), the war's
+// and the war's enroll screen (FactionBattleGetHistoryInfo: the reports of Server.War.cs; FactionBattleApply: the faction kept as
+// applied, no season kept), its area and
+// map panels (FactionBattleGetRegionPanelData, FactionBattleGetMapPanelData: the role's score and held forts, room for one fort (chosen), the
+// ranking of every faction it keeps, no log, the region's one map, the map's forts as kept, one per resource point of its row; FactionBattleQuitPanel), the war's
 // forts (FactionBattleOccupyEmptyFort: the fort is the role's; FactionBattleGetFortPanelData: its holder and the holder's troop;
 // a war fight's DungeonEnter (GFactionBattleDungeonRequest) gets the holder's troop as its opponent, and its won DungeonOver
 // makes the fort the winner's; no protection time, no score, no attack count, no fort limit kept),
@@ -155,8 +156,10 @@ namespace GameServer
 				case FactionGamblingPacketGet.PROTOCOL_TYPE:
 					return OnGamblingPacketGet(mine, role, ((FactionGamblingPacketGet)p).packetId, now);
 				case FactionBattleGetHistoryInfo.PROTOCOL_TYPE:
-					return new FactionBattleGetHistoryInfo_Re();
+					return WarReports(role, (FactionBattleGetHistoryInfo)p);
 				case FactionBattleApply.PROTOCOL_TYPE:
+					if (!warApplied.Contains(mine.info.factionid))
+						warApplied.Add(mine.info.factionid);
 					return new FactionBattleApply_Re();
 				case FactionCrystalTransportWindowOpen.PROTOCOL_TYPE:
 					// the ships still sailing (departed less than crystaltransportconst's shippingTime ago)
@@ -210,19 +213,19 @@ namespace GameServer
 				case FactionBattleGetRegionPanelData.PROTOCOL_TYPE:
 					byte region = ((FactionBattleGetRegionPanelData)p).regionIndex;
 					var regionPanel = new FactionBattleGetRegionPanelData_Re { regionIndex = region };
-					WarPanelData(mine, regionPanel.dataMap);
+					WarPanelData(role, mine, regionPanel.dataMap);
 					regionPanel.dataMap[(byte)CALTAVIA.FactionWarNetDataType.RegionBrief] = new GFactionBattleDataNotifyRegionBrief { regionIndex = region, mapBriefInfo = { new GFactionBattleDataOccupyCityInfo { mapIndex = 1 } } };
 					return regionPanel;
 				case FactionBattleGetMapPanelData.PROTOCOL_TYPE:
 					var mapAsked = (FactionBattleGetMapPanelData)p;
 					var mapPanel = new FactionBattleGetMapPanelData_Re { regionIndex = mapAsked.regionIndex, mapIndex = mapAsked.mapIndex };
-					WarPanelData(mine, mapPanel.dataMap);
-					mapPanel.dataMap[(byte)CALTAVIA.FactionWarNetDataType.MapInfo] = new GFactionBattleDataNotifyMapInfo { regionIndex = mapAsked.regionIndex, mapIndex = mapAsked.mapIndex, fortsInfo = { Fort(mapAsked.regionIndex, mapAsked.mapIndex, 1) } };
+					WarPanelData(role, mine, mapPanel.dataMap);
+					mapPanel.dataMap[(byte)CALTAVIA.FactionWarNetDataType.MapInfo] = new GFactionBattleDataNotifyMapInfo { regionIndex = mapAsked.regionIndex, mapIndex = mapAsked.mapIndex, fortsInfo = MapForts(mapAsked.regionIndex, mapAsked.mapIndex) };
 					return mapPanel;
 				case FactionBattleGetFortPanelData.PROTOCOL_TYPE:
 					var fortAsked = (FactionBattleGetFortPanelData)p;
 					var fortPanel = new FactionBattleGetFortPanelData_Re { regionIndex = fortAsked.regionIndex, mapIndex = fortAsked.mapIndex, fortIndex = fortAsked.fortIndex };
-					WarPanelData(mine, fortPanel.dataMap);
+					WarPanelData(role, mine, fortPanel.dataMap);
 					GFactionBattleDataFortBriefInfo fort = Fort(fortAsked.regionIndex, fortAsked.mapIndex, fortAsked.fortIndex);
 					GRoleData holder = roleOfUser.Values.FirstOrDefault(r => r.rolebase.roleid == fort.occupyRoleId);
 					fortPanel.dataMap[(byte)CALTAVIA.FactionWarNetDataType.ResrcPtDetail] = new GFactionBattleDataNotifyFortDetail { briefInfo = fort, roleInfo = holder == null ? new GRoleInfo() : FightInfo(holder) };
@@ -234,7 +237,7 @@ namespace GameServer
 				case FactionBattleQuitPanel.PROTOCOL_TYPE:
 					return new FactionBattleQuitPanel_Re();
 				case FactionBattleGetLoginData.PROTOCOL_TYPE:
-					return new FactionBattleGetLoginData_Re();
+					return new FactionBattleGetLoginData_Re { faction_battle_login_data = WarLoginData(role, mine) };
 				case FactionRoutineChapterGet.PROTOCOL_TYPE:
 					return new FactionRoutineChapterGet_Re { max_chapter = RoutineChapter, current_chapter = RoutineChapter, today_start_chapter = RoutineChapter };
 				case FactionRoutineDungeonGet.PROTOCOL_TYPE:
@@ -274,12 +277,12 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// What the war's area and map panels share: the role's own score (no fort held, room for one, chosen), the ranking
+		/// What the war's area and map panels share: the role's own score (the forts it holds, room for one, chosen), the ranking
 		/// (the role's faction alone, no score) and the log (empty).
 		/// </summary>
-		private void WarPanelData(Faction mine, Dictionary<byte, LANRAREL.Common.MarshalData> data)
+		private void WarPanelData(GRoleData role, Faction mine, Dictionary<byte, LANRAREL.Common.MarshalData> data)
 		{
-			data[(byte)CALTAVIA.FactionWarNetDataType.SelfInfo] = new GFactionBattleDataNotifySelfInfo { fortLimit = 1, rank = 1 };
+			data[(byte)CALTAVIA.FactionWarNetDataType.SelfInfo] = new GFactionBattleDataNotifySelfInfo { fortLimit = 1, rank = 1, occupyForts = HeldForts(role) };
 			var ranking = new GFactionBattleDataNotifyFactionRankList();
 			foreach (Faction f in factions)
 				ranking.rankList.Add(new GFactionBattleDataFactionRank { factionId = f.info.factionid, factionName = f.info.factionname, serverId = ServerId });

@@ -354,6 +354,8 @@ namespace GameServer
 		{
 			if (p.ranktype == RankArena)
 				return ArenaTable(role, p);
+			if (p.ranktype == RankWarTodayScore)
+				return WarTodayTable(role, p);
 			if (p.ranktype != RankLevel && p.ranktype != RankCaptain)
 				return new TopTableList_Re();
 			System.Func<GRoleData, int> valueOf = r => p.ranktype == RankCaptain ? r.rolestatus.prestige : r.rolestatus.level;

@@ -329,6 +329,10 @@ namespace GameServer
 			case FactionBattleGetFortPanelData.PROTOCOL_TYPE:
 			case FactionBattleOccupyEmptyFort.PROTOCOL_TYPE:
 				return WithRole(c, role => OnFaction(role, p));
+			// the war's other requests (Server.War.cs)
+			case FactionBattleQuitFort.PROTOCOL_TYPE:
+			case FactionBattleCrossServerListGet.PROTOCOL_TYPE:
+				return WithRole(c, role => OnWar(role, p));
 			// the faction's other screens (Server.FactionCabins.cs)
 			case FactionMemberDonate.PROTOCOL_TYPE:
 			case FactionDonateRefreshAward.PROTOCOL_TYPE:
