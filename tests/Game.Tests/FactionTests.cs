@@ -297,14 +297,15 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void War_TheAreaAndMapPanels_ShowTheServersScoreRegionAndForts()
+		public void War_TheAreaAndMapPanels_ShowTheServersScoreRegionAndForts_AndAFullSlotTakesNoOtherFortTillOneIsDropped()
 		{
 			JobTests.LogIn(JobTests.Shipped("factionwarconst", "factionwarareas", "factionwarmaps"));
 			var war = Bean<FactionWarMan>.Instance;
 			DataFactionWarSelfInfo self = null;
 			int maps = -1, forts = -1;
+			List<DataFactionWarResrcPtPosition> held = null;
 			FFAction<object, FactionWarAreaPanelEventArgs> onArea = (s, e) => { self = e.selfInfo; maps = e.areaBrief.maps.Count; };
-			FFAction<object, FactionWarMapPanelEventArgs> onMap = (s, e) => forts = e.map.occupiedResrcPt.Count;
+			FFAction<object, FactionWarMapPanelEventArgs> onMap = (s, e) => { forts = e.map.occupiedResrcPt.Count; held = e.selfInfo == null ? null : e.selfInfo.occupiedResrcPts; };
 			war.OnUpdateAreaPanel += onArea;
 			war.OnUpdateMapPanel += onMap;
 			try
@@ -324,6 +325,24 @@ namespace Game.Tests
 					{ (byte)FactionWarNetDataType.MapInfo, new GFactionBattleDataNotifyMapInfo { regionIndex = 1, mapIndex = 1, fortsInfo = { new GFactionBattleDataFortBriefInfo { fortIndex = 1 } } } } } });
 				Assert.Equal(1, war.CurMapIndex);
 				Assert.Equal(1, forts);
+
+				// the role holds fort 1, its one slot (initialOpenResrcPt): the map's self info, which its view hands the manager
+				war.CommitMapPanelData(FactionWarAreaType.Dragon, 1);
+				JobTests.Answer<TaskFactionBattleGetMapPanelData>(new FactionBattleGetMapPanelData_Re { regionIndex = 1, mapIndex = 1, dataMap = {
+					{ (byte)FactionWarNetDataType.SelfInfo, new GFactionBattleDataNotifySelfInfo { fortLimit = 1, occupyForts = { new GFactionBattleDataFortPosition { regionIndex = 1, mapIndex = 1, fortIndex = 1 } } } },
+					{ (byte)FactionWarNetDataType.MapInfo, new GFactionBattleDataNotifyMapInfo { regionIndex = 1, mapIndex = 1, fortsInfo = { new GFactionBattleDataFortBriefInfo { fortIndex = 1, occupyRoleId = 5 }, new GFactionBattleDataFortBriefInfo { fortIndex = 2 } } } } } });
+				war.SetCurOccupiedResrcPts(held);
+				// so the empty fort 2 is not taken (its point opens the drop window instead) till fort 1 is dropped
+				war.AttackingResrcPtPosition = new DataFactionWarResrcPtPosition((int)FactionWarAreaType.Dragon, 1, 2);
+				System.Func<int> takes = () => Bean<CALTAVIA.Net.TaskLayer>.Instance.GetTasks().OfType<TaskFactionWarOccupyEmptyResrcPt>().Count(t => !t.IsFinished);
+				int before = takes();
+				Assert.False(war.TryOccupyResrcPt(FactionWarMan.ResrcPtSituation.Empty));
+				Assert.Equal(before, takes());
+				war.CommitDropResrcPt(FactionWarAreaType.Dragon, 1, 1);
+				Assert.True(JobTests.Answer<TaskFactionWarDropResrcPt>(new FactionBattleQuitFort_Re { regionIndex = 1, mapIndex = 1, fortIndex = 1 }).IsAccpeted);
+				war.SetCurOccupiedResrcPts(new List<DataFactionWarResrcPtPosition>());
+				Assert.True(war.TryOccupyResrcPt(FactionWarMan.ResrcPtSituation.Empty));
+				Assert.Equal(before + 1, takes());
 			}
 			finally
 			{
