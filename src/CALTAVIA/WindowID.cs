@@ -270,5 +270,8 @@ namespace CALTAVIA
         WinPopUpDialogue,
         WinDialogCommander,
         WinDialogSpecial,
+        WinFactionWarDropResrcPt,
+        WinFactionWarCity,
+        WinFactionWarReports,
     }
 }
