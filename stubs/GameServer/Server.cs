@@ -2,7 +2,7 @@
 // answers the requests of the client's jobs (Handle; each part's answers in its Server.<Part>.cs).
 // Most replies are made from the request and that state. Fixed ones: the role login's
 // alert sync is empty (not kept; the farm sync is Server.Farm.cs's), the messages the client awaits no answer to
-// (PlayerMove, PlayerEnterBattle, PlayerLeaveBattle) get none, and any other request gets an
+// (PlayerMove, PlayerMark, PlayerEnterBattle, PlayerLeaveBattle) get none, and any other request gets an
 // ErrorInfo (retcode 3).
 using System;
 using System.Collections.Generic;
@@ -124,7 +124,8 @@ namespace GameServer
 			case BuyShopItem.PROTOCOL_TYPE: return WithRole(c, role => OnBuyShopItem(role, (BuyShopItem)p));
 			case DungeonEnter.PROTOCOL_TYPE:
 				return WithRole(c, role => FactionWarEnter(role, (DungeonEnter)p, FightModeEnter(role, (DungeonEnter)p, FriendFightEnter((DungeonEnter)p, TowerModeEnter(role, (DungeonEnter)p, OnDungeonEnter((DungeonEnter)p))))));
-			case PlayerMove.PROTOCOL_TYPE: return null;
+			case PlayerMove.PROTOCOL_TYPE: return WithRole(c, role => OnPlayerMove(c, role, (PlayerMove)p));
+			case PlayerMark.PROTOCOL_TYPE: return null;
 			case PlayerEnterBattle.PROTOCOL_TYPE: return null;
 			case PlayerLeaveBattle.PROTOCOL_TYPE: return null;
 			case LogPrint.PROTOCOL_TYPE: return null;
