@@ -177,6 +177,36 @@ namespace Game.Tests
 			var npc = Assert.IsType<Client.Character.TalkingNPC>(Assert.Single(npcs));
 			var camera = new UnityEngine.GameObject("Main Camera").AddComponent<UnityEngine.Camera>(); // the scene's camera, which the town's camera takes
 			Unique.Cameras.SmartCamera.Instance.SetCamera(camera);
+			// another role pushed on the host's stage (2) is shown, one on another stage (3) is not; a finger's tap on the
+			// shown role's hero selects it (CityMan.SelectPlayer, which sends PlayerMark); then both leave
+			Bean<SettingsMan>.Instance.MainCityPlayerCount = 10; // as the default quality sets it (settingconst)
+			long selected = 0;
+			FFAction<long> select = id => selected = id;
+			Bean<CityMan>.Instance.SelectOtherPlayer += select;
+			if (BackgroundSingletonTask<BGTaskCity>.Instance == null)
+				BackgroundSingletonTask<BGTaskCity>.CreateInstance(); // the pushes' task, which CityMan.OnInit makes and listens to
+			var bindings = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+			typeof(CityMan).GetMethod("OnPlayersAppear", bindings).Invoke(Bean<CityMan>.Instance, new object[] { new PlayerAround { players = {
+				new GPlayer { roleid = 77, career = 1, body = new GRoleSurface { face_id = 1, hair_id = 1 }, rolename = "Bob", level = 2, mainHeroId = 100, sceneId = 2, position = new GPosition { z = 150 } },
+				new GPlayer { roleid = 78, career = 1, rolename = "Cid", level = 2, mainHeroId = 100, sceneId = 3 } } } });
+			System.Func<long, Client.Character.Hero> heroOf = roleid =>
+			{
+				foreach (var h in Client.Character.HeroManager.Instance)
+					if (h.Value.GetOwnerPlayer() != null && h.Value.GetOwnerPlayer().PlayerID.roleId == roleid)
+						return h.Value;
+				return null;
+			};
+			for (int i = 0; i < 300 && heroOf(77) == null; i++) JobTests.Frame(game);
+			Assert.NotNull(heroOf(77));
+			Assert.Null(heroOf(78));
+			UnityEngine.Input.mousePosition = camera.WorldToScreenPoint((UnityEngine.Vector3)heroOf(77).Position);
+			UnityEngine.Input.pointerDownFrame = UnityEngine.Time.frameCount + 1;
+			for (int i = 0; i < 5; i++) JobTests.Frame(game);
+			Bean<CityMan>.Instance.SelectOtherPlayer -= select;
+			Assert.Equal(77, selected);
+			typeof(CityMan).GetMethod("OnPlayersDisappear", bindings).Invoke(Bean<CityMan>.Instance, new object[] { new PlayerLeaveNotify { playerList = { 77, 78 } } });
+			for (int i = 0; i < 300 && heroOf(77) != null; i++) JobTests.Frame(game);
+			Assert.Null(heroOf(77));
 			UnityEngine.Input.mousePosition = camera.WorldToScreenPoint((UnityEngine.Vector3)npc.Position);
 			UnityEngine.Input.pointerDownFrame = UnityEngine.Time.frameCount + 1;
 			var enters = Bean<TaskLayer>.Instance.GetTasks().OfType<TaskDungeonEnter>().Count();
