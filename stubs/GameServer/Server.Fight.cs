@@ -4,7 +4,8 @@
 // the client sent. No rewards, no checks of the result, but a role's first win of a dungeon whose row names
 // first_pass_suprise_drop_items gets their cash (hint FirstPassSupriseDrop; the stand-in keeps the dungeons
 // each role had them for). The dungeon screen's RecentDungeonAllStarRoleListGet is answered with no roles
-// (the stand-in keeps no ranks).
+// (the stand-in keeps no ranks). A dungeon whose row names friend_recommend_rule2_id recommends the first other role
+// that is not the role's friend (GDungeon.recommend_friend), by id; no other rule.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -38,6 +39,30 @@ namespace GameServer
 					return new ErrorInfo { retcode = RetcodeNoDungeon, msg = "no dungeon " + p.dungeonId };
 			}
 			return new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = p.dungeonId }, opponent = null, hiree = null, secretResponse = p.secretRequest };
+		}
+
+		/// <summary>
+		/// The DungeonEnter answer of a dungeon whose row names a friend_recommend_rule2_id: its recommended
+		/// player (GDungeon.recommend_friend) is the first other role the stand-in keeps that is not the role's
+		/// friend, with its troop as a fight's opponent; none when there is no such role.
+		/// </summary>
+		private Protocol RecommendFriendEnter(GRoleData role, DungeonEnter p, Protocol reply)
+		{
+			var re = reply as DungeonEnter_Re;
+			XElement row = re == null ? null : ConfigRow("dungeons", p.dungeonId);
+			if (row == null || (int?)row.Element("friend_recommend_rule2_id") == null || (int)row.Element("friend_recommend_rule2_id") == 0)
+				return reply;
+			lock (mutex)
+			{
+				GRoleData other = roleOfUser.Values.Where(r => r != role && !Of(friendsOf, role.rolebase.roleid).Contains(r.rolebase.roleid)).OrderBy(r => r.rolebase.roleid).FirstOrDefault();
+				if (other != null)
+				{
+					re.dungeon.recommend_friend = FightInfo(other);
+					re.dungeon.recommend_friend.roletype = (byte)CALTAVIA.RoleType.Player;
+					re.dungeon.recommend_friend.serverId = 1;
+				}
+			}
+			return reply;
 		}
 
 		private HashSet<string> surpriseGiven = new HashSet<string>();

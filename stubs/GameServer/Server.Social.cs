@@ -3,7 +3,8 @@
 // attachment into the main bag once, MailDelete deletes mails); the role's tasks (a new role has task 1 accepted; TaskComplete
 // records the completion the client reports, TaskFinish gives the task's bonuses, read from the
 // config XML tasks the client reads too, into the main bag once, activity points into the role's
-// status, and marks it finished). Plain: mails
+// status, and marks it finished; TaskAccept accepts the tasks asked for that are rows and not taken yet; TaskChangeBody gives
+// the role the look of a change card's npc for the card's duration). Plain: mails
 // never expire, no cost mail is charged, no other mail is sent (but the console line costmail's, listed at the next login); no task objective is checked
 // (the client checks it), no follow-up task is given. The VIP level gift (VipAward of the level gift
 // type) gives the items of the vips row of that level into the main bag; its cost is not taken and the
@@ -244,6 +245,48 @@ namespace GameServer
 				}
 			}
 			return re;
+		}
+
+		/// <summary>
+		/// Accepts the tasks of these ids that are rows of the config XML tasks and that the role has neither
+		/// accepted nor finished: each is listed accepted and answered so (the client takes an id not answered as
+		/// refused). The trigger is not checked (the client sends only tasks whose trigger is met).
+		/// </summary>
+		private Protocol OnTaskAccept(GRoleData role, TaskAccept p)
+		{
+			var re = new TaskAccept_Re();
+			lock (mutex)
+			{
+				foreach (int id in p.ids)
+					if (ConfigRow("tasks", id) != null && !role.task_info.finish_task_list.Contains(id) && !role.task_info.tasks.Exists(t => t.task_id == id))
+					{
+						var task = new GTask { task_id = id, task_status = TaskAccepted, create_time = System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() };
+						role.task_info.tasks.Add(task);
+						re.tasks.Add(new GTask { task_id = id, task_status = TaskAccepted, create_time = task.create_time });
+					}
+			}
+			return re;
+		}
+
+		/// <summary>
+		/// A task's change of body (a finished task's finish_need_change_body, with its change card): the role
+		/// takes the look of the card's use_npc_id (config XML itemchangecards) for the card's duration_time
+		/// (seconds), kept in its status; answered with that npc, the card and the end (ms).
+		/// </summary>
+		private Protocol OnTaskChangeBody(GRoleData role, TaskChangeBody p)
+		{
+			XElement card = ConfigRow("itemchangecards", p.change_card_id);
+			if (card == null)
+				return new ErrorInfo { retcode = RetcodeNotServed, msg = "no change card " + p.change_card_id };
+			int npc = p.change_npc_id != 0 ? p.change_npc_id : (int)card.Element("use_npc_id");
+			long end = Clock() + (long)card.Element("duration_time");
+			lock (mutex)
+			{
+				role.rolestatus.change_npc_id = npc;
+				role.rolestatus.change_card_id = p.change_card_id;
+				role.rolestatus.stop_change_npc_time = end;
+			}
+			return new TaskChangeBody_Re { change_npc_id = npc, change_card_id = p.change_card_id, close_time = end * 1000 };
 		}
 
 		/// <summary>

@@ -123,7 +123,7 @@ namespace GameServer
 			case ExpiredItemDelete.PROTOCOL_TYPE: return WithRole(c, role => OnExpiredItemDelete(role, (ExpiredItemDelete)p));
 			case BuyShopItem.PROTOCOL_TYPE: return WithRole(c, role => OnBuyShopItem(role, (BuyShopItem)p));
 			case DungeonEnter.PROTOCOL_TYPE:
-				return WithRole(c, role => FactionWarEnter(role, (DungeonEnter)p, FightModeEnter(role, (DungeonEnter)p, FriendFightEnter((DungeonEnter)p, TowerModeEnter(role, (DungeonEnter)p, OnDungeonEnter((DungeonEnter)p))))));
+				return WithRole(c, role => FactionWarEnter(role, (DungeonEnter)p, FightModeEnter(role, (DungeonEnter)p, FriendFightEnter((DungeonEnter)p, TowerModeEnter(role, (DungeonEnter)p, RecommendFriendEnter(role, (DungeonEnter)p, OnDungeonEnter((DungeonEnter)p)))))));
 			case PlayerMove.PROTOCOL_TYPE: return null;
 			case PlayerEnterBattle.PROTOCOL_TYPE: return null;
 			case PlayerLeaveBattle.PROTOCOL_TYPE: return null;
@@ -178,6 +178,8 @@ namespace GameServer
 			case MailDelete.PROTOCOL_TYPE: return WithRole(c, role => OnMailDelete(role, (MailDelete)p));
 			case TaskComplete.PROTOCOL_TYPE: return WithRole(c, role => OnTaskComplete(role, (TaskComplete)p));
 			case TaskFinish.PROTOCOL_TYPE: return WithRole(c, role => OnTaskFinish(role, (TaskFinish)p));
+			case TaskAccept.PROTOCOL_TYPE: return WithRole(c, role => OnTaskAccept(role, (TaskAccept)p));
+			case TaskChangeBody.PROTOCOL_TYPE: return WithRole(c, role => OnTaskChangeBody(role, (TaskChangeBody)p));
 			case TaskInfo.PROTOCOL_TYPE: return WithRole(c, role => new TaskInfo_Re { task_info = role.task_info });
 			// faction
 			case FactionDataIsReady.PROTOCOL_TYPE:

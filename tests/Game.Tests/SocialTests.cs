@@ -33,12 +33,16 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Tasks_TheShippedTaskIsClaimed_ItsBonusLandsInTheBag_ItsExpRaisesTheLevel_AndItCountsFinished()
+		public void Tasks_TheShippedTaskIsClaimed_ItsBonusLandsInTheBag_ItsExpRaisesTheLevel_AndItCountsFinished_ItsFollowUpIsAutoAccepted_AndItsClaimChangesTheBody()
 		{
 			// the login's role is level 10: its row asks 200 exp, as level 2's shipped row does
-			string[] shipped = JobTests.Shipped("tasks", "taskconst", "roleconst");
-			JobTests.LogIn(shipped[0], shipped[1], shipped[2], "<rolelevelexps><rolelevelexp><level>10</level><exp>200</exp></rolelevelexp><rolelevelexp><level>11</level><exp>300</exp></rolelevelexp></rolelevelexps>");
+			string[] shipped = JobTests.Shipped("tasks", "taskconst", "roleconst", "chatconst", "chatchannels");
+			JobTests.LogIn(shipped[0], shipped[1], shipped[2], shipped[3], shipped[4], "<rolelevelexps><rolelevelexp><level>10</level><exp>200</exp></rolelevelexp><rolelevelexp><level>11</level><exp>300</exp></rolelevelexp></rolelevelexps>");
 			Assert.False(TaskMan.Instance.IsTaskFinished(1));
+			// the tasks' triggers as the config's load gives them to TaskMan, and the role login's unhandled tasks
+			typeof(TaskMan).GetMethod("OnConfigLoadOrReload", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(TaskMan.Instance, new object[] { false });
+			TaskMan.Instance.BigRefreshUnhandled(null);
+			Bean<TaskDataMan>.Instance.OnInit(); // the role's values the global objectives count
 
 			TaskMan.Instance.CommitTaskFinish(1, false);
 			JobTests.Answer<TaskFinishTask>(new TaskFinish_Re { tasks = { new GTask { task_id = 1, task_status = 1 } }, item_bonus = { bags = { JobTests.MainBag(8, 301, 1) }, exp = 200 } });
@@ -47,6 +51,17 @@ namespace Game.Tests
 			Assert.Equal(1, ItemMan.Instance.GetItemCountByID(301));
 			Assert.Equal(11, RoleMan.Instance.GetLevel());
 			Assert.Equal(0, RoleMan.Instance.Exp);
+
+			// task 9400's trigger (task 1 finished) is met: it is auto-accepted; its objective (level 3) is met, its claim changes the body
+			JobTests.Answer<TaskAcceptTask>(new TaskAccept_Re { tasks = { new GTask { task_id = 9400 } } });
+			Assert.True(TaskMan.Instance.IsTaskAccepted(9400));
+			Assert.Equal(TaskAwardStatus.TASK_AWARD_CAN_GOT, TaskMan.Instance.GetAcceptedTaskItem(9400).AwardType);
+			ItemMan.Instance.OnTaskChangeBody = CALTAVIA.Game.PlayerTransformationMan.Instance.Transformation; // as UIPathFindingMan hands it on
+			TaskMan.Instance.CommitTaskFinish(9400, false);
+			JobTests.Answer<TaskFinishTask>(new TaskFinish_Re { tasks = { new GTask { task_id = 9400, task_status = 1 } } });
+			JobTests.Answer<TaskForceChange>(new TaskChangeBody_Re { change_npc_id = 201, change_card_id = 9400, close_time = (TimeMan.Instance.Now + 600) * 1000 });
+			Assert.Equal(201, Singleton<DataRun>.Instance.role.change_npc_id);
+			Assert.True(CALTAVIA.Game.PlayerTransformationMan.Instance.IsInTransformation());
 		}
 
 		[Fact]
