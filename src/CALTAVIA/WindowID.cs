@@ -273,5 +273,6 @@ namespace CALTAVIA
         WinFactionWarDropResrcPt,
         WinFactionWarCity,
         WinFactionWarReports,
+        WinShowRecommendedFriendInfo,
     }
 }
