@@ -123,11 +123,9 @@ namespace GameServer
 			case ExpiredItemDelete.PROTOCOL_TYPE: return WithRole(c, role => OnExpiredItemDelete(role, (ExpiredItemDelete)p));
 			case BuyShopItem.PROTOCOL_TYPE: return WithRole(c, role => OnBuyShopItem(role, (BuyShopItem)p));
 			case DungeonEnter.PROTOCOL_TYPE:
-				return WithRole(c, role => FactionWarEnter(role, (DungeonEnter)p, FightModeEnter(role, (DungeonEnter)p, FriendFightEnter((DungeonEnter)p, TowerModeEnter(role, (DungeonEnter)p, OnDungeonEnter((DungeonEnter)p))))));
+				return WithRole(c, role => FactionWarEnter(role, (DungeonEnter)p, FightModeEnter(role, (DungeonEnter)p, FriendFightEnter((DungeonEnter)p, TowerModeEnter(role, (DungeonEnter)p, RecommendFriendEnter(role, (DungeonEnter)p, OnDungeonEnter((DungeonEnter)p)))))));
 			case PlayerMove.PROTOCOL_TYPE: return WithRole(c, role => OnPlayerMove(c, role, (PlayerMove)p));
 			case PlayerMark.PROTOCOL_TYPE: return null;
-				return WithRole(c, role => FactionWarEnter(role, (DungeonEnter)p, FightModeEnter(role, (DungeonEnter)p, FriendFightEnter((DungeonEnter)p, TowerModeEnter(role, (DungeonEnter)p, RecommendFriendEnter(role, (DungeonEnter)p, OnDungeonEnter((DungeonEnter)p)))))));
-			case PlayerMove.PROTOCOL_TYPE: return null;
 			case PlayerEnterBattle.PROTOCOL_TYPE: return null;
 			case PlayerLeaveBattle.PROTOCOL_TYPE: return null;
 			case LogPrint.PROTOCOL_TYPE: return null;
