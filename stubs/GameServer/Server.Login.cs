@@ -1,5 +1,5 @@
 // Stand-in for the game's server: the login chain's answers (a new role's heroes and items, its
-// naming, the role login's alert sync (the stand-in keeps no alerts, so the reply is empty; the farm sync is
+// naming; the role login's alert sync is Server.Alerts.cs's, the farm sync
 // Server.Farm.cs's, the mail list Server.Social.cs's, the friend data Server.Friends.cs's).
 using LANRAREL.IO;
 using LANRAREL.Realm;
@@ -72,13 +72,7 @@ namespace GameServer
 
 		private Protocol OnLoginSync(GRoleData role, Protocol p)
 		{
-			switch (p.GetProtocolType())
-			{
-			case FarmStatusSync.PROTOCOL_TYPE:
-				return OnFarmStatusSync(role);
-			default:
-				return new AlertListGet_Re();
-			}
+			return OnFarmStatusSync(role);
 		}
 	}
 }

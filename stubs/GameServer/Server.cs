@@ -1,7 +1,7 @@
 // Stand-in for the game's server: listens on 127.0.0.1, keeps accounts and roles in memory and
 // answers the requests of the client's jobs (Handle; each part's answers in its Server.<Part>.cs).
-// Most replies are made from the request and that state. Fixed ones: the role login's
-// alert sync is empty (not kept; the farm sync is Server.Farm.cs's), the messages the client awaits no answer to
+// Most replies are made from the request and that state (the role login's alert sync: Server.Alerts.cs;
+// the farm sync: Server.Farm.cs). Fixed ones: the messages the client awaits no answer to
 // (PlayerMove, PlayerEnterBattle, PlayerLeaveBattle) get none, and any other request gets an
 // ErrorInfo (retcode 3).
 using System;
@@ -113,8 +113,9 @@ namespace GameServer
 			case BagUnlock.PROTOCOL_TYPE:
 				return WithRole(c, role => OnBagUnlock(role, (BagUnlock)p));
 			case FarmStatusSync.PROTOCOL_TYPE:
-			case AlertListGet.PROTOCOL_TYPE:
 				return WithRole(c, role => OnLoginSync(role, p));
+			case AlertListGet.PROTOCOL_TYPE: return WithRole(c, role => OnAlertListGet(role));
+			case AlertRead.PROTOCOL_TYPE: return WithRole(c, role => OnAlertRead(role, (AlertRead)p));
 			case RoleRename.PROTOCOL_TYPE:
 				return WithRole(c, role => OnRoleRename(role, (RoleRename)p));
 			case HeroLevelUp.PROTOCOL_TYPE: return WithRole(c, role => OnHeroLevelUp(role, (HeroLevelUp)p));
@@ -123,14 +124,14 @@ namespace GameServer
 			case ExpiredItemDelete.PROTOCOL_TYPE: return WithRole(c, role => OnExpiredItemDelete(role, (ExpiredItemDelete)p));
 			case BuyShopItem.PROTOCOL_TYPE: return WithRole(c, role => OnBuyShopItem(role, (BuyShopItem)p));
 			case DungeonEnter.PROTOCOL_TYPE:
-				return WithRole(c, role => FactionWarEnter(role, (DungeonEnter)p, FightModeEnter(role, (DungeonEnter)p, FriendFightEnter((DungeonEnter)p, TowerModeEnter(role, (DungeonEnter)p, OnDungeonEnter((DungeonEnter)p))))));
+				return WithRole(c, role => CrystalFightEnter(role, (DungeonEnter)p, FactionWarEnter(role, (DungeonEnter)p, FightModeEnter(role, (DungeonEnter)p, FriendFightEnter((DungeonEnter)p, TowerModeEnter(role, (DungeonEnter)p, OnDungeonEnter((DungeonEnter)p)))))));
 			case PlayerMove.PROTOCOL_TYPE: return null;
 			case PlayerEnterBattle.PROTOCOL_TYPE: return null;
 			case PlayerLeaveBattle.PROTOCOL_TYPE: return null;
 			case LogPrint.PROTOCOL_TYPE: return null;
 			case ShopOpen.PROTOCOL_TYPE: return WithRole(c, role => OnShopOpen(role, (ShopOpen)p));
 			case DungeonOver.PROTOCOL_TYPE:
-				return WithRole(c, role => FactionWarOver(role, (DungeonOver)p, FarmUnlockOver(role, (DungeonOver)p, FightModeOver(role, (DungeonOver)p, TrialOver(role, (DungeonOver)p, TowerModeOver(role, (DungeonOver)p, OnDungeonOver(role, (DungeonOver)p)))))));
+				return WithRole(c, role => CrystalFightOver(role, (DungeonOver)p, FactionWarOver(role, (DungeonOver)p, FarmUnlockOver(role, (DungeonOver)p, FightModeOver(role, (DungeonOver)p, TrialOver(role, (DungeonOver)p, TowerModeOver(role, (DungeonOver)p, OnDungeonOver(role, (DungeonOver)p))))))));
 			case RecentDungeonAllStarRoleListGet.PROTOCOL_TYPE:
 				return WithRole(c, role => new RecentDungeonAllStarRoleListGet_Re { dungeon_id = ((RecentDungeonAllStarRoleListGet)p).dungeon_id });
 			// daily
