@@ -32,7 +32,8 @@ namespace CALTAVIA
 			// The protocol and data classes the link decodes with (the table itself comes from Lua's LoadProtocols).
 			LANRAREL.ProtocolTable.Register();
 			Bean<SyncLayer>.CreateInstance().OnInit();
-			Bean<TaskLayer>.CreateInstance().OnInit();
+			// its OnInit (the handlers it adds to the sync layer) runs once, from the bean list Game.Init registers it in
+			Bean<TaskLayer>.CreateInstance();
 			// The background tasks the managers use from their OnInit (FriendMan, CityMan, MailMan, ChatMan).
 			AddBackgroundTask(BackgroundSingletonTask<BGTaskVersionsSync>.CreateInstance());
 			AddBackgroundTask(BackgroundSingletonTask<BGTaskPublicChat>.CreateInstance());

@@ -72,7 +72,7 @@ namespace Game.Tests
 			// the saved settings the role login records its server in, in a folder of the test's own
 			string saves = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "session-saves-" + Guid.NewGuid().ToString("N"));
 			AppConfig.path_context = ConfPathContext.CreateAndSetOsSettingByOs(saves, saves, "zhcn", "save", "", "", "cn");
-			Bean<SettingsMan>.Instance.OnInit(); Bean<SettingsMan>.Instance.ReadGlobal(); Bean<ServerMan>.Instance.OnInit(); Bean<NetworkMan>.Instance.OnInit(); Bean<UserMan>.Instance.OnInit(); Bean<RoleMan>.Instance.OnInit();
+			Bean<SettingsMan>.Instance.OnInit(); Bean<SettingsMan>.Instance.ReadGlobal(); Bean<ServerMan>.Instance.OnInit(); Bean<NetworkMan>.Instance.OnInit(); Bean<TaskLayer>.Instance.OnInit(); Bean<UserMan>.Instance.OnInit(); Bean<RoleMan>.Instance.OnInit();
 			Bean<VIPMan>.Instance.OnInit(); Bean<ItemMan>.Instance.OnInit(); Bean<HeroMan>.Instance.OnInit(); Bean<FriendMan>.Instance.OnInit(); Bean<ShopMan>.Instance.OnInit(); Bean<TaskMan>.Instance.OnInit();
 			var address = GameServer.Program.ReadAddress(System.IO.Path.Combine(ProtocolTests.Root, "gamedata", "gameserver.xml"));
 			var server = new GameServer.Server();
