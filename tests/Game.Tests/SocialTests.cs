@@ -32,6 +32,30 @@ namespace Game.Tests
 			Assert.False(MailMan.Instance.HasAttachmentsUnGet());
 		}
 
+		static bool alertsListening;
+
+		[Fact]
+		public void Alerts_APushedAlertIsListedUnread_TheReadSendsOnlyTheUnreadIds_AndTheAnswerMarksThemRead()
+		{
+			JobTests.LogIn();
+			if (!alertsListening)
+				Bean<AlertMsgMan>.Instance.OnInit(); // as the bean list does: the alert version's push handler
+			alertsListening = true;
+			AlertMsgMan alerts = Bean<AlertMsgMan>.Instance;
+			alerts.AlertMessages.alertMsgList.Clear();
+			BackgroundSingletonTask<BGTaskVersionsSync>.Instance.Process(new AlertSendNotify { version = "1", alert = new GAlert { alertId = 11, alertConfId = 1, sendTime = TimeMan.Instance.Now } });
+			BackgroundSingletonTask<BGTaskVersionsSync>.Instance.Process(new AlertSendNotify { version = "2", alert = new GAlert { alertId = 12, alertConfId = 1, read = true } });
+			Assert.Equal(2, alerts.AlertMessages.alertMsgList.Count);
+			Assert.True(alerts.HasUnreadAlert);
+
+			alerts.CommitAllAlertRead(); // the mail's alert tab opens
+			var read = JobTests.Answer<TaskAlertMsgRead>(new AlertRead_Re { successIdList = { 11 } });
+			Assert.Equal(new long[] { 11 }, read.readIds);
+			Assert.False(alerts.HasUnreadAlert);
+			alerts.CommitAllAlertRead();
+			Assert.DoesNotContain(Bean<CALTAVIA.Net.TaskLayer>.Instance.GetTasks(), t => t is TaskAlertMsgRead && !t.IsFinished);
+		}
+
 		[Fact]
 		public void Tasks_TheShippedTaskIsClaimed_ItsBonusLandsInTheBag_ItsExpRaisesTheLevel_AndItCountsFinished()
 		{
