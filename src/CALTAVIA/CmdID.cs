@@ -617,5 +617,6 @@ namespace CALTAVIA
 		CmdFactionRestaurantGroup,
 		CmdFactionResearchGroup,
 		CmdOneTimeRewardGroup,
+		CmdFactionRoutineDungeonRewardListGroup,
 	}
 }

@@ -267,5 +267,10 @@ namespace CALTAVIA
         WinGemResonance,
         WinHeroTroopAssists,
         WinMailCostDisplay,
+        WinFactionRoutineDungeonMemberRanking,
+        WinFactionRoutineDungeonFactionRanking,
+        WinFactionRoutineDungeonRewards,
+        WinFactionGamblingDiamondSendPacket,
+        WinFactionGamblingJackpotTip,
     }
 }

@@ -690,6 +690,10 @@ namespace GameServer
 				string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 				if (words.Length == 1 && words[0] == "midnight")
 					MoveClockBeforeMidnight();
+				if (words.Length == 2 && words[0] == "routine")
+					BeatRoutineChapter(words[1]);
+				if (words.Length == 2 && words[0] == "diamondpacket")
+					GiveDiamondPacket(words[1]);
 				int confId;
 				if (words.Length == 2 && words[0] == "announce" && int.TryParse(words[1], out confId))
 					lock (mutex)

@@ -9,8 +9,8 @@
 // no seat taken, no war data, routine chapter 1 with no dungeon played), and the gambling's red packets
 // (FactionGamblingSync: the faction's packets; FactionGamblingPacketSend: a packet of that quality with the
 // quality row's starting cash and duration, counted per role, no cost, told to the other members on line;
-// FactionGamblingPacketGet: the wheel stops on the first sector of factiongamblingawardweightings, chosen:
-// no weighted draw; its award for the packet's quality, an item into the main bag or a share of the cash,
+// FactionGamblingPacketGet: the wheel stops on the sectors of factiongamblingawardweightings in turn, by the role's count of
+// openings, chosen: no weighted draw; its award for the packet's quality, an item into the main bag or a share of the cash,
 // a record kept and told to the other members), and the faction's chat channel (PublicChat on the guild
 // channel, which the gambling's broadcasts send: taken, and told to the other members on line; no other channel),
 // and the war's enroll screen (FactionBattleGetHistoryInfo: no reports; FactionBattleApply: taken, no season kept), its area and
@@ -62,6 +62,9 @@ namespace GameServer
 		}
 
 		private readonly Dictionary<long, int> packetsSent = new Dictionary<long, int>();
+		private readonly Dictionary<long, int> diamondPacketsSent = new Dictionary<long, int>();
+		private readonly Dictionary<long, int> packetsOpened = new Dictionary<long, int>();
+		private readonly Dictionary<long, long> diamondPacketEnd = new Dictionary<long, long>();
 		private readonly Dictionary<long, int> crystalRolls = new Dictionary<long, int>();
 		private readonly Dictionary<long, int> crystalColour = new Dictionary<long, int>();
 		private readonly Dictionary<long, int> crystalSails = new Dictionary<long, int>();
@@ -125,7 +128,10 @@ namespace GameServer
 				case FactionDataGet.PROTOCOL_TYPE:
 					if (mine == null)
 						return new FactionDataGet_Re();
-					return new FactionDataGet_Re { roleFactionData = new GRoleFactionData { factionId = mine.info.factionid, factionName = mine.info.factionname } };
+					long diamondEnd;
+					diamondPacketEnd.TryGetValue(role.rolebase.roleid, out diamondEnd);
+					return new FactionDataGet_Re { roleFactionData = new GRoleFactionData { factionId = mine.info.factionid, factionName = mine.info.factionname, faction_gambling_packet_reserve_time = diamondEnd,
+						faction_routine_dungeon_obtain_rewards = new List<int>(RoutineFirstClears(role)) } };
 				}
 				if (mine == null)
 					return new ErrorInfo { retcode = RetcodeFactionRefused, msg = "no faction" };
@@ -238,9 +244,10 @@ namespace GameServer
 				case FactionRoutineChapterGet.PROTOCOL_TYPE:
 					return new FactionRoutineChapterGet_Re { max_chapter = RoutineChapter, current_chapter = RoutineChapter, today_start_chapter = RoutineChapter };
 				case FactionRoutineDungeonGet.PROTOCOL_TYPE:
-					return new FactionRoutineDungeonGet_Re();
 				case FactionRoutineDungeonRewardGet.PROTOCOL_TYPE:
-					return new FactionRoutineDungeonRewardGet_Re();
+				case FactionRoutineDungeonQualityRewardGet.PROTOCOL_TYPE:
+				case FactionRoutineDungeonFirstClearRewardGet.PROTOCOL_TYPE:
+					return OnFactionRoutine(mine, role, p);
 				case FactionApplicantsGet.PROTOCOL_TYPE:
 					return new FactionApplicantsGet_Re { info = new GApplicants { apply_operation_conditions = 1 } };
 				default:
@@ -394,19 +401,28 @@ namespace GameServer
 				deadTime = now + (long)TimeSpan.Parse((string)row.Element("duration_time"), System.Globalization.CultureInfo.InvariantCulture).TotalSeconds,
 			};
 			mine.packets.Add(packet);
-			int sent;
+			// the diamond packets (factiondiamondgamblingconst's quality) counted apart
+			bool diamond = quality == (int)GamblingRows("factiondiamondgamblingconst").First(e => e.Name == "qualityId");
+			Dictionary<long, int> counted = diamond ? diamondPacketsSent : packetsSent;
+			int sent, diamondSent;
+			counted.TryGetValue(role.rolebase.roleid, out sent);
+			counted[role.rolebase.roleid] = ++sent;
 			packetsSent.TryGetValue(role.rolebase.roleid, out sent);
-			packetsSent[role.rolebase.roleid] = ++sent;
+			diamondPacketsSent.TryGetValue(role.rolebase.roleid, out diamondSent);
 			foreach (GFactionMember member in mine.members)
 				if (member.roleid != role.rolebase.roleid)
 					Push(member.roleid, new FactionGamblingPacketSendNotify { packet = packet });
-			return new FactionGamblingPacketSend_Re { today_normal_send_count = sent, packet = PacketAsSeenBy(packet, role) };
+			return new FactionGamblingPacketSend_Re { today_normal_send_count = sent, today_diamond_send_count = diamondSent, packet = PacketAsSeenBy(packet, role) };
 		}
 
 		private Protocol OnGamblingPacketGet(Faction mine, GRoleData role, long packetId, long now)
 		{
 			GFactionGamblingPacket packet = mine.packets.Find(x => x.id == packetId);
-			XElement sector = GamblingRows("factiongamblingawardweightings").FirstOrDefault();
+			// the sectors in turn, by the role's count of openings (chosen: no weighted draw; a role's first opening the first sector)
+			int opened;
+			packetsOpened.TryGetValue(role.rolebase.roleid, out opened);
+			List<XElement> sectors = GamblingRows("factiongamblingawardweightings").ToList();
+			XElement sector = sectors.Count == 0 ? null : sectors[opened % sectors.Count];
 			XElement quality = GamblingRows("factiongamblingawardqualitys").FirstOrDefault(r => packet != null && (int)r.Element("quality") == packet.qualityId);
 			if (sector == null || quality == null)
 				return new ErrorInfo { retcode = RetcodeFactionRefused, msg = "no such packet or no sector" };
@@ -428,6 +444,7 @@ namespace GameServer
 				packet.cashRemained -= record.cashGet;
 				role.rolebase.cash += record.cashGet;
 			}
+			packetsOpened[role.rolebase.roleid] = opened + 1;
 			re.cash = record.cashRemained = packet.cashRemained;
 			packet.packetOpenHistories.Add(record);
 			packet.be_opened_count++;

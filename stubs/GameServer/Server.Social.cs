@@ -354,6 +354,9 @@ namespace GameServer
 		{
 			if (p.ranktype == RankArena)
 				return ArenaTable(role, p);
+			TopTableList_Re routine = RoutineTable(role, p);
+			if (routine != null)
+				return routine;
 			if (p.ranktype != RankLevel && p.ranktype != RankCaptain)
 				return new TopTableList_Re();
 			System.Func<GRoleData, int> valueOf = r => p.ranktype == RankCaptain ? r.rolestatus.prestige : r.rolestatus.level;

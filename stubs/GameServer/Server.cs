@@ -197,6 +197,8 @@ namespace GameServer
 			case FactionRoutineChapterGet.PROTOCOL_TYPE:
 			case FactionRoutineDungeonGet.PROTOCOL_TYPE:
 			case FactionRoutineDungeonRewardGet.PROTOCOL_TYPE:
+			case FactionRoutineDungeonQualityRewardGet.PROTOCOL_TYPE:
+			case FactionRoutineDungeonFirstClearRewardGet.PROTOCOL_TYPE:
 			case FactionGamblingPacketSend.PROTOCOL_TYPE:
 			case FactionGamblingPacketGet.PROTOCOL_TYPE:
 			case PublicChat.PROTOCOL_TYPE:
@@ -246,7 +248,7 @@ namespace GameServer
 			case VipAward.PROTOCOL_TYPE: return WithRole(c, role => OnVipAward(role, (VipAward)p));
 			case BillingGiftVerify.PROTOCOL_TYPE: return WithRole(c, role => OnBillingGiftVerify((BillingGiftVerify)p));
 			// an invitation (the faction's invite from a player's page, a room's invite of a friend) is answered; nothing is told to the invitee
-			case InvitationPost.PROTOCOL_TYPE: return WithRole(c, role => new InvitationPost_Re { iType = ((InvitationPost)p).iType });
+			case InvitationPost.PROTOCOL_TYPE: return WithRole(c, role => OnInvitationPost(role, (InvitationPost)p));
 			case RoomInvitationPost.PROTOCOL_TYPE: return WithRole(c, role => new RoomInvitationPost_Re());
 			// eidolon
 			case EquipmentLottery.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentLottery(role, (EquipmentLottery)p));

@@ -167,9 +167,10 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void RoutineDungeon_OnJoining_TheServersChapterIsSet_AndItsDungeonsListed()
+		public void RoutineDungeon_OnJoining_TheServersChapterIsSet_AndItsDungeonsListed_AndOnceBeatenItsPointAndFirstClearRewardsAreMarkedTaken()
 		{
-			JobTests.LogIn(JobTests.Shipped("factionlevels", "factionfacilities", "factionmemberauthorities", "factionroutinedungeonchapters", "factionroutinedungeonconst"));
+			JobTests.LogIn(JobTests.Shipped("factionlevels", "factionfacilities", "factionmemberauthorities", "factionroutinedungeonchapters", "factionroutinedungeonconst",
+				"factionroutinedungeonrewardcountdistributions"));
 			if (!factionReady)
 			{
 				Bean<FactionMan>.Instance.OnInit();
@@ -188,13 +189,30 @@ namespace Game.Tests
 
 			// the member's routine dungeon asks its chapter, dungeons and rewards; the chapter is set once all three are in
 			JobTests.Answer<TaskFactionRoutineDungeonChaptersGet>(new FactionRoutineChapterGet_Re { max_chapter = 1, current_chapter = 1, today_start_chapter = 1 });
-			JobTests.Answer<TaskFactionRoutineDungeonGet>(new FactionRoutineDungeonGet_Re());
+			// the faction has beaten the chapter's one dungeon (10 points, the shipped stage's threshold)
+			JobTests.Answer<TaskFactionRoutineDungeonGet>(new FactionRoutineDungeonGet_Re { dungeonhistories = { new GFactionRoutineDungeonHistory { chapter_id = 1, dungeon_id = 1, progress = 0 } } });
 			JobTests.Answer<TaskFactionRoutineDungeonRewardsGet>(new FactionRoutineDungeonRewardGet_Re());
 			var routine = Bean<FactionRoutineDungeonMan>.Instance;
 			Assert.Equal(1, routine.CurrentChapterId);
 			Assert.True(routine.IsChapterOpenToday(1));
 			using (var dungeons = routine.CurrentChapter.Dungeons)
 				Assert.Equal(1, dungeons.Single().DungeonId);
+			DataFactionRoutineDungeonChapter chapter = routine.CurrentChapter;
+			Assert.True(chapter.Finished);
+			Assert.True(chapter.IsPointRewardAvailable(0));
+			Assert.False(chapter.HasAcquiredPointReward(0));
+
+			// the stage's first slot taken: the stage is the role's, and the chapter counts one reward taken
+			routine.AcquireShareOfPointReward(1, 0, 1);
+			JobTests.Answer<TaskAcquireShareOfPointReward>(new FactionRoutineDungeonQualityRewardGet_Re { chest = new GFactionBossCampaignReward { chapter_id = 1, index = 0 } });
+			Assert.True(chapter.HasAcquiredPointReward(0));
+			Assert.Equal(1, chapter.AcquiredRewardCount);
+
+			// the chapter's first clear reward taken: marked received
+			Assert.False(chapter.ReceivedFirstTimeClearBonuses);
+			routine.AcquireFirstTimeClearReward(1);
+			JobTests.Answer<TaskFactionRoutineDungeonFirstClearRewardGet>(new FactionRoutineDungeonFirstClearRewardGet_Re { chapterid = 1 });
+			Assert.True(chapter.ReceivedFirstTimeClearBonuses);
 		}
 	
 		[Fact]
