@@ -6,7 +6,7 @@
 // FactionMembersGet, FactionFacilitiesGet, FactionApplicantsGet: none, FactionEventsGet,
 // FactionApplyRecordList: none), and what a member's managers ask on joining (FactionRestaurantSeatsGet,
 // FactionGamblingSync, FactionBattleGetLoginData, FactionRoutineChapterGet/DungeonGet/DungeonRewardGet:
-// no seat taken, no war data, routine chapter 1 with no dungeon played), and the gambling's red packets
+// no seat taken, no war data, routine chapter 1, its dungeons and rewards in Server.FactionRoutine.cs), and the gambling's red packets
 // (FactionGamblingSync: the faction's packets; FactionGamblingPacketSend: a packet of that quality with the
 // quality row's starting cash and duration, counted per role, no cost, told to the other members on line;
 // FactionGamblingPacketGet: the wheel stops on the sectors of factiongamblingawardweightings in turn, by the role's count of
