@@ -680,7 +680,7 @@ namespace GameServer
 
 		/// <summary>
 		/// Lines typed on the stand-in's console: "level &lt;role name&gt; &lt;level&gt;", "costmail" (Server.Social.cs); "announce &lt;id&gt;"
-		/// hands every role on line the roll announcement of that roleeventbroadcastmessages row.
+		/// hands every role on line the roll announcement of that roleeventbroadcastmessages row; "routine", "diamondpacket" (Server.FactionRoutine.cs).
 		/// </summary>
 		public void ReadTypedLines(TextReader input)
 		{

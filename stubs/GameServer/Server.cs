@@ -247,7 +247,7 @@ namespace GameServer
 			// social
 			case VipAward.PROTOCOL_TYPE: return WithRole(c, role => OnVipAward(role, (VipAward)p));
 			case BillingGiftVerify.PROTOCOL_TYPE: return WithRole(c, role => OnBillingGiftVerify((BillingGiftVerify)p));
-			// an invitation (the faction's invite from a player's page, a room's invite of a friend) is answered; nothing is told to the invitee
+			// an invitation (the faction's invite from a player's page) is answered and told to the invitee (Server.FactionRoutine.cs); a room's invite of a friend is answered
 			case InvitationPost.PROTOCOL_TYPE: return WithRole(c, role => OnInvitationPost(role, (InvitationPost)p));
 			case RoomInvitationPost.PROTOCOL_TYPE: return WithRole(c, role => new RoomInvitationPost_Re());
 			// eidolon
