@@ -274,5 +274,10 @@ namespace CALTAVIA
         WinFactionWarCity,
         WinFactionWarReports,
         WinShowRecommendedFriendInfo,
+        WinFactionRoutineDungeonMemberRanking,
+        WinFactionRoutineDungeonFactionRanking,
+        WinFactionRoutineDungeonRewards,
+        WinFactionGamblingDiamondSendPacket,
+        WinFactionGamblingJackpotTip,
     }
 }

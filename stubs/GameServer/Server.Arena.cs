@@ -680,7 +680,7 @@ namespace GameServer
 
 		/// <summary>
 		/// Lines typed on the stand-in's console: "level &lt;role name&gt; &lt;level&gt;", "costmail" (Server.Social.cs); "crossserver &lt;faction name&gt;" (Server.War.cs); "announce &lt;id&gt;"
-		/// hands every role on line the roll announcement of that roleeventbroadcastmessages row.
+		/// hands every role on line the roll announcement of that roleeventbroadcastmessages row; "routine", "diamondpacket" (Server.FactionRoutine.cs).
 		/// </summary>
 		public void ReadTypedLines(TextReader input)
 		{
@@ -690,6 +690,10 @@ namespace GameServer
 				string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 				if (words.Length == 1 && words[0] == "midnight")
 					MoveClockBeforeMidnight();
+				if (words.Length == 2 && words[0] == "routine")
+					BeatRoutineChapter(words[1]);
+				if (words.Length == 2 && words[0] == "diamondpacket")
+					GiveDiamondPacket(words[1]);
 				int confId;
 				if (words.Length == 2 && words[0] == "announce" && int.TryParse(words[1], out confId))
 					lock (mutex)

@@ -399,6 +399,9 @@ namespace GameServer
 				return ArenaTable(role, p);
 			if (p.ranktype == RankWarTodayScore)
 				return WarTodayTable(role, p);
+			TopTableList_Re routine = RoutineTable(role, p);
+			if (routine != null)
+				return routine;
 			if (p.ranktype != RankLevel && p.ranktype != RankCaptain)
 				return new TopTableList_Re();
 			System.Func<GRoleData, int> valueOf = r => p.ranktype == RankCaptain ? r.rolestatus.prestige : r.rolestatus.level;
