@@ -267,5 +267,6 @@ namespace CALTAVIA
         WinGemResonance,
         WinHeroTroopAssists,
         WinMailCostDisplay,
+        WinHeroAssistResonance,
     }
 }

@@ -13,6 +13,17 @@ namespace GameServer
 	public partial class Server
 	{
 		/// <summary>
+		/// A new role's assists: one empty slot (0) for each of heroconst's hero_assist_count_per_troop, as the
+		/// client's login reads one uuid a slot.
+		/// </summary>
+		private void GiveNewRoleAssistSlots(GRoleData role)
+		{
+			int slots = (int?)ConfigTable("heroconst").Element("hero_assist_count_per_troop") ?? 0;
+			for (int i = 0; i < slots; i++)
+				role.hero_assist_troops.Add(0);
+		}
+
+		/// <summary>
 		/// The role's troop and assists become the request's lists (a uuid the role lacks is refused:
 		/// is_success 0).
 		/// </summary>

@@ -36,6 +36,7 @@ namespace GameServer
 			role.partners.Add(new GHero { uuid = ++nextId, heroid = PartnerHero, level = 1, troops_index = 1 });
 			role.hero_troops.Add(role.hero.uuid);
 			role.hero_troops.Add(role.partners[0].uuid);
+			GiveNewRoleAssistSlots(role);
 			role.rolebags[0].gItems.Add(new GItem { uuid = ++nextId, itemid = StartItem, count = 1 });
 			role.rolebags[0].gItems.Add(new GItem { uuid = ++nextId, itemid = StartExpItem, count = 1 });
 			role.roledungeonhistories.Add(new GDungeonHistory { dungeonid = TutorialDungeon, count = 1 });

@@ -1,8 +1,8 @@
 // Stand-in for the game's server: the answers of the town's module screens (a hero's level up, an
 // item's use, a shop purchase), made from the request and the role the server keeps. Plain: a level
 // up adds one level at no cost, a use takes the stacks used, a purchase gives the bonus of the shop
-// row (read from the same shop table the client reads) and counts it. A new role's shops list the
-// rows of that table; it has 100 money.
+// row (read from the same shop table the client reads) and counts it, a promotion row's charge points too
+// (ShopChargeInfo gives them). A new role's shops list the rows of that table; it has 100 money.
 using System.IO;
 using System.Xml.Linq;
 using LANRAREL.IO;
@@ -67,6 +67,8 @@ namespace GameServer
 				if (bought == null)
 					shop.items.Add(bought = new GShopItem { shop_item_id = p.id });
 				bought.shop_item_count += p.count;
+				if (row.Element("charge_value") != null)
+					role.rolestatus.charge_point = System.Math.Min(role.rolestatus.charge_point + (int)row.Element("charge_value") * p.count, (int)ConfigTable("chargepromotionconst").Element("charge_promotion_target"));
 
 				GRoleBag bag = role.rolebags.Find(b => b.type == (int)CALTAVIA.BagType.MAIN_PACK);
 				if (bag == null)
@@ -81,23 +83,36 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A new role's shops: each shop type of the shop table (config XML shopitems) with its rows,
+		/// The role's charge promotion as kept: its points (a promotion shop row's charge_value added at each
+		/// purchase, up to chargepromotionconst's target) and its charge id and time, which nothing sets.
+		/// </summary>
+		private Protocol OnShopChargeInfo(GRoleData role)
+		{
+			lock (mutex)
+				return new ShopChargeInfo_Re { charge_id = role.rolestatus.charge_id, charge_id_time = role.rolestatus.charge_id_time, charge_point = role.rolestatus.charge_point };
+		}
+
+		/// <summary>
+		/// A new role's shops: each shop type of the shop tables (config XML shopitems, shoppromotions) with its rows,
 		/// none bought yet (the client lists a shop's rows from the role's shops), and 100 money to
 		/// buy with (the client checks the cost before it sends a purchase).
 		/// </summary>
 		private void GiveShops(GRoleData role)
 		{
 			role.rolestatus.money = 100;
-			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "shopitems.xml");
-			if (!File.Exists(file))
-				return;
-			foreach (XElement row in XDocument.Load(file).Root.Elements())
+			foreach (string table in new[] { "shopitems.xml", "shoppromotions.xml" })
 			{
-				int type = (int)System.Enum.Parse(typeof(CALTAVIA.ConfShopConst.ShopType), (string)row.Element("type"));
-				GShop shop = role.shops.Find(s => s.type == type);
-				if (shop == null)
-					role.shops.Add(shop = new GShop { type = type });
-				shop.items.Add(new GShopItem { shop_item_id = (int)row.Element("id") });
+				string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", table);
+				if (!File.Exists(file))
+					continue;
+				foreach (XElement row in XDocument.Load(file).Root.Elements())
+				{
+					int type = (int)System.Enum.Parse(typeof(CALTAVIA.ConfShopConst.ShopType), (string)row.Element("type"));
+					GShop shop = role.shops.Find(s => s.type == type);
+					if (shop == null)
+						role.shops.Add(shop = new GShop { type = type });
+					shop.items.Add(new GShopItem { shop_item_id = (int)row.Element("id") });
+				}
 			}
 		}
 
@@ -107,7 +122,7 @@ namespace GameServer
 		/// </summary>
 		private XElement ShopRow(int id)
 		{
-			foreach (string table in new[] { "shopitems.xml", "shophides.xml" })
+			foreach (string table in new[] { "shopitems.xml", "shophides.xml", "shoppromotions.xml" })
 			{
 				string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", table);
 				if (!File.Exists(file))

@@ -8,8 +8,8 @@
 // (the client checks them against its config).
 // The hero trial: HeroTrialRound gives the role's round (1 before any), HeroTrialAssistPartner no partner
 // (nothing the client sends accepts a request: Server.TrialAssist.cs), HeroTrialWipe one empty bonus list
-// per dungeon asked, and the DungeonOver of a level of herotriallevels.xml carries a GHeroTrialDungeonOverResponse without a critical; no rounds pass,
-// no cost, no reward, no check of the challenge or cleanout counts. TimeIsFlying gives the stand-in's clock, which the
+// per dungeon asked, and the DungeonOver of a level of herotriallevels.xml carries a GHeroTrialDungeonOverResponse without a critical (the counts
+// of both: Server.TrialCounts.cs); no rounds pass, no cost, no reward, no check of the challenge or cleanout counts. TimeIsFlying gives the stand-in's clock, which the
 // console line midnight sets to 30 seconds before its next midnight (UTC), so that the client's day change runs.
 using System.Collections.Generic;
 using System.IO;
@@ -130,11 +130,13 @@ namespace GameServer
 				return new HeroTrialRound_Re { round = System.Math.Max(1, role.rolestatus.hero_trial_round_count) };
 		}
 
-		private Protocol OnHeroTrialWipe(HeroTrialWipe p)
+		private Protocol OnHeroTrialWipe(GRoleData role, HeroTrialWipe p)
 		{
 			var re = new HeroTrialWipe_Re();
 			foreach (int dungeonId in p.dungeonIdList)
 			{
+				lock (mutex)
+					DungeonHistory(role, dungeonId).today_count++;
 				re.bonuses.Add(new List<GCostOrBonusResult>());
 				re.critical.Add(false);
 			}
@@ -155,7 +157,10 @@ namespace GameServer
 				if (re != null && p.status == 0 && invasion != null && p.dungeonId == (int)invasion.Root.Element("dungeon_id") && invaders.TryGetValue(role.rolebase.roleid, out list) && list.Count > 0)
 					list.RemoveAt(0);
 			if (re != null && Table("herotriallevels")?.Root.Elements().Any(l => (int)l.Element("dungeon_id") == p.dungeonId) == true)
+			{
 				re.extraData = new GHeroTrialDungeonOverResponse();
+				CountHeroTrialFight(role, p);
+			}
 			if (re == null || bounty == null)
 				return reply;
 			lock (mutex)

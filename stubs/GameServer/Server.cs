@@ -122,6 +122,7 @@ namespace GameServer
 			case ItemUse.PROTOCOL_TYPE: return WithRole(c, role => OnItemUse(role, (ItemUse)p));
 			case ExpiredItemDelete.PROTOCOL_TYPE: return WithRole(c, role => OnExpiredItemDelete(role, (ExpiredItemDelete)p));
 			case BuyShopItem.PROTOCOL_TYPE: return WithRole(c, role => OnBuyShopItem(role, (BuyShopItem)p));
+			case ShopChargeInfo.PROTOCOL_TYPE: return WithRole(c, role => OnShopChargeInfo(role));
 			case DungeonEnter.PROTOCOL_TYPE:
 				return WithRole(c, role => FactionWarEnter(role, (DungeonEnter)p, FightModeEnter(role, (DungeonEnter)p, FriendFightEnter((DungeonEnter)p, TowerModeEnter(role, (DungeonEnter)p, OnDungeonEnter((DungeonEnter)p))))));
 			case PlayerMove.PROTOCOL_TYPE: return null;
@@ -294,7 +295,9 @@ namespace GameServer
 			case HeroTrialAssistPartner.PROTOCOL_TYPE: return WithRole(c, role => new HeroTrialAssistPartner_Re());
 			case HeroTrialAssistInfo.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTrialAssistInfo((HeroTrialAssistInfo)p));
 			case HeroTrialAssistRequest.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTrialAssistRequest(role, (HeroTrialAssistRequest)p));
-			case HeroTrialWipe.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTrialWipe((HeroTrialWipe)p));
+			case HeroTrialWipe.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTrialWipe(role, (HeroTrialWipe)p));
+			case HeroTrialChapterAward.PROTOCOL_TYPE: return WithRole(c, role => OnHeroTrialChapterAward(role, (HeroTrialChapterAward)p));
+			case BuySomething.PROTOCOL_TYPE: return WithRole(c, role => OnBuySomething(role, (BuySomething)p));
 			case RoomCreate.PROTOCOL_TYPE: return WithRole(c, role => OnRoomCreate((RoomCreate)p));
 			case RoomEnter.PROTOCOL_TYPE: return WithRole(c, role => OnRoomEnter(role, (RoomEnter)p));
 			case RoomQuickEnterId.PROTOCOL_TYPE: return WithRole(c, role => OnRoomQuickEnterId(role, (RoomQuickEnterId)p));

@@ -92,6 +92,7 @@ namespace Game.Tests
 			role.rolesurface.face_id = 1; role.rolesurface.hair_id = 1;
 			role.hero = new GHero { uuid = 100, heroid = 100, level = 10 };
 			role.hero_troops.AddRange(troop);
+			role.hero_assist_troops.AddRange(new long[Config.heroconst.hero_assist_count_per_troop]); // one empty slot each, as the server sends them
 			role.partners.Add(new GHero { uuid = 101, heroid = 101, level = 3 });
 			role.rolebags.Add(new GRoleBag { type = (int)BagType.MAIN_PACK, gItems = { new GItem { uuid = 7, itemid = 300, count = 5 } } });
 			// and the other bags, empty, as the server sends one of each type
