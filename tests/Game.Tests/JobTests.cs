@@ -63,7 +63,7 @@ namespace Game.Tests
 		{
 			ReadConfig(new[] {
 				"<heroes><hero><id>100</id></hero><hero><id>101</id></hero></heroes>",
-				"<heroconst><hero_count_per_troop>2</hero_count_per_troop></heroconst>", // as shipped (DataHeroRun sizes its lists by it; a login of another test may have filled them)
+				"<heroconst><hero_count_per_troop>2</hero_count_per_troop><hero_assist_count_per_troop>1</hero_assist_count_per_troop></heroconst>", // as shipped (DataHeroRun sizes its lists by it; a login of another test may have filled them)
 				"<shoprefreshtimes><auto_refresh_shops /></shoprefreshtimes>",
 				"<vips><vip><level>0</level><privileges /></vip></vips>",
 				"<shopitems><shopitem><id>900</id><type>SHOP_TYPE_ARENA</type></shopitem></shopitems>",
@@ -158,7 +158,7 @@ namespace Game.Tests
 			LogIn( // partner 101 (quality 1) at level 3 of the role's 10, five of item 300
 				"<heroqualityrules><heroqualityrule><quality>1</quality><req_exps><int>100</int><int>100</int><int>200</int><int>400</int></req_exps></heroqualityrule></heroqualityrules>",
 				"<itemexpmedicines><itemexpmedicine><id>301</id><type>ITEM_TYPE_EXP_MEDICINE</type><value>100</value></itemexpmedicine><itemexpmedicine><id>300</id><type>ITEM_TYPE_EXP_MEDICINE</type><value>50</value></itemexpmedicine></itemexpmedicines>",
-				"<heroconst><hero_count_per_troop>2</hero_count_per_troop><exp_spend_money>2</exp_spend_money></heroconst>");
+				"<heroconst><hero_count_per_troop>2</hero_count_per_troop><hero_assist_count_per_troop>1</hero_assist_count_per_troop><exp_spend_money>2</exp_spend_money></heroconst>");
 			ConfCost money;
 
 			Assert.Equal(new[] { 4 }, LevelUpCosts(out money)); // 200 exp: four of item 300 (worth 50), none of 301 asked
@@ -201,6 +201,25 @@ namespace Game.Tests
 			Assert.Equal(2, ItemMan.Instance.GetItemCountByID(301));
 		}
 	
+		[Fact]
+		public void Shop_PromotionBuys_AddTheirChargePointsUpToTheTarget_WhichAsksTheChargeInfo()
+		{
+			LogIn("<shoppromotions><shoppromotion><id>950</id><type>SHOP_TYPE_PROMOTION</type><charge_value>6</charge_value></shoppromotion></shoppromotions>",
+				"<chargepromotionconst><charge_promotion_target>10</charge_promotion_target></chargepromotionconst>");
+			int promotion = (int)ConfShopConst.ShopType.SHOP_TYPE_PROMOTION;
+
+			ShopMan.Instance.BuyShopItem(promotion, 950, 1);
+			Answer<TaskBuyShopItem>(new BuyShopItem_Re());
+			Assert.Equal(6, Bean<RoleMan>.Instance.ChargePoint);
+			Assert.DoesNotContain(Bean<TaskLayer>.Instance.GetTasks(), t => t is TaskShopChargeInfo && !t.IsFinished);
+
+			ShopMan.Instance.BuyShopItem(promotion, 950, 1);
+			Answer<TaskBuyShopItem>(new BuyShopItem_Re());
+			Assert.Equal(10, Bean<RoleMan>.Instance.ChargePoint); // no more than the target
+			Answer<TaskShopChargeInfo>(new ShopChargeInfo_Re { charge_id = 4800, charge_point = 10 });
+			Assert.Equal(4800, Bean<RoleMan>.Instance.ChargeId);
+		}
+
 		[Fact]
 		public void Town_MainCityStage_FollowsTheFinishedTasksThenTheSavedTown()
 		{

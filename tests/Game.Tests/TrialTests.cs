@@ -136,10 +136,12 @@ namespace Game.Tests
 		/// <summary>
 		/// HeroTrialWipe: the main screen's sweep (btnCleaount, HeroTrialCleanoutController) asks for the chapter's levels
 		/// that herotrialconst lets it sweep, less the finished ones; the answer's runs are the result window's rows (titled
-		/// by chapter and level) and each swept level counts one of today's challenges, but is not finished by it.
+		/// by chapter and level) and each swept level counts one of today's challenges, but is not finished by it. Three
+		/// use up the current level's challenges; the buy (BuySomething, the cost dialog's yes) asks for that level, and
+		/// its answer's purchase leaves one challenge (max_level_challenge_reset_count less today's, plus the purchases).
 		/// </summary>
 		[Fact]
-		public void HeroTrialWipe_SweepsTheChaptersUnfinishedLevels_WhoseRunsAreShownAndCountTodaysChallenges()
+		public void HeroTrialWipe_SweepsTheChaptersUnfinishedLevels_WhoseRunsAreShownAndCountTodaysChallenges_UntilABuyGivesOneBack()
 		{
 			ArenaTests.Ready("accesscontrols", "herotrialconst", "herotrialchapters", "herotriallevels");
 			var trial = HeroTrialLoggedIn();
@@ -157,6 +159,34 @@ namespace Game.Tests
 			Assert.Equal(Locale.L("ui.herotrial.cleanout.title", 1, 2), sweep.CleanoutOrderLocale(0));
 			Assert.Equal(1, dungeons.Data.status[4207].todayCount);
 			Assert.False(dungeons.IsFinished(4207));
+
+			dungeons.RefreshHeroTrialStatue(4207); dungeons.RefreshHeroTrialStatue(4207); // two sweeps more
+			Assert.Equal(0, trial.RefreshRemainingChallengeCount());
+			Assert.True(trial.IsLackOfChallengeCount()); // the level panel's start opens the buy
+			trial.CommitBuyChallengeCount();
+			var buy = JobTests.Answer<TaskBuySomething>(new BuySomething_Re { what = 2, dungeonhistory = new GDungeonHistory { dungeonid = 4207, today_count = 3, today_cash_count = 1 } });
+			Assert.Equal(4207, buy.dungeonId);
+			Assert.Equal(1, trial.RemainingChallengeCount);
+			Assert.False(trial.IsLackOfChallengeCount());
+		}
+
+		/// <summary>
+		/// HeroTrialChapterAward: once the chapter's five levels are won its chest claims the first-pass award
+		/// (TaskHeroTrialChapterAwards, the award dialog's button), and the answer keeps the chapter as awarded.
+		/// </summary>
+		[Fact]
+		public void HeroTrialChapterAward_TheDoneChaptersChestIsClaimed_AndTheChapterIsKeptAsAwarded()
+		{
+			ArenaTests.Ready("accesscontrols", "herotrialconst", "herotrialchapters", "herotriallevels");
+			var trial = HeroTrialLoggedIn();
+			Assert.False(trial.IsChapterDone(1));
+			foreach (int level in trial.GetDungeonIdsByChapterId(1)) Bean<DungeonMan>.Instance.RefreshStatus(level, 1); // each won
+			Assert.True(trial.IsChapterDone(1));
+			Assert.False(trial.HasChapterAwarded(1));
+			trial.CommintGetChapterFirstPassAwards(1);
+			var award = JobTests.Answer<TaskHeroTrialChapterAwards>(new HeroTrialChapterAward_Re());
+			Assert.Equal(1, award.chapterid);
+			Assert.True(trial.HasChapterAwarded(1));
 		}
 
 		/// <summary>
