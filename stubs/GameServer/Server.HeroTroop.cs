@@ -18,7 +18,7 @@ namespace GameServer
 		/// </summary>
 		private void GiveNewRoleAssistSlots(GRoleData role)
 		{
-			int slots = (int?)ConfigTable("heroconst").Element("hero_assist_count_per_troop") ?? 0;
+			int slots = (int?)Table("heroconst")?.Root.Element("hero_assist_count_per_troop") ?? 0;
 			for (int i = 0; i < slots; i++)
 				role.hero_assist_troops.Add(0);
 		}
