@@ -279,5 +279,6 @@ namespace CALTAVIA
         WinFactionRoutineDungeonRewards,
         WinFactionGamblingDiamondSendPacket,
         WinFactionGamblingJackpotTip,
+        WinHeroAssistResonance,
     }
 }
