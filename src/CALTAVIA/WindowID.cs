@@ -267,5 +267,9 @@ namespace CALTAVIA
         WinGemResonance,
         WinHeroTroopAssists,
         WinMailCostDisplay,
+        WinThreeTeamDungeonRoomInfo,
+        WinThreeRoomFramework,
+        WinTeamDungeonReward,
+        WinFightFlopCard,
     }
 }

@@ -42,7 +42,12 @@
 // A won team dungeon is kept in each member's team_dungeon_has_pass (told by TeamDungeonNewPassNotify the first time);
 // TeamDungeonObtainFirstPassReward of a passed team dungeon not yet claimed gives the cash of its row's
 // first_pass_drop_items and keeps it in team_dungeon_has_obatin_first_pass_reward.
-// Plain: no awards, costs or counts, no loss (the status is not read), no relay of the members' skills or damage.
+// A task's room (RoomType TaskMultiBattle, GRoomExtraTaskMultiBattleData) fights the dungeon of its task's room dungeon
+// condition (tasks.xml) as kind TaskTripleDungeon; its won result gives each member a flop award (hint Flop: the first
+// bonus of teamdungeonflopawards' first unit, into the main bag) and lists every member's as the teammates' awards;
+// RoomTeamDungeonFlop is told to every member of the room (RoomTeamDungeonFlopNotify), RoomMemberChangingTroopStatus to the
+// other members (RoomNotify ChangeTroopStatus). The console line "task <role> <id>" gives a role an accepted task.
+// Plain: no other awards, costs or counts, no loss (the status is not read), no relay of the members' skills or damage.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -74,6 +79,7 @@ namespace GameServer
 		{
 			public int dungeon;
 			public int teamDungeon;
+			public CALTAVIA.DungeonPlayType playType;
 			public List<GRoleData> members;
 			public readonly HashSet<GRoleData> ready = new HashSet<GRoleData>();
 			public readonly Dictionary<long, long> monsterHp = new Dictionary<long, long>();
@@ -547,12 +553,26 @@ namespace GameServer
 				if (room == null || p.operate != (byte)CALTAVIA.RoomOperateType.StartDungeon)
 					return new ErrorInfo { retcode = RetcodeNotServed, msg = "room operate " + p.operate + " is not served by the server stand-in" };
 				string config = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config");
-				XElement teamDungeon = XDocument.Load(Path.Combine(config, "teamdungeons.xml")).Root.Elements().First(e => (int)e.Element("id") == TeamDungeonOf(room.extra));
-				var battle = new TeamBattle { dungeon = (int)teamDungeon.Element("dungeon_id"), teamDungeon = (int)teamDungeon.Element("id"), members = room.members.ToList() };
+				var battle = new TeamBattle { playType = CALTAVIA.DungeonPlayType.TeamCoopBattle, members = room.members.ToList() };
+				var taskRoom = room.extra as GRoomExtraTaskMultiBattleData;
+				if (room.type == (byte)CALTAVIA.RoomType.TaskMultiBattle && taskRoom != null)
+				{
+					// a task's room fights the dungeon of its task's room dungeon condition (ThreeTeamRoomAdapter.GetDungeonID)
+					XElement condition = ConfigRow("tasks", taskRoom.taskId).Element("finish_conditions").Elements()
+						.First(c => (string)c.Element("condition_type") == "OBJECTIVE_CONDITION_LOCAL_FINISH_ROOM_DUNGEON");
+					battle.dungeon = (int)condition.Element("key");
+					battle.playType = CALTAVIA.DungeonPlayType.TaskTripleDungeon;
+				}
+				else
+				{
+					XElement teamDungeon = XDocument.Load(Path.Combine(config, "teamdungeons.xml")).Root.Elements().First(e => (int)e.Element("id") == TeamDungeonOf(room.extra));
+					battle.dungeon = (int)teamDungeon.Element("dungeon_id");
+					battle.teamDungeon = (int)teamDungeon.Element("id");
+				}
 				XElement dungeon = XDocument.Load(Path.Combine(config, "dungeons.xml")).Root.Elements().First(e => (int)e.Element("id") == battle.dungeon);
 				int stage = (int)dungeon.Element("stages").Elements().First();
 				XElement stageRow = XDocument.Load(Path.Combine(config, "stages.xml")).Root.Elements().First(e => (int)e.Element("id") == stage);
-				var sync = new MultiBattleDungeonInfoSync { battleId = ++nextId, dungeonid = battle.dungeon, dungeonPlayType = (byte)CALTAVIA.DungeonPlayType.TeamCoopBattle };
+				var sync = new MultiBattleDungeonInfoSync { battleId = ++nextId, dungeonid = battle.dungeon, dungeonPlayType = (byte)battle.playType };
 				sync.dungeonInfo.dungeonid = battle.dungeon;
 				foreach (XElement monster in stageRow.Elements("normalMonsterDatas").Elements())
 				{
@@ -641,17 +661,72 @@ namespace GameServer
 				{
 					battle.monsterHp.Clear();
 					var result = new MultiBattleDungeonResult { dungeonId = battle.dungeon, result = 0 };
+					Dictionary<GRoleData, GCostOrBonusResult> flops = battle.playType == CALTAVIA.DungeonPlayType.TaskTripleDungeon ? TeamFlopAwards(battle, result) : null;
 					foreach (GRoleData member in battle.members)
 					{
 						teamBattleOfRole.Remove(member.rolebase.roleid);
+						result.dungeon_over_award.Clear();
+						if (flops != null)
+							result.dungeon_over_award.Add(flops[member]);
 						Push(member.rolebase.roleid, result);
-						if (!member.team_dungeon_has_pass.Contains(battle.teamDungeon))
+						if (battle.teamDungeon != 0 && !member.team_dungeon_has_pass.Contains(battle.teamDungeon))
 						{
 							member.team_dungeon_has_pass.Add(battle.teamDungeon);
 							Push(member.rolebase.roleid, new TeamDungeonNewPassNotify { team_dungeon_new_pass = battle.teamDungeon });
 						}
 					}
 				}
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// A task room's won battle: each member's flop award (hint Flop), the bonus of the first unit of teamdungeonflopawards'
+		/// first row (its randomdropawards row's first bonus, an item, into the main bag), listed for all as the teammates' awards.
+		/// </summary>
+		private Dictionary<GRoleData, GCostOrBonusResult> TeamFlopAwards(TeamBattle battle, MultiBattleDungeonResult result)
+		{
+			int award = (int)FirstConfigRow("teamdungeonflopawards").Element("units").Elements().First().Element("award");
+			XElement bonus = ConfigRow("randomdropawards", award).Element("awards").Elements().First().Element("bonus");
+			int item = (int)bonus.Element("bonus_id"), count = (int)bonus.Element("bonus_count");
+			var flops = new Dictionary<GRoleData, GCostOrBonusResult>();
+			foreach (GRoleData member in battle.members)
+			{
+				flops[member] = new GCostOrBonusResult { hint_type = (int)CALTAVIA.DungeonFinishAwardType.Flop, bags = { AddToMainBag(member, item, count) } };
+				result.teammate_over_award.Add(new GMultiBattleDungeonTeamMateAward { serverId = 1, roleId = member.rolebase.roleid,
+					bonusType = (int)CALTAVIA.EGoodsType.GOODS_ITEM, bonusId = item, bonusCount = count });
+			}
+			return flops;
+		}
+
+		/// <summary>
+		/// A room member's flop of a card (its index) is told to every member of its room (RoomTeamDungeonFlopNotify), itself too.
+		/// </summary>
+		private Protocol OnTeamDungeonFlop(GRoleData role, RoomTeamDungeonFlop p)
+		{
+			lock (mutex)
+			{
+				TeamRoom room = teamRooms.Values.FirstOrDefault(r => r.members.Contains(role));
+				if (room != null)
+					foreach (GRoleData member in room.members)
+						Push(member.rolebase.roleid, new RoomTeamDungeonFlopNotify { serverId = 1, floper = role.rolebase.roleid, index = p.index });
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// A member opening or closing its troop change is told to the room's other members (RoomNotify ChangeTroopStatus,
+		/// parameter2 1 while open).
+		/// </summary>
+		private Protocol OnRoomTroopStatus(GRoleData role, RoomMemberChangingTroopStatus p)
+		{
+			lock (mutex)
+			{
+				TeamRoom room = teamRooms.Values.FirstOrDefault(r => r.members.Contains(role));
+				if (room != null)
+					foreach (GRoleData other in room.members.Where(m => m != role))
+						Push(other.rolebase.roleid, new RoomNotify { notifyType = (byte)CALTAVIA.RoomNotifyType.ChangeTroopStatus, parameter1 = role.rolebase.roleid,
+							parameter1ServerId = 1, parameter2 = p.show ? 1 : 0 });
 				return null;
 			}
 		}
@@ -679,7 +754,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Lines typed on the stand-in's console: "level &lt;role name&gt; &lt;level&gt;", "costmail" (Server.Social.cs); "announce &lt;id&gt;"
+		/// Lines typed on the stand-in's console: "level &lt;role name&gt; &lt;level&gt;", "task &lt;role name&gt; &lt;task id&gt;" (the role has
+		/// that task accepted from its next login), "costmail" (Server.Social.cs); "announce &lt;id&gt;"
 		/// hands every role on line the roll announcement of that roleeventbroadcastmessages row.
 		/// </summary>
 		public void ReadTypedLines(TextReader input)
@@ -699,6 +775,14 @@ namespace GameServer
 					lock (mutex)
 						foreach (GRoleData critical in roleOfUser.Values.Where(r => r.rolebase.rolename == words[1]))
 							Console.WriteLine("role {0}: the next gem compose is critical ({1})", words[1], criticalCompose.Add(critical.rolebase.roleid));
+				int taskId;
+				if (words.Length == 3 && words[0] == "task" && int.TryParse(words[2], out taskId))
+					lock (mutex)
+						foreach (GRoleData tasked in roleOfUser.Values.Where(r => r.rolebase.rolename == words[1] && !r.task_info.tasks.Any(t => t.task_id == taskId)))
+						{
+							tasked.task_info.tasks.Add(new GTask { task_id = taskId, task_status = TaskAccepted, create_time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() });
+							Console.WriteLine("role {0}: task {1} accepted", words[1], taskId);
+						}
 				int costItem, costCount;
 				if (words.Length == 4 && words[0] == "costmail" && int.TryParse(words[2], out costItem) && int.TryParse(words[3], out costCount))
 					GiveCostMail(words[1], costItem, costCount);

@@ -311,6 +311,8 @@ namespace GameServer
 			case TeamDungeonObtainFirstPassReward.PROTOCOL_TYPE: return WithRole(c, role => OnTeamDungeonFirstPassReward(role, (TeamDungeonObtainFirstPassReward)p));
 			case MultiBattleDungeonRoleStatus.PROTOCOL_TYPE: return WithRole(c, role => OnTeamBattleStatus(role, (MultiBattleDungeonRoleStatus)p));
 			case MultiBattleDungeonRoleOperate.PROTOCOL_TYPE: return null;
+			case RoomMemberChangingTroopStatus.PROTOCOL_TYPE: return WithRole(c, role => OnRoomTroopStatus(role, (RoomMemberChangingTroopStatus)p));
+			case RoomTeamDungeonFlop.PROTOCOL_TYPE: return WithRole(c, role => OnTeamDungeonFlop(role, (RoomTeamDungeonFlop)p));
 			// farm
 			case FarmStart.PROTOCOL_TYPE: return WithRole(c, role => OnFarmStart(role, (FarmStart)p));
 			case FarmAssistantBuy.PROTOCOL_TYPE: return WithRole(c, role => OnFarmAssistantBuy(role, (FarmAssistantBuy)p));
