@@ -270,6 +270,5 @@ namespace CALTAVIA
         WinThreeTeamDungeonRoomInfo,
         WinThreeRoomFramework,
         WinTeamDungeonReward,
-        WinFightFlopCard,
     }
 }

@@ -263,5 +263,55 @@ namespace Game.Tests
 			Assert.NotEqual(CALTAVIA.Game.GameFSMStateType.Battle, game.GetFSMState());
 			rooms.CommitDuplicateRoomLeave();
 		}
+
+		[Fact]
+		public void TaskRoom_TheTasksPathFindCreatesItsRoom_ItsBattleIsTheTasksDungeon_AndTheWonResultKeepsTheFlopAndTheTeammatesAwards()
+		{
+			var game = Ready("tasks", "teamdungeons", "teamdungeonconst", "accesscontrols", "chatconst", "dungeonclassify", "coopbattleconst");
+			if (!roomsReady)
+			{
+				Bean<TitleMan>.Instance.OnInit(); Bean<RoomMan>.Instance.OnInit(); Bean<TeamDungeonMan>.Instance.OnInit();
+				roomsReady = true;
+			}
+			if (!coopReady)
+			{
+				Bean<CoopBattleMan>.Instance.OnInit();
+				coopReady = true;
+			}
+			// the shipped task's path-find creates a task room, which is then entered
+			Bean<CALTAVIA.Game.UIPathFindingMan>.Instance.TryPathFinding(Config.Get<ConfTask>(9300).path_find, false, 9300);
+			var create = JobTests.Answer<TaskDuplicateRoomCreate>(new RoomCreate_Re { roomType = (byte)RoomType.TaskMultiBattle, roomId = 79, roomExtraData = new GRoomExtraTaskMultiBattleData { taskId = 9300 } });
+			Assert.Equal((byte)RoomType.TaskMultiBattle, create.roomType);
+			Assert.Equal(9300, ((GRoomExtraTaskMultiBattleData)create.roomExtraData).taskId);
+			JobTests.Answer<TaskDuplicateRoomEnter>(new RoomEnter_Re { roomId = 79, roomType = (byte)RoomType.TaskMultiBattle, roomExtraData = new GRoomExtraTaskMultiBattleData { taskId = 9300 },
+				roomMembers = { new GRoomMemberDetail { roomManager = true, roleInfo = new GRoleInfo { roleid = 5, serverId = 1, heros = { new GBattleHero { uuid = 100, heroid = 100, level = 10, main_partner = true, troops_index = 1 } } } } } });
+			Assert.True(Bean<RoomMan>.Instance.IsMaster());
+			Assert.Equal(9301, new CALTAVIA.Game.ThreeTeamRoomAdapter(RoomType.TaskMultiBattle).GetDungeonID()); // the task's room dungeon
+
+			// the told battle is the task's dungeon as a coop fight; its won result carries the flop and the teammates' awards
+			var battle = BackgroundSingletonTask<BGTaskMultiBattle>.Instance;
+			battle.Process(new MultiBattleDungeonInfoSync { battleId = 2, dungeonid = 9301, dungeonPlayType = (byte)DungeonPlayType.TaskTripleDungeon,
+				dungeonInfo = new GDungeon { dungeonid = 9301, monsters = { new GBattleMonster { uuid = 9, stageid = 1, spawnid = 1, monsterid = 200 } } },
+				roleInfos = { new GRoleInfo { roleid = 5, serverId = 1, level = 10, career = 1, face_id = 1, hair_id = 1, heros = { new GBattleHero { uuid = 100, heroid = 100, level = 10, main_partner = true, troops_index = 1,
+					attributes = { { (int)RealAttributeType.REAL_HP, 1000 * 10000 }, { (int)RealAttributeType.REAL_PHYSIC_ATTACK, 100 * 10000 }, { (int)RealAttributeType.REAL_MOVE_SPEED, 5 * 10000 } } } } } } });
+			for (int i = 0; i < 60; i++) JobTests.Frame(game);
+			Assert.Equal(9301, CALTAVIA.Fight.StageManager.Instance.CurrentDungeonID);
+			Assert.True(CALTAVIA.Fight.StageManager.Instance.IsCoopBattle());
+			battle.Process(new MultiBattleDungeonStart { dungeonid = 9301, roles = { 5 } });
+			var waiting = (List<LANRAREL.IO.Protocol>)typeof(BGTaskMultiBattle).GetField("_protocolsWaitingToSend", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(battle);
+			Func<bool> hit = () => waiting.OfType<MultiBattleDungeonRoleDamage>().SelectMany(d => d.damgeDetail).Any(d => d.targetId == 9 && d.damage > 0);
+			for (int i = 0; i < 3600 && !hit(); i++) JobTests.Frame(game);
+			Assert.True(hit());
+			battle.Process(new MultiBattleDungeonResult { dungeonId = 9301, result = 0,
+				dungeon_over_award = { new GCostOrBonusResult { hint_type = (int)DungeonFinishAwardType.Flop, bags = { JobTests.MainBag(77, 300, 1) } } },
+				teammate_over_award = { new GMultiBattleDungeonTeamMateAward { serverId = 1, roleId = 5, bonusType = (int)EGoodsType.GOODS_ITEM, bonusId = 300, bonusCount = 1 } } });
+			var run = Singleton<DataRun>.Instance.dungeons;
+			Assert.True(run.preDungeonWin);
+			Assert.Equal(DungeonPlayType.TaskTripleDungeon, run.LastDungeonPlayType);
+			Assert.Equal(300, Assert.Single(run.preDungeonRewardDic[DungeonFinishAwardType.Flop]).bonus_id);
+			Assert.Equal(300, run.teammateRewards[new PlayerId(5, 1)].bonusId);
+			for (int i = 0; i < 10; i++) JobTests.Frame(game);
+			Bean<RoomMan>.Instance.CommitDuplicateRoomLeave();
+		}
 	}
 }
