@@ -280,5 +280,8 @@ namespace CALTAVIA
         WinFactionGamblingDiamondSendPacket,
         WinFactionGamblingJackpotTip,
         WinHeroAssistResonance,
+        WinThreeTeamDungeonRoomInfo,
+        WinThreeRoomFramework,
+        WinTeamDungeonReward,
     }
 }
