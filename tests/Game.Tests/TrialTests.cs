@@ -252,7 +252,7 @@ namespace Game.Tests
 
 		/// <summary>
 		/// MODULE_NAME_HERO_TRIAL: with herotrialconst's open week and the role login's data the hub's row is open, the
-		/// round's one chapter holds a level for each of the select-level screen's five checkpoints, the first one's dungeon
+		/// round's first chapter holds a level for each of the select-level screen's five checkpoints, the first one's dungeon
 		/// is the one its start enters (CommitDungeonEnter of a HeroTrial dungeon), and the won fight finishes it, which
 		/// moves the chapter on to its second level.
 		/// </summary>
@@ -262,7 +262,7 @@ namespace Game.Tests
 			var game = ArenaTests.Ready("accesscontrols", "herotrialconst", "herotrialchapters", "herotriallevels");
 			var trial = HeroTrialLoggedIn();
 			Assert.True(trial.IsDailyPlayOpenninig());
-			Assert.Equal(1, Assert.Single(trial.GetCurrRoundConfChaptersByCount()).chapter_count);
+			Assert.Equal(new[] { 1, 2, 3, 4, 5 }, trial.GetCurrRoundConfChaptersByCount().ConvertAll(c => c.chapter_count)); // the code's five chapters
 			trial.CalculateCurrentChapAndLevel();
 			for (int level = 0; level < 5; level++)
 				Assert.NotNull(trial.GetConfLevelByIndex(1, level)); // the select-level screen builds its five checkpoints from them
