@@ -1,5 +1,6 @@
 // Stand-in for the game's server, the private chat and the friend's info page and fight: RoleSimpleRoleInfoGet
-// answers the kept role's name, level, look, troop and faction (the info page); PrivateChat is handed as sent to the
+// answers the kept role's name, level, look, troop and faction (the info page), RoleRoleInfoGet its look and troop
+// (the troop view a troop member opens); PrivateChat is handed as sent to the
 // other role's client when it is on line (its friend sync marks it, Server.Friends.cs) and answered; a fast chat
 // sentence (ChatCommonSentenceUpdate) is kept and listed in the role's friend data; a ChatReport gets no answer and
 // is not kept; a friend fight's DungeonEnter (GFriendLearnDungeonRequest) gets the friend's troop as its opponent. Plain: no chat
@@ -30,6 +31,19 @@ namespace GameServer
 					info.factionName = faction.info.factionname;
 				}
 				return new RoleSimpleRoleInfoGet_Re { roleInfo = info };
+			}
+		}
+
+		private Protocol OnRoleRoleInfoGet(RoleRoleInfoGet p)
+		{
+			lock (mutex)
+			{
+				GRoleData other = RoleById(p.roleIdNew.roleId);
+				if (other == null)
+					return new ErrorInfo { retcode = RetcodeNoRole, msg = "no role " + p.roleIdNew.roleId };
+				GRoleInfo info = FightInfo(other);
+				info.serverId = p.roleIdNew.serverId;
+				return new RoleRoleInfoGet_Re { roleInfo = info };
 			}
 		}
 

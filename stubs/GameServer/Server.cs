@@ -294,6 +294,7 @@ namespace GameServer
 			case EidolonUpgrade.PROTOCOL_TYPE: return WithRole(c, role => OnEidolonUpgrade(role, (EidolonUpgrade)p));
 			// chat
 			case RoleSimpleRoleInfoGet.PROTOCOL_TYPE: return WithRole(c, role => OnRoleSimpleRoleInfoGet((RoleSimpleRoleInfoGet)p));
+			case RoleRoleInfoGet.PROTOCOL_TYPE: return WithRole(c, role => OnRoleRoleInfoGet((RoleRoleInfoGet)p));
 			case PrivateChat.PROTOCOL_TYPE: return WithRole(c, role => OnPrivateChat((PrivateChat)p));
 			case ChatCommonSentenceUpdate.PROTOCOL_TYPE: return WithRole(c, role => OnChatCommonSentenceUpdate(role, (ChatCommonSentenceUpdate)p));
 			case ChatReport.PROTOCOL_TYPE: return null;
