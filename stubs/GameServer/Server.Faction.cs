@@ -25,7 +25,7 @@
 // or White for a plain roll, chosen: no draw; the seven colours of the wheel, the role's rolls counted; no cost), its team room
 // (FactionCrystalTransportTeamEnter: team 0 is a new team with the role as owner, another id that team; the member carries its
 // rolled colour at the left; FactionCrystalTransportTeamLeave) and the sail (FactionCrystalTransportSail: the owner's team, or the
-// role alone for team 0, becomes a ship departing now, listed on the window's open while crystaltransportconst's shippingTime
+// role alone for team 0, becomes a ship departing now (by the clock KeepAlive gives), listed on the window's open while crystaltransportconst's shippingTime
 // lasts, with no plunderer (none fights it); the role's sails counted; no income, no arrival; the snatch: Server.Alerts.cs). Plain: every facility is at level 1 and stays there, no funds,
 // no ranking, no approval, no quit penalty, no daily reset of
 // the packets sent, no check that a role opens a packet once (the client's). A join moves the faction's members version,
@@ -89,7 +89,7 @@ namespace GameServer
 			lock (mutex)
 			{
 				Faction mine = FactionOf(role);
-				long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+				long now = Clock();
 				switch (p.GetProtocolType())
 				{
 				case FactionDataIsReady.PROTOCOL_TYPE:

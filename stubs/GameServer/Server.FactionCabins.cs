@@ -4,8 +4,10 @@
 // administration's recruit conditions (FactionRecruitConditionSet: answered as asked; not kept) and its recruit broadcast (FactionRecruitPublish:
 // sent now, once; no chat line sent), a facility's upgrade (FactionFacilityUpgrade: the level asked at once, its factionfacilities fund cost taken
 // from the faction's funds; no construction time) the faction's notice (FactionMessageSend: counted, no mail sent), and the faction screen's dialogs (FactionNameOrBadgeChange,
-// FactionNotificationChange, FactionMemberRemarksChange: the name, bulletin or member's remarks kept; no cost, no name check),
-// the crystal transport's records (FactionCrystalTransportPersonalRecordsGet: none, as no ship is snatched), and the war's
+// FactionNotificationChange, FactionMemberRemarksChange: the name, bulletin or member's remarks kept, a new name on the members' info
+// too, so on their ships; no cost, no name check),
+// the crystal transport's records (FactionCrystalTransportPersonalRecordsGet: the role's won snatches and revenges and its snatched ships
+// and revenged snatches, read from the snatch alerts of Server.Alerts.cs at the snatch's time), and the war's
 // personal records (FactionBattleGetPersonRecord: the won war fights the role fought, as attacker or as the fort's holder),
 // and the routine dungeon's reset setting (FactionRoutineDungeonDifficultySet: answered as asked; not kept).
 // Plain: no cost taken from the role, no daily reset, no check of the progress a reward needs or of authority (the client's).
@@ -113,7 +115,10 @@ namespace GameServer
 				case FactionNameOrBadgeChange.PROTOCOL_TYPE:
 					var rename = (FactionNameOrBadgeChange)p;
 					if (rename.name != "")
+					{
 						mine.info.factionname = rename.name;
+						mine.members.ForEach(m => m.info.factionName = rename.name);
+					}
 					if (rename.badge != 0)
 						mine.info.badge = rename.badge;
 					return new FactionNameOrBadgeChange_Re { info = mine.info };
@@ -136,10 +141,41 @@ namespace GameServer
 				case FactionRoutineDungeonDifficultySet.PROTOCOL_TYPE:
 					return new FactionRoutineDungeonDifficultySet_Re { how = ((FactionRoutineDungeonDifficultySet)p).how };
 				case FactionCrystalTransportPersonalRecordsGet.PROTOCOL_TYPE:
-					return new FactionCrystalTransportPersonalRecordsGet_Re();
+					return CrystalRecords(role);
 				}
 				return new ErrorInfo { retcode = RetcodeNotServed, msg = "not served" };
 			}
+		}
+
+		/// <summary>
+		/// The role's crystal transport records, read from the snatch alerts kept (Server.Alerts.cs): a snatch the role won and a
+		/// revenge it took are won plunder records of the other's faction with the ship's colour; its ship snatched is an event 0
+		/// (the snatcher, its faction, the colour), its snatch revenged an event 3 (the revenger); all at the snatch's time (a
+		/// revenge's own is not kept).
+		/// </summary>
+		private FactionCrystalTransportPersonalRecordsGet_Re CrystalRecords(GRoleData role)
+		{
+			var re = new FactionCrystalTransportPersonalRecordsGet_Re();
+			string id = role.rolebase.roleid.ToString();
+			int snatched = (int?)GamblingRows("alertmessageconst").FirstOrDefault(e => e.Name == "crystal_transport_be_robbed_message_id") ?? 0;
+			foreach (GAlert alert in alerts.Values.SelectMany(a => a).Where(a => a.alertConfId == snatched))
+			{
+				Faction owners, snatchers;
+				factionOfRole.TryGetValue(alert.dstRoleId, out owners);
+				factionOfRole.TryGetValue(long.Parse(alert.args[4]), out snatchers);
+				bool mineSnatched = alert.dstRoleId == role.rolebase.roleid, revenged = alert.args[7] == "1";
+				Faction other = mineSnatched ? snatchers : owners;
+				if ((alert.args[4] == id || (mineSnatched && revenged)) && other != null)
+					re.records.Add(new GRoleFactionCrystalTransportPlunderRecord { win = true, plunder_time = alert.sendTime, faction_id = other.info.factionid,
+						faction_name = other.info.factionname, faction_level = other.info.level, color1 = int.Parse(alert.args[5]) });
+				if (mineSnatched)
+					re.events.Add(new GFactionCrystalTransportEvent { time = alert.sendTime, event_type = 0, longs = { 0, 0, 0, 0, long.Parse(alert.args[5]), snatchers == null ? 0 : snatchers.info.level },
+						strings = { alert.args[1], "", alert.args[0] } });
+				else if (alert.args[4] == id && revenged)
+					re.events.Add(new GFactionCrystalTransportEvent { time = alert.sendTime, event_type = 3, longs = { 0 },
+						strings = { owners == null ? "" : owners.info.factionname, "", roleOfUser.Values.First(r => r.rolebase.roleid == alert.dstRoleId).rolebase.rolename } });
+			}
+			return re;
 		}
 
 		/// <summary>
