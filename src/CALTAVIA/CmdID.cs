@@ -618,5 +618,6 @@ namespace CALTAVIA
 		CmdFactionResearchGroup,
 		CmdOneTimeRewardGroup,
 		CmdFactionRoutineDungeonRewardListGroup,
+		CmdTeamDungeonCreateGroup,
 	}
 }
