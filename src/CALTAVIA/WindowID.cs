@@ -283,5 +283,7 @@ namespace CALTAVIA
         WinThreeTeamDungeonRoomInfo,
         WinThreeRoomFramework,
         WinTeamDungeonReward,
+        WinFightTripleTeamDungeon,
+        WinFortuneTips,
     }
 }

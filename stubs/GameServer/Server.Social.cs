@@ -4,7 +4,7 @@
 // records the completion the client reports, TaskFinish gives the task's bonuses, read from the
 // config XML tasks the client reads too, into the main bag once, activity points into the role's
 // status, and marks it finished; TaskAccept accepts the tasks asked for that are rows and not taken yet; TaskChangeBody gives
-// the role the look of a change card's npc for the card's duration). Plain: mails
+// the role the look of a change card's npc for the card's duration, ChangeCardPutOff clears it). Plain: mails
 // never expire, no cost mail is charged, no other mail is sent (but the console line costmail's, listed at the next login); no task objective is checked
 // (the client checks it), no follow-up task is given. The VIP level gift (VipAward of the level gift
 // type) gives the items of the vips row of that level into the main bag; its cost is not taken and the
@@ -287,6 +287,20 @@ namespace GameServer
 				role.rolestatus.stop_change_npc_time = end;
 			}
 			return new TaskChangeBody_Re { change_npc_id = npc, change_card_id = p.change_card_id, close_time = end * 1000 };
+		}
+
+		/// <summary>
+		/// The change of body run out (the client's ChangeCardPutOff): the role's change of body is cleared.
+		/// </summary>
+		private Protocol OnChangeCardPutOff(GRoleData role)
+		{
+			lock (mutex)
+			{
+				role.rolestatus.change_npc_id = 0;
+				role.rolestatus.change_card_id = 0;
+				role.rolestatus.stop_change_npc_time = 0;
+			}
+			return new ChangeCardPutOff_Re();
 		}
 
 		/// <summary>

@@ -183,6 +183,7 @@ namespace GameServer
 			case TaskFinish.PROTOCOL_TYPE: return WithRole(c, role => OnTaskFinish(role, (TaskFinish)p));
 			case TaskAccept.PROTOCOL_TYPE: return WithRole(c, role => OnTaskAccept(role, (TaskAccept)p));
 			case TaskChangeBody.PROTOCOL_TYPE: return WithRole(c, role => OnTaskChangeBody(role, (TaskChangeBody)p));
+			case ChangeCardPutOff.PROTOCOL_TYPE: return WithRole(c, role => OnChangeCardPutOff(role));
 			case TaskInfo.PROTOCOL_TYPE: return WithRole(c, role => new TaskInfo_Re { task_info = role.task_info });
 			// faction
 			case FactionDataIsReady.PROTOCOL_TYPE:
