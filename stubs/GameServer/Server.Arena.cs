@@ -4,7 +4,8 @@
 // other role is kept it makes one from the shipped heroes (main hero 100 at level 1). An arena DungeonEnter
 // (GArenaDungeonRequest) gets the opponent's troop and rank; its DungeonOver is kept as the role's battle
 // record, which ArenaBattleRecordList lists. Plain: no ranks change, no rewards, no costs, no daily limits.
-// TopTableList of the arena's table (ranktype 0) lists the arena list in its order, with each fight power (value1).
+// TopTableList of the arena's table (ranktype 0) lists the arena list in its order, with each fight power (value1: the
+// one the role's last fight reported, Server.Fight.cs; the robot's 0).
 // The stand-in's console takes typed lines: "level <role name> <level>" sets a kept role's level (its main
 // hero's too), which the role has from its next login. The endless challenge, whose sync the client sends once the arena is
 // unlocked (EndlessChallengeMan reads the arena's unlock), is answered in Server.Tower.cs.
@@ -167,7 +168,7 @@ namespace GameServer
 
 		private static GSimpleRoleInfo SimpleInfo(GRoleData role)
 		{
-			var info = new GSimpleRoleInfo { roleid = role.rolebase.roleid, rolename = role.rolebase.rolename, level = role.rolestatus.level, career = role.rolestatus.career, hair_id = role.rolesurface.hair_id, haircolor = role.rolesurface.haircolor_id, face_id = role.rolesurface.face_id };
+			var info = new GSimpleRoleInfo { roleid = role.rolebase.roleid, rolename = role.rolebase.rolename, level = role.rolestatus.level, career = role.rolestatus.career, hair_id = role.rolesurface.hair_id, haircolor = role.rolesurface.haircolor_id, face_id = role.rolesurface.face_id, fightpower = role.rolestatus.fightpower };
 			foreach (GHero hero in Troop(role))
 				info.heros.Add(new GSimpleHero { uuid = hero.uuid, heroid = hero.heroid, level = hero.level, main_partner = hero == role.hero, troops_index = role.hero_troops.IndexOf(hero.uuid) + 1 });
 			return info;
@@ -183,7 +184,7 @@ namespace GameServer
 		/// </summary>
 		private static GRoleInfo FightInfo(GRoleData role)
 		{
-			var info = new GRoleInfo { roleid = role.rolebase.roleid, rolename = role.rolebase.rolename, level = role.rolestatus.level, career = role.rolestatus.career, hair_id = role.rolesurface.hair_id, haircolor = role.rolesurface.haircolor_id, face_id = role.rolesurface.face_id };
+			var info = new GRoleInfo { roleid = role.rolebase.roleid, rolename = role.rolebase.rolename, level = role.rolestatus.level, career = role.rolestatus.career, hair_id = role.rolesurface.hair_id, haircolor = role.rolesurface.haircolor_id, face_id = role.rolesurface.face_id, fightpower = role.rolestatus.fightpower };
 			foreach (GHero hero in Troop(role))
 				info.heros.Add(new GBattleHero { uuid = hero.uuid, heroid = hero.heroid, level = hero.level, grade = hero.grade, main_partner = hero == role.hero, troops_index = role.hero_troops.IndexOf(hero.uuid) + 1 });
 			return info;

@@ -3,8 +3,12 @@
 // captain's level up, upgrade and reborn, and its evolve records; an element's prestige level up; a fashion put on, strengthened
 // and reborn), made from the request and the role the server keeps. Plain: each step is the one asked (one level, the
 // grade asked, back to 0) at no cost; it checks no expiry, cost, cap or area rule and gives no
-// attribute or refund; the client checks what it checks.
+// attribute or refund; the client checks what it checks. The role's prestige (its status, which the captains' leaderboard
+// ranks by) is what its captains give: each one's base_prestige (captainupgrades.xml) and the prestige_bonus of its grades
+// up to its own (captaingrades.xml), counted for a new role and after each captain's level up, upgrade and reborn.
 using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
 using LANRAREL.IO;
 using LANRAREL.Realm;
 
@@ -49,6 +53,24 @@ namespace GameServer
 			role.captains.Add(new GCaptain { uuid = ++nextId, heroid = StartCaptain });
 			role.rolebags[0].gItems.Add(new GItem { uuid = ++nextId, itemid = CaptainBook, count = 2 });
 			role.herofashions.Add(new GHeroFashion { fashionId = StartFashion });
+			KeepPrestige(role);
+		}
+
+		/// <summary>
+		/// The role's prestige: what its captains give, as the captain info counts it (each one's base_prestige of
+		/// captainupgrades and the prestige_bonus of captaingrades of its grades up to its own; no level-up bonus).
+		/// </summary>
+		private void KeepPrestige(GRoleData role)
+		{
+			int prestige = 0;
+			foreach (GCaptain captain in role.captains)
+			{
+				XElement row = ConfigRow("captainupgrades", captain.heroid);
+				prestige += (int?)row?.Element("base_prestige") ?? 0;
+				foreach (XElement grade in row?.Element("grade_infos").Elements().Take(captain.grade + 1) ?? Enumerable.Empty<XElement>())
+					prestige += (int?)ConfigRow("captaingrades", (int)grade)?.Element("prestige_bonus")?.Element("bonus_count") ?? 0;
+			}
+			role.rolestatus.prestige = prestige;
 		}
 
 		/// <summary>
@@ -121,7 +143,9 @@ namespace GameServer
 				GCaptain captain = role.captains.Find(x => x.uuid == uuid);
 				if (captain == null)
 					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no captain " + uuid };
-				return answer(captain);
+				Protocol re = answer(captain);
+				KeepPrestige(role);
+				return re;
 			}
 		}
 

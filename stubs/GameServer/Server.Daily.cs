@@ -14,6 +14,8 @@ namespace GameServer
 		{
 			var re = new DungeonWipe_Re { extraData = p.extraData };
 			var plunder = p.extraData as GPlunderDungeonRequest;
+			lock (mutex)
+				KeepFightPower(role, p.fightPower);
 			for (int i = 0; i < p.count; i++)
 			{
 				re.costs.Add(new GCostOrBonusResult());

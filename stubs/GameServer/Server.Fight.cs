@@ -5,7 +5,10 @@
 // first_pass_suprise_drop_items gets their cash (hint FirstPassSupriseDrop; the stand-in keeps the dungeons
 // each role had them for). The dungeon screen's RecentDungeonAllStarRoleListGet is answered with no roles
 // (the stand-in keeps no ranks). A dungeon whose row names friend_recommend_rule2_id recommends the first other role
-// that is not the role's friend (GDungeon.recommend_friend), by id; no other rule.
+// that is not the role's friend (GDungeon.recommend_friend), by id; no other rule. The fightPower the client sends with
+// DungeonEnter (and DungeonWipe, Server.Daily.cs) is kept as the role's fight power, the highest as its
+// historical_max_fightpower (FightPowerNotify's answer); the answers about a role carry it (the arena table's value1,
+// SimpleInfo and FightInfo in Server.Arena.cs, the friends' fightingPower). It computes none.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -26,10 +29,11 @@ namespace GameServer
 
 		private HashSet<int> dungeons;
 
-		private Protocol OnDungeonEnter(DungeonEnter p)
+		private Protocol OnDungeonEnter(GRoleData role, DungeonEnter p)
 		{
 			lock (mutex)
 			{
+				KeepFightPower(role, p.fightPower);
 				if (dungeons == null)
 				{
 					string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "dungeons.xml");
@@ -39,6 +43,15 @@ namespace GameServer
 					return new ErrorInfo { retcode = RetcodeNoDungeon, msg = "no dungeon " + p.dungeonId };
 			}
 			return new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = p.dungeonId }, opponent = null, hiree = null, secretResponse = p.secretRequest };
+		}
+
+		/// <summary>
+		/// The fight power the client sends with a fight (DungeonEnter, DungeonWipe): the role's, and its highest yet.
+		/// </summary>
+		private static void KeepFightPower(GRoleData role, long fightPower)
+		{
+			role.rolestatus.fightpower = fightPower;
+			role.rolestatus.historical_max_fightpower = System.Math.Max(role.rolestatus.historical_max_fightpower, fightPower);
 		}
 
 		/// <summary>

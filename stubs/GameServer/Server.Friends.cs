@@ -42,7 +42,7 @@ namespace GameServer
 			return new GBasicRoleInfo
 			{
 				uuid = role.rolebase.roleid, roleName = role.rolebase.rolename, professionId = role.rolestatus.career,
-				faceId = role.rolesurface.face_id, hairId = role.rolesurface.hair_id, roleLevel = role.rolestatus.level,
+				faceId = role.rolesurface.face_id, hairId = role.rolesurface.hair_id, roleLevel = role.rolestatus.level, fightingPower = role.rolestatus.fightpower,
 				isOnline = onlineRoles.ContainsKey(role.rolebase.roleid), serverId = 1,
 				basicHero = new GBasicHero { main_hero_uuid = role.hero.uuid, main_hero_id = role.hero.heroid },
 			};

@@ -3,8 +3,10 @@
 // the chapter as awarded (the role's hero_trial_chapter_award, which the login gives). The DungeonOver of a level
 // (herotriallevels.xml) keeps its dungeon's history: each fight counts one of today's challenges (today_count), a win
 // one clear; a sweep counts one of today's challenges for each level swept. BuySomething of a dungeon's challenges
-// (what 1, or 2 for the hero trial's) counts one purchase of today (today_cash_count) and answers the dungeon's
-// history. No cost, no check of the counts (the client checks them), no day change of the counts.
+// (what 1) counts one bought challenge of today (today_cash_count), of the hero trial's (what 2) herotrialconst's
+// max_level_challenge_reset_count, as its dialog offers; it answers the dungeon's history. No cost, no check of the
+// counts (the client checks them), no day change of the counts.
+using System.Linq;
 using LANRAREL.IO;
 using LANRAREL.Realm;
 
@@ -60,7 +62,7 @@ namespace GameServer
 			lock (mutex)
 			{
 				GDungeonHistory history = DungeonHistory(role, p.dungeonid);
-				history.today_cash_count++;
+				history.today_cash_count += (short)(p.what == BuyHeroTrialChallenge ? (int)GamblingRows("herotrialconst").First(e => e.Name == "max_level_challenge_reset_count") : 1);
 				return new BuySomething_Re { what = p.what, dungeonhistory = new GDungeonHistory { dungeonid = history.dungeonid, star_status = history.star_status, count = history.count, today_count = history.today_count, today_cash_count = history.today_cash_count } };
 			}
 		}

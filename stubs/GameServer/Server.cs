@@ -125,7 +125,7 @@ namespace GameServer
 			case BuyShopItem.PROTOCOL_TYPE: return WithRole(c, role => OnBuyShopItem(role, (BuyShopItem)p));
 			case ShopChargeInfo.PROTOCOL_TYPE: return WithRole(c, role => OnShopChargeInfo(role));
 			case DungeonEnter.PROTOCOL_TYPE:
-				return WithRole(c, role => CrystalFightEnter(role, (DungeonEnter)p, FactionWarEnter(role, (DungeonEnter)p, FightModeEnter(role, (DungeonEnter)p, FriendFightEnter((DungeonEnter)p, TowerModeEnter(role, (DungeonEnter)p, RecommendFriendEnter(role, (DungeonEnter)p, OnDungeonEnter((DungeonEnter)p))))))));
+				return WithRole(c, role => CrystalFightEnter(role, (DungeonEnter)p, FactionWarEnter(role, (DungeonEnter)p, FightModeEnter(role, (DungeonEnter)p, FriendFightEnter((DungeonEnter)p, TowerModeEnter(role, (DungeonEnter)p, RecommendFriendEnter(role, (DungeonEnter)p, OnDungeonEnter(role, (DungeonEnter)p))))))));
 			case PlayerMove.PROTOCOL_TYPE: return WithRole(c, role => OnPlayerMove(c, role, (PlayerMove)p));
 			case PlayerMark.PROTOCOL_TYPE: return null;
 			case PlayerEnterBattle.PROTOCOL_TYPE: return null;
