@@ -1,5 +1,5 @@
 // Stand-in for the game's server: the answers of the hero growth screens (a hero's skill level up,
-// star up and evolve, an equipment piece put on, a hero call up's draw), made from the request and the role the server
+// star up and evolve, an equipment piece put on or off, a hero call up's draw), made from the request and the role the server
 // keeps. Plain: each step is one more (a skill level, a star, the grade asked for) at no cost; it
 // checks no level, star, grade or slot rule (the client does) and keeps no skill points.
 using System.Collections.Generic;
@@ -92,6 +92,21 @@ namespace GameServer
 					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no equipment " + p.uuid };
 				role.equipment_slots[p.pos] = p.uuid;
 				return new EquipmentPutOn_Re { pos = p.pos, on_item = bag.gItems.Find(i => i.uuid == p.uuid) };
+			}
+		}
+
+		/// <summary>
+		/// Takes the role's equipment piece out of the slot (it stays in its bag, as a put-on leaves it there).
+		/// </summary>
+		private Protocol OnEquipmentPutOff(GRoleData role, EquipmentPutOff p)
+		{
+			lock (mutex)
+			{
+				long held;
+				if (!role.equipment_slots.TryGetValue(p.pos, out held) || held != p.uuid)
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "equipment " + p.uuid + " not in slot " + p.pos };
+				role.equipment_slots.Remove(p.pos);
+				return new EquipmentPutOff_Re { pos = p.pos, item = ItemOf(role, p.uuid) };
 			}
 		}
 

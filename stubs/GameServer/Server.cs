@@ -147,6 +147,7 @@ namespace GameServer
 			case HeroRecommendGroupObtainReward.PROTOCOL_TYPE: return WithRole(c, role => OnHeroRecommendGroupObtainReward(role, (HeroRecommendGroupObtainReward)p));
 			case HeroExchange.PROTOCOL_TYPE: return WithRole(c, role => OnHeroExchange(role, (HeroExchange)p));
 			case EquipmentPutOn.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentPutOn(role, (EquipmentPutOn)p));
+			case EquipmentPutOff.PROTOCOL_TYPE: return WithRole(c, role => OnEquipmentPutOff(role, (EquipmentPutOff)p));
 			case TreasurePutOn.PROTOCOL_TYPE: return WithRole(c, role => OnTreasurePutOn(role, (TreasurePutOn)p));
 			case TreasurePutOff.PROTOCOL_TYPE: return WithRole(c, role => OnTreasurePutOff(role, (TreasurePutOff)p));
 			case GemPutOn.PROTOCOL_TYPE: return WithRole(c, role => OnGemPutOn(role, (GemPutOn)p));
