@@ -12,7 +12,8 @@
 // the role made from the shipped heroes; a plunder DungeonEnter (GPlunderDungeonRequest) gets the opponent's troop, and
 // its won DungeonOver gives the role one of the fragment (taken from no one: no probability, no protection time);
 // PlunderLoseRecordsGet lists no losses (no role loses fragments); TreasureCompose takes one of each fragment of the
-// treasure (the data folder's itemtreasures.xml) and gives the treasure; TreasureQuickCompose does that for each treasure
+// treasure (the data folder's itemtreasures.xml) and gives the treasure (one that doesn't stack, pile_limit 1, as a new item
+// at strengthen level 1); TreasureQuickCompose does that for each treasure
 // asked, as many times as asked. A new role holds one fragment 501.
 // Tournament: TournamentSync gives the data folder's first season (tournamentseasons.xml) and first rank
 // (tournamentranks.xml) at 0 stars and 0 credit, and tournamentconst's free_challenge_count as the chances left;
@@ -21,7 +22,8 @@
 // matching by rank, no stars, credit, counts or rewards, no messages (TournamentMessageGet lists none), no tournament
 // ranking (TopTableSelfGet: unranked), the standard time is the reply's time. A mission's (TournamentTaskAwardGet)
 // or a rank's award (TournamentDanAwardGet) gives the items of its row's awards (tournamentmissions.xml,
-// tournamentranks.xml); no claim is kept, nothing checks the mission's count or the rank reached. The sync gives the
+// tournamentranks.xml) once: the claim is kept (the sync lists it, a second one is refused; no day is kept), nothing
+// checks the mission's count or the rank reached. The sync gives the
 // role's tournament fights and wins counted so far as both the day's and the season's (no day is kept).
 // TopTableSelfGet ranks the kept roles in the tables the stand-in keeps: the tower (floors won), the endless challenge
 // (floors passed) and the level table.
@@ -67,6 +69,10 @@ namespace GameServer
 		private GRoleData robot;
 		private readonly Dictionary<long, GRoleData> tournamentOpponents = new Dictionary<long, GRoleData>();
 		private readonly Dictionary<long, int[]> tournamentCounts = new Dictionary<long, int[]>();
+		/// <summary>
+		/// The tournament awards taken, per role and table (tournamentranks, tournamentmissions): their ids.
+		/// </summary>
+		private readonly Dictionary<(long, string), List<int>> tournamentAwards = new Dictionary<(long, string), List<int>>();
 		private readonly Dictionary<long, TeamRoom> teamRooms = new Dictionary<long, TeamRoom>();
 		private readonly Dictionary<long, TeamBattle> teamBattleOfRole = new Dictionary<long, TeamBattle>();
 
@@ -344,7 +350,15 @@ namespace GameServer
 					return new ErrorInfo { retcode = RetcodeNotServed, msg = "fragments missing for treasure " + p.treasure_id };
 				foreach (int id in fragments)
 					re.result.bags.Add(GiveItem(role, CALTAVIA.BagType.MAIN_PACK, id, -1));
-				re.result.bags.Add(GiveItem(role, CALTAVIA.BagType.TREASURE_PACK, p.treasure_id, 1));
+				if ((int?)row.Element("pile_limit") != 1)
+					re.result.bags.Add(GiveItem(role, CALTAVIA.BagType.TREASURE_PACK, p.treasure_id, 1));
+				else
+				{
+					// a treasure that doesn't stack: a new one with its own uuid and data (level 1, as the client counts it)
+					var treasure = new GItem { type = (int)CALTAVIA.ItemType.TREASURE, uuid = ++nextId, itemid = p.treasure_id, count = 1, data = new GItemDataTreasure { strengthen_level = 1 } };
+					Bag(role, CALTAVIA.BagType.TREASURE_PACK).gItems.Add(treasure);
+					re.result.bags.Add(new GRoleBagItemChange { type = (int)CALTAVIA.BagType.TREASURE_PACK, gItems = { treasure } });
+				}
 			}
 			return re;
 		}
@@ -382,11 +396,40 @@ namespace GameServer
 			int chances = File.Exists(file) ? (int?)XDocument.Load(file).Root.Element("free_challenge_count") ?? 0 : 0;
 			int rank = FirstRow("tournamentranks.xml");
 			int[] counts;
+			List<int> ranks, missions;
 			lock (mutex)
+			{
 				if (!tournamentCounts.TryGetValue(role.rolebase.roleid, out counts))
 					counts = new int[2];
+				ranks = new List<int>(TournamentAwards(role, "tournamentranks"));
+				missions = new List<int>(TournamentAwards(role, "tournamentmissions"));
+			}
 			return new TournamentSync_Re { seasonId = FirstRow("tournamentseasons.xml"), dan = rank, highestDan = rank, battleChance = chances,
-				todayBattleCount = counts[0], seasonBattleCount = counts[0], todayWinCount = counts[1], seasonWinCount = counts[1] };
+				todayBattleCount = counts[0], seasonBattleCount = counts[0], todayWinCount = counts[1], seasonWinCount = counts[1], danAwardIds = ranks, finishTaskAwardIds = missions };
+		}
+
+		private List<int> TournamentAwards(GRoleData role, string table)
+		{
+			List<int> taken;
+			if (!tournamentAwards.TryGetValue((role.rolebase.roleid, table), out taken))
+				tournamentAwards[(role.rolebase.roleid, table)] = taken = new List<int>();
+			return taken;
+		}
+
+		/// <summary>
+		/// A tournament mission's or rank's award: the items of its row's awards, once; the id is kept taken (the sync lists it).
+		/// </summary>
+		private Protocol OnTournamentAward<T>(GRoleData role, string table, int id, T re, Func<T, GCostOrBonusResult> result) where T : Protocol
+		{
+			lock (mutex)
+			{
+				if (TournamentAwards(role, table).Contains(id))
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "award " + id + " taken" };
+				Protocol given = GiveAwards(role, ConfigRow(table, id), re, result);
+				if (given == (Protocol)re)
+					TournamentAwards(role, table).Add(id);
+				return given;
+			}
 		}
 
 		private Protocol OnTournamentOpponentFind(GRoleData role)

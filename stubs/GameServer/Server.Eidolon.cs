@@ -4,8 +4,8 @@
 // probabilities, no lottery bags), one for a single draw and ten for a ten-draw; it takes no cost
 // (the client checks money and tickets) and keeps only the time of the last free draw and whether the
 // half-price draw is used (as the request's mode says), in memory and not in the role's login data.
-// The grow advice's award gives the bonuses of the growadvicetargets row asked for; it checks no
-// fight power and does not keep the role's awarded level.
+// The grow advice's award gives the bonuses of the growadvicetargets row asked for and keeps the level
+// as the role's awarded one (fightPower_level, which the client reads at login); it checks no fight power.
 // The eidolon: a new role has the shipped eidolon (4501), at level 1 and no star, and
 // eidolon activation coins; an upgrade adds a star (a level once the stars of a level are full, as
 // eidolonconst's activation_steps_per_level says) and takes the cost of the eidolon's level row. It
@@ -124,7 +124,8 @@ namespace GameServer
 
 		/// <summary>
 		/// The grow advice's award: the item bonuses of the growadvicetargets row of the level asked
-		/// for, into the main bag.
+		/// for, into the main bag; the level is kept as the role's awarded one (its login data), and a
+		/// level awarded already is refused.
 		/// </summary>
 		private Protocol OnFightPowerLevelAward(GRoleData role, FightPowerLevelAward p)
 		{
@@ -135,9 +136,12 @@ namespace GameServer
 				return new ErrorInfo { retcode = 3, msg = "no such fight power level" };
 			lock (mutex)
 			{
+				if (p.fightPowerLevel <= role.rolestatus.fightPower_level)
+					return new ErrorInfo { retcode = 3, msg = "fight power level awarded" };
 				foreach (XElement bonus in row.Element("bonuses").Elements())
 					if ((string)bonus.Element("bonus_type") == "GOODS_ITEM")
 						re.result.bags.Add(AddToMainBag(role, (int)bonus.Element("bonus_id"), (int)bonus.Element("bonus_count")));
+				role.rolestatus.fightPower_level = p.fightPowerLevel;
 			}
 			return re;
 		}

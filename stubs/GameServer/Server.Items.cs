@@ -2,14 +2,14 @@
 // (the currency bars show them), one equipment piece (400) in its equipment bag, five refine stones
 // (401) in its main bag, a treasure (500) and a gem (600) in theirs. Equipment development answers from the piece the role holds: a strengthen
 // adds one level (five for the five-times strengthen), a quick strengthen one level to each piece
-// named, a refine one refine level per stone the client counts (a new piece needs two to the top), a star up one star, an alchemy one
+// named, up to the strengthen cap (equipconst's max_strengthen_level_rate × the role's level), a refine one refine level per stone the client counts (a new piece needs two to the top), a star up one star, an alchemy one
 // alchemy level. A shop refresh (the mysterious shop's) counts the refresh and gives the shop back
 // with its rows as they are. Plain: no cost is taken, nothing fails, no critical hit, no new goods
-// drawn, no server rule (level caps, costs and refresh limits are the client's checks).
+// drawn, no server rule but the strengthen cap (other caps, costs and refresh limits are the client's checks).
 // Treasure development answers from the treasure the role holds (500, and the food treasure 4600):
-// a strengthen adds one strengthen level for each food named, a refine one refine level, a casting
+// a strengthen adds one strengthen level for each food named (up to its row's strengthen_max_level), a refine one refine level, a casting
 // turns the treasure into the one its treasurecastings row names. Plain too: no food or cost is
-// taken, no exp counted. A gem strengthen (gem 600, food gem 4602) adds one level for each food named.
+// taken, no exp counted. A gem strengthen (gem 600, food gem 4602) adds one level for each food named (up to its row's max_level).
 // An equipment fragment compose (fragments 4603 in the main bag) puts a new piece of the equipment
 // asked for in the equipment bag; the fragments stay (no cost).
 // The furnace: an equipment decompose takes the pieces named out of the equipment bag and gives what the
@@ -145,6 +145,14 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>
+		/// The strengthen cap of the role's equipment, as the client counts it: equipconst's max_strengthen_level_rate × the role's level.
+		/// </summary>
+		private int StrengthenCap(GRoleData role)
+		{
+			return (int)XDocument.Load(Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "equipconst.xml")).Root.Element("max_strengthen_level_rate") * role.rolestatus.level;
+		}
+
 		private Protocol OnEquipmentStrengthen(GRoleData role, EquipmentStrengthen p)
 		{
 			lock (mutex)
@@ -154,7 +162,7 @@ namespace GameServer
 					return NoEquipment(p.uuid);
 				var data = (GItemDataEquipment)item.data;
 				var re = new EquipmentStrengthen_Re();
-				for (int i = p.strengthen_type == 0 ? 1 : 5; i > 0; i--)
+				for (int i = p.strengthen_type == 0 ? 1 : 5; i > 0 && data.strengthen_level < StrengthenCap(role); i--)
 				{
 					data.strengthen_level++;
 					re.critical_counts.Add(0);
@@ -175,7 +183,7 @@ namespace GameServer
 					if (item == null)
 						return NoEquipment(uuid);
 					var data = (GItemDataEquipment)item.data;
-					data.strengthen_level++;
+					data.strengthen_level = System.Math.Min(data.strengthen_level + 1, StrengthenCap(role));
 					re.equipment_strengthen.Add(new GEquipmentStrengthen { uuid = uuid, strengthen_level = data.strengthen_level, critical_counts = { 0 } });
 				}
 				return re;
@@ -243,7 +251,7 @@ namespace GameServer
 				if (item == null)
 					return NoTreasure(p.uuid);
 				var data = (GItemDataTreasure)item.data;
-				data.strengthen_level += p.uuid_list.Count;
+				data.strengthen_level = System.Math.Min(data.strengthen_level + p.uuid_list.Count, (int)ConfigRow("itemtreasures", "id", item.itemid).Element("strengthen_max_level"));
 				return new TreasureStrengthen_Re { strengthen_level = data.strengthen_level, strengthen_exp = data.strengthen_exp };
 			}
 		}
@@ -289,7 +297,7 @@ namespace GameServer
 				if (item == null)
 					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no gem " + p.uuid };
 				var data = (GItemDataGem)item.data;
-				data.level += p.uuid_list.Count;
+				data.level = System.Math.Min(data.level + p.uuid_list.Count, (int)GemRow(item.itemid).Element("max_level"));
 				return new GemStrengthen_Re { strengthen_level = data.level, strengthen_exp = (int)data.exp };
 			}
 		}

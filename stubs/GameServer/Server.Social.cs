@@ -3,18 +3,18 @@
 // attachment into the main bag once, MailDelete deletes mails); the role's tasks (a new role has task 1 accepted; TaskComplete
 // records the completion the client reports, TaskFinish gives the task's bonuses, read from the
 // config XML tasks the client reads too, into the main bag once, activity points into the role's
-// status, and marks it finished; TaskAccept accepts the tasks asked for that are rows and not taken yet; TaskChangeBody gives
+// status, role exp levelling the role by rolelevelexps as the client does, and marks it finished; TaskAccept accepts the tasks asked for that are rows and not taken yet; TaskChangeBody gives
 // the role the look of a change card's npc for the card's duration). Plain: mails
 // never expire, no cost mail is charged, no other mail is sent (but the console line costmail's, listed at the next login); no task objective is checked
 // (the client checks it), no follow-up task is given. The VIP level gift (VipAward of the level gift
-// type) gives the items of the vips row of that level into the main bag; its cost is not taken and the
+// type) gives the items of the vips row of that level into the main bag and keeps the claim (vip_bonuses); its cost is not taken and the
 // role's VIP level is not checked (the client checks both); an award that needs a payment (the cards)
 // is answered unpaid, as nothing is ever charged. BillingGiftVerify lets a charge gift bag of the
 // config XML chargegiftbags go to its purchase, which no billing makes on the desktop; no purchase is
 // recorded. A new role has achievement 4800 accepted too (tasks row of type TASK_TYPE_ACHIEVEMENT);
 // AchievementPointAward and ActivityPointAward give the bonuses of the achievementlevels row of that
-// level and of the activitypointawards row of that id into the main bag; the role's achievement and
-// activity points are not checked (the client checks them) and the claims are not recorded.
+// level and of the activitypointawards row of that id into the main bag and keep the claim in the role's login data
+// (no day is kept); the role's achievement and activity points are not checked (the client checks them).
 // TopTableList of the level table (the client's RankingLevel) ranks the roles the stand-in keeps by
 // their level (then by id), that of the captains (RankingCaptain) by their prestige; another table is answered empty (no other ranks are kept), no history (old_rank) and no cache version.
 // AccessControlAward (the coming-soon window's claim) gives the unlock_rewards of the accesscontrols row of that
@@ -213,8 +213,8 @@ namespace GameServer
 
 		/// <summary>
 		/// Finishes the role's tasks of these ids that are not finished yet: their bonuses (the items of the
-		/// task's row) go into the main bag, its role exp is added to the role's (the client works out the
-		/// level), the task is answered finished and listed as such.
+		/// task's row) go into the main bag, its role exp is added to the role's (levelled as the client levels
+		/// it), the task is answered finished and listed as such.
 		/// </summary>
 		private Protocol OnTaskFinish(GRoleData role, TaskFinish p)
 		{
@@ -236,7 +236,7 @@ namespace GameServer
 						}
 						else if ((string)bonus.Element("bonus_type") == "GOODS_EXP")
 						{
-							role.rolestatus.exp += (int)bonus.Element("bonus_count");
+							AddRoleExp(role, (int)bonus.Element("bonus_count"));
 							re.item_bonus.exp += (int)bonus.Element("bonus_count");
 						}
 					role.task_info.tasks.Remove(task);
@@ -245,6 +245,25 @@ namespace GameServer
 				}
 			}
 			return re;
+		}
+
+		/// <summary>
+		/// Adds role exp as the client does (RoleMan.AddExp): none at roleconst's max_level; a level (the main hero's too)
+		/// for each rolelevelexps row's exp reached while the next level has a row, the row's exp taken off.
+		/// </summary>
+		private void AddRoleExp(GRoleData role, int exp)
+		{
+			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "roleconst.xml");
+			if (role.rolestatus.level >= (int)XDocument.Load(file).Root.Element("max_level"))
+				return;
+			role.rolestatus.exp += exp;
+			XElement row;
+			while ((row = ConfigRow("rolelevelexps", role.rolestatus.level, "level")) != null && role.rolestatus.exp >= (long)row.Element("exp")
+				&& ConfigRow("rolelevelexps", role.rolestatus.level + 1, "level") != null)
+			{
+				role.rolestatus.exp -= (long)row.Element("exp");
+				role.hero.level = ++role.rolestatus.level;
+			}
 		}
 
 		/// <summary>
@@ -295,7 +314,8 @@ namespace GameServer
 		public const int VipLevelGift = 3;
 
 		/// <summary>
-		/// The VIP level gift: the items of the level's vips row go into the main bag. The other awards
+		/// The VIP level gift: the items of the level's vips row go into the main bag, the gift kept claimed in the
+		/// role's login data. The other awards
 		/// (month, week and privilege cards) need a payment, which nothing makes: they are refused.
 		/// </summary>
 		private Protocol OnVipAward(GRoleData role, VipAward p)
@@ -312,6 +332,9 @@ namespace GameServer
 				foreach (XElement bonus in row.Element("level_gifts").Element("items").Elements())
 					if ((string)bonus.Element("bonus_type") == "GOODS_ITEM")
 						re.item_award.bags.Add(AddToMainBag(role, (int)bonus.Element("bonus_id"), (int)bonus.Element("bonus_count")));
+				if (!role.vip_bonuses.ContainsKey(VipLevelGift))
+					role.vip_bonuses[VipLevelGift] = new List<GVipAward>();
+				role.vip_bonuses[VipLevelGift].Add(new GVipAward { vip = p.award_vip_level, last_award_time = Clock() });
 			}
 			return re;
 		}
@@ -325,9 +348,10 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The items of a config XML row's bonuses into the main bag (an error for no row).
+		/// The items of a config XML row's bonuses into the main bag (an error for no row); the id is kept
+		/// among the role's claims of its login data.
 		/// </summary>
-		private Protocol GiveBonuses(GRoleData role, XElement row, GCostOrBonusResult result, Protocol re)
+		private Protocol GiveBonuses(GRoleData role, XElement row, GCostOrBonusResult result, Protocol re, List<int> claimed, int id)
 		{
 			if (row == null)
 				return new ErrorInfo { retcode = RetcodeNotServed, msg = "no award row" };
@@ -336,6 +360,8 @@ namespace GameServer
 				foreach (XElement bonus in row.Element("bonuses").Elements())
 					if ((string)bonus.Element("bonus_type") == "GOODS_ITEM")
 						result.bags.Add(AddToMainBag(role, (int)bonus.Element("bonus_id"), (int)bonus.Element("bonus_count")));
+				if (!claimed.Contains(id))
+					claimed.Add(id);
 			}
 			return re;
 		}
@@ -346,7 +372,7 @@ namespace GameServer
 		private Protocol OnAchievementPointAward(GRoleData role, AchievementPointAward p)
 		{
 			var re = new AchievementPointAward_Re();
-			return GiveBonuses(role, ConfigRow("achievementlevels", p.id, "level"), re.item_bonus, re);
+			return GiveBonuses(role, ConfigRow("achievementlevels", p.id, "level"), re.item_bonus, re, role.achievement_point_award, p.id);
 		}
 
 		/// <summary>
@@ -355,7 +381,7 @@ namespace GameServer
 		private Protocol OnActivityPointAward(GRoleData role, ActivityPointAward p)
 		{
 			var re = new ActivityPointAward_Re();
-			return GiveBonuses(role, ConfigRow("activitypointawards", p.id), re.item_bonus, re);
+			return GiveBonuses(role, ConfigRow("activitypointawards", p.id), re.item_bonus, re, role.activity_point_award, p.id);
 		}
 
 		/// <summary>

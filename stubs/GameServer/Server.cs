@@ -266,8 +266,8 @@ namespace GameServer
 			case TournamentStandardTimeGet.PROTOCOL_TYPE: return WithRole(c, role => new TournamentStandardTimeGet_Re { standardTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
 			case TournamentMessageGet.PROTOCOL_TYPE: return WithRole(c, role => new TournamentMessageGet_Re());
 			case TournamentOpponentFind.PROTOCOL_TYPE: return WithRole(c, role => OnTournamentOpponentFind(role));
-			case TournamentTaskAwardGet.PROTOCOL_TYPE: return WithRole(c, role => GiveAwards(role, ConfigRow("tournamentmissions", ((TournamentTaskAwardGet)p).taskId), new TournamentTaskAwardGet_Re(), re => re.award));
-			case TournamentDanAwardGet.PROTOCOL_TYPE: return WithRole(c, role => GiveAwards(role, ConfigRow("tournamentranks", ((TournamentDanAwardGet)p).danId), new TournamentDanAwardGet_Re(), re => re.award));
+			case TournamentTaskAwardGet.PROTOCOL_TYPE: return WithRole(c, role => OnTournamentAward(role, "tournamentmissions", ((TournamentTaskAwardGet)p).taskId, new TournamentTaskAwardGet_Re(), re => re.award));
+			case TournamentDanAwardGet.PROTOCOL_TYPE: return WithRole(c, role => OnTournamentAward(role, "tournamentranks", ((TournamentDanAwardGet)p).danId, new TournamentDanAwardGet_Re(), re => re.award));
 			case TopTableSelfGet.PROTOCOL_TYPE: return WithRole(c, role => OnTopTableSelfGet(role, (TopTableSelfGet)p));
 			// awaken
 			case TitlePutOn.PROTOCOL_TYPE: return WithRole(c, role => OnTitlePut(role, ((TitlePutOn)p).titleId, true));

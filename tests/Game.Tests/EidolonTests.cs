@@ -113,6 +113,30 @@ namespace Game.Tests
 			Assert.False(advice.CanGetAwards());
 		}
 
+		// The claims the server keeps come back claimed: the grow advice's awarded level in the next login's role
+		// status (fightPower_level) leaves no level to claim, and a tournament sync that lists the rank's and the
+		// mission's awards shows both taken.
+		[Fact]
+		public void Claims_TheLoginsAwardedGrowLevel_AndTheSyncsTakenTournamentAwards_AreNotOfferedAgain()
+		{
+			string[] tables = JobTests.Shipped("growadvices", "growadvicetargets", "itemexpmedicines", "chatconst");
+			LogIn(new long[] { 100, 101 }, tables);
+			GrowAdviceMan advice = Bean<GrowAdviceMan>.Instance;
+			Assert.True(advice.CanGetAwards());
+
+			JobTests.LogIn(new LANRAREL.Common.Octets(), new long[] { 100, 101 }, role => role.rolestatus.fightPower_level = 1, tables);
+			Assert.True(advice.completeAllFightLevels);
+			Assert.False(advice.CanGetAwards());
+
+			ArenaTests.Ready("tournamentconst", "tournamentseasons", "tournamentranks", "tournamentmissions", "dungeonclassify", "pvpfightpowersuppress");
+			var tournament = Bean<TournamentMan>.Instance;
+			tournament.TryCommitSync();
+			JobTests.Answer<TaskTournamentSync>(new TournamentSync_Re { seasonId = 4300, dan = 4300, highestDan = 4300, battleChance = 5, todayBattleCount = 1, todayWinCount = 1, danAwardIds = { 4300 }, finishTaskAwardIds = { 4300 } });
+			Assert.Equal(AwardStatus.Empty, tournament.GetRankAwardStatus(4300));
+			Assert.Equal(AwardStatus.Empty, tournament.GetMissionStatus(Assert.Single(tournament.GetMissionList())));
+			Assert.False(tournament.HasRankAward() || tournament.HasMissionAward());
+		}
+
 		static bool eidolonReady;
 
 		// A role logs in with the shipped eidolon tables, EidolonMan initialised as Game.Init does and

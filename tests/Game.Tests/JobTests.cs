@@ -61,6 +61,12 @@ namespace Game.Tests
 
 		internal static void LogIn(LANRAREL.Common.Octets tutorials, long[] troop, params string[] tables)
 		{
+			LogIn(tutorials, troop, null, tables);
+		}
+
+		// kept: what the server keeps of the role beside (its claims …), set on the role data of the login
+		internal static void LogIn(LANRAREL.Common.Octets tutorials, long[] troop, Action<GRoleData> kept, params string[] tables)
+		{
 			ReadConfig(new[] {
 				"<heroes><hero><id>100</id></hero><hero><id>101</id></hero></heroes>",
 				"<heroconst><hero_count_per_troop>2</hero_count_per_troop><hero_assist_count_per_troop>1</hero_assist_count_per_troop></heroconst>", // as shipped (DataHeroRun sizes its lists by it; a login of another test may have filled them)
@@ -101,6 +107,7 @@ namespace Game.Tests
 					role.rolebags.Add(new GRoleBag { type = (int)bag });
 			role.shops.Add(new GShop { type = (int)ConfShopConst.ShopType.SHOP_TYPE_ARENA, items = { new GShopItem { shop_item_id = 900, shop_item_count = 1, item_count_limit = true } } });
 			role.task_info.finish_task_list.Add(77);
+			kept?.Invoke(role);
 			var login = Bean<UserMan>.Instance.CommitRoleLogin();
 			// the role data lands on the basic login; the login itself then waits for the syncs the managers registered
 			login.Process(new Login_Re { roleid = 5, roledata = role });
