@@ -16,7 +16,9 @@
 // level and of the activitypointawards row of that id into the main bag; the role's achievement and
 // activity points are not checked (the client checks them) and the claims are not recorded.
 // TopTableList of the level table (the client's RankingLevel) ranks the roles the stand-in keeps by
-// their level (then by id), that of the captains (RankingCaptain) by their prestige; another table is answered empty (no other ranks are kept), no history (old_rank) and no cache version.
+// their level (then by id), that of the captains (RankingCaptain) by their prestige; another table is answered empty (no other ranks are kept), no history (old_rank).
+// Every TopTableList answer (the arena's, war's and routine dungeon's tables too) carries its table's version: 1 at first, one more
+// when the rows answered (order or values) differ from those the table last answered, so the client takes the new list.
 // AccessControlAward (the coming-soon window's claim) gives the unlock_rewards of the accesscontrols row of that
 // system_reward_identity into the main bag once and keeps the claim in the role's login data.
 using System.Collections.Generic;
@@ -431,6 +433,28 @@ namespace GameServer
 					if (ranked[i] == role)
 						re.my = rank;
 				}
+			}
+			return re;
+		}
+
+		/// <summary>
+		/// Each table's (ranktype's) rows last answered and its version.
+		/// </summary>
+		private readonly Dictionary<byte, System.Tuple<string, int>> tableVersions = new Dictionary<byte, System.Tuple<string, int>>();
+
+		/// <summary>
+		/// The answer with its table's version: 1 at first, one more when the rows (order or values) differ from those last
+		/// answered, as the client takes a list only of a higher version than its cached one (DataRankRun.UpdateRankList).
+		/// </summary>
+		private Protocol Versioned(byte ranktype, Protocol answer)
+		{
+			var re = (TopTableList_Re)answer;
+			string rows = string.Join(";", re.rank_list.Select(r => r.id + " " + r.name + " " + r.level + " " + r.value + " " + r.value1 + " " + r.value2));
+			lock (mutex)
+			{
+				System.Tuple<string, int> last;
+				re.version = !tableVersions.TryGetValue(ranktype, out last) ? 1 : last.Item1 == rows ? last.Item2 : last.Item2 + 1;
+				tableVersions[ranktype] = System.Tuple.Create(rows, re.version);
 			}
 			return re;
 		}

@@ -292,7 +292,7 @@ namespace GameServer
 			case AchievementPointAward.PROTOCOL_TYPE: return WithRole(c, role => OnAchievementPointAward(role, (AchievementPointAward)p));
 			case ActivityPointAward.PROTOCOL_TYPE: return WithRole(c, role => OnActivityPointAward(role, (ActivityPointAward)p));
 			case AccessControlAward.PROTOCOL_TYPE: return WithRole(c, role => OnAccessControlAward(role, (AccessControlAward)p));
-			case TopTableList.PROTOCOL_TYPE: return WithRole(c, role => OnTopTableList(role, (TopTableList)p));
+			case TopTableList.PROTOCOL_TYPE: return WithRole(c, role => Versioned(((TopTableList)p).ranktype, OnTopTableList(role, (TopTableList)p)));
 			case EidolonUpgrade.PROTOCOL_TYPE: return WithRole(c, role => OnEidolonUpgrade(role, (EidolonUpgrade)p));
 			// chat
 			case RoleSimpleRoleInfoGet.PROTOCOL_TYPE: return WithRole(c, role => OnRoleSimpleRoleInfoGet((RoleSimpleRoleInfoGet)p));
