@@ -222,7 +222,7 @@ public class GUIAchievement : GUIWindow {
         // rebuilds the list and selects the first tab.
         if (taskMan.BackAchievementUITabId == 0 | forceRefreshTabList) {
             using (var category = taskMan.GetAchievementTabPack()) {
-                var first = category.First();
+                var first = category.FirstOrDefault();
                 if (first != null) {
                     taskMan.BackAchievementUITabId = first.tabConf.id;
                     uiTabList.SetData(new ListProvider(category.ToList()));
