@@ -20,7 +20,7 @@
 // (tournamentranks.xml) at 0 stars and 0 credit, and tournamentconst's free_challenge_count as the chances left;
 // TournamentOpponentFind gives another kept role, or the role made from the shipped heroes, at that rank; a tournament
 // DungeonEnter fights that opponent's troop, and its DungeonOver gives the role's rank back unchanged. Plain: no
-// matching by rank, no stars, credit, counts or rewards, no messages (TournamentMessageGet lists none), no tournament
+// matching by rank, no stars or credit, no messages (TournamentMessageGet lists none), no tournament
 // ranking (TopTableSelfGet: unranked), the standard time is the reply's time. A mission's (TournamentTaskAwardGet)
 // or a rank's award (TournamentDanAwardGet) gives the items of its row's awards (tournamentmissions.xml,
 // tournamentranks.xml) once: the claim is kept (the sync lists it, a second one is refused; no day is kept), nothing

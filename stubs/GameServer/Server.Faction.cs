@@ -20,7 +20,7 @@
 // forts (FactionBattleOccupyEmptyFort: the fort is the role's; FactionBattleGetFortPanelData: its holder and the holder's troop;
 // a war fight's DungeonEnter (GFactionBattleDungeonRequest) gets the holder's troop as its opponent, and its won DungeonOver
 // makes the fort the winner's; no protection time, no score, no attack count, no fort limit kept),
-// the crystal transport's window (FactionCrystalTransportWindowOpen: no ships sailing, no events; its close taken)
+// the crystal transport's window (FactionCrystalTransportWindowOpen: the ships sailing, below, no events; its close taken)
 // and the ranking it asks (TopTableList of its table: empty, Server.Social.cs), its wheel's roll (FactionCrystalTransportBingoRoll: the asked colour,
 // or White for a plain roll, chosen: no draw; the seven colours of the wheel, the role's rolls counted; no cost), its team room
 // (FactionCrystalTransportTeamEnter: team 0 is a new team with the role as owner, another id that team; the member carries its
