@@ -186,7 +186,7 @@ namespace CALTAVIA
 
                             string qualityName = Bean<FactionGamblingMan>.Instance.GetPacketQualityName(packQuality);
 
-                            finalMsg = Locale.L("ui.faction.gambling.text.get.jacktop.broadcast", data.msg_args[0], data.msg_args[1], qualityName, data.msg_args[3], data.msg_args[4], data.msg_args[5]);
+                            finalMsg = Locale.L("ui.faction.gambling.text.gambling.increment.broadcast", data.msg_args[0], data.msg_args[1], qualityName, data.msg_args[3], data.msg_args[4], data.msg_args[5]);
                         }
                         else
                         {
