@@ -4,9 +4,18 @@
 // roles are friends, the applicant's client is told: FriendAddedNotify), its refusal
 // (FriendApplicantDisagree), a friend's deletion (FriendDelete: both ways, the other's client is told:
 // FriendDeleteNotify), the role's black list (BlackListAdd, BlackListDelete) and the role login's friend
-// data (friends, applicants, the black list and the fast chat sentences), the friend list again (FriendListGet). Plain: no friend limit, no gifts, the black list
-// blocks nothing here; a role is on line from its login's friend sync on.
+// data (friends, applicants, the black list and the fast chat sentences), the friend list again (FriendListGet).
+// The friend gift: FriendBribeSend records a gift to each friend asked that the role has not given one today
+// (the stand-in's day: UTC, as the console line midnight moves it) and tells the friend's client
+// (FriendBribeReceivedNotify); the gift waits until the friend claims it (FriendBribeGet), which gives the
+// friendconst giftContent item into the main bag and counts a claim of the day. The friends of the friend
+// data, the friend list and the gift answers carry the kept gifts both ways (isGiftSent: the friend's gift
+// unclaimed; isTodayGiftReceived: the role's gift given today), the friend data the day's claims (bribeCount).
+// Plain: no friend limit, no limit to the gifts given or claimed a day (the client checks the claims against
+// friendconst), the black list blocks nothing here; a role is on line from its login's friend sync on.
 using System.Collections.Generic;
+using System.IO;
+using System.Xml.Linq;
 using LANRAREL.IO;
 using LANRAREL.Realm;
 
@@ -18,6 +27,18 @@ namespace GameServer
 		private readonly Dictionary<long, HashSet<long>> friendsOf = new Dictionary<long, HashSet<long>>();
 		private readonly Dictionary<long, Dictionary<long, long>> applicantsOf = new Dictionary<long, Dictionary<long, long>>();
 		private readonly Dictionary<long, HashSet<long>> blackListOf = new Dictionary<long, HashSet<long>>();
+		/// <summary>
+		/// The time (stand-in clock) of each role's last gift to each friend: giver, then friend.
+		/// </summary>
+		private readonly Dictionary<long, Dictionary<long, long>> giftsGivenBy = new Dictionary<long, Dictionary<long, long>>();
+		/// <summary>
+		/// Each role's gifts not claimed yet: the givers.
+		/// </summary>
+		private readonly Dictionary<long, HashSet<long>> giftsWaitingFor = new Dictionary<long, HashSet<long>>();
+		/// <summary>
+		/// The times of each role's gift claims.
+		/// </summary>
+		private readonly Dictionary<long, List<long>> giftClaimsOf = new Dictionary<long, List<long>>();
 
 		private T Of<T>(Dictionary<long, T> map, long roleid) where T : new()
 		{
@@ -70,6 +91,31 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>
+		/// The friend as the role sees it, with the gifts kept both ways (the client's DataFriend: HasGiftReady, the
+		/// friend's gift unclaimed; HasBeenSentTo, the role's gift given on the stand-in's day).
+		/// </summary>
+		private GFriend FriendInfo(long roleid, long friendid)
+		{
+			long given, taken;
+			Of(giftsGivenBy, roleid).TryGetValue(friendid, out given);
+			Of(giftsGivenBy, friendid).TryGetValue(roleid, out taken);
+			return new GFriend
+			{
+				roleInfo = BasicInfo(RoleById(friendid)),
+				isGiftSent = Of(giftsWaitingFor, roleid).Contains(friendid), lastGiftSentTime = taken,
+				isTodayGiftReceived = given != 0 && given / 86400 == Clock() / 86400, lastGiftReceivedTime = given,
+			};
+		}
+
+		/// <summary>
+		/// The role's gift claims on the stand-in's day.
+		/// </summary>
+		private int GiftClaimsToday(long roleid)
+		{
+			return Of(giftClaimsOf, roleid).FindAll(t => t / 86400 == Clock() / 86400).Count;
+		}
+
 		private Protocol OnFriendDataGet(Connection c, GRoleData role)
 		{
 			var re = new FriendDataGet_Re();
@@ -77,7 +123,8 @@ namespace GameServer
 			{
 				onlineRoles[role.rolebase.roleid] = c;
 				foreach (long id in Of(friendsOf, role.rolebase.roleid))
-					re.friendList.Add(new GFriend { roleInfo = BasicInfo(RoleById(id)) });
+					re.friendList.Add(FriendInfo(role.rolebase.roleid, id));
+				re.bribeCount = GiftClaimsToday(role.rolebase.roleid);
 				foreach (KeyValuePair<long, long> applicant in Of(applicantsOf, role.rolebase.roleid))
 					re.friendApplicantList.Add(new GFriendApplicant { roleInfo = BasicInfo(RoleById(applicant.Key)), applyTime = applicant.Value });
 				foreach (long id in Of(blackListOf, role.rolebase.roleid))
@@ -94,7 +141,7 @@ namespace GameServer
 			lock (mutex)
 			{
 				foreach (long id in Of(friendsOf, role.rolebase.roleid))
-					re.friendList.Add(new GFriend { roleInfo = BasicInfo(RoleById(id)) });
+					re.friendList.Add(FriendInfo(role.rolebase.roleid, id));
 			}
 			return re;
 		}
@@ -187,6 +234,52 @@ namespace GameServer
 					re.successIds.Add(id);
 					Push(id, new FriendDeleteNotify { roleInfo = BasicInfo(role) });
 				}
+			}
+			return re;
+		}
+
+		/// <summary>
+		/// A gift to each friend asked that has none from the role today (an id asked twice gets one): kept for the
+		/// friend to claim, told to the friend's client; answered with those friends.
+		/// </summary>
+		private Protocol OnFriendBribeSend(GRoleData role, FriendBribeSend p)
+		{
+			var re = new FriendBribeSend_Re();
+			lock (mutex)
+			{
+				foreach (long id in p.sendOutUuids)
+				{
+					if (!Of(friendsOf, role.rolebase.roleid).Contains(id) || FriendInfo(role.rolebase.roleid, id).isTodayGiftReceived)
+						continue;
+					Of(giftsGivenBy, role.rolebase.roleid)[id] = Clock();
+					Of(giftsWaitingFor, id).Add(role.rolebase.roleid);
+					re.successFriends.Add(FriendInfo(role.rolebase.roleid, id));
+					Push(id, new FriendBribeReceivedNotify { fromFriend = FriendInfo(id, role.rolebase.roleid) });
+				}
+			}
+			return re;
+		}
+
+		/// <summary>
+		/// Claims the waiting gifts of the givers asked: each gives friendconst's giftContent (an item) into the main
+		/// bag and counts a claim of the day; answered with those friends and the day's claims.
+		/// </summary>
+		private Protocol OnFriendBribeGet(GRoleData role, FriendBribeGet p)
+		{
+			var re = new FriendBribeGet_Re();
+			XElement gift = XDocument.Load(Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "friendconst.xml")).Root.Element("giftContent");
+			lock (mutex)
+			{
+				foreach (long id in p.bribeFromUuids)
+				{
+					if (!Of(giftsWaitingFor, role.rolebase.roleid).Remove(id))
+						continue;
+					Of(giftClaimsOf, role.rolebase.roleid).Add(Clock());
+					if (gift != null && (string)gift.Element("bonus_type") == "GOODS_ITEM")
+						re.bribeContent.bags.Add(AddToMainBag(role, (int)gift.Element("bonus_id"), (int)gift.Element("bonus_count")));
+					re.successFriends.Add(FriendInfo(role.rolebase.roleid, id));
+				}
+				re.usedBribeCount = GiftClaimsToday(role.rolebase.roleid);
 			}
 			return re;
 		}

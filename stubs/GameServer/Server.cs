@@ -237,6 +237,8 @@ namespace GameServer
 			case FriendApplicantAgree.PROTOCOL_TYPE: return WithRole(c, role => OnFriendApplicantAgree(role, (FriendApplicantAgree)p));
 			case FriendApplicantDisagree.PROTOCOL_TYPE: return WithRole(c, role => OnFriendApplicantDisagree(role, (FriendApplicantDisagree)p));
 			case FriendDelete.PROTOCOL_TYPE: return WithRole(c, role => OnFriendDelete(role, (FriendDelete)p));
+			case FriendBribeSend.PROTOCOL_TYPE: return WithRole(c, role => OnFriendBribeSend(role, (FriendBribeSend)p));
+			case FriendBribeGet.PROTOCOL_TYPE: return WithRole(c, role => OnFriendBribeGet(role, (FriendBribeGet)p));
 			case BlackListAdd.PROTOCOL_TYPE: return WithRole(c, role => OnBlackListAdd(role, (BlackListAdd)p));
 			case BlackListDelete.PROTOCOL_TYPE: return WithRole(c, role => OnBlackListDelete(role, (BlackListDelete)p));
 			case PlunderMatchOpponent.PROTOCOL_TYPE: return WithRole(c, role => OnPlunderMatchOpponent(role, (PlunderMatchOpponent)p));

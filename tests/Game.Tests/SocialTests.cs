@@ -117,6 +117,33 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void FriendGift_TheRowsGiftGoesOutOncePerDay_AndAPushedGiftIsListed_WhoseClaimLandsInTheBagAndCountsForTheDay()
+		{
+			JobTests.LogIn(JobTests.Shipped("friendconst", "chatconst"));
+			var ann = new GBasicRoleInfo { uuid = 7, roleName = "Ann", serverId = 1 };
+			JobTests.Answer<TaskFriendDataGet>(new FriendDataGet_Re { friendList = { new GFriend { roleInfo = ann } } });
+			var id = new PlayerId(7);
+
+			FriendMan.Instance.SendGiftToFriend(id);
+			JobTests.Answer<TaskFriendBribeSend>(new FriendBribeSend_Re { successFriends = { new GFriend { roleInfo = ann, isTodayGiftReceived = true } } });
+			Assert.True(FriendMan.Instance.GetFriendByPlayerId(id).HasBeenSentTo);
+			FriendMan.Instance.SendGiftToAllFriends(); // given today: nothing goes out
+			Assert.DoesNotContain(Bean<CALTAVIA.Net.TaskLayer>.Instance.GetTasks(), t => t is TaskFriendBribeSend && !t.IsFinished);
+
+			BackgroundSingletonTask<BGTaskVersionsSync>.Instance.Process(new FriendBribeReceivedNotify { fromFriend = new GFriend { roleInfo = ann, isGiftSent = true } });
+			using (var gifts = FriendMan.Instance.GetGiftList())
+				Assert.Single(gifts);
+			Assert.Equal(5, FriendMan.Instance.GetGainableGiftCount());
+
+			FriendMan.Instance.GainAllGiftFromFriend();
+			JobTests.Answer<TaskFriendBribeGet>(new FriendBribeGet_Re { successFriends = { new GFriend { roleInfo = ann } }, usedBribeCount = 1, bribeContent = { bags = { JobTests.MainBag(7, 300, 6) } } });
+			using (var gifts = FriendMan.Instance.GetGiftList())
+				Assert.Empty(gifts);
+			Assert.Equal(4, FriendMan.Instance.GetGainableGiftCount());
+			Assert.Equal(6, ItemMan.Instance.GetItemCountByID(300));
+		}
+
+		[Fact]
 		public void Vip_TheLevelGiftIsBought_ItsItemsLandInTheBag_AndTheLevelCountsAwarded()
 		{
 			JobTests.LogIn(JobTests.Shipped("vips"));
