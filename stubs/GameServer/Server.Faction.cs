@@ -2,7 +2,9 @@
 // (name, badge, members, event log), found by name or number (FactionFind: all when both are blank),
 // created (FactionCreate: the creator is its master; no cost is taken), joined (FactionMemberApply:
 // taken at once, as a faction with automatic approval), and its data asked by the client's faction
-// screens (FactionDataIsReady: ready, with the role's faction or 0; FactionDataGet, FactionBaseInfoGet,
+// screens (FactionDataIsReady: ready, with the role's faction or 0; FactionDataGet: the role's faction and, of the crystal
+// transport below, the colour it rolled and has not sailed, the wheel's colours and its rolls once it rolled, its sails of the
+// clock's day and no plunders; FactionBaseInfoGet,
 // FactionMembersGet, FactionFacilitiesGet, FactionApplicantsGet: none, FactionEventsGet,
 // FactionApplyRecordList: none), and what a member's managers ask on joining (FactionRestaurantSeatsGet,
 // FactionGamblingSync, FactionBattleGetLoginData, FactionRoutineChapterGet/DungeonGet/DungeonRewardGet:
@@ -26,7 +28,8 @@
 // (FactionCrystalTransportTeamEnter: team 0 is a new team with the role as owner, another id that team; the member carries its
 // rolled colour at the left; FactionCrystalTransportTeamLeave) and the sail (FactionCrystalTransportSail: the owner's team, or the
 // role alone for team 0, becomes a ship departing now (by the clock KeepAlive gives), listed on the window's open while crystaltransportconst's shippingTime
-// lasts, with no plunderer (none fights it); the role's sails counted; no income, no arrival; the snatch: Server.Alerts.cs). Plain: every facility is at level 1 and stays there, no funds,
+// lasts, with no plunderer (none fights it); the members' colours go with it (none kept); the role's sails of the clock's day counted
+// (none after its midnight, as the client's day change counts them); no income, no arrival; the snatch: Server.Alerts.cs). Plain: every facility is at level 1 and stays there, no funds,
 // no ranking, no approval, no quit penalty, no daily reset of
 // the packets sent, no check that a role opens a packet once (the client's). A join moves the faction's members version,
 // told to its other members on line (FactionVersionsSync), whose FactionMembersGet by id gets those members; no leave is
@@ -69,6 +72,7 @@ namespace GameServer
 		private readonly Dictionary<long, int> crystalRolls = new Dictionary<long, int>();
 		private readonly Dictionary<long, int> crystalColour = new Dictionary<long, int>();
 		private readonly Dictionary<long, int> crystalSails = new Dictionary<long, int>();
+		private readonly Dictionary<long, long> crystalSailDay = new Dictionary<long, long>();
 		private readonly List<GFactionCrystalTransportCarrier> crystalCarriers = new List<GFactionCrystalTransportCarrier>();
 		private readonly Dictionary<long, GFactionCrystalTransportTeam> crystalTeams = new Dictionary<long, GFactionCrystalTransportTeam>();
 		private readonly Dictionary<Tuple<byte, int, byte>, GFactionBattleDataFortBriefInfo> forts = new Dictionary<Tuple<byte, int, byte>, GFactionBattleDataFortBriefInfo>();
@@ -131,7 +135,12 @@ namespace GameServer
 						return new FactionDataGet_Re();
 					long diamondEnd;
 					diamondPacketEnd.TryGetValue(role.rolebase.roleid, out diamondEnd);
+					int rolled, colour;
+					crystalRolls.TryGetValue(role.rolebase.roleid, out rolled);
+					crystalColour.TryGetValue(role.rolebase.roleid, out colour);
 					return new FactionDataGet_Re { roleFactionData = new GRoleFactionData { factionId = mine.info.factionid, factionName = mine.info.factionname, faction_gambling_packet_reserve_time = diamondEnd,
+						faction_transport_color = colour, faction_transport_colors = rolled == 0 ? new List<int>() : new List<int>(CrystalWheel), faction_transport_bingo_roll_count = rolled,
+						faction_transport_sail_count = CrystalSailsToday(role, now),
 						faction_routine_dungeon_obtain_rewards = new List<int>(RoutineFirstClears(role)) } };
 				}
 				if (mine == null)
@@ -180,7 +189,7 @@ namespace GameServer
 					crystalRolls.TryGetValue(role.rolebase.roleid, out rolls);
 					crystalRolls[role.rolebase.roleid] = ++rolls;
 					crystalColour[role.rolebase.roleid] = asked != 0 ? asked : 1;
-					return new FactionCrystalTransportBingoRoll_Re { rolled_color = crystalColour[role.rolebase.roleid], colors = { 0, 1, 2, 3, 4, 5, 6 }, faction_transport_bingo_roll_count = rolls };
+					return new FactionCrystalTransportBingoRoll_Re { rolled_color = crystalColour[role.rolebase.roleid], colors = new List<int>(CrystalWheel), faction_transport_bingo_roll_count = rolls };
 				case FactionCrystalTransportTeamEnter.PROTOCOL_TYPE:
 					return OnCrystalTeamEnter(mine, role, ((FactionCrystalTransportTeamEnter)p).teamid);
 				case FactionCrystalTransportTeamLeave.PROTOCOL_TYPE:
@@ -203,9 +212,12 @@ namespace GameServer
 					if (!crystalTeams.TryGetValue(teamid, out team) || team.owner_id != role.rolebase.roleid)
 						return new ErrorInfo { retcode = RetcodeFactionRefused, msg = "not the owner of that team" };
 					crystalTeams.Remove(team.team_id);
-					int sails;
-					crystalSails.TryGetValue(role.rolebase.roleid, out sails);
-					crystalSails[role.rolebase.roleid] = ++sails;
+					// the members' colours sail with the ship: none is kept for the next roll
+					foreach (GFactionCrystalTransportTeamMember member in team.members)
+						crystalColour.Remove(member.info.roleid);
+					int sails = CrystalSailsToday(role, now) + 1;
+					crystalSails[role.rolebase.roleid] = sails;
+					crystalSailDay[role.rolebase.roleid] = now / 86400;
 					var carrier = new GFactionCrystalTransportCarrier { carrier_id = team.team_id, departure_time = now, team = team, plunderer = null };
 					crystalCarriers.Add(carrier);
 					return new FactionCrystalTransportSail_Re { info = carrier, faction_transport_sail_count = sails };
@@ -259,6 +271,24 @@ namespace GameServer
 					return events;
 				}
 			}
+		}
+
+		/// <summary>
+		/// The crystal transport wheel's sections, as the roll answers them: the seven colours None to Red.
+		/// </summary>
+		private static readonly int[] CrystalWheel = { 0, 1, 2, 3, 4, 5, 6 };
+
+		/// <summary>
+		/// The role's sails of the stand-in clock's day (UTC, the zone KeepAlive gives): none once the day has changed,
+		/// as the client's day change (CrystalTransportMan.OnRefreshTime) counts them.
+		/// </summary>
+		private int CrystalSailsToday(GRoleData role, long now)
+		{
+			int sails;
+			long day;
+			crystalSails.TryGetValue(role.rolebase.roleid, out sails);
+			crystalSailDay.TryGetValue(role.rolebase.roleid, out day);
+			return day == now / 86400 ? sails : 0;
 		}
 
 		/// <summary>
