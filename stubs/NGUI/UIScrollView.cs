@@ -2,6 +2,7 @@
 // together, keeps the content inside the panel and drives its scroll bars.
 using UnityEngine;
 
+[RequireComponent(typeof(UIPanel))]
 public class UIScrollView : MonoBehaviour
 {
 	public enum Movement
