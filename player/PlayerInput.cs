@@ -68,6 +68,8 @@ public static class PlayerInput
 				Console.WriteLine("no active object " + (words.Length > 1 ? words[1] : ""));
 			else if (words[0] == "tap" && go.GetComponent<Collider>() != null && !Array.Exists(go.GetComponents<Collider>(), c => c.enabled))
 				Console.WriteLine("collider disabled " + words[1]);
+			else if (words[0] == "type" && go.GetComponent<UIInput>() == null && go.GetComponentInChildren<UIInput>() == null)
+				Console.WriteLine("no input " + words[1]);
 			else if (words[0] == "tap" && go.GetComponent<Collider>() != null && go.GetComponentInParent<UIRoot>() == null)
 				TapScene(go);
 			else if (words[0] == "tap")

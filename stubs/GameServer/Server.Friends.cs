@@ -12,7 +12,9 @@
 // data, the friend list and the gift answers carry the kept gifts both ways (isGiftSent: the friend's gift
 // unclaimed; isTodayGiftReceived: the role's gift given today), the friend data the day's claims (bribeCount).
 // Plain: no friend limit, no limit to the gifts given or claimed a day (the client checks the claims against
-// friendconst), the black list blocks nothing here; a role is on line from its login's friend sync on.
+// friendconst), the black list blocks nothing here; a role is on line from its login's friend sync on, off line
+// from its link's close, whose time the role's basic info then carries (lastOfflineTime), as it carries the
+// role's faction.
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Linq;
@@ -24,6 +26,7 @@ namespace GameServer
 	public partial class Server
 	{
 		private readonly Dictionary<long, Connection> onlineRoles = new Dictionary<long, Connection>();
+		private readonly Dictionary<long, long> offlineSince = new Dictionary<long, long>();
 		private readonly Dictionary<long, HashSet<long>> friendsOf = new Dictionary<long, HashSet<long>>();
 		private readonly Dictionary<long, Dictionary<long, long>> applicantsOf = new Dictionary<long, Dictionary<long, long>>();
 		private readonly Dictionary<long, HashSet<long>> blackListOf = new Dictionary<long, HashSet<long>>();
@@ -64,9 +67,24 @@ namespace GameServer
 			{
 				uuid = role.rolebase.roleid, roleName = role.rolebase.rolename, professionId = role.rolestatus.career,
 				faceId = role.rolesurface.face_id, hairId = role.rolesurface.hair_id, roleLevel = role.rolestatus.level, fightingPower = role.rolestatus.fightpower,
-				isOnline = onlineRoles.ContainsKey(role.rolebase.roleid), serverId = 1,
+				isOnline = onlineRoles.ContainsKey(role.rolebase.roleid), lastOfflineTime = offlineSince.GetValueOrDefault(role.rolebase.roleid), serverId = 1,
+				factionId = FactionOf(role) == null ? 0 : FactionOf(role).info.factionid, factionName = FactionOf(role) == null ? "" : FactionOf(role).info.factionname,
 				basicHero = new GBasicHero { main_hero_uuid = role.hero.uuid, main_hero_id = role.hero.heroid },
 			};
+		}
+
+		/// <summary>
+		/// The roles of a closed link go off line at this time.
+		/// </summary>
+		internal void Left(Connection c)
+		{
+			lock (mutex)
+				foreach (long roleid in new List<long>(onlineRoles.Keys))
+					if (onlineRoles[roleid] == c)
+					{
+						onlineRoles.Remove(roleid);
+						offlineSince[roleid] = Clock();
+					}
 		}
 
 		/// <summary>

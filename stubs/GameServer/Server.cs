@@ -506,6 +506,7 @@ namespace GameServer
 					Console.Error.WriteLine("game server stand-in: {0}", e);
 			}
 			socket.Close();
+			server.Left(this);
 		}
 
 		/// <summary>
