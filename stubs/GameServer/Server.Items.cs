@@ -4,7 +4,7 @@
 // adds one level (five for the five-times strengthen), a quick strengthen one level to each piece
 // named, up to the strengthen cap (equipconst's max_strengthen_level_rate × the role's level), a refine one refine level per stone the client counts (a new piece needs two to the top), a star up one star, an alchemy one
 // alchemy level. A shop refresh (the mysterious shop's) counts the refresh and gives the shop back
-// with its rows as they are. Plain: no cost is taken, nothing fails, no critical hit, no new goods
+// with its rows as they are, none bought (a new stock: its once-per-stock row sells again). Plain: no cost is taken, nothing fails, no critical hit, no new goods
 // drawn, no server rule but the strengthen cap (other caps, costs and refresh limits are the client's checks).
 // Treasure development answers from the treasure the role holds (500, and the food treasure 4600):
 // a strengthen adds one strengthen level for each food named (up to its row's strengthen_max_level), a refine one refine level, a casting
@@ -141,6 +141,7 @@ namespace GameServer
 				if (shop == null)
 					role.shops.Add(shop = new GShop { type = p.shop_type });
 				shop.refresh_count++;
+				shop.items.ForEach(i => i.shop_item_count = 0);
 				return new RefreshShop_Re { shop = shop };
 			}
 		}

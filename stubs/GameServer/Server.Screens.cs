@@ -2,7 +2,9 @@
 // item's use, a shop purchase), made from the request and the role the server keeps. Plain: a level
 // up adds one level at no cost, a use takes the stacks used, a purchase gives the bonus of the shop
 // row (read from the same shop table the client reads) and counts it, a promotion row's charge points too
-// (ShopChargeInfo gives them). A new role's shops list the rows of that table; it has 100 money.
+// (ShopChargeInfo gives them). A new role's shops list the rows of that table; it has 100 money. A row
+// whose config has a buy_limit is kept limited (item_count_limit), so the client counts its purchases
+// against the limit and refuses a buy past it (the stand-in refuses none; no day resets the count).
 using System.IO;
 using System.Xml.Linq;
 using LANRAREL.IO;
@@ -65,7 +67,7 @@ namespace GameServer
 					role.shops.Add(shop = new GShop { type = p.shop_type });
 				GShopItem bought = shop.items.Find(i => i.shop_item_id == p.id);
 				if (bought == null)
-					shop.items.Add(bought = new GShopItem { shop_item_id = p.id });
+					shop.items.Add(bought = NewShopItem(row));
 				bought.shop_item_count += p.count;
 				if (row.Element("charge_value") != null)
 					role.rolestatus.charge_point = System.Math.Min(role.rolestatus.charge_point + (int)row.Element("charge_value") * p.count, (int)ConfigTable("chargepromotionconst").Element("charge_promotion_target"));
@@ -111,9 +113,17 @@ namespace GameServer
 					GShop shop = role.shops.Find(s => s.type == type);
 					if (shop == null)
 						role.shops.Add(shop = new GShop { type = type });
-					shop.items.Add(new GShopItem { shop_item_id = (int)row.Element("id") });
+					shop.items.Add(NewShopItem(row));
 				}
 			}
+		}
+
+		/// <summary>
+		/// A shop row as the role's shop keeps it: limited when its config has a buy_limit.
+		/// </summary>
+		private static GShopItem NewShopItem(XElement row)
+		{
+			return new GShopItem { shop_item_id = (int)row.Element("id"), item_count_limit = (int?)row.Element("buy_limit") > 0 };
 		}
 
 		/// <summary>
