@@ -1,10 +1,12 @@
 // Stand-in for the game's server, the private chat and the friend's info page and fight: RoleSimpleRoleInfoGet
 // answers the kept role's name, level, look, troop and faction (the info page), RoleRoleInfoGet its look and troop
 // (the troop view a troop member opens); PrivateChat is handed as sent to the
-// other role's client when it is on line (its friend sync marks it, Server.Friends.cs) and answered; a fast chat
+// other role's client when it is on line (its friend sync marks it, Server.Friends.cs), else kept for it until its
+// next friend data (offlineMessages), and answered; each of the two roles becomes the other's latest recent contact,
+// which the role's friend data lists (recentContacts); a fast chat
 // sentence (ChatCommonSentenceUpdate) is kept and listed in the role's friend data; a ChatReport gets no answer and
 // is not kept; a friend fight's DungeonEnter (GFriendLearnDungeonRequest) gets the friend's troop as its opponent. Plain: no chat
-// rules (no energy, cool-down or level), no offline messages (a line to a role not on line is dropped), no
+// rules (no energy, cool-down or level), no cap on the contacts or the kept lines, no
 // blacklist; the friend fight needs no friendship, gives no reward and keeps no record.
 using System.Collections.Generic;
 using LANRAREL.IO;
@@ -61,9 +63,43 @@ namespace GameServer
 			lock (mutex)
 			{
 				// a push of its own (serial 0): the request's serial would name a task of the other client
-				Push(p.dst_roleid, new PrivateChat { src_serverid = p.src_serverid, src_roleid = p.src_roleid, src_rolename = p.src_rolename, dst_serverid = p.dst_serverid, dst_roleid = p.dst_roleid, dst_rolename = p.dst_rolename, msg = p.msg, url = p.url, data = p.data });
+				var line = new PrivateChat { src_serverid = p.src_serverid, src_roleid = p.src_roleid, src_rolename = p.src_rolename, dst_serverid = p.dst_serverid, dst_roleid = p.dst_roleid, dst_rolename = p.dst_rolename, msg = p.msg, url = p.url, data = p.data };
+				if (onlineRoles.ContainsKey(p.dst_roleid))
+					Push(p.dst_roleid, line);
+				else
+					Of(linesWaitingFor, p.dst_roleid).Add(line);
+				Contact(p.src_roleid, p.dst_roleid);
+				Contact(p.dst_roleid, p.src_roleid);
 			}
 			return new PrivateChat_Re();
+		}
+
+		/// <summary>
+		/// Each role's recent contacts (the roles it sent a line to or got one from), the latest first.
+		/// </summary>
+		private readonly Dictionary<long, List<long>> contactsOf = new Dictionary<long, List<long>>();
+		/// <summary>
+		/// The lines sent to each role while it was off line, until its next friend data.
+		/// </summary>
+		private readonly Dictionary<long, List<Protocol>> linesWaitingFor = new Dictionary<long, List<Protocol>>();
+
+		private void Contact(long roleid, long other)
+		{
+			List<long> contacts = Of(contactsOf, roleid);
+			contacts.Remove(other);
+			contacts.Insert(0, other);
+		}
+
+		/// <summary>
+		/// The role's friend data's chat part: its recent contacts and the lines kept for it (handed once).
+		/// </summary>
+		private void ChatData(long roleid, FriendDataGet_Re re)
+		{
+			foreach (long id in Of(contactsOf, roleid))
+				if (RoleById(id) != null)
+					re.recentContacts.Add(BasicInfo(RoleById(id)));
+			re.offlineMessages.AddRange(Of(linesWaitingFor, roleid));
+			linesWaitingFor.Remove(roleid);
 		}
 
 		/// <summary>

@@ -4,7 +4,8 @@
 // roles are friends, the applicant's client is told: FriendAddedNotify), its refusal
 // (FriendApplicantDisagree), a friend's deletion (FriendDelete: both ways, the other's client is told:
 // FriendDeleteNotify), the role's black list (BlackListAdd, BlackListDelete) and the role login's friend
-// data (friends, applicants, the black list and the fast chat sentences), the friend list again (FriendListGet).
+// data (friends, applicants, the black list, the fast chat sentences, the recent contacts and the lines kept
+// while off line: Server.Chat.cs), the friend list again (FriendListGet).
 // The friend gift: FriendBribeSend records a gift to each friend asked that the role has not given one today
 // (the stand-in's day: UTC, as the console line midnight moves it) and tells the friend's client
 // (FriendBribeReceivedNotify); the gift waits until the friend claims it (FriendBribeGet), which gives the
@@ -149,6 +150,7 @@ namespace GameServer
 					re.blackList.Add(BasicInfo(RoleById(id)));
 				foreach (KeyValuePair<int, string> sentence in Of(sentencesOf, role.rolebase.roleid))
 					re.commonSentenceMap[sentence.Key] = sentence.Value;
+				ChatData(role.rolebase.roleid, re);
 			}
 			return re;
 		}
