@@ -27,7 +27,7 @@
 // checks the mission's count or the rank reached. The sync gives the
 // role's tournament fights and wins counted so far as both the day's and the season's (no day is kept).
 // TopTableSelfGet ranks the kept roles in the tables the stand-in keeps: the tower (floors won), the endless challenge
-// (floors passed) and the level table.
+// (floors passed), the level, fight power and captains' tables (RankValue, as TopTableList: Server.Social.cs).
 // Team rooms (kept in memory): RoomCreate makes a room of the asked type and extra data (the team dungeon); RoomEnter
 // puts the role in it, out of any other (its first member is the master), and tells the other members (RoomNotify MemberEnter, with the
 // role's troop); RoomQuickEnterId gives a room of that type and team dungeon which the role is not in (0: none);
@@ -465,21 +465,14 @@ namespace GameServer
 		public const byte RankTower = 1, RankEndlessChallenge = 21;
 
 		/// <summary>
-		/// The asked role's place among the roles kept, by what the table ranks as the stand-in keeps it: the tower by the
-		/// floors won, the endless challenge by the floors passed (its stars: none kept), the level table by level; ties by
-		/// id. Unranked (0) in a table the stand-in keeps none of, or for an id of no kept role.
+		/// The asked role's place among the roles kept, by what the table ranks as the stand-in keeps it (RankValue, Server.Social.cs,
+		/// as its TopTableList); ties by id. Unranked (0) in a table the stand-in keeps none of, or for an id of no kept role.
 		/// </summary>
 		private Protocol OnTopTableSelfGet(GRoleData role, TopTableSelfGet p)
 		{
 			lock (mutex)
 			{
-				Func<GRoleData, long> value = null;
-				if (p.ranktype == RankTower)
-					value = r => towerFloors.ContainsKey(r.rolebase.roleid) ? towerFloors[r.rolebase.roleid].Count(f => f.finished) : 0;
-				else if (p.ranktype == RankEndlessChallenge)
-					value = r => EndlessFloor(r) - 1;
-				else if (p.ranktype == RankLevel)
-					value = r => r.rolestatus.level;
+				Func<GRoleData, long> value = RankValue(p.ranktype);
 				var re = new TopTableSelfGet_Re { my = new GRank { id = role.rolebase.roleid, name = role.rolebase.rolename, level = role.rolestatus.level } };
 				if (value == null)
 					return re;

@@ -16,7 +16,9 @@
 // level and of the activitypointawards row of that id into the main bag and keep the claim in the role's login data
 // (no day is kept); the role's achievement and activity points are not checked (the client checks them).
 // TopTableList of the level table (the client's RankingLevel) ranks the roles the stand-in keeps by
-// their level (then by id), that of the captains (RankingCaptain) by their prestige; another table is answered empty (no other ranks are kept), no history (old_rank).
+// their level (then by id), that of the fight power (RankingPower) by the fight power kept from their last fight, the captains'
+// (RankingCaptain) by their prestige, the tower's (1) by the floors won and the endless challenge's (21) by the floors passed (as
+// TopTableSelfGet ranks them, Server.Arena.cs); another table is answered empty (no other ranks are kept), no history (old_rank).
 // Every TopTableList answer (the arena's, war's and routine dungeon's tables too) carries its table's version: 1 at first, one more
 // when the rows answered (order or values) differ from those the table last answered, so the client takes the new list.
 // AccessControlAward (the coming-soon window's claim) gives the unlock_rewards of the accesscontrols row of that
@@ -432,8 +434,31 @@ namespace GameServer
 		public const byte RankCaptain = 9;
 
 		/// <summary>
-		/// The level table (or the captains' table, by prestige) over the roles kept: up to max rows (all for 0), and the role's own row; another table (the
-		/// crystal transport's …) is empty: no other ranks are kept.
+		/// TopTableList.ranktype of the fight power table (RankingPower).
+		/// </summary>
+		public const byte RankPower = 5;
+
+		/// <summary>
+		/// What a table ranks the roles kept by, as the stand-in keeps it: the level table by level, the fight power table by the
+		/// fight power of the role's last fight, the captains' by prestige, the tower's by the floors won, the endless challenge's by
+		/// the floors passed (its stars are spent on buffs); null for a table the stand-in keeps none of.
+		/// </summary>
+		private System.Func<GRoleData, long> RankValue(byte ranktype)
+		{
+			switch (ranktype)
+			{
+				case RankLevel: return r => r.rolestatus.level;
+				case RankPower: return r => r.rolestatus.fightpower;
+				case RankCaptain: return r => r.rolestatus.prestige;
+				case RankTower: return r => towerFloors.ContainsKey(r.rolebase.roleid) ? towerFloors[r.rolebase.roleid].Count(f => f.finished) : 0;
+				case RankEndlessChallenge: return r => EndlessFloor(r) - 1;
+				default: return null;
+			}
+		}
+
+		/// <summary>
+		/// A table of RankValue over the roles kept, by value, then id: up to max rows (all for 0), and the role's own row; another
+		/// table (the crystal transport's …) is empty: no other ranks are kept.
 		/// </summary>
 		private Protocol OnTopTableList(GRoleData role, TopTableList p)
 		{
@@ -444,9 +469,9 @@ namespace GameServer
 			TopTableList_Re routine = RoutineTable(role, p);
 			if (routine != null)
 				return routine;
-			if (p.ranktype != RankLevel && p.ranktype != RankCaptain)
+			System.Func<GRoleData, long> valueOf = RankValue(p.ranktype);
+			if (valueOf == null)
 				return new TopTableList_Re();
-			System.Func<GRoleData, int> valueOf = r => p.ranktype == RankCaptain ? r.rolestatus.prestige : r.rolestatus.level;
 			var re = new TopTableList_Re();
 			lock (mutex)
 			{
