@@ -2,11 +2,11 @@
 // (CardSystemExchange: the cards its bonus row costs are taken from the role's bag and the bonus lands
 // in the main bag, both read from the same config tables the client reads, cardschedules and
 // cardbonuses; the exchange is counted per schedule), the shelf (CardShow: a card of the bag goes to
-// a shelf slot; CardShowInfo: the roles' shelves), the friend exchange (CardFriendExchange: the role's
+// a shelf slot; CardBack: the slot's card back to the bag; CardShowInfo: the roles' shelves), the friend exchange (CardFriendExchange: the role's
 // card for the one on the other role's shelf slot, each card to the other's bag; the other role is
 // told, CardFriendExchangeNotify) and the trade history those exchanges leave (CardHistoryInfo).
 // Plain: no daily reset, no limit of its own beyond the cards the role holds and the shelved one, no
-// exchange group rule, no taking back (CardBack). A new role gets one card of each kind (items 302
+// exchange group rule. A new role gets one card of each kind (items 302
 // and 5001) to trade.
 using System;
 using System.Collections.Generic;
@@ -102,6 +102,24 @@ namespace GameServer
 			if (card.count == 0)
 				bag.gItems.Remove(card);
 			return new GRoleBagItemChange { type = bag.type, gItems = { new GItem { uuid = card.uuid, itemid = itemid, count = card.count } } };
+		}
+
+		/// <summary>
+		/// CardBack: the card of the role's shelf slot goes back to its bag, the slot emptied.
+		/// </summary>
+		private Protocol OnCardBack(GRoleData role, CardBack p)
+		{
+			lock (mutex)
+			{
+				Dictionary<int, int> shelf = Of(cardShelves, role.rolebase.roleid);
+				int itemid;
+				if (!shelf.TryGetValue(p.positionId, out itemid))
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "no card on slot " + p.positionId };
+				shelf.Remove(p.positionId);
+				var re = new CardBack_Re();
+				re.card.bags.Add(ChangeCard(role, itemid, 1));
+				return re;
+			}
 		}
 
 		private Protocol OnCardShow(GRoleData role, CardShow p)

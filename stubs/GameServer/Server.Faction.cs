@@ -63,6 +63,7 @@ namespace GameServer
 			public List<GFactionMember> members = new List<GFactionMember>();
 			public List<GFactionEvent> events = new List<GFactionEvent>();
 			public List<GFactionGamblingPacket> packets = new List<GFactionGamblingPacket>();
+			public GApplicants recruit = new GApplicants { apply_operation_conditions = 1 };
 		}
 
 		private readonly Dictionary<long, int> packetsSent = new Dictionary<long, int>();
@@ -73,6 +74,7 @@ namespace GameServer
 		private readonly Dictionary<long, int> crystalColour = new Dictionary<long, int>();
 		private readonly Dictionary<long, int> crystalSails = new Dictionary<long, int>();
 		private readonly Dictionary<long, long> crystalSailDay = new Dictionary<long, long>();
+		private readonly Dictionary<long, List<GFactionCrystalTransportEvent>> crystalArrivals = new Dictionary<long, List<GFactionCrystalTransportEvent>>();
 		private readonly List<GFactionCrystalTransportCarrier> crystalCarriers = new List<GFactionCrystalTransportCarrier>();
 		private readonly Dictionary<long, GFactionCrystalTransportTeam> crystalTeams = new Dictionary<long, GFactionCrystalTransportTeam>();
 		private readonly Dictionary<Tuple<byte, int, byte>, GFactionBattleDataFortBriefInfo> forts = new Dictionary<Tuple<byte, int, byte>, GFactionBattleDataFortBriefInfo>();
@@ -124,8 +126,8 @@ namespace GameServer
 					return new FactionCreate_Re { info = mine.info };
 				case FactionMemberApply.PROTOCOL_TYPE:
 					Faction wanted = factions.Find(f => f.info.factionid == ((FactionMemberApply)p).factionid);
-					if (mine != null || wanted == null)
-						return new ErrorInfo { retcode = RetcodeFactionRefused, msg = "has a faction, or no such faction" };
+					if (mine != null || wanted == null || role.rolestatus.level < wanted.recruit.apply_level_conditions)
+						return new ErrorInfo { retcode = RetcodeFactionRefused, msg = "has a faction, no such faction, or below its level condition" };
 					Join(wanted, role, CALTAVIA.FactionMemberHierarchy.Regular, CALTAVIA.FactionEventType.Join, now);
 					return new FactionMemberApply_Re { info = wanted.info };
 				case FactionApplyRecordList.PROTOCOL_TYPE:
@@ -175,11 +177,11 @@ namespace GameServer
 				case FactionBattleApply.PROTOCOL_TYPE:
 					if (!warApplied.Contains(mine.info.factionid))
 						warApplied.Add(mine.info.factionid);
-					return new FactionBattleApply_Re();
+					mine.info.faction_battle_apply_season = WarSeason(now);
+					return new FactionBattleApply_Re { season = mine.info.faction_battle_apply_season };
 				case FactionCrystalTransportWindowOpen.PROTOCOL_TYPE:
 					// the ships still sailing (departed less than crystaltransportconst's shippingTime ago)
-					int shipping = (int)GamblingRows("crystaltransportconst").First(e => e.Name == "shippingTime");
-					crystalCarriers.RemoveAll(c => c.departure_time + shipping <= now);
+					ArriveShips();
 					return new FactionCrystalTransportWindowOpen_Re { carriers = new List<GFactionCrystalTransportCarrier>(crystalCarriers) };
 				case FactionCrystalTransportWindowClose.PROTOCOL_TYPE:
 					return new FactionCrystalTransportWindowClose_Re();
@@ -264,11 +266,46 @@ namespace GameServer
 				case FactionRoutineDungeonFirstClearRewardGet.PROTOCOL_TYPE:
 					return OnFactionRoutine(mine, role, p);
 				case FactionApplicantsGet.PROTOCOL_TYPE:
-					return new FactionApplicantsGet_Re { info = new GApplicants { apply_operation_conditions = 1 } };
+					return new FactionApplicantsGet_Re { info = mine.recruit };
 				default:
 					var events = new FactionEventsGet_Re();
 					events.events.AddRange(mine.events);
 					return events;
+				}
+			}
+		}
+
+		/// <summary>
+		/// The ships that have sailed crystaltransportconst's shippingTime arrive (asked at each KeepAlive and window open): each
+		/// member gets its colour's quality row's selfIncome into its main bag and the row's factionIncome into its faction's funds
+		/// (the faction level's and the double time's factors not applied: 0 in the rows), an arrival event (type 5: the colour,
+		/// the ship's plunders, the faction level) kept for its records and told (FactionCrystalTransportEventNotify), and the
+		/// ship's end (FactionCrystalTransportFinish).
+		/// </summary>
+		internal void ArriveShips()
+		{
+			lock (mutex)
+			{
+				if (crystalCarriers.Count == 0)
+					return;
+				long now = Clock();
+				XElement[] qualities = GamblingRows("crystaltransportconst").First(e => e.Name == "quality").Elements().ToArray();
+				int shipping = (int)GamblingRows("crystaltransportconst").First(e => e.Name == "shippingTime");
+				foreach (GFactionCrystalTransportCarrier carrier in crystalCarriers.Where(c => c.departure_time + shipping <= now).ToList())
+				{
+					crystalCarriers.Remove(carrier);
+					Faction owners = factions.Find(f => f.info.factionid == carrier.team.faction_id);
+					foreach (GFactionCrystalTransportTeamMember member in carrier.team.members)
+					{
+						GRoleData role = roleOfUser.Values.First(r => r.rolebase.roleid == member.info.roleid);
+						Bonuses(role, qualities[member.cargo_color].Element("selfIncome"));
+						if (owners != null)
+							owners.info.fund += (int)qualities[member.cargo_color].Element("factionIncome");
+						var arrived = new GFactionCrystalTransportEvent { time = now, event_type = 5, longs = { 0, member.cargo_color, carrier.records.Count, carrier.team.faction_level } };
+						Of(crystalArrivals, role.rolebase.roleid).Add(arrived);
+						Push(role.rolebase.roleid, new FactionCrystalTransportEventNotify { info = arrived });
+						Push(role.rolebase.roleid, new FactionCrystalTransportFinish { info = carrier });
+					}
 				}
 			}
 		}
@@ -319,7 +356,7 @@ namespace GameServer
 		/// </summary>
 		private void WarPanelData(GRoleData role, Faction mine, Dictionary<byte, LANRAREL.Common.MarshalData> data)
 		{
-			data[(byte)CALTAVIA.FactionWarNetDataType.SelfInfo] = new GFactionBattleDataNotifySelfInfo { fortLimit = 1, rank = 1, occupyForts = HeldForts(role) };
+			data[(byte)CALTAVIA.FactionWarNetDataType.SelfInfo] = new GFactionBattleDataNotifySelfInfo { fortLimit = 1, rank = 1, occupyForts = HeldForts(role.rolebase.roleid) };
 			var ranking = new GFactionBattleDataNotifyFactionRankList();
 			foreach (Faction f in factions)
 				ranking.rankList.Add(new GFactionBattleDataFactionRank { factionId = f.info.factionid, factionName = f.info.factionname, serverId = ServerId });
@@ -417,6 +454,23 @@ namespace GameServer
 		private void MembersMoved(Faction f, long roleid, int operation)
 		{
 			var sync = new FactionVersionsSync { type = FactionMembersVersion, versions = { new GFactionVersion { version = ++f.membersVersion, operation = operation, id = roleid } } };
+			foreach (GFactionMember member in f.members)
+				if (member.roleid != roleid)
+					Push(member.roleid, sync);
+		}
+
+		/// <summary>
+		/// FactionVersionsSync.type of the faction's base info (BGTaskFactionVersionSync's "FactionBase").
+		/// </summary>
+		public const int FactionBaseVersion = 0;
+
+		/// <summary>
+		/// The faction's name, badge or bulletin changed: its version moves and its other members on line are told
+		/// (FactionVersionsSync), upon which their clients ask its base info again (FactionBaseInfoGet).
+		/// </summary>
+		private void BaseMoved(Faction f, long roleid)
+		{
+			var sync = new FactionVersionsSync { type = FactionBaseVersion, versions = { new GFactionVersion { version = ++f.info.version, id = f.info.factionid } } };
 			foreach (GFactionMember member in f.members)
 				if (member.roleid != roleid)
 					Push(member.roleid, sync);
@@ -522,7 +576,9 @@ namespace GameServer
 				president_id = f.info.president_id,
 				president_name = f.info.president_name,
 				member_count = f.members.Count,
-				apply_operation_conditions = 1,
+				apply_level_conditions = f.recruit.apply_level_conditions,
+				apply_operation_conditions = f.recruit.apply_operation_conditions,
+				recruit_manifesto = f.recruit.recruit_manifesto,
 			};
 		}
 	}

@@ -91,6 +91,9 @@ namespace GameServer
 					return acquired;
 				case FactionRecruitConditionSet.PROTOCOL_TYPE:
 					var conditions = (FactionRecruitConditionSet)p;
+					mine.recruit.apply_level_conditions = conditions.level;
+					mine.recruit.apply_operation_conditions = conditions.operation;
+					mine.recruit.recruit_manifesto = conditions.manifesto;
 					return new FactionRecruitConditionSet_Re { level = conditions.level, operation = conditions.operation, manifesto = conditions.manifesto };
 				case FactionRecruitPublish.PROTOCOL_TYPE:
 					return new FactionRecruitPublish_Re { last_recruit_publish_time = Clock(), recruit_publish_count = 1 };
@@ -121,9 +124,11 @@ namespace GameServer
 					}
 					if (rename.badge != 0)
 						mine.info.badge = rename.badge;
+					BaseMoved(mine, role.rolebase.roleid);
 					return new FactionNameOrBadgeChange_Re { info = mine.info };
 				case FactionNotificationChange.PROTOCOL_TYPE:
 					mine.info.notification = ((FactionNotificationChange)p).notification;
+					BaseMoved(mine, role.rolebase.roleid);
 					return new FactionNotificationChange_Re { info = mine.info };
 				case FactionMemberRemarksChange.PROTOCOL_TYPE:
 					var remarks = (FactionMemberRemarksChange)p;
@@ -175,6 +180,7 @@ namespace GameServer
 					re.events.Add(new GFactionCrystalTransportEvent { time = alert.sendTime, event_type = 3, longs = { 0 },
 						strings = { owners == null ? "" : owners.info.factionname, "", roleOfUser.Values.First(r => r.rolebase.roleid == alert.dstRoleId).rolebase.rolename } });
 			}
+			re.events.AddRange(Of(crystalArrivals, role.rolebase.roleid));
 			return re;
 		}
 

@@ -1,7 +1,7 @@
 // Stand-in for the game's server: the answers of the town's module screens (a hero's level up, an
 // item's use, a shop purchase), made from the request and the role the server keeps. Plain: a level
 // up adds one level at no cost, a use takes the stacks used, a purchase gives the bonus of the shop
-// row (read from the same shop table the client reads) and counts it, a promotion row's charge points too
+// row (read from the same shop table the client reads; an item into the main bag, another goods type as such) and counts it, a promotion row's charge points too
 // (ShopChargeInfo gives them). A new role's shops list the rows of that table; it has 100 money.
 using System.IO;
 using System.Xml.Linq;
@@ -69,6 +69,15 @@ namespace GameServer
 				bought.shop_item_count += p.count;
 				if (row.Element("charge_value") != null)
 					role.rolestatus.charge_point = System.Math.Min(role.rolestatus.charge_point + (int)row.Element("charge_value") * p.count, (int)ConfigTable("chargepromotionconst").Element("charge_promotion_target"));
+				// a bonus of another goods type than an item (the war's attack count of factionwarconst's shop row) goes as such
+				var goods = (CALTAVIA.EGoodsType)System.Enum.Parse(typeof(CALTAVIA.EGoodsType), (string)bonus.Element("bonus_type") ?? "GOODS_ITEM");
+				if (goods != CALTAVIA.EGoodsType.GOODS_ITEM)
+				{
+					if (goods == CALTAVIA.EGoodsType.GOODS_FACTION_BATTLE_COUNT)
+						warAttacksBought[role.rolebase.roleid] = Of(warAttacksBought, role.rolebase.roleid) + count;
+					re.item_bonus.bonuses.Add(new GSpecificalBonus { type = (int)goods, count = count });
+					return re;
+				}
 
 				GRoleBag bag = role.rolebags.Find(b => b.type == (int)CALTAVIA.BagType.MAIN_PACK);
 				if (bag == null)

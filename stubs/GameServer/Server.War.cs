@@ -26,6 +26,7 @@ namespace GameServer
 		private readonly List<long> warApplied = new List<long>();
 		private readonly HashSet<long> crossServerFactions = new HashSet<long>();
 		private readonly HashSet<long> warReportViewed = new HashSet<long>();
+		private readonly Dictionary<long, int> warAttacksBought = new Dictionary<long, int>();
 
 		private Protocol OnWar(GRoleData role, Protocol p)
 		{
@@ -44,6 +45,9 @@ namespace GameServer
 						return new ErrorInfo { retcode = RetcodeFactionRefused, msg = "not the role's fort" };
 					forts.Remove(at);
 					return new FactionBattleQuitFort_Re { regionIndex = quit.regionIndex, mapIndex = quit.mapIndex, fortIndex = quit.fortIndex };
+				case FactionBattleGetRoleOccupyForts.PROTOCOL_TYPE:
+					long holder = ((FactionBattleGetRoleOccupyForts)p).roleId;
+					return new FactionBattleGetRoleOccupyForts_Re { roleId = holder, occupyForts = HeldForts(holder) };
 				default:
 					var list = new FactionBattleCrossServerListGet_Re();
 					foreach (Faction f in factions.Where(f => crossServerFactions.Contains(f.info.factionid)))
@@ -51,6 +55,21 @@ namespace GameServer
 					return list;
 				}
 			}
+		}
+
+		/// <summary>
+		/// The war's season at that time, as the client's FactionWarMan.CurFactionWarSeasonRound counts it (UTC, the zone KeepAlive
+		/// gives): the weeks from the Monday of the server's birth week (Login_Re's serverBornTime), from 1, in the high 32 bits,
+		/// and the id of factionwarconst's first round whose warEndDay has not passed that week (else the last) in the low.
+		/// </summary>
+		private long WarSeason(long now)
+		{
+			Func<long, DateTime> monday = t => DateTimeOffset.FromUnixTimeSeconds(t).UtcDateTime.Date.AddDays(-(((int)DateTimeOffset.FromUnixTimeSeconds(t).UtcDateTime.DayOfWeek + 6) % 7));
+			long week = (long)(monday(now) - monday(bornTime)).TotalDays / 7 + 1;
+			int today = ((int)DateTimeOffset.FromUnixTimeSeconds(now).UtcDateTime.DayOfWeek + 6) % 7;
+			List<XElement> rounds = GamblingRows("factionwarconst").First(e => e.Name == "Rounds").Elements().ToList();
+			XElement round = rounds.FirstOrDefault(r => today <= ((int)Enum.Parse(typeof(DayOfWeek), (string)r.Element("warEndDay")) + 6) % 7) ?? rounds.Last();
+			return (week << 32) + (int)round.Element("id");
 		}
 
 		/// <summary>
@@ -79,6 +98,7 @@ namespace GameServer
 			{
 				faction_battle_is_cross_server = crossServerFactions.Contains(mine.info.factionid),
 				faction_battle_end_history_info_get = warReportViewed.Contains(role.rolebase.roleid),
+				faction_battle_today_buy_time = Of(warAttacksBought, role.rolebase.roleid),
 			};
 		}
 
@@ -102,9 +122,9 @@ namespace GameServer
 		/// <summary>
 		/// The forts the role holds, as the war's panels tell it.
 		/// </summary>
-		private List<GFactionBattleDataFortPosition> HeldForts(GRoleData role)
+		private List<GFactionBattleDataFortPosition> HeldForts(long roleid)
 		{
-			return forts.Where(f => f.Value.occupyRoleId == role.rolebase.roleid)
+			return forts.Where(f => f.Value.occupyRoleId == roleid)
 				.Select(f => new GFactionBattleDataFortPosition { regionIndex = f.Key.Item1, mapIndex = f.Key.Item2, fortIndex = f.Key.Item3 }).ToList();
 		}
 

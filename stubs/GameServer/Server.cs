@@ -101,6 +101,7 @@ namespace GameServer
 			switch (p.GetProtocolType())
 			{
 			case KeepAlive.PROTOCOL_TYPE:
+				ArriveShips();
 				return new KeepAlive { t = Clock(), timezone = ((KeepAlive)p).timezone };
 			case Login.PROTOCOL_TYPE:
 				return OnLogin(c);
@@ -347,6 +348,7 @@ namespace GameServer
 				return WithRole(c, role => OnFaction(role, p));
 			// the war's other requests (Server.War.cs)
 			case FactionBattleQuitFort.PROTOCOL_TYPE:
+			case FactionBattleGetRoleOccupyForts.PROTOCOL_TYPE:
 			case FactionBattleCrossServerListGet.PROTOCOL_TYPE:
 				return WithRole(c, role => OnWar(role, p));
 			// the faction's other screens (Server.FactionCabins.cs)
@@ -364,6 +366,7 @@ namespace GameServer
 			case FactionRoutineDungeonDifficultySet.PROTOCOL_TYPE:
 				return WithRole(c, role => OnFactionCabins(role, p));
 			case CardShow.PROTOCOL_TYPE: return WithRole(c, role => OnCardShow(role, (CardShow)p));
+			case CardBack.PROTOCOL_TYPE: return WithRole(c, role => OnCardBack(role, (CardBack)p));
 			case CardShowInfo.PROTOCOL_TYPE: return WithRole(c, role => OnCardShowInfo(role, (CardShowInfo)p));
 			case CardFriendExchange.PROTOCOL_TYPE: return WithRole(c, role => OnCardFriendExchange(role, (CardFriendExchange)p));
 			// trial
