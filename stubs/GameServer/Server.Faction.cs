@@ -1,11 +1,11 @@
 // Stand-in for the game's server, the faction part: the factions its roles create, kept in memory
 // (name, badge, members, event log), found by name or number (FactionFind: all when both are blank),
 // created (FactionCreate: the creator is its master; no cost is taken), joined (FactionMemberApply:
-// taken at once, as a faction with automatic approval), and its data asked by the client's faction
+// taken at once, as a faction with automatic approval, unless the role is below the faction's recruit level), and its data asked by the client's faction
 // screens (FactionDataIsReady: ready, with the role's faction or 0; FactionDataGet: the role's faction and, of the crystal
 // transport below, the colour it rolled and has not sailed, the wheel's colours and its rolls once it rolled, its sails of the
 // clock's day and no plunders; FactionBaseInfoGet,
-// FactionMembersGet, FactionFacilitiesGet, FactionApplicantsGet: none, FactionEventsGet,
+// FactionMembersGet, FactionFacilitiesGet, FactionApplicantsGet: the recruit conditions kept, no applicants, FactionEventsGet,
 // FactionApplyRecordList: none), and what a member's managers ask on joining (FactionRestaurantSeatsGet,
 // FactionGamblingSync, FactionBattleGetLoginData, FactionRoutineChapterGet/DungeonGet/DungeonRewardGet:
 // no seat taken, no war data, routine chapter 1, its dungeons and rewards in Server.FactionRoutine.cs), and the gambling's red packets
@@ -16,7 +16,7 @@
 // a record kept and told to the other members), and the faction's chat channel (PublicChat on the guild
 // channel, which the gambling's broadcasts send: taken, and told to the other members on line; no other channel),
 // and the war's enroll screen (FactionBattleGetHistoryInfo: the reports of Server.War.cs; FactionBattleApply: the faction kept as
-// applied, no season kept), its area and
+// applied, with the season it applied in, which the faction's base info carries), its area and
 // map panels (FactionBattleGetRegionPanelData, FactionBattleGetMapPanelData: the role's score and held forts, room for one fort (chosen), the
 // ranking of every faction it keeps, no log, the region's one map, the map's forts as kept, one per resource point of its row; FactionBattleQuitPanel), the war's
 // forts (FactionBattleOccupyEmptyFort: the fort is the role's; FactionBattleGetFortPanelData: its holder and the holder's troop;
@@ -29,11 +29,14 @@
 // rolled colour at the left; FactionCrystalTransportTeamLeave) and the sail (FactionCrystalTransportSail: the owner's team, or the
 // role alone for team 0, becomes a ship departing now (by the clock KeepAlive gives), listed on the window's open while crystaltransportconst's shippingTime
 // lasts, with no plunderer (none fights it); the members' colours go with it (none kept); the role's sails of the clock's day counted
-// (none after its midnight, as the client's day change counts them); no income, no arrival; the snatch: Server.Alerts.cs). Plain: every facility is at level 1 and stays there, no funds,
+// (none after its midnight, as the client's day change counts them); its arrival (ArriveShips, at a KeepAlive or window open once
+// shippingTime has passed: each member's colour's selfIncome to its bag and factionIncome to the funds, an arrival event kept and
+// told, FactionCrystalTransportFinish); the snatch: Server.Alerts.cs). Plain: every facility is at level 1 and stays there, no funds,
 // no ranking, no approval, no quit penalty, no daily reset of
 // the packets sent, no check that a role opens a packet once (the client's). A join moves the faction's members version,
 // told to its other members on line (FactionVersionsSync), whose FactionMembersGet by id gets those members; no leave is
-// served (no quit or expel request), so nothing else moves it.
+// served (no quit or expel request), so nothing else moves it. A new name, badge or bulletin moves the faction's base version,
+// told the same way (type 0), upon which the members' clients ask FactionBaseInfoGet.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,13 +1,13 @@
 // Stand-in for the game's server, the faction's other screens: the donation (FactionMemberDonate: the
 // level's progress, funds and bonuses of factiondonations, the faction's progress and donors of the day kept;
 // FactionDonateRefreshAward: the bonuses of the role's faction level's reward of that order, taken once), the
-// administration's recruit conditions (FactionRecruitConditionSet: answered as asked; not kept) and its recruit broadcast (FactionRecruitPublish:
+// administration's recruit conditions (FactionRecruitConditionSet: kept for FactionApplicantsGet, the join list and the join's level rule) and its recruit broadcast (FactionRecruitPublish:
 // sent now, once; no chat line sent), a facility's upgrade (FactionFacilityUpgrade: the level asked at once, its factionfacilities fund cost taken
 // from the faction's funds; no construction time) the faction's notice (FactionMessageSend: counted, no mail sent), and the faction screen's dialogs (FactionNameOrBadgeChange,
 // FactionNotificationChange, FactionMemberRemarksChange: the name, bulletin or member's remarks kept, a new name on the members' info
-// too, so on their ships; no cost, no name check),
+// too, so on their ships, a new name or bulletin told to the other members on line (Server.Faction.cs: BaseMoved); no cost, no name check),
 // the crystal transport's records (FactionCrystalTransportPersonalRecordsGet: the role's won snatches and revenges and its snatched ships
-// and revenged snatches, read from the snatch alerts of Server.Alerts.cs at the snatch's time), and the war's
+// and revenged snatches, read from the snatch alerts of Server.Alerts.cs at the snatch's time, and its ships' arrivals), and the war's
 // personal records (FactionBattleGetPersonRecord: the won war fights the role fought, as attacker or as the fort's holder),
 // and the routine dungeon's reset setting (FactionRoutineDungeonDifficultySet: answered as asked; not kept).
 // Plain: no cost taken from the role, no daily reset, no check of the progress a reward needs or of authority (the client's).

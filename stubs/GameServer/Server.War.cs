@@ -4,8 +4,9 @@
 // FactionBattleCrossServerNotify; nothing marks one by itself), the war's reports (FactionBattleGetHistoryInfo: one group of
 // the factions that applied, in the order they applied, no score; the role's "viewed" flag of the request kept for its login
 // data), and the war's personal score table (TopTableList of the today's score table: every faction's members, by role id,
-// with their faction's name; no score kept, so 0). Plain: no score, no grouping, no season; the red dot of the cross-server
-// list is not kept.
+// with their faction's name; no score kept, so 0), a role's forts (FactionBattleGetRoleOccupyForts: the forts that role holds), the
+// war's season (WarSeason: as the client counts it, kept by a faction's apply) and the attacks bought (the war's shop row, Server.Screens.cs:
+// counted for the login data, no daily reset). Plain: no score, no grouping; the red dot of the cross-server list is not kept.
 using System;
 using System.Collections.Generic;
 using System.IO;
