@@ -2,7 +2,8 @@
 // sweep) is answered with one empty cost and one empty bonus list for each run asked for, and the client's
 // extra data back. It takes no cost, gives no reward, keeps no play counts and does not check that the
 // dungeon was cleared (the client shows the wipe only for a dungeon with the stars its row asks for). A
-// plunder's wipe (GPlunderDungeonRequest) gives each run the fragment, as a won plunder does.
+// plunder's wipe (GPlunderDungeonRequest) gives each run the fragment, as a won plunder does. The tower's and
+// the endless challenge's wipes are answered by TowerModeWipe (Server.Tower.cs).
 using LANRAREL.IO;
 using LANRAREL.Realm;
 
@@ -24,7 +25,7 @@ namespace GameServer
 					lock (mutex)
 						re.bonuses[i].Add(new GCostOrBonusResult { bags = { GiveItem(role, CALTAVIA.BagType.MAIN_PACK, plunder.treasureId, 1) } });
 			}
-			return re;
+			return TowerModeWipe(role, p, re);
 		}
 	}
 }

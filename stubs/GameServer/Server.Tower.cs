@@ -5,14 +5,21 @@
 // counts, times, scores or ranks); a tower DungeonEnter (GTowerDungeonRequest) keeps its floor and gets the floor's defender,
 // the arena's role made from the shipped heroes (no tower robots), and its won DungeonOver
 // marks that floor won, with the first buff of its towermains row (the data folder's towermains.xml) to choose,
-// and answers with the floor and the heroes' remains the client sent (GTowerDungeonResponse);
-// TowerChooseRewardBuff gives the floor's buff to the hero the client chose. Endless challenge: each role is on a
-// floor (1 at first); EndlessChallengeSync gives that floor and the endlesschallengeconst's challenge and free
-// reset counts (no counts are kept or spent), EndlessChallengeReset puts the role back on floor 1, and an
-// endless challenge DungeonOver (GEndlessChallengeDungeonRequest) won moves the role past its floor, adds the floor's
-// stars (its endlesschallengemains row's star_count) to the role's and offers the first three endlesschallengebuffs
-// rows for that floor (GEndlessChallengeDungeonResponse.buffMap; no awards); EndlessChallengeBuffSelect takes each
-// chosen buff's star_cost, puts it in use and drops its floor's offer; the reset drops stars, offers and buffs. TopTableSelfGet (the tower's and the endless challenge's own rank) is the arena's
+// and answers with the floor and the heroes' remains the client sent (GTowerDungeonResponse); a tower DungeonWipe
+// (the floor's sweep) is answered as that floor won (no remains). TowerChooseRewardBuff gives the floor's buff to the
+// hero the client chose. Endless challenge: each role is on a floor (1 at first) and keeps the floors it has passed;
+// EndlessChallengeSync gives that floor, the endlesschallengeconst's challenge and free reset counts (no counts are
+// kept or spent), the round's, remaining and highest stars, the claimed awards and the floors passed (as the client's
+// win bits); EndlessChallengeReset puts the role back on floor 1. A floor is passed by an endless challenge
+// DungeonOver (GEndlessChallengeDungeonRequest) won, by a DungeonWipe of its floor id (the skip) or by the
+// DungeonWipe of floor 0 (the day's sweep: from the role's floor on, each floor passed before, one run a floor; it
+// answers the floor reached as challengingFloorId): the role moves past it, the floor's stars (its
+// endlesschallengemains row's star_count) are added to the role's and the first three endlesschallengebuffs rows
+// are offered for it (GEndlessChallengeDungeonResponse.buffMap); EndlessChallengeBuffSelect takes each chosen buff's
+// star_cost, puts it in use and drops its floor's offer; the reset drops the round's stars, offers and buffs.
+// EndlessChallengeStarAwardGet (endlesschallengestarawards' additional_reward) and EndlessChallengeFloorAwardGet
+// (endlesschallengemains' first_pass_awards) give the items of the row once and keep its id claimed (neither the
+// stars nor the floor is checked). TopTableSelfGet (the tower's and the endless challenge's own rank) is the arena's
 // answer (Server.Arena.cs). A one-time reward (TowerScoreExchange: towerhighpointrewards.xml; ArenaHistoryTopAward:
 // arenahighrankingrewards.xml) gives the items of its row and keeps its id among the role's claimed ones (sent back, and at
 // login); neither the points nor the rank is checked. Nothing costs anything.
@@ -34,6 +41,11 @@ namespace GameServer
 		private readonly Dictionary<long, int> endlessStars = new Dictionary<long, int>();
 		private readonly Dictionary<long, Dictionary<int, List<int>>> endlessOffers = new Dictionary<long, Dictionary<int, List<int>>>();
 		private readonly Dictionary<long, List<int>> endlessBuffs = new Dictionary<long, List<int>>();
+		private readonly Dictionary<long, int> endlessRoundStars = new Dictionary<long, int>();
+		private readonly Dictionary<long, int> endlessHighestStars = new Dictionary<long, int>();
+		private readonly Dictionary<long, List<int>> endlessPassed = new Dictionary<long, List<int>>();
+		private readonly Dictionary<long, List<int>> endlessStarAwards = new Dictionary<long, List<int>>();
+		private readonly Dictionary<long, List<int>> endlessFloorAwards = new Dictionary<long, List<int>>();
 
 		private XElement ConfigTable(string table)
 		{
@@ -103,7 +115,77 @@ namespace GameServer
 			XElement conf = ConfigTable("endlesschallengeconst");
 			lock (mutex)
 				return new EndlessChallengeSync_Re { floorId = EndlessFloor(role), battleCount = (int?)conf.Element("challenge_count") ?? 0, resetCount = (int?)conf.Element("free_refresh_count") ?? 0,
-					starRemain = EndlessStars(role), buffMap = new Dictionary<int, List<int>>(EndlessOffers(role)), buffInUseList = new List<int>(EndlessBuffs(role)) };
+					starRemain = EndlessStars(role), buffMap = new Dictionary<int, List<int>>(EndlessOffers(role)), buffInUseList = new List<int>(EndlessBuffs(role)),
+					star = endlessRoundStars.GetValueOrDefault(role.rolebase.roleid), highestStar = endlessHighestStars.GetValueOrDefault(role.rolebase.roleid),
+					openedStarAwardList = new List<int>(Kept(endlessStarAwards, role)), openedFloorAwardList = new List<int>(Kept(endlessFloorAwards, role)),
+					dungeonWinRecords = EndlessWinRecords(role) };
+		}
+
+		/// <summary>
+		/// The client's win bits (three a floor, EndlessChallengeMan.HasAllreadyFinishedDungeon): each floor passed, its first difficulty.
+		/// </summary>
+		private List<long> EndlessWinRecords(GRoleData role)
+		{
+			var records = new List<long>();
+			foreach (int floor in Kept(endlessPassed, role))
+			{
+				int bit = 3 * (floor - 1);
+				while (records.Count <= bit / 64)
+					records.Add(0);
+				records[bit / 64] |= 1L << bit % 64;
+			}
+			return records;
+		}
+
+		private static List<int> Kept(Dictionary<long, List<int>> kept, GRoleData role)
+		{
+			List<int> list;
+			if (!kept.TryGetValue(role.rolebase.roleid, out list))
+				kept.Add(role.rolebase.roleid, list = new List<int>());
+			return list;
+		}
+
+		/// <summary>
+		/// The role passes the floor (won, skipped or swept): on to the next, its stars (its endlesschallengemains row's
+		/// star_count) added, and the first three endlesschallengebuffs rows offered for it.
+		/// </summary>
+		private void PassEndlessFloor(GRoleData role, int floor)
+		{
+			long id = role.rolebase.roleid;
+			endlessFloors[id] = floor + 1;
+			XElement row = ConfigTable("endlesschallengemains").Elements().FirstOrDefault(r => (int)r.Element("id") == floor);
+			int stars = row?.Descendants("star_count").Select(e => (int)e).FirstOrDefault() ?? 0;
+			endlessStars[id] = EndlessStars(role) + stars;
+			endlessRoundStars[id] = endlessRoundStars.GetValueOrDefault(id) + stars;
+			endlessHighestStars[id] = System.Math.Max(endlessHighestStars.GetValueOrDefault(id), endlessRoundStars[id]);
+			if (!Kept(endlessPassed, role).Contains(floor))
+				Kept(endlessPassed, role).Add(floor);
+			if (File.Exists(Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "endlesschallengebuffs.xml")))
+				EndlessOffers(role)[floor] = ConfigTable("endlesschallengebuffs").Elements().Take(3).Select(r => (int)r.Element("id")).ToList();
+		}
+
+		private GEndlessChallengeDungeonResponse EndlessResponse(GRoleData role, int challengingFloorId)
+		{
+			return new GEndlessChallengeDungeonResponse { challengingFloorId = challengingFloorId, buffMap = new Dictionary<int, List<int>>(EndlessOffers(role)), star = endlessRoundStars.GetValueOrDefault(role.rolebase.roleid),
+				starRemain = EndlessStars(role), buffInUseList = new List<int>(EndlessBuffs(role)) };
+		}
+
+		/// <summary>
+		/// An endless star award (endlesschallengestarawards' additional_reward) or a floor's first-pass award
+		/// (endlesschallengemains' first_pass_awards): the items of its row, once; its id is kept claimed (the sync lists it).
+		/// </summary>
+		private Protocol OnEndlessAward<T>(GRoleData role, XElement row, string awards, Dictionary<long, List<int>> claimed, T re, System.Func<T, GCostOrBonusResult> result) where T : Protocol
+		{
+			lock (mutex)
+			{
+				int id = (int?)row?.Element("id") ?? 0;
+				if (Kept(claimed, role).Contains(id))
+					return new ErrorInfo { retcode = RetcodeNotServed, msg = "award " + id + " claimed" };
+				Protocol given = GiveAwards(role, row, re, result, awards);
+				if (given == (Protocol)re)
+					Kept(claimed, role).Add(id);
+				return given;
+			}
 		}
 
 		private int EndlessStars(GRoleData role)
@@ -152,6 +234,7 @@ namespace GameServer
 			{
 				endlessFloors[role.rolebase.roleid] = 1;
 				endlessStars.Remove(role.rolebase.roleid);
+				endlessRoundStars.Remove(role.rolebase.roleid);
 				EndlessOffers(role).Clear();
 				EndlessBuffs(role).Clear();
 			}
@@ -189,31 +272,69 @@ namespace GameServer
 				if (re != null && endlessFights.TryGetValue(role.rolebase.roleid, out endlessFloor))
 				{
 					endlessFights.Remove(role.rolebase.roleid);
-					var response = new GEndlessChallengeDungeonResponse();
 					if (p.status == 0)
-					{
-						endlessFloors[role.rolebase.roleid] = endlessFloor + 1;
-						XElement floor = ConfigTable("endlesschallengemains").Elements().FirstOrDefault(r => (int)r.Element("id") == endlessFloor);
-						endlessStars[role.rolebase.roleid] = EndlessStars(role) + (floor?.Descendants("star_count").Select(e => (int)e).FirstOrDefault() ?? 0);
-						string buffs = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "endlesschallengebuffs.xml");
-						if (File.Exists(buffs))
-							EndlessOffers(role)[endlessFloor] = ConfigTable("endlesschallengebuffs").Elements().Take(3).Select(r => (int)r.Element("id")).ToList();
-					}
-					response.buffMap = new Dictionary<int, List<int>>(EndlessOffers(role));
-					response.starRemain = EndlessStars(role);
-					response.buffInUseList = new List<int>(EndlessBuffs(role));
-					re.extraData = response;
+						PassEndlessFloor(role, endlessFloor);
+					re.extraData = EndlessResponse(role, 0);
 				}
 				if (re == null || !towerFights.TryGetValue(role.rolebase.roleid, out towerFloor))
 					return reply;
 				towerFights.Remove(role.rolebase.roleid);
-				if (p.status == 0 && !TowerFloors(role).Any(f => f.floor == towerFloor))
-				{
-					XElement row = ConfigTable("towermains").Elements().FirstOrDefault(r => (int)r.Element("id") == towerFloor);
-					XElement buff = row?.Element("dropTowerBuffers")?.Elements().FirstOrDefault();
-					TowerFloors(role).Add(new GTowerFloor { floor = towerFloor, finished = true, buffid = buff == null ? 0 : (int)buff });
-				}
+				if (p.status == 0)
+					TowerFloorWon(role, towerFloor);
 				re.extraData = new GTowerDungeonResponse { floor = towerFloor, towerRemainData = p.extraData as GTowerRemain ?? new GTowerRemain() };
+			}
+			return re;
+		}
+
+		/// <summary>
+		/// Marks the floor won, with the first buff of its towermains row to choose.
+		/// </summary>
+		private void TowerFloorWon(GRoleData role, int floor)
+		{
+			if (TowerFloors(role).Any(f => f.floor == floor))
+				return;
+			XElement row = ConfigTable("towermains").Elements().FirstOrDefault(r => (int)r.Element("id") == floor);
+			XElement buff = row?.Element("dropTowerBuffers")?.Elements().FirstOrDefault();
+			TowerFloors(role).Add(new GTowerFloor { floor = floor, finished = true, buffid = buff == null ? 0 : (int)buff });
+		}
+
+		/// <summary>
+		/// A tower or endless challenge DungeonWipe (called from OnDungeonWipe, Server.Daily.cs). The tower's (its sweep) is
+		/// answered as its floor won. The endless challenge's skip (a floor id) passes that floor; its sweep (floor 0) passes,
+		/// from the role's floor on, each floor it has passed before, one run a floor (none passed: the runs asked for, empty), and gives the floor it reached as
+		/// challengingFloorId (what the client's sweep reads as its floor).
+		/// </summary>
+		private DungeonWipe_Re TowerModeWipe(GRoleData role, DungeonWipe p, DungeonWipe_Re re)
+		{
+			var tower = p.extraData as GTowerDungeonRequest;
+			var endless = p.extraData as GEndlessChallengeDungeonRequest;
+			lock (mutex)
+			{
+				if (tower != null)
+				{
+					TowerFloorWon(role, tower.floor);
+					re.extraData = new GTowerDungeonResponse { floor = tower.floor, towerRemainData = new GTowerRemain() };
+				}
+				if (endless == null)
+					return re;
+				if (endless.floorId != 0)
+				{
+					PassEndlessFloor(role, endless.floorId);
+					re.extraData = EndlessResponse(role, 0);
+					return re;
+				}
+				var swept = new List<int>();
+				while (Kept(endlessPassed, role).Contains(EndlessFloor(role)))
+				{
+					swept.Add(EndlessFloor(role));
+					PassEndlessFloor(role, swept.Last());
+				}
+				if (swept.Count > 0)
+				{
+					re.costs = swept.Select(f => new GCostOrBonusResult()).ToList();
+					re.bonuses = swept.Select(f => new List<GCostOrBonusResult>()).ToList();
+				}
+				re.extraData = EndlessResponse(role, EndlessFloor(role));
 			}
 			return re;
 		}

@@ -251,6 +251,8 @@ namespace GameServer
 			case EndlessChallengeSync.PROTOCOL_TYPE: return WithRole(c, role => OnEndlessChallengeSync(role));
 			case EndlessChallengeReset.PROTOCOL_TYPE: return WithRole(c, role => OnEndlessChallengeReset(role));
 			case EndlessChallengeBuffSelect.PROTOCOL_TYPE: return WithRole(c, role => OnEndlessChallengeBuffSelect(role, (EndlessChallengeBuffSelect)p));
+			case EndlessChallengeStarAwardGet.PROTOCOL_TYPE: return WithRole(c, role => OnEndlessAward(role, ConfigRow("endlesschallengestarawards", ((EndlessChallengeStarAwardGet)p).id), "additional_reward", endlessStarAwards, new EndlessChallengeStarAwardGet_Re(), re => re.award));
+			case EndlessChallengeFloorAwardGet.PROTOCOL_TYPE: return WithRole(c, role => OnEndlessAward(role, ConfigRow("endlesschallengemains", ((EndlessChallengeFloorAwardGet)p).floorId), "first_pass_awards", endlessFloorAwards, new EndlessChallengeFloorAwardGet_Re(), re => re.award));
 			case TowerScoreExchange.PROTOCOL_TYPE: return WithRole(c, role => OnOneTimeReward(role, ConfigRow("towerhighpointrewards", ((TowerScoreExchange)p).mission_index), "rewards", role.tower_obtained_records, new TowerScoreExchange_Re(), re => re.item_bonus, re => re.tower_obtained_records));
 			case ArenaHistoryTopAward.PROTOCOL_TYPE: return WithRole(c, role => OnOneTimeReward(role, ConfigRow("arenahighrankingrewards", ((ArenaHistoryTopAward)p).award_id), "additional_reward", role.arena_obtained_records, new ArenaHistoryTopAward_Re(), re => re.item_bonus, re => re.obtain_ids));
 			// social
