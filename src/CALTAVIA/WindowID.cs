@@ -285,5 +285,6 @@ namespace CALTAVIA
         WinTeamDungeonReward,
         WinFightTripleTeamDungeon,
         WinFortuneTips,
+        WinFightFlopCard,
     }
 }

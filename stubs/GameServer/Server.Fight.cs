@@ -3,7 +3,8 @@
 // (com.lorderex.ff/config_override/common/config/dungeons.xml), and DungeonOver is acknowledged with what
 // the client sent. No rewards, no checks of the result, but a role's first win of a dungeon whose row names
 // first_pass_suprise_drop_items gets their cash (hint FirstPassSupriseDrop; the stand-in keeps the dungeons
-// each role had them for). The dungeon screen's RecentDungeonAllStarRoleListGet is answered with no roles
+// each role had them for), and a won daily dungeon (playType DailyDungeon) one flop (hint Flop: the first bonus of
+// flopawards' first unit, into the main bag). The dungeon screen's RecentDungeonAllStarRoleListGet is answered with no roles
 // (the stand-in keeps no ranks). A dungeon whose row names friend_recommend_rule2_id recommends the first other role
 // that is not the role's friend (GDungeon.recommend_friend), by id; no other rule. The fightPower the client sends with
 // DungeonEnter (and DungeonWipe, Server.Daily.cs) is kept as the role's fight power, the highest as its
@@ -93,7 +94,21 @@ namespace GameServer
 						role.rolebase.cash += (int)bonus.Element("bonus_count");
 						re.bonuses.Add(new GCostOrBonusResult { hint_type = (int)CALTAVIA.DungeonFinishAwardType.FirstPassSupriseDrop, cash = (int)bonus.Element("bonus_count") });
 					}
+			if (row != null && (string)row.Element("playType") == "DailyDungeon")
+				lock (mutex)
+					re.bonuses.Add(FlopAward(role));
 			return re;
+		}
+
+		/// <summary>
+		/// A won daily dungeon's flop (hint Flop): the bonus of the first unit of flopawards' first row (its randomdropawards
+		/// row's first bonus, an item) into the main bag.
+		/// </summary>
+		private GCostOrBonusResult FlopAward(GRoleData role)
+		{
+			int award = (int)FirstConfigRow("flopawards").Element("units").Elements().First().Element("award");
+			XElement bonus = ConfigRow("randomdropawards", award).Element("awards").Elements().First().Element("bonus");
+			return new GCostOrBonusResult { hint_type = (int)CALTAVIA.DungeonFinishAwardType.Flop, bags = { AddToMainBag(role, (int)bonus.Element("bonus_id"), (int)bonus.Element("bonus_count")) } };
 		}
 	}
 }
