@@ -259,7 +259,7 @@ namespace Game.Tests
 		[Fact]
 		public void Appeal_TheFarmsRowIsTheTownsAppeal_OnceACropIsRipe()
 		{
-			JobTests.LogIn(JobTests.Shipped("activityappeallist", "accesscontrols", "farmareas", "farmconst"));
+			JobTests.LogIn(JobTests.Shipped("activityappeallist", "accesscontrols", "farmareas", "farmconst", "tournamentconst"));
 			var man = Bean<ActivityAppealMan>.Instance;
 			typeof(ActivityAppealMan).GetMethod("ParseConfig", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(man, null); // as the config's load does
 			Bean<FactionWarMan>.Instance.ReportViewed = true; // the war's report appeal (the row below the farm's) asks no more
