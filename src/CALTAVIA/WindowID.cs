@@ -286,5 +286,6 @@ namespace CALTAVIA
         WinFightTripleTeamDungeon,
         WinFortuneTips,
         WinEquipmentLotteryResultList,
+        WinFightFlopCard,
     }
 }
