@@ -14,6 +14,8 @@
 // obtain the eidolon asked for, each at level 1 with no star; it checks no level and no condition.
 // The couples: an awaken gives the role the couple at level 0, a level-up one level more and takes
 // the coins of the couple's next level row; it checks neither the eidolons nor the conditions.
+// To battle (EidolonBattle): the eidolon asked is the role's one in front (equip 1, the others 0), which its
+// login data carries; the answer names it. The fight's eidolon is the client's (FightRoleInfo).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -191,6 +193,22 @@ namespace GameServer
 						re.result.bonuses.Add(new GSpecificalBonus { type = (int)CALTAVIA.EGoodsType.GOODS_EIDOLON_ACTIVATION_COIN, count = -(int)cost.Element("cost_count") });
 					}
 				return re;
+			}
+		}
+
+		/// <summary>
+		/// An eidolon sent to battle: it is the role's one in front (equip 1, the others 0, as the login data
+		/// carries it); the answer names it, as the client's handler takes the answer's uuid for the new one.
+		/// </summary>
+		private Protocol OnEidolonBattle(GRoleData role, EidolonBattle p)
+		{
+			lock (mutex)
+			{
+				if (!role.eidolons.Exists(e => e.uuid == p.uuid))
+					return new ErrorInfo { retcode = 3, msg = "no such eidolon" };
+				foreach (GEidolon eidolon in role.eidolons)
+					eidolon.equip = (byte)(eidolon.uuid == p.uuid ? 1 : 0);
+				return new EidolonBattle_Re { uuid = p.uuid };
 			}
 		}
 

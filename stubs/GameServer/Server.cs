@@ -242,7 +242,7 @@ namespace GameServer
 			case BlackListAdd.PROTOCOL_TYPE: return WithRole(c, role => OnBlackListAdd(role, (BlackListAdd)p));
 			case BlackListDelete.PROTOCOL_TYPE: return WithRole(c, role => OnBlackListDelete(role, (BlackListDelete)p));
 			case PlunderMatchOpponent.PROTOCOL_TYPE: return WithRole(c, role => OnPlunderMatchOpponent(role, (PlunderMatchOpponent)p));
-			case PlunderLoseRecordsGet.PROTOCOL_TYPE: return WithRole(c, role => new PlunderLoseRecordsGet_Re());
+			case PlunderLoseRecordsGet.PROTOCOL_TYPE: return WithRole(c, role => OnPlunderLoseRecordsGet(role));
 			case TreasureCompose.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureCompose(role, (TreasureCompose)p));
 			case TreasureQuickCompose.PROTOCOL_TYPE: return WithRole(c, role => OnTreasureQuickCompose(role, (TreasureQuickCompose)p));
 			// tower
@@ -296,6 +296,7 @@ namespace GameServer
 			case AccessControlAward.PROTOCOL_TYPE: return WithRole(c, role => OnAccessControlAward(role, (AccessControlAward)p));
 			case TopTableList.PROTOCOL_TYPE: return WithRole(c, role => Versioned(((TopTableList)p).ranktype, OnTopTableList(role, (TopTableList)p)));
 			case EidolonUpgrade.PROTOCOL_TYPE: return WithRole(c, role => OnEidolonUpgrade(role, (EidolonUpgrade)p));
+			case EidolonBattle.PROTOCOL_TYPE: return WithRole(c, role => OnEidolonBattle(role, (EidolonBattle)p));
 			// chat
 			case RoleSimpleRoleInfoGet.PROTOCOL_TYPE: return WithRole(c, role => OnRoleSimpleRoleInfoGet((RoleSimpleRoleInfoGet)p));
 			case RoleRoleInfoGet.PROTOCOL_TYPE: return WithRole(c, role => OnRoleRoleInfoGet((RoleRoleInfoGet)p));
