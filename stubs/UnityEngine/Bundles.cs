@@ -10,7 +10,8 @@
 // of it (a line repeated for the same array adds one element each time; so for a List<T> of them), and a third word names it ("a/b": named b, a
 // child of the component's child a). A field of another type takes the line's second word as its value ("...LabelSlots[1].Usage Count");
 // "null" empties a field of an object type (a prefab whose reference is not set); "@a.b" puts the object
-// already at that path of the main asset (one object held in two fields); an AnimationCurve field takes
+// already at that path of the main asset (one object held in two fields; in a field of a component type, that
+// object's component of the type: "@asset", a row's link back to its window, as a prefab's references within it); an AnimationCurve field takes
 // its keys, "time:value,time:value"; a Vector3 field its "x,y,z" (an object's place: "<path>.m_LocalPosition 0,0,10",
 // the field of its Transform).
 // A type "A+B" is a blank A whose object carries a B too. A name that is no field of a prefab's component names a child object of it ("asset.itemListNew.layout
@@ -123,7 +124,10 @@ namespace UnityEngine
 			{
 				// "@a.b[1]": the object already at that path of the main asset (one object in two fields)
 				value = At(line[1].Substring(1));
-				if (value is Component && t == typeof(GameObject))
+				// a GameObject (the window's own, "@asset") put in a field of a component type: its component of that type
+				if (value is GameObject && typeof(Component).IsAssignableFrom(t))
+					value = ((GameObject)value).GetComponent(t);
+				else if (value is Component && t == typeof(GameObject))
 					value = ((Component)value).gameObject;
 				else if (value is Component && !t.IsInstanceOfType(value))
 					value = ((Component)value).GetComponent(t);
