@@ -11,8 +11,9 @@
 // unlocked (EndlessChallengeMan reads the arena's unlock), is answered in Server.Tower.cs.
 // Treasure plunder: PlunderMatchOpponent gives the other kept roles holding a wanted fragment and, when asked for robots,
 // the role made from the shipped heroes; a plunder DungeonEnter (GPlunderDungeonRequest) gets the opponent's troop, and
-// its won DungeonOver gives the role one of the fragment (taken from no one: no probability, no protection time);
-// PlunderLoseRecordsGet lists no losses (no role loses fragments); TreasureCompose takes one of each fragment of the
+// its won DungeonOver gives the role one of the fragment (taken from no one: no probability, no protection time) and
+// keeps the plunder as the plundered role's loss record (the time, the fragment, the winner's name), which its
+// PlunderLoseRecordsGet lists (the robot's are kept too; no one is told at once: no PlunderTreasureLoseNotify); TreasureCompose takes one of each fragment of the
 // treasure (the data folder's itemtreasures.xml) and gives the treasure (one that doesn't stack, pile_limit 1, as a new item
 // at strengthen level 1); TreasureQuickCompose does that for each treasure
 // asked, as many times as asked. A new role holds one fragment 501.
@@ -213,6 +214,7 @@ namespace GameServer
 						return new ErrorInfo { retcode = RetcodeNoRole, msg = "no plunder role " + plunderRequest.opponentId };
 					re.opponent = FightInfo(target);
 					plunderFights[role.rolebase.roleid] = plunderRequest.treasureId;
+					plunderTargets[role.rolebase.roleid] = target.rolebase.roleid;
 					return re;
 				}
 			if (re != null && p.playType == (int)CALTAVIA.DungeonPlayType.Tournament)
@@ -252,7 +254,10 @@ namespace GameServer
 				{
 					plunderFights.Remove(role.rolebase.roleid);
 					if (re != null && p.status == 0)
+					{
 						re.bonuses.Add(new GCostOrBonusResult { bags = { GiveItem(role, CALTAVIA.BagType.MAIN_PACK, fragment, 1) } });
+						Kept(plunderLoses, plunderTargets[role.rolebase.roleid]).Add(new GPlunderLoseRecord { uuid = ++nextId, battle_end_time = Clock(), itemid = fragment, opponent_name = role.rolebase.rolename });
+					}
 				}
 				if (re != null && tournamentOpponents.Remove(role.rolebase.roleid))
 				{
@@ -310,6 +315,18 @@ namespace GameServer
 		private static int Count(GRoleData role, int itemid)
 		{
 			return role.rolebags.SelectMany(b => b.gItems).Where(i => i.itemid == itemid).Sum(i => i.count);
+		}
+
+		/// <summary>
+		/// Per role: the role its plunder fights (by id), and the plunders won of it, its loss records.
+		/// </summary>
+		private readonly Dictionary<long, long> plunderTargets = new Dictionary<long, long>();
+		private readonly Dictionary<long, List<GPlunderLoseRecord>> plunderLoses = new Dictionary<long, List<GPlunderLoseRecord>>();
+
+		private Protocol OnPlunderLoseRecordsGet(GRoleData role)
+		{
+			lock (mutex)
+				return new PlunderLoseRecordsGet_Re { plunder_lose_record = new List<GPlunderLoseRecord>(Kept(plunderLoses, role.rolebase.roleid)) };
 		}
 
 		/// <summary>

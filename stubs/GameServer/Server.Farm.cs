@@ -1,7 +1,8 @@
 // Stand-in for the game's server, the farm part: the role's farm areas (FarmStatusSync, the role login's sync:
 // the crops the role has started), a crop's start (FarmStart: the hero, the start time and the duration asked are
 // kept as the area's farming history; no cost is taken and no award is drawn) and the unlock fight's win (a won
-// farm area's dungeon is kept among the role's dungeon histories, so the area stays conquered at the next login).
+// farm area's dungeon is kept among the role's dungeon histories, so the area stays conquered at the next login; so is
+// the won dungeon that opens an area's assistant, ACT_DUNGEON_FINISH, so the assistant stays open).
 // A started crop has one worm, due at once (chosen); a friend's visit (FarmFriendListGet: the friends' worm counts;
 // FarmFriendStatus: the friend's conquered areas and crops with their worms) may kill it (FarmWormKill: the worm goes,
 // the helper is kept on the area and listed to its owner by FarmWormHelper; no award is given).
@@ -138,9 +139,18 @@ namespace GameServer
 			return re;
 		}
 
+		/// <summary>
+		/// Whether a farm area's assistant opens by winning this dungeon (ACT_DUNGEON_FINISH, the dungeon its condition_value).
+		/// </summary>
+		private bool AssistantDungeon(int dungeonId)
+		{
+			string file = System.IO.Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "farmareas.xml");
+			return System.Xml.Linq.XDocument.Load(file).Descendants("farmassistant").Any(a => (string)a.Element("condition_type") == "ACT_DUNGEON_FINISH" && (int)a.Element("condition_value") == dungeonId);
+		}
+
 		private Protocol FarmUnlockOver(GRoleData role, DungeonOver p, Protocol reply)
 		{
-			if (reply is DungeonOver_Re && p.status == 0 && ConfigRow("farmareas", p.dungeonId, "dungeon_id") != null)
+			if (reply is DungeonOver_Re && p.status == 0 && (ConfigRow("farmareas", p.dungeonId, "dungeon_id") != null || AssistantDungeon(p.dungeonId)))
 				lock (mutex)
 				{
 					if (!role.roledungeonhistories.Exists(h => h.dungeonid == p.dungeonId))
