@@ -154,7 +154,7 @@ namespace GameServer
 		public const int StartEidolon = 4501, StartEidolonCoins = 10;
 
 		/// <summary>
-		/// A new role's eidolon, unlocked at level 1 with no star, not in front (equip 0: no eidolon
+		/// A new role's eidolon, unlocked at level 1 with no star, not in front (equip 0 until EidolonBattle: no eidolon
 		/// in fights); and its coins.
 		/// </summary>
 		private void GiveNewRoleEidolon(GRoleData role)
