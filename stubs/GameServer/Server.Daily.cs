@@ -2,7 +2,9 @@
 // sweep) is answered with one empty cost and one empty bonus list for each run asked for, and the client's
 // extra data back. It takes no cost, gives no reward, keeps no play counts and does not check that the
 // dungeon was cleared (the client shows the wipe only for a dungeon with the stars its row asks for). A
-// plunder's wipe (GPlunderDungeonRequest) gives each run the fragment, as a won plunder does.
+// plunder's wipe (GPlunderDungeonRequest) gives each run the fragment, as a won plunder does. A bounty mission's wipe
+// is answered as its won fight (Server.Trial.cs), and a wipe of a dungeon with a count_limit counts its runs among
+// today's plays (Server.TrialCounts.cs).
 using LANRAREL.IO;
 using LANRAREL.Realm;
 
@@ -24,6 +26,8 @@ namespace GameServer
 					lock (mutex)
 						re.bonuses[i].Add(new GCostOrBonusResult { bags = { GiveItem(role, CALTAVIA.BagType.MAIN_PACK, plunder.treasureId, 1) } });
 			}
+			CountLimitedDungeon(role, p.dungeonId, p.count, 0);
+			BountyWipe(role, p, re);
 			return re;
 		}
 	}

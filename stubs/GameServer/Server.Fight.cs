@@ -3,7 +3,8 @@
 // (com.lorderex.ff/config_override/common/config/dungeons.xml), and DungeonOver is acknowledged with what
 // the client sent. No rewards, no checks of the result, but a role's first win of a dungeon whose row names
 // first_pass_suprise_drop_items gets their cash (hint FirstPassSupriseDrop; the stand-in keeps the dungeons
-// each role had them for). The dungeon screen's RecentDungeonAllStarRoleListGet is answered with no roles
+// each role had them for), and a won fight in a dungeon whose row has a count_limit counts one of today's plays
+// (Server.TrialCounts.cs). The dungeon screen's RecentDungeonAllStarRoleListGet is answered with no roles
 // (the stand-in keeps no ranks). A dungeon whose row names friend_recommend_rule2_id recommends the first other role
 // that is not the role's friend (GDungeon.recommend_friend), by id; no other rule. The fightPower the client sends with
 // DungeonEnter (and DungeonWipe, Server.Daily.cs) is kept as the role's fight power, the highest as its
@@ -86,6 +87,8 @@ namespace GameServer
 			string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", "dungeons.xml");
 			XElement row = p.status != 0 || !File.Exists(file) ? null : XDocument.Load(file).Root.Elements().FirstOrDefault(d => (int)d.Element("id") == p.dungeonId);
 			XElement surprise = row == null ? null : row.Element("first_pass_suprise_drop_items");
+			if (row != null)
+				CountLimitedDungeon(role, p.dungeonId, 1, p.star);
 			lock (mutex)
 				if (surprise != null && surpriseGiven.Add(role.rolebase.roleid + "/" + p.dungeonId))
 					foreach (XElement bonus in surprise.Elements().Where(b => (string)b.Element("bonus_type") == "GOODS_CASH"))

@@ -1,7 +1,8 @@
 // Stand-in for the game's server, the trial part of the daily play: the bounty missions and the enemy invasion.
 // A new role has one mission of the data folder's bountymissions.xml per slot; BountyMissionGet gives the
 // role's missions and counts, BountyMissionRefresh gives each slot the next mission of that table, not passed,
-// and counts a free refresh; the DungeonOver of a won bounty fight marks its mission passed and counts a play.
+// and counts a free refresh; the DungeonOver of a won bounty fight, and a bounty mission's DungeonWipe (the sweep),
+// mark its mission passed and count a play.
 // A new role has one invader (the first row of invasions.xml); InvadersGet gives the role's invaders, and a
 // won fight in the invasion dungeon (invasionconst.xml) takes the first. It takes no cost, gives no reward,
 // keeps no recovery or emergence times, makes no new invaders and does not check the play or refresh counts
@@ -163,17 +164,35 @@ namespace GameServer
 			}
 			if (re == null || bounty == null)
 				return reply;
+			re.extraData = PassBountyMission(role, bounty, p.status == 0);
+			return re;
+		}
+
+		/// <summary>
+		/// A bounty mission's wipe is answered as its won fight: the mission passed, a play counted.
+		/// </summary>
+		private void BountyWipe(GRoleData role, DungeonWipe p, DungeonWipe_Re re)
+		{
+			var bounty = p.extraData as GBountyMissionDungeonRequest;
+			if (bounty != null)
+				re.extraData = PassBountyMission(role, bounty, true);
+		}
+
+		/// <summary>
+		/// The mission of the request passed (when won) and a play counted; the answer's response.
+		/// </summary>
+		private GBountyMissionDungeonResponse PassBountyMission(GRoleData role, GBountyMissionDungeonRequest bounty, bool won)
+		{
 			lock (mutex)
 			{
 				GBountyMission mission = role.bounty_missions.Find(m => m.idx == bounty.missionIdx);
-				if (p.status == 0 && mission != null)
+				if (won && mission != null)
 				{
 					mission.status = 1;
 					role.rolestatus.bounty_mission_count++;
 				}
-				re.extraData = new GBountyMissionDungeonResponse { bountyMissionCount = role.rolestatus.bounty_mission_count, bountyMissions = role.bounty_missions };
+				return new GBountyMissionDungeonResponse { bountyMissionCount = role.rolestatus.bounty_mission_count, bountyMissions = role.bounty_missions };
 			}
-			return re;
 		}
 	}
 }

@@ -2,11 +2,14 @@
 // the chapter's first_pass_bonus (herotrialchapters.xml, by chapter_count, as the client keys its chapters) and keeps
 // the chapter as awarded (the role's hero_trial_chapter_award, which the login gives). The DungeonOver of a level
 // (herotriallevels.xml) keeps its dungeon's history: each fight counts one of today's challenges (today_count), a win
-// one clear; a sweep counts one of today's challenges for each level swept. BuySomething of a dungeon's challenges
-// (what 1) counts one bought challenge of today (today_cash_count), of the hero trial's (what 2) herotrialconst's
+// one clear; a sweep counts one of today's challenges for each level swept. A dungeon whose row (dungeons.xml) has a
+// count_limit (the hard chapters') counts its won fights (Server.Fight.cs) and wiped runs (Server.Daily.cs) among
+// today's plays and its clears (a fight's stars kept), which the login gives. BuySomething of a dungeon's challenges (what 1, the reset of its day's plays) counts one reset of
+// today (today_cash_count) and sets today's plays back to 0, of the hero trial's (what 2) herotrialconst's
 // max_level_challenge_reset_count, as its dialog offers; it answers the dungeon's history. No cost, no check of the
 // counts (the client checks them), no day change of the counts.
 using System.Linq;
+using System.Xml.Linq;
 using LANRAREL.IO;
 using LANRAREL.Realm;
 
@@ -44,6 +47,23 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>
+		/// A dungeon whose row has a count_limit (the hard chapters') counts its won fights and wiped runs among
+		/// today's plays and its clears, a won fight's stars (star, 0 for a wipe) among its stars.
+		/// </summary>
+		private void CountLimitedDungeon(GRoleData role, int dungeonId, int runs, int star)
+		{
+			XElement row = ConfigRow("dungeons", dungeonId);
+			if (row != null && (int?)row.Element("count_limit") > 0)
+				lock (mutex)
+				{
+					GDungeonHistory history = DungeonHistory(role, dungeonId);
+					history.today_count += (short)runs;
+					history.count += runs;
+					history.star_status |= (byte)star;
+				}
+		}
+
 		private Protocol OnHeroTrialChapterAward(GRoleData role, HeroTrialChapterAward p)
 		{
 			var re = new HeroTrialChapterAward_Re();
@@ -63,6 +83,8 @@ namespace GameServer
 			{
 				GDungeonHistory history = DungeonHistory(role, p.dungeonid);
 				history.today_cash_count += (short)(p.what == BuyHeroTrialChallenge ? (int)GamblingRows("herotrialconst").First(e => e.Name == "max_level_challenge_reset_count") : 1);
+				if (p.what == BuyDungeonChallenge)
+					history.today_count = 0;
 				return new BuySomething_Re { what = p.what, dungeonhistory = new GDungeonHistory { dungeonid = history.dungeonid, star_status = history.star_status, count = history.count, today_count = history.today_count, today_cash_count = history.today_cash_count } };
 			}
 		}
