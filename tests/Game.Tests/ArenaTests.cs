@@ -125,6 +125,35 @@ namespace Game.Tests
 			Assert.Equal(new[] { 0, 0, 1 }, new[] { 501, 502, 500 }.Select(ItemMan.Instance.GetItemCountByID));
 		}
 
+		/// <summary>
+		/// The opponent list with a role among the opponents (treasureplunderconst's cleanout fields): a role weaker than
+		/// the role is swept, a stronger one fought; a robot is swept with VIP 0's TREASURE_PLUNDER_CLEANOUT_XN.
+		/// </summary>
+		[Fact]
+		public void Plunder_ARoleOpponentWeakerThanTheRoleIsSwept_AStrongerOneFought_AndRobotsSweptWithVIP0()
+		{
+			Ready("treasureplunderconst", "plunderprobabilities", "itemtreasures", "itemtreasurefragments", "vips");
+			var plunder = Bean<TreasurePlunderMan>.Instance;
+			var fragment = Config.Get<ConfItemTreasureFragment>(502);
+			plunder.HasCanbeComposedTreasure(); // as the plunder screen asks (its fragments counted)
+			plunder.RequestPlunderOpponents(fragment, null);
+			var power = typeof(FightPowerMan).GetField("fightPower", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+			power.SetValue(Bean<FightPowerMan>.Instance, 210L); // the role's (the test's heroes count none)
+			var weak = Opponent();
+			var strong = Opponent();
+			strong.roleid = 7;
+			strong.fightpower = 210;
+			JobTests.Answer<TaskPlunderMatchOpponent>(new PlunderMatchOpponent_Re { roles = { new GSimplePlunderOpponent { info = weak, plunders = { { 502, 1 } } },
+				new GSimplePlunderOpponent { info = strong, plunders = { { 502, 1 } } } }, robots = { Opponent() } });
+			using (var opponents = plunder.GetPlunderOpponents(fragment))
+				Assert.Equal(new[] { true, false }, opponents.Where(o => o.isRole).OrderBy(o => o.info.fightPower).Select(plunder.IsCleanoutPlayerPermitted));
+			Assert.Equal(5000, plunder.GetPlunderProbability(fragment, 0, PlunderType.Role)); // the row's probabilityLabel
+			Assert.Equal(Locale.L("ui.treasure.plunder.probability"), plunder.GetProbabilityLocale(5000));
+			Assert.True(plunder.IsCleanoutMultiplePermitted());
+			power.SetValue(Bean<FightPowerMan>.Instance, 0L);
+			plunder.RecvRoleLogout(); // the opponents dropped, as a logout does (the other plunder test asks afresh)
+		}
+
 		[Fact]
 		public void Tournament_TheSyncedSeasonsFoundOpponentIsFoughtInTheTournamentDungeon_ToTheResult_AndTheRecordLists_AndTheMissionAndRankAwardsAreTakenOnce()
 		{

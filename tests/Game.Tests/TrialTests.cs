@@ -66,6 +66,51 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// The bounty mission's sweep: VIP 0's BOUNTY_MISSION_CLEANOUT (the shipped vips) opens it, so the mission's button
+		/// sweeps (BountyMissionCleanoutController, one run with the mission's slot), and the wipe's answer passes the
+		/// mission and counts a play, as its won fight's.
+		/// </summary>
+		[Fact]
+		public void BountyMission_VIP0sSweepIsOpen_AndTheWipesAnswerPassesTheMissionAndCountsAPlay()
+		{
+			ArenaTests.Ready("roleconst", "bountymissions", "bountymissionconst", "vips");
+			var bounty = (TrialBountyMissionModule)Bean<TrialMan>.Instance.BountyMission;
+			Singleton<DataRun>.Instance.trials.hasPlayCount = 0;
+			Singleton<DataRun>.Instance.trials.SetMissionItem(new[] { new GBountyMission { id = 4201, idx = 1 } }.ToList().ToTrialBountyMissionItemArray());
+			int plays = bounty.CanPlayedCount;
+			var mission = Config.Get<ConfBountyMissionMainData>(4201);
+			Assert.Equal(TrialBountyMissionModule.CleanoutContionReason.CanCleanout, bounty.CheckCleanoutContitions(mission.cleanout_conditions));
+
+			new BountyMissionCleanoutController(1, mission.dungeon_id, 1).Request();
+			var wipe = JobTests.Answer<TaskDungeonWipe>(new DungeonWipe_Re { costs = { new GCostOrBonusResult() }, bonuses = { new() },
+				extraData = new GBountyMissionDungeonResponse { bountyMissionCount = 1, bountyMissions = { new GBountyMission { id = 4201, idx = 1, status = 1 } } } });
+			Assert.Equal(1, ((GBountyMissionDungeonRequest)((TaskDungeonWipe.Result)wipe.GetResult()).request).missionIdx);
+			Assert.True(bounty.BountyMissionDataArray[0].hasPassed);
+			Assert.Equal(plays - 1, bounty.CanPlayedCount);
+		}
+
+		/// <summary>
+		/// The hard chapter's day: dungeon 4203's count_limit used up asks the reset (DungeonTool.CheckDungeonNeedReset,
+		/// one left: VIP 0's DUNGEON_EXTRA_RESET_COUNT, dungeonconst's one cost), whose BuySomething answer gives the plays back.
+		/// </summary>
+		[Fact]
+		public void HardChapter_TheDaysPlaysUsedUpAskTheReset_WhoseAnswerGivesThemBack()
+		{
+			ArenaTests.Ready("dungeonconst", "vips");
+			var dungeons = Bean<DungeonMan>.Instance;
+			var conf = Config.Get<ConfDungeon>(4203);
+			dungeons.RefreshStatus(4203, conf.count_limit, 7); // the day's plays won
+			Assert.Equal(conf.count_limit, dungeons.GetTotayChallengeCount(4203));
+			Assert.Equal(1, dungeons.GetLeftResetCount(4203)); // CheckDungeonNeedReset then opens the reset dialog
+
+			dungeons.CommitResetDungeon(4203);
+			var buy = JobTests.Answer<TaskBuySomething>(new BuySomething_Re { what = 1, dungeonhistory = new GDungeonHistory { dungeonid = 4203, star_status = 7, count = 3, today_count = 0, today_cash_count = 1 } });
+			Assert.Equal(4203, buy.dungeonId);
+			Assert.False(CALTAVIA.Game.DungeonTool.CheckDungeonNeedReset(conf));
+			Assert.Equal(0, dungeons.GetLeftResetCount(4203));
+		}
+
+		/// <summary>
 		/// MODULE_HARD_DUNGEON and MODULE_NIGHTMARE_DUNGEON (the dungeon list's chapter tabs share the path): each kind is
 		/// open with its module and first chapter, the list opens its last opened chapter, and that chapter's dungeon is
 		/// entered as a Standard dungeon, whose won fight finishes it.
