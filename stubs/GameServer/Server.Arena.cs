@@ -2,7 +2,8 @@
 // first asked for opponents (a role's rank is its place there); ArenaMatchOpponent gives the other roles of
 // the list in groups of arenaconst's enemy_count_pre_group (the data folder's arenaconst.xml), and when no
 // other role is kept it makes one from the shipped heroes (main hero 100 at level 1). An arena DungeonEnter
-// (GArenaDungeonRequest) gets the opponent's troop and rank; its DungeonOver is kept as the role's battle
+// (GArenaDungeonRequest) gets the opponent's troop and rank (each hero with the attributes of heroattributebases' first
+// row, as every fight against a kept role's troop and the team fight's members); its DungeonOver is kept as the role's battle
 // record, which ArenaBattleRecordList lists. Plain: no ranks change, no rewards, no costs, no daily limits.
 // TopTableList of the arena's table (ranktype 0) lists the arena list in its order, with each fight power (value1: the
 // one the role's last fight reported, Server.Fight.cs; the robot's 0).
@@ -186,13 +187,13 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The troop of a kept role, as a fight's opponent.
+		/// The troop of a kept role, as a fight's opponent or a team fight's member: each hero with the attributes of HeroAttributes.
 		/// </summary>
-		private static GRoleInfo FightInfo(GRoleData role)
+		private GRoleInfo FightInfo(GRoleData role)
 		{
 			var info = new GRoleInfo { roleid = role.rolebase.roleid, rolename = role.rolebase.rolename, level = role.rolestatus.level, career = role.rolestatus.career, hair_id = role.rolesurface.hair_id, haircolor = role.rolesurface.haircolor_id, face_id = role.rolesurface.face_id, fightpower = role.rolestatus.fightpower };
 			foreach (GHero hero in Troop(role))
-				info.heros.Add(new GBattleHero { uuid = hero.uuid, heroid = hero.heroid, level = hero.level, grade = hero.grade, main_partner = hero == role.hero, troops_index = role.hero_troops.IndexOf(hero.uuid) + 1 });
+				info.heros.Add(new GBattleHero { uuid = hero.uuid, heroid = hero.heroid, level = hero.level, grade = hero.grade, main_partner = hero == role.hero, troops_index = role.hero_troops.IndexOf(hero.uuid) + 1, attributes = HeroAttributes() });
 			return info;
 		}
 
@@ -524,7 +525,7 @@ namespace GameServer
 			}
 		}
 
-		private static GRoleInfo RoomMemberInfo(GRoleData role)
+		private GRoleInfo RoomMemberInfo(GRoleData role)
 		{
 			GRoleInfo info = FightInfo(role);
 			info.serverId = 1;
@@ -625,10 +626,6 @@ namespace GameServer
 					battle.monsterHp.Add(one.uuid, TeamMonsterHp);
 				}
 				sync.roleInfos.AddRange(battle.members.Select(RoomMemberInfo));
-				Dictionary<int, long> attributes = TeamHeroAttributes(config);
-				foreach (GBattleHero hero in sync.roleInfos.SelectMany(r => r.heros))
-					foreach (KeyValuePair<int, long> attribute in attributes)
-						hero.attributes[attribute.Key] = attribute.Value;
 				foreach (GRoleData member in battle.members)
 				{
 					teamBattleOfRole[member.rolebase.roleid] = battle;
@@ -639,13 +636,13 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A team fight's hero attributes, which the client takes from the server (RemotePlayerDataHero): those of heroattributebases'
+		/// The attributes of another role's hero, which the client takes from the server (RemotePlayerDataHero): those of heroattributebases'
 		/// first row (X or X_ABS as REAL_X, the fight move speed as REAL_MOVE_SPEED), in the server's fixed point (x 10000).
 		/// </summary>
-		private static Dictionary<int, long> TeamHeroAttributes(string config)
+		private Dictionary<int, long> HeroAttributes()
 		{
 			var attributes = new Dictionary<int, long>();
-			XElement row = XDocument.Load(Path.Combine(config, "heroattributebases.xml")).Root.Elements().First();
+			XElement row = FirstConfigRow("heroattributebases");
 			foreach (XElement attribute in row.Element("attributes").Elements())
 			{
 				string type = attribute.Element("attribute_type").Value;
