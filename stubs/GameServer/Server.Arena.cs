@@ -32,9 +32,11 @@
 // Team rooms (kept in memory): RoomCreate makes a room of the asked type and extra data (the team dungeon); RoomEnter
 // puts the role in it, out of any other (its first member is the master), and tells the other members (RoomNotify MemberEnter, with the
 // role's troop); RoomQuickEnterId gives a room of that type and team dungeon which the role is not in (0: none);
-// RoomLeave takes the role out and tells the others (MemberLeave; ChangeMaster when the master left), and an empty room
-// is dropped. A new role has teamdungeonconst's play_times as its team dungeon times of the day. Plain: no places limit,
-// no counts kept, no invitations, no expelling.
+// RoomLeave takes the role out and tells the others (MemberLeave; ChangeMaster, the new master too, when the master left),
+// and an empty room is dropped. The master's RoomOperate Expel takes the member out, tells it and the others (RoomNotify
+// Expel) and is echoed. A member's attack war troop switch (HeroWarTroopsSwitch, Server.HeroTroop.cs) is told to the others
+// (RoomNotify ChangeTroop: its troop, each hero's troops_index its place there). A new role has teamdungeonconst's play_times
+// as its team dungeon times of the day. Plain: no places limit, no counts kept, no invitations.
 // RoomOperate Convene (the room's recruiting line) is echoed (no chat is relayed); ChangeDuplicate sets the room's team
 // dungeon, tells the other members (RoomNotify ChangeDuplicate) and is echoed.
 // Team fight: a member's RoomOperate StartDungeon is echoed, and each member is told the
@@ -42,7 +44,8 @@
 // troop with the attributes of heroattributebases' first row, one monster of each normal monster of the dungeon's first
 // stage in stages.xml); once every member has sent MultiBattleDungeonRoleReady, all are told MultiBattleDungeonStart; the
 // members' MultiBattleDungeonRoleDamage takes the monsters' HP (TeamMonsterHp each), and when none is left all are told
-// MultiBattleDungeonResult won; a member's MultiBattleDungeonRoleStatus is told to all (MultiBattleDungeonRoleStatusNotify).
+// MultiBattleDungeonResult won; a member's MultiBattleDungeonRoleStatus is told to all (MultiBattleDungeonRoleStatusNotify),
+// and once every member's hero is told at HP 0 all are told MultiBattleDungeonResult lost (result 1).
 // A won team dungeon is kept in each member's team_dungeon_has_pass (told by TeamDungeonNewPassNotify the first time);
 // TeamDungeonObtainFirstPassReward of a passed team dungeon not yet claimed gives the cash of its row's
 // first_pass_drop_items and keeps it in team_dungeon_has_obatin_first_pass_reward.
@@ -51,7 +54,7 @@
 // bonus of teamdungeonflopawards' first unit, into the main bag) and lists every member's as the teammates' awards;
 // RoomTeamDungeonFlop is told to every member of the room (RoomTeamDungeonFlopNotify), RoomMemberChangingTroopStatus to the
 // other members (RoomNotify ChangeTroopStatus). The console line "task <role> <id>" gives a role an accepted task.
-// Plain: no other awards, costs or counts, no loss (the status is not read), no relay of the members' skills or damage.
+// Plain: no other awards, costs or counts, no relay of the members' skills or damage.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -91,6 +94,7 @@ namespace GameServer
 			public List<GRoleData> members;
 			public readonly HashSet<GRoleData> ready = new HashSet<GRoleData>();
 			public readonly Dictionary<long, long> monsterHp = new Dictionary<long, long>();
+			public readonly Dictionary<long, long> heroHp = new Dictionary<long, long>();
 		}
 
 		private class TeamRoom
@@ -525,22 +529,29 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>
+		/// A room member's troop, its heroes in the places of its attack war troop when it keeps one (troops_index: the place).
+		/// </summary>
 		private GRoleInfo RoomMemberInfo(GRoleData role)
 		{
 			GRoleInfo info = FightInfo(role);
 			info.serverId = 1;
+			List<int> places;
+			if (role.hero_war_troops.TryGetValue((int)CALTAVIA.BattlePositionType.Attack, out places))
+				foreach (GBattleHero hero in info.heros)
+					hero.troops_index = places.IndexOf(hero.troops_index) + 1;
 			return info;
 		}
 
 		/// <summary>
-		/// Tells the room's other members of a change about one role.
+		/// Tells the room's members but one (the role the change is about unless another is named) of a change about a role.
 		/// </summary>
-		private void RoomNotifyOthers(TeamRoom room, CALTAVIA.RoomNotifyType type, GRoleData about)
+		private void RoomNotifyOthers(TeamRoom room, CALTAVIA.RoomNotifyType type, GRoleData about, GRoleData except = null)
 		{
 			var notify = new RoomNotify { notifyType = (byte)type, parameter1 = about.rolebase.roleid, parameter1ServerId = 1, roleInfo = RoomMemberInfo(about) };
 			notify.members.AddRange(room.members.Select(r => new GServerRoleId { roleId = r.rolebase.roleid, serverId = 1 }));
 			foreach (GRoleData other in room.members)
-				if (other != about)
+				if (other != (except ?? about))
 					Push(other.rolebase.roleid, notify);
 		}
 
@@ -575,7 +586,7 @@ namespace GameServer
 						teamRooms.Remove(room.id);
 					RoomNotifyOthers(room, CALTAVIA.RoomNotifyType.MemberLeave, role);
 					if (master && room.members.Count > 0)
-						RoomNotifyOthers(room, CALTAVIA.RoomNotifyType.ChangeMaster, room.members[0]);
+						RoomNotifyOthers(room, CALTAVIA.RoomNotifyType.ChangeMaster, room.members[0], role); // the new master is told too
 				}
 				return new RoomLeave_Re { roomId = p.roomId };
 			}
@@ -593,6 +604,13 @@ namespace GameServer
 					room.extra = new GRoomExtraTeamDungeonData { dungeonId = (int)p.parameter1 };
 					foreach (GRoleData other in room.members.Where(m => m != role))
 						Push(other.rolebase.roleid, new RoomNotify { notifyType = (byte)CALTAVIA.RoomNotifyType.ChangeDuplicate, parameter1 = p.parameter1 });
+					return new RoomOperate_Re { operate = p.operate, parameter1 = p.parameter1, parameter2 = p.parameter2 };
+				}
+				GRoleData expelled = room == null ? null : room.members.Find(m => m.rolebase.roleid == p.parameter1 && m != role);
+				if (p.operate == (byte)CALTAVIA.RoomOperateType.Expel && expelled != null && room.members[0] == role)
+				{
+					RoomNotifyOthers(room, CALTAVIA.RoomNotifyType.Expel, expelled, role); // the expelled member too
+					room.members.Remove(expelled);
 					return new RoomOperate_Re { operate = p.operate, parameter1 = p.parameter1, parameter2 = p.parameter2 };
 				}
 				if (room == null || p.operate != (byte)CALTAVIA.RoomOperateType.StartDungeon)
@@ -684,6 +702,18 @@ namespace GameServer
 				notify.status.AddRange(p.status.OfType<MultiBattleDungeonRoleStatusData>());
 				foreach (GRoleData member in battle.members)
 					Push(member.rolebase.roleid, notify);
+				foreach (MultiBattleDungeonRoleStatusData status in notify.status)
+					battle.heroHp[status.heroUid] = status.hp;
+				if (battle.heroHp.Count == battle.members.Sum(m => Troop(m).Count()) && battle.heroHp.Values.All(hp => hp <= 0))
+				{
+					// every member's heroes dead: the battle is lost
+					battle.monsterHp.Clear();
+					foreach (GRoleData member in battle.members)
+					{
+						teamBattleOfRole.Remove(member.rolebase.roleid);
+						Push(member.rolebase.roleid, new MultiBattleDungeonResult { dungeonId = battle.dungeon, result = 1 });
+					}
+				}
 				return null;
 			}
 		}

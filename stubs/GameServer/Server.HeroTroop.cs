@@ -3,7 +3,9 @@
 // keeps. Plain: the troop and the assists become the lists sent; it checks no slot, unlock or
 // same-hero rule (the client does). A compose takes the fragment's count to convert
 // (itemherofragments) and gives the hero at level 1. A troop recommend's reward gives its awards
-// (trooprecommends) and keeps the claim. A war troop's switch keeps the troop sent for its position.
+// (trooprecommends) and keeps the claim. A war troop's switch keeps the troop sent for its position (the attack one is
+// told to the role's team room, Server.Arena.cs).
+using System.Linq;
 using System.Xml.Linq;
 using LANRAREL.IO;
 using LANRAREL.Realm;
@@ -73,6 +75,9 @@ namespace GameServer
 			lock (mutex)
 			{
 				role.hero_war_troops[p.func_enum] = new System.Collections.Generic.List<int>(p.hero_troops);
+				TeamRoom room = teamRooms.Values.FirstOrDefault(r => r.members.Contains(role));
+				if (room != null && p.func_enum == (int)CALTAVIA.BattlePositionType.Attack)
+					RoomNotifyOthers(room, CALTAVIA.RoomNotifyType.ChangeTroop, role); // a room member's new troop
 				return new HeroWarTroopsSwitch_Re { is_success = true };
 			}
 		}
