@@ -586,7 +586,7 @@ namespace CALTAVIA
 		[FFData] public static ObjectDictionary<int, CALTAVIA.ConfShopFactionItems> shopfactions;
 		[FFData] [LuaConf(false)] public static ObjectDictionary<int, CALTAVIA.ConfShopFestivalItems> shopfestivals;
 		[FFData] [LuaConf(false)] public static ObjectDictionary<int, CALTAVIA.ConfShopFortuneItems> shopfortunes;
-		[FFData] public static ObjectDictionary<int, CALTAVIA.ConfShopHeroTrialItems> shopherotrials;
+		[FFData(map = typeof(ConfShopItem))] public static ObjectDictionary<int, CALTAVIA.ConfShopHeroTrialItems> shopherotrials;
 		[FFData(map = typeof(ConfShopItem))] [LuaConf(false)] public static ObjectDictionary<int, ConfShopHideItems> shophides;
 		[FFData] public static ObjectDictionary<int, ConfShopHomeLandItems> shophomelands;
 		[FFData(map = typeof(ConfShopItem))] public static ObjectDictionary<int, ConfShopPropItems> shopitems;

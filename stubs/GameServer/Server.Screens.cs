@@ -104,14 +104,14 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A new role's shops: each shop type of the shop tables (config XML shopitems, shoppromotions) with its rows,
+		/// A new role's shops: each shop type of the shop tables (config XML shopitems, shoppromotions, shopherotrials) with its rows,
 		/// none bought yet (the client lists a shop's rows from the role's shops), and 100 money to
 		/// buy with (the client checks the cost before it sends a purchase).
 		/// </summary>
 		private void GiveShops(GRoleData role)
 		{
 			role.rolestatus.money = 100;
-			foreach (string table in new[] { "shopitems.xml", "shoppromotions.xml" })
+			foreach (string table in new[] { "shopitems.xml", "shoppromotions.xml", "shopherotrials.xml" })
 			{
 				string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", table);
 				if (!File.Exists(file))
@@ -137,11 +137,11 @@ namespace GameServer
 
 		/// <summary>
 		/// The row of the shop tables (config XML shopitems, then shophides: the hidden rows a buy-times
-		/// window sells, as the client reads them) with this id.
+		/// window sells, as the client reads them; shoppromotions, shopherotrials) with this id.
 		/// </summary>
 		private XElement ShopRow(int id)
 		{
-			foreach (string table in new[] { "shopitems.xml", "shophides.xml", "shoppromotions.xml" })
+			foreach (string table in new[] { "shopitems.xml", "shophides.xml", "shoppromotions.xml", "shopherotrials.xml" })
 			{
 				string file = Path.Combine(Data, "com.lorderex.ff", "config_override", "common", "config", table);
 				if (!File.Exists(file))

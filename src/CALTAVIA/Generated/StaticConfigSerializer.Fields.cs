@@ -455,7 +455,7 @@ namespace CALTAVIA.Generated
 			new ConfigFieldInfo("shopfactions", typeof(CALTAVIA.ConfShopFactionItems), ConfigFieldInfo.Mode.KeyValue),
 			new ConfigFieldInfo("shopfestivals", typeof(CALTAVIA.ConfShopFestivalItems), ConfigFieldInfo.Mode.KeyValue, lua: true),
 			new ConfigFieldInfo("shopfortunes", typeof(CALTAVIA.ConfShopFortuneItems), ConfigFieldInfo.Mode.KeyValue, lua: true),
-			new ConfigFieldInfo("shopherotrials", typeof(CALTAVIA.ConfShopHeroTrialItems), ConfigFieldInfo.Mode.KeyValue),
+			new ConfigFieldInfo("shopherotrials", typeof(CALTAVIA.ConfShopHeroTrialItems), ConfigFieldInfo.Mode.KeyValue, map: typeof(ConfShopItem)),
 			new ConfigFieldInfo("shophides", typeof(ConfShopHideItems), ConfigFieldInfo.Mode.KeyValue, map: typeof(ConfShopItem), lua: true),
 			new ConfigFieldInfo("shophomelands", typeof(ConfShopHomeLandItems), ConfigFieldInfo.Mode.KeyValue),
 			new ConfigFieldInfo("shopitems", typeof(ConfShopPropItems), ConfigFieldInfo.Mode.KeyValue, map: typeof(ConfShopItem)),
