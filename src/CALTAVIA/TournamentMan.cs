@@ -28,17 +28,11 @@ namespace CALTAVIA
         public bool Synced { get; private set; }
 
         /// <summary>
-        /// Time of day (seconds) at which the last of today's challenge windows ends.
+        /// Time of day (seconds) from which the town's appeal calls the player to fight (begin_fight_notice_time).
         /// </summary>
         public long FightEndTimeSpan
         {
-            get
-            {
-                long end = 0;
-                foreach (TimeRange range in Config.tournamentconst.challenge_times)
-                    end = Math.Max(end, (long)range.end_time.ToTimeSpan().TotalSeconds);
-                return end;
-            }
+            get { return Config.tournamentconst.begin_fight_notice_time.Seconds; }
         }
 
         public override void OnInit()

@@ -263,6 +263,7 @@ namespace Game.Tests
 			var man = Bean<ActivityAppealMan>.Instance;
 			typeof(ActivityAppealMan).GetMethod("ParseConfig", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(man, null); // as the config's load does
 			Bean<FactionWarMan>.Instance.ReportViewed = true; // the war's report appeal (the row below the farm's) asks no more
+			Bean<TournamentMan>.Instance.OnInit(); // the tournament's row asks its data (no season synced: no appeal), as Game.Init starts it
 			long now = Bean<TimeMan>.Instance.Now;
 			var farm = Bean<FarmMan>.Instance.FarmData;
 			farm.SetData(new System.Collections.Generic.List<GFarmingHistoryStatus> { new GFarmingHistoryStatus { farmAreaId = 1, heroId = 101, farmingStartedTime = now, farmingDuration = 3600 } });
