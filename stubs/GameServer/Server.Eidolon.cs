@@ -1,7 +1,8 @@
 // Stand-in for the game's server: the answers of the equipment, gem and pet lotteries and of the grow
 // advice's award, made from the request, the client's config XML of the data folder and the role the
 // server keeps. Plain: a draw gives the item of the lottery table's first row (no weights, no
-// probabilities, no lottery bags), one for a single draw and ten for a ten-draw; it takes no cost
+// probabilities, no lottery bags), one for a single draw and ten for a ten-draw (the equipment and pet
+// ten-draws as ten results of one piece each, the gem's as one result of ten); it takes no cost
 // (the client checks money and tickets) and keeps only the time of the last free draw and whether the
 // half-price draw is used (as the request's mode says), in memory and not in the role's login data.
 // The grow advice's award gives the bonuses of the growadvicetargets row asked for and keeps the level
@@ -101,7 +102,8 @@ namespace GameServer
 		{
 			var re = new EquipmentLottery_Re();
 			int itemid = (int)FirstConfigRow("equipmentlotteries").Element("itemId");
-			re.lottery_results.Add(DrawnItem(role, itemid, p.lottery_type == DrawTen ? 10 : 1));
+			for (int i = p.lottery_type == DrawTen ? 10 : 1; i > 0; i--)
+				re.lottery_results.Add(DrawnItem(role, itemid, 1));
 			re.lastFreeLotteryTimeMap = RecordDraw(role, "equipment", p.lottery_type, out re.isHalfPriceLotteryUsed);
 			return re;
 		}
@@ -119,7 +121,8 @@ namespace GameServer
 		{
 			var re = new PetLottery_Re();
 			int itemid = (int)FirstConfigRow("petlotteries").Element("itemId");
-			re.lottery_results.Add(DrawnItem(role, itemid, p.lottery_type == DrawTen ? 10 : 1));
+			for (int i = p.lottery_type == DrawTen ? 10 : 1; i > 0; i--)
+				re.lottery_results.Add(DrawnItem(role, itemid, 1));
 			re.lastFreeLotteryTimeMap = RecordDraw(role, "pet", p.lottery_type, out re.isHalfPriceLotteryUsed);
 			return re;
 		}

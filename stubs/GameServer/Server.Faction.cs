@@ -24,7 +24,8 @@
 // makes the fort the winner's; no protection time, no score, no attack count, no fort limit kept),
 // the crystal transport's window (FactionCrystalTransportWindowOpen: the ships sailing, below, no events; its close taken)
 // and the ranking it asks (TopTableList of its table: empty, Server.Social.cs), its wheel's roll (FactionCrystalTransportBingoRoll: the asked colour,
-// or White for a plain roll, chosen: no draw; the seven colours of the wheel, the role's rolls counted; no cost), its team room
+// or for a plain roll the colour above the role's, White at first, chosen: no draw; the role's wheel, the six colours White to Red, whose
+// orange section the special roll turns red; the role's rolls counted; no cost), its team room
 // (FactionCrystalTransportTeamEnter: team 0 is a new team with the role as owner, another id that team; the member carries its
 // rolled colour at the left; FactionCrystalTransportTeamLeave) and the sail (FactionCrystalTransportSail: the owner's team, or the
 // role alone for team 0, becomes a ship departing now (by the clock KeepAlive gives), listed on the window's open while crystaltransportconst's shippingTime
@@ -75,6 +76,7 @@ namespace GameServer
 		private readonly Dictionary<long, long> diamondPacketEnd = new Dictionary<long, long>();
 		private readonly Dictionary<long, int> crystalRolls = new Dictionary<long, int>();
 		private readonly Dictionary<long, int> crystalColour = new Dictionary<long, int>();
+		private readonly Dictionary<long, List<int>> crystalWheels = new Dictionary<long, List<int>>();
 		private readonly Dictionary<long, int> crystalSails = new Dictionary<long, int>();
 		private readonly Dictionary<long, long> crystalSailDay = new Dictionary<long, long>();
 		private readonly Dictionary<long, List<GFactionCrystalTransportEvent>> crystalArrivals = new Dictionary<long, List<GFactionCrystalTransportEvent>>();
@@ -140,11 +142,10 @@ namespace GameServer
 						return new FactionDataGet_Re();
 					long diamondEnd;
 					diamondPacketEnd.TryGetValue(role.rolebase.roleid, out diamondEnd);
-					int rolled, colour;
+					int rolled, colour = CrystalColour(role);
 					crystalRolls.TryGetValue(role.rolebase.roleid, out rolled);
-					crystalColour.TryGetValue(role.rolebase.roleid, out colour);
 					return new FactionDataGet_Re { roleFactionData = new GRoleFactionData { factionId = mine.info.factionid, factionName = mine.info.factionname, faction_gambling_packet_reserve_time = diamondEnd,
-						faction_transport_color = colour, faction_transport_colors = rolled == 0 ? new List<int>() : new List<int>(CrystalWheel), faction_transport_bingo_roll_count = rolled,
+						faction_transport_color = colour, faction_transport_colors = rolled == 0 ? new List<int>() : new List<int>(crystalWheels[role.rolebase.roleid]), faction_transport_bingo_roll_count = rolled,
 						faction_transport_sail_count = CrystalSailsToday(role, now),
 						faction_routine_dungeon_obtain_rewards = new List<int>(RoutineFirstClears(role)) } };
 				}
@@ -193,8 +194,16 @@ namespace GameServer
 					int rolls;
 					crystalRolls.TryGetValue(role.rolebase.roleid, out rolls);
 					crystalRolls[role.rolebase.roleid] = ++rolls;
-					crystalColour[role.rolebase.roleid] = asked != 0 ? asked : 1;
-					return new FactionCrystalTransportBingoRoll_Re { rolled_color = crystalColour[role.rolebase.roleid], colors = new List<int>(CrystalWheel), faction_transport_bingo_roll_count = rolls };
+					// a plain roll: the colour above the role's (White at first)
+					crystalColour[role.rolebase.roleid] = asked != (int)CALTAVIA.RaffleColorType.None ? asked : CrystalColour(role) + 1;
+					List<int> wheel;
+					if (!crystalWheels.TryGetValue(role.rolebase.roleid, out wheel))
+						wheel = new List<int>(CrystalWheel);
+					// the special roll turns the wheel's orange section red, as the client shows it before asking
+					if (asked == (int)CALTAVIA.RaffleColorType.Red)
+						wheel = wheel.ConvertAll(c => c == (int)CALTAVIA.RaffleColorType.Orange ? asked : c);
+					crystalWheels[role.rolebase.roleid] = wheel;
+					return new FactionCrystalTransportBingoRoll_Re { rolled_color = crystalColour[role.rolebase.roleid], colors = new List<int>(wheel), faction_transport_bingo_roll_count = rolls };
 				case FactionCrystalTransportTeamEnter.PROTOCOL_TYPE:
 					return OnCrystalTeamEnter(mine, role, ((FactionCrystalTransportTeamEnter)p).teamid);
 				case FactionCrystalTransportTeamLeave.PROTOCOL_TYPE:
@@ -314,9 +323,18 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The crystal transport wheel's sections, as the roll answers them: the seven colours None to Red.
+		/// The crystal transport wheel's sections at a role's first roll: the six colours White (0) to Red.
 		/// </summary>
-		private static readonly int[] CrystalWheel = { 0, 1, 2, 3, 4, 5, 6 };
+		private static readonly int[] CrystalWheel = { 0, 1, 2, 3, 4, 5 };
+
+		/// <summary>
+		/// The colour the role rolled and has not sailed, or None.
+		/// </summary>
+		private int CrystalColour(GRoleData role)
+		{
+			int colour;
+			return crystalColour.TryGetValue(role.rolebase.roleid, out colour) ? colour : (int)CALTAVIA.RaffleColorType.None;
+		}
 
 		/// <summary>
 		/// The role's sails of the stand-in clock's day (UTC, the zone KeepAlive gives): none once the day has changed,
@@ -345,8 +363,7 @@ namespace GameServer
 			}
 			else if (!crystalTeams.TryGetValue(teamid, out team))
 				return new ErrorInfo { retcode = RetcodeFactionRefused, msg = "no such team" };
-			int colour;
-			crystalColour.TryGetValue(role.rolebase.roleid, out colour);
+			int colour = CrystalColour(role);
 			GSimpleRoleInfo info = mine.members.Find(m => m.roleid == role.rolebase.roleid).info;
 			team.members.RemoveAll(m => m.info.roleid == role.rolebase.roleid);
 			team.members.Add(new GFactionCrystalTransportTeamMember { position = (int)CALTAVIA.CrystalTransportPosition.LEFT, cargo_color = colour, info = info });

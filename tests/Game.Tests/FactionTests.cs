@@ -272,7 +272,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void CrystalTransport_ARolledShipEntersATeamRoom_WhoseSailLeavesTheRoomWithTheShipSailing()
+		public void CrystalTransport_ARolledShipEntersATeamRoom_WhoseSailLeavesTheRoomWithTheShipSailing_AndItsArrivalNamesItsColour()
 		{
 			JobTests.LogIn(JobTests.Shipped("crystaltransportconst", "rooms"));
 			// as Game.Init initialises them (once: another test may have)
@@ -289,12 +289,14 @@ namespace Game.Tests
 			run.selfCarrierID = new PlayerId(0, 0);
 			bool? entered = null;
 			FFAction<bool> onEnter = ok => entered = ok;
+			string arrived = null;
+			FFAction<string> onArrive = text => arrived = text;
 			Bean<RoomMan>.Instance.OnRoomEnter += onEnter;
 			try
 			{
 				// the setout's team button: a new team room, the role its owner
 				Bean<RoomMan>.Instance.CommitCrystalTransportRoomEnter(0, 0);
-				var team = new GFactionCrystalTransportTeam { team_id = 40, owner_id = 5, faction_id = 9, faction_name = "Dragons", faction_level = 1, members = { new GFactionCrystalTransportTeamMember { cargo_color = 1, info = new GSimpleRoleInfo { roleid = 5, rolename = "Ann", level = 2 } } } };
+				var team = new GFactionCrystalTransportTeam { team_id = 40, owner_id = 5, faction_id = 9, faction_name = "Dragons", faction_level = 1, members = { new GFactionCrystalTransportTeamMember { cargo_color = (int)RaffleColorType.White, info = new GSimpleRoleInfo { roleid = 5, rolename = "Ann", level = 2 } } } };
 				JobTests.Answer<TaskCrystalTransportRoomEnter>(new FactionCrystalTransportTeamEnter_Re { info = team });
 				Assert.True(entered);
 				Assert.Equal(RoomType.CrystalTransport, roomData.roomType);
@@ -307,10 +309,17 @@ namespace Game.Tests
 				Assert.Equal(0, roomData.roomID);
 				Assert.Equal(40, run.selfCarrierID.roleId);
 				Assert.Equal(1, run.crystalTransportSetoutCount);
+
+				// its arrival, told by the server: the line (the shipped zhcn texts) names the colour rolled, white
+				LocaleReader.AddLocaleFromFile(System.IO.Path.Combine(JobTests.DataRoot(), "com.lorderex.ff", "locale", "zhcn", "dictionary", "ui.txt"));
+				Bean<CrystalTransportMan>.Instance.OnArrive += onArrive;
+				BackgroundSingletonTask<BGTaskCrystalTransportFinish>.Instance.Process(new FactionCrystalTransportFinish { info = new GFactionCrystalTransportCarrier { carrier_id = 40, team = team } });
+				Assert.StartsWith("你的白色魔晶船已到达", arrived);
 			}
 			finally
 			{
 				Bean<RoomMan>.Instance.OnRoomEnter -= onEnter;
+				Bean<CrystalTransportMan>.Instance.OnArrive -= onArrive;
 			}
 		}
 

@@ -518,8 +518,7 @@ namespace CALTAVIA.Game {
 
 					RaffleColorType colorType = Bean<CrystalTransportMan>.Instance.GetSectionEffectType(idx);
 
-					// an unchanged section is -1 (GetSectionEffectType): no effect, as for None
-					if (colorType <= RaffleColorType.None)
+					if (colorType == RaffleColorType.None)
 					{
 						continue;
 					}
