@@ -70,9 +70,10 @@ namespace Game.Tests
 		}
 
 		// The ten-draw (btnTenth): the lottery's ten-draw cost is checked and the draw goes out as the
-		// ten-draw mode; the ten items of the answer reach the result as a ten-draw.
+		// ten-draw mode; the answer's ten draws of one piece each reach the result as a ten-draw, each
+		// icon's count that of its own draw.
 		[Fact]
-		public void Lotteries_ATenDraw_GivesTheTenItemsOfTheServersAnswer_AsATenDraw()
+		public void Lotteries_ATenDraw_GivesTheTenItemsOfTheServersAnswer_AsATenDraw_EachOfOne()
 		{
 			LogIn(new long[0], JobTests.Shipped("equipmentlotteryconst", "itemequipments", "itemaddvalues", "bagconst", "chatconst"));
 			SubLotteryController controller = Bean<LotteryMan>.Instance.GetSubController(LotteryMan.LotteryType.Equipment);
@@ -81,15 +82,16 @@ namespace Game.Tests
 			Bean<LotteryMan>.Instance.LotteryEvent += listener;
 
 			Assert.True(CommonLotteryToolInstance.Get(controller).TryLotteryTenth(false));
-			var ten = new GRoleBagItemChange { type = (int)BagType.EQUIPMENT_PACK };
+			var ten = new EquipmentLottery_Re();
 			for (int i = 0; i < 10; i++)
-				ten.gItems.Add(new GItem { type = (int)ItemType.EQUIPMENT, uuid = 50 + i, itemid = 310, count = 1, data = new GItemDataEquipment() });
-			JobTests.Answer<TaskEquipmentLottery>(new EquipmentLottery_Re { lottery_results = { new GCostOrBonusResult { bags = { ten } } } });
+				ten.lottery_results.Add(new GCostOrBonusResult { bags = { new GRoleBagItemChange { type = (int)BagType.EQUIPMENT_PACK, gItems = { new GItem { type = (int)ItemType.EQUIPMENT, uuid = 50 + i, itemid = 310, count = 1, data = new GItemDataEquipment() } } } } });
+			JobTests.Answer<TaskEquipmentLottery>(ten);
 			Bean<LotteryMan>.Instance.LotteryEvent -= listener;
 
 			Assert.True(result.isAccept);
 			Assert.True(result.isTenth);
 			Assert.Equal(10, result.items.Length);
+			Assert.All(result.items, item => Assert.Equal(1, item.count));
 			Assert.Equal(310, Bean<ItemMan>.Instance.GetItemByUuid(59).id);
 		}
 
