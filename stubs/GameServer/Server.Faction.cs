@@ -139,7 +139,7 @@ namespace GameServer
 					return new FactionApplyRecordList_Re();
 				case FactionDataGet.PROTOCOL_TYPE:
 					if (mine == null)
-						return new FactionDataGet_Re();
+						return new FactionDataGet_Re { roleFactionData = new GRoleFactionData { faction_transport_color = (int)CALTAVIA.RaffleColorType.None } };
 					long diamondEnd;
 					diamondPacketEnd.TryGetValue(role.rolebase.roleid, out diamondEnd);
 					int rolled, colour = CrystalColour(role);
