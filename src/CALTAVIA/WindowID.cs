@@ -287,5 +287,6 @@ namespace CALTAVIA
         WinFortuneTips,
         WinEquipmentLotteryResultList,
         WinFightFlopCard,
+        WinDialogPackageWarning,
     }
 }

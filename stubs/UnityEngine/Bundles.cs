@@ -13,7 +13,7 @@
 // already at that path of the main asset (one object held in two fields; in a field of a component type, that
 // object's component of the type: "@asset", a row's link back to its window, as a prefab's references within it); an AnimationCurve field takes
 // its keys, "time:value,time:value"; a Vector3 field its "x,y,z" (an object's place: "<path>.m_LocalPosition 0,0,10",
-// the field of its Transform).
+// the field of its Transform; an object left inactive: "<path>.m_IsActive False").
 // A type "A+B" is a blank A whose object carries a B too. A name that is no field of a prefab's component names a child object of it ("asset.itemListNew.layout
 // CALTAVIA.Unity.UIFlowView": the list's layout, which the list finds among its children).
 // WWW reads local files (file:// or a path); it has no network transport.

@@ -361,7 +361,7 @@ namespace UnityEngine
 			creatingAssets = assets;
 			go.layer = src.layer;
 			go.tag = src.tag;
-			go.selfActive = src.selfActive;
+			go.m_IsActive = src.m_IsActive;
 			Transform t = go.transform, st = src.transform;
 			t.localPosition = st.localPosition;
 			t.localRotation = st.localRotation;

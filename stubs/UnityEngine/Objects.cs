@@ -78,7 +78,7 @@ namespace UnityEngine
 	public partial class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool selfActive = true;
+		[SerializeField] internal bool m_IsActive = true;
 		internal bool isAsset;
 		Transform m_Transform;
 
@@ -98,18 +98,18 @@ namespace UnityEngine
 		public int layer { get; set; }
 		public string tag { get; set; } = "Untagged";
 		public bool isStatic { get; set; }
-		public bool activeSelf { get { return selfActive; } }
+		public bool activeSelf { get { return m_IsActive; } }
 		public bool activeInHierarchy
 		{
-			get { return !destroyed && selfActive && (m_Transform.parent == null || m_Transform.parent.gameObject.activeInHierarchy); }
+			get { return !destroyed && m_IsActive && (m_Transform.parent == null || m_Transform.parent.gameObject.activeInHierarchy); }
 		}
 
 		public void SetActive(bool value)
 		{
-			if (selfActive == value)
+			if (m_IsActive == value)
 				return;
 			List<Behaviour> before = EngineLoop.LiveBehaviours(this);
-			selfActive = value;
+			m_IsActive = value;
 			EngineLoop.ActivationChanged(this, before);
 		}
 

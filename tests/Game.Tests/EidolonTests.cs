@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using LANRAREL.Realm;
 using CALTAVIA;
 using CALTAVIA.Game;
+using CALTAVIA.Unity;
 using Xunit;
 
 namespace Game.Tests
@@ -93,6 +94,38 @@ namespace Game.Tests
 			Assert.Equal(10, result.items.Length);
 			Assert.All(result.items, item => Assert.Equal(1, item.count));
 			Assert.Equal(310, Bean<ItemMan>.Instance.GetItemByUuid(59).id);
+		}
+
+		// A ten-draw that would fill the equipment bag (90 pieces held, 10 to come, the server's 100) sends nothing
+		// and opens the full bag's warning under the root, with the resolve shortcut.
+		[Fact]
+		public void Lotteries_ATenDrawIntoANearlyFullBag_SendsNothing_AndOpensThePackageWarning()
+		{
+			LogIn(new long[0], JobTests.Shipped("equipmentlotteryconst", "itemequipments", "itemaddvalues", "bagconst", "chatconst", "cmds", "windows"));
+			// the UI's cmd tree as the boot and the login's config load make it (in a tree of this test's own: the other tests run without one)
+			UIArchitectureMan kept = Bean<UIMan>.Instance.architectureMan;
+			Bean<UIMan>.Instance.architectureMan = new UIArchitectureMan();
+			try
+			{
+				Bean<UIMan>.Instance.InitWithBootConfig(null);
+				Bean<UIMan>.Instance.Init();
+				var full = new GRoleBagItemChange { type = (int)BagType.EQUIPMENT_PACK };
+				for (int i = 0; i < 90; i++)
+					full.gItems.Add(new GItem { type = (int)ItemType.EQUIPMENT, uuid = 100 + i, itemid = 310, count = 1, data = new GItemDataEquipment() });
+				Bean<ItemMan>.Instance.ProcessBagChanges(new List<GRoleBagItemChange> { full });
+				int tasks = Bean<CALTAVIA.Net.TaskLayer>.Instance.GetTasks().Count;
+
+				Assert.True(CommonLotteryToolInstance.Get(Bean<LotteryMan>.Instance.GetSubController(LotteryMan.LotteryType.Equipment)).TryLotteryTenth(false));
+				Assert.Equal(tasks, Bean<CALTAVIA.Net.TaskLayer>.Instance.GetTasks().Count);
+				Assert.True(Bean<UIMan>.Instance.GetCmdActivity(CmdID.CmdDialogPackageWarning));
+				var warning = Bean<UIMan>.Instance.GetCmd<GUIDialogPackageWarning.Cmd>(CmdID.CmdDialogPackageWarning);
+				Assert.Equal(Locale.L("ui.package.is.full.equipment.title"), warning.title);
+				Assert.NotNull(warning.actionLeft);
+			}
+			finally
+			{
+				Bean<UIMan>.Instance.architectureMan = kept;
+			}
 		}
 
 		// The grow advice: the shipped level's one system is complete for the role (the level of the
