@@ -20,6 +20,7 @@ namespace Anim
         private TimelineCharacterEvent reservedQueueActionEvent;
         private bool originShadowVisible;
         private bool originWeaponVisible;
+        private readonly List<PlaySoundParam> playedSounds = new List<PlaySoundParam>();
 
         protected Vector3 oldPos;
 
@@ -75,8 +76,10 @@ namespace Anim
         public override void Finish()
         {
             base.Finish();
-            // Passing null to Stop3DSound returns without stopping anything.
-            Stop3DSound(null);
+            // Every 3D sound played by this character is stopped.
+            foreach (PlaySoundParam sound in playedSounds)
+                Stop3DSound(sound);
+            playedSounds.Clear();
         }
 
         public void SetAIEnabled(bool enabled)
@@ -237,7 +240,10 @@ namespace Anim
         public void Play3DSound(PlaySoundParam param)
         {
             if (param != null)
+            {
                 implement.DoPlay3DSound(param.id, param.sound);
+                playedSounds.Add(param);
+            }
         }
         public void Stop3DSound(PlaySoundParam param)
         {
