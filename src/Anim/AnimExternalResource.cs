@@ -205,7 +205,10 @@ namespace Anim
         public void Play3DSound(PlaySoundParam param)
         {
             if (param != null)
+            {
                 implement.DoPlay3DSound(param.sound);
+                playedSounds.Add(param);
+            }
         }
 
         public void Stop3DSound(PlaySoundParam param)
@@ -242,7 +245,10 @@ namespace Anim
                 }
             }
 
-            Stop3DSound(null);
+            // Every 3D sound played by this resource is stopped.
+            foreach (PlaySoundParam sound in playedSounds)
+                Stop3DSound(sound);
+            playedSounds.Clear();
             base.Finish();
         }
         #endregion 组织/销毁
@@ -327,6 +333,7 @@ namespace Anim
             switch (e.evt)
             {
                 case AnimExternalResourceEventType.ExternalResourceEventShow:
+                    InitParticles();
                     Visible = true;
                     if (e.param is ResourceVisiblityParam)
                     {
@@ -417,6 +424,7 @@ namespace Anim
         #endregion 内部类型定义
 
         private UnityEngine.GameObject resource;
+        private readonly System.Collections.Generic.List<PlaySoundParam> playedSounds = new System.Collections.Generic.List<PlaySoundParam>();
 
         private float alpha = 1;            // default 1.0
         private float playbackSpeed = 1;          // default 1.0f
