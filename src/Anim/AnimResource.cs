@@ -233,8 +233,8 @@ namespace Anim
 
         private void CreateFinishStateProperties()
         {
-            if (!unit.input && (!(unit.type == AnimUnitType.AnimUnitHero && unit.type == AnimUnitType.AnimUnitMonster)
-                                || unit.type != AnimUnitType.AnimUnitNPC))
+            if (!unit.input && !(unit.type == AnimUnitType.AnimUnitHero || unit.type == AnimUnitType.AnimUnitMonster
+                                || unit.type == AnimUnitType.AnimUnitNPC))
                 return;
 
             Dictionary<string, AnimTransformProperty> allStates = new Dictionary<string, AnimTransformProperty>();
