@@ -121,7 +121,7 @@ namespace Anim
                     }
                 }
                 // Times past the last key clamp to the last key's value.
-                return getter.KeyValue(res, curveType, keys, keys.Length - 1);
+                return usePositionFeature ? this.FemalePosition(this.KeyFeatures(keys, keys.Length - 1), getter.KeyValue(res, curveType, keys, keys.Length - 1)) : getter.KeyValue(res, curveType, keys, keys.Length - 1);
             }
             else
                 return defaultValue;
@@ -407,7 +407,7 @@ namespace Anim
             {
                 sumEven += this.BezierSpeed(2 * i * deltaX, p);
             }
-            return (this.BezierSpeed(0, p) + this.BezierSpeed(1, p) + 2 * sumEven + 4 * sumOdd) * deltaX / 3.0f;
+            return (this.BezierSpeed(0, p) + this.BezierSpeed(ratio, p) + 2 * sumEven + 4 * sumOdd) * deltaX / 3.0f;
         }
 
         public float BezierLength(float ratio, AnimKeyFrame<Config.Vector3> start, AnimKeyFrame<Config.Vector3> end)
