@@ -150,10 +150,14 @@ public class App : MonoBehaviour
             else if (arr.Length > 4)
             {
                 bool isThirdPay;
-                // The flag is parsed with bool.TryParse, so only "True" or "False" in any case is
-                // accepted. A value like "1" or "0" makes the whole login callback return without
-                // calling Login_Success.
-                if (!bool.TryParse(arr[arr.Length - 1], out isThirdPay))
+                // The flag is "1" or "0", or "True" or "False" in any case. Any other value makes
+                // the whole login callback return without calling Login_Success.
+                string thirdPayFlag = arr[arr.Length - 1];
+                if (thirdPayFlag == "1")
+                    isThirdPay = true;
+                else if (thirdPayFlag == "0")
+                    isThirdPay = false;
+                else if (!bool.TryParse(thirdPayFlag, out isThirdPay))
                 {
                     LogMan.Error("LoginSuccess can't parse \"isThirdPay\", count:{0}", arr.Length);
                     return;

@@ -132,6 +132,33 @@ namespace Game.Tests
 			return new GRoleBagItemChange { type = (int)BagType.MAIN_PACK, gItems = { new GItem { uuid = uuid, itemid = itemid, count = count } } };
 		}
 
+		// The phone SDK's login callback to the first scene's App: on a channel of 1001 or above a fifth
+		// part is the third-party pay flag, which the SDK sends as "1" or "0".
+		[Fact]
+		public void SdkLogin_TheCallbackWithThePayFlag1_LogsTheUserIn()
+		{
+			LogIn(); // the beans as the game creates them
+			var sdk = Bean<CALTAVIA.Unity.SDKMan>.Instance;
+			var logged = typeof(CALTAVIA.Unity.SDKMan).GetField("loginsuccessed", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+			int channel = sdk.SdkInfo.channel;
+			string uid = sdk.SdkInfo.uid, token = sdk.SdkInfo.token;
+			try
+			{
+				sdk.SdkInfo.channel = 1001;
+				sdk.SdkInfo.uid = sdk.SdkInfo.token = null;
+				new App().LoginSuccess("u9,t9,p9,acct,1");
+				Assert.True(sdk.LoginSuccessed);
+				Assert.Equal("u9", sdk.SdkInfo.uid);
+			}
+			finally
+			{
+				sdk.SdkInfo.channel = channel;
+				sdk.SdkInfo.uid = uid;
+				sdk.SdkInfo.token = token;
+				logged.SetValue(sdk, false);
+			}
+		}
+
 		[Fact]
 		public void Heroes_LevelUp_TakesLevelExpMoneyAndBagFromTheServersAnswer()
 		{
