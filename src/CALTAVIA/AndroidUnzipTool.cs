@@ -241,6 +241,8 @@ namespace CALTAVIA
                 // The folder match ignores case, but Regex.IsMatch on the name is case-sensitive.
                 if (!item.StartsWith(shortPath, StringComparison.OrdinalIgnoreCase))
                     continue;
+                if (shortPath.Length > 0 && !shortPath.EndsWith("/") && item.Length > shortPath.Length && item[shortPath.Length] != '/')
+                    continue;
                 // In recursive mode only the last path segment is matched. In flat mode the rest
                 // after the folder is matched and must have no "/" to count as a direct child.
                 string itemFileName = recursive ? Path.GetFileName(item) : // can be empty
@@ -273,6 +275,8 @@ namespace CALTAVIA
                 {
                     if (!item.StartsWith(shortPath, StringComparison.OrdinalIgnoreCase))
                         continue;
+                    if (shortPath.Length > 0 && item.Length > shortPath.Length && item[shortPath.Length] != '/')
+                        continue;
                     var itemName = item.Substring(shortPath.Length).TrimStart('/');
                     if (string.IsNullOrEmpty(itemName))
                         continue; // item itself
@@ -301,15 +305,19 @@ namespace CALTAVIA
                     var item = contentsShortPath[i];
                     if (!item.StartsWith(shortPath, StringComparison.OrdinalIgnoreCase))
                         continue;
-                    var dirName = Path.GetFileName(shortPath);
-                    if (string.IsNullOrEmpty(dirName))
-                        continue; // item itself
-                    if (Regex.IsMatch(dirName, pattern))
+                    if (shortPath.Length > 0 && item.Length > shortPath.Length && item[shortPath.Length] != '/')
+                        continue;
+                    var dirPath = Path.GetDirectoryName(item);
+                    while (!string.IsNullOrEmpty(dirPath) && dirPath.Length > shortPath.Length)
                     {
-                        var dirPath = Path.GetDirectoryName(shortPath);
-                        var jarPath = ShortPathToJarPath(dirPath);
-                        if (!ret.Contains(jarPath))
-                            ret.Add(jarPath);
+                        var dirName = Path.GetFileName(dirPath);
+                        if (Regex.IsMatch(dirName, pattern))
+                        {
+                            var jarPath = ShortPathToJarPath(dirPath);
+                            if (!ret.Contains(jarPath))
+                                ret.Add(jarPath);
+                        }
+                        dirPath = Path.GetDirectoryName(dirPath);
                     }
                 }
             }
@@ -395,8 +403,9 @@ namespace CALTAVIA
         {
             var entry = apkFile.GetEntry("assets/bin/Data/Managed/Assembly-CSharp.dll");
             var data = UnzipToDataImpl(entry);
-            // Decrypts the whole buffer in place before returning it.
-            BSPatch.Decrypt(data, 0, data.Length);
+            // When encrypted, decrypts the whole buffer in place before returning it.
+            if (hasEncrypt && data != null)
+                BSPatch.Decrypt(data, 0, data.Length);
             return data;
         }
 
