@@ -125,12 +125,12 @@ namespace CALTAVIA
 		private string GenArrayDim1ReadCode(Type elemType, GeneratorBase elemGen)
 		{
 			return string.Format ("\t\t\tint size = o.ReadInt32();\n" +
-			                      "\t\t\td = new {0}[size];\n" +
+			                      "\t\t\td = new {0};\n" +
 			                      "\t\t\tfor(int i = 0; i < size; ++i)\n" +
 			                      "\t\t\t{{\n" +
 			                      "\t\t\t\t{1};\n" +
 			                      "\t\t\t}}\n",
-			                           elemGen.TypeName(elemType),
+			                           NewArrayTypeWithSize(elemType, elemGen, "size"),
 			                           elemGen.ReadExpression(elemType, "d[i]"));
 		}
 
@@ -153,7 +153,7 @@ namespace CALTAVIA
 		{
 			return string.Format ("\t\t\tint size0 = o.ReadInt32();\n" +
 			                      "\t\t\tint size1 = o.ReadInt32();\n" +
-			                      "\t\t\td = new {0}[size0, size1];\n" +
+			                      "\t\t\td = new {0};\n" +
 			                      "\t\t\tfor(int i = 0; i < size0; ++i)\n" +
 			                      "\t\t\t{{\n" +
 			                      "\t\t\t\tfor(int j = 0; j < size1; ++j)\n" +
@@ -161,7 +161,7 @@ namespace CALTAVIA
 			                      "\t\t\t\t\t{1};\n" +
 			                      "\t\t\t\t}}\n" +
 			                      "\t\t\t}}\n",
-			                           elemGen.TypeName(elemType),
+			                           NewArrayTypeWithSize(elemType, elemGen, "size0, size1"),
 			                           elemGen.ReadExpression(elemType, "d[i, j]"));
 		}
 		
@@ -213,6 +213,19 @@ namespace CALTAVIA
 	end
 ", 
 								 elemGen.LuaReadExpression(elemType, "d[i][j]"));
+		}
+
+		private string NewArrayTypeWithSize(Type elemType, GeneratorBase elemGen, string sizes)
+		{
+			var name = elemGen.TypeName(elemType);
+			var suffix = "";
+			var t = elemType;
+			while (t.IsArray)
+			{
+				suffix += "[" + new string(',', t.GetArrayRank() - 1) + "]";
+				t = t.GetElementType();
+			}
+			return name.Substring(0, name.Length - suffix.Length) + "[" + sizes + "]" + suffix;
 		}
 	}
 }
