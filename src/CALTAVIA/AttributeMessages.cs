@@ -66,7 +66,7 @@ namespace CALTAVIA
 	// 辅助-其他将（星级辅助光环）
 	public class HeroGradeAssistAuraAttributeMessage : AssistEntireAttributeMessage
 	{
-		private HeroGradeAssistAuraAttributeMessage(DataHero hero) : base(4003) { Hero = hero; }
+		private HeroGradeAssistAuraAttributeMessage(DataHero hero) : base(5002) { Hero = hero; }
 		public DataHero Hero { get; set; }
 		public override long Extra { get { return Hero == null ? 0 : Hero.uuid; } }
 
