@@ -257,7 +257,7 @@ namespace CALTAVIA
 			// Values up to 0xFFFFFF are read as six-digit RGB and get an opaque alpha byte
 			// appended, so "FF8800" becomes 0xFF8800FF. A style whose text does not parse leaves
 			// 0, which becomes 0x000000FF.
-			if (color <= 0xFFFFFF) {
+			if (color >= 0 && color <= 0xFFFFFF) {
 				color = (color << 8) | 0xFF;
 			}
 
