@@ -36,6 +36,9 @@ namespace CALTAVIA
         {
             lastName = value;
 
+            if (value == null)
+                return ignorEmpty;
+
             if (value is string)
             {
                 var result = (string)value;

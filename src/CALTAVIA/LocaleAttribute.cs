@@ -38,6 +38,8 @@ namespace CALTAVIA
         public bool ValidateElem(object value)
         {
             lastKey = value;
+            if (value == null)
+                return ignoreEmpty;
             if (value is string)
             {
                 var key = (string)value;

@@ -36,6 +36,8 @@ namespace CALTAVIA{
 		public bool ValidateElem(object value)
         {
             lastKey = value;
+            if (value == null)
+                return ignorEmpty;
             if (!(value is string))
 			{
 				return false;
