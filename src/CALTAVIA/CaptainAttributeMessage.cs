@@ -68,13 +68,13 @@ namespace CALTAVIA
             //处理将领当前进阶内已经升级的部分
             var bOverMaxGrade = false;
             // Every grade below the current one counts in full: its upgrade attributes and all its
-            // level-up steps. A grade past the table is clamped to the last entry and then only
-            // full grades are counted.
+            // level-up steps. A grade past the table counts every entry of the table as a full
+            // grade.
             var mGrade = Captain.grade;
             if (mGrade >= confUpgrade.grade_infos.Length)
             {
                 bOverMaxGrade = true;
-                mGrade = confUpgrade.grade_infos.Length - 1;
+                mGrade = confUpgrade.grade_infos.Length;
             }
 
             for (var i = 0; i < mGrade; ++i)
