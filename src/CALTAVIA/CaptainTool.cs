@@ -706,7 +706,7 @@ namespace CALTAVIA
         {
             if (captain == null) return false;
             var confData = captain.UpgradeConf;
-            if (confData != null && confData.grade_infos != null && captain.grade < confData.grade_infos.Length - 2)
+            if (confData != null && confData.grade_infos != null && captain.grade < confData.grade_infos.Length - 1)
             {
                 var confGrade = Config.Get<ConfCaptainGrade>(confData.grade_infos[captain.grade + 1], true);
                 if(confGrade != null)
@@ -1347,7 +1347,8 @@ namespace CALTAVIA
                         }
                         else
                         {
-                            temp.Add(s.attrset_id, s);
+                            temp.Add(s.attrset_id, new ConfCommonAttrSetPack
+                                { attrset_id = s.attrset_id, attrset_count = s.attrset_count });
                         }
                     }
                 }//while
@@ -1387,7 +1388,8 @@ namespace CALTAVIA
                         }
                         else
                         {
-                            temp.Add(s.attrset_id, s);
+                            temp.Add(s.attrset_id, new ConfCommonAttrSetPack
+                                { attrset_id = s.attrset_id, attrset_count = s.attrset_count });
                         }
                     }
                 }//while
@@ -1769,7 +1771,7 @@ namespace CALTAVIA
 
                                     initL = fromLevel;
                                     if (toGrade == fromGrade) endL = toLevel;
-                                    else if(toGrade > fromGrade) endL = levelsSize - 1;
+                                    else if(toGrade > fromGrade) endL = levelsSize;
                                     if (initL < 0) initL = 0;
                                     for (int i = initL; i < levelsSize && i < endL; ++i)
                                     {
@@ -1894,7 +1896,7 @@ namespace CALTAVIA
                             var confAtt = Config.Get<ConfCaptainGradeLevelUpAttribute>(confGrade.levelup_attributes_id, true);
                             if (confAtt != null)
                             {
-                                if (captain.level < confAtt.levelup_attrs.Length)
+                                if (captain.level <= confAtt.levelup_attrs.Length)
                                 {
                                     var confAttr = confAtt.levelup_attrs[captain.level - 1];
                                     if (confAttr != null && confAttr.attrs != null && confAttr.attrs.Length != 0)
