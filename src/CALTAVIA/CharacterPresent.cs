@@ -42,8 +42,8 @@ namespace CALTAVIA
             get
             {
                 var character_view = Config.Get<ConfCharacterView>(characterViewID, true);
-                // Unlike ActionGroup, this does not check for null, so a missing view throws here.
-                return (character_view.MainModel);
+                // Like the bundle getters, a missing view yields null.
+                return (character_view != null ? character_view.MainModel : null);
             }
         }
 
@@ -77,7 +77,7 @@ namespace CALTAVIA
                 else
                 {
                     var character_view = Config.Get<ConfCharacterView>(characterViewID, true);
-                    return (character_view.MainIcon);
+                    return (character_view != null ? character_view.MainIcon : null);
                 }
             }
         }
@@ -87,7 +87,7 @@ namespace CALTAVIA
             get
             {
                 var character_view = Config.Get<ConfCharacterView>(characterViewID, true);
-                return (character_view.FaceIcon);
+                return (character_view != null ? character_view.FaceIcon : null);
             }
         }
 
@@ -153,9 +153,8 @@ namespace CALTAVIA
 
                     if (dress_model != null)
                     {
-                        // Unlike the main bundle, there is no high-poly fallback here, so an empty
-                        // low-poly path is added as it stands.
-                        bundle_list.Add(highPoly ? dress_model.bundle_high_poly : dress_model.bundle_low_poly);
+                        // As with the main bundle, an empty low-poly path falls back to high poly.
+                        bundle_list.Add((highPoly || string.IsNullOrEmpty(dress_model.bundle_low_poly)) ? dress_model.bundle_high_poly : dress_model.bundle_low_poly);
                     }
                 }
             }
