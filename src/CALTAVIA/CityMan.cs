@@ -479,7 +479,6 @@ namespace CALTAVIA
                 }
             }
             if (OnPlayerAroundChange != null) OnPlayerAroundChange(_clientAroundPlayers);
-            changePresentPlayers.Clear();
             // Forces a rebuild on the next Tick, so free slots can be refilled in priority order.
             _aroundPlayerChanged = true;
         }
