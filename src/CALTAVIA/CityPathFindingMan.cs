@@ -122,12 +122,13 @@ namespace CALTAVIA
 			if(start == end)
 				return;
 
+			int insertAt = path.Count;
+			path.Add(_wormHoleDatas[end]);
 			while(_paths[start, end] != start)
 			{
-				path.Add(_wormHoleDatas[_paths[start, end]]);
-				start = _paths[start, end];
+				end = _paths[start, end];
+				path.Insert(insertAt, _wormHoleDatas[end]);
 			}
-			path.Add(_wormHoleDatas[end]);
 		}
 
 		void _GetWormHoleShortestPath()
@@ -169,7 +170,7 @@ namespace CALTAVIA
 							if(_costs[i, j] < 0 || (_costs[i, j] > ik + kj))
 							{
 								_costs[i, j] = ik + kj;
-								_paths[i, j] = k;
+								_paths[i, j] = _paths[k, j];
 							}
 						}
 					}
