@@ -156,9 +156,9 @@ namespace CALTAVIA{
 			// Drops the cached languages so a district change reloads them.
 			sLangs = null;
 			GetAllLanguages ();
-			// Compares the district index against the language count, and only resets the locale
-			// when the index is strictly greater.
-			if (sLangs == null || editorSelectedDistrict > sLangs.Length) {
+			// Compares the locale index against the language count, and resets the locale
+			// when the index is past the end.
+			if (sLangs == null || editorSelectedLocale >= sLangs.Length) {
 				editorSelectedLocale = 0;
 			}
 		}
