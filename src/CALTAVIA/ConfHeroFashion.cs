@@ -48,7 +48,7 @@
             /// </summary>
             public string Name
             {
-                get { return Hero.Name; }
+                get { ConfHero hero = Hero; return hero != null ? hero.Name : string.Empty; }
             }
             /// <summary>
             /// The null-coalescing getters let callers iterate without null checks. Empty arrays
