@@ -42,7 +42,7 @@
             /// </summary>
             public ConfHeroSkillLevelUpRestriction GetSkillLevelupRestriction(int level)
             {
-                if (restrictionDatas == null) return null;
+                if (restrictionDatas == null || restrictionDatas.Length == 0) return null;
                 level = Math.Min(Math.Max(1, level), restrictionDatas.Length);
                 return restrictionDatas[level - 1];
             }
