@@ -67,17 +67,27 @@ namespace CALTAVIA
 
             public void DoWork()
             {
-                while (inputIndex < input.Count)
+                try
                 {
-                    // Each queue is drained by exactly one worker, so the unsynchronised index is
-                    // not shared.
-                    var item = input[inputIndex++];
-                    item.ReadXML();
-                    output.Add(item);
+                    while (inputIndex < input.Count)
+                    {
+                        // Each queue is drained by exactly one worker, so the unsynchronised index is
+                        // not shared.
+                        var item = input[inputIndex++];
+                        item.ReadXML();
+                        output.Add(item);
+                    }
                 }
-                // Released exactly once per queue, even when the queue is empty, so Join can count
-                // one release per worker.
-                @event.Release();
+                catch (Exception e)
+                {
+                    LogMan.Crash("ReadXML on worker failed: {0}", e);
+                }
+                finally
+                {
+                    // Released exactly once per queue, even when the queue is empty, so Join can count
+                    // one release per worker.
+                    @event.Release();
+                }
             }
         }
 
@@ -146,6 +156,7 @@ namespace CALTAVIA
             foreach (var queue in s_WorkerQueueManager.WorkerQueues)
             {
                 items.AddRange(queue.Output);
+                queue.Output.Clear();
             }
             // Important to sort the items as the same order in directory
             items.Sort((x, y) => x.id - y.id);
