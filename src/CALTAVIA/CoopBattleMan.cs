@@ -1563,10 +1563,11 @@ namespace CALTAVIA
                         if (monster != null)
                         {
                             int groupID = (monster.stageUnit != null) ? monster.stageUnit.groupId : -100;
+                            int unitID = (monster.stageUnit != null) ? monster.stageUnit.UnitId : -100;
                             // Critical monsters are kept at 1 HP by NeverDie until the server
                             // confirms the death. Here the flag is lifted, and a monster already
                             // held at 1 HP is finished off right away.
-                            if (IsCritialMonster(monster.stageUnit.UnitId, groupID, monster.GetServerID()))
+                            if (IsCritialMonster(unitID, groupID, monster.GetServerID()))
                             {
                                 monster.NeverDie = false;
                                 if (monster.GetCurrentHP() == 1)
