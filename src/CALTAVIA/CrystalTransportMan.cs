@@ -1190,6 +1190,7 @@ namespace CALTAVIA
         {
             if (runCache.crystalTransportRollCount == 0)
             {
+                runCache.crystalTransportRollSections.Clear();
                 for (int i = 0; i < 7; i++)
                 {
                     if (this.raffleConfig.TryGetValue((RaffleColorType)i, out ConfRaffle.ConfRaffleSection confRaffleSection))
