@@ -47,6 +47,10 @@ namespace CALTAVIA
         /// <param name="recordInfos"></param>
         public void ToDataHistoryInfo(List<GCardHistoryInfo> recordInfos)
         {
+            if (historyInfos.Count > recordInfos.Count)
+            {
+                historyInfos.RemoveRange(recordInfos.Count, historyInfos.Count - recordInfos.Count);
+            }
             if(recordInfos.Count > 0)
             {
                 recordInfos.Sort((a, b) =>
