@@ -85,13 +85,11 @@ namespace CALTAVIA
                 if (!levelChanged)
                     return;
 
+                if (isUpgrading && Bean<TimeMan>.Instance.Now >= upgradeFinishesAt)
+                    isUpgrading = false;
+
                 AdjustUpgradeRequirements();
                 OnFacilityLevelUp(new FacilityLevelUpEventArgs() { From = from, To = value });
-                if (!isUpgrading)
-                    return;
-
-                if (Bean<TimeMan>.Instance.Now >= upgradeFinishesAt)
-                    isUpgrading = false;
             }
         }
 
