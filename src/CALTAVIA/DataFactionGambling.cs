@@ -21,7 +21,7 @@ namespace CALTAVIA
         public List<DataFactionGamblingPacketHistory> packetOpenHistories = new List<DataFactionGamblingPacketHistory>();
         public FactionGamblingPacketState packetState;
         /// <summary>
-        /// Time of the last history refresh; every place that writes it here resets it to zero.
+        /// Time of the newest claim applied to cashRemained; full overwrites and Clear reset it to zero.
         /// </summary>
         private long lastRefreshHistoryTime = 0L;
 
@@ -78,19 +78,20 @@ namespace CALTAVIA
 
         public void UpdateHistory(GFactionGamblingPacketHistory packetHistory, long nowTime)
         {
-            // Entries with the same claim time count as duplicates and are dropped, which keeps
+            // Entries with the same claim time and claimer count as duplicates and are dropped, which keeps
             // repeated pushes from changing opened_count.
             if (packetOpenHistories.Find((x) =>
             {
-                return x.gotTime == packetHistory.time;
+                return x.gotTime == packetHistory.time && x.awardRoleName == packetHistory.awardRoleName;
             }) != null)
                 return;
 
-            // With lastRefreshHistoryTime at zero, any positive time updates the remaining cash,
-            // even when an older entry arrives late.
+            // Only a claim newer than the last one applied updates the remaining cash; an older
+            // entry that arrives late does not.
             if (packetHistory.time > lastRefreshHistoryTime)
             {
                 cashRemained = packetHistory.cashRemained;
+                lastRefreshHistoryTime = packetHistory.time;
             }
 
             var history = new DataFactionGamblingPacketHistory();
