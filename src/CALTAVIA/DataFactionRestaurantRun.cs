@@ -96,8 +96,8 @@ namespace CALTAVIA
         public void Clear()
         {
             int count = SeatList.Length;
-            // Starts at 1, so slot 0 keeps its seat.
-            for (int i = 1; i < count; ++i)
+            // Clears every slot, including slot 0.
+            for (int i = 0; i < count; ++i)
             {
                 seatList[i] = null;
             }
