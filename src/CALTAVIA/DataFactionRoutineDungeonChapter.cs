@@ -314,8 +314,8 @@ namespace CALTAVIA
             }
 
             int numberOfThresholds = thresholds.Length;
-            // Conf is not null-checked here, unlike the other members of this class.
-            ConfFactionRoutineDungeonPointReward[] pointRewards = Conf.point_rewards;
+            // A missing Conf is treated as having no point rewards.
+            ConfFactionRoutineDungeonPointReward[] pointRewards = null == Conf ? null : Conf.point_rewards;
             // Each threshold must have its own reward entry; on a mismatch no stages are built.
             if (null == pointRewards || pointRewards.Length != numberOfThresholds)
             {
@@ -458,6 +458,7 @@ namespace CALTAVIA
             if (null != dungeons)
             {
                 dungeons.Clear();
+                dungeons = null;
             }
 
             if (null != dungeonIdIndices)
@@ -561,7 +562,7 @@ namespace CALTAVIA
             }
 
             int totalPoints = 0;
-            foreach (var dungeonConf in Conf.dungeons)
+            foreach (var dungeonConf in Conf.dungeons ?? new ConfFactionRoutineDungeon[0])
             {
                 if (null == dungeonConf)
                 {
