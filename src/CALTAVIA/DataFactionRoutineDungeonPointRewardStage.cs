@@ -213,9 +213,10 @@ namespace CALTAVIA
                 return;
             }
 
-            // CollectorId is not set here; Take relies on the caller setting TookMyShare instead.
+            // CollectorId is recorded here; the caller sets TookMyShare.
             reward.Collected = true;
             reward.Collector = myName;
+            reward.CollectorId = myId;
             reward.RewardIndex = variation;
             reward.Content = CollectionUtils.GetItemEx(contents, reward.RewardIndex);
             // Unlike Update, there is no range check here, so a variation out of range throws.
