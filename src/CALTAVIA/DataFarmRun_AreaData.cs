@@ -150,7 +150,8 @@ namespace CALTAVIA
         {
             var result = TempList<GBonus>.Alloc();
             var count = GetFarmRewardCount();
-            result.AddRange(awardsList.GetRange(0, count));
+            if (awardsList != null)
+                result.AddRange(awardsList.GetRange(0, count));
             return result;
         }
 
