@@ -1138,8 +1138,8 @@ namespace CALTAVIA
                 else
                 {
                     // The list is built once, in the order ulti, cast, innate, attribute, and that
-                    // order defines the slot indexes. Changing the augite clears it, but
-                    // cachedAllSkillIds is not cleared along with it.
+                    // order defines the slot indexes. Changing the augite clears it, and
+                    // cachedAllSkillIds is cleared along with it.
                     if (null == cachedAllSkillData)
                     {
                         this.cachedAllSkillData = new System.Collections.Generic.List<HeroSkillData>();
@@ -1158,6 +1158,7 @@ namespace CALTAVIA
         public void ClearCachedAllSkillData()
         {
             cachedAllSkillData = null;
+            cachedAllSkillIds = null;
         }
 
         void AddSkillDatas(System.Collections.Generic.List<HeroSkillData> list, ConfHero.SkillSlot[] skill_slots)
