@@ -201,8 +201,7 @@ namespace CALTAVIA
         // 获取天赋属性，是累加后的属性列表
         public List<ConfCommonAttrSetPack> TalentAttrs {
             get {
-                // Indexes by the raw level. A value that StrengthenLevel only warns about, below 0
-                // or above the max, throws here.
+                // Indexes by the level, which StrengthenLevel clamps to 0..max.
                 return AccumulatedTalentAttrsList[StrengthenLevel];
             }
         }
@@ -255,10 +254,11 @@ namespace CALTAVIA
             get
             {
                 // Reads a single role-wide value, so every fashion instance reports the same
-                // level. The warning says clamp, but the value is returned unchanged.
+                // level. Out-of-range values are clamped to this fashion's 0..max.
                 int level = Bean<RoleMan>.Instance.HeroFashionStrengthenLevel;
                 if (level < 0 || level > MaxStrengthenLevel) {
                     LogMan.Warning("id = {0}, strengthen level = {1} is out of range, clamp it.", id, level);
+                    level = Math.Max(0, Math.Min(level, MaxStrengthenLevel));
                 }
                 return level;
             }
