@@ -73,9 +73,9 @@ namespace CALTAVIA
         public void Clear() {
             EquippedId = 0;
             allSuites = null;
-            // After Clear, Contains returns false, but Update would throw on the null set until
-            // SetData or a new instance supplies one.
-            ownedMarks = null;
+            // After Clear, Contains returns false until fashions are added again or SetData
+            // supplies an owned set.
+            ownedMarks = new HashSet<int>();
             allFashions = null;
             toFashionIndex = null;
 
