@@ -185,7 +185,7 @@ namespace CALTAVIA
             if (farmStartSave == null)
                 farmStartSave = new Dictionary<int, DataSaveFarmStart>();
 
-            farmStartSave.Add(farmId, new DataSaveFarmStart()
+            farmStartSave[farmId] = (new DataSaveFarmStart()
             {
                 heroId = heroId,
                 time=time
