@@ -213,7 +213,7 @@ namespace CALTAVIA
 
                 // Only the first finish condition decides whether a non-cycle task counts as
                 // multi-step.
-                if (conf.finish_conditions.Length > 0 && conf.finish_conditions[0].condition_type == ObjectiveConditionType.OBJECTIVE_CONDITION_DO_SOMETHING)
+                if (conf.finish_conditions != null && conf.finish_conditions.Length > 0 && conf.finish_conditions[0].condition_type == ObjectiveConditionType.OBJECTIVE_CONDITION_DO_SOMETHING)
                     return true;
 
                 return false;
