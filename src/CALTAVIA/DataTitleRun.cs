@@ -63,8 +63,9 @@ namespace CALTAVIA
         {
             if (ShowedTitleID > 0)
             {
-                // Any positive id must exist in allTitles, or the indexer throws.
-                allTitles[ShowedTitleID].UpdateStatus(Bean<TimeMan>.Instance.Now);
+                // Ids missing from allTitles are skipped.
+                if (allTitles.ContainsKey(ShowedTitleID))
+                    allTitles[ShowedTitleID].UpdateStatus(Bean<TimeMan>.Instance.Now);
                 ShowedTitleID = 0;
             }
         }
