@@ -256,6 +256,7 @@ namespace CALTAVIA
             // Histories are added oldest first so that newestRecordTime rises with each entry and
             // none is discarded as old.
             recordsList.Clear();
+            newestRecordTime = 0;
             if (null == histories)
                 return;
 
