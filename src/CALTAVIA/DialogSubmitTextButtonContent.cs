@@ -66,9 +66,9 @@ namespace CALTAVIA
                 if ((CheckForIllegalWords && TextFieldContent.IllegalWordsCheck)
                     || !CheckForIllegalWords)
                 {
-                    // The click goes through when checking is off and rejection is off, or when
-                    // checking is on and the text is not both in violation and rejected.
-                    if ((!CheckForIllegalWords && !RejectIllegalWords)
+                    // The click goes through when checking is off, or when checking is on and
+                    // the text is not both in violation and rejected.
+                    if (!CheckForIllegalWords
                         || (CheckForIllegalWords && !(TextFieldContent.ViolationByIllegalWords && RejectIllegalWords)))
                     {
                         base.OnClickButton(sender, e);
