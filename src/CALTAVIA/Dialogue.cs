@@ -299,6 +299,8 @@ namespace CALTAVIA
                         // play the name unchanged.
                         audio = GetVoice(audio);
                     }
+                    if (talker == null)
+                        return;
                     // Stops the current sound first so voice lines do not overlap.
                     talker.StopSFX();
                     talker.PlaySFX(audio);
@@ -340,6 +342,7 @@ namespace CALTAVIA
                     {
                         if (i != currentSentenceIndex)
                         {
+                            currentSentenceIndex = i;
                             NextSentence(stc, listener);
                         }
                     }
