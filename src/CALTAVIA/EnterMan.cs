@@ -500,11 +500,12 @@ namespace CALTAVIA
 
             // A FRESH server born on or after the ban start is left out of the recommended list
             // while the current time is inside the login-ban window.
-            if (banChannelInfo != null) {
+            {
                 for (int j = 0; j < servers.Count; j++) {
                     if (ServerFreshState!=servers[j].status)
                         continue;
-                    if (servers[j].borntime>=banChannelInfo.startBanDate&&
+                    if (banChannelInfo != null &&
+                        servers[j].borntime>=banChannelInfo.startBanDate&&
                         time>= banChannelInfo.startBanDate&&
                         time<= banChannelInfo.endBanDate)
                         continue;
@@ -764,6 +765,9 @@ namespace CALTAVIA
                 return false;
 
             long time = TimeUtil.DateToCTime(DateTime.UtcNow) + localUtcOffset;
+
+            if (ServerFreshState == Bean<EnterMan>.Instance.nextNewServerData[0].status && Bean<EnterMan>.Instance.nextNewServerData.Count == 1)
+                return false;
 
             var lastNewServerConf = (ServerFreshState == Bean<EnterMan>.Instance.nextNewServerData[0].status) ? Bean<EnterMan>.Instance.nextNewServerData[1] : Bean<EnterMan>.Instance.nextNewServerData[0];
 
