@@ -1150,6 +1150,9 @@ namespace CALTAVIA
                     else if (highestEquip.EquipmentConf.qualification < equipment.EquipmentConf.qualification)
                     { highestEquip = equipment; continue; }
 
+                    else if (highestEquip.EquipmentConf.qualification > equipment.EquipmentConf.qualification)
+                    { continue; }
+
                     int HighestEquipMenuScore = WearablesGradingMan.Instance.CalcEquipmentScore(highestEquip);
                     int equipmentMenuScore = WearablesGradingMan.Instance.CalcEquipmentScore(equipment);
                     if(equipmentMenuScore > HighestEquipMenuScore)
