@@ -120,7 +120,7 @@ namespace CALTAVIA
             // The incoming item is checked, not the stored one, and a patched member's instance is
             // the one already stored. If two members both claim master, the last one added wins.
             if (FactionMemberHierarchy.Master == item.MemberAuthorities.Hierarchy) {
-                this.Master = item;
+                this.Master = this.members[item.PlayerId];
             }
         }
 
