@@ -328,8 +328,8 @@ namespace CALTAVIA
 
         private void CheckIfSatDown()
         {
-            // && binds tighter than ||, so eating today alone marks the player as seated.
-            if (Bean<LocalUserFactionMan>.Instance.IsDecentMemberOfFaction && !data.isWaiting || data.HasEatenFeastToday)
+            // A decent member who is not waiting or has eaten today is marked as seated.
+            if (Bean<LocalUserFactionMan>.Instance.IsDecentMemberOfFaction && (!data.isWaiting || data.HasEatenFeastToday))
             {
                 (Bean<LocalUserFactionMan>.Instance.MyFaction.Facilities.Restaurant as DataFactionFacilityRestaurant).SetSatDown(true);
             }
