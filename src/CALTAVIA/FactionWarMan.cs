@@ -723,9 +723,10 @@ namespace CALTAVIA
 
         private void UpdateAttackCountIncToday()
         {
-            // Before this week's war opens, the increment is held at zero. Without this guard, the
-            // subtraction below would go negative and reduce the number of left battles.
-            if (Bean<TimeMan>.Instance.Now < CurWarLaunchedDateTime)
+            // Before this week's war opens, or before today's open time, the increment is held at
+            // zero. Without this guard, the subtraction below would go negative and reduce the
+            // number of left battles.
+            if (Bean<TimeMan>.Instance.Now < CurWarLaunchedDateTime || Bean<TimeMan>.Instance.Now - Bean<TimeMan>.Instance.BeginningOfToday() < (long)Config.factionwarconst.warOpenTime.ToTimeSpan().TotalSeconds)
             {
                 oldAttackCountIncToday = 0;
                 attackCountIncToday = 0;
@@ -1177,13 +1178,10 @@ namespace CALTAVIA
             TaskFactionBattleApply.Result result = NetCommitTaskTools.Recv<TaskFactionBattleApply, TaskFactionBattleApply.Result>(t);
             if (result != null)
             {
-                // The success toast and the season mark are applied only while a reports listener
-                // is attached. Without one, AppliedCurSeason stays false until the next login.
-                if (OnGetReports != null)
-                {
-                    Singleton<VirtualUIMan>.Instance.ShowMessage(Locale.L(applySuccessStr));
-                    Bean<LocalUserFactionMan>.Instance.AppliedWarSeasonRound = CurFactionWarSeasonRound;
-                }
+                // The success toast is shown and the season mark is applied on every successful
+                // enrollment.
+                Singleton<VirtualUIMan>.Instance.ShowMessage(Locale.L(applySuccessStr));
+                Bean<LocalUserFactionMan>.Instance.AppliedWarSeasonRound = CurFactionWarSeasonRound;
             }
         }
 
