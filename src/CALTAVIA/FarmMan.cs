@@ -172,10 +172,10 @@ namespace CALTAVIA
                 case ConfFarmArea.AssistantConditionType.ACT_PLAYER_LEVEL:
                     return Bean<RoleMan>.Instance.GetLevel() >= conf.condition_value;
                 case ConfFarmArea.AssistantConditionType.ACT_DUNGEON_FINISH:
-                    // A dungeon condition with no show dungeon id (zero or less) counts as met;
-                    // note it checks show_dundeon_id, not condition_value.
-                    if (conf.show_dundeon_id > 0)
-                        return Bean<DungeonMan>.Instance.IsFinished(conf.show_dundeon_id);
+                    // A dungeon condition with no required dungeon id (zero or less) counts as met;
+                    // the required dungeon id is taken from condition_value.
+                    if (conf.condition_value > 0)
+                        return Bean<DungeonMan>.Instance.IsFinished(conf.condition_value);
                     else
                         return true;
                 default:
