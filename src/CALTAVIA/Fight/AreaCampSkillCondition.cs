@@ -38,7 +38,7 @@ namespace CALTAVIA.Fight
                 {
                     filterResult.Add(receiver.GetID());
                 }
-                else if (IsAssistant && receiver.IsHero() && !receiver.IsAvatar())
+                else if (IsAssistant && receiver.IsHero() && !receiver.IsAvatar() && !(receiver is Hero && ((Hero)receiver).stageUnit is SummonedHero))
                 {
                     Hero hero = receiver as Hero;
                     // Summoned heroes are excluded from the assistant and hero roles and are
@@ -56,7 +56,7 @@ namespace CALTAVIA.Fight
                 {
                     filterResult.Add(receiver.GetID());
                 }
-                else if (IsHero && receiver.IsHero())
+                else if (IsHero && receiver.IsHero() && !(receiver is Hero && ((Hero)receiver).stageUnit is SummonedHero))
                 {
                     Hero hero = receiver as Hero;
                     if (hero != null && !(hero.stageUnit is SummonedHero))
