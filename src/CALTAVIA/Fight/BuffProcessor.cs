@@ -564,6 +564,12 @@ namespace CALTAVIA.Fight
             buffMap.Clear();
             damageEvents.Clear();
 
+            for (int i = 0; i < addBuffs.Count; i++)
+            {
+                OnStopBuff(addBuffs[i]);
+            }
+            addBuffs.Clear();
+
             for (int i = 0; i < removedBuffs.Count; i++)
             {
                 StopBuff(removedBuffs[i]);
