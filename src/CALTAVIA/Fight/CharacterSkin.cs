@@ -119,10 +119,11 @@ namespace CALTAVIA.Fight {
 
         public void LoadMainModel(ModelInfo info, bool lod) {
             // The current main model goes on the removal list before LoadModel; if LoadModel
-            // returns early because the same bundle is already loaded, main is still unloaded once
-            // the skin next reports loaded.
+            // returns early because the same bundle is already loaded, main is taken off the list
+            // again.
             removeList.Add(main);
             LoadModel(ref main, info, OnMainModelLoaded, lod);
+            removeList.Remove(main);
         }
 
         public void LoadChildModel(ModelInfo info, bool lod) {
@@ -148,9 +149,13 @@ namespace CALTAVIA.Fight {
 
         /// <summary>
         /// loadingCount is reset because unloaded models are not counted down by OnModelLoaded;
-        /// removeList is left as it is.
+        /// models waiting in removeList are unloaded too.
         /// </summary>
         public void UnloadAll() {
+            foreach(LodModel lod in removeList) {
+                UnloadModel(lod);
+            }
+            removeList.Clear();
             for(int i = 0; i < children.Count; ++i) {
                 UnloadModel(children[i]);
             }
@@ -174,13 +179,15 @@ namespace CALTAVIA.Fight {
             var bodyIter = bodyModelList.Iter;
             while(bodyIter.MoveNext()) {
                 var body = bodyIter.Current.Value;
-                var hair = hairModelList.GetModel(bodyIter.Current.Key);
-                var face = faceModelList.GetModel(bodyIter.Current.Key);
+                var hair = hairModelList != null ? hairModelList.GetModel(bodyIter.Current.Key) : null;
+                var face = faceModelList != null ? faceModelList.GetModel(bodyIter.Current.Key) : null;
                 CharacterViewCombineUtils.CombineForPlayer(combineType, body, hair, face);
             }
             //  deactivate hair and face model
-            hairModelList.Active = false;
-            faceModelList.Active = false;
+            if(hairModelList != null)
+                hairModelList.Active = false;
+            if(faceModelList != null)
+                faceModelList.Active = false;
         }
 
         /// <summary>
@@ -261,17 +268,17 @@ namespace CALTAVIA.Fight {
         }
 
         /// <summary>
-        /// An empty model name, or the same bundle already loaded and not destroyed, skips the load
-        /// when either Param is null or the DIYColor values match; a differing DIYColor forces a
-        /// new load of the same bundle.
+        /// An empty model name skips the load. The same bundle already loaded and not destroyed
+        /// skips it when either Param is null or the DIYColor values match; a differing DIYColor
+        /// forces a new load of the same bundle.
         /// </summary>
         private void LoadModel(ref LodModel m, ModelInfo info, System.Action<LodModel> callback, bool lod) {
             if(string.IsNullOrEmpty(info.Model) || ((m != null) && m.Skeleton != null
                 && !m.Skeleton.IsDestroyed
                 && m.Skeleton.Bundle == info.Model)) {
-                if(m != null && m.Skeleton != null
+                if(string.IsNullOrEmpty(info.Model) || (m != null && m.Skeleton != null
                     && (m.Skeleton.Info.Param == null || info.Param == null
-                    || m.Skeleton.Info.Param.DIYColor == info.Param.DIYColor)) {
+                    || m.Skeleton.Info.Param.DIYColor == info.Param.DIYColor))) {
                     return;
                 }
             }
