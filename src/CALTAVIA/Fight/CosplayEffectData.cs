@@ -151,12 +151,12 @@ namespace CALTAVIA.Fight
             {
                 writer.Write(PassiveSkills[i]);
             }
-			// BinaryWriter.Write(string) throws on null, so FinishGfxPath and FinishGfxAttachBone
-			// must be non-null before saving. Their field defaults are null.
-			writer.Write(FinishGfxPath);
+			// BinaryWriter.Write(string) throws on null, so a null FinishGfxPath or FinishGfxAttachBone
+			// is written as an empty string. Their field defaults are null.
+			writer.Write(FinishGfxPath ?? string.Empty);
             writer.Write(FinishGFXTime);
             writer.Write(FinishGFXTimeToDisapper);
-			writer.Write(FinishGfxAttachBone);
+			writer.Write(FinishGfxAttachBone ?? string.Empty);
 			writer.Write(FinishWithSkill);
 			writer.Write(ResetOnCosplayStart);
 			writer.Write(ResetOnCosplayFinish);
