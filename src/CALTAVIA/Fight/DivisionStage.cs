@@ -118,6 +118,7 @@ public class DivisionStage : Stage
         {
             case TaskBattleType.TASK_BATTLE_TYPE_KILL_MONSTER:
             case TaskBattleType.TASK_BATTLE_TYPE_CHALLENGE_HERO:
+            case TaskBattleType.TASK_BATTLE_TYPE_GUARD_HERO:
                 if (_taskData.battle_params.monster_id > 0)
                 {
                     // monster_id takes priority: it swaps the template of that existing unit to
@@ -129,8 +130,6 @@ public class DivisionStage : Stage
                 {
                     _targetID = DynamicStageUtility.AddNPC(template, _taskData.battle_params.hero_id, _taskData.battle_params.postion, _taskData.battle_params.rotation);
                 }
-                break;
-            case TaskBattleType.TASK_BATTLE_TYPE_GUARD_HERO:
                 break;
             case TaskBattleType.TASK_BATTLE_TYPE_TRAP:
                 break;
