@@ -153,8 +153,8 @@ namespace CALTAVIA.Fight
 
             XmlElement extraDataElement = element["ExtraData"];
 
-            // ExtraData is null for effect types with no extra data class; WriteXml then throws at
-            // ExtraData.WriteXml, so such data cannot be written back.
+            // ExtraData is null for effect types with no extra data class; WriteXml then writes
+            // an empty ExtraData element.
             ExtraData = EffectExtraFightData.CreateReadXml(extraDataElement, BaseData.Type);
         }
 
@@ -168,7 +168,10 @@ namespace CALTAVIA.Fight
 
             var extraDataElement = doc.CreateElement("ExtraData");
 
-            ExtraData.WriteXml(doc, extraDataElement);
+            if (ExtraData != null)
+            {
+                ExtraData.WriteXml(doc, extraDataElement);
+            }
 
             element.AppendChild(extraDataElement);
         }
