@@ -509,11 +509,11 @@ namespace CALTAVIA.Fight
 
             float xmin, xmax;
             float ymin, ymax;
-            // A zero x direction can still overlap the slab, so the whole [0, maxDistance] span is
-            // accepted. That check uses the center's x rather than the slab edges.
-            if (ExtendedFloat.IsZero(dir.x) && origin.x.EqualsEx(center.x))
+            // A zero x direction can still overlap the slab, so the whole [-maxDistance, maxDistance]
+            // span is accepted. That check uses the slab edges.
+            if (ExtendedFloat.IsZero(dir.x) && origin.x >= center.x - size.x && origin.x <= center.x + size.x)
             {
-                xmin = 0;
+                xmin = -maxDistance;
                 xmax = maxDistance;
             }
             else
@@ -529,9 +529,9 @@ namespace CALTAVIA.Fight
                 }
             }
 
-            if (ExtendedFloat.IsZero(dir.y) && origin.y.EqualsEx(center.y))
+            if (ExtendedFloat.IsZero(dir.y) && origin.y >= center.y - size.y && origin.y <= center.y + size.y)
             {
-                ymin = 0;
+                ymin = -maxDistance;
                 ymax = maxDistance;
             }
             else
@@ -809,7 +809,7 @@ namespace CALTAVIA.Fight
             float u = (x1 * dy - y1 * dx - x2 * dy + y2 * dx) / denominator;
             if (u > 1 || u < 0)
                 return false;
-            if (Math.Abs(dir.x) > 0.5f) 
+            if (Math.Abs(dir.x) > Math.Abs(dir.y))
                 return RayIntersect(origin.x, dir.x, start.x + u * segment.x, maxDistance, ref distance);
             else
                 return RayIntersect(origin.y, dir.y, start.y + u * segment.y, maxDistance, ref distance);
