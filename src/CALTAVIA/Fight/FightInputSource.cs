@@ -85,6 +85,8 @@ namespace CALTAVIA.Fight
 
 		public void TurnEnd()
 		{
+			if ( mode == Mode.None )
+				return;
 			// Once every input has been delivered, the turn-state asserts are skipped. While
 			// recording, inputs added in a turn are delivered back at that turn's end.
 			if ( nextInputToFecth == sequence.Count )
