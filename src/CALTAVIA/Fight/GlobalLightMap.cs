@@ -129,7 +129,7 @@ namespace CALTAVIA.Fight
             for (i = 0, n = renderers.Length; i < n; ++i)
             {
                 var r = renderers[i];
-                if (r.lightmapIndex <= 0)
+                if (r.lightmapIndex <= 0 || r.lightmapIndex >= usedIndex.Length)
                 {
                     continue;
                 }
@@ -267,7 +267,7 @@ namespace CALTAVIA.Fight
             {
                 // With no scene texture, slot 0 borrows the first prefab texture so the array
                 // starts with a real entry.
-                if (finalLightData[0] == null || finalLightData[0].lightmapFar == null)
+                if ((finalLightData[0] == null || finalLightData[0].lightmapFar == null) && uiLightData[0] != null)
                 {
                     finalLightData[0] = new LightmapData {lightmapFar = uiLightData[0].lightmapFar};
                 }
@@ -374,9 +374,13 @@ namespace CALTAVIA.Fight
 
             public void Remove(LoadedLightmap lightmap)
             {
-                // List.Remove shifts later entries down, changing their positions without updating
+                // The slot is cleared rather than removed, so later entries keep their positions and
                 // their stored Index.
-                list.Remove(lightmap);
+                int idx = list.IndexOf(lightmap);
+                if (idx >= 0)
+                {
+                    list[idx] = null;
+                }
                 LoseTrailingNulls();
             }
 
