@@ -204,6 +204,8 @@ namespace CALTAVIA.Fight
         private void _TickLight(ref Light originlight, ref LightState finallight,
             ref LightState templight, float lerptime)
         {
+            if (originlight == null)
+                return;
             // Angles are interpolated per Euler component from the light's current transform, and
             // colour per channel including alpha.
             templight.eularAngles.x = Mathf.Lerp(originlight.transform.eulerAngles.x, finallight.eularAngles.x, lerptime);
