@@ -33,7 +33,8 @@ namespace CALTAVIA.Fight
 
         protected override float _GetProgress()
         {           
-            return _targetRate / 100f;
+            if (_targetRate <= 0) return 1f;
+            return StageManager.Instance.CurrentStageProgressRate * 100f / _targetRate;
         }
 
         protected override string _GetProgressMessage()
