@@ -60,10 +60,10 @@ namespace CALTAVIA.Fight
 
                 // Once past the current target, move forward one segment. Only one step per tick,
                 // so closely spaced keyframes can be passed over a frame late.
-                if (this.CurrentTime > _castingFrame.startTime)
+                if (_prepareFrames.Count > 0 && this.CurrentTime > _castingFrame.startTime)
                 {
                     _lastFrame = _castingFrame;
-                    _castingFrame = front;
+                    _castingFrame = _prepareFrames.First.Value;
                     _prepareFrames.RemoveFirst();
                 }
             }
