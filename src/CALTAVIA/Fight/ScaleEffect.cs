@@ -52,10 +52,10 @@ namespace CALTAVIA.Fight
 
                 // Moves forward one segment once the current target time has passed; at most one
                 // step per tick.
-                if (this.CurrentTime > _castingFrame.startTime)
+                if (this.CurrentTime > _castingFrame.startTime && _prepareFrames.Count > 0)
                 {
                     _lastFrame = _castingFrame;
-                    _castingFrame = front;
+                    _castingFrame = _prepareFrames.First.Value;
                     _prepareFrames.RemoveFirst();
                 }
             }
