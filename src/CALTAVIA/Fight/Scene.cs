@@ -295,13 +295,10 @@ namespace CALTAVIA.Fight
                         return Singleton<ResourceManAsync>.Instance.GetBundleLoadOperation(ops);
                 }
             }
-            // Reached when lightmaps were already loaded or no preset names one. The callback
-            // fires at once and is cleared so it runs only once.
-            if (OnLightmapLoaded != null)
-            {
-                OnLightmapLoaded(this);
-                OnLightmapLoaded = null;
-            }
+            // Reached when lightmaps were already loaded or no preset names one. Lightmaps count
+            // as loaded, and the callback fires once the rest of the scene has completed.
+            lightMapLoaded = true;
+            _CheckLoadComplete();
             return null;
         }
 
