@@ -147,28 +147,29 @@ namespace CALTAVIA.Fight
             else
             {
                 bool add = false;
+                EffectFightData newFightData = null;
                 if (effect as DamageEffectData!= null)
                 {
                     var effectData = effect as DamageEffectData;
-                    fightDatas.Add(new EffectFightData(effectData.BaseFightData, effectData.ExtraFightData));
+                    newFightData = new EffectFightData(effectData.BaseFightData, effectData.ExtraFightData);
                     add = true;
                 }
                 else if (effect as BuffEffectData != null)
                 {
                     var effectData = effect as BuffEffectData;
-                    fightDatas.Add(new EffectFightData(effectData.BaseFightData, effectData.ExtraFightData));
+                    newFightData = new EffectFightData(effectData.BaseFightData, effectData.ExtraFightData);
                     add = true;
                 }
                 else if (effect as ChangeAttributeEffectData != null)
                 {
                     var effectData = effect as ChangeAttributeEffectData;
-                    fightDatas.Add(new EffectFightData(effectData.BaseFightData, effectData.ExtraFightData));
+                    newFightData = new EffectFightData(effectData.BaseFightData, effectData.ExtraFightData);
                     add = true;
                 }
                 else if (effect as ChangeHPEffectData != null)
                 {
                     var effectData = effect as ChangeHPEffectData;
-                    fightDatas.Add(new EffectFightData(effectData.BaseFightData, effectData.ExtraFightData));
+                    newFightData = new EffectFightData(effectData.BaseFightData, effectData.ExtraFightData);
                     add =true;
                 }
 
@@ -183,6 +184,7 @@ namespace CALTAVIA.Fight
                     }
                     else
                     {
+                        fightDatas.Add(newFightData);
                         effect.BaseFightData.ID = fightDatas.Count;
                         effect.BaseFightData.MaxExecutionCount = maxExecutionCount;
                     }
