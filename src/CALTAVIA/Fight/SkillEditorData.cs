@@ -420,10 +420,8 @@ namespace CALTAVIA.Fight
                     SkillBlockData block = new SkillBlockData();
                     block.ReadXml(((object)TempNode) as XmlElement);
                     SkillBlockDatas.Add(block);
-                    // In XML loading the total is assigned, not added. TotalTime ends up as the
-                    // duration of the last SkillBlockData element in document order, before
-                    // sorting.
-                    TotalTime = block.TotalTime;
+                    // In XML loading, the total time is the sum of all block durations.
+                    TotalTime += block.TotalTime;
                 }
                 if (TempNode.Name == "SkillEventBlock")
                 {
