@@ -604,6 +604,7 @@ namespace CALTAVIA.Fight
             }
 
             // Spread of ±damage_float_rate, e.g. 0.1 on 200 gives [180, 220].
+            if (conf == null) return tempDamage;
             var minDamageRate = (1 - conf.damage_float_rate)*tempDamage;
             var maxDamageRate = (1 + conf.damage_float_rate)*tempDamage;
 
