@@ -44,29 +44,29 @@ namespace CALTAVIA.Fight
         }
 
         /// <summary>
-        /// A pending delete hides the id even if it is still in the live map or pending add, so
-        /// callers see a removal at once.
+        /// A pending delete hides the id even if it is still in the live map, so callers see a
+        /// removal at once; a pending add made after the delete shows the id again.
         /// </summary>
         public bool HasSkill(int id)
         {
-            return (_skillMap.ContainsKey(id) || _prepareAddSkills.ContainsKey(id)) && (!_prepareDeleteSkills.ContainsKey(id));
+            return _prepareAddSkills.ContainsKey(id) || (_skillMap.ContainsKey(id) && !_prepareDeleteSkills.ContainsKey(id));
         }
 
         public bool HasPassiveSkill(int id)
         {
-            return (_passiveSkillMap.ContainsKey(id) || _prepareAddPassiveSkills.ContainsKey(id)) && (!_prepareDeletePassiveSkills.ContainsKey(id));
+            return _prepareAddPassiveSkills.ContainsKey(id) || (_passiveSkillMap.ContainsKey(id) && !_prepareDeletePassiveSkills.ContainsKey(id));
         }
 
         public Skill GetSkill(int id)
         {
             if (HasSkill(id))
             {
-                // Falls back to the pending-add map, so a skill created this frame is found before
-                // it has been ticked.
-                var d = _skillMap.GetEx(id);
+                // Checks the pending-add map first, so a skill created this frame is found before
+                // it has been ticked, even over a live one pending delete.
+                var d = _prepareAddSkills.GetEx(id);
                 if(d == null)
                 {
-                    d = _prepareAddSkills.GetEx(id);
+                    d = _skillMap.GetEx(id);
                 }
                 return d;
             }
@@ -78,10 +78,10 @@ namespace CALTAVIA.Fight
         {
             if (HasPassiveSkill(id))
             {
-                var d = _passiveSkillMap.GetEx(id);
+                var d = _prepareAddPassiveSkills.GetEx(id);
                 if(d == null)
                 {
-                    d = _prepareAddPassiveSkills.GetEx(id);
+                    d = _passiveSkillMap.GetEx(id);
                 }
                 return d ;
             }
