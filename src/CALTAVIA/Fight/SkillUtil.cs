@@ -93,7 +93,7 @@ public static class SkillUtil{
             // Each factor is clamped at 0 so a large negative add rate or a reduce rate above 1
             // cannot make shield damage negative. Example: 100 × weight 1 × (1 + 0.2) × (1 − 0.5)
             // = 60.
-            damage.Shield = skill.Data.ShieldDamageValue * effect.DamageWeight * Math.Max(0,
+            damage.Shield = effect == null ? 0 : skill.Data.ShieldDamageValue * effect.DamageWeight * Math.Max(0,
                 1 + (float) realCaster.GetVariableValue(RealAttributeType.REAL_PVE_SHIELD_DAMAGE_ADD_RATE)) * Math.Max(0,
                 1 - (float) receiver.GetVariableValue(RealAttributeType.REAL_PVE_SHIELD_DAMAGE_REDUCE_RATE));
         }
