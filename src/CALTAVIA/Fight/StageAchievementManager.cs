@@ -227,9 +227,8 @@ namespace CALTAVIA.Fight
 
 		public override string ToString()
 		{
-			// The id is placeholder {4}, so id appears to pass no value into the string below; a
-			// fifth argument would be needed to fill it.
-			return string.Format( "id = {4}, type = {0}, param = {1}, param2 = {2}", type, param, param2, id );
+			// The id is placeholder {3}, the fourth argument passed into the string below.
+			return string.Format( "id = {3}, type = {0}, param = {1}, param2 = {2}", type, param, param2, id );
 		}
 
 	}
