@@ -387,9 +387,10 @@ namespace CALTAVIA.Fight
         public bool IsCanAccelerate()
         {
             var playType = GetPlayType();
-            // This throws if CurrentDungeonTemplate is null, because the lookup does not fail
+            // A stage with no dungeon template cannot accelerate, because the lookup does not fail
             // loudly.
-            return IsCanAccelerate(playType) && CurrentDungeonTemplate.auto_attack_type != 0;
+            var dungeonTemplate = CurrentDungeonTemplate;
+            return IsCanAccelerate(playType) && dungeonTemplate != null && dungeonTemplate.auto_attack_type != 0;
         }
 
         public bool IsCanAccelerate(DungeonPlayType type)
