@@ -367,7 +367,7 @@ namespace CALTAVIA.Fight
                     }
                     break;
                 case SubCasterReferenceType.Stage:
-                    referencePosition = offset;
+                    referencePosition = FFVector3.zero;
                     radius = 0;
                     rot1 = FFRotation1.identity;
                     break;
