@@ -477,9 +477,10 @@ namespace CALTAVIA
 			// The summed unit values are divided by the config scale rate, e.g. units totalling
 			// 5000 at rate 10 give 500.
 			attributeFightPower /= ConfigParams.GetScaleRate();
-			// Passing false leaves the skill level ratio out. FightPower is only recombined here
-			// if the skill power differs from the 0 that Clear set.
+			// Passing false leaves the skill level ratio out. FightPower is then recombined, even
+			// when the skill power stays at the 0 that Clear set.
 			UpdateSkillFightPower(false);
+			CombineAttributeAndSkill();
 		}
 
 
@@ -538,7 +539,7 @@ namespace CALTAVIA
 			int count = list.Count;
 			for (int i = 0; i < count; ++i) {
 				HeroSkillData skill = list[i];
-				int index = skill.SlotIndex;
+				int index = skill != null ? skill.SlotIndex : -1;
 
 				// Skips null, empty, locked or unslotted skills; slot index selects the config
 				// row.
