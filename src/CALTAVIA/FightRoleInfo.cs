@@ -88,6 +88,7 @@ namespace CALTAVIA
                 while (keepEmptyPosition && heroData.troops_index - 1 > dataHeros.Count)
                 {
                     dataHeros.Add(null);
+                    passiveSkills.Add(new List<int>());
                 }
                 var remoteHero = NetDataUtil.ToRemotePlayerDataHero(heroData, playerId);
                 // Only the main hero takes the player's name; every hero records the owning
@@ -97,8 +98,8 @@ namespace CALTAVIA
                 remoteHero.PlayerName = name;
                 remoteHero.SetCaptainSkill(heroData.captain_skills);
                 dataHeros.Add(remoteHero);  
-                // passiveSkills gets one entry per hero, but the padding nulls add none, so with
-                // keepEmptyPosition the two lists can differ in length.
+                // passiveSkills gets one entry per hero, and each padding null gets an empty
+                // entry, so the two lists keep the same length.
                 passiveSkills.Add(heroData.attach_skills);    
             }
 
@@ -216,9 +217,10 @@ namespace CALTAVIA
             {
                 if (troop[i] == null)
                 {
-                    // An empty slot keeps its place in the lineup but adds no entry to
+                    // An empty slot keeps its place in the lineup and adds an empty entry to
                     // passiveSkills.
                     dataHeros.Add(null);
+                    passiveSkills.Add(new List<int>());
                     continue;
                 }
 
