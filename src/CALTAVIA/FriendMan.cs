@@ -765,7 +765,6 @@ namespace CALTAVIA {
                 || dataFriend.HasBeenSentTo) return;
 
             using (TempList<PlayerId> playerIds = GenericUtils.Enlist(playerId)) {
-                playerIds.Add(playerId);
                 CommitSendGifts(playerIds);
             }
         }
