@@ -49,12 +49,12 @@ namespace CALTAVIA
             {
                 var farmConf = Config.Get<ConfFarmArea>(cmd.areaId);
                 var dungeonId = 0;
-                // Here an assistant's condition_value is taken as the dungeon id without checking
-                // condition_type.
+                // Here an assistant's condition_value is taken as the dungeon id only when its
+                // condition_type is a dungeon finish.
                 if (cmd.assistantId > 0)
                 {
                     var assist = farmConf.GetAssistant(cmd.assistantId);
-                    if (assist != null)
+                    if (assist != null && assist.condition_type == ConfFarmArea.AssistantConditionType.ACT_DUNGEON_FINISH)
                         dungeonId = assist.condition_value;
                 }
                 // Falls back to the area's dungeon when there is no assistant or its value is zero
