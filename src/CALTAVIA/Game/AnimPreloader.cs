@@ -462,7 +462,7 @@ namespace CALTAVIA.Game
             {
                 TimelineEventMetadata evt = unit.events[i];
                 // Unlike the career version, this preloads every play-action event regardless of
-                // the event type, and queue entries are not checked for null.
+                // the event type; null queue entries are skipped.
                 if (evt.param != null)
                 {
                     if (evt.param is PlayActionParam)
@@ -475,7 +475,8 @@ namespace CALTAVIA.Game
                         PlayQueuedActionParam p = evt.param as PlayQueuedActionParam;
                         for (int j = 0; p.queue != null && j < p.queue.Length; ++j)
                         {
-                            CharacterPreloader.PreloadGFXAction(bundle, p.queue[j].actionName, oplist);
+                            if (p.queue[j] != null)
+                                CharacterPreloader.PreloadGFXAction(bundle, p.queue[j].actionName, oplist);
                         }
                     }
                 }
