@@ -53,7 +53,7 @@ namespace CALTAVIA.Game
             {
                 current = value;
                 if (cachedTarget)
-                    cachedTarget.position = Vector3.Slerp(from, to, value);
+                    cachedTarget.position = Vector3.Lerp(from, to, value);
             }
         }
 
