@@ -519,6 +519,8 @@ namespace CALTAVIA.Game
         {
             get
             {
+                if (hero == null) return string.Empty;
+
                 string text = SkillConf.CaptainEffectDescription;
                 var condition = SkillConf.captainEffectUnlockCondtion;
                 if (string.IsNullOrEmpty(text) || condition == null) return string.Empty;
