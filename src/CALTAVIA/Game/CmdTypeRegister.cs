@@ -301,12 +301,11 @@ namespace CALTAVIA.Game
             architecture.RegisterCmdType(CmdID.CmdDailyDungeon, typeof(GUIDailyDungeonMain.Cmd));
 
             // The team dungeon create and change screens each register a frame command and a
-            // currency command on GUITeamDungeonMain. Both frame lines use the same
-            // CmdTeamDungeonCreateMain ID.
+            // currency command on GUITeamDungeonMain. Each frame line uses its own ID.
             architecture.RegisterCmdType(CmdID.CmdTeamDungeonCreateCurrency, typeof(GUITeamDungeonMain.CmdCreateCommonCurrency));
             architecture.RegisterCmdType(CmdID.CmdTeamDungeonCreateMain, typeof(GUITeamDungeonMain.CmdCreate));
             architecture.RegisterCmdType(CmdID.CmdTeamDungeonChangeCurrency, typeof(GUITeamDungeonMain.CmdChangeCommonCurrency));
-            architecture.RegisterCmdType(CmdID.CmdTeamDungeonCreateMain, typeof(GUITeamDungeonMain.CmdChange));
+            architecture.RegisterCmdType(CmdID.CmdTeamDungeonChangeMain, typeof(GUITeamDungeonMain.CmdChange));
 
             architecture.RegisterCmdType(CmdID.CmdTeamDungeonRoomCurrency, typeof(GUITeamDungeonRoomInfo.CmdCommonCurrency));
             architecture.RegisterCmdType(CmdID.CmdTeamDungeonRoomInfo, typeof(GUITeamDungeonRoomInfo.Cmd));
