@@ -160,9 +160,14 @@ namespace CALTAVIA.Game
 
         private void IgnoreBuySummonCoinAndDoSummon(ConfCost cost,Action onFinish)
         {
-            // Only the missing coin count is bought; the subtraction assumes the cost is more than
-            // the held coins.
+            // Only the missing coin count is bought; when the held coins already cover the cost the
+            // draw commits directly.
             long needCoinCount = cost.cost_count - Bean<CurrencyMan>.Instance.GetCurrencyCount(EGoodsType.GOODS_SUMMON_COIN);
+            if (needCoinCount <= 0)
+            {
+                onFinish();
+                return;
+            }
             var hideShopItem = Config.Get<ConfShopHideItems>(Config.currencyconst.summon_coin_hide_shop_id);
             var cost_cons = ShopMan.GetShopItemReallllllCosts(hideShopItem.id, 1);
             // When the shop price of the missing coins cannot be paid the purchase and draw are

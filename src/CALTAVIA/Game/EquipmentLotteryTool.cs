@@ -189,8 +189,13 @@ namespace CALTAVIA.Game
         private static void IgnoreBuySummonCoinAndDoSummon(ConfCost cost, Action<NetworkTask> onFinish)
         {
             // Number of summon coins missing. For example, a cost of 10 with 3 held gives 7. Only
-            // the shortfall is bought, never the full cost.
+            // the shortfall is bought, never the full cost; with no shortfall the draw runs directly.
             long diff = cost.cost_count - Bean<CurrencyMan>.Instance.GetCurrencyCount(EGoodsType.GOODS_SUMMON_COIN);
+            if (diff <= 0)
+            {
+                onFinish(null);
+                return;
+            }
             ConfShopHideItems shop_good =
                 Config.Get<ConfShopHideItems>(Config.currencyconst.summon_coin_hide_shop_id);
             var consts = ShopMan.GetShopItemReallllllCosts(shop_good.id, 1);

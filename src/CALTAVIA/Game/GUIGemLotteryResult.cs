@@ -812,6 +812,10 @@ public class GUIGemLotteryResult : GUIWindow {
 		// Number of coins to buy is cost minus coins held. For example, a cost of 10 with 3 held
 		// buys 7.
 		long buyCount = cost.cost_count - Bean<CurrencyMan>.Instance.GetCurrencyCount(EGoodsType.GOODS_SUMMON_COIN);
+		if(buyCount <= 0) {
+			onFinish(null);
+			return;
+		}
 
 		ConfShopHideItems confSitem = Config.Get<ConfShopHideItems>(Config.currencyconst.summon_coin_hide_shop_id);
 		var confs = ShopMan.GetShopItemReallllllCosts(confSitem.id, 1);

@@ -43,7 +43,12 @@ namespace CALTAVIA.Game
             var shopHideCfg = Config.Get<ConfShopHideItems>(Config.currencyconst.summon_coin_hide_shop_id);
             var costList = ShopMan.GetShopItemReallllllCosts(shopHideCfg.id);
             // The shortfall is passed as the purchase quantity so the check multiplies the
-            // per-unit shop cost; a shortfall of zero or less is still passed through as is.
+            // per-unit shop cost; with no shortfall the summon runs directly.
+            if (lack <= 0)
+            {
+                onFinish(null);
+                return;
+            }
             if (!CostOrConditionCheckTool.CheckCostAndCondition(costList.ToArray(), true, Convert.ToInt32(lack)))
                 return;
             //注意不需要显示 Task
