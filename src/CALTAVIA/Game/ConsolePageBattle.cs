@@ -129,6 +129,7 @@ namespace CALTAVIA.Game
 				totalDamage = 0;
 				totalHeal = 0;
 				effectiveHeal = 0;
+				totalHurt = 0;
 				totalInterrupt = 0;
 				totalOutputControl = 0;
 				skills.Clear();
@@ -1256,7 +1257,8 @@ namespace CALTAVIA.Game
 					if (!stat.skillIds.Contains(skill))
 					{
 						stat.skillIds.Add(skill);
-						stat.skills[skill] = new BattleStats.SkillStats { skillID = skill };
+						if (!stat.skills.ContainsKey(skill))
+							stat.skills[skill] = new BattleStats.SkillStats { skillID = skill };
                     }
 				}
 			}
@@ -1267,7 +1269,8 @@ namespace CALTAVIA.Game
 					if (!stat.skillIds.Contains(skill))
 					{
 						stat.skillIds.Add(skill);
-						stat.skills[skill] = new BattleStats.SkillStats { skillID = skill };
+						if (!stat.skills.ContainsKey(skill))
+							stat.skills[skill] = new BattleStats.SkillStats { skillID = skill };
                     }
                 }
 			}
@@ -1278,7 +1281,8 @@ namespace CALTAVIA.Game
 					if (!stat.skillIds.Contains(skill))
 					{
 						stat.skillIds.Add(skill);
-						stat.skills[skill] = new BattleStats.SkillStats { skillID = skill };
+						if (!stat.skills.ContainsKey(skill))
+							stat.skills[skill] = new BattleStats.SkillStats { skillID = skill };
                     }
                 }
 			}
@@ -1381,7 +1385,7 @@ namespace CALTAVIA.Game
 			}
 			// A negative caster ID is also credited to the stats stored under its negation, so the
 			// owner's total includes it.
-			if (damage.CasterID < 0)
+			if (damage.CasterID < 0 && battleStats.ContainsKey(-damage.CasterID))
             {
                 var temp = battleStats[-damage.CasterID];
                 temp.totalDamage += damage.Damage;
