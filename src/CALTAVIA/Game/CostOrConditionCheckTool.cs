@@ -132,25 +132,27 @@ namespace CALTAVIA.Game
                     int chapterId;
                     int dungeonId = Bean<DungeonMan>.Instance.GetNewestFinishedDungeon(out chapterId);
                     // 0 means no dungeon has been finished yet, so there is no drop table to
-                    // search and the fallback item is shown. This happens even when prompt is
-                    // false.
+                    // search and the fallback item is shown when prompt is set.
                     if (dungeonId == 0)
                     {
-                        ItemTool.OpenItemInfoWithObtainWay(Config.Get<ConfItem>(dropid));
+                        if (prompt)
+                            ItemTool.OpenItemInfoWithObtainWay(Config.Get<ConfItem>(dropid));
                         return false;
                     }
                     ConfDungeon confdungeon = Config.Get<ConfDungeon>(dungeonId);
                     if (confdungeon == null)
                     {
                         LogMan.Warning("英雄升级，Invalid dungeonid{0}，@开发者甲", dungeonId);
-                        ItemTool.OpenItemInfoWithObtainWay(Config.Get<ConfItem>(dropid));
+                        if (prompt)
+                            ItemTool.OpenItemInfoWithObtainWay(Config.Get<ConfItem>(dropid));
                         return false;
                     }
                     ConfMultiDrop dropitems = Config.Get<ConfMultiDrop>(confdungeon.multi_drop_id);
                     if (dropitems==null)
                     {
                         LogMan.Warning("英雄升级， Invalid multi_drop_id{0}， @开发者甲", confdungeon.multi_drop_id);
-                        ItemTool.OpenItemInfoWithObtainWay(Config.Get<ConfItem>(dropid));
+                        if (prompt)
+                            ItemTool.OpenItemInfoWithObtainWay(Config.Get<ConfItem>(dropid));
                         return false;
                     }
                     // Prefers the first drop of the newest finished dungeon that is also an EXP
