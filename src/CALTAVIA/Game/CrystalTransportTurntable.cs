@@ -24,13 +24,13 @@ namespace CALTAVIA.Game
         {
             savaData.turntable.Clear();
 
-            // Stays -1 when nothing is saved. When both keys exist it becomes 0, not the saved
+            // Stays -1 when nothing is saved. When both keys exist it becomes the saved
             // index.
             savaData.turntableIndex = -1;
 
             if(PlayerPrefs.HasKey(turntableIndex) && PlayerPrefs.HasKey(turntableCount))
             {
-                savaData.turntableIndex = 0;
+                savaData.turntableIndex = PlayerPrefs.GetInt(turntableIndex);
 
                 int turntableessCount = PlayerPrefs.GetInt(turntableCount);
 
