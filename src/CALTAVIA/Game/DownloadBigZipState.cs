@@ -244,6 +244,8 @@ namespace CALTAVIA.Game
             // is reported through the shared counters and _unzipEvent.
             System.Threading.ThreadPool.QueueUserWorkItem(_ =>
             {
+              try
+              {
                 using (ZipFile zip = new ZipFile(zipFilePath))
                 {
                     // For example, with 200 entries, after 50 MoveNext calls UnzipProgress is
@@ -258,7 +260,7 @@ namespace CALTAVIA.Game
                         Interlocked.Increment(ref _processedZipEntryCount);
 
                         ZipEntry zipEntry = enu.Current as ZipEntry;
-                        if (zipEntry == null)
+                        if (zipEntry == null || !zipEntry.IsFile)
                             continue;
 
                         // The free space is checked for each entry, so a nearly full disk stops
@@ -313,6 +315,13 @@ namespace CALTAVIA.Game
                 _bigZipRecord.unzipFinished = true;
                 _bigZipRecord.Save();
                 _unzipEvent.Set();
+              }
+              catch (Exception ex)
+              {
+                  // An unzip error falls back to the per-file download on the next tick.
+                  LogMan.Error("Unzip big zip failed:{0}, error:{1}", zipFilePath, ex);
+                  _gotoDownloadSmallItems = true;
+              }
             });
         }
 
