@@ -117,7 +117,7 @@ namespace CALTAVIA.Game
         {
             DungeonMap3D map;
             ConfDungeonChapter chapter = Config.Get<ConfDungeonChapter>(chapterId);
-            if (chapters != null && chapter.map_index >= 0 && chapter.map_index < chapters.Length)
+            if (chapters != null && chapter != null && chapter.map_index >= 0 && chapter.map_index < chapters.Length)
             {
                 map = chapters[chapter.map_index];
                 if (map == null || map.chapterCamera == null)
