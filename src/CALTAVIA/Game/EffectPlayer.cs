@@ -25,6 +25,8 @@ namespace CALTAVIA.Game
             ConfEffectSequence conf = Config.Get<ConfEffectSequence>(id, true);
             if (conf == null || conf.items == null) return;
 
+            for (int i = 0; i < LoadedEffects_.Count; ++i) Hide(i);
+
             Items_ = conf.items;
             ItemCount_ = Items_.Length;
             ElaspedTime_ = 0;
@@ -36,12 +38,12 @@ namespace CALTAVIA.Game
 
             // Each item has a slot that starts as null, filled by Show and emptied by Hide. The
             // flags are ints, so items past index 31 cannot be tracked by a bit.
-            LoadedEffects_.Capacity = ItemCount_;
             LoadedEffects_.Clear();
+            LoadedEffects_.Capacity = ItemCount_;
             for (int i = 0; i < ItemCount_; ++i) LoadedEffects_.Add(null);
 
             // Calling Play again while playing restarts the sequence without subscribing a second
-            // time, but the effects already shown are dropped from the list without being hidden.
+            // time; the effects already shown are hidden before the list is rebuilt.
             if (!IsPlaying_)
             {
                 Bean<TimeMan>.Instance.UpdateEvent += _Play;
