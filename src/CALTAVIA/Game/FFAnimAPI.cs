@@ -248,18 +248,20 @@ namespace CALTAVIA.Game
 
         public void AddTouchScreenCallback(Action callback)
 		{
-			// The click handler is subscribed on every add, so adding twice without removing
-			// subscribes OnClickScreen more than once and each click then runs the callbacks more
-			// than once.
+			// The click handler is removed before it is subscribed, so OnClickScreen stays
+			// attached at most once however many callbacks are added.
 			touchScreenCallback += callback;
 			if (touchScreenCallback != null)
+			{
+				UICamera.onClick -= OnClickScreen;
 				UICamera.onClick += OnClickScreen;
+			}
 		}
 		public void RemoveTouchScreenCallback(Action callback)
 		{
 			touchScreenCallback -= callback;
-			// Unsubscribes only once the last callback is gone; each add subscribed once, so an
-			// unbalanced add and remove pair can leave OnClickScreen attached.
+			// Unsubscribes only once the last callback is gone; OnClickScreen is attached at
+			// most once, so one removal detaches it.
 			if (touchScreenCallback == null)
 				UICamera.onClick -= OnClickScreen;
 		}
