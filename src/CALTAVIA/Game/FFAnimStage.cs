@@ -20,10 +20,10 @@ namespace CALTAVIA.Game
 
 		public bool Visible
 		{
-			// Dereferences RootForAnimation, so this throws if a stage exists but no main scene is
+			// Reads RootForAnimation, which is null if a stage exists but no main scene is
 			// loaded.
-			get { return stage != null && RootForAnimation.activeSelf; }
-			set { if (stage != null) RootForAnimation.SetActive(value); }
+			get { GameObject root = RootForAnimation; return stage != null && root != null && root.activeSelf; }
+			set { GameObject root = RootForAnimation; if (stage != null && root != null) root.SetActive(value); }
 		}
 
 		public GameObject UnityGameObject
