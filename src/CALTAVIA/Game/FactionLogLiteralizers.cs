@@ -81,9 +81,9 @@ namespace CALTAVIA.Game
 			}
 			else
 			{
-				// Only Int64Params is checked for null above; a null StringParams fails here,
-				// unlike the other guards.
-				if (log.StringParams.Length == 0)
+				// A null or empty StringParams leaves the text empty here, like the other
+				// guards.
+				if (log.StringParams == null || log.StringParams.Length == 0)
 				{
 					return;
 				}
