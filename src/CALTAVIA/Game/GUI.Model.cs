@@ -65,20 +65,28 @@ namespace CALTAVIA.Game
 		private Vector3 rootOriRotaion;
 
 		/// <summary>
-		/// Each instance's root is placed at this offset times the live count, for example the
-		/// third instance at (3000,3000,3000), so scenes do not overlap. Because the count drops in
-		/// OnDestroy, a new instance can reuse the slot of one that is still alive.
+		/// Each instance's root is placed at this offset times a slot number that no live instance
+		/// holds, for example slot 3 at (3000,3000,3000), so scenes do not overlap. The slot is
+		/// freed in OnDestroy.
 		/// </summary>
 		private static Vector3 rootOffset = new Vector3(1000, 1000, 1000);
 
 		private static int instanceCount = 0;
 
+		private static HashSet<int> usedSlots = new HashSet<int>();
+
+		private int slot;
+
 		public void Awake()
 		{
 			++instanceCount;
+			slot = 1;
+			while (usedSlots.Contains(slot))
+				++slot;
+			usedSlots.Add(slot);
 			rootOriRotaion = rootRotation;
 			root = new GameObject ("UIModel");
-			root.transform.localPosition = rootOffset * instanceCount;
+			root.transform.localPosition = rootOffset * slot;
 			if (uiTexture)
 			{
 				// A 24-bit depth buffer so the model sorts correctly. The size comes only from the
@@ -135,6 +143,12 @@ namespace CALTAVIA.Game
 		{
 			GameObjectUtil.Destroy (root);
 			--instanceCount;
+			usedSlots.Remove(slot);
+			if (renderTexture != null)
+			{
+				Destroy(renderTexture);
+				renderTexture = null;
+			}
 		}
 
 		public void SetCamera (Vector3 pos, Vector3 rot, float fov)
@@ -314,9 +328,9 @@ namespace CALTAVIA.Game
 					return m.IsPlayingGFXAction (action);
 				}
 			}
-			// Returns true when there is no model, so callers that wait for an action to finish do
+			// Returns false when there is no model, so callers that wait for an action to finish do
 			// not wait forever.
-			return true;
+			return false;
 		}
 
 		public void SetPosition (int index, float x, float y, float z)
