@@ -138,13 +138,16 @@ namespace CALTAVIA.Game
 		/// <param name="val"></param>
 		public void SetClickEnable(bool val)
 		{
+			if (!val)
+			{
+				ClickCancel();
+			}
 			clickEnable = val;
 
 			// Disabling cancels any press in progress first, so the scale and highlight return to
 			// their resting state.
 			if (!clickEnable)
 			{
-				ClickCancel();
 				SetGray(true);
 			}
 			else
