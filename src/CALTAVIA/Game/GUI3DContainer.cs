@@ -224,9 +224,7 @@ namespace CALTAVIA.Game
         }
         
         /// <summary>
-        /// Looks up a component under the named object and memoizes it per key, so only one
-        /// component type per key is cached. A later call with another T for the same key gets the
-        /// cached object cast by "as", which is null on a type mismatch.
+        /// Looks up a component under the named object and memoizes it per key and component type.
         /// </summary>
         T GetContent<T>(string key) where T : UnityEngine.Object
         {
@@ -236,9 +234,10 @@ namespace CALTAVIA.Game
             }
             
             T t = default(T);
-            if (cache.ContainsKey(key))
+            string cacheKey = key + "|" + typeof(T).FullName;
+            if (cache.ContainsKey(cacheKey))
             {
-                t = cache[key] as T;
+                t = cache[cacheKey] as T;
             }
             else
             {
@@ -246,7 +245,7 @@ namespace CALTAVIA.Game
                 t = go.GetComponentInChildren<T>();
                 // A null lookup result is cached as well, so a component added later under that
                 // key is never found.
-                cache.Add(key, t);
+                cache.Add(cacheKey, t);
             }
             return t;
         }
