@@ -249,7 +249,7 @@ public class GUIAchievement : GUIWindow {
 	/// its own first tab.
 	/// </summary>
 	private void OnClickTabItem(TabEvent evt) {
-        if (uiToggleTab != null)
+        if (uiToggleTab != null && Command != null)
         {
             Command.curPage = uiToggleTab.SelectionIndex == PageDaily ? Page.Daily :  Page.Achievement;
         }
