@@ -131,8 +131,10 @@ public class GUIAchievementHeader: GUIView {
             return;
 
         if (reachedMaxLevel || confShow == null || confShow.achievement_point == 0 ||
-            lastPoint > confShow.achievement_point)
+            lastPoint > confShow.achievement_point) {
             pointSlider.SetSliderValueEx(1);
+            return;
+        }
 
         var previous = lastPoint / ((float)confShow.achievement_point);
         // When points fall, the bar stays at the previous value; past the threshold, it is capped
