@@ -57,6 +57,7 @@ namespace CALTAVIA.Game
         // partial alpha such as 0.5 is kept.
         if (color.a.CompareTo(0f) == 0) color.a = 1;
 
+        screenFadeEffect = new ScreenFadeInOut();
         screenFadeEffect.color = color;
         // Duration is clamped so it is at least 0.1 seconds. For example, 0 becomes 0.1.
         screenFadeEffect.duration = Mathf.Max(0.1f, duration);
@@ -70,6 +71,7 @@ namespace CALTAVIA.Game
       {
         if (color.a.CompareTo(0f) == 0) color.a = 1;
 
+        screenFadeEffect = new ScreenFadeInOut();
         screenFadeEffect.color = color;
         screenFadeEffect.duration = Mathf.Max(0.1f, duration);
         screenFadeEffect.fadeClear = true;
@@ -147,6 +149,7 @@ namespace CALTAVIA.Game
 
       currentSubtitle = null;
       currentScreenFade = null;
+      currentLetterBoxVisible = false;
 
 
       subtitle.SetTextEx("");
@@ -225,7 +228,7 @@ namespace CALTAVIA.Game
           background.SetActiveEx(true);
           background.SetAlphaEx(1);
 
-          // The callback is taken off the shared effect object, so a later fade request cannot run
+          // The callback is taken off the effect object, so a later fade request cannot run
           // it a second time.
           Action onFinish = fade.onFadeFinish;
           fade.onFadeFinish = null;
