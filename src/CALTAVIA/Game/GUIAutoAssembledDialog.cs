@@ -61,10 +61,9 @@ namespace CALTAVIA.Game
             }
 
             GUIDialogControl[] controls = Controls;
-            // Controls are respawned only when the count changes. Same-length content with
-            // different types reuses the old controls, and CanInterpreteContent then skips the
-            // ones that do not match.
-            if (null == controls || controls.Length != count)
+            // Controls are respawned when the count changes or when any control no longer
+            // matches the ControlType of its content.
+            if (null == controls || controls.Length != count || !ControlsMatch(controls, contents))
             {
                 controls = Controls = SpawnControls(contents);
             }
@@ -88,6 +87,21 @@ namespace CALTAVIA.Game
                 content.SetControl(control);
                 control.InterpreteContent(content);
             }
+        }
+
+        private bool ControlsMatch(GUIDialogControl[] controls, DialogContent[] contents)
+        {
+            for (int i = 0; i < contents.Length; ++i)
+            {
+                DialogContent content = contents[i];
+                if (null == content)
+                    continue;
+
+                GUIDialogControl control = controls[i];
+                if (null == control ? protoDict.ContainsKey(content.ControlType) : control.GetType() != content.ControlType)
+                    return false;
+            }
+            return true;
         }
 
         private GUIDialogControl[] SpawnControls(DialogContent[] contents)
