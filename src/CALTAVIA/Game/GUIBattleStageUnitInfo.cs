@@ -77,9 +77,9 @@ namespace CALTAVIA.Game
             }
             if (sldHp != null)
             {
-                // The raw current HP goes into the slider, and GetCurrentHpRate returns this value
-                // as it stands.
-                sldHp.value = (float)_unit.Character.GetCurrentHP();
+                // The current HP as a share of max HP goes into the slider, and GetCurrentHpRate
+                // returns this value as it stands.
+                sldHp.value = (float)((double)_unit.Character.GetCurrentHP() / (double)_unit.Character.GetHPMax());
             }
 
             if (lbHp != null)
