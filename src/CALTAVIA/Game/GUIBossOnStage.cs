@@ -81,6 +81,7 @@ namespace CALTAVIA.Game
             var monsters = controller.Context.GetResourcesOfType(Anim.Config.AnimUnitType.AnimUnitMonster).Where(m => m.Input);
             if (monsters.Count() == 1)
               targetMonster = monsters.First() as Anim.AnimMonster;
+            input = targetMonster != null && targetMonster.Input;
           }
 
           if (targetMonster != null && ShowBossInfo(targetMonster, input)) 
