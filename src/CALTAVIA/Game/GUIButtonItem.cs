@@ -40,8 +40,8 @@ namespace CALTAVIA.Game {
 		{
 			Start();
 			
-			moduleName = entrance.module;
-			moduleConf = entrance.conf;
+			moduleName = entrance != null ? entrance.module : moduleName;
+			moduleConf = entrance != null ? entrance.conf : moduleConf;
 			moduleEntrance = entrance;
 			btnCollider.ResetOnClick();
 			// Clears earlier handlers so that reusing the button does not stack click callbacks.
@@ -116,7 +116,7 @@ namespace CALTAVIA.Game {
 		{
 			if(moduleName == ModuleName.MODUEL_NAME_CHARGE_FIRST)
 			{
-				if(isActiveAndEnabled)
+				if(isActiveAndEnabled && Bean<RoleMan>.Instance.ChargeStatus == DataRoleRun.CashStatus.ChargedGetFirstChargeBonus)
 				{
 					var getTime = Bean<SettingsMan>.Instance.ChargeFirstAwardGetTime;
 					var lastingTime = Config.chargefirst.chargedShownTime.Seconds;
