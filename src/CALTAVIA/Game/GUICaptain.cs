@@ -105,7 +105,7 @@ namespace CALTAVIA.Game
             // Must run before oldElementPrestige is overwritten below, since the comparison needs
             // the value from the previous show.
             CheckPrestigeFly();
-            oldElementPrestige = Bean<RoleMan>.Instance.GetPrestige(HeroElement.HERO_ELEMENT_NONE);
+            oldElementPrestige = Bean<RoleMan>.Instance.GetPrestige(Command.nowElement);
         }
 
         protected override void OnHide()
