@@ -31,15 +31,15 @@ namespace CALTAVIA.Game
         }
 
         /// <summary>
-        /// augiteId is only written when hero data exists, so a later call for another captain
-        /// without hero data keeps the previous value.
+        /// augiteId is reset to 0 when the captain has no hero data, so no previous captain's
+        /// value is kept.
         /// </summary>
         public void Show(int captainId, int grade)
         {
             this.captainId = captainId;
             this.grade = grade;
             DataHero heroData = Bean<HeroMan>.Instance.GetHeroByCfgId(this.captainId);
-            if (heroData != null) augiteId = heroData.augiteCfgId;
+            augiteId = (heroData != null) ? heroData.augiteCfgId : 0;
             RefreshContent();
         }
 
