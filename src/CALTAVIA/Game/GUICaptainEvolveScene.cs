@@ -128,12 +128,15 @@ namespace CALTAVIA.Game
 
             switch (SequenceState_) {
                 case 0:
-                    // If both effects end in the same call, state 0 never advances and the panels
-                    // never appear.
+                    // If both effects end in the same call, the hero stays shown and the sequence
+                    // goes straight to state 2.
                     if (dead1) {
                         if (!dead2) {
                             SequenceState_ = 1;
                             HeroSceneModel.HideHero();
+                        } else {
+                            SequenceState_ = 2;
+                            RelativeTime_ = elasped_time;
                         }
                     }
                     break;
