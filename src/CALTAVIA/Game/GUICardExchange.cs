@@ -453,8 +453,9 @@ namespace CALTAVIA.Game
         {
             var friendCardData = Bean<TradeCardMan>.Instance.CardData.GetFriendCardData(playerId);
             // Slot i shows the card config id at position i, and 0 means an empty slot. This
-            // assumes cards has at least as many slots as the friend's data. With no data, the
-            // slots keep whatever they showed before.
+            // assumes cards has at least as many slots as the friend's data. With no data, all
+            // slots are hidden.
+            ClearShelveCardUI();
             if (friendCardData != null)
                 for (var i = 0; i < friendCardData.Count; i++)
                     if (friendCardData[i] != 0)

@@ -27,8 +27,9 @@ namespace CALTAVIA.Game
                 goXServer.SetActiveEx(isXserver);
                 labelName.SetTextEx(friendCardInfo.name);
                 var friendCardData = Bean<TradeCardMan>.Instance.CardData.GetFriendCardData(playerId);
-                // A 0 entry hides that card sprite. With no data, the sprites keep their previous
-                // state from the last row drawn.
+                // A 0 entry hides that card sprite. With no data, all card sprites are hidden.
+                foreach (var card in cards)
+                    card.gameObject.SetActiveEx(false);
                 if (friendCardData != null)
                     for (var i = 0; i < friendCardData.Count; i++)
                         if (friendCardData[i] != 0)
