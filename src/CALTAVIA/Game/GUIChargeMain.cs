@@ -341,10 +341,10 @@ namespace CALTAVIA.Game
 
         private void OnSecondTick()
         {
-            // Flip once the wait is over, then keep flipping every tick after, since openTime is
-            // not reset here.
+            // Flip once the wait is over, then restart the wait from this flip.
             if (openTime > 0 && Bean<TimeMan>.Instance.Now - openTime > flipInterval)
             {
+                openTime = Bean<TimeMan>.Instance.Now;
                 // 设置翻页
                 int count = Bean<ChargeMan>.Instance.GetChargeGiftBagData().Count;
                 if (count == 0) return;
@@ -400,9 +400,9 @@ namespace CALTAVIA.Game
             else
             {
                 Bean<ChargeMan>.Instance.CurBuyType = Bean<ChargeMan>.Instance.GetBuyType(chargeGood);
-                // With third-party payment on, only the store or bank channel gives a product
+                // With third-party payment on Android, only the store or bank channel gives a product
                 // code; on any other channel the goods click does nothing.
-                if(AppConfig.functionswitchconst.show_thirdparty_charge_interface_android )
+                if(AppConfig.functionswitchconst.show_thirdparty_charge_interface_android && Platform.Android == PlatformInfo.Platform)
                 {
                     string productCode="";
                     if(Bean<ChargeMan>.Instance.currChargeChannel == ChargeMan.ThirdChargeChannel.Google)
