@@ -138,8 +138,9 @@ namespace CALTAVIA.Game
                         normalLeftTimeLabel.On = TimeLimit > 0;
                         normalLeftTimeLabel.Begin(TimeLimit);
                         nowNormalIsDiscount = true;
-                        // OnTimeDue calls OnShow, which adds the handler again, so each time the
-                        // countdown ends another subscription piles on.
+                        // OnTimeDue calls OnShow, which comes back here, so the handler is
+                        // removed before it is added to keep a single subscription.
+                        normalLeftTimeLabel.TimeDue -= OnTimeDue;
                         normalLeftTimeLabel.TimeDue += OnTimeDue;
 
                     }
@@ -183,6 +184,7 @@ namespace CALTAVIA.Game
                         var TimeLimit = (long)Bean<RoleMan>.Instance.GetRole().createTime + Config.chargemonthcardconst.roleCreateHours * 3600 - Bean<TimeMan>.Instance.Now;
                         perpetualLeftTimeLabel.On = TimeLimit > 0;
                         perpetualLeftTimeLabel.Begin(TimeLimit);
+                        perpetualLeftTimeLabel.TimeDue -= OnTimeDue;
                         if (!nowNormalIsDiscount)
                         {
                             perpetualLeftTimeLabel.TimeDue += OnTimeDue;
