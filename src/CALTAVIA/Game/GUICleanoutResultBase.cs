@@ -21,6 +21,8 @@ namespace CALTAVIA.Game
 
         protected CleanoutController cleanoutController;
 
+        private bool finishedOnClose;
+
         protected Cmd Command
         {
             get { return GetCmd<Cmd>(); }
@@ -48,6 +50,7 @@ namespace CALTAVIA.Game
         protected override void OnShow()
         {
             base.OnShow();
+            finishedOnClose = false;
             Cmd cmd = GetCmd<Cmd>();
             cleanoutController = cmd.CleanoutController;
             OnShowSub();
@@ -71,7 +74,7 @@ namespace CALTAVIA.Game
         {
             // Closing partway still runs the finish steps, so level-ups and fight-power updates
             // are not lost.
-            if (!cleanoutController.IsCleanoutFinished())
+            if (!finishedOnClose && !cleanoutController.IsCleanoutFinished())
                 OnCleanoutFinish();
             cleanoutController.OnDataReady -= OnControllerUpdate;
             base.OnHide();
@@ -169,6 +172,7 @@ namespace CALTAVIA.Game
             if (!cleanoutController.IsCleanoutFinished())
             {
                 OnCleanoutFinish();
+                finishedOnClose = true;
             }
             Bean<UIMan>.Instance.NavigateHide(Command.ID);
         }
