@@ -265,8 +265,8 @@ namespace CALTAVIA.Game
 		
 		private void RefreshLotteryMode()
 		{
-			// Only the free mode hides the countdown and the cost icon; the other modes leave
-			// countdownObj as it was, apart from X1Ticket, which shows it.
+			// Only the free mode hides the countdown and the cost icon; the other modes show
+			// countdownObj.
 			switch (controller.GetCurrentOnceLotteryMode())
 			{
 				case LotteryMode.X1Ticket:
@@ -296,6 +296,7 @@ namespace CALTAVIA.Game
 				case LotteryMode.X1Half :
 				{
 					tool.RefreshCountDown(labelCountdown);
+					countdownObj.SetActive(true);
 					
 					iconCostOnce.SetActive(true);
 					rootForSale.SetActiveEx(true);
@@ -307,6 +308,7 @@ namespace CALTAVIA.Game
 				case LotteryMode.X1:
 				{
 					tool.RefreshCountDown(labelCountdown);
+					countdownObj.SetActive(true);
 					
 					iconCostOnce.SetActive(true);
 					labelOnceTitle.SetActiveEx(false);
