@@ -116,7 +116,7 @@ namespace CALTAVIA.Game
         {
             // Clicking the active tab again would rebuild the list and reset its scroll for
             // nothing.
-            if (!onShow && currentOption == newOption) return;
+            if (roleModel == null || (!onShow && currentOption == newOption)) return;
 
             // The camera moves only when entering or leaving Voice; switching among Face, Hair and
             // Color keeps the head shot.
@@ -271,6 +271,7 @@ namespace CALTAVIA.Game
         {
             // Range(0, n) with an int argument excludes n, giving 0 to n-1. With no voice bags n
             // is 0 and the call returns 0.
+            if (roleModel == null) return;
             var index = UnityEngine.Random.Range(0, roleModel.currentConfRoleVoice.voice_bags.Length);
             // If the random roll keeps the same voice while the Voice tab is open, no
             // selection-change event will play it, so it is played here.
@@ -290,6 +291,7 @@ namespace CALTAVIA.Game
         private Animation voiceAnimation;
         private void OnBtnVoice()
         {
+            if (modelData == null) return;
             PlayVoiceInOrder();
         }
 
