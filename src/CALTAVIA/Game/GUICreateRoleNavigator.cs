@@ -98,7 +98,8 @@ namespace CALTAVIA.Game
             if (stepCmds.ContainsKey (Command.step - 1)) {
                 UIMan.Instance.NavigateHide (stepCmds [Command.step]);
                 --Command.step;
-                roleModel.NavigationStep = Command.step;
+                if (roleModel != null)
+                    roleModel.NavigationStep = Command.step;
                 this.OnRefresh ();
             }
 
@@ -120,7 +121,8 @@ namespace CALTAVIA.Game
             // window to show is the new step's.
             if (stepCmds.ContainsKey (Command.step + 1)) {
                 ++Command.step;
-                roleModel.NavigationStep = Command.step;
+                if (roleModel != null)
+                    roleModel.NavigationStep = Command.step;
                 UIMan.Instance.NavigateShow (stepCmds [Command.step]);
                 this.OnRefresh ();
             }
