@@ -45,6 +45,7 @@ namespace CALTAVIA.Game
             {
                 if(i<realCount)
                 {
+                    skills[i].root.SetActive(true);
                     if (skillInfos[i] != null)
                     {
                         string name = Locale.L(skillInfos[i].name);
