@@ -570,6 +570,7 @@ namespace CALTAVIA.Game
                 // The own ship always uses line 0 and shows the remaining time instead of faction
                 // and role names.
                 AddCarrier(selfCarrierShow, 0, true);
+                if (selfCarrierShow.carrier == null) selfCarrierShow = null;
             }
         }
 
@@ -589,6 +590,7 @@ namespace CALTAVIA.Game
             if (newCarrier != null)
             {
                 AddCarrier(newCarrier, (int)addType, false);
+                if (newCarrier.carrier == null) return false;
                 showCarriers.Add(newCarrier);
                 // This rotates addType through Quality to Rob and wraps back before Max. Its int
                 // value is passed to AddCarrier as the display line, so consecutive ships get
@@ -633,7 +635,8 @@ namespace CALTAVIA.Game
             newCarrier.color = dataCarrier.teamInfo.maxCrystalColor;
             AddCarrier(newCarrier);
             // carrier is set by the colour-based AddCarrier above. If maxCrystalColor is None it
-            // stays null, and this line and the ones after it dereference null.
+            // stays null, and the setup below is skipped.
+            if (newCarrier.carrier == null) return;
             newCarrier.carrier.selfSprite.SetActiveEx(isSelf);
             var passTime = Bean<TimeMan>.Instance.Now - dataCarrier.startTime;
 
