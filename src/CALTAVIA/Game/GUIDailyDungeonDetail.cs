@@ -205,7 +205,7 @@ namespace CALTAVIA.Game
                 dungeons.ScrollToIndex(selectedIndex);
             }
 
-            var dungeonConfig = Config.Get<ConfDungeon>(firstUnlockedDungeon.dungeon_id);
+            var dungeonConfig = firstUnlockedDungeon == null ? null : Config.Get<ConfDungeon>(firstUnlockedDungeon.dungeon_id);
             // The leader-type row is shown only when both the config and the sprite slots have
             // entries. Slots beyond the config's count are hidden.
             if (dungeonConfig != null && dungeonConfig.req_leader_types != null && dungeonConfig.req_leader_types.Length > 0 && reqLeaderTypes != null && reqLeaderTypes.Length > 0)
