@@ -395,6 +395,7 @@ namespace CALTAVIA.Game
             {
                 lblText.text = _word;
                 _wordShowedCount = -1;
+                _wordShowedTime = 0f;
 
             }
             else
@@ -953,6 +954,7 @@ namespace CALTAVIA.Game
             base.OnShow();
             // Start of the current line's timer; -1 means no timer is running.
             startTime = Time.time;
+            fading = false;
             LogMan.Log("stroyline onshow");
         }
 
@@ -980,6 +982,7 @@ namespace CALTAVIA.Game
         }
 
         private float startTime = -1;
+        private bool fading = false;
 
         #region UI 回调
         private void OnSkip()
@@ -993,12 +996,15 @@ namespace CALTAVIA.Game
 
         private void NextLine()
         {
+            if (fading)
+                return;
             // Stops the timed advance while the fade runs, so Update cannot fire again.
             startTime = -1;
 
             if (Command.HasNextLine())
             {
 
+                fading = true;
                 FadeAnimation fadeOut = FadeAnimation.FadeOut(text.cachedGameObject, 0.3f);
                 FadeAnimation fadeIn = FadeAnimation.FadeIn(text.cachedGameObject, 0.3f);
 
@@ -1009,6 +1015,7 @@ namespace CALTAVIA.Game
                     onFinish = evt =>
                     {
 
+                        fading = false;
                         Command.NextLine();
                         startTime = Time.time;
                         OnRefresh();
