@@ -412,9 +412,8 @@ namespace CALTAVIA.Game
         public override void InterpreteContent(DialogContent content)
         {
             spinnerContent = content as ISpinnerContent;
-            // This checks content, not spinnerContent. Content of another type passes the check
-            // and then throws on the next line.
-            if (null == content)
+            // This checks spinnerContent, so content of another type clears the spinner.
+            if (null == spinnerContent)
             {
                 Clear();
                 return;
