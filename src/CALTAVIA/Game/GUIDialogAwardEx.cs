@@ -155,6 +155,8 @@ namespace CALTAVIA.Game
             else
             {
                 tab.SetActiveEx(true);
+                for (int i = 0; i < btnTabs.Length; i++)
+                    btnTabs[i].SetActiveEx(true);
                 for (int i = 0, j = 0; i < Command.data.Length; i++)
                 {
                     if (Command.data[i] == null)
