@@ -71,7 +71,7 @@ namespace CALTAVIA.Game
                                         EquipmentTool.OpenEquipmentFragmentInfoById(conf.bonus_id);
                                         break;
                                     case ConfItem.Type.ITEM_TYPE_GEM://宝石
-                                        GemTool.OpenGemInfoFromConf((ConfItemGem)itemData.conf);    
+                                        GemTool.OpenGemInfoFromConf((ConfItemGem)item);    
                                         break;
                                     case ConfItem.Type.ITEM_TYPE_TREASURE://奇珍异宝
                                         TreasureTool.OpenTreasureInfoWithInfo(conf.bonus_id);
