@@ -14,6 +14,7 @@ namespace CALTAVIA.Game
         {
             public string content;
             public string checkbox_content;
+            public bool isChecked;
             public string yes;
             public string no;
             public System.Action<bool> yesCallback;
@@ -24,6 +25,7 @@ namespace CALTAVIA.Game
 
                 this.content = content;
                 this.checkbox_content = checkbox_content;
+                this.isChecked = isChecked;
                 this.yes = yes;
                 this.no = no;
                 this.yesCallback = yesCallback;
@@ -50,6 +52,7 @@ namespace CALTAVIA.Game
             labelCheckboxContent.SetTextEx(Command.checkbox_content);
             labelYes.SetTextEx(Command.yes);
             labelNo.SetTextEx(Command.no);
+            checkbox.value = Command.isChecked;
         }
 
         /// <summary>
