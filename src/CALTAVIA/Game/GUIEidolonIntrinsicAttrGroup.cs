@@ -43,10 +43,11 @@ namespace CALTAVIA.Game
                 if (attrDesc == null)
                     continue;
 
-                // A null pack is cleared first and then still handed to Setup.
+                // A null pack clears its describer and is not handed to Setup.
                 if (data == null)
                 {
                     attrDesc.Clear();
+                    continue;
                 }
 
                 attrDesc.Setup( data, c );
