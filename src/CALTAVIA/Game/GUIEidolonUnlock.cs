@@ -60,8 +60,10 @@ namespace CALTAVIA.Game
             model.Setup(eidolon);
             // The popup overrides the config scale with its own projection scale.
             model.SetScale(eidolon.Conf.proj_model_scale);
-            // The conversion label is always hidden, whatever ConvertedToFragments says.
-            converted.SetActiveEx(false);
+            // The conversion label is shown only when the creature became fragments.
+            if (cmd.ConvertedToFragments)
+                converted.SetTextEx(Locale.L(ConversionTextTemplateKey, eidolon.NameWithColor));
+            converted.SetActiveEx(cmd.ConvertedToFragments);
         }
 
         public void OnClickBtnInfo()
