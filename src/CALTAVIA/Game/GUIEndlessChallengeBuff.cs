@@ -131,7 +131,7 @@ namespace CALTAVIA.Game
             for (int i = 0; i < 3; ++i)
             {
                 buffIds = Bean<EndlessChallengeMan>.Instance.GetBuffsBySectionId(sectionId);
-                if (buffIds != null)
+                if (buffIds != null && i < buffIds.Count)
                     items[i].SetData(buffIds[i]);
             }
 
@@ -150,7 +150,7 @@ namespace CALTAVIA.Game
                 }
             }
 
-            if (buffIds != null)
+            if (buffIds != null && index >= 0)
                 selectedBuffId = buffIds[index];
             SetItemSelection(index);
         }
