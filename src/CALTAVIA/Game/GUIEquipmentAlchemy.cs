@@ -115,6 +115,7 @@ namespace CALTAVIA.Game
                     else
                     {
                         attrs[i].SetActiveEx(false);
+                        attrs[i].SetOldVal(0);
                     }
                 }
                 else
