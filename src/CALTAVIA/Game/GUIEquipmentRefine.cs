@@ -554,8 +554,8 @@ namespace CALTAVIA.Game
             }
             if (model != null && model.Equipment != null)
             {
-                // Checks the cost of all steps so far plus none: the first step checks one unit,
-                // later steps check longPressCounter units.
+                // Checks the cost of all steps so far plus this one: each step checks
+                // longPressCounter + 1 units.
                 if (CostOrConditionCheckTool.CheckCostAndCondition(fakeRefiner.GetCurrentTotalCost(), showShopPanel))
                 //如果物品数量足以进行这次精炼
                 {
@@ -663,7 +663,7 @@ namespace CALTAVIA.Game
             public ConfCost GetCurrentTotalCost()
             {
                 // With no steps yet the check still requires one unit.
-                int times = longPressCounter; 
+                int times = longPressCounter + 1; 
                 if (longPressCounter == 0)
                     times = 1;
                 totalCost.cost_count = unitCost.cost_count * times;
