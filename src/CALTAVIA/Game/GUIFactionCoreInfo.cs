@@ -163,7 +163,7 @@ namespace CALTAVIA.Game
         {
             // mainHall is set only in OnEnable, so after a disable this does nothing until the
             // panel is enabled again.
-            if (mainHall != null && mainHall.IsUpgrading)
+            if (mainHall != null && mainHall.IsUpgrading && !hookedTimeEvent)
             {
                 HookTimeDrivenEvent();
             }
