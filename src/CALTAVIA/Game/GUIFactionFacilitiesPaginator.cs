@@ -237,8 +237,8 @@ namespace CALTAVIA.Game
 
         private void OnButtonClicked(object sender, System.EventArgs e)
         {
-            // The button's position in the array is the page index, so buttons and pages must be
-            // in the same order.
+            // The button's position in the array counts only pages with active cabins, matching
+            // the highlighting in SetButtonState, so buttons and pages must be in the same order.
             if (!enableButtonClick || buttons == null) return;
             
             GUIFactionFacilitiesPaginatorButton button = sender as GUIFactionFacilitiesPaginatorButton;
@@ -250,7 +250,16 @@ namespace CALTAVIA.Game
                 return;
 
             //修改当前展示页
-            TryShowPageAt(index);
+            for (int i = 0; i < PageLength; ++i)
+            {
+                if (!IsCabinsActiveAtPage(i))
+                    continue;
+                if (index-- == 0)
+                {
+                    TryShowPageAt(i);
+                    return;
+                }
+            }
         }
 
         /// <summary>
