@@ -152,7 +152,11 @@ namespace CALTAVIA.Game
                 var techConf = techData.TechConf;
                 if (techConf != null)
                 {
-                    techList.Add(CreateTechItem(techConf));
+                    var techItem = CreateTechItem(techConf);
+                    if (techItem != null)
+                    {
+                        techList.Add(techItem);
+                    }
                 }
             }
 
@@ -241,7 +245,7 @@ namespace CALTAVIA.Game
         {
             GameObject gameObject = null;
             // Node types other than Normal and Cross instantiate nothing and return null, which
-            // InitUI then adds to the list.
+            // InitUI then leaves out of the list.
             if (techConf.node_type == ConfFactionResearchTech.TechNodeType.Normal)
             {
                 gameObject = GameObject.Instantiate(techTamplate.gameObject) as GameObject;
