@@ -148,12 +148,13 @@ namespace CALTAVIA.Game
             DataFactionRestaurantRun runData = Singleton<DataRun>.Instance.factionRestaurant;
             List<LANRAREL.Realm.GFactionRestaurantMessage> messages = runData.messageList;
             long newLastMessageTime = 0;
+            long oldLastMessageTime = lastMessageTime;
             for (int i = 0, count = messages.Count; i < count; ++i)
             {
                 LANRAREL.Realm.GFactionRestaurantMessage message = messages[i];
-                if (message.time > lastMessageTime)
+                if (message.time > oldLastMessageTime)
                 {
-                    messageList.PushMessage(NetMessageToString(messages[i]), lastMessageTime == 0);
+                    messageList.PushMessage(NetMessageToString(messages[i]), oldLastMessageTime == 0);
                     if (message.time > lastMessageTime)
                     {
                         lastMessageTime = message.time;
