@@ -26,10 +26,12 @@ namespace CALTAVIA.Game
             labelDescBefore.SetTextEx(facility.CurrentLevelDescription.L());
 
             sb.Length = 0;
-            // At max level the "after" labels are left untouched and keep whatever text they had
-            // before.
+            // At max level the "after" labels are cleared so no text from an earlier setup
+            // remains.
             if(facility.IsMaxLevel)
             {
+                labelLevelAfter.SetTextEx(string.Empty);
+                labelDescAfter.SetTextEx(string.Empty);
             }
             else
             {
