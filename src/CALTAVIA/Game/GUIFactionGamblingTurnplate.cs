@@ -107,7 +107,7 @@ namespace CALTAVIA.Game
                 constantSpeed =
                     (positionCurve.Evaluate(accelerateTime + 0.05f) - positionCurve.Evaluate(accelerateTime - 0.05f)) / 0.1f;
                 float fullReachValue = targetValue + constantSpeed * constantTime;
-                float fixReachValule = (targetSector - 0.5f) / Bean<FactionGamblingMan>.Instance.GetSectorCount();
+                float fixReachValule = Mathf.Repeat((targetSector - 0.5f) / Bean<FactionGamblingMan>.Instance.GetSectorCount() - startAngle / 360f, 1f);
                 // The constant phase is stretched so the total rotation ends in the target
                 // sector's centre. With a full reach of 3.4 turns, sector 3 of 8 and speed 1, the
                 // added time is (3 + 0.3125 - 3.4) / 1 = -0.0875 s.
