@@ -131,7 +131,7 @@ namespace CALTAVIA.Game
 
             FactionRecruitConditions recruitConditions = faction.RecruitConditions;
             this.labelRestrictions.SetTextEx(FactionUITool.LiteralizeRecruitConditions(FactionUITool.ConditionsLiteralizationSituation.Join, recruitConditions));
-            this.labelManifesto.SetTextEx(recruitConditions.Manifesto);
+            this.labelManifesto.SetTextEx(null != recruitConditions ? recruitConditions.Manifesto : string.Empty);
 
             // A full guild wins over an open application, so the full label hides the cancel
             // button.
