@@ -87,7 +87,7 @@ namespace CALTAVIA.Game
             for (int i = 0; i < this.factions.Count; ++i)
             {
                 DataFaction faction = this.factions[i];
-                if (faction.IsFullHouse)
+                if (null == faction || faction.IsFullHouse)
                 {
                     continue;
                 }
@@ -144,7 +144,7 @@ namespace CALTAVIA.Game
                 for (int i = 0; i < factionList.Count; ++i)
                 {
                     DataFaction faction = factionList[i];
-                    if (faction.IsFullHouse)
+                    if (null != faction && faction.IsFullHouse)
                     {
                         continue;
                     }
