@@ -73,6 +73,7 @@ namespace CALTAVIA.Game
         /// </summary>
         private static UINodeEventListener dialogListener = new UINodeEventListener();
         private DataFactionMember currentlyDisplaying;
+        private long pendingPlayerId;
         private GUIPopupMenu.Cmd menuCmd;
         private ClickItemResult clickResult;
         #endregion 字段
@@ -222,7 +223,7 @@ namespace CALTAVIA.Game
         {
             if (!e.BoolenParam) return;
             if (currentlyDisplaying == null) return;
-            Bean<LocalUserFactionMan>.Instance.MakeMaster(currentlyDisplaying.PlayerId);
+            Bean<LocalUserFactionMan>.Instance.MakeMaster(pendingPlayerId);
         }
         private void AbortAbdication()
         {
@@ -234,7 +235,7 @@ namespace CALTAVIA.Game
         {
             if (!e.BoolenParam) return;
             if (currentlyDisplaying == null) return;
-            Bean<LocalUserFactionMan>.Instance.AbortAbdication(currentlyDisplaying.PlayerId);
+            Bean<LocalUserFactionMan>.Instance.AbortAbdication(pendingPlayerId);
         }
         private void MakeViceMaster()
         {
@@ -246,7 +247,7 @@ namespace CALTAVIA.Game
         {
             if (!e.BoolenParam) return;
             if (currentlyDisplaying == null) return;
-            Bean<LocalUserFactionMan>.Instance.MakeViceMaster(currentlyDisplaying.PlayerId);
+            Bean<LocalUserFactionMan>.Instance.MakeViceMaster(pendingPlayerId);
         }
         private void MakeCourtesan()
         {
@@ -258,7 +259,7 @@ namespace CALTAVIA.Game
         {
             if (!e.BoolenParam) return;
             if (currentlyDisplaying == null) return;
-            Bean<LocalUserFactionMan>.Instance.MakeCourtesan(currentlyDisplaying.PlayerId);
+            Bean<LocalUserFactionMan>.Instance.MakeCourtesan(pendingPlayerId);
         }
         private void MakeRegular()
         {
@@ -270,7 +271,7 @@ namespace CALTAVIA.Game
         {
             if (!e.BoolenParam) return;
             if (currentlyDisplaying == null) return;
-            Bean<LocalUserFactionMan>.Instance.MakeRegularMember(currentlyDisplaying.PlayerId);
+            Bean<LocalUserFactionMan>.Instance.MakeRegularMember(pendingPlayerId);
         }
         private void Expel()
         {
@@ -287,7 +288,7 @@ namespace CALTAVIA.Game
         {
             if (!e.BoolenParam) return;
             if (currentlyDisplaying == null) return;
-            Bean<LocalUserFactionMan>.Instance.Expel(currentlyDisplaying.PlayerId);
+            Bean<LocalUserFactionMan>.Instance.Expel(pendingPlayerId);
         }
 
         private void Quit()
@@ -379,6 +380,7 @@ namespace CALTAVIA.Game
         {
             var sb = ObjectPool<System.Text.StringBuilder>.Alloc();
             sb.Length = 0;
+            pendingPlayerId = currentlyDisplaying.PlayerId;
             sb.AppendFormat(content, currentlyDisplaying.Name);
             DialogCreator.ShowYesNoMessageOverLockUI(
                 caption,
