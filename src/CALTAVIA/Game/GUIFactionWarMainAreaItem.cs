@@ -51,6 +51,7 @@ namespace CALTAVIA.Game
 		private void OnTimeDue(object sender, System.EventArgs e)
 		{
 			countdown.SetActiveEx(false);
+			Open = true;
 		}
 	}
 }
