@@ -96,6 +96,7 @@ namespace CALTAVIA.Game
 		{
 			curMapIndex = Bean<FactionWarMan>.Instance.CurMapIndex;
 			curAeraType = Bean<FactionWarMan>.Instance.CurAreaType;
+			mapCount = Config.Get_E<FactionWarAreaType, ConfFactionWarArea>(curAeraType, true).mapIds.Length;
 			RefreshAreaMap();
 			mapName.SetTextEx(Bean<FactionWarMan>.Instance.GetMapName(Bean<FactionWarMan>.Instance.CurAreaType, curMapIndex));
 		}
