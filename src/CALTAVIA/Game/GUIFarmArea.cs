@@ -250,8 +250,8 @@ namespace CALTAVIA.Game
         }
 
         /// <summary>
-        /// Runs every frame. Own Harvest and finished friend farms call SetAreaState again on every
-        /// frame, which restarts the moogle loop with a new random offset each time.
+        /// Runs every frame. Own Harvest calls SetAreaState only when the tile is not already in
+        /// Harvest. Finished friend farms call SetAreaState again on every frame.
         /// </summary>
         void Update()
         {
@@ -261,7 +261,7 @@ namespace CALTAVIA.Game
                 {
                     timeLeft.SetTextEx(TimeUtil.FormatTimeSpanDetailSecondSignificant(areaData.GetTimeLeft()));
                 }
-                else if (areaData.State == DataFarmRun.FarmState.FS_HARVEST)
+                else if (areaData.State == DataFarmRun.FarmState.FS_HARVEST && currentState != UIShowState.Harvest)
                 {
                     SetAreaState(UIShowState.Harvest);
                 }
