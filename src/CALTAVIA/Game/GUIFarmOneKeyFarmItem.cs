@@ -248,8 +248,8 @@ namespace CALTAVIA.Game {
         }
 
         /// <summary>
-        /// farmAreaData is looked up once and kept for the life of the row; if the first lookup
-        /// returns null the condition below dereferences it.
+        /// farmAreaData is looked up once and kept for the life of the row; while the lookup
+        /// returns null the row is not redrawn here.
         /// </summary>
         protected override void OnItemRefresh(int i, object d)
         {
@@ -261,7 +261,7 @@ namespace CALTAVIA.Game {
             }
             // Redraws only when a running or finished area's timer has reached zero, so a row that
             // finishes farming flips to its harvest state without a full list refresh.
-            if (itemData != null && farmAreaData.GetTimeLeft() <= 0 
+            if (itemData != null && farmAreaData != null && farmAreaData.GetTimeLeft() <= 0 
             && farmAreaData.State >= DataFarmRun.FarmState.FS_FARMING) {
                 UpdateAll(itemData);
             }
