@@ -55,6 +55,7 @@ namespace CALTAVIA.Game
             {
                 this._srcHPBack = this._dstHPBack = ratio;
                 sldHPFront.SetSliderValueEx(ratio);
+                sldHPBack.SetSliderValueEx(ratio);
                 _counter.Exceed();
             }
             else if (ratio < this._dstHPBack)
