@@ -122,9 +122,9 @@ namespace CALTAVIA.Game
                             if (hero != null)
                             {
                                 player = hero.GetOwnerPlayer();
-                                // The player here is used without a null check, unlike the other
-                                // branches.
-                                isMySkill = monsterUnit.SummonedSkillId == player.GetEquipedEidolonSkillId();
+                                // The player here is checked for null, as in the other branches.
+                                if (player != null)
+                                    isMySkill = monsterUnit.SummonedSkillId == player.GetEquipedEidolonSkillId();
                             }
                         }
                     }
