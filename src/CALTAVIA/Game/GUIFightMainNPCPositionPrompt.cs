@@ -215,6 +215,7 @@ namespace CALTAVIA.Game
 			var monsters = Singleton<StageUnitManager>.Instance.GetStageUnits(UnitType.UnitTypeMonster);
 			var monsterEnumerator = monsters.GetEnumerator();
 			int index = 0;
+			var hostUnit = Singleton<StageUnitManager>.Instance.GetHostPlayerHeroUnit() as HeroUnit;
 			while (monsterEnumerator.MoveNext()) {
 				Monster monster = monsterEnumerator.Current.Value as Monster;
 				bool isValidMonster =
@@ -226,7 +227,7 @@ namespace CALTAVIA.Game
 						monsterView.CurModel != null && monsterView.CurModel.IsVisibleByAnyCamera();
 					// Allies have no cap on arrows, so every hidden guard ally gets one.
 					bool isUnvisibleMonster = !isVisibleMonster && isValidMonster;
-					if (isUnvisibleMonster) {
+					if (isUnvisibleMonster && hostUnit != null) {
 						_showArrow(monster, _allyArrowPool, _allyArrowList, index);
 						++index;
 					}
