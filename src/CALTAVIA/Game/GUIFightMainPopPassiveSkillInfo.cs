@@ -65,7 +65,7 @@ namespace CALTAVIA.Game {
                 var buffEffectData = effect as BuffEffectData;
                 if (buffEffectData != null)
                 {
-                    _SetBuffIcon(buffEffectData.Value, i);
+                    _SetBuffIcon(buffEffectData.Value, showSkillIconNum);
                     showSkillIconNum++;
                 }
             }
