@@ -60,9 +60,14 @@ namespace CALTAVIA.Game
         {
             if(targetValue != currentValue)
             {
-                currentValue += (long)(addSpeed * deltaTime);
+                long step = (long)(addSpeed * deltaTime);
+                if(step == 0)
+                {
+                    step = (targetValue > currentValue) ? 1 : -1;
+                }
+                currentValue += step;
                 // Clamp on the side of travel so the value never overshoots the target.
-                if(addSpeed > 0)
+                if(step > 0)
                 {
                     currentValue = (currentValue > targetValue) ? targetValue : currentValue;
                 }
