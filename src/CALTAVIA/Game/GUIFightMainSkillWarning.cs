@@ -60,8 +60,9 @@ namespace CALTAVIA.Game
             // Only one warning at a time; casts during a visible warning are ignored.
             if (!_isShowing && castEvent.Skill.HasSlider && castEvent.Skill.ShowSlider)
             {
-                _caster = Character.GetCharacter(castEvent.CasterID);
-                if (_caster == null) return;
+                Character caster = Character.GetCharacter(castEvent.CasterID);
+                if (caster == null) return;
+                _caster = caster;
 
                 _isIncress = !castEvent.Skill.IsSliderRightToLeft;
 
@@ -127,7 +128,7 @@ namespace CALTAVIA.Game
 
             if (!_isShowing)
             {
-                if (!_isInterrupt && StageManager.Instance.time < _endTime)
+                if (!_isInterrupt && _endTime != float.MaxValue && StageManager.Instance.time < _endTime)
                 {
                     _isInterrupt = true;
                     _interruptCounter.Redefine(Config.fight.ui.bossSkillWarningInterruptFadeEscape);
