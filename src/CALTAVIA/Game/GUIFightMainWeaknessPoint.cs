@@ -93,7 +93,7 @@ namespace CALTAVIA.Game
             //------------------------------------
             // 屏幕坐标跟随
             //------------------------------------
-            deltaTime = Time.deltaTime / Time.timeScale;  // GUI不受时间缩放影响
+            deltaTime = Time.timeScale > 0f ? Time.deltaTime / Time.timeScale : 0f;  // GUI不受时间缩放影响
             if (state != WeaknessPointState.Disable)
             {
                 follower.Tick();

@@ -37,7 +37,7 @@ namespace CALTAVIA.Game
             {
                 // Dividing by timeScale turns scaled frame time back into real time, so slow
                 // motion or fast-forward after a fight does not change how long the banner stays.
-                if (_autoCloseTimer.Increase(Time.deltaTime/Time.timeScale))
+                if (_autoCloseTimer.Increase(Time.timeScale > 0f ? Time.deltaTime/Time.timeScale : 0f))
                 {
                     Finish();
                 }

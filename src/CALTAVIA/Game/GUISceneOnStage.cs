@@ -50,7 +50,7 @@ public class GUISceneOnStage : CALTAVIA.Unity.GUIWindow {
         {
             if (_autoCloseTimer.IsNotExceed())
             {
-                if (_autoCloseTimer.Increase(Time.deltaTime / Time.timeScale))
+                if (_autoCloseTimer.Increase(Time.timeScale > 0f ? Time.deltaTime / Time.timeScale : 0f))
                 {
                     Finish();
                 }
