@@ -119,12 +119,15 @@ namespace CALTAVIA.Game
 
             Bean<CALTAVIA.Unity.UIMan>.Instance.UpdateCmd<GUIFightMain.Cmd>(cmd => { cmd.HideEnemyNode(); });
 
-            // The info panel is built once and keeps pointing at the first boss given to it.
+            // The info panel is built once and pointed at each boss given to it.
             if (null != bossInfoObj && null == bossInfo)
             {
                 bossInfoObj.Init();
                 bossInfo = bossInfoObj.GetGoComponent<GUIBossInfo>();
                 bossInfo.Init();
+            }
+            if (null != bossInfoObj && null != bossInfo)
+            {
                 bossInfo.SetTarget((NPC)_boss.Character);
             }
 
