@@ -172,10 +172,10 @@ namespace CALTAVIA.Game
             if (_currentMode != null)
             {
                 _currentMode.Destroy();
+                _currentMode = null;
             }
-            // On stop, or with no stage, this returns after Destroy but before the null on the
-            // next line, so _currentMode still points at the destroyed mode and keeps getting Tick
-            // calls.
+            // On stop, or with no stage, this returns after Destroy with _currentMode already
+            // cleared, so no destroyed mode keeps getting Tick calls.
             if(!_invoke || StageManager.Instance.CurrentStage == null)
                 return;
             _currentMode = null;
