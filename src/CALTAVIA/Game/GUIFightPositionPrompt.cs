@@ -84,6 +84,8 @@ namespace CALTAVIA.Game
         {
             base.Init();
 
+            isBossInited = false;
+
             // This runs before the null check below, so boss must be assigned.
             boss.SetActiveEx(false);
 
@@ -185,6 +187,7 @@ namespace CALTAVIA.Game
         private float _getIndicatorDistance(Vector3 from)
         {
             float result = 0f;
+            _indicatorDistanceToDest.Clear();
             var arr = StageManager.Instance.CurrentStageTemplate.Indicator;
             if (arr != null)
             {
@@ -194,8 +197,7 @@ namespace CALTAVIA.Game
                 for(int i =0; i < arr.Length; ++i)
                 {
                     float distance = man.GetPathDistance(currentPostion, arr[i].position);
-                    // Appends without clearing, so the stored list is only correct on the first
-                    // call.
+                    // Appends to the list cleared at the start of this call.
                     _indicatorDistanceToDest.Add(distance);
                     result += distance;
                     currentPostion = arr[i].position;
