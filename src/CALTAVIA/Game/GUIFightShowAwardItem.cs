@@ -29,8 +29,7 @@ namespace CALTAVIA.Game
             base.OnShow();
             animTime.Reset();
 
-            // Only item bonuses are shown; other types close at once, which completes only if the
-            // timer is already exceeded.
+            // Only item bonuses are shown; other types close at once.
             if (Command.Bonus.bonus_type == EGoodsType.GOODS_ITEM)
             {
                 itemName.SetTextEx(Bean<ItemMan>.Instance.GoodsName(Command.Bonus.bonus_type, Command.Bonus.bonus_id));
@@ -39,7 +38,12 @@ namespace CALTAVIA.Game
                 itemCount.SetTextEx(c);
             }
             else
-                OnClose();
+            {
+                if (Command.OnClose != null)
+                    Command.OnClose();
+
+                Finish(null);
+            }
         }
         
         protected override void _OnLateUpdate()
