@@ -28,6 +28,7 @@ namespace CALTAVIA.Game
             }
             else
             {
+                this.lbDesc.SetActiveEx(true);
                 this.lbDesc.SetLocalTextEx(desc);
             }
             // Progress comes from stage time, not from summed deltas, so the deltaTime passed to
