@@ -68,6 +68,9 @@ namespace CALTAVIA.Game
                 case StagePlayMode.MidAutumn:
                     MidAutumnInit();
                     break;
+                default:
+                    active = false;
+                    break;
             }
         }     
 
@@ -137,6 +140,7 @@ namespace CALTAVIA.Game
                 null == StageManager.Instance.CurrentStage.template.playModeMeta ||
                 null == StageManager.Instance.CurrentStage.template.playModeMeta.limitedSurvival)
             {
+                active = false;
                 this.gameObject.SetActiveEx(false);
                 return;
             }
@@ -253,6 +257,7 @@ namespace CALTAVIA.Game
                 null == StageManager.Instance.CurrentStage.template.playModeMeta ||
                 null == StageManager.Instance.CurrentStage.template.playModeMeta.midAutumn)
             {
+                active = false;
                 this.gameObject.SetActiveEx(false);
                 return;
             }
@@ -336,6 +341,7 @@ namespace CALTAVIA.Game
                  null == StageManager.Instance.CurrentStage.template.playModeMeta ||
                  null == StageManager.Instance.CurrentStage.template.playModeMeta.mow)
             {
+                active = false;
                 this.gameObject.SetActiveEx(false);
                 return;
             }
