@@ -51,8 +51,8 @@ namespace CALTAVIA.Game {
             labelDungeonPoint.SetTextEx(currentlyDisplaying.RewardPoint);
             monsterSprite.SetSpriteEx(currentlyDisplaying.MonsterIcon);
             goAlive.SetActiveEx(!currentlyDisplaying.Finished);
-            // Progress is in hundredths of a percent and is raised to at least 1%. Example: 2500
-            // gives 25, fill 0.25, label "25"; 0 shows as 1%.
+            // Progress is in ten-thousandths of a percent (the unreported 1000000 is 100%) and is
+            // raised to at least 1%. Example: 250000 gives 25, fill 0.25, label "25"; 0 shows as 1%.
             var monsterHpPercentage = currentlyDisplaying.Progress / 10000f;
             if (monsterHpPercentage < 1f) {
                 monsterHpPercentage = 1f;

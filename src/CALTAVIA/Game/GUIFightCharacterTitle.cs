@@ -343,8 +343,8 @@ namespace CALTAVIA.Game
             if (_type != BloodBarType.Player && _type != BloodBarType.ConvoyAlly && visible && _showBloodBar)
             {
                 float curHP = (float)_target.GetCurrentHP(false);
-                // The bar stays hidden while HP is above 1, since CompareTo returns 1 only when
-                // curHP is greater. A change in HP below does not show it again.
+                // GetCurrentHP(false) is the share of max HP, never above 1, so the bar shows
+                // until HP has not changed for the idle time below.
                 showBloodBar = curHP.CompareTo(1) != 1;
 
                 if (!(curHP - _prevHPValue).IsZero())
