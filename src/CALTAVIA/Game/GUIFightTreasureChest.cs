@@ -86,10 +86,14 @@ namespace CALTAVIA.Game
 				var item = data[i];
 				if (Singleton<DataRun>.Instance.dungeons.preDungeonRewardCritical)
 				{
-					// Halves each reward's count in place on the shared ConfBonus objects when the
-					// last dungeon reward was critical, e.g. 10 becomes 5; odd counts round down.
-					// Each icon index must exist in iconAwards.
+					// Shows half of each reward's count when the last dungeon reward was critical,
+					// e.g. 10 becomes 5; odd counts round down. The shared ConfBonus objects keep
+					// their original counts. Each icon index must exist in iconAwards.
+					var originalCount = item.bonus_count;
 					item.bonus_count /= 2;
+					iconAwards[i].ShowEx(item);
+					item.bonus_count = originalCount;
+					continue;
 				}
 				iconAwards[i].ShowEx(item);
 			}
