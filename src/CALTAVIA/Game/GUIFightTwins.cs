@@ -20,6 +20,8 @@ namespace CALTAVIA.Game
         private int _initBossCount = 0;
         // BossInfo是否初始化
         private bool _isInit = false;
+        // Whether the last boss to die was the one bound to bossInfo2
+        private bool _slot2Free = false;
 
         public override void Init()
         {
@@ -28,6 +30,7 @@ namespace CALTAVIA.Game
 
             _initBossCount = 0;
             _isInit = false;
+            _slot2Free = false;
             var dic = Unique.StageUnits.StageUnitManager.Instance.GetStageUnits(Unique.StageUnits.UnitType.UnitTypeMonster);
             // Bosses already present are bound now; ones that spawn later are picked up through
             // MonsterSpawn.
@@ -97,19 +100,23 @@ namespace CALTAVIA.Game
             if (_initBossCount == 0)
             {
                 bossInfo2.Init(unit);
+                _slot2Free = false;
                 ++_initBossCount;
             }
             else if (_initBossCount == 1)
             {
                 bossInfo2.gameObject.SetActive(true);
                 bossInfo1.gameObject.SetActive(true);
-                bossInfo1.Init(unit);
+                if (_slot2Free)
+                    bossInfo2.Init(unit);
+                else
+                    bossInfo1.Init(unit);
                 ++_initBossCount;
                 _isInit = true;
             }
 
             // Reached again whenever a death brings the count down to 1 and a new spawn brings it
-            // back to 2, which rebinds bossInfo1.
+            // back to 2, which rebinds the slot whose boss died.
             if (_initBossCount == 2)
             {
                 // 双BOSS隐藏小怪血条
@@ -143,7 +150,8 @@ namespace CALTAVIA.Game
             var unit = (Client.StageUnits.Monster)Unique.StageUnits.StageUnitManager.Instance.GetStageUnit(Unique.StageUnits.UnitType.UnitTypeMonster, ev.Info.MonsterID);
             if (unit.DetailMonsterType == Metadata.MonsterType.BOSS)
             {
-                // The count only goes down, so the next spawned boss fills slot 1 again.
+                // The count only goes down, so the next spawned boss fills the slot that was freed.
+                _slot2Free = System.Object.ReferenceEquals(bossInfo2.GetUnit(), unit);
                 --_initBossCount;
             }
         }
