@@ -142,6 +142,8 @@ namespace CALTAVIA.Game
         private void InitData()
         {
             flopAward = null;
+            gainExp = 0;
+            gainCoin = 0;
 
             firstPassSupriseBonuses.Clear();
             gainAward.Clear();
@@ -441,6 +443,8 @@ namespace CALTAVIA.Game
 
         private void ShowButton()
         {
+            btnExit.SetActiveEx(true);
+            btnFightAgain.SetActiveEx(true);
             var dungeonConfId = StageManager.Instance.CurrentDungeonID;
             ConfDungeon dungeonConf = Config.Get<ConfDungeon>(dungeonConfId);
             // Only one of the two buttons is hidden on a first clear; hiding the next button takes
@@ -621,6 +625,7 @@ namespace CALTAVIA.Game
                         // Star slots beyond the number of achievements are hidden.
                         if (starAchievements.Length > i)
                         {
+                            goStars[i].SetActiveEx(true);
                             bool complete = StageManager.Instance.CurrentStageData.IsStarComplete(i);
 
                             if (smallStars != null && smallStars.Length > i)
@@ -662,6 +667,7 @@ namespace CALTAVIA.Game
                 }
             }
 
+            winStarParent.SetActiveEx(true);
             // Daily dungeons keep the stars, like standard ones. All other play types hide them.
             if (Singleton<DataRun>.Instance.dungeons.LastDungeonPlayType != DungeonPlayType.Standard)
             {
