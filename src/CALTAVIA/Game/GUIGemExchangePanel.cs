@@ -207,6 +207,10 @@ namespace CALTAVIA.Game
 							ShowResult (gem);
 						}
 					}
+					else
+					{
+						ShowResult (gem);
+					}
 				});
 		}
 
@@ -235,6 +239,10 @@ namespace CALTAVIA.Game
 						{
 							ShowResult (gem);
 						}
+					}
+					else
+					{
+						ShowResult (gem);
 					}
 				});
 		}
