@@ -57,8 +57,7 @@ namespace CALTAVIA.Game
 		{
 			Reset ();
 			this.wnd = wnd;
-			// A different handler from the plain OnShow; OnHide removes both, while OnDestroy
-			// removes only the first.
+			// A different handler from the plain OnShow; OnHide and OnDestroy remove both.
 			Bean<UITrackerMan>.Instance.OnHeroAttrTrackerFinished += OnHeroAttrTrackerFinishedNew;
 		}
 		
@@ -110,6 +109,7 @@ namespace CALTAVIA.Game
 		private void OnDestroy ()
 		{
 			Bean<UITrackerMan>.Instance.OnHeroAttrTrackerFinished -= OnHeroAttrTrackerFinished;
+			Bean<UITrackerMan>.Instance.OnHeroAttrTrackerFinished -= OnHeroAttrTrackerFinishedNew;
 		}
 		
 		public void Reset ()
