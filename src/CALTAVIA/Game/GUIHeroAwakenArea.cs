@@ -175,7 +175,7 @@ namespace CALTAVIA.Game
                 {
                     GameObject edgeObject = edgePool.Alloc();
                     CommonTools.SetParent(edgeObject.transform, transform);
-                    edge.Init(joints[i], joints[(i + 1) % anchorCount], edgeObject);
+                    edge.Init(joints[i], joints[(i + 1) % joints.Count], edgeObject);
                 }
             }
         }
