@@ -517,14 +517,15 @@ namespace CALTAVIA.Game
                 {
                     if (i < len_attr)
                     {
+                        attr_name[i].SetActiveEx(true);
+                        attr_val[i].SetActiveEx(true);
                         attr_name[i].SetTextEx(attrs[i].GetDisplayType());
                         attr_val[i].SetTextEx(attrs[i].GetDisplayValue());//规则自定义，比如扩大10倍，比如加百分号
                     }
                     else
                     {
-                        // Slots past the end of the attribute list are hidden, and nothing here
-                        // shows them again. A later hero with more attributes sets their text
-                        // while they stay hidden.
+                        // Slots past the end of the attribute list are hidden. A later hero with
+                        // more attributes shows them again in the branch above.
                         attr_name[i].SetActiveEx(false);
                         attr_val[i].SetActiveEx(false);
                     }
