@@ -106,7 +106,7 @@ namespace CALTAVIA.Game
             SkillIcon.ShowEx(Data_).SetDarken(!Data_.IsUnlocked).SetTextActive(UIUnifiedIcon.LabelUsage.Count, true, UIUnifiedIcon.Kth._1);
             // When only items are lacking, the cost and button stay visible so the player can see
             // what is needed.
-            if(isUpgradable || UpgradeInfo_.Equals(CostNotEnough)) {
+            if(isUpgradable || string.Equals(UpgradeInfo_, CostNotEnough)) {
                 CostIcon.ShowEx(Costs_[0]);
                 UnlockInfo.SetAlphaEx(0f);
                 LevelUpButton.SetActiveEx(true);
