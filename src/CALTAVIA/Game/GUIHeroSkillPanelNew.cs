@@ -154,7 +154,8 @@ namespace CALTAVIA.Game
                 }
             }
             else {
-                if (levelUpToTopBtnState == (int)LevelUpToTopBtnState.VISIBLE)
+                if (levelUpToTopBtnState == (int)LevelUpToTopBtnState.VISIBLE ||
+                    levelUpToTopBtnState == (int)(LevelUpToTopBtnState.VISIBLE | LevelUpToTopBtnState.CANUPGRADE))
                 {
                     Bean<ModuleMan>.Instance.ShowModuleLockedPrompt(ModuleName.MODULE_HERO_SKILL_LEVELUP);
                     return;
@@ -262,8 +263,9 @@ namespace CALTAVIA.Game
 			{
 				levelUpToTopBtnState |= (int)LevelUpToTopBtnState.CANUPGRADE;
 			}
-            // Only four exact combinations have their own case; e.g. UNLOCKED without VISIBLE (4)
-            // goes to default and leaves the button's active state unchanged.
+            // Only the exact combinations below have their own case; visible but locked shows the
+            // darkened button whether or not a skill can be upgraded. E.g. UNLOCKED without
+            // VISIBLE (4) goes to default and leaves the button's active state unchanged.
             switch (levelUpToTopBtnState)
             {
                 case (int)LevelUpToTopBtnState.NORMAL:
@@ -271,6 +273,7 @@ namespace CALTAVIA.Game
                     SkillLevelUpDesc.SetActiveEx(true);
                     break;
                 case (int)LevelUpToTopBtnState.VISIBLE:
+                case (int)(LevelUpToTopBtnState.VISIBLE | LevelUpToTopBtnState.CANUPGRADE):
                     BtnLevelUpToTop.SetActiveEx(true);
                     SkillLevelUpDesc.SetActiveEx(false);
                     BtnLevelUpToTopBG.SetDarkenEx(true);
