@@ -468,9 +468,9 @@ namespace CALTAVIA.Game
                 if (hero != null)
                 {
                     item.SlotIndex = i;
-                    // Slots at or past LimitHeroCount still show their hero but are marked as not
-                    // taking part.
-                    item.CanParticipate = i < model.LimitHeroCount;
+                    // Slots at or past a positive LimitHeroCount still show their hero but are marked
+                    // as not taking part; 0 means no limit.
+                    item.CanParticipate = model.LimitHeroCount <= 0 || i < model.LimitHeroCount;
                     item.CanActiveEffect = CanActiveEffect_;
                     item.SetHero(hero.uuid);
                     item.ResetPosition();
