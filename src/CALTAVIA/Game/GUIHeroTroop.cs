@@ -377,7 +377,7 @@ namespace CALTAVIA.Game
 
             // The member list and indicators are refreshed even when the switch fails, so the
             // slots match HeroMan's current state.
-            RefreshTroopMembers(RemoteHeroData_);
+            RefreshTroopMembers(RemoteHeroData_ ?? SelfTroopDataProvider.Default);
             // Relation counts are not recomputed here; only the visibility and red dots are
             // refreshed.
             RefreshTroopIndicators(false);
