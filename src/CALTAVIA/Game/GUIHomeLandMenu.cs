@@ -96,9 +96,6 @@ namespace CALTAVIA.Game
             Bean<RoleMan>.Instance.OnRoleStatusChange -= RefreshMenuItems;
             Bean<ModuleUnlockRewardMan>.Instance.AvailableCountChanged -= RefreshNewIndicators;
             Bean<ActivityAppealMan>.Instance.UpdateAppeal -= RefreshMenuItems;
-            // Removing a handler that was never added here is harmless for a C# event, but it
-            // still cuts the shared ActivityAppealMan off from the second tick.
-            Bean<TimeMan>.Instance.SecondTickEvent -= Bean<ActivityAppealMan>.Instance.OnSecondTickEvent;
             Bean<EidolonMan>.Instance.EidolonAdvent -= RefreshMenuItems;
             Bean<DungeonMan>.Instance.OnDungeonStatusChanged -= RefreshSystemPreviewByDungeonStatus;
 
