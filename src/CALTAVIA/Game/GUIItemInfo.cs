@@ -48,6 +48,7 @@ namespace CALTAVIA.Game
 
 		private DataItem dataItem;
 		private long itemUuid;
+		private bool useAllowed;
 
 		private Cmd Command
 		{
@@ -90,13 +91,13 @@ namespace CALTAVIA.Game
 		}
 
 		/// <summary>
-		/// When the unlock countdown runs out, the use button comes back and the countdown text
-		/// goes away.
+		/// When the unlock countdown runs out, the use button comes back if use is allowed and the
+		/// countdown text goes away.
 		/// </summary>
 		void openCountDownComp_TimeDue(object sender, System.EventArgs e)
 		{
 			openCountDownComp.End();
-			btnUse.SetActiveEx(true);
+			btnUse.SetActiveEx(useAllowed);
 			openCountDownDesc.SetActiveEx(false);
 		}
 
@@ -113,9 +114,9 @@ namespace CALTAVIA.Game
 			var item = Bean<ItemMan>.Instance.GetItem(BagType.MAIN_PACK, itemUuid);
 			if (item != null && item.Conf != null) {
 				var gfit = item.Conf as ConfItemGift;
-				// Only gifts have a level requirement; other items get int.MaxValue, which fails
-				// the level check and shows the level error.
-				var req_level = gfit != null ? gfit.req_level : int.MaxValue;
+				// Only gifts have a level requirement; other items get 0, which always passes
+				// the level check.
+				var req_level = gfit != null ? gfit.req_level : 0;
 				if (Bean<RoleMan>.Instance.GetLevel() >= req_level) {
 					if (dataItem != null && dataItem.Conf.type == ConfItem.Type.ITEM_TYPE_GIFT) {
 						ItemMan.DelayGiftOpenType intervalType = ItemMan.DelayGiftOpenType.None;
@@ -150,6 +151,7 @@ namespace CALTAVIA.Game
 			// The command's action decides what the window shows: an owned item, config info only,
 			// a cost, or info with an obtain description.
 			if (cmd == null) return;
+			dataItem = null;
 			if (cmd.action != null) {
 				cmd.action.OnRefresh(this);
 			}
@@ -169,6 +171,7 @@ namespace CALTAVIA.Game
 					break;
 				}
 			}
+			useAllowed = showUseButton && showUseBtn;
 			btnUse.SetActiveEx(showUseButton && showUseBtn);
 			countLabel.SetActiveEx(false);
 			redDot.SetActiveEx(showUseButton && showUseBtn);
