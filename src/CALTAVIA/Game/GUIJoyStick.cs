@@ -145,6 +145,7 @@ namespace CALTAVIA.Game
                     RemoveGameObject(tutorialMask.gameObject);
                     var root = Bean<UIMan>.Instance.GetRoot();
                     RemoveGameObject(root.gameObject);
+                    AddGameObject(this.gameObject);
                 }
             }
         }
