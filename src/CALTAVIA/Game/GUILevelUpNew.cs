@@ -66,6 +66,8 @@ namespace CALTAVIA.Game
         {
             base.OnRefresh();
             OnRefreshInfo();
+            OnRefreshFunction();
+            OnShowAnimation();
         }
 
         private void OnShowAnimation()
