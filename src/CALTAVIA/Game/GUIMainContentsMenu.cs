@@ -101,7 +101,7 @@ namespace CALTAVIA.Game
                 item.Icon.SetActiveEx(isConditionEnough);
 
 
-                if (item.Icon != null && i < contents.Length)
+                if (item.Icon != null && i < contents.Length && contents[i] != null)
                 {
                     //refresh icon
                     item.Icon.SetSpriteEx(contents[i].icon);
