@@ -209,6 +209,8 @@ namespace CALTAVIA.Game
 
         private void OnRefreshLeftTimeLabels(int time)
         {
+            Bean<TimeMan>.Instance.RemoveWaitTimeAction(OnTimeLabelWait, timeActionAdded);
+            timeActionAdded = false;
             if (time > 0)
             {
                 btnNameLabel.SetActiveEx(false);
