@@ -221,7 +221,7 @@ namespace CALTAVIA.Game
 
 			if (main)
 			{
-				conf = Config.Get<ConfRoleLevelExp>(hero.level);
+				conf = Config.Get<ConfRoleLevelExp>(Bean<RoleMan>.Instance.GetRole().level);
 				if (conf != null)
 				{
 					DataRoleRun roleRun = Bean<RoleMan>.Instance.GetRole();
