@@ -173,8 +173,9 @@ namespace CALTAVIA.Game
                     var heroId = heroViewData.heroId;
                     var augiteId = heroViewData.augiteId;
                     var star = heroViewData.upStar;
-                    // This uses += and is never removed here, so calling SetData again on the same
-                    // card adds another handler and opens the dialog once more for each call.
+                    // Earlier click handlers are cleared first, so calling SetData again on the same
+                    // card leaves only the handler for the current hero.
+                    heroIcons[i].ResetClickEvent();
                     heroIcons[i].OnClickIcon += () =>
                     {
                         HeroTool.OpenHeroInfoDialog(heroId, augiteId, 1, star);
