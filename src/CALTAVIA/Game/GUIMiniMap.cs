@@ -635,7 +635,7 @@ namespace CALTAVIA.Game
                 step = _StepPool.Alloc();
 
               // 计算有向角
-              float cos = Vector3.Dot(Vector3.up, dirNormalized);
+              float cos = Vector3.Dot(Vector3.forward, dirNormalized);
               float angle = (Mathf.Acos(cos) / Mathf.PI) * 180f * sign;
               var axis = new Vector3(0, 0, 1);
               var t = step.transform;
