@@ -35,7 +35,7 @@ namespace CALTAVIA.Game
             if (null != tweenPos)
             {
                 tweenPos = null;
-                Destroy(GetComponent<TweenPosition>());
+                DestroyImmediate(GetComponent<TweenPosition>());
             }
             isIdel = true;
             IsDead = false;
