@@ -260,6 +260,7 @@ namespace CALTAVIA.Game
 					}
 					else
 					{
+						needResetCamera = true;
 						ClosePage(false);
 						Bean<UIPathFindingMan>.Instance.TryPathFinding(itemData.taskConf.path_find, false,itemData.taskConf.id);
 					}
@@ -284,7 +285,7 @@ namespace CALTAVIA.Game
 		{
 			if(!hasFinished)
 				Finish();
-			if (Command.OnExit != null)
+			if (Command.OnExit != null && !hasCall)
 			{
 				Command.OnExit();
 				hasCall = true;
