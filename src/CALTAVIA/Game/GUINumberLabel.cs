@@ -40,12 +40,16 @@ namespace CALTAVIA.Game
 
             this.next = next;
 
-            // Durations of about one frame or less keep the old speed, so the jump uses the
-            // previous rate.
+            // Durations of about one frame or less jump straight to the target.
             if (IsDif() && duration > 0.033f)
             {
                 // Speed per second, e.g. 0 to 30 over 0.3s gives 100 per second.
                 this.acc = (next - current) / duration;
+            }
+            else
+            {
+                this.current = next;
+                label.text = string.Format(format, current);
             }
         }
 
