@@ -255,9 +255,10 @@ namespace CALTAVIA.Game
                 }
                 else if (d2.type == ConfObtainWay.WayType.DUNGEON_COMMON || d2.type == ConfObtainWay.WayType.DUNGEON_ELITE || d2.type == ConfObtainWay.WayType.DUNGEON_NIGHTMARE)
                 {
-                    var confDungeon = Config.Get<ConfDungeon>(d2.parameters[0]);
+                    var dungeonId = d2.parameters != null && d2.parameters.Length != 0 ? d2.parameters[0] : 0;
+                    var confDungeon = Config.Get<ConfDungeon>(dungeonId);
                     if (confDungeon != null) info.SetTextEx(Locale.L(confDungeon.name));
-                    bool isOpen = JumpTool.CanJumpToSystemDungeon(d2.parameters[0]);
+                    bool isOpen = JumpTool.CanJumpToSystemDungeon(dungeonId);
                     // Elite and nightmare ways also need their chapter type unlocked, on top of
                     // the dungeon itself being reachable.
                     if (isOpen)
@@ -283,7 +284,7 @@ namespace CALTAVIA.Game
 
                     if (d2.type == ConfObtainWay.WayType.DUNGEON)
                     {
-                        canJump = JumpTool.CanJumpToSystemDungeon(d2.parameters[0]);
+                        canJump = JumpTool.CanJumpToSystemDungeon(d2.parameters != null && d2.parameters.Length != 0 ? d2.parameters[0] : 0);
                     }
                     else
                     {
