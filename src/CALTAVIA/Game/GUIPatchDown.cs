@@ -211,13 +211,12 @@ public class GUIPatchDown : CALTAVIA.Unity.GUIWindow {
             if (enumer.Current.Value.status == PatchDownloadStatus.NOT_START) {
                 var package = enumer.Current.Value.package;
                 if (!packagesdata.ContainsKey(package)) {
-                    // A new type starts with the dictionary key, while later files of the same
-                    // type add their packagefile field.
+                    // Every file of a type is stored under its dictionary key.
                     packagesdata.Add(package, new List<string>() { enumer.Current.Key });
                 } else {
                     List<string> filenames = null;
                     if (packagesdata.TryGetValue(package, out filenames)) {
-                        filenames.Add(enumer.Current.Value.packagefile);
+                        filenames.Add(enumer.Current.Key);
                     }
                 }
             }
