@@ -61,6 +61,10 @@ namespace CALTAVIA.Game
             // arrives or straight away for the local user.
             SetupWaiting();
             GetData();
+            if(Player == null)
+            {
+                return;
+            }
             SetupLeftPlayer(Player);
             labelMarryRank.SetTextEx(Locale.L("ui.wedding.main.marry.rank",new object[]{Player.MarriedRank}));
         }
@@ -89,6 +93,7 @@ namespace CALTAVIA.Game
             {
                 waiting = false;
                 SetupBlank();
+                return;
             }
 
             // The spouse is the local user, so host info is used instead of a request.
