@@ -148,6 +148,7 @@ namespace CALTAVIA.Game
 					grmItem.InitUI();
 					itemList.Add(grmItem);
 				}
+				else break;
 			}
 		}
 
