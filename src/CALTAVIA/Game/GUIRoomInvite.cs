@@ -80,6 +80,9 @@ namespace CALTAVIA.Game
         protected override void OnRefresh()
         {
             base.OnRefresh();
+            var cmd = GetCmd<Cmd>();
+            if (cmd != null && cmd.action != null)
+                cmd.action.OnRefresh(this);
             OnClickFriendTab();
         }
         #endregion
@@ -90,8 +93,8 @@ namespace CALTAVIA.Game
         /// </summary>
         private void InitUI()
         {
-            // Runs in OnInit, before any CmdActionOpen could set titleLocal, so this uses whatever
-            // titleLocal holds then.
+            // Runs in OnInit, before the command's CmdActionOpen sets titleLocal; OnRefresh then
+            // shows the requested title.
             titleLabel.SetTextEx(Locale.L(titleLocal));
             
             refreshBtnLabel.SetTextEx(Locale.L("common_refresh_list"));
@@ -259,6 +262,7 @@ namespace CALTAVIA.Game
             public void OnRefresh(GUIRoomInvite win)
             {
                 win.titleLocal = titleLocal;
+                win.titleLabel.SetTextEx(Locale.L(titleLocal));
             }
         }
     }
