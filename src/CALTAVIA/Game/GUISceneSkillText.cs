@@ -123,7 +123,7 @@ public class GUISceneSkillText : CALTAVIA.Unity.GUIWindow {
         if (heroWrapper == null)
             return skill.Name;
         bool heroDestinyActive = player.IsHeroDestinyActive(heroWrapper.GetCharacter() as Client.Character.Hero);
-        if (!heroDestinyActive)
+        if (!heroDestinyActive || string.IsNullOrEmpty(skill.DestinyName))
             return skill.Name;
         return skill.DestinyName;
     }
