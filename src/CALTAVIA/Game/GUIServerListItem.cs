@@ -5,8 +5,7 @@ using CALTAVIA.Unity;
 namespace CALTAVIA.Game
 {
     /// <summary>
-    /// List entries for areas: each one shows only a name, and the index -1 is passed through to
-    /// the ID label.
+    /// List entries for areas: each one shows only a name, and the ID label shows the placeholder.
     /// </summary>
     public class GUIAreaServerListItem : UILayoutViewItem
     {
@@ -14,7 +13,7 @@ namespace CALTAVIA.Game
 
         protected override void OnItemDataUpdated(int index, object d)
         {
-            itemData.SetIndexAndName(-1, d as string);
+            itemData.SetIndexAndName(int.MaxValue, d as string);
         }
 
         protected override void OnItemSelect(bool select, bool init)
