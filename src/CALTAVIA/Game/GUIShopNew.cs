@@ -523,7 +523,7 @@ namespace CALTAVIA.Game
             remain_refresh_count.SetTextEx(Locale.L("ui_shop_remainning_refresh_count",  
                 Mathf.Clamp(availableTimes - refreshTimesOfBought, 0, Int32.MaxValue).ToString()));
 
-            if (shop != null && shop.refresh_costs.Length > 0)
+            if (shop != null && shop.refresh_costs != null && shop.refresh_costs.Length > 0)
             {
                 //刷新刷新需要的金钱数量
                 ConfShopConst.RefershCost cost = Bean<ShopMan>.Instance.GetManuallyShopRefreshCost(shopType);
