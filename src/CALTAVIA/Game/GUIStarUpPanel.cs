@@ -698,6 +698,7 @@ namespace CALTAVIA.Game
                 if (data == null)
                     return;
 
+                _sequenceState = 0;
                 EnablePanels(false);
 
                 HeroSceneModel.LoadScene(view);
