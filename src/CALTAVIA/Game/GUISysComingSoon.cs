@@ -94,9 +94,8 @@ namespace CALTAVIA.Game
             list.Refresh();
             if (list.Selection == null) { return; }
 
-            // acquiredBonuses is never cleared, so each acquisition appends to everything shown in
-            // earlier dialogs.
-            acquiredBonuses.AddRange(list.Selection.Bonuses);
+            // acquiredBonuses holds only the bonuses of the current acquisition.
+            acquiredBonuses = new List<ConfBonus>(list.Selection.Bonuses);
             DialogCreator.ShowGetItemDialog(acquiredBonuses);
 
             var nextData = Bean<ModuleUnlockRewardMan>.Instance.Default;
