@@ -38,7 +38,7 @@ namespace CALTAVIA.Game
             CanOpen = true;
             _index = index;
             // If the card asset is not loaded yet, no card is built and _flopCard stays null, so
-            // Tick skips it, but Open would fail on it.
+            // Tick and Open skip it.
             var oe = Singleton<ResourceManAsync>.Instance.GetLoadedMainAsset(gfxBox) as GameObject;
             if (oe != null)
             {
@@ -101,11 +101,14 @@ namespace CALTAVIA.Game
 
         public void Open(ConfBonus bonus, Client.Character.Player player)
         {
-        	_flopCard.SetIcon(bonus);
-        	_flopCard.Flop(true, false, 1.0f);
-        	// ClickOpen is passed again when the card is torn down, so the callback registered in
-        	// Init is released.
-        	_flopCard.Destroy(ClickOpen);
+        	if (_flopCard != null)
+        	{
+        		_flopCard.SetIcon(bonus);
+        		_flopCard.Flop(true, false, 1.0f);
+        		// ClickOpen is passed again when the card is torn down, so the callback registered in
+        		// Init is released.
+        		_flopCard.Destroy(ClickOpen);
+        	}
             var isShow = false;
             // The main hero is preferred for the icon; if none is found, slot 0 is shown without a
             // name.
