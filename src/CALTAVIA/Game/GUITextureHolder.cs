@@ -255,6 +255,7 @@ namespace CALTAVIA.Game
 #if DEBUG
 				Debug.LogFormat("get texture {0} {1} from cache :D", textureName, extra);
 #endif
+				this.Overwrite(groupOrdinal);
 				this.SetTexture(this.holdingTextures[holdingIndex], groupOrdinal);
 				return;
 			}
