@@ -303,7 +303,7 @@ namespace CALTAVIA.Game
 
                 leftTotalAwardTimesZeroLabel.SetTextEx("");
                 // Task rewards are shown only to the room master.
-                if (Bean<RoomMan>.Instance.IsMaster())
+                if (task != null && Bean<RoomMan>.Instance.IsMaster())
                 {
                     bonusArea.SetActiveEx( true);
                     string stateString = "0";
