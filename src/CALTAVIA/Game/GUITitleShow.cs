@@ -25,8 +25,7 @@ namespace CALTAVIA.Game
         {
             hasAnimatedTitle = false;
             ConfTitle conf = dataTitle.TitleConf;
-            // A null config falls through to the text branch, which then reads TitleConf.Name and
-            // must not be null there.
+            // A null config falls through to the text branch, which then shows an empty name.
             if (conf != null && conf.show_type == TitleShowType.TITLE_SHOW_TYPE_ANIMATOR)
             {
                 titleLabel.SetActiveEx(false);
@@ -49,7 +48,7 @@ namespace CALTAVIA.Game
                 titleLabel.SetActiveEx(true);
                 titleBgSprite.SetActiveEx(true);
 
-                titleLabel.SetTextEx(dataTitle.TitleConf.Name);
+                titleLabel.SetTextEx(conf != null ? conf.Name : string.Empty);
                 titleBgSprite.SetSpriteEx(Bean<TitleMan>.Instance.GetTitleRelatedBgSprite(dataTitle.TitleId));
 
                 if (animTitleRoot != null)
