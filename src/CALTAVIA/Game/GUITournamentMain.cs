@@ -706,10 +706,9 @@ namespace CALTAVIA.Game
             if (matchHeroModels != null && matchHeroModels.Length > 0)
             {
                 // The third argument keeps the previous index from being drawn again, so two
-                // switches in a row never show the same model. The range is ModelCount, not the
-                // array length, so match_hero_models must hold at least ModelCount (6) entries, or
-                // the index runs past the end.
-                lastHero = Rand.RandomInt(0, ModelCount, lastHero);//每次不重复
+                // switches in a row never show the same model. The range is ModelCount (6), or the
+                // array length when match_hero_models holds fewer entries.
+                lastHero = Rand.RandomInt(0, Math.Min(ModelCount, matchHeroModels.Length), lastHero);//每次不重复
                 int cfgHeroID = matchHeroModels[lastHero];
                 var cfg = Config.Get<ConfHero>(cfgHeroID);
                 if (cfg != null)
