@@ -63,7 +63,7 @@ namespace CALTAVIA.Game
 
                 for (int i = 0; i < awards.Length; i++)
                 {
-                    if (i < confRank.awards.Length)
+                    if (confRank.awards != null && i < confRank.awards.Length)
                     {
                         awards[i].SetActiveEx(true);
                         awards[i].ShowEx(confRank.awards[i]);
