@@ -85,6 +85,9 @@ namespace CALTAVIA.Game
 
                 item.SetActiveEx(true);
                     
+                if (cachedBuffDataList[i] == null)
+                    continue;
+
                 var conf = GetConfSkillByTowerBuffId(cachedBuffDataList[i].buffId);
 
                 if (conf == null)
