@@ -140,11 +140,12 @@ namespace CALTAVIA.Game
                 UISprite sprite = fitHeroTypeSprites[i];
                 if (i >= minSpriteCount)
                 {
-                    // Sprites below the limit are never re-activated here, so one hidden on an
-                    // earlier show with fewer types stays hidden.
+                    // Sprites below the limit are re-activated below, so one hidden on an
+                    // earlier show with fewer types is shown again.
                     sprite.SetActiveEx(false);
                     continue;
                 }
+                sprite.SetActiveEx(true);
                 sprite.SetSpriteEx(Config.heroconst.GetHeroFeatureTypeIcon(confBuff.fitHeroFeatureTypes[i]));
             }
 
