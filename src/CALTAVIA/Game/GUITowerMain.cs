@@ -388,9 +388,9 @@ namespace CALTAVIA.Game
 				finisAllChapterPrompt.SetActiveEx(false);
 				failedShowObject.SetActive(false);
 			}
-			else if(showBonus == false && status == ETowerFinishStatus.FinishAll)
+			else
 			{
-				finisAllChapterPrompt.SetActiveEx(true);
+				finisAllChapterPrompt.SetActiveEx(status == ETowerFinishStatus.FinishAll);
 			}
 
 			// Clamped at zero so the label never shows a negative count if today's resets exceed
