@@ -19,13 +19,18 @@ namespace CALTAVIA.Game
         {
             field2.SetTextEx(dataRank.name);
             field3.SetTextEx(dataRank.value.ToString());
+            for (int i = 0; i < awards.Length; i++)
+            {
+                awards[i].SetActiveEx(false);
+            }
             var reward = TowerTools.GetFitTowerRankRewardConfig(dataRank.rank);
             if (reward != null)
             {
                 // Fills only as many icons as both the slots and the rewards allow; extra icons
-                // keep their previous content when rows are reused.
+                // stay hidden when rows are reused.
                 for (int i = 0; i < awards.Length && i < reward.reward.Length; i++)
                 {
+                    awards[i].SetActiveEx(true);
                     awards[i].ShowEx(reward.reward[i]);
                 }
             }
