@@ -43,6 +43,7 @@ namespace CALTAVIA.Game
                 {
                     var confItemL = Config.Get<ConfItemTreasure>(l.bonus_id);
                     var confItemR = Config.Get<ConfItemTreasure>(r.bonus_id);
+                    if (confItemL == null && confItemR == null) return 0;
                     if (confItemL == null) return 1;
                     if (confItemR == null) return -1;
                     if (confItemL.qualification > confItemR.qualification) return -1;
@@ -73,6 +74,7 @@ namespace CALTAVIA.Game
                 {
                     var confItemL = Config.Get<ConfItemGem>(l.bonus_id);
                     var confItemR = Config.Get<ConfItemGem>(r.bonus_id);
+                    if (confItemL == null && confItemR == null) return 0;
                     if (confItemL == null) return 1;
                     if (confItemR == null) return -1;
                     if (confItemL.qualification > confItemR.qualification) return -1;
