@@ -94,8 +94,7 @@ namespace CALTAVIA.Game
         }
 
         /// <summary>
-        /// Clears both the working selection and the command's remembered list; lastChoosedList
-        /// must not be null here.
+        /// Clears both the working selection and the command's remembered list, when there is one.
         /// </summary>
         protected override void OnHide()
         {
@@ -103,7 +102,7 @@ namespace CALTAVIA.Game
             treasureList.Clear();
             //不再缓存上次所选的吞噬法宝
             Cmd cmd = GetCmd<Cmd>();
-            if(cmd != null) {
+            if(cmd != null && cmd.lastChoosedList != null) {
                 cmd.lastChoosedList.Clear();
             }
         }
@@ -126,7 +125,7 @@ namespace CALTAVIA.Game
             
             List<DataItemTreasure> list = Bean<TreasureMan>.Instance.GetFoodTreasureList(cmd.treasure.uuid);
             treasureList.Clear();
-            treasureList.AddRange(cmd.lastChoosedList);
+            if(cmd.lastChoosedList != null) treasureList.AddRange(cmd.lastChoosedList);
             List<FoodListItem> itemDataList = new List<FoodListItem>();
             for(int i = 0; i < list.Count; i++) {
                 itemDataList.Add(new FoodListItem { 
