@@ -18,6 +18,7 @@ namespace CALTAVIA.Game
         public static bool ForceStepByStep = false;
         private static ILauncherWork currentWorks;
         private static bool isStarted;
+        private static bool tickFailed;
 
         public static void SetWork(ILauncherWork works)
         {
@@ -28,6 +29,7 @@ namespace CALTAVIA.Game
                 LogMan.Crash("@王明，在Boot阶段发生了重新启动", new object[0]);
             }
             currentWorks = works;
+            tickFailed = false;
             // A new work must be started again through StartWork. Until then, Update still ticks
             // it.
             isStarted = false;
@@ -117,7 +119,7 @@ namespace CALTAVIA.Game
 
         public static void Update(float deltaTime)
         {
-            if (currentWorks == null)
+            if (currentWorks == null || tickFailed)
                 return;
 
             try
@@ -126,11 +128,12 @@ namespace CALTAVIA.Game
             }
             catch (Exception e)
             {
+                tickFailed = true;
                 HandleWorkException(e);
+                return;
             }
 
-            // This runs even when Tick threw, so a work that failed but still reports unfinished
-            // keeps being ticked, and HandleWorkException can run again on later frames.
+            // A work whose Tick threw is not ticked again until SetWork installs a new work.
             if (currentWorks.IsFinished())
             {
                 // Clearing the work here is what makes IsDone return true. It also lets SetWork
