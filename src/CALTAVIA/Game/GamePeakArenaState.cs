@@ -234,25 +234,30 @@ namespace CALTAVIA.Game
             // going out of range.
             turn = FFMathf.Min(turn + 1, results.Count - 1);
 
-            // This assumes both team lists have an entry at this index, but their sizes may
-            // differ.
-            FightRoleInfo atkInfo = Singleton<DataRun>.Instance.pvp.attackerFightRoleInfos[turn];
-            FightRoleInfo defInfo = Singleton<DataRun>.Instance.pvp.defenderFightRoleInfos[turn];
+            // A team list with no entry at this index counts as a side with no heroes this round.
+            FightRoleInfo atkInfo = turn < Singleton<DataRun>.Instance.pvp.attackerFightRoleInfos.Count ? Singleton<DataRun>.Instance.pvp.attackerFightRoleInfos[turn] : null;
+            FightRoleInfo defInfo = turn < Singleton<DataRun>.Instance.pvp.defenderFightRoleInfos.Count ? Singleton<DataRun>.Instance.pvp.defenderFightRoleInfos[turn] : null;
 
             // If the attacker has no heroes, the round is recorded as WinAndNextRound and play
             // moves on at once. If the defender has none, it is LoseAndNextRound. The recursion
-            // stops once IsFinish is true.
+            // stops once IsFinish is true or the last round is reached.
             if (atkInfo == null || atkInfo.dataHeros == null || atkInfo.dataHeros.Count == 0)
             {
                 SetResult(turn, (int)RoundResult.WinAndNextRound);
-                NextTurn();
+                if (turn < results.Count - 1)
+                    NextTurn();
+                else
+                    CALTAVIA.Fight.StageManager.Instance.NotifyBattleRealComplete(true, IsWin());
                 return;
             }
 
             if (defInfo == null || defInfo.dataHeros == null || defInfo.dataHeros.Count == 0)
             {
                 SetResult(turn, (int)RoundResult.LoseAndNextRound);
-                NextTurn();
+                if (turn < results.Count - 1)
+                    NextTurn();
+                else
+                    CALTAVIA.Fight.StageManager.Instance.NotifyBattleRealComplete(true, IsWin());
                 return;
             }
         }
