@@ -304,6 +304,8 @@ namespace CALTAVIA.Game
 		private void ProcessLatestVersionTable(byte[] fileContent)
 		{
 			DoSanityCheck(fileContent);
+			if (serverVersionTable == null)
+				return;
 			CheckRemoveInvalidUpdateBundles(fileToUpdate);
 			bool hasDllHistory, hasConfigHistory;
 			bool downloadDllHistory = false;
@@ -374,6 +376,7 @@ namespace CALTAVIA.Game
 			serverVersionTable = new VersionTable();
 			if (!serverVersionTable.ReadTableFromByte(serverFileContent))
 			{
+				serverVersionTable = null;
 				QuitGame("Read table from server update list error", false);
 				return;
 			}
