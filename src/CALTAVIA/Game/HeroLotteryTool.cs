@@ -93,7 +93,7 @@ namespace CALTAVIA.Game
 				int usedFreeCount;
 				Bean<RoleMan>.Instance.HasFreeLotteryOpportunity(out usedFreeCount, currencyMode);
 				// The label reads remain/max. For example, with 3 daily free draws and 1 used, it
-				// shows 1/3.
+				// shows 2/3.
 				int remain = maxFreeCount - usedFreeCount;
 
 				labelCountdown.SetIdleText(Locale.L("ui.hero.lottery.free.count", string.Format("{0}/{1}", remain, maxFreeCount)));
