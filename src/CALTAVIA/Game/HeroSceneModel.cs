@@ -362,9 +362,9 @@ namespace CALTAVIA.Game
             {
 
                 // When the owner's extended data is not cached, it is requested and the hero is
-                // shown in the callback, without the remote hero argument.
+                // shown in the callback, with the remote hero argument.
                 Bean<RemotePlayerMan>.Instance.RequestExtendedPlayerData(
-                    remoteDataHero.OwnerId, ShowHero);
+                    remoteDataHero.OwnerId, (troopInfo) => ShowHero(troopInfo, remoteDataHero));
             }
             else
             {
