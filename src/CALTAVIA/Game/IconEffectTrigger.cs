@@ -94,9 +94,9 @@ namespace CALTAVIA.Game
         }
         /// <summary>
         /// @@\n
-        /// 1，物品是否品质大于等于quality
+        /// 1，物品是否品质等于quality
         /// 2，传入ConfItem类对象
-        /// 3，物品品质是否大于等于quality
+        /// 3，物品品质是否等于quality
         /// </summary>
         /// <param name="objects"></param>
         /// <returns></returns>
@@ -104,10 +104,10 @@ namespace CALTAVIA.Game
         {
             //解析参数
             ConfItem itemConf = objects[0] as ConfItem;
-            // This compares with >=, not equality, so an item of quality 5 also satisfies
-            // ItemEqualQ1 through ItemEqualQ5.
+            // This compares with equality, so an item of quality 5 satisfies only
+            // ItemEqualQ5.
             return itemConf != null &&
-                (itemConf.quality >= quality);
+                (itemConf.quality == quality);
         }
         /// <summary>
         /// @@\n
@@ -121,7 +121,7 @@ namespace CALTAVIA.Game
         {
             //解析参数
             ConfItem itemConf = objects[0] as ConfItem;
-            // This gives the same result as ConditionItemEqualQualityK for the same quality.
+            // This matches any item whose quality is at or above the given quality.
             return itemConf != null &&
                 (itemConf.quality >= quality);
         }
