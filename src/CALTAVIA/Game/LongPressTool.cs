@@ -98,9 +98,9 @@ namespace CALTAVIA.Game
                 ++i;
                 pressTimes += param.press_times;
             }
-            // If elapsed time is beyond the last timespan, i equals len and conf_params[i] is read
-            // past the end.
-            if (i > 0)
+            // If elapsed time is beyond the last timespan, i equals len and only the full steps
+            // are counted.
+            if (i > 0 && i < len)
             {
                 var param_lower = conf_params[i - 1];
                 var param_upper = conf_params[i];
