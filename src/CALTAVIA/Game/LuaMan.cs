@@ -887,8 +887,8 @@ namespace CALTAVIA.Game
 
         public object GetLuaExtendField(object target, string field)
         {
-            // target and field are not forwarded to the script.
-            return CallStaticLuaFuncAndReturnObject("Common.ExtClass", "CallLuaExtendField");
+            // target and field are forwarded to the script.
+            return CallStaticLuaFuncAndReturnObject("Common.ExtClass", "CallLuaExtendField", target, field);
         }
     }
 }
