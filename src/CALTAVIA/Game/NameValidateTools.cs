@@ -55,6 +55,7 @@ namespace CALTAVIA.Game
             if (!Config.languages.TryGetValue(AppConfig.path_context.locale,out conf_lang)) return true;
 
             ConfNameValidate conf_nv = Config.Get<ConfNameValidate>(conf_lang.nameValidateId);
+            if (conf_nv == null) return true;
             int i = 0; int length = name.Length;
             while (i < length)
             {
