@@ -303,12 +303,14 @@ namespace CALTAVIA.Game
                 }
                 var playId = attackers[i].playerId;
                 var player = Client.Character.PlayerManager.Instance.GetRemoteOrHost(playId);
+                if (player == null)
+                    continue;
                 // Turns with no recorded result yet count as a draw, so those heroes idle.
                 var result = Content.results.Count > i ? Content.results[i] : (int)PeakArenaResult.Draw;
                 for (int j = 0; j < Client.Character.Player.HeroNum; j++)
                 {
-                    // There is no null check on player here, unlike SetCircleImpl, so every listed
-                    // player must exist.
+                    // A player that cannot be found is skipped above, as in SetCircleImpl, so
+                    // player is set here.
                     Client.Character.Hero character = player.GetHero(j);
                     if (character != null)
                     {
@@ -331,6 +333,8 @@ namespace CALTAVIA.Game
                 }
                 var playId = defenders[i].playerId;
                 var player = Client.Character.PlayerManager.Instance.GetRemoteOrHost(playId);
+                if (player == null)
+                    continue;
                 var result = Content.results.Count > i ? Content.results[i] : (int)PeakArenaResult.Draw;
                 for (int j = 0; j < Client.Character.Player.HeroNum; j++)
                 {
