@@ -92,6 +92,7 @@ namespace CALTAVIA.Game
             if (unzipBasicItemsFinished && !failed)
             {                
                 InitUnzipAudioEngineFile();
+                if (failed) return this;
                 return new DownloadMetafileState(Content);
             }
 
@@ -154,6 +155,7 @@ namespace CALTAVIA.Game
                 {
                     LogMan.Log("unzip audiofile storage not enough, need {0}", entry.Size);
                     Content.QuitGame(Locale.L("boot.storage.insufficient"));
+                    failed = true;
                 }
                 else
                 {
@@ -166,6 +168,7 @@ namespace CALTAVIA.Game
                     else
                     {
                         Content.QuitGame(Locale.L("boot.unzip.audio.error"));
+                        failed = true;
                         LogMan.Crash("Unzip google play audio file failed");
                     }
                 }
