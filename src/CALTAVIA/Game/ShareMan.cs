@@ -205,18 +205,19 @@ namespace CALTAVIA.Game
 				return res;
 			int currentChannel = Bean<CALTAVIA.Unity.SDKMan>.Instance.SdkInfo.channel;
 			// The config lookup is not null-checked here. It relies on OnConfigLoadOrReLoad having
-			// set shareInvalid when no config exists for the channel.
+			// set shareInvalid when no config exists for the channel. A missing platform section
+			// adds no platform.
 			ConfSharePlatformKey curConf = Config.Get<ConfSharePlatformKey>(currentChannel, false);
 
 			if (curConf.facebookValid)
 				res.Add(PlatformType.Facebook);
-			if (curConf.weibo.isValid)
+			if (curConf.weibo != null && curConf.weibo.isValid)
 				res.Add(PlatformType.SinaWeibo);
-			if (curConf.wechat.isValid)
+			if (curConf.wechat != null && curConf.wechat.isValid)
 				res.Add(PlatformType.WeChatMoments);
-			if (curConf.twitter.isValid)
+			if (curConf.twitter != null && curConf.twitter.isValid)
 				res.Add(PlatformType.Twitter);
-			if (curConf.line.isValid)
+			if (curConf.line != null && curConf.line.isValid)
 				res.Add(PlatformType.Line);
 			return res;
 		}
