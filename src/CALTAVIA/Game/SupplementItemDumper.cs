@@ -85,14 +85,18 @@ namespace CALTAVIA.Game
         {
             int[] itemIds = conf.shop_item_ids;
             int itemCount = (itemIds == null) ? 0 : itemIds.Length;
-            // One buy screen is navigated per configured shop item.
+            // A buy screen is navigated for the first configured shop item found in the shop.
             for (int i = 0; i < itemCount; i++)
             {
                 var confShop = Bean<ShopMan>.Instance.GetShopItemById(itemIds[i]);
+                if (confShop != null)
+                {
                     UIMan.Instance.NavigateShow(new GUIShopBuyItem.Cmd
                     {
                         confShop = confShop,
                     });
+                    break;
+                }
             }
         }
     }
