@@ -439,18 +439,18 @@ namespace CALTAVIA.Game
                     lastBallAnimator.SetBool(ItemBallAnimIntoParameterName, true);
                     break;
                 case ETowerUIShowState.FadeInItem1Passed:
-                    // Passed steps set loop02 before showing the ball, unlike the Show steps, so
+                    // Passed steps show the ball before setting loop02, like the Show steps, so
                     // the ball appears in its passed state.
-                    SetItemParameter(0, ItemBallAnimLoop2ParameterName, true);
                     SetItemShowOrHideItem(0, true);
+                    SetItemParameter(0, ItemBallAnimLoop2ParameterName, true);
                     break;
                 case ETowerUIShowState.FadeInItem2Passed:
-                    SetItemParameter(1, ItemBallAnimLoop2ParameterName, true);
                     SetItemShowOrHideItem(1, true);
+                    SetItemParameter(1, ItemBallAnimLoop2ParameterName, true);
                     break;
                 case ETowerUIShowState.FadeInItem3Passed:
-                    SetItemParameter(2, ItemBallAnimLoop2ParameterName, true);
                     SetItemShowOrHideItem(2, true);
+                    SetItemParameter(2, ItemBallAnimLoop2ParameterName, true);
                     break;
                 case ETowerUIShowState.ShowItem1Passed:
                     SetItemShowOrHideItem(0, true);
@@ -622,11 +622,11 @@ namespace CALTAVIA.Game
                     }
                     break;
                 case ETowerUIShowState.FocusCameraNothing:
-                    // Camera 04 is not cleared here, so after FocusCameraItem4 that bool remains
-                    // true.
+                    // Every camera focus bool is cleared here before returning to the loop.
                     mainAnimator.SetBool(MainAnimFocusCamera01, false);
                     mainAnimator.SetBool(MainAnimFocusCamera02, false);
                     mainAnimator.SetBool(MainAnimFocusCamera03, false);
+                    mainAnimator.SetBool(MainAnimFocusCamera04, false);
                     mainAnimator.SetBool(MainAnimLoopParameterName, true);
                     break;
                 case ETowerUIShowState.ShowChestBonus:
