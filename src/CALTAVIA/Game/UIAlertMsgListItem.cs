@@ -76,7 +76,8 @@ namespace CALTAVIA.Game
             ConfAlertMessage confAM = alertItem.Conf; //alert config
             if (confAM != null)
             {
-                if (confAM.id == Config.alertmessageconst.crystal_transport_be_robbed_message_id)
+                if (confAM.id == Config.alertmessageconst.crystal_transport_be_robbed_message_id
+                    && Bean<TimeMan>.Instance.Now < alertItem.sendTime + Config.crystaltransportconst.revengeTime - 5)
                 {
                     LocalUserFactionMan factionMan = Bean<LocalUserFactionMan>.Instance;
                     if (factionMan.MyFaction != null)
