@@ -236,10 +236,10 @@ namespace CALTAVIA.Game
                 modelObject = instance.ModelRoot;
                 dataObject = instance.DataRoot;
 
-                // A repeat request for the situation already on top only shares the model; it is
-                // pushed again, with its count raised, only when another situation sits above it,
-                // so the count tracks stack entries rather than callers.
-                if(perilog.Peek() != situation)
+                // A repeat request from an already mapped command for the situation on top only
+                // shares the model; otherwise it is pushed again with its count raised, so the
+                // count tracks stack entries.
+                if(perilog.Peek() != situation || !cmdModels.ContainsKey(uinode.cmd.ID))
                 {
                     ++instance.ReferenceCount;
                     perilog.Push(instance.Conf);
