@@ -178,9 +178,12 @@ namespace CALTAVIA.Game
             {
                 demoHero.SetParent(playersTrans[index]);
                 // Because an out-of-range index is remapped, the slot may already hold another
-                // hero; it is overwritten here without being destroyed.
+                // hero; that hero is destroyed before being overwritten here.
                 if (roleMap.ContainsKey(index))
+                {
+                    if (roleMap[index] != demoHero) DestroyDemoHero(roleMap[index]);
                     roleMap[index] = demoHero;
+                }
                 else
                     roleMap.Add(index, demoHero);
             }
