@@ -138,9 +138,13 @@ namespace CALTAVIA.Game
 		
         private void ShowCurrency(EGoodsType goods_type, int count, bool show_count, bool show_tip)
         {
-            // The config is used without a null check; SetCurrencyData, in contrast, logs a
-            // warning and returns when it is missing.
+            // As in SetCurrencyData, a missing config logs a warning and returns.
             var conf = Bean<CurrencyMan>.Instance.GetCurrencyConfig(goods_type);
+            if (conf == null)
+            {
+                LogMan.Warning(string.Format("@策划，{0} 该类型没有配置", goods_type.ToString()));
+                return;
+            }
             // This passes an icon path string, so SetData takes its string branch and draws that
             // sprite directly.
             ShowData(conf.icon_drop_path, conf.Name, show_tip);
@@ -471,8 +475,12 @@ namespace CALTAVIA.Game
                     break;
                 case EGoodsType.GOODS_HERO:
                     ConfHero confHero = Config.Get<ConfHero>(id);
-                    // There is no null check: an unknown hero id makes SetConfHeroData fail on
-                    // hero.MainIcon.
+                    // An unknown hero id logs a warning and draws nothing.
+                    if (confHero == null)
+                    {
+                        LogMan.WarningOnce(string.Format("can't find confHero, id == {0}",id.ToString()));
+                        return;
+                    }
                     SetConfHeroData(confHero, count);
                     break;
                 case EGoodsType.GOODS_EIDOLON:
