@@ -29,8 +29,8 @@ namespace CALTAVIA.Game
 		{
 			base.OnStart();
 			// Each button click first passes the access check of the module it names.
-			btnGradeup.OnAccessLimitedClick(ModuleName.MODULE_NAME_GEM_LEVELUP, OnGradeupClicked);
-			btnLevelup.OnAccessLimitedClick(ModuleName.MODULE_NAME_GEM_SYNTH, OnLevelupClicked);
+			btnGradeup.OnAccessLimitedClick(ModuleName.MODULE_NAME_GEM_SYNTH, OnGradeupClicked);
+			btnLevelup.OnAccessLimitedClick(ModuleName.MODULE_NAME_GEM_LEVELUP, OnLevelupClicked);
 			btnExchange.OnAccessLimitedClick(ModuleName.MODULE_NAME_GEM_EXCHANGE, OnExchangeClicked);
 			base.gameObject.OnClick(delegate
 			{
