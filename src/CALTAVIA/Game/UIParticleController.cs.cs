@@ -52,7 +52,9 @@ namespace CALTAVIA.Game
         private void Awake()
         {
             Init();
-            if (!PlayOnAwake)
+            if (PlayOnAwake)
+                isPlaying = true;
+            else if (!isPlaying)
                 Stop();
         }
 
