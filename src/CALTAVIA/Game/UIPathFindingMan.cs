@@ -1469,6 +1469,7 @@ namespace CALTAVIA.Game
 				LogMan.Log(string.Format("{0} 1", errString));
 				return;
 			}
+			HostPlayerController.SetEnable(true);
 			
 			// Only Gadget and NormalMonster metadata map to a live unit type. Any other type stays
 			// UnitTypeNone, the lookup below is expected to miss, and the target is dropped
