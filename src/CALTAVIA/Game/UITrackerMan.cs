@@ -306,6 +306,7 @@ namespace CALTAVIA.Game
                 }
                 else
                 {
+                    ShowTrackerBounsImmediately();
                     Bean<UIMan>.Instance.NavigateShow(new GUIGetHero.Cmd
                     {
                         action = new GUIGetHero.CmdActionShowMultipleHeroes
