@@ -2533,7 +2533,7 @@ namespace CALTAVIA.Game
 				else
 				{
 					_BuildMainHeroPortrait(hero_id, face_id, hair_id, hair_color_id);
-					_BuildHeroCommon(ch, hero_star_level);
+					if (ch != null) _BuildHeroCommon(ch, hero_star_level);
 				}
 				
 				// The cross-server mark is added only when the filter flag equals
