@@ -96,9 +96,9 @@ namespace CALTAVIA.Game
                 return;
             }
 
-            // Unlike the hero overload this has no same-instance check. Passing the model already
-            // shown destroys it and then keeps the destroyed object.
-            if(this.demoModel != null)
+            // Like the hero overload, a reference check keeps the model already shown from being
+            // destroyed when it is passed again. Only the previous model is destroyed.
+            if(this.demoModel != demoModel && this.demoModel != null)
             {
                 this.demoModel.Destroy();
             }
