@@ -171,8 +171,7 @@ namespace CALTAVIA
 
             for (int j = 0; j < lists.Length; j++)
             {
-                // The lists hold ConfItemGem, not ConfGemLottery, so the comparer takes its -1
-                // branch for every pair.
+                // The lists hold ConfItemGem, ordered by id.
                 if(lists[j]!=null) lists[j].Sort(new Comparison<object>(SortConfGemLottery));
             }
 
@@ -181,10 +180,10 @@ namespace CALTAVIA
 
         private int SortConfGemLottery(object l, object r)
         {
-            if (!(l is ConfGemLottery && r is ConfGemLottery))
+            if (!(l is ConfItemGem && r is ConfItemGem))
                 return -1;
-            ConfGemLottery left = l as ConfGemLottery;
-            ConfGemLottery right = r as ConfGemLottery;
+            ConfItemGem left = l as ConfItemGem;
+            ConfItemGem right = r as ConfItemGem;
 
             if (left.id < right.id)
                 return -1;
