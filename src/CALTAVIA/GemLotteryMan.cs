@@ -291,14 +291,14 @@ public class GemLotteryMan : Bean<GemLotteryMan>
     }
 
     /// <summary>
-    /// Orders by id ascending. If either argument is not a ConfGemLottery it returns -1.
+    /// Orders by id ascending. If either argument is not a ConfItemGem it returns -1.
     /// </summary>
     private int SortConfGemLottery(object l, object r) {
-        if(!(l is ConfGemLottery) || !(r is ConfGemLottery))
+        if(!(l is ConfItemGem) || !(r is ConfItemGem))
             return -1;
         
-        var left = l as ConfGemLottery;
-        var right = r as ConfGemLottery;
+        var left = l as ConfItemGem;
+        var right = r as ConfItemGem;
         if (left.id < right.id) {
             return -1;
         } else if (left.id > right.id) {
