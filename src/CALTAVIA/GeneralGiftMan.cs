@@ -261,7 +261,7 @@ public class GeneralGiftMan : Bean<GeneralGiftMan> {
     private bool ShowGiftByProbability(int weight)
     {
         bool isSucess = false;
-        System.Random r = new System.Random();
+        System.Random r = new System.Random(Guid.NewGuid().GetHashCode());
         int randomWeigh = r.Next(1, 100);
         if (randomWeigh <= weight)
         {
