@@ -71,8 +71,9 @@ namespace CALTAVIA
 		public static int ToLocalCurrency(int value)
 		{
 			// With no rate set, values pass through unchanged. With a rate of 100, 5 becomes 500.
+			// A product past int's range throws rather than wrapping.
 			if (Generators.ExchangeRate == null) return value;
-			return value * Generators.ExchangeRate.rate;
+			return checked(value * Generators.ExchangeRate.rate);
 		}
 		
 		public static long ToLocalCurrency(long value)
@@ -88,7 +89,8 @@ namespace CALTAVIA
 		}
 
 		/// <summary>
-		/// Text containing "." is converted as a float; otherwise int is tried, then long. With a
+		/// Text containing "." is converted as a float; otherwise int is tried (converted as long,
+		/// so a product past int's range is kept), then long. With a
 		/// rate of 2, "1.5" gives "3" and "12" gives "24". Text that parses as none of these
 		/// throws, but only while a rate is set.
 		/// </summary>
@@ -99,14 +101,14 @@ namespace CALTAVIA
 			if (value.Contains("."))
 			{
 				float fValue;
-				if (float.TryParse(value, out fValue))
-					return ToLocalCurrency(fValue).ToString();
+				if (float.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out fValue))
+					return ToLocalCurrency(fValue).ToString(System.Globalization.CultureInfo.InvariantCulture);
 			}
 			else
 			{
 				int intValue;
 				if (int.TryParse(value, out intValue))
-					return ToLocalCurrency(intValue).ToString();
+					return ToLocalCurrency((long)intValue).ToString();
 
 				long longValue;
 				if (long.TryParse(value, out longValue))
