@@ -119,7 +119,7 @@ namespace CALTAVIA
 				Singleton<StageEventManager>.Instance.SubscribeEvent(StageEventType.HostPlayerChangeAvatar, _OnHostPlayerChangeAvatar);
                 isEventAdded = true;
             }
-            else if (isEventAdded)
+            else if (isEventAdded && !addOrRemove)
             {
                 Singleton<StageEventManager>.Instance.UnsubscribeEvent(StageEventType.FrozeToDeath, _OnCharacterFrozeToDeath);
 				Singleton<StageEventManager>.Instance.UnsubscribeEvent(StageEventType.HostPlayerChangeAvatar, _OnHostPlayerChangeAvatar);
