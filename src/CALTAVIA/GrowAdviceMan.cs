@@ -84,7 +84,7 @@ namespace CALTAVIA
 				int cmpResult = lhvStarCount < rhvStarCount ? -1 : lhvStarCount > rhvStarCount ? 1 : 0;
 
 				if (cmpResult == 0)
-					cmpResult = (lhv.module_name < rhv.module_name) ? -1 : 1;
+					cmpResult = (lhv.module_name < rhv.module_name) ? -1 : (lhv.module_name > rhv.module_name) ? 1 : 0;
 				return cmpResult;
 			}
 		}
