@@ -140,14 +140,14 @@ namespace CALTAVIA
 
             if (HasUsedFreeHeroLottery == false)  //-- 首次抽卡 只需要初级CD
             {
-                // Adding init_free_lottery_elapse to the long.MaxValue fallback can overflow.
-                NextFreeLotteryDateTime = lastFreeLotteryTime + confCost.init_free_lottery_elapse;
+                // The long.MaxValue fallback is kept as is, since adding to it would overflow.
+                NextFreeLotteryDateTime = lastFreeLotteryTime == long.MaxValue ? long.MaxValue : lastFreeLotteryTime + confCost.init_free_lottery_elapse;
                 return;
             }
 
             if (confCost.day_free_lottery_count <= 0) //-- 不支持免费抽卡
             {
-                NextFreeLotteryDateTime = lastFreeLotteryTime + GetFreeLotteryElapse();
+                NextFreeLotteryDateTime = lastFreeLotteryTime == long.MaxValue ? long.MaxValue : lastFreeLotteryTime + GetFreeLotteryElapse();
                 return;
             }
 
@@ -157,7 +157,7 @@ namespace CALTAVIA
             }
             else if (TodayFreeLotteryCount < confCost.day_free_lottery_count) //-- 今天抽了 但是不高于上限
             {
-                NextFreeLotteryDateTime = lastFreeLotteryTime + GetFreeLotteryElapse();
+                NextFreeLotteryDateTime = lastFreeLotteryTime == long.MaxValue ? long.MaxValue : lastFreeLotteryTime + GetFreeLotteryElapse();
             }
             else //-- 今天已经抽光上限啦
             {
