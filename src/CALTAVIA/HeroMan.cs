@@ -512,10 +512,9 @@ namespace CALTAVIA
             while (etr.MoveNext())
             {
                 DataHero hero = etr.Current.Value;
-                // Only the first copy found with this cfgId is checked. Other copies with more
-                // stars are ignored.
-                if (hero.cfgId == heroCfgId)
-                    return hero.Star >= star;
+                // Every copy with this cfgId is checked. Any copy with enough stars matches.
+                if (hero.cfgId == heroCfgId && hero.Star >= star)
+                    return true;
             }
 			
 			return false;
