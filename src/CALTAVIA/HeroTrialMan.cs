@@ -313,7 +313,7 @@ namespace CALTAVIA
 
 			// With different begin and end days, the days strictly between them are open all day,
 			// the begin day opens at beginTime, and the end day closes at endTime, exclusive. With
-			// the same begin and end day, both bounds apply within that one day.
+			// the same begin and end day, only that day is open, between both bounds.
 			if(isDiffBetweenBeginDay)
 			{
 				bool isInMidRange = currDay > Config.herotrialconst.beginDayOfWeek && currDay < Config.herotrialconst.endDayOfWeek;
@@ -327,7 +327,7 @@ namespace CALTAVIA
 			}
 			else
 			{
-				return currTimeOfDay >= Config.herotrialconst.beginTime.Seconds && Bean<TimeMan>.Instance.TimeOfDay() < Config.herotrialconst.endTime.Seconds;
+				return currDay == Config.herotrialconst.beginDayOfWeek && currTimeOfDay >= Config.herotrialconst.beginTime.Seconds && Bean<TimeMan>.Instance.TimeOfDay() < Config.herotrialconst.endTime.Seconds;
 			}
 		}
 
@@ -416,15 +416,14 @@ namespace CALTAVIA
 				return round;
 			}
 
-			// Round is 1 plus the number of whole periods of 7 * beginDaysAfterServerBornTime days
-			// since initOpenTime. Example: with beginDaysAfterServerBornTime = 1, one period is
-			// 604800 seconds, and 2 full periods passed gives round 3.
+			// Round is 1 plus the number of whole 7-day periods since initOpenTime. Example: one
+			// period is 604800 seconds, and 2 full periods passed gives round 3.
 			long initOpenTime = ShouldOpenTime;
-			TimeSpan oneWeek = new TimeSpan(Config.herotrialconst.beginDaysAfterServerBornTime,0,0,0);
+			TimeSpan oneWeek = new TimeSpan(1,0,0,0);
 			long oneWeekSeconds = (long)oneWeek.TotalSeconds;
 			int openingDay = TimeUtil.GetDayOfWeek(Bean<TimeMan>.Instance.DayOfWeek(ShouldOpenTime));
 			// When the module's scheduled opening day falls inside the (begin, end] window,
-			// counting starts later by (end - openingDay + 1) units of oneWeekSeconds.
+			// counting starts later by (end - openingDay + 1) days.
 			if(Config.herotrialconst.beginDayOfWeek < openingDay && openingDay <= Config.herotrialconst.endDayOfWeek)
 				initOpenTime +=  (Config.herotrialconst.endDayOfWeek - openingDay + 1) * oneWeekSeconds;
 			if(Bean<TimeMan>.Instance.Now < initOpenTime){

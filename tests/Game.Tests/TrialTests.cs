@@ -296,7 +296,7 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// MODULE_NAME_HERO_TRIAL: with herotrialconst's open week and the role login's data the hub's row is open, the
+		/// MODULE_NAME_HERO_TRIAL: on herotrialconst's open day (7, a Sunday) with the role login's data the hub's row is open, the
 		/// round's first chapter holds a level for each of the select-level screen's five checkpoints, the first one's dungeon
 		/// is the one its start enters (CommitDungeonEnter of a HeroTrial dungeon), and the won fight finishes it, which
 		/// moves the chapter on to its second level.
@@ -306,7 +306,16 @@ namespace Game.Tests
 		{
 			var game = ArenaTests.Ready("accesscontrols", "herotrialconst", "herotrialchapters", "herotriallevels");
 			var trial = HeroTrialLoggedIn();
-			Assert.True(trial.IsDailyPlayOpenninig());
+			var time = Bean<TimeMan>.Instance;
+			var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+			long offset = (long)typeof(TimeMan).GetField("server_time_offset", flags).GetValue(time), zone = (long)typeof(TimeMan).GetField("server_timezone_offset", flags).GetValue(time);
+			long sunday = new System.DateTimeOffset(2026, 12, 13, 12, 0, 0, System.TimeSpan.Zero).ToUnixTimeSeconds();
+			try
+			{
+				time.SetTimeCalibrate(sunday - (long)time.LocalMachineTimeDoubleFloatingPoint(), 0); // herotrialconst's week day: 7, a Sunday
+				Assert.True(trial.IsDailyPlayOpenninig());
+			}
+			finally { time.SetTimeCalibrate(offset, zone); }
 			Assert.Equal(new[] { 1, 2, 3, 4, 5 }, trial.GetCurrRoundConfChaptersByCount().ConvertAll(c => c.chapter_count)); // the code's five chapters
 			trial.CalculateCurrentChapAndLevel();
 			for (int level = 0; level < 5; level++)
