@@ -409,9 +409,9 @@ namespace CALTAVIA
 
 			var desc = string.Format(format, 
 				System.Convert.ToInt64(damage), 
-				GetDamageDesc(commonData, coeDamage1), 
+				GetDamageDesc(commonData, coeDamage1 / 100.0f), 
 				System.Convert.ToInt64(buffDamage), 
-				GetBuffDamageDesc(commonData, coeDamage2), coolTime);
+				GetBuffDamageDesc(commonData, coeDamage2 / 100.0f), coolTime);
 			return desc;
 		}
 
@@ -436,6 +436,7 @@ namespace CALTAVIA
 					var relationIds = group.hero_link_ids;
 					var n = relationIds.Length;
 					var activeFlag = false;
+					var groupStart = resultHolder.Count;
 					
 					for (var j = 0; j < n; j++)
 					{
@@ -449,7 +450,7 @@ namespace CALTAVIA
 						activeFlag = Bean<HeroMan>.Instance.IsHeroRelationActive(hero, relationId);
 						// Summary mode: an active later relation replaces the row added before it,
 						// and an inactive one is skipped.
-						if (!isShowDetail && j > 0)
+						if (!isShowDetail && resultHolder.Count > groupStart)
 						{
 							if (activeFlag)
 								resultHolder.RemoveAt(resultHolder.Count - 1);
