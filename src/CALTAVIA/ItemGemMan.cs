@@ -138,8 +138,8 @@ public class ItemGemMan : Bean<ItemGemMan>, IGemModifier {
 		// A warning count of zero or less reports the bag as full.
 		if (warningCount > 0)
 		{
-			var dataBagSlots = Bean<ItemMan>.Instance.GetPageCells(BagType.EQUIPMENT_PACK, ConfItem.Type.ITEM_TYPE_EQUIPMENT);
-			return dataBagSlots.Count >= warningCount;
+			using (var dataBagSlots = Bean<ItemMan>.Instance.GetPageCells(BagType.GEM_PACK))
+				return dataBagSlots.Count >= warningCount;
 		}
 		else
 		{
