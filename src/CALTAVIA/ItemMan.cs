@@ -320,7 +320,7 @@ namespace CALTAVIA
             if (id1 > id2)
                 return 1;
             else
-                return 0;
+                return id1 < id2 ? -1 : 0;
         }
 
         public Dictionary<long, DataItem> GetPackageItems(BagType type)
