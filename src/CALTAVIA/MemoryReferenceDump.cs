@@ -185,7 +185,7 @@ namespace CALTAVIA
         static bool IsValueLeaf(Type type)  // 外部对类型成员track决定因子
         {
             if (!isValueLeaf.ContainsKey(type)){
-                isValueLeaf[type] = type.IsPrimitive || type.IsPointer || type.IsEnum || ValueLeaf.Contains(type);
+                isValueLeaf[type] = type.IsPrimitive || type.IsPointer || type.IsEnum || type.IsValueType || ValueLeaf.Contains(type);
                 if (type.IsValueType)
                 {
                     // 结构体没有装箱的话，也视为value leaf
@@ -301,6 +301,8 @@ namespace CALTAVIA
                     var components = gameObject.GetComponents<Component>();
                     foreach (var component in components)
                     {
+                        if (component == null)
+                            continue;
                         Enqueue(parent, component, component.GetType().Name);
                     }
                 }
