@@ -413,7 +413,7 @@ namespace CALTAVIA
 				{
 					if(IsModuleUnlocked(enumerator.Current.module)) afterOpenedModuleList.Add(enumerator.Current.module);
 				}
-				else if (IsConditionAchieved(enumerator.Current.unlock_condition))
+				else if (null == enumerator.Current.unlock_condition || IsConditionAchieved(enumerator.Current.unlock_condition))
 				{
 					afterOpenedModuleList.Add(enumerator.Current.module);
 				}
