@@ -242,7 +242,7 @@ namespace CALTAVIA
                     var addressList = Dns.GetHostEntry(serverHost).AddressList;
                     // Port 123 is NTP. Only the first resolved address is tried.
                     var ipEndPoint = new IPEndPoint(addressList[0], 123);
-                    socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+                    socket = new Socket(ipEndPoint.AddressFamily, SocketType.Dgram, ProtocolType.Udp);
                     socket.Connect(ipEndPoint);
                     // T1 is taken just before sending and T4 just after receiving, so network
                     // delay cancels out in the offset formula.
