@@ -399,9 +399,11 @@ namespace CALTAVIA
 
 		private void SetAntiAliasing(bool enable)
 		{
-			enable = false;
             if (enable == AntiAliasing)
 			    return;
+
+			AntiAliasing = enable;
+			enable = false;
 
 		    QualitySettings.antiAliasing = enable ? 4 : 0;
 		}
