@@ -165,7 +165,7 @@ namespace CALTAVIA
                             rewardPets.AddRange(NetDataUtil.ToChangedDataItems(result.result[index].bags[bagsIndex].gItems));
                         }
                         // 宠物抽奖 返回礼包信息和概率统计信息
-                        for (int bagsIndex = 0; bagsIndex < result.result[index].bonuses.Count; bagsIndex++)
+                        if (result.result[index].bonuses.Count > 0)
                         {
                             rewardPets.AddRange(NetDataUtil.ToFakeDataItems(result.result[index].bonuses));
                         }
