@@ -153,11 +153,10 @@ namespace CALTAVIA
                 GenericUtils.Swap(ref lowerLimit, ref upperLimit);
             }
 
-            // UpperLimit is set first because both limits start at default(T). For int limits
-            // 5..10, setting LowerLimit = 5 first would be ignored, since 5 is above the current
-            // upper of 0.
-            this.UpperLimit = upperLimit;
-            this.LowerLimit = lowerLimit;
+            // The fields are set directly because both limits start at default(T). For int limits
+            // 5..10 or -10..-5, the property setters would ignore a limit on the wrong side of 0.
+            this.upperLimit = upperLimit;
+            this.lowerLimit = lowerLimit;
             // Value is set last so it is clamped against the final limits.
             this.Value = value;
         }
