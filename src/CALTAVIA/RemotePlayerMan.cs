@@ -47,6 +47,7 @@ namespace CALTAVIA
       /// </summary>
       public virtual TD GetData(TK playerId)
       {
+        playerId = PreprocessId(playerId);
         Collection.AutoUpdateOnExpiration = false;
         var encalpsulatedData = Collection[playerId];
         Collection.AutoUpdateOnExpiration = true;
