@@ -26,7 +26,7 @@ namespace CALTAVIA
 		public sdouble(sdouble v) { val = v.val; }
 		public override bool Equals(object obj)
 		{
-			return ((double)this).Equals(obj);
+			return obj is sdouble ? Equals((sdouble)obj) : ((double)this).Equals(obj);
 		}
 		public bool Equals(sdouble other)
 		{
@@ -112,7 +112,7 @@ namespace CALTAVIA
 				{
 
 					if (content != null)
-						this = (sdouble)double.Parse(content);
+						this = (sdouble)double.Parse(content, System.Globalization.CultureInfo.InvariantCulture);
 				}
 				catch (System.OverflowException e)
 				{
