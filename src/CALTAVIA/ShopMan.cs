@@ -259,10 +259,10 @@ namespace CALTAVIA
         public void CheckShopOpen()
         {
             if (data == null || data.shops == null || !Bean<UserMan>.Instance.HasRole()) { return; }
-            // While offline nothing is opened, and the busy flags are passed to Initialize.
+            // While offline nothing is opened, and the busy flags are cleared.
             if (!Bean<Net.SyncLayer>.Instance.IsUserOnline)
             {
-                refreshShopState.Initialize();
+                System.Array.Clear(refreshShopState, 0, refreshShopState.Length);
                 return;
             }
             // If every configured shop already exists, there is nothing to open. This is a
@@ -439,7 +439,7 @@ namespace CALTAVIA
         {
             if (!Bean<Net.SyncLayer>.Instance.IsUserOnline)
             {
-                refreshShopState.Initialize();
+                System.Array.Clear(refreshShopState, 0, refreshShopState.Length);
                 return;
             }
             // Ignores a request while one for this shop type is already pending.
@@ -473,7 +473,7 @@ namespace CALTAVIA
                     // `data` is this same DataRun shops object, so both assignments write to the
                     // same list slot. The replaced stock is matched by shop type.
                     List<GShop> shops = Singleton<DataRun>.Instance.shops.shops;
-                    for (int i = 0; i < shops.Count; ++i)
+                    for (int i = 0; res.shop != null && i < shops.Count; ++i)
                     {
                         if (shops[i].type == res.shop.type)
                         {
@@ -511,6 +511,7 @@ namespace CALTAVIA
                     TaskRefreshShop.Result res = (TaskRefreshShop.Result)task.GetResult();
 
                     Bean<ItemMan>.Instance.SynGCostOrBonusResultData(res.cost);
+                    if (res.shop == null) return;
                     List<GShop> shops = Singleton<DataRun>.Instance.shops.shops;
                     for (int i = 0; i < shops.Count; ++i)
                     {
