@@ -148,7 +148,7 @@ namespace CALTAVIA
             else if (type.IsClass){
                 if (obj == null)
                     throw new NullReferenceException();
-                return CalculateSizeByLayout(type);
+                return ObjectHeaderSize + CalculateSizeByLayout(type);
             }
             else{
                 throw new NotImplementedException(type.Name);
