@@ -120,8 +120,7 @@ namespace CALTAVIA
         {
             for(int i=0;i<p.assist_info_list.Count;i++)
             {
-                // Null entries are skipped here, but the merge loop below reads each entry again
-                // without a null check.
+                // Null entries are skipped here and in the merge loop below.
                 if(p.assist_info_list[i] != null)
                     p.assist_info_list[i].level_id = Bean<HeroTrialMan>.Instance.ToCurrentRoundIfLevelIdOutOfDate(p.assist_info_list[i].level_id);
             }
@@ -129,6 +128,7 @@ namespace CALTAVIA
             // 更新数据
             for(int i = 0; i < p.assist_info_list.Count; ++i)
             {
+                if(p.assist_info_list[i] == null) continue;
                 // Matches by role uuid; a uuid from the reply that is not among the members is
                 // appended as a new entry.
                 DataHeroTrialRun.AssistData data = lstData.Find(o => o.uuid == p.assist_info_list[i].role_uuid);
