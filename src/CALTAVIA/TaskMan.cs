@@ -2280,7 +2280,7 @@ namespace CALTAVIA
     /// <summary>
     /// A finish reply that only repeats a single task already finished is ignored. The reward,
     /// changed tasks and finished ids are applied before RefreshTasks, so the next pass sees the
-    /// new state. This handler clears taskAcceptGoing only in the applied path.
+    /// new state. This handler clears taskAcceptGoing whenever the reply is a finish task.
     /// </summary>
     void RecvTaskFinish(NetworkTask t)
     {
@@ -2327,14 +2327,20 @@ namespace CALTAVIA
                 Bean<TrackerMan>.Instance.BroadCastTrackerStopShowEvent(TrackingType.TRACKING_TASK_FINISH);
               else Bean<TrackerMan>.Instance.BroadCastTrackerStopShowEvent(TrackingType.TRACKING_NONE);
             }
+            else
+            {
+              taskAcceptGoing = false;
+            }
           }
           else
           {
+            taskAcceptGoing = false;
             LogMan.Log("2 RecvTaskFinish--r == null");
           }
         }
         else
         {
+          taskAcceptGoing = false;
           LogMan.Log("3 task--IsAccpeted false");
         }
       }
@@ -2699,15 +2705,15 @@ namespace CALTAVIA
     }
 
     /// <summary>
-    /// Every task named as a mutex is removed from acceptable and put back into unhandled, so the
-    /// mutex rules are evaluated again on the next tick.
+    /// Every task named as a mutex is removed from acceptable and, unless already accepted or
+    /// finished, put back into unhandled, so the mutex rules are evaluated again on the next tick.
     /// </summary>
     public void OnTaskAcceptableMutexRecheck()
     {
       foreach (int mutextaskId in AllMutexTaskIds)
       {
         if (data.GoingAcceptableNormalTaskIds.Contains(mutextaskId)) data.GoingAcceptableNormalTaskIds.Remove(mutextaskId);
-        ReAddToUnhandled(mutextaskId);
+        if (!IsTaskAccepted(mutextaskId) && !IsTaskFinished(mutextaskId)) ReAddToUnhandled(mutextaskId);
       }
       SetAllUnhandledDirty();
       refreshTick = 10;
@@ -2753,7 +2759,7 @@ namespace CALTAVIA
     public bool IsTaskAcceptable(int taskId) { return data.GoingAcceptableNormalTaskIds.Contains(taskId) || (data.GoingCycleTasks.ContainsKey(taskId) && data.GoingCycleTasks[taskId].TaskStatus == TaskStatus.TASK_CAN_ACCEPT); }
     public bool IsTaskAcceptableForNPC(int taskId, int npcId) { 
       if(data.GoingAcceptableNormalTaskIds.Contains(taskId)) { var conf = Config.Get<ConfTask>(taskId); if(conf != null && conf.task_accept_npc == npcId) return true; }
-      else if(data.GoingCycleTasks.ContainsKey(taskId) && data.GoingCycleTasks[taskId].TaskStatus == TaskStatus.TASK_NONE && data.GoingCycleTasks[taskId].Conf.task_accept_npc == npcId) return true;
+      else if(data.GoingCycleTasks.ContainsKey(taskId) && data.GoingCycleTasks[taskId].TaskStatus == TaskStatus.TASK_CAN_ACCEPT && data.GoingCycleTasks[taskId].Conf.task_accept_npc == npcId) return true;
       return false; }
     public bool IsTaskAcceptedAndCanGotAward(int taskId) { if (data.GoingAcceptedNormalTasks.ContainsKey(taskId)) { if (data.GoingAcceptedNormalTasks[taskId].AwardType == TaskAwardStatus.TASK_AWARD_CAN_GOT) return true; } else if (data.GoingCycleTasks.ContainsKey(taskId) && data.GoingCycleTasks[taskId].TaskStatus == TaskStatus.TASK_HAS_FINISHED) { return true; } return false; }
 
