@@ -168,10 +168,9 @@ namespace CALTAVIA
 
             // 注意我们关内测试任务用的是index表示从第几个开始
             int count = confCycleTask.sub_cycle_tasks.Length;
-            // The range check runs before the Math.Max below, so an index equal to or past the
-            // entry count gives nothing to show; for example a three-entry list accepts only 0, 1
-            // and 2.
-            if (count == 0 || index >= count)
+            // The range check runs before the Math.Max below, so an index past the entry count
+            // gives nothing to show; for example a three-entry list accepts only 0, 1, 2 and 3.
+            if (count == 0 || index > count)
             {
                 if (!notWarn)
                     Singleton<VirtualUIMan>.Instance.ShowErrorMessage("没啥好测试的");
