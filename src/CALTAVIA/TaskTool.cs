@@ -937,7 +937,7 @@ namespace CALTAVIA
                         if (key >= 0)
                             return Locale.L("ui.task.track.local.crystal.transport.plunder.win", value.ToString(), Locale.L("ui.equip.quality." + (key + 1)), nowValue.ToString(), value.ToString());
                         else if (key == -1)
-                            return Locale.L("ui.task.track.local.crystal.transport.plunder.win", value.ToString(), nowValue.ToString(), value.ToString());
+                            return Locale.L("ui.task.track.local.crystal.transport.plunder.win.any", value.ToString(), nowValue.ToString(), value.ToString());
                         break;
                     case ObjectiveConditionType.OBJECTIVE_CONDITION_LOCAL_TEAM_DUNGEON_WIN_NUM:
                         return Locale.L("ui.task.track.local.team.dungeon.win.num", value.ToString(), nowValue.ToString(), value.ToString());
