@@ -665,7 +665,7 @@ namespace CALTAVIA
         {
             if (!dailyActionCanRefresh) return;
 
-            for (int i = 0, length = everyDayRefreshActionList.Count; i < length; i++)
+            for (int i = 0; i < everyDayRefreshActionList.Count; i++)
             {
                 var act = everyDayRefreshActionList[i];
                 // This uses strict greater-than, so an action fires one second after its daily
@@ -674,9 +674,9 @@ namespace CALTAVIA
                 if (curTime - act.lastDoActionTime > 86400)
                 {
                     act.lastDoActionTime = GetLastRefreshTime(curTime, act.time);
-                    act.doAction(act.uid);
                     // EveryDayRefreshAction is a struct, so the changed copy must be written back.
                     everyDayRefreshActionList[i] = act;
+                    act.doAction(act.uid);
                 }
             }
         }
