@@ -217,7 +217,7 @@ namespace CALTAVIA
 			// gives 1.
 			if(span >= TimeSpan.FromHours(1))
 			{
-				return Locale.L("ui.common.countdown.hours", span.Hours + (span.Minutes > 0 ? 1 : 0));
+				return Locale.L("ui.common.countdown.hours", (int)span.TotalHours + (span.Minutes > 0 ? 1 : 0));
 			}
 			else
 			{
