@@ -234,12 +234,11 @@ namespace CALTAVIA
             for (int index = 0; index < changedItemIds.Count; ++index)
             {
                 // Matching is by bonus_id alone, so an item can merge into an award or title entry
-                // with the same id. A match adds 1, not the item's own count: a second entry with
-                // count 5 raises the total by 1.
+                // with the same id. A match adds the item's own count to the existing entry.
                 int forIndex = items.FindIndex(item => item.bonus_id == changedItemIds[index].Key.id);
                 if (-1 != forIndex)
                 {
-                    ++items[forIndex].bonus_count;
+                    items[forIndex].bonus_count += changedItemIds[index].Value;
                 }
                 else
                 {
@@ -267,7 +266,7 @@ namespace CALTAVIA
                 int forIndex = items.FindIndex(item => item.bonus_id == changedItemIds[index].Key.id);
                 if (-1 != forIndex)
                 {
-                    ++items[forIndex].bonus_count;
+                    items[forIndex].bonus_count += changedItemIds[index].Value;
                 }
                 else
                 {
