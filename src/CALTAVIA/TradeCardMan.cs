@@ -67,9 +67,9 @@ namespace CALTAVIA
                 if (IsScheduleActived(schedule) && GetScheduleSysExchangeCountLeft(schedule)!=0)
                 {
                     var bonus = Config.Get<ConfCardBonus>(schedule.bonus_id);
-                    // Returns false for the whole scan as soon as any active schedule has a null
-                    // cost list, even if a later schedule could be paid for.
-                    if (null == bonus.costs) return false;
+                    // Skips an active schedule whose bonus or cost list is missing, so a later
+                    // schedule that could be paid for is still checked.
+                    if (null == bonus || null == bonus.costs) continue;
                     // The bonus counts as affordable only if the player holds enough of every cost
                     // item.
                     for (var i = 0; i < bonus.costs.Length; ++i)
