@@ -1254,10 +1254,10 @@ namespace CALTAVIA
                 // use.
                 if (!treasure.TreasureExtra.sum_item_cost.ContainsKey(treasure.id))
                     treasure.TreasureExtra.sum_item_cost.Add(treasure.id, 0);
-                // Runs after refine_level is updated, so RefineLevel - 1 is the level the refine
-                // started from. Its self-copy cost is added to the running total for this item id.
+                // oldLevel is the level the refine started from. Its self-copy cost is added to
+                // the running total for this item id.
                 treasure.TreasureExtra.sum_item_cost[treasure.id] +=
-                    GetRefineNeedSelfCount(treasure.RefineLevel - 1, treasure.TreasureConf.qualification);
+                    GetRefineNeedSelfCount(oldLevel, treasure.TreasureConf.qualification);
 
 
 
