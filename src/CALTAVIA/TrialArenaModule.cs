@@ -363,9 +363,10 @@ namespace CALTAVIA
         /// <param name="p"></param>
         public void OnCurRankChanged(ArenaDataNotify p)
         {
-            // A larger arena_rank number means the player dropped. The check must run before
+            // A larger arena_rank number means the player dropped; a current rank of 0 means no
+            // rank yet, so the first rank is no drop. The check must run before
             // SetRuntimeRankValue overwrites CurRank.
-            promptRankDown = cachedData.CurRank > p.arena_rank;
+            promptRankDown = cachedData.CurRank != 0 && cachedData.CurRank < p.arena_rank;
 
             if (promptRankDown)
             {
