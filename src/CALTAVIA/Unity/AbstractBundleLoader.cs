@@ -104,19 +104,17 @@ namespace CALTAVIA.Unity
         public Object[] DEBUG_GetLoadedAssets(string bundle)
         {
             bundle = BundleRemapMan.Instance.Remap(bundle);
-            if (!IsLoaded(bundle))
+            if (!IsLoaded(bundle) || !bundles.ContainsKey(bundle))
             {
                 return null;
             }
-            // A split atlas package can pass IsLoaded without an entry here, and then this indexer
-            // throws KeyNotFoundException.
             return bundles[bundle].DEBUG_GetAssets();
         }
 
         protected Object FindMainAsset(string bundle)
         {
             bundle = BundleRemapMan.Instance.Remap(bundle);
-            if (!IsLoaded(bundle))
+            if (!IsLoaded(bundle) || !bundles.ContainsKey(bundle))
             {
                 return null;
             }
@@ -126,7 +124,7 @@ namespace CALTAVIA.Unity
         protected Object FindAsset(string bundle, string name)
         {
             bundle = BundleRemapMan.Instance.Remap(bundle);
-            if (!IsLoaded(bundle))
+            if (!IsLoaded(bundle) || !bundles.ContainsKey(bundle))
             {
                 return null;
             }
