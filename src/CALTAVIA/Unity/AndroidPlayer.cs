@@ -224,7 +224,8 @@ public class AndroidPlayer : AbstractPlayer
         texture = new Texture2D(0, 0, TextureFormat.ARGB32, false);
         texture.name = "AndroidPlayer";
 
-        mediaMaterial.mainTexture = texture;
+        if (mediaMaterial != null)
+            mediaMaterial.mainTexture = texture;
         nativeTextureId = texture.GetNativeTextureID();
         BindTexture();
     }
@@ -264,9 +265,18 @@ public class AndroidPlayer : AbstractPlayer
             switch (methodType)
             {
                 case AndroidDefine.MethodIDType.AU_RESPONSE_LOAD_ASYNC:
+                    var loadResult = (AndroidDefine.ResultType)(int)jsonData[AndroidDefine.JsonKey.ResponseLoadAsync.RESULT];
+                    if (loadResult != AndroidDefine.ResultType.SUCCESS)
+                    {
+                        Log(string.Format("Load failed : {0}", loadResult));
+                        currentState = MediaPlayerState.ERROR;
+                        if (onResult != null)
+                            onResult(MediaPlayerResult.Error);
+                        break;
+                    }
+                    currentState = MediaPlayerState.READY;
                     if (onResult != null)
                         onResult(MediaPlayerResult.LoadSuccess);
-                    currentState = MediaPlayerState.READY;
                     break;
                 case AndroidDefine.MethodIDType.AU_PLAY_COMPLETED:
                     if (onResult != null)
