@@ -707,6 +707,7 @@ namespace CALTAVIA.Unity
             private readonly string _bundle;
             private readonly string _bundlePath;
             private bool done = false;
+            private string failedError;
 
             private int parted; // 分帧计数累加
             
@@ -754,8 +755,10 @@ namespace CALTAVIA.Unity
                         }
                         else
                         {
+                            failedError = www.error;
                             if (www != null) www.Dispose();
                             www = null;
+                            done = true;
                         }
                         return;
                     }
@@ -875,7 +878,7 @@ namespace CALTAVIA.Unity
             {
                 get
                 {
-                    if (www == null) return null;
+                    if (www == null) return failedError;
                     return www.error;
                 }
             }
