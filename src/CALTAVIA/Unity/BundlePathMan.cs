@@ -442,11 +442,11 @@ namespace CALTAVIA.Unity
 				}
 				platformPostfixType = 0;
 				if(!PlatformInfo.IsMobile){
-					// The search starts just before ".bundle", so only a platform tag right before
+					// Only the end of the path is checked, so only a platform tag right before
 					// the extension is found, e.g. "ui_android.bundle".
-					if(fullPath.LastIndexOf("_android",fullPath.Length-normalBundlePostfix.Length - 1 ,StringComparison.OrdinalIgnoreCase) > -1 )
+					if(fullPath.EndsWith(androidBundlePostfix, StringComparison.OrdinalIgnoreCase))
 						platformPostfixType = 1;
-					else if (fullPath.LastIndexOf("_ios",fullPath.Length-normalBundlePostfix.Length - 1 ,StringComparison.OrdinalIgnoreCase) >-1 )
+					else if (fullPath.EndsWith(iosBundlePostfix, StringComparison.OrdinalIgnoreCase))
 						platformPostfixType = 2;
 				}
 			}
