@@ -356,6 +356,7 @@ namespace CALTAVIA.Unity
 				if ((newDataLen = BSPatch.GetNewFileSize(patchFile)) < 0)
 				{
 					LogMan.Error("BSPatch GetNewFileSize failed");
+					Marshal.FreeHGlobal(oldData);
 					return false;
 				}
 
@@ -363,14 +364,17 @@ namespace CALTAVIA.Unity
 			}
 			catch (OutOfMemoryException)
 			{
+				Marshal.FreeHGlobal(oldData);
 				isOutOfMem = true;
 				return false;
 			}
 
-			// A failed patch returns here without freeing oldData or newData.
+			// A failed patch frees oldData and newData and returns here.
 			if (0 != BSPatch.PatchUnmanaged(oldData, oldDataLen, newData, newDataLen, patchFile))
 			{
 				LogMan.Error("BSPatch Patch failed");
+				Marshal.FreeHGlobal(oldData);
+				Marshal.FreeHGlobal(newData);
 				return false;
 			}
 
