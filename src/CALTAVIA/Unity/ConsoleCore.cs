@@ -123,11 +123,12 @@ namespace CALTAVIA.Unity
 
 		public void SetFold(bool isFold)
 		{
+			bool wasShown = showContent;
 			showContent = !isFold;
 			if (IsVisible() && Bean<UIMan>.Instance != null)
 			{
-				if (showContent)
-					Bean<UIMan>.Instance.SetUILocked(false, "ConsoleCore", true);
+				if (showContent != wasShown)
+					Bean<UIMan>.Instance.SetUILocked(showContent, "ConsoleCore", true);
 				Bean<UIMan>.Instance.SetConsoleLocked(false);
 			}
 		}
