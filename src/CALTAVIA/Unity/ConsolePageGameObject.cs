@@ -93,6 +93,7 @@ namespace CALTAVIA.Unity
                         _selectedGo = null;
                     })
                 );
+                if (_selectedGo == null) return;
                 // Only Behaviour components are listed, since those are the ones with an enabled
                 // flag; Transform and Renderer are not included.
                 Component[] behaviours = _selectedGo.GetComponents(typeof(Behaviour));
