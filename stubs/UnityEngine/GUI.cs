@@ -4,7 +4,7 @@ using System;
 
 namespace UnityEngine
 {
-	public enum EventType { MouseUp = 1, Repaint = 7 }
+	public enum EventType { MouseUp = 1, Repaint = 7, Layout = 8 }
 
 	public sealed partial class Event
 	{

@@ -118,9 +118,9 @@ namespace CALTAVIA.Unity
 
             scrollLog = GUILayout.BeginScrollView(scrollLog, "box");
 
-            // The list is rebuilt only on Repaint so Layout and Repaint see the same lines;
-            // changing the control count between those passes breaks IMGUI layout.
-            if (Event.current.type == EventType.Repaint)
+            // The list is rebuilt only on Layout so Layout and the following Repaint see the same
+            // lines; changing the control count between those passes breaks IMGUI layout.
+            if (Event.current.type == EventType.Layout)
             {
                 loglines.Clear();
                 // ReverseFilterLogs gives at most MaxLine (200) lines newest first; reversing
