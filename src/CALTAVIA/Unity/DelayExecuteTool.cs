@@ -47,9 +47,11 @@ namespace CALTAVIA.Unity
             }
 
             // Subscribe only when the queue goes from empty to non-empty; ExecuteAction
-            // unsubscribes once the queue drains, so this keeps exactly one subscription.
+            // unsubscribes once the queue drains, and Remove or RemoveAll can empty it without
+            // that, so any prior subscription is removed first to keep exactly one.
             if (TaskManager_.Count <= 0)
             {
+                Bean<TimeMan>.Instance.UpdateEvent -= ExecuteAction;
                 Bean<TimeMan>.Instance.UpdateEvent += ExecuteAction;
                 if (PrintDebugInfo)
                 {
