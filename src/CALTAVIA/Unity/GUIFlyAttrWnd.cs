@@ -141,7 +141,7 @@ namespace CALTAVIA.Unity
         {
             flyAnimationNoCancel = true;
             isPlaying = true;
-            // Labels whose bundle failed to clone keep a null flyText and will throw in the second
+            // Labels whose bundle failed to clone keep a null flyText and are skipped in the second
             // loop below.
             for (int i = 0, max = contents.Count; i < max; ++i)
             {
@@ -174,6 +174,8 @@ namespace CALTAVIA.Unity
             }
             for (int i = 0, max = contents.Count; i < max; ++i)
             {
+                if (contents[i].flyText == null)
+                    continue;
                 var pos = GetLabelWorldPostion(contents[i].pos, contents[i].index);
                 AnimationBase anim = null;
                 // A zero position means no target: the label fades in place instead of flying and
@@ -212,6 +214,7 @@ namespace CALTAVIA.Unity
 
                 allAnimations.Add(finalAnim);
             }
+            contents.Clear();
         }
 
         private void DestroyFlyText(GUIFlyText flyText)
