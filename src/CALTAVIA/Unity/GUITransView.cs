@@ -43,7 +43,7 @@ namespace CALTAVIA.Unity
                 var fields = new Dictionary<string, FieldInfo>();            //存储键值对，字段名：type
 
                 // Non-public fields are gathered too, but the filter below keeps only public ones
-                // or those carrying SerializableAttribute.
+                // or those carrying SerializeField.
                 var attrs = t.GetFields(
                 BindingFlags.Public
                 | BindingFlags.NonPublic
@@ -54,7 +54,7 @@ namespace CALTAVIA.Unity
                 {
                     // Dictionary.Add would throw on a duplicate name; GetFields on one type
                     // returns distinct names except where a derived class hides a base field.
-                    if (i.IsPublic || i.GetCustomAttributes(typeof(SerializableAttribute), true).Length > 0)
+                    if (i.IsPublic || i.GetCustomAttributes(typeof(SerializeField), true).Length > 0)
                     {
                         //如果是公开的或者标记了序列化
                         fields.Add(i.Name, i);
