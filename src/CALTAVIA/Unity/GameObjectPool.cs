@@ -184,13 +184,14 @@ namespace CALTAVIA.Unity
         {
             while (busy.Count > 0)
             {
-                // Dealloc removes the entry, so index 0 is always the next busy object. The loop
-                // ends at the first destroyed entry and leaves the rest busy.
+                // Dealloc removes the entry, so index 0 is always the next busy object. Destroyed
+                // entries are dropped from busy and no longer counted as used.
                 GameObject go = busy[0];
                 if (go == null)
                 {
                     busy.RemoveAt(0);
-                    break;
+                    this.used--;
+                    continue;
                 }
                 this.Dealloc(go);
             }
