@@ -21,7 +21,7 @@ namespace CALTAVIA.Unity
 
             // Row count is ceil(count/Column), so 5 items in 3 columns gives 2 rows. Column must
             // not be 0.
-            return ((dataCount - 1) / Column + 1) * CellHeight + Mathf.Abs(InitVerticalOffset);
+            return ((dataCount + Column - 1) / Column) * CellHeight + Mathf.Abs(InitVerticalOffset);
         }
 
         public override float GetWidth()
