@@ -53,10 +53,13 @@ public class MelvotixLogSender : Singleton<MelvotixLogSender>
     {
         if(pendingWWWs.Count > 0)
         {
-            foreach(var log in pendingWWWs)
+            // A copy is iterated, so a callback may send another log; each done request is
+            // dropped before its callback fires, so it fires exactly once.
+            foreach(var log in pendingWWWs.ToArray())
             {
                 if(log.www.isDone)
                 {
+                    pendingWWWs.Remove(log);
                     if(log.www.error != null)
                     {
                         LogMan.Warning("Send log failed: {0}", log.www.error);
@@ -69,10 +72,6 @@ public class MelvotixLogSender : Singleton<MelvotixLogSender>
                     }
                 }
             }
-
-            // Removal runs after the loop because changing the list while iterating it would
-            // throw; each done request fires its callback exactly once before being dropped.
-            pendingWWWs.RemoveAll(o => o.www.isDone);
         }
     }
 
