@@ -40,7 +40,7 @@ namespace CALTAVIA.Unity
 				if(materialDepth.ContainsKey(mat))
 					return;
 				RemoveUnused();
-				mat.renderQueue = AllocRenderQueue(mat);
+				mat.renderQueue = materialDepth[mat] = AllocRenderQueue(mat);
 			}
 			
 			private void RemoveUnused()
@@ -59,7 +59,7 @@ namespace CALTAVIA.Unity
 						}
 					}
 
-					for(int i=0;i<freeDepth.Count;++i)
+					for(int i=0;i<unuseds.Count;++i)
 					{
 						materialDepth.Remove(unuseds[i]);
 					}
