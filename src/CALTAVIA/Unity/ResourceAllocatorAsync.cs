@@ -19,6 +19,7 @@ namespace CALTAVIA.Unity
     private readonly MarkBundleReferenceCounter markReferenceCounter = new MarkBundleReferenceCounter();
     private readonly SoloBundleReferenceCounter soloReferenceCounter = new SoloBundleReferenceCounter();
     private readonly ResourceQueue markForLoad = new ResourceQueue();
+    private readonly HashSet<GameObject> clonesExcludingMain = new HashSet<GameObject>();
     /// <summary>
     /// Bundles whose last reference was dropped by some counter; UnloadUnused only re-checks these,
     /// so a bundle that never appears here is never unloaded by this class.
@@ -186,9 +187,12 @@ namespace CALTAVIA.Unity
         // One alloc per clone; the notifier below pairs it with exactly one dealloc when the clone
         // is destroyed.
         this.cloneReferenceCounter.MarkAllocInstance(bundle, excludeMainReference);
+        if (excludeMainReference)
+          this.clonesExcludingMain.Add(go);
         var o = go.AddComponent<GameObjectDestroyNotifier>();
         o.OnObjectDestroy = (x) =>
         {
+          this.clonesExcludingMain.Remove(go);
           this.cloneReferenceCounter.MarkDeallocInstance(bundle, excludeMainReference);
           // Destroying a clone may drop the last reference, so unused bundles are swept at once.
           this.UnloadUnused();
@@ -211,7 +215,7 @@ namespace CALTAVIA.Unity
       UnityEngine.Object.DestroyImmediate(x);
       // Releases the reference now, because the clone itself will no longer report its
       // destruction.
-      this.cloneReferenceCounter.MarkDeallocInstance(bundle, false);
+      this.cloneReferenceCounter.MarkDeallocInstance(bundle, this.clonesExcludingMain.Remove(go));
     }
 
     public bool CanUnloadBundle(string bundle)
