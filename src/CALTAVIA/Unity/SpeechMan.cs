@@ -393,7 +393,11 @@ public class SpeechMan : Bean<SpeechMan>
             {
                 LogMan.Info("<color=#00ffff>: DownloadComplete</color>");
                 UpdateCurLoadingItem();
-                OnLoadVoiceFileComplete(curDownloadingItem);
+                if(nextPlayItem == null || nextPlayItem == curDownloadingItem)
+                {
+                    nextPlayItem = null;
+                    OnLoadVoiceFileComplete(curDownloadingItem);
+                }
                 loadingState = LoadingState.Waiting;
                 TryDownload();
             }
@@ -431,7 +435,7 @@ public class SpeechMan : Bean<SpeechMan>
         curDownloadingItem.savedFilePath = fileName;
 
         speechMonoCaller.DownloadVoiceFile(data.url, fileName);
-        loadingState = LoadingState.Loading;
+        loadingState = speechMonoCaller.IsDownloadFailed ? LoadingState.Loaded : LoadingState.Loading;
     }
 
     void OnLoadVoiceFileComplete(BaseChatItemData data)
