@@ -172,8 +172,13 @@ namespace CALTAVIA.Unity
 			else if (lower >= 0 && heigher < items.Count)
 				resultIdx = heigher;
 
-			// Out-of-range results are clamped, so an empty item list would index out of range
-			// here.
+			if (items.Count == 0)
+			{
+				newPos = pos;
+				return null;
+			}
+
+			// Out-of-range results are clamped to the item list.
 			resultIdx = Mathf.Clamp(resultIdx, 0, items.Count - 1);
 			
 			float realAdj = resultIdx * posGap + posPadding - middlePos;
