@@ -134,7 +134,9 @@ namespace CALTAVIA.Unity
             float a2 = PosToAngle (mTrans.InverseTransformPoint (lastPoint + offset));
             //to format angle like: -179 => 181 
             if (a1 < 90 && a2 > 270)
-                    a2 = 360 - a2;
+                    a2 -= 360;
+            else if (a1 > 270 && a2 < 90)
+                    a2 += 360;
             return new Vector2 (a2, 0);
         }
 
