@@ -46,8 +46,8 @@ namespace CALTAVIA.Unity
 
 			IEnumerable<UIWidget> widgets = item.GetComponentsInChildren<UIWidget>(true).ToList();
 			// The item's own widget is added as well; GetComponentsInChildren already includes it,
-			// so it may be drawn twice.
-			widgets = widgets.Concat(new[] {item.GetComponent<UIWidget>()});
+			// so the union keeps a single copy.
+			widgets = widgets.Union(new[] {item.GetComponent<UIWidget>()}).Where(x => x != null);
 
 			var widgetGroups = widgets.GroupBy(x => x.material);
 
