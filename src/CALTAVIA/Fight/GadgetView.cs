@@ -84,7 +84,9 @@ namespace CALTAVIA.Fight
             model.Load(ModelInfo.Create(file, 1f), cloneMaterial);
             if (Root != null)
             {
-                var unitTag = Root.GetComponent<StageUnitTag>() ?? Root.AddComponent<StageUnitTag>();
+                var unitTag = Root.GetComponent<StageUnitTag>();
+                if (unitTag == null)
+                    unitTag = Root.AddComponent<StageUnitTag>();
                 unitTag.stageUnit = tag;
             }
             _ApplyScale();

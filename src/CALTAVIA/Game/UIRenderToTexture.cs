@@ -142,7 +142,9 @@ namespace CALTAVIA.Game
             GameObject prefab = Resources.Load(settingsName) as GameObject;
             GameObject go = prefab != null ? (GameObject)Instantiate(prefab) : new GameObject();
             go.name = settingsName;
-            settingsInstance = go.GetComponent<UIRenderToTextureSettings>() ?? go.AddComponent<UIRenderToTextureSettings>();
+            settingsInstance = go.GetComponent<UIRenderToTextureSettings>();
+            if (settingsInstance == null)
+                settingsInstance = go.AddComponent<UIRenderToTextureSettings>();
             textureCamera = settingsInstance.GetComponentInChildren<Camera>() ?? go.AddComponent<Camera>();
         }
 

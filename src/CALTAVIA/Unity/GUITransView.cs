@@ -38,7 +38,9 @@ namespace CALTAVIA.Unity
 
                 // Reuses an existing component of that type; a second one is added only when none
                 // is present.
-                var comp = GetComponent(t) ?? gameObject.AddComponent(t);    //获得组件，若无则加上
+                var comp = GetComponent(t);    //获得组件，若无则加上
+                if (comp == null)
+                    comp = gameObject.AddComponent(t);
 
                 var fields = new Dictionary<string, FieldInfo>();            //存储键值对，字段名：type
 
@@ -136,7 +138,9 @@ namespace CALTAVIA.Unity
                             // the serialized list.
                             if (obj != null)
                             {
-                                comp = obj.GetComponent(subT) ?? obj.AddComponent(subT);
+                                comp = obj.GetComponent(subT);
+                                if (comp == null)
+                                    comp = obj.AddComponent(subT);
                             }
 
                             arrayObj.SetValue(comp, i);
@@ -160,7 +164,8 @@ namespace CALTAVIA.Unity
                     // the component if the object lacks it.
                     if (item.objData != null)
                     {
-                        return item.objData.GetComponent(t) ?? item.objData.AddComponent(t);
+                        var comp = item.objData.GetComponent(t);
+                        return comp != null ? comp : item.objData.AddComponent(t);
                     }
                     else
                     {

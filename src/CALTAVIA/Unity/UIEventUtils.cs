@@ -16,7 +16,9 @@ namespace CALTAVIA.Unity
         /// </summary>
         public static void ForwardAll(GameObject sender, GameObject receiver)
         {
-            var forward = sender.GetComponent<UIForwardEvents>() ?? sender.AddComponent<UIForwardEvents>();
+            var forward = sender.GetComponent<UIForwardEvents>();
+            if (forward == null)
+                forward = sender.AddComponent<UIForwardEvents>();
             forward.target = receiver;
             forward.onClick = true;
             forward.onDoubleClick = true;
