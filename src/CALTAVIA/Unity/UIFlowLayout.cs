@@ -191,7 +191,7 @@ namespace CALTAVIA.Unity {
                 actualContentWidth += (items[i].width);
                 itemsInRow++;
 
-                layoutWidth = Math.Max(actualContentWidth, layoutWidth);
+                layoutWidth = Math.Max(actualContentWidth + (itemsInRow - 1) * columnSpace, layoutWidth);
             }
 
             // The last row never meets the wrap test, so it is aligned here against the tail of
