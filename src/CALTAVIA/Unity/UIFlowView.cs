@@ -243,11 +243,11 @@ namespace CALTAVIA.Unity
                                                     var linePv = linePivot [Math.Min (linePivot.Count - 1, line)];
                                                     if ((int)linePv / 3 == 1)
                                                         {
-                                                            itemLayouts [lineItemIndex].position.y -= (lineHeight - itemLayouts [lineItemIndex].height) / 2;
+                                                            itemLayouts [lineItemIndex].position.y -= (lineHeight - getItemHeight (itemLayouts [lineItemIndex])) / 2;
                                                         }
                                                     else if ((int)linePv / 3 == 2)
                                                         {
-                                                            itemLayouts [lineItemIndex].position.y -= (lineHeight - itemLayouts [lineItemIndex].height);
+                                                            itemLayouts [lineItemIndex].position.y -= (lineHeight - getItemHeight (itemLayouts [lineItemIndex]));
                                                         }
                                                 }
                                             lineColumn--;
