@@ -967,13 +967,13 @@ namespace CALTAVIA.Unity
                             candidateData = itemLayouts[i];
                             candidate = item;
 
-                            if (ignore == 1)
+                            if (ignore == 1 && item.layoutViewItem != null)
                             {
                                 // isPressing is read on the next release so that item receives it
                                 // even if the pointer moved off.
                                 item.layoutViewItem.isPressing = true;
                             }
-                            else
+                            else if (item.layoutViewItem != null)
                             {
                                 item.layoutViewItem.isPressing = false;
                             }
