@@ -169,7 +169,7 @@ namespace CALTAVIA
 
             // The nearer edge wins. For example, with c0=(100,200), d=(10,5) on an 800x600 screen:
             // scale0=70 and scale1=80, so the result is (800, 200+5*70=550).
-            if (scale0 < scale1)
+            if (scale1 == 0 || (scale0 != 0 && scale0 < scale1))
             {
                 result.y = c0.y + d.y * scale0;
             }
