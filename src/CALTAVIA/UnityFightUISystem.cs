@@ -291,8 +291,8 @@ namespace CALTAVIA
 
         public void ShowWorldBossSettlement(int reason, long damage)
         {
-            List<ConfBonus> firstRewards = null;
-            List<ConfBonus> killRewards = null;
+            List<ConfBonus> firstRewards = new List<ConfBonus>();
+            List<ConfBonus> killRewards = new List<ConfBonus>();
 
             // Scans every entry, so if the dictionary held the same award type more than once, the
             // last one read would win; kill and main drop lists are picked out by type.
