@@ -761,8 +761,8 @@ namespace CALTAVIA
 
         /// <summary>
         /// First level above the current one whose refresh count for the shop type beats the
-        /// current level's count, or -1. The current level's count is whatever its last privilege
-        /// returned, including 0 for privileges that do not match.
+        /// current level's count, or -1. The current level's count is the first non-zero count
+        /// among its privileges, or 0 when none matches.
         /// </summary>
         public int GetMoreShopRefreshPrivilegesLevel(ConfShopConst.ShopType shopType)
         {
@@ -778,7 +778,8 @@ namespace CALTAVIA
                     var count = GetShopRefreshPrivilegeValue(privileges[j], shopType);
                     if (i == curVIPLevel)
                     {
-                        curNum = count;
+                        if (curNum == 0)
+                            curNum = count;
                     }
                     else if (i > curVIPLevel && count > curNum)
                     {
