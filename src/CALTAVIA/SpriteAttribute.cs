@@ -82,8 +82,7 @@ namespace CALTAVIA{
 				{
 					return true;
 				}
-				// Needs atlasDict already built; this path does not build it lazily as SpriteExist
-				// does.
+				// Builds atlasDict lazily when it is missing, as SpriteExist does.
 				ValidateUtils.RemoveSpriteIfExist(split[0], split[1]);
 			}
 			else

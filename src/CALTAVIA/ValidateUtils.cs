@@ -131,6 +131,8 @@ namespace CALTAVIA
 			atlasDict = null;
 		}
 		public static void RemoveSpriteIfExist(string atlasName, string spriteName){
+			if (atlasDict == null)
+				BuildAllAtlasInfos();
 			string[] allSprite = null;
 			if (atlasDict.TryGetValue(atlasName, out allSprite))
 			{
