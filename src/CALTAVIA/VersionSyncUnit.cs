@@ -143,8 +143,13 @@ namespace CALTAVIA
             {
                 return true;
             }
-            // This is an ordinal string comparison, not a numeric one: "9" ranks above "10", so
-            // versions compare correctly only when they have equal length.
+            // Numeric versions are compared as numbers; anything else falls back to a string
+            // comparison.
+            long notifiedValue, currentValue;
+            if (long.TryParse(LastNotifiedVersion, out notifiedValue) && long.TryParse(currentVersion, out currentValue))
+            {
+                return notifiedValue > currentValue;
+            }
             return string.Compare(LastNotifiedVersion, currentVersion) > 0;
         }
         #endregion
