@@ -220,7 +220,7 @@ namespace CALTAVIA
                 try
                 {
                     if(null != data)
-                        this = (sfloat)float.Parse(data);
+                        this = (sfloat)XmlConvert.ToSingle(data);
                 }
                 catch (OverflowException e)
                 {
