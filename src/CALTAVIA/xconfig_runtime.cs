@@ -903,8 +903,8 @@ namespace CALTAVIA
 						// The key packs monster id and level into one number as id * 1000000 +
 						// level, e.g. id 12 at level 35 gives 12000035. Levels must stay below
 						// 1000000, or two monsters' keys can collide. The product is computed in
-						// int before it is widened to long.
-						long id = monsterAttr.id * 1000000 + lvAttr.level;
+						// long.
+						long id = (long)monsterAttr.id * 1000000 + lvAttr.level;
 						// If two entries produce the same key, the first one read is kept and
 						// later ones are dropped, so Add never throws on a duplicate.
 						if (!monsterLevelAttrs.ContainsKey(id))

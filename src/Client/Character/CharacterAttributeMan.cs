@@ -187,7 +187,7 @@ namespace Client.Character
 
 
                 //monsterattribute配置表id规则修改，添加模板ID每个关卡类型默认配置统一到一个排序（Dev-8257）
-                long konkey = template.monster_attribute_id * 1000000 + monsterLevel;
+                long konkey = (long)template.monster_attribute_id * 1000000 + monsterLevel;
 
                 if (Config.monsterAttributeLevelId==null || Config.monsterAttributeLevelId.ContainsKey( konkey) == false)
                 {
