@@ -540,7 +540,7 @@ public class CastSkillState : CharacterFSMState
             {
                 var unit = Content.stageUnit;
                 var hero = Content as Hero;
-                if (unit.InFight)
+                if (unit != null && unit.InFight)
                 {
                     FightRandomMan.RandomShowDlg(hero, hero.Data.Conf.stay_fight_dialogue_probability, hero.Data.Conf.stay_fight_dialogues);
                 }
