@@ -351,6 +351,11 @@ namespace Client.Character
 
 			WorldBossDamageAddRate.CopyFrom(from.WorldBossDamageAddRate);
 			WorldBossDamageReduceRate.CopyFrom(from.WorldBossDamageReduceRate);
+
+			PVEShieldDamageAddRate.CopyFrom(from.PVEShieldDamageAddRate);
+			PVEShieldDamageReduceRate.CopyFrom(from.PVEShieldDamageReduceRate);
+			FightPowerDamageAddRate.CopyFrom(from.FightPowerDamageAddRate);
+			FightPowerDamageReduceRate.CopyFrom(from.FightPowerDamageReduceRate);
 		}
 		
 		/// <summary>
