@@ -123,7 +123,7 @@ namespace Client.Character
                         }
                         else
                         {
-                            LogMan.Crash("FATAL!, 当前控制类型既不是眩晕，也不是混乱！而是 {0}", nowControlType);
+                            GoDizzy();
                         }
                     }
                     else if (Content.IsDizzy)
