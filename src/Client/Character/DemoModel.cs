@@ -151,7 +151,7 @@ namespace Client.Character
             var confModel = Config.Get<ConfCharacterModel>(config.modelID);
             // May replace standAction with the recommended player's own stand action before
             // InitParam uses it.
-            ShowModel(confModel, ref standAction);
+            if (confModel != null) ShowModel(confModel, ref standAction);
             view.InitParam(standAction, LayerConstants.UIModelLayer, 1.0f, GfxEffectType.None);
             _talkingActionCD.Redefine(config.talking_action_cd);
             _talkingActionCD.Exceed();
