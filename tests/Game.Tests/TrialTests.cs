@@ -296,10 +296,10 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// MODULE_NAME_HERO_TRIAL: on herotrialconst's open day (7, a Sunday) with the role login's data the hub's row is open, the
-		/// round's first chapter holds a level for each of the select-level screen's five checkpoints, the first one's dungeon
-		/// is the one its start enters (CommitDungeonEnter of a HeroTrial dungeon), and the won fight finishes it, which
-		/// moves the chapter on to its second level.
+		/// MODULE_NAME_HERO_TRIAL: on herotrialconst's open day (7, a Sunday) with the role login's data the hub's row is open
+		/// (on the Monday after it is closed), the round's first chapter holds a level for each of the select-level screen's
+		/// five checkpoints, the first one's dungeon is the one its start enters (CommitDungeonEnter of a HeroTrial dungeon),
+		/// and the won fight finishes it, which moves the chapter on to its second level.
 		/// </summary>
 		[Fact]
 		public void HeroTrial_TheOpenChaptersFirstLevelIsFoughtInItsDungeon_WhoseWinMovesTheChapterToTheNextLevel()
@@ -314,6 +314,8 @@ namespace Game.Tests
 			{
 				time.SetTimeCalibrate(sunday - (long)time.LocalMachineTimeDoubleFloatingPoint(), 0); // herotrialconst's week day: 7, a Sunday
 				Assert.True(trial.IsDailyPlayOpenninig());
+				time.SetTimeCalibrate(sunday + 86400 - (long)time.LocalMachineTimeDoubleFloatingPoint(), 0); // the Monday after
+				Assert.False(trial.IsDailyPlayOpenninig()); // the hub's row is closed
 			}
 			finally { time.SetTimeCalibrate(offset, zone); }
 			Assert.Equal(new[] { 1, 2, 3, 4, 5 }, trial.GetCurrRoundConfChaptersByCount().ConvertAll(c => c.chapter_count)); // the code's five chapters
