@@ -88,6 +88,28 @@ namespace Game.Tests
 			Assert.True(CALTAVIA.Game.PlayerTransformationMan.Instance.IsInTransformation());
 		}
 
+		// task 9400 finished by itself (TASK_FINISH_AUTO): the refresh that sends its finish waits for the answer, and a refusal lets it send again
+		[Fact]
+		public void Tasks_AnAutoFinishTheServerRefuses_LeavesTheTaskRefreshRunning_WhichSendsTheFinishAgain()
+		{
+			string[] shipped = JobTests.Shipped("tasks", "taskconst", "roleconst", "chatconst", "chatchannels");
+			int auto = shipped[0].IndexOf("<finish_type>", shipped[0].IndexOf("<id>9400</id>"));
+			shipped[0] = shipped[0].Substring(0, auto) + "<finish_type>TASK_FINISH_AUTO</finish_type>" + shipped[0].Substring(shipped[0].IndexOf("</finish_type>", auto) + "</finish_type>".Length);
+			JobTests.LogIn(shipped[0], shipped[1], shipped[2], shipped[3], shipped[4], "<rolelevelexps><rolelevelexp><level>10</level><exp>200</exp></rolelevelexp><rolelevelexp><level>11</level><exp>300</exp></rolelevelexp></rolelevelexps>");
+			typeof(TaskMan).GetMethod("OnConfigLoadOrReload", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(TaskMan.Instance, new object[] { false });
+			TaskMan.Instance.BigRefreshUnhandled(null);
+			Bean<TaskDataMan>.Instance.OnInit();
+			TaskMan.Instance.CommitTaskFinish(1, false);
+			JobTests.Answer<TaskFinishTask>(new TaskFinish_Re { tasks = { new GTask { task_id = 1, task_status = 1 } } });
+			JobTests.Answer<TaskAcceptTask>(new TaskAccept_Re { tasks = { new GTask { task_id = 9400 } } });
+
+			var refused = JobTests.Answer<TaskFinishTask>(new ErrorInfo { retcode = 1 }); // the auto finish of 9400, refused
+			Assert.False(refused.IsAccpeted);
+			TaskMan.Instance.RefreshTasks();
+
+			Assert.Contains(Bean<CALTAVIA.Net.TaskLayer>.Instance.GetTasks(), t => t is TaskFinishTask && !t.IsFinished && t != refused);
+		}
+
 		[Fact]
 		public void Friends_TheLoginListsAnApplicant_WhoBecomesAFriendWhenAgreed_IsBlackListedAndBack_AndDeleted_AndAnApplicationGoesOut()
 		{
