@@ -214,6 +214,55 @@ namespace Game.Tests
 			JobTests.Answer<TaskFactionRoutineDungeonFirstClearRewardGet>(new FactionRoutineDungeonFirstClearRewardGet_Re { chapterid = 1 });
 			Assert.True(chapter.ReceivedFirstTimeClearBonuses);
 		}
+
+		[Fact]
+		public void RoutineDungeon_TheRewardsSyncedOnDemand_AreAskedAgainWhenTheirWindowOpens_OnceTheFactionsVersionPassesFrom9To10()
+		{
+			JobTests.LogIn(JobTests.Shipped("factionlevels", "factionfacilities", "factionmemberauthorities", "factionroutinedungeonchapters", "factionroutinedungeonconst",
+				"factionroutinedungeonrewardcountdistributions"));
+			if (!factionReady)
+			{
+				Bean<FactionMan>.Instance.OnInit();
+				Bean<LocalUserFactionMan>.Instance.OnInit();
+				factionReady = true;
+			}
+			if (!routineReady)
+			{
+				Bean<FactionRoutineDungeonMan>.Instance.OnInit(); // as Game.Init initialises it
+				routineReady = true;
+			}
+			var local = Bean<LocalUserFactionMan>.Instance;
+			local.MyFaction = null;
+			local.ApplyFor(9);
+			JobTests.Answer<TaskFactionMemberApply>(new FactionMemberApply_Re { info = new GFaction { factionid = 9, factionname = "Dragons", level = 1, president_id = 6, president_name = "Ann", facilities = { 1, 1, 1, 1, 1 } } });
+			JobTests.Answer<TaskFactionRoutineDungeonChaptersGet>(new FactionRoutineChapterGet_Re { max_chapter = 1, current_chapter = 1, today_start_chapter = 1 });
+			JobTests.Answer<TaskFactionRoutineDungeonGet>(new FactionRoutineDungeonGet_Re());
+			JobTests.Answer<TaskFactionRoutineDungeonRewardsGet>(new FactionRoutineDungeonRewardGet_Re());
+
+			// the user's versions, as the user login hands them to UserMan (the job logins here have none)
+			var user = Singleton<DataRun>.Instance.user;
+			var versions = user.version;
+			user.version = new DataUserVersion { version = new Dictionary<string, string>() };
+			try
+			{
+				// the role holds the rewards of version 9; the faction pushes version 10, which waits for the rewards window
+				var sync = Bean<VersionSyncMan>.Instance;
+				Bean<UserMan>.Instance.SetSyncVersion("FactionRoutineDungeonRewards", "9");
+				sync.UpdateIfNecessary(new VersionSyncParams { Identifier = "FactionRoutineDungeonRewards", LatestVersion = "10" });
+				System.Func<int> asking = () => Bean<CALTAVIA.Net.TaskLayer>.Instance.GetTasks().OfType<TaskFactionRoutineDungeonRewardsGet>().Count(t => !t.IsFinished);
+				Assert.Equal(0, asking());
+
+				// the window opens (GUIFactionRoutineDungeonRewards): the newer rewards are asked for
+				sync.SetSyncPolicy("FactionRoutineDungeonRewards", true);
+				Assert.Equal(1, asking());
+				JobTests.Answer<TaskFactionRoutineDungeonRewardsGet>(new FactionRoutineDungeonRewardGet_Re());
+				sync.SetSyncPolicy("FactionRoutineDungeonRewards", false);
+			}
+			finally
+			{
+				user.version = versions;
+			}
+		}
 	
 		[Fact]
 		public void War_TheEnrollScreensApply_MarksTheFactionAppliedForTheSeason()
