@@ -37,7 +37,11 @@ namespace Client.Character
         /// </summary>
         void _OnStageFinalized(StageEvent e)
         {
-            FFFight.NavigationAgent.DeallocAndSetNull(ref agent);
+            if (agent != null)
+            {
+                FFFight.NavigationAgent.DeallocAndSetNull(ref agent);
+                _behavior.CurrentNavigationAgent = null;
+            }
         }
 
         // 退出时调用
