@@ -637,7 +637,9 @@ namespace Client.Character
                 }
             }
 
-            // This point is also reached when Present is null, and that case is not guarded here.
+            // Ranking and faction names need presentation data, so nothing below applies without it.
+            if (_templateData == null || _templateData.Present == null) return;
+
             if (Bean<CALTAVIA.WorshipMan>.Instance != null)
             {
                 if (_templateData.Present.useRankingPresent)
@@ -682,7 +684,8 @@ namespace Client.Character
                 if (Bean<WorshipMan>.Instance != null)
                 {
                     // Only a change to this template's ranking type rebuilds the look.
-                    if (_templateData.Present.useRankingPresent && _templateData.Present.rankingType == changed.rankingType)
+                    if (_templateData != null && _templateData.Present != null
+                        && _templateData.Present.useRankingPresent && _templateData.Present.rankingType == changed.rankingType)
                     {
                         DataHero tempHeroData = new DataHero();
                         tempHeroData.cfgId = changed.playerInfo.HeroId;
