@@ -477,9 +477,10 @@ namespace Client.Character
 			//【英雄对象】
 			Hero hero = Singleton<HeroManager>.Instance.CreateHero(data, isMainHero, PlayerID, view,  isInTown, isAvatar);
 			heroes[index] = hero;
-            // originalHeroIndex records creation order and Relive uses a hero's position in this
-            // list as its slot.
-            originalHeroIndex.Add(hero);
+            // originalHeroIndex records each hero at the slot it was created in, and Relive uses
+            // a hero's position in this list as its slot.
+            while (originalHeroIndex.Count < heroes.Length) originalHeroIndex.Add(null);
+            originalHeroIndex[index] = hero;
 			if (isAvatar)
 				currentAvatar = hero;
 			hero.IsShadow = isRemote;
@@ -512,7 +513,8 @@ namespace Client.Character
 			//【英雄对象】
 			Hero hero = Singleton<HeroManager>.Instance.CreateHero(data, isMainHero, PlayerID, view,  isInTown, isAvatar);
 			heroes[index] = hero;
-            originalHeroIndex.Add(hero);
+            while (originalHeroIndex.Count < heroes.Length) originalHeroIndex.Add(null);
+            originalHeroIndex[index] = hero;
 			if (isAvatar)
 				currentAvatar = hero;
 			hero.IsShadow = isRemote;
@@ -994,11 +996,7 @@ namespace Client.Character
 					heroes [i] = heroes [heroIndex];
 					heroes [heroIndex] = hero;
 					if(hero != null && hero.IsAvatar()) {
-						hero.ChangeToAssistant();
-						Hero nextAvatar = _FindNextAvatar();
-						if (nextAvatar != null) {
-							nextAvatar.ChangeToAvatar();
-						}
+						_ChangeAvatar(_FindNextAvatar());
 					}
 				}
 			}
@@ -1108,7 +1106,7 @@ namespace Client.Character
 			Hero hero = heroes.GetItemEx(index);
 			if (hero != null)
 			{
-                originalHeroIndex.Remove(hero);
+                int k = originalHeroIndex.IndexOf(hero); if (k >= 0) originalHeroIndex[k] = null;
                 if (hero == currentAvatar)
 					currentAvatar = null;
 				
@@ -1539,8 +1537,7 @@ namespace Client.Character
                 Hero hero = originalHeroIndex[i];
                 if (hero != null)
                 {
-                    // The list index is used as the slot, so this relies on heroes having been
-                    // created in slot order.
+                    // The list index is used as the slot; it is the slot the hero was created in.
                     if (i > PartnerNum && i <= 2 * PartnerNum)
                         hero.GoOffBattle(true);
                     else
@@ -1557,6 +1554,8 @@ namespace Client.Character
                         _ChangeAvatar(hero);
                     }
                 }
+                else if (heroes.Length > i)
+                    heroes[i] = null;
             }
             SetTeamPositionOfHeros();
             if (_cacheBirthPoint != null)
