@@ -55,8 +55,8 @@ namespace Client
 			if (_actor != null)
 				return;
 
-			// If the actor is not found, _initialised is still set. Every later evaluation then
-			// runs with a null _actor and _skill.
+			// If the actor is not found, _initialised stays unset and a later evaluation
+			// tries again.
 			BattleStageUnit actor = _finder.GetActor(_descriptor.target) as BattleStageUnit;
 			if (actor != null)
 			{
@@ -94,7 +94,7 @@ namespace Client
 				}
 			}
 
-			_initialised = true;
+			_initialised = _actor != null;
 		}
 
         private bool _Condition(StageUnit target)
