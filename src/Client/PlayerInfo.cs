@@ -53,10 +53,10 @@ namespace Client
 			set { this.heroId = value; }
 		}
 		/// <summary>
-		/// For the host this always reads HeroMan's main hero and ignores anything set, so HeroId =
+		/// For the host, while a RoleMan exists, this reads HeroMan's main hero and ignores anything set, so HeroId =
 		/// x followed by reading HeroId may not return x.
 		/// </summary>
-		public int HeroId { get { return this.IsHost ? Bean<HeroMan>.Instance.GetMain().cfgId : this._HeroId; } set { this._HeroId = value; } }
+		public int HeroId { get { return Bean<RoleMan>.Instance != null && this.IsHost ? Bean<HeroMan>.Instance.GetMain().cfgId : this._HeroId; } set { this._HeroId = value; } }
 		public Gender Gender;
 		public int GenderInt { get { return (int)this.Gender; } }
 
