@@ -54,7 +54,10 @@ namespace Client {
         void _DestroyEnemyGfx()
         {
             if (_attackEnemyGfx != null)
+            {
                 _attackEnemyGfx.Destroy();
+                _attackEnemyGfx = null;
+            }
         }
 
         public void Tick(float deltaTime)
