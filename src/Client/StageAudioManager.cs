@@ -112,6 +112,9 @@ public sealed class StageAudioManager : Singleton<StageAudioManager>
 		string stateName = string.Empty;
 		switch (state)
 		{
+			case StageBGMState.Explore:
+				stateName = _exploreState;
+				break;
 			case StageBGMState.Stress:
 				// Boss outranks Stress, so a later fight-state change does not drop back from boss
 				// music.
@@ -137,7 +140,7 @@ public sealed class StageAudioManager : Singleton<StageAudioManager>
 		}
 		else
 		{
-			// An unmapped target such as Explore, or missing metadata, lands here and leaves the
+			// Missing metadata lands here and leaves the
 			// state unchanged.
 			LogMan.Error("invalid state name for state{0}.", state);
 		}
@@ -197,7 +200,7 @@ public sealed class StageAudioManager : Singleton<StageAudioManager>
 		_NoReplay = false;
 
 		_BGMState = StageBGMState.Explore;
-		_SwitchStageBGMState(StageBGMState.Stress);
+		_SwitchStageBGMState(StageBGMState.Explore);
 
 		// Subscribed on every init and removed on finalize; two inits without a finalize would
 		// subscribe twice.
