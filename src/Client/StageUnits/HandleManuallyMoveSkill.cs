@@ -89,13 +89,19 @@ namespace Client.StageUnits
 		protected override void _OnCompleted()
 		{
 			if (_moveHelper != null)
+			{
 				_moveHelper.Dispose();
+				_moveHelper = null;
+			}
 		}
 
 		protected override void _OnInterrupt()
 		{
 			if (_moveHelper != null)
+			{
 				_moveHelper.Dispose();
+				_moveHelper = null;
+			}
 		}
 
 		protected override void _PrepareRecycle()
