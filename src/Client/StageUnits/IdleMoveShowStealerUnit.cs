@@ -51,6 +51,7 @@ namespace Client.StageUnits
             _faceToTarget = descriptor.faceToTarget;
             _target = ActionHelper.GetCharacter(_context.targetObject);
             _needMove = false;
+            _moveProcessor = null;
 
             // Without a target character, the action interrupts before any movement is planned.
             if (_target == null)
