@@ -622,7 +622,7 @@ namespace Client.StageUnits
             {
                 for (int col = 0; col < maxRow; col++)
                 {
-                    slots.Add(row * maxCol + col);
+                    slots.Add(row * maxRow + col);
                 }
             }
 
@@ -631,8 +631,8 @@ namespace Client.StageUnits
                 // RandomIntRange is called with bounds 0 and Count - 1, so any slot index can be
                 // picked.
                 int rand = Singleton<FightRandomMan>.Instance.RandomIntRange(0, slots.Count - 1);
-                float z = slots[rand] / maxCol * gridWidth - colStart;
-                float x = slots[rand] % maxCol * gridWidth - rowStart;
+                float z = slots[rand] / maxRow * gridWidth - colStart;
+                float x = slots[rand] % maxRow * gridWidth - rowStart;
                 FFVector3 pos = new FFVector3(x, 0, z);
                 pos = rotation * pos;
                 pos = center + pos;
@@ -723,7 +723,7 @@ namespace Client.StageUnits
             {
                 Metadata.NPCTemplate template = Config.Get<Metadata.NPCTemplate>(monsterIDs[0], true);
                 float radius = 0.2f;
-                if (template != null)
+                if (template != null && template.Present != null)
                 {
                     radius = template.Present.physicsRadius;
                 }
@@ -748,7 +748,7 @@ namespace Client.StageUnits
             {
                 Metadata.NPCTemplate template = Config.Get<Metadata.NPCTemplate>(monsterIDs[i], true);
                 float radius = 0.2f;
-                if (template != null)
+                if (template != null && template.Present != null)
                 {
                     radius = template.Present.physicsRadius;
                 }
