@@ -140,13 +140,19 @@ namespace Client.StageUnits
         protected override void _OnCompleted()
         {
             if (_processer != null)
+            {
                 _processer.Dispose();
+                _processer = null;
+            }
         }
 
         protected override void _OnInterrupt()
         {
             if (_processer != null)
+            {
                 _processer.Dispose();
+                _processer = null;
+            }
         }
 
         protected override void _PrepareRecycle()
