@@ -89,7 +89,8 @@ namespace Client.StageUnits
 
         protected override void _OnInterrupt()
         {
-            _actor.InputFSMEvent(new StopMoveEvent());
+            if (_actor != null)
+                _actor.InputFSMEvent(new StopMoveEvent());
             CALTAVIA.FFFight.NavigationAgent.DeallocAndSetNull(ref _agent);
         }
 
