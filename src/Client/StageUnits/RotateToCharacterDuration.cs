@@ -75,9 +75,13 @@ namespace Client.StageUnits
             }
             else
             {
-                // The turn is always applied with a positive sign, whichever side the target lies
-                // on.
-                _actor.Rotation = _actor.Rotation * FFRotation1.FromDegree(angel);
+                // The turn is applied toward whichever side the target lies on.
+                var rotation = _actor.Rotation;
+                _actor.Rotation = rotation * FFRotation1.FromDegree(angel);
+                if (FFVector3.Angle(targetDir, _actor.Forward.ToVector3()) > delta)
+                {
+                    _actor.Rotation = rotation * FFRotation1.FromDegree(-angel);
+                }
             }
 
             _ticktime += deltaTime;
