@@ -145,12 +145,12 @@ public class EvdeDor_ComponentExtensionWrap
 	{
 		int count = LuaDLL.lua_gettop(L);
 
-		// The order here differs from SetActiveEx. Component is tested first, so a UIWidget
-		// argument matches this branch and calls the Component overload, never the UIWidget one.
-		// Use SetDarkenEx__UIWidget_Boolean to reach that overload.
-		if (count == 2 && LuaScriptMgr.CheckTypes(L, 1, typeof(UnityEngine.Component), typeof(bool)))
+		// The order here differs from SetActiveEx. UIWidget is tested first, so a UIWidget
+		// argument matches this branch and calls the UIWidget overload, not the Component one.
+		// SetDarkenEx__UIWidget_Boolean also reaches that overload.
+		if (count == 2 && LuaScriptMgr.CheckTypes(L, 1, typeof(UIWidget), typeof(bool)))
 		{
-			UnityEngine.Component arg0 = (UnityEngine.Component)LuaScriptMgr.GetLuaObject(L, 1);
+			UIWidget arg0 = (UIWidget)LuaScriptMgr.GetLuaObject(L, 1);
 			bool arg1 = LuaDLL.lua_toboolean(L, 2);
 			CALTAVIA.Unity.ComponentExtension.SetDarkenEx(arg0, arg1);
 			return 0;
@@ -162,9 +162,9 @@ public class EvdeDor_ComponentExtensionWrap
 			CALTAVIA.Unity.ComponentExtension.SetDarkenEx(arg0, arg1);
 			return 0;
 		}
-		else if (count == 2 && LuaScriptMgr.CheckTypes(L, 1, typeof(UIWidget), typeof(bool)))
+		else if (count == 2 && LuaScriptMgr.CheckTypes(L, 1, typeof(UnityEngine.Component), typeof(bool)))
 		{
-			UIWidget arg0 = (UIWidget)LuaScriptMgr.GetLuaObject(L, 1);
+			UnityEngine.Component arg0 = (UnityEngine.Component)LuaScriptMgr.GetLuaObject(L, 1);
 			bool arg1 = LuaDLL.lua_toboolean(L, 2);
 			CALTAVIA.Unity.ComponentExtension.SetDarkenEx(arg0, arg1);
 			return 0;
