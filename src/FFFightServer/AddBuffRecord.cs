@@ -20,7 +20,7 @@ namespace FFFightServer
 			base.ReadBinary(reader);
 			CharacterId = reader.ReadInt32();
 			BuffId = reader.ReadInt32();
-			BaseDamage = reader.ReadSingle();
+			BaseDamage = reader.ReadDouble();
 		}
 
 		public override void WriteBinary(BinaryWriter writer)
