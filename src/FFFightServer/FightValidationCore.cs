@@ -45,8 +45,8 @@ namespace FFFightServer
                 {
                     failedRecord = null;
                     validateState = State.Fighting;
+                    return;
                 }
-                return;
             }
             else if(validateState == State.Fighting)
             {
@@ -96,7 +96,8 @@ namespace FFFightServer
         {
             for(int i=0;i< records.Count;++i)
             {
-                FightRecordFactory.Recycle(records[i]);
+                if (records[i] != null)
+                    FightRecordFactory.Recycle(records[i]);
             }
             records.Clear();
         }
