@@ -409,9 +409,9 @@ public class FF_FFRotation1Wrap
 		// matches no branch and raises an error.
 		int count = LuaDLL.lua_gettop(L);
 
-		// A Lua table in slot 2 is read as a Unity Vector3 and the result is pushed back as a
-		// Unity vector.
-		if (count == 2 && LuaScriptMgr.CheckTypes(L, 1, typeof(CALTAVIA.FFRotation1), typeof(LuaInterface.LuaTable)))
+		// A Lua table in slot 2 that is not a Vector2 is read as a Unity Vector3 and the result is
+		// pushed back as a Unity vector.
+		if (count == 2 && LuaScriptMgr.CheckTypes(L, 1, typeof(CALTAVIA.FFRotation1), typeof(LuaInterface.LuaTable)) && !LuaScriptMgr.CheckTypes(L, 2, typeof(UnityEngine.Vector2)))
 		{
 			CALTAVIA.FFRotation1 arg0 = (CALTAVIA.FFRotation1)LuaScriptMgr.GetLuaObject(L, 1);
 			UnityEngine.Vector3 arg1 = LuaScriptMgr.GetVector3(L, 2);
@@ -419,7 +419,7 @@ public class FF_FFRotation1Wrap
 			LuaScriptMgr.Push(L, o);
 			return 1;
 		}
-		else if (count == 2 && LuaScriptMgr.CheckTypes(L, 1, typeof(CALTAVIA.FFRotation1), typeof(LuaInterface.LuaTable)))
+		else if (count == 2 && LuaScriptMgr.CheckTypes(L, 1, typeof(CALTAVIA.FFRotation1), typeof(UnityEngine.Vector2)))
 		{
 			CALTAVIA.FFRotation1 arg0 = (CALTAVIA.FFRotation1)LuaScriptMgr.GetLuaObject(L, 1);
 			UnityEngine.Vector2 arg1 = LuaScriptMgr.GetVector2(L, 2);
