@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using LuaInterface;
 
 public class FF_Game_HeroSceneModelWrap
@@ -879,6 +880,7 @@ public class FF_Game_HeroSceneModelWrap
 				func.PCall(top, 3);
 				func.EndPCall(top);
 			};
+			effectProgressCallbacks.Add(new KeyValuePair<LuaFunction, Delegate>(func, arg0));
 		}
 
 		System.Action arg1 = null;
@@ -897,6 +899,7 @@ public class FF_Game_HeroSceneModelWrap
 			{
 				func.Call();
 			};
+			effectFinishCallbacks.Add(new KeyValuePair<LuaFunction, Delegate>(func, arg1));
 		}
 
 		CALTAVIA.Game.HeroSceneModel.AddEffectPlayerCallback(arg0, arg1);
@@ -926,6 +929,8 @@ public class FF_Game_HeroSceneModelWrap
 				func.PCall(top, 3);
 				func.EndPCall(top);
 			};
+			Delegate cached0 = TakeEffectCallback(effectProgressCallbacks, func);
+			if (cached0 != null) arg0 = (System.Action<float, int, int>)cached0;
 		}
 
 		System.Action arg1 = null;
@@ -942,6 +947,8 @@ public class FF_Game_HeroSceneModelWrap
 			{
 				func.Call();
 			};
+			Delegate cached1 = TakeEffectCallback(effectFinishCallbacks, func);
+			if (cached1 != null) arg1 = (System.Action)cached1;
 		}
 
 		CALTAVIA.Game.HeroSceneModel.DelEffectPlayerCallback(arg0, arg1);
@@ -978,4 +985,24 @@ public class FF_Game_HeroSceneModelWrap
 	/// Static initialisation sets this field before GetClassType can push it.
 	/// </summary>
 	static Type classType = typeof(CALTAVIA.Game.HeroSceneModel);
+
+	// Delegates built for Lua functions passed to AddEffectPlayerCallback, so that
+	// DelEffectPlayerCallback can hand back the same delegate instances.
+	static List<KeyValuePair<LuaFunction, Delegate>> effectProgressCallbacks = new List<KeyValuePair<LuaFunction, Delegate>>();
+	static List<KeyValuePair<LuaFunction, Delegate>> effectFinishCallbacks = new List<KeyValuePair<LuaFunction, Delegate>>();
+
+	private static Delegate TakeEffectCallback(List<KeyValuePair<LuaFunction, Delegate>> cache, LuaFunction func)
+	{
+		for (int i = cache.Count - 1; i >= 0; i--)
+		{
+			if (cache[i].Key.Equals(func))
+			{
+				Delegate d = cache[i].Value;
+				cache.RemoveAt(i);
+				return d;
+			}
+		}
+
+		return null;
+	}
 }
