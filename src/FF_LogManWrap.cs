@@ -745,7 +745,7 @@ public class FF_LogManWrap {
 			CALTAVIA.LogMan.Log(arg0,arg1,arg2);
 			return 0;
 		}
-		else if (count == 4)
+		else if (count == 4 && LuaScriptMgr.CheckTypes(L, 1, typeof(string), typeof(long), typeof(long), typeof(long)))
 		{
 			System.String arg0 = LuaScriptMgr.GetLuaString(L, 1);
 			System.Int64 arg1 = LuaScriptMgr.GetLong(L, 2);
@@ -860,8 +860,8 @@ public class FF_LogManWrap {
 
 	/// <summary>
 	/// Dispatcher for DebugLog. Unlike Log, it tries string before long for two arguments. Three
-	/// arguments are assumed to be (string, long, long), and every other count falls to the params
-	/// branch.
+	/// arguments of type (string, long, long) take the long overload, and every other call falls to
+	/// the params branch.
 	/// </summary>
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int DebugLog(System.IntPtr L) {
@@ -887,7 +887,7 @@ public class FF_LogManWrap {
 			CALTAVIA.LogMan.DebugLog(arg0,arg1);
 			return 0;
 		}
-		else if (count == 3)
+		else if (count == 3 && LuaScriptMgr.CheckTypes(L, 1, typeof(string), typeof(long), typeof(long)))
 		{
 			System.String arg0 = LuaScriptMgr.GetLuaString(L, 1);
 			System.Int64 arg1 = LuaScriptMgr.GetLong(L, 2);
