@@ -439,6 +439,7 @@ public class FF_VirtualUIManWrap
 				func.PCall(top, 1);
 				func.EndPCall(top);
 			};
+			hyperlinkListeners.Add(new HyperlinkListener { type = arg0, func = func, action = arg1 });
 		}
 
 		CALTAVIA.VirtualUIMan.AddLabelHyperlinkClickListener(arg0, arg1);
@@ -460,15 +461,28 @@ public class FF_VirtualUIManWrap
 		else
 		{
 			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
-			// This wrapper builds its delegate the same way as AddLabelHyperlinkClickListener,
-			// with a fresh closure per call.
-			arg1 = (param0) =>
+			// A Lua function registered through AddLabelHyperlinkClickListener is matched to the
+			// delegate stored for it. Otherwise a fresh closure is built the same way.
+			for (int i = 0; i < hyperlinkListeners.Count; i++)
 			{
-				int top = func.BeginPCall();
-				LuaScriptMgr.Push(L, param0);
-				func.PCall(top, 1);
-				func.EndPCall(top);
-			};
+				if (hyperlinkListeners[i].type == arg0 && hyperlinkListeners[i].func.Equals(func))
+				{
+					arg1 = hyperlinkListeners[i].action;
+					hyperlinkListeners.RemoveAt(i);
+					break;
+				}
+			}
+
+			if (arg1 == null)
+			{
+				arg1 = (param0) =>
+				{
+					int top = func.BeginPCall();
+					LuaScriptMgr.Push(L, param0);
+					func.PCall(top, 1);
+					func.EndPCall(top);
+				};
+			}
 		}
 
 		CALTAVIA.VirtualUIMan.RemoveChatHyperlinkClickListener(arg0, arg1);
@@ -576,4 +590,13 @@ public class FF_VirtualUIManWrap
 	/// registered type.
 	/// </summary>
 	static Type classType = typeof(CALTAVIA.VirtualUIMan);
+
+	private class HyperlinkListener
+	{
+		public CALTAVIA.ELabelHyperlinkType type;
+		public LuaFunction func;
+		public System.Action<System.String> action;
+	}
+
+	static System.Collections.Generic.List<HyperlinkListener> hyperlinkListeners = new System.Collections.Generic.List<HyperlinkListener>();
 }
