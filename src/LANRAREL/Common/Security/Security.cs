@@ -7,8 +7,8 @@ namespace LANRAREL.Common.Security
 	{
 		public enum Type
 		{
-			Null = 0,
-			Random = 1,
+			Random = 0,
+			Null = 1,
 			Arc4 = 2,
 			Md5 = 3,
 			HmacMd5 = 4,
