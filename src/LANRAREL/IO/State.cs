@@ -11,9 +11,9 @@ namespace LANRAREL.IO
         private static Dictionary<string, State> map = new Dictionary<string, State>();
         public static void Import(Dictionary<string, State> m)
         {
-            // Import replaces the map only if it is null, and the field is set when it is
-            // declared.
-            if (map == null)
+            // Import replaces the map when one is given, and the field starts as an empty map
+            // when it is declared.
+            if (m != null)
                 map = m;
         }
 
