@@ -15,9 +15,8 @@ namespace LANRAREL.Realm
 
 		public override StringBuilder AppendTo(StringBuilder sb)
 		{
-			// info is dereferenced directly, so dumping a fresh instance whose info was never set
-			// throws a null reference error.
-			sb.Append("<GPeakArenaOpponent info=\"{" + info.ToString() + "}\" rank=\"" + rank + "\">");
+			// info may be unset on a fresh instance; it is then written as empty.
+			sb.Append("<GPeakArenaOpponent info=\"{" + info?.ToString() + "}\" rank=\"" + rank + "\">");
 			sb.Append("</GPeakArenaOpponent>");
 			return sb;
 		}
