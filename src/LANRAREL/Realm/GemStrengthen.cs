@@ -59,9 +59,8 @@ public class GemStrengthen : LANRAREL.IO.Protocol
 		if (fieldName == "uuid_list")
 		{
 			uint uuid_list_size = __os__.uncompact_uint32();
-			// Preallocates from the received count; a count above int.MaxValue turns negative in
-			// the cast and the List constructor throws.
-			uuid_list = new System.Collections.Generic.List<long>((int)uuid_list_size);
+			// The list grows as elements are read; it is not sized from the received count.
+			uuid_list = new System.Collections.Generic.List<long>();
 			for (uint uuid_list_i = 0; uuid_list_i < uuid_list_size; ++uuid_list_i)
 			{
 				long _uuid_list_x_ = 0L;
