@@ -370,15 +370,18 @@ namespace Metadata
         public List<Vector2Metadata> vertex = new List<Vector2Metadata>();
 
         /// <summary>
-        /// Only the vertex list is copied; center and scale keep their defaults. The list is new,
-        /// but its Vector2Metadata items are shared with the source.
+        /// Center, scale and the vertex list are copied; the list and its Vector2Metadata items
+        /// are new copies, not shared with the source.
         /// </summary>
         public override ShapeMetadata Clone()
         {
             Polygen2DMetadata metadata = new Polygen2DMetadata();
+            metadata.center = center;
+            metadata.scale = scale;
             
             metadata.vertex = new List<Vector2Metadata>();
-            metadata.vertex.AddRange(vertex);
+            for (int i = 0; i < vertex.Count; i++)
+                metadata.vertex.Add(new Vector2Metadata { value = vertex[i].value });
 
             return metadata;  
         }
@@ -435,7 +438,7 @@ namespace Metadata
         } 
 
         /// <summary>
-        /// dir is not passed on to the runtime sector.
+        /// dir is passed on to the runtime sector.
         /// </summary>
         public override IShape CreateInstance()
         {
@@ -443,6 +446,7 @@ namespace Metadata
             sector.center = center;
             sector.radius = radius;
             sector.angle_0_1 = angle_0_1;
+            sector.dir = dir;
             return sector as IShape;
         }
         
