@@ -201,8 +201,8 @@ namespace Metadata
         }
 
         /// <summary>
-        /// The cloned items go into a local list that is then discarded, so neither this template
-        /// nor src is changed.
+        /// The cloned items go into a new list that replaces this template's list of the given
+        /// type, which ShallowClone may share with src; src is not changed.
         /// </summary>
         public void CloneList(StageUnitMetadataType type, StageTemplate src)
         {
@@ -213,12 +213,12 @@ namespace Metadata
             {
                 targetList.Add(sourceList[i].Clone());
             }
+            SetList(type, targetList);
         }
 
         /// <summary>
         /// Copies only the id, the name and deep clones of the unit lists. Birth-point types share
-        /// the monster list, so the loop visits that list three times and each of its units is
-        /// added three times.
+        /// the monster list but lie outside the loop's range, so each of its units is added once.
         /// </summary>
         public StageTemplate Clone()
         {
@@ -316,7 +316,7 @@ namespace Metadata
 
         /// <summary>
         /// Stops all iteration as soon as the visitor returns false. Without a filter, the shared
-        /// monster list is visited once for each type that maps to it.
+        /// monster list is visited once.
         /// </summary>
         public void ApplyVisitor(Func<StageUnitMetadata, bool> visitor, StageUnitMetadataType[] filter = null)
         {
@@ -390,6 +390,33 @@ namespace Metadata
                     break;
             }
             return unitList;
+        }
+
+        private void SetList(StageUnitMetadataType type, List<StageUnitMetadata> unitList)
+        {
+            switch (type)
+            {
+                case StageUnitMetadataType.NormalMonster:
+                case StageUnitMetadataType.MonsterBirthPoint:
+                case StageUnitMetadataType.MonsterGroupBirthPoint:
+                    normalMonsterDatas = unitList;
+                    break;
+                case StageUnitMetadataType.Gadget:
+                    gadgets = unitList;
+                    break;
+                case StageUnitMetadataType.AreaUnit:
+                    areaUnits = unitList;
+                    break;
+                case StageUnitMetadataType.WormholeUnit:
+                    wormholeUnits = unitList;
+                    break;
+                case StageUnitMetadataType.CameraAreaUnit:
+                    cameraAreaUnits = unitList;
+                    break;
+                case StageUnitMetadataType.VehicleUnit:
+                    vehicleUnits = unitList;
+                    break;
+            }
         }
 
         /// <summary>
