@@ -69,9 +69,8 @@ public class SerializableDictionary<TKey, TValue> : Dictionary<TKey, TValue>, Sy
         }
         else {
             reader.Read();
-            while (reader.NodeType != System.Xml.XmlNodeType.EndElement) {
-                // Skips whitespace and comments so each Deserialize call starts on an element.
-                reader.MoveToContent();
+            // Skips whitespace and comments so each Deserialize call starts on an element.
+            while (reader.MoveToContent() != System.Xml.XmlNodeType.EndElement) {
                 var key = (TKey)KeySerializer.Deserialize(reader);
                 // The value must come straight after its key, matching the write order.
                 var value = (TValue)ValueSerializer.Deserialize(reader);
