@@ -105,6 +105,7 @@ public class TweenBezier : MonoBehaviour
 	public void SetControlPoints(IEnumerable<Vector3> points)
 	{
 		controlPoints.Clear();
+		_curveLength = -1f;
 		IEnumerator<Vector3> enumerator = points.GetEnumerator();
 		while (enumerator.MoveNext())
 		{
@@ -119,6 +120,7 @@ public class TweenBezier : MonoBehaviour
 		// Points set earlier are discarded. Vectors take precedence over transforms, and with
 		// neither the path is empty and positions are zero.
 		controlPoints.Clear();
+		_curveLength = -1f;
 		int num;
 		if (controlVector3s.Count > 0)
 		{
