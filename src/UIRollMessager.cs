@@ -212,6 +212,7 @@ public class UIRollMessager : MonoBehaviour {
         {
             StopCoroutine(getNext);
             getNext = null;
+            rolling = false;
         }
 
         if (messager != null)
