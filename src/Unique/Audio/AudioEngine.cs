@@ -150,7 +150,7 @@ namespace Unique.Audio {
 			if (_hold && _startCount)
 			{
 				_innerCount += deltaTime;
-				if (_innerCount > CALTAVIA.Config.audioconst.bgvInterval)
+				if (CALTAVIA.Config.audioconst == null || _innerCount > CALTAVIA.Config.audioconst.bgvInterval)
 				{
 					_hold = false;
 					_startCount = false;
@@ -786,6 +786,9 @@ namespace Unique.Audio {
 
 		public static void PlayBGVAntiInterrupt(string name, GameObject target = null)
 		{
+			if (!Enable || !HasInitAudioEngine)
+				return;
+
 			if (name == null) return;
 
 			// While a held voice line is playing or still cooling down, new requests are dropped.
