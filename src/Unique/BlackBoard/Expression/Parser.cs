@@ -184,9 +184,9 @@ namespace Unique.BlackBoard.Expression
                         }
                     case TokenType.Const:
                         {
-                            // float.Parse uses the current culture and throws on a lone "." token;
+                            // float.Parse uses the invariant culture and throws on a lone "." token;
                             // "3." parses to 3.
-                            Number num = new Number(float.Parse(token.Value));
+                            Number num = new Number(float.Parse(token.Value, System.Globalization.CultureInfo.InvariantCulture));
                             stack.Push(num);
                             break;
                         }
