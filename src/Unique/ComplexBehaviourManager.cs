@@ -43,16 +43,18 @@ namespace Unique
 				}
 			}
 
-			var iterator = _parallelUnitActions.GetEnumerator();
-			while (iterator.MoveNext())
+			var node = _parallelUnitActions.First;
+			var lastNode = _parallelUnitActions.Last;
+			while (node != null)
 			{
-				var action = iterator.Current;
+				var action = node.Value;
 				if (_TickAction(action, deltaTime))
 				{
 					// Removal is deferred until after enumeration because modifying a LinkedList
 					// while enumerating it throws.
 					_deleted.Add(action);
 				}
+				node = node == lastNode ? null : node.Next;
 			}
 
 			for (int i = 0; i < _deleted.Count; ++i)
