@@ -79,9 +79,9 @@ namespace Unique.Expression2
                     case TokenType.NotOperator:
                     case TokenType.AndOperator:
                     case TokenType.OrOperator:
-                        // Because the test is <=, operators of equal rank are popped, so & and |
-                        // chain left to right: "1|2|3" gives 1 2 | 3 |.
-                        while (tokenStack.Count > 0 && token.Priority <= tokenStack.Peek().Priority)
+                        // Because the test is <= for & and |, operators of equal rank are popped, so & and |
+                        // chain left to right: "1|2|3" gives 1 2 | 3 |. A ! waits for its operand.
+                        while (tokenStack.Count > 0 && (token.TokenType == TokenType.NotOperator ? token.Priority < tokenStack.Peek().Priority : token.Priority <= tokenStack.Peek().Priority))
                         {
                             postfix.Add(tokenStack.Pop());
                         }
