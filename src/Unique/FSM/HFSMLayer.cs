@@ -105,7 +105,7 @@ namespace Unique.FSM
         public LayerTag AddLayer(int subLayer)
         {
             var copy = new int[this.layers.Length + 1];
-            System.Buffer.BlockCopy(this.layers, 0, copy, 0, this.layers.Length);
+            System.Buffer.BlockCopy(this.layers, 0, copy, 0, this.layers.Length * sizeof(int));
             copy[this.layers.Length] = subLayer;
             return new LayerTag { layers = copy };
         }
