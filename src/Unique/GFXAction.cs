@@ -123,7 +123,10 @@ namespace Unique
                     }
                 }
 
-                _ProcessKeyFrames();
+                if (IsPlaying())
+                {
+                    _ProcessKeyFrames();
+                }
             }
             // Effects keep ticking after the action stops so stopped ones can fade out and be
             // destroyed.
