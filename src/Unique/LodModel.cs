@@ -146,7 +146,7 @@ namespace Unique
             current = lods[0];
             // Highest usable level. Example: lod_level 3 gives lodLevel 2; with LOD off it is 0
             // and Tick never switches levels.
-            lodLevel = loadCount - 1;
+            lodLevel = lods.Count - 1;
             this.Active = true;
         }
 
@@ -279,7 +279,7 @@ namespace Unique
             // finishing earlier are rebound in the skeleton branch below.
             if (model != skeleton)
             {
-                if (skeleton.IsLoaded)
+                if (skeleton != null && skeleton.IsLoaded)
                 {
                     ResetBone(model);
                     model._UnityGameObject.SetActiveEx(false);
@@ -296,7 +296,10 @@ namespace Unique
                 while (iter.MoveNext())
                 {
                     if (iter.Current.Value != skeleton)
+                    {
                         ResetBone(iter.Current.Value);
+                        iter.Current.Value._UnityGameObject.SetActiveEx(false);
+                    }
                 }
             }
 
