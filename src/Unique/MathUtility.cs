@@ -431,7 +431,11 @@ namespace Unique
 			point = shape.center + (shape.dir * (float)Math.Cos(-angle) + y * (float)Math.Sin(-angle)) * shape.radius;
 			if (IsLineSegmentIntersect(startPoint, endPoint, shape.center, point))
 				return true;
-			if (ExtendedFloat.EqualsEx((shape.center.x - startPoint.x) / (endPoint.x - startPoint.x), (shape.center.y - startPoint.y) / (endPoint.y - startPoint.y)))
+			FFVector2 startToEnd = endPoint - startPoint;
+			FFVector2 startToCenter = shape.center - startPoint;
+			FFVector2 startToEndNormal = startToEnd.normalized;
+			float along = FFVector2.Dot(startToCenter, startToEnd);
+			if (ExtendedFloat.EqualsEx(startToEndNormal.x * startToCenter.y - startToEndNormal.y * startToCenter.x, 0) && along > 0 && along <= startToEnd.sqrMagnitude)
 				return true;
 			return false;
 		}
@@ -494,9 +498,13 @@ namespace Unique
 			{
 				return PointInRegion(point, (Sphere)shape);
 			}
+			else if (shape is Sector3D)
+			{
+				return PointInRegion(point, (Sector3D)shape);
+			}
 			else
 			{
-				// Sector3D is not among the handled types and lands here.
+				// Shape types not listed above land here.
 				return false;
 			}
 		}
@@ -575,7 +583,7 @@ namespace Unique
 
 			FFVector2 frontVProj = new FFVector2(sectorCylinder.dir.x, sectorCylinder.dir.z);
 			float d = FFVector2.Dot(deltaProj.normalized, frontVProj);
-			if (d > sectorCylinder.angle_0_1 * 2 - 1)
+			if (d < 1 - sectorCylinder.angle_0_1 * 2)
 			{
 				return false;
 			}
