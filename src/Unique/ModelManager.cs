@@ -210,6 +210,7 @@ namespace Unique
         // The mesh is rebuilt at most about 25 times a second, since vertex upload is costly.
         if (_elapsedTime < 0.04f)
         {
+          base.Tick (deltaTime);
           return;
         }
 
