@@ -239,6 +239,7 @@ namespace Unique
         IsLoaded = false;
       }
 
+      IsLoading = false;
       _bundleLoadOperation = null;
     }
 
