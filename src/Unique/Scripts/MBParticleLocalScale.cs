@@ -32,7 +32,7 @@ namespace Unique.Scripts
             private float _endWidth;
 
             /// <summary>
-            /// Both start at one, so the first ratio in _ScaleParticleSystem is lossy over one.
+            /// Both start at one, so the first ratio in _ScaleParticleSystem is one over lossy.
             /// </summary>
             private Vector3 _prevLocalScale = Vector3.one;
             private Vector3 _prevLossyScale = Vector3.one;
@@ -136,11 +136,11 @@ namespace Unique.Scripts
                     return;
 
                 var localScale = this._transform.lossyScale;
-                // Multiplies the previous local scale by the change in lossy scale. For example, a
-                // lossy x of 2 with previous lossy and local x of 1 gives a local x of 2.
-                _prevLocalScale.x = localScale.x / _prevLossyScale.x * _prevLocalScale.x;
-                _prevLocalScale.y = localScale.y / _prevLossyScale.y * _prevLocalScale.y;
-                _prevLocalScale.z = localScale.z / _prevLossyScale.z * _prevLocalScale.z;
+                // Divides the previous local scale by the change in lossy scale. For example, a
+                // lossy x of 2 with previous lossy and local x of 1 gives a local x of 0.5.
+                _prevLocalScale.x = _prevLossyScale.x / localScale.x * _prevLocalScale.x;
+                _prevLocalScale.y = _prevLossyScale.y / localScale.y * _prevLocalScale.y;
+                _prevLocalScale.z = _prevLossyScale.z / localScale.z * _prevLocalScale.z;
                 _transform.localScale = _prevLocalScale;
                 _prevLossyScale = _transform.lossyScale;
 
