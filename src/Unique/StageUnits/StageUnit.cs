@@ -229,7 +229,8 @@ namespace Unique.StageUnits
 				if (_AI_TopFSM != null)
 					_AI_TopFSM.Tick(deltaTime);
 
-				behaviourManager.Tick(deltaTime);
+				if (!destroyed)
+					behaviourManager.Tick(deltaTime);
 			}
 
 			// AI or behaviour code may destroy the unit during this tick, so this is checked again
