@@ -165,10 +165,13 @@ namespace Unique.StageUnits
 			if (movable)
 			{
 				elaspedTime += deltaTime;
-				// The timer is not reset after a jump, so while the condition keeps holding the
-				// transport fires again on each following tick.
+				// The timer starts over after a jump, so while the condition keeps holding the
+				// transport fires again only after the delay has passed anew.
 				if (elaspedTime > WormHoleMeta.delayTime)
+				{
+					elaspedTime = 0;
 					_TransportHostPlayer();
+				}
 			}
 			else
 			{
