@@ -84,6 +84,7 @@ namespace Unique
                     _disposer(item);
                 }
             }
+            _pool.Clear();
         }
     }
 }
