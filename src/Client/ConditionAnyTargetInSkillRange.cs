@@ -25,7 +25,7 @@ namespace Client
         protected override bool _CalculateImpl()
         {
             // The first call after a failed build retries setup and returns completeWhenError
-            // without checking range. Range checks begin on the following call.
+            // without checking range. Range checks begin on the call after the actor is found.
             if (!_initialised)
             {
                 _TryInitialise();
@@ -118,7 +118,7 @@ namespace Client
                     }
                 }
             }
-            _initialised = true;
+            _initialised = _actor != null;
         }
 
         /// <summary>
