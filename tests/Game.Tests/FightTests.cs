@@ -62,6 +62,23 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// A troop with an empty slot before its last hero (partner 101 in slot 2, slot 1 empty): Relive puts
+		/// each hero back in the slot it was created in, so slot 1 stays empty and the partner is in slot 2 only.
+		/// </summary>
+		[Fact]
+		public void Relive_AfterATroopWithAnEmptySlot_PutsEachHeroBackInItsOwnSlot()
+		{
+			JobTests.EnterDungeon(2);
+			var player = Client.Character.PlayerManager.Instance.GetHostPlayer();
+			var partner = player.CreateHero(2, HeroMan.Instance.GetHeroFromUUID(101), false, false);
+
+			player.Relive();
+
+			Assert.Null(player.GetHero(1));
+			Assert.Same(partner, player.GetHero(2));
+		}
+
+		/// <summary>
 		/// A tutorial's end (TutorialMan.SetTutorialFinishedAndCommit, as the town tutorial's last step ends it)
 		/// adds it to the role's kept list of finished tutorials and sends the whole list (TutorialSet); the
 		/// server's copy then replaces the kept one, and a tutorial already in it is not sent again.
