@@ -79,6 +79,23 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// A unit whose character is not there (a hero unit not yet initialised) starts MoveToIndicator and
+		/// MoveByIndicator: each interrupts at once, and the interrupt leaves the missing character alone.
+		/// </summary>
+		[Fact]
+		public void IndicatorMoves_OnAUnitWithoutCharacter_InterruptAtStart()
+		{
+			var unit = new Client.StageUnits.HeroUnit(null, false);
+			foreach (var desc in new Metadata.ActionDescriptor[] { new Metadata.MoveToIndicatorDescriptor(), new Metadata.MoveByIndicatorDescriptor() })
+			{
+				var action = ActionFactory.Instance.Create(desc);
+				action.SetBehaviourData(null, new SequenceBehaviourManager(unit));
+				action.Start();
+				Assert.True(action.IsInterrupted);
+			}
+		}
+
+		/// <summary>
 		/// A tutorial's end (TutorialMan.SetTutorialFinishedAndCommit, as the town tutorial's last step ends it)
 		/// adds it to the role's kept list of finished tutorials and sends the whole list (TutorialSet); the
 		/// server's copy then replaces the kept one, and a tutorial already in it is not sent again.
