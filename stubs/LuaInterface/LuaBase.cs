@@ -54,6 +54,28 @@ namespace LuaInterface
 			Dispose();
 		}
 
+		/// <summary>Two references are equal when they hold the same Lua value, as uLua's LuaBase compares them.</summary>
+		public override bool Equals(object o)
+		{
+			LuaBase other = o as LuaBase;
+			if (other == null)
+				return false;
+			int top = LuaDLL.lua_gettop(L);
+			LuaDLL.lua_getref(L, reference);
+			LuaDLL.lua_getref(L, other.reference);
+			bool equal = LuaDLL.lua_rawequal(L, -1, -2) != 0;
+			LuaDLL.lua_settop(L, top);
+			return equal;
+		}
+
+		public override int GetHashCode()
+		{
+			LuaDLL.lua_getref(L, reference);
+			int hash = LuaDLL.lua_topointer(L, -1).GetHashCode();
+			LuaDLL.lua_pop(L, 1);
+			return hash;
+		}
+
 		public void Dispose()
 		{
 			if (reference != 0 && ObjectTranslator.IsOpen(L))

@@ -34,6 +34,8 @@ namespace LuaInterface
 		[DllImport(LUADLL)] static extern IntPtr lua_tolstring(IntPtr L, int idx, out UIntPtr len);
 		[DllImport(LUADLL)] public static extern IntPtr lua_touserdata(IntPtr L, int idx);
 		[DllImport(LUADLL)] public static extern int lua_objlen(IntPtr L, int idx);
+		[DllImport(LUADLL)] public static extern int lua_rawequal(IntPtr L, int idx1, int idx2);
+		[DllImport(LUADLL)] public static extern IntPtr lua_topointer(IntPtr L, int idx);
 		[DllImport(LUADLL)] public static extern void lua_pushnil(IntPtr L);
 		[DllImport(LUADLL)] public static extern void lua_pushnumber(IntPtr L, double n);
 		[DllImport(LUADLL, EntryPoint = "lua_pushinteger")] static extern void lua_pushint(IntPtr L, IntPtr n);
