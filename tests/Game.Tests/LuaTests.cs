@@ -76,5 +76,17 @@ namespace Game.Tests
             Assert.Contains("no Tick", e.Message);
             mgr.Destroy();
         }
+
+        [Fact]
+        public void AHyperlinkListenerRemovedWithTheLuaFunctionItWasAddedWith_NoLongerFires()
+        {
+            var mgr = new LuaScriptMgr();
+            FF_VirtualUIManWrap.Register(mgr.lua.L);
+
+            object[] ret = mgr.lua.DoString("local n = 0 local f = function(s) n = n + 1 end local M = FF.VirtualUIMan " +
+                "M.AddLabelHyperlinkClickListener(1, f) M.OnClickLabelHyperlink(1, 'a') M.RemoveChatHyperlinkClickListener(1, f) M.OnClickLabelHyperlink(1, 'b') return n");
+            Assert.Equal(1.0, ret[0]);
+            mgr.Destroy();
+        }
     }
 }
