@@ -405,5 +405,19 @@ namespace Game.Tests
 			Assert.Equal(FFFightServer.FightRecordType.BuffVerify, core.failedRecord.RecordType);
 			Assert.Equal(12.5, core.failedRecord.GetType().GetField("ClientValue").GetValue(core.failedRecord)); // read as it was written
 		}
+
+		[Fact]
+		public void FightValidation_ABuffAddedInTheFight_IsReadAsWritten_AndTheFightPasses()
+		{
+			var status = Singleton<CALTAVIA.Fight.FightCommonStatus>.Instance;
+			status.SetSeed(CALTAVIA.Fight.RandomStatus.Record, 77);
+			var record = new CALTAVIA.Fight.FightRecordCore();
+			record.StartFight();
+			record.AddBuff(1, 5, 12.5);
+			record.EndFight(status.GetSeed(CALTAVIA.Fight.RandomStatus.Record), true, true);
+			var core = Validate(record);
+			Assert.Equal(FFFightServer.FightValidationCore.State.Waiting, core.validateState);
+			Assert.Null(core.failedRecord);
+		}
 	}
 }
