@@ -125,5 +125,25 @@ namespace Game.Tests
 			Bean<TutorialMan>.Instance.SetTutorialFinishedAndCommit(2);
 			Assert.Equal(0, sets());
 		}
+
+		/// <summary>
+		/// A division stage (DivisionStage) works on CloneForDivision's copy: for a kill-monster battle the
+		/// copy gets its own clones of the monsters, and the shared template keeps its own.
+		/// </summary>
+		[Fact]
+		public void CloneForDivision_KillMonster_GivesTheCopyItsOwnMonsters_AndTheTemplateKeepsItsOwn()
+		{
+			var template = new Metadata.StageTemplate();
+			var monster = new Metadata.NormalMonsterMetadata { id = 3, monsterTemplateID = 200 };
+			template.normalMonsterDatas.Add(monster);
+
+			var copy = CALTAVIA.Fight.StageTemplateExtension.CloneForDivision(template, TaskBattleType.TASK_BATTLE_TYPE_KILL_MONSTER);
+
+			Assert.Same(monster, Assert.Single(template.normalMonsterDatas));
+			var cloned = Assert.IsType<Metadata.NormalMonsterMetadata>(Assert.Single(copy.normalMonsterDatas));
+			Assert.NotSame(monster, cloned);
+			Assert.Equal(3, cloned.id);
+			Assert.Equal(200, cloned.monsterTemplateID);
+		}
 	}
 }
