@@ -145,5 +145,19 @@ namespace Game.Tests
 			Assert.Equal(3, cloned.id);
 			Assert.Equal(200, cloned.monsterTemplateID);
 		}
+
+		/// <summary>
+		/// An area set as a sector (Sector2DMetadata, as the area achievements and units make theirs with
+		/// CreateInstance) faces its stored direction: a point in front of it is inside, one behind is not.
+		/// </summary>
+		[Fact]
+		public void SectorArea_FacesItsStoredDirection()
+		{
+			var meta = new Metadata.Sector2DMetadata { center = new FFVector2(0, 0), radius = 5, angle_0_1 = 0.25f, dir = new FFVector2(1, 0) };
+			var area = meta.CreateInstance();
+
+			Assert.True(MathUtility.PointInRegion(new FFVector3(3, 0, 0), area));
+			Assert.False(MathUtility.PointInRegion(new FFVector3(-3, 0, 0), area));
+		}
 	}
 }
