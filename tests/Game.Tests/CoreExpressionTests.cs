@@ -46,6 +46,16 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void DoubleNegation_GivesTheConditionBack()
+        {
+            var conditions = new Conditions();
+            conditions.met.Add(1);
+
+            Assert.True(((IVariableExpression)Parser.BuildExpression("!!1")).GetValue(conditions));
+            Assert.False(((IVariableExpression)Parser.BuildExpression("!!2")).GetValue(conditions));
+        }
+
+        [Fact]
         public void OperatorWithoutItsOperand_Throws()
         {
             Assert.Throws<InvalidOperationException>(() => Parser.BuildExpression("1 &"));
