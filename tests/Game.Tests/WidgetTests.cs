@@ -173,5 +173,21 @@ namespace Game.Tests
 			UICamera.Notify(view.ChildItems[0].btnFold.gameObject, "OnClick", null);
 			Assert.Equal(-130f, view.ChildItems[1].transform.localPosition.y, 3);
 		}
+
+		[Fact]
+		public void RollMessager_StartedAgainWhileRolling_ShowsTheNewMessages()
+		{
+			EngineLoop.Reset();
+			GameObject go = new GameObject("ticker");
+			go.AddComponent<UIPanel>();
+			var roller = go.AddComponent<UIRollMessager>();
+			roller.org = new GameObject("org").AddComponent<UILabel>();
+
+			CALTAVIA.Game.LuaGameAPI.BeginRollMessager(roller, new[] { "first" });
+			EngineLoop.RunFrame();
+			// As a screen does when its news change: the ticker is begun again mid-roll.
+			CALTAVIA.Game.LuaGameAPI.BeginRollMessager(roller, new[] { "second" });
+			Assert.Contains(roller.GetComponentsInChildren<UILabel>(true), l => l.text == "second");
+		}
 	}
 }
