@@ -1,4 +1,6 @@
+using CALTAVIA;
 using CALTAVIA.Fight;
+using Unique;
 using Xunit;
 
 namespace Game.Tests
@@ -24,6 +26,18 @@ namespace Game.Tests
 
             Assert.False(layers.GetLayerCollision(5, 3));
             Assert.True(layers.GetLayerCollision(3, 31));
+        }
+
+        [Fact]
+        public void AreaSectors_HoldThePointInFront_NotThePointBehind()
+        {
+            MathUtility.IShape sector = new Sector3D { dir = new FFVector3(0, 0, 1), radius = 5, angle_0_1 = 0.25f };
+            MathUtility.IShape cylinder = new SectorCylinder { dir = new FFVector3(0, 0, 1), radius = 5, height = 2, angle_0_1 = 0.25f };
+
+            Assert.True(MathUtility.PointInRegion(new FFVector3(0, 0, 2), sector));
+            Assert.False(MathUtility.PointInRegion(new FFVector3(0, 0, -2), sector));
+            Assert.True(MathUtility.PointInRegion(new FFVector3(0, 0, 2), cylinder));
+            Assert.False(MathUtility.PointInRegion(new FFVector3(0, 0, -2), cylinder));
         }
     }
 }
