@@ -2,6 +2,9 @@
 // star up and evolve, an equipment piece put on or off, a hero call up's draw), made from the request and the role the server
 // keeps. Plain: each step is one more (a skill level, a star, the grade asked for) at no cost; it
 // checks no level, star, grade or slot rule (the client does) and keeps no skill points.
+// The call up's statistics: a new role has one per currency mode (the client's LotteryCurrencyMode), all zero; a draw
+// counts its heroes, a free one its time and counts, a half-price one the half price as used (as the client's
+// HeroLotteryStatistic counts them); no cash free-draw times, no day change of the counts.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -37,20 +40,22 @@ namespace GameServer
 		public const int StartEquipment = 310;
 
 		/// <summary>
-		/// What the hero growth screens need of a new role: its heroes' skill slots and one equipment
-		/// piece in its equipment bag.
+		/// What the hero growth screens need of a new role: its heroes' skill slots, one equipment
+		/// piece in its equipment bag and its call up's statistics.
 		/// </summary>
 		private void GiveNewRoleHeroGrowth(GRoleData role)
 		{
 			GiveSkillSlots(role.hero);
 			role.partners.ForEach(GiveSkillSlots);
+			foreach (CALTAVIA.LotteryCurrencyMode mode in System.Enum.GetValues(typeof(CALTAVIA.LotteryCurrencyMode)))
+				role.hero_lottery_statistics.Add(new GHeroLotteryStatistic { lottery_currency_type = (byte)mode });
 			role.rolebags.Find(b => b.type == (int)CALTAVIA.BagType.EQUIPMENT_PACK).gItems.Add(new GItem { type = (int)CALTAVIA.ItemType.EQUIPMENT, uuid = ++nextId, itemid = StartEquipment, count = 1, data = new GItemDataEquipment() });
 		}
 
 		/// <summary>
 		/// A draw of the hero call up: one new hero (ten for a ten-draw), the shipped hero (config XML heroes, less the main
-		/// hero's) after the last one drawn, as a partner out of the troop; the lottery's cost and the free draws' times are
-		/// not kept.
+		/// hero's) after the last one drawn, as a partner out of the troop, counted in the role's statistic of the currency
+		/// mode; the lottery's cost is not taken.
 		/// </summary>
 		private Protocol OnHeroLottery(GRoleData role, HeroLottery p)
 		{
@@ -66,6 +71,17 @@ namespace GameServer
 					role.partners.Add(hero);
 					re.lottery_result.heros.Add(hero);
 				}
+				GHeroLotteryStatistic statistic = role.hero_lottery_statistics.Find(s => s.lottery_currency_type == p.lottery_currency_type);
+				statistic.hero_lottery_whole_count += re.lottery_result.heros.Count;
+				if (p.lottery_type == FreeDraw)
+				{
+					statistic.last_free_hero_lottery_time = Clock();
+					statistic.free_lottery_count++;
+					statistic.free_lottery_count_without_clean++;
+				}
+				statistic.isHalfPriceLotteryUsed |= p.lottery_type == HalfPriceDraw;
+				re.lastFreeLotteryTimeMap = statistic.lastFreeLotteryTimeMap;
+				re.isHalfPriceLotteryUsed = statistic.isHalfPriceLotteryUsed;
 			}
 			return re;
 		}
@@ -74,6 +90,11 @@ namespace GameServer
 		/// HeroLottery.lottery_type of a ten-draw (the client's TaskHeroLottery.LotteryMode.X10), which gives ten heroes.
 		/// </summary>
 		public const byte TenDraw = 2;
+
+		/// <summary>
+		/// HeroLottery.lottery_type of a free draw and of a half-price draw (TaskHeroLottery.LotteryMode.X1Free, HalfPrice).
+		/// </summary>
+		public const byte FreeDraw = 0, HalfPriceDraw = 4;
 
 		/// <summary>
 		/// The heroes the call up has given so far (the next draw gives the next shipped hero).

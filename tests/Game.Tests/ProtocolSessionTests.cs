@@ -107,6 +107,9 @@ namespace Game.Tests
 				Assert.True(login.IsAccpeted);
 				Assert.Equal(100, Bean<HeroMan>.Instance.GetMain().cfgId);
 				Assert.Equal(3, Bean<HeroMan>.Instance.GetTotalHeroCount());
+				// and the call up's statistics, one per currency mode (the town's indicator asks the cash and money ones every second)
+				Assert.Equal(LotteryCurrencyMode.CASH_LOTTERY, Bean<RoleMan>.Instance.GetHeroLotteryStatistics(LotteryCurrencyMode.CASH_LOTTERY).Mode);
+				Assert.Equal(LotteryCurrencyMode.MONEY_LOTTERY, Bean<RoleMan>.Instance.GetHeroLotteryStatistics(LotteryCurrencyMode.MONEY_LOTTERY).Mode);
 
 				// the name step: a name is taken
 				var rename = Bean<UserMan>.Instance.CommitRoleRename("Named");
