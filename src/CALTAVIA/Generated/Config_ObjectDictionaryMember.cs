@@ -51,10 +51,10 @@ namespace CALTAVIA.Generated
 			ObjectDictionary<int, ConfTournamentDailyProtection> d = null;
 			// The count read here both sizes the dictionary and bounds the loop. It must equal the
 			// number of key/record pairs that follow, or the next read starts at the wrong byte.
-			int ctdtmc = o.ReadInt32();   
-			d = new ObjectDictionary<int, ConfTournamentDailyProtection>(ctdtmc, Singleton<Int32EqualityComparer>.Instance);
+			int size = o.ReadInt32();   
+			d = new ObjectDictionary<int, ConfTournamentDailyProtection>(size, Singleton<Int32EqualityComparer>.Instance);
    
-			for (var i = 0; i < ctdtmc;i++)
+			for (var i = 0; i < size;i++)
 			{
 				int tempkey;
 				ConfTournamentDailyProtection tempvalue;
@@ -121,10 +121,10 @@ namespace CALTAVIA.Generated
   
 			ObjectDictionary<int, ConfTournamentRobot> d = null;
 			// The count must equal the pairs that follow, or later reads shift.
-			int ctdtmc = o.ReadInt32();   
-			d = new ObjectDictionary<int, ConfTournamentRobot>(ctdtmc, Singleton<Int32EqualityComparer>.Instance);
+			int size = o.ReadInt32();   
+			d = new ObjectDictionary<int, ConfTournamentRobot>(size, Singleton<Int32EqualityComparer>.Instance);
    
-			for (var i = 0; i < ctdtmc;i++)
+			for (var i = 0; i < size;i++)
 			{
 				int tempkey;
 				ConfTournamentRobot tempvalue;
@@ -183,10 +183,10 @@ namespace CALTAVIA.Generated
   
 			ObjectDictionary<int, ConfTournamentRobotWeight> d = null;
 			// The count must equal the pairs that follow, or later reads shift.
-			int ctdtmc = o.ReadInt32();   
-			d = new ObjectDictionary<int, ConfTournamentRobotWeight>(ctdtmc, Singleton<Int32EqualityComparer>.Instance);
+			int size = o.ReadInt32();   
+			d = new ObjectDictionary<int, ConfTournamentRobotWeight>(size, Singleton<Int32EqualityComparer>.Instance);
    
-			for (var i = 0; i < ctdtmc;i++)
+			for (var i = 0; i < size;i++)
 			{
 				int tempkey;
 				ConfTournamentRobotWeight tempvalue;
@@ -263,10 +263,10 @@ namespace CALTAVIA.Generated
   
 			ObjectDictionary<int, ConfTournamentSeason> d = null;
 			// The count must equal the pairs that follow, or later reads shift.
-			int ctdtmc = o.ReadInt32();   
-			d = new ObjectDictionary<int, ConfTournamentSeason>(ctdtmc, Singleton<Int32EqualityComparer>.Instance);
+			int size = o.ReadInt32();   
+			d = new ObjectDictionary<int, ConfTournamentSeason>(size, Singleton<Int32EqualityComparer>.Instance);
    
-			for (var i = 0; i < ctdtmc;i++)
+			for (var i = 0; i < size;i++)
 			{
 				int tempkey;
 				ConfTournamentSeason tempvalue;
@@ -324,10 +324,10 @@ namespace CALTAVIA.Generated
 				return null;
   
 			ObjectDictionary<int, ConfTowerBaseReward> d = null;
-			int ctdtmc = o.ReadInt32();   
-			d = new ObjectDictionary<int, ConfTowerBaseReward>(ctdtmc, Singleton<Int32EqualityComparer>.Instance);
+			int size = o.ReadInt32();   
+			d = new ObjectDictionary<int, ConfTowerBaseReward>(size, Singleton<Int32EqualityComparer>.Instance);
    
-			for (var i = 0; i < ctdtmc;i++)
+			for (var i = 0; i < size;i++)
 			{
 				int tempkey;
 				ConfTowerBaseReward tempvalue;
@@ -384,10 +384,10 @@ namespace CALTAVIA.Generated
 				return null;
   
 			ObjectDictionary<int, ConfTowerBuff> d = null;
-			int ctdtmc = o.ReadInt32();   
-			d = new ObjectDictionary<int, ConfTowerBuff>(ctdtmc, Singleton<Int32EqualityComparer>.Instance);
+			int size = o.ReadInt32();   
+			d = new ObjectDictionary<int, ConfTowerBuff>(size, Singleton<Int32EqualityComparer>.Instance);
    
-			for (var i = 0; i < ctdtmc;i++)
+			for (var i = 0; i < size;i++)
 			{
 				int tempkey;
 				ConfTowerBuff tempvalue;
@@ -444,10 +444,10 @@ namespace CALTAVIA.Generated
 				return null;
   
 			ObjectDictionary<int, ConfTowerHighPointReward> d = null;
-			int ctdtmc = o.ReadInt32();   
-			d = new ObjectDictionary<int, ConfTowerHighPointReward>(ctdtmc, Singleton<Int32EqualityComparer>.Instance);
+			int size = o.ReadInt32();   
+			d = new ObjectDictionary<int, ConfTowerHighPointReward>(size, Singleton<Int32EqualityComparer>.Instance);
    
-			for (var i = 0; i < ctdtmc;i++)
+			for (var i = 0; i < size;i++)
 			{
 				int tempkey;
 				ConfTowerHighPointReward tempvalue;
@@ -504,10 +504,10 @@ namespace CALTAVIA.Generated
 				return null;
   
 			ObjectDictionary<int, ConfTowerMain> d = null;
-			int ctdtmc = o.ReadInt32();   
-			d = new ObjectDictionary<int, ConfTowerMain>(ctdtmc, Singleton<Int32EqualityComparer>.Instance);
+			int size = o.ReadInt32();   
+			d = new ObjectDictionary<int, ConfTowerMain>(size, Singleton<Int32EqualityComparer>.Instance);
    
-			for (var i = 0; i < ctdtmc;i++)
+			for (var i = 0; i < size;i++)
 			{
 				int tempkey;
 				ConfTowerMain tempvalue;
@@ -564,10 +564,10 @@ namespace CALTAVIA.Generated
 				return null;
   
 			ObjectDictionary<int, ConfTowerRankReward> d = null;
-			int ctdtmc = o.ReadInt32();   
-			d = new ObjectDictionary<int, ConfTowerRankReward>(ctdtmc, Singleton<Int32EqualityComparer>.Instance);
+			int size = o.ReadInt32();   
+			d = new ObjectDictionary<int, ConfTowerRankReward>(size, Singleton<Int32EqualityComparer>.Instance);
    
-			for (var i = 0; i < ctdtmc;i++)
+			for (var i = 0; i < size;i++)
 			{
 				int tempkey;
 				ConfTowerRankReward tempvalue;
@@ -624,10 +624,10 @@ namespace CALTAVIA.Generated
 				return null;
   
 			ObjectDictionary<int, ConfTowerRobotFightpower> d = null;
-			int ctdtmc = o.ReadInt32();   
-			d = new ObjectDictionary<int, ConfTowerRobotFightpower>(ctdtmc, Singleton<Int32EqualityComparer>.Instance);
+			int size = o.ReadInt32();   
+			d = new ObjectDictionary<int, ConfTowerRobotFightpower>(size, Singleton<Int32EqualityComparer>.Instance);
    
-			for (var i = 0; i < ctdtmc;i++)
+			for (var i = 0; i < size;i++)
 			{
 				int tempkey;
 				ConfTowerRobotFightpower tempvalue;
@@ -684,10 +684,10 @@ namespace CALTAVIA.Generated
 				return null;
   
 			ObjectDictionary<int, ConfTowerScore> d = null;
-			int ctdtmc = o.ReadInt32();   
-			d = new ObjectDictionary<int, ConfTowerScore>(ctdtmc, Singleton<Int32EqualityComparer>.Instance);
+			int size = o.ReadInt32();   
+			d = new ObjectDictionary<int, ConfTowerScore>(size, Singleton<Int32EqualityComparer>.Instance);
    
-			for (var i = 0; i < ctdtmc;i++)
+			for (var i = 0; i < size;i++)
 			{
 				int tempkey;
 				ConfTowerScore tempvalue;
@@ -744,10 +744,10 @@ namespace CALTAVIA.Generated
 				return null;
   
 			ObjectDictionary<int, ConfTreasureCasting> d = null;
-			int ctdtmc = o.ReadInt32();   
-			d = new ObjectDictionary<int, ConfTreasureCasting>(ctdtmc, Singleton<Int32EqualityComparer>.Instance);
+			int size = o.ReadInt32();   
+			d = new ObjectDictionary<int, ConfTreasureCasting>(size, Singleton<Int32EqualityComparer>.Instance);
    
-			for (var i = 0; i < ctdtmc;i++)
+			for (var i = 0; i < size;i++)
 			{
 				int tempkey;
 				ConfTreasureCasting tempvalue;
@@ -804,10 +804,10 @@ namespace CALTAVIA.Generated
 				return null;
   
 			ObjectDictionary<int, ConfTreasureRefineResonance> d = null;
-			int ctdtmc = o.ReadInt32();   
-			d = new ObjectDictionary<int, ConfTreasureRefineResonance>(ctdtmc, Singleton<Int32EqualityComparer>.Instance);
+			int size = o.ReadInt32();   
+			d = new ObjectDictionary<int, ConfTreasureRefineResonance>(size, Singleton<Int32EqualityComparer>.Instance);
    
-			for (var i = 0; i < ctdtmc;i++)
+			for (var i = 0; i < size;i++)
 			{
 				int tempkey;
 				ConfTreasureRefineResonance tempvalue;
@@ -864,10 +864,10 @@ namespace CALTAVIA.Generated
 				return null;
   
 			ObjectDictionary<int, ConfTreasureRefine> d = null;
-			int ctdtmc = o.ReadInt32();   
-			d = new ObjectDictionary<int, ConfTreasureRefine>(ctdtmc, Singleton<Int32EqualityComparer>.Instance);
+			int size = o.ReadInt32();   
+			d = new ObjectDictionary<int, ConfTreasureRefine>(size, Singleton<Int32EqualityComparer>.Instance);
    
-			for (var i = 0; i < ctdtmc;i++)
+			for (var i = 0; i < size;i++)
 			{
 				int tempkey;
 				ConfTreasureRefine tempvalue;
@@ -924,10 +924,10 @@ namespace CALTAVIA.Generated
 				return null;
   
 			ObjectDictionary<int, ConfTreasureStrengthenResonance> d = null;
-			int ctdtmc = o.ReadInt32();   
-			d = new ObjectDictionary<int, ConfTreasureStrengthenResonance>(ctdtmc, Singleton<Int32EqualityComparer>.Instance);
+			int size = o.ReadInt32();   
+			d = new ObjectDictionary<int, ConfTreasureStrengthenResonance>(size, Singleton<Int32EqualityComparer>.Instance);
    
-			for (var i = 0; i < ctdtmc;i++)
+			for (var i = 0; i < size;i++)
 			{
 				int tempkey;
 				ConfTreasureStrengthenResonance tempvalue;
@@ -984,10 +984,10 @@ namespace CALTAVIA.Generated
 				return null;
   
 			ObjectDictionary<int, ConfTreasureStrengthen> d = null;
-			int ctdtmc = o.ReadInt32();   
-			d = new ObjectDictionary<int, ConfTreasureStrengthen>(ctdtmc, Singleton<Int32EqualityComparer>.Instance);
+			int size = o.ReadInt32();   
+			d = new ObjectDictionary<int, ConfTreasureStrengthen>(size, Singleton<Int32EqualityComparer>.Instance);
    
-			for (var i = 0; i < ctdtmc;i++)
+			for (var i = 0; i < size;i++)
 			{
 				int tempkey;
 				ConfTreasureStrengthen tempvalue;
@@ -1044,10 +1044,10 @@ namespace CALTAVIA.Generated
 				return null;
   
 			ObjectDictionary<int, ConfTrialMainDataPrompt> d = null;
-			int ctdtmc = o.ReadInt32();   
-			d = new ObjectDictionary<int, ConfTrialMainDataPrompt>(ctdtmc, Singleton<Int32EqualityComparer>.Instance);
+			int size = o.ReadInt32();   
+			d = new ObjectDictionary<int, ConfTrialMainDataPrompt>(size, Singleton<Int32EqualityComparer>.Instance);
    
-			for (var i = 0; i < ctdtmc;i++)
+			for (var i = 0; i < size;i++)
 			{
 				int tempkey;
 				ConfTrialMainDataPrompt tempvalue;
@@ -1104,10 +1104,10 @@ namespace CALTAVIA.Generated
 				return null;
   
 			ObjectDictionary<int, ConfTrialMainData> d = null;
-			int ctdtmc = o.ReadInt32();   
-			d = new ObjectDictionary<int, ConfTrialMainData>(ctdtmc, Singleton<Int32EqualityComparer>.Instance);
+			int size = o.ReadInt32();   
+			d = new ObjectDictionary<int, ConfTrialMainData>(size, Singleton<Int32EqualityComparer>.Instance);
    
-			for (var i = 0; i < ctdtmc;i++)
+			for (var i = 0; i < size;i++)
 			{
 				int tempkey;
 				ConfTrialMainData tempvalue;
@@ -1165,10 +1165,10 @@ namespace CALTAVIA.Generated
 				return null;
   
 			ObjectDictionary<int, ConfTriggerCondition> d = null;
-			int ctdtmc = o.ReadInt32();   
-			d = new ObjectDictionary<int, ConfTriggerCondition>(ctdtmc, Singleton<Int32EqualityComparer>.Instance);
+			int size = o.ReadInt32();   
+			d = new ObjectDictionary<int, ConfTriggerCondition>(size, Singleton<Int32EqualityComparer>.Instance);
    
-			for (var i = 0; i < ctdtmc;i++)
+			for (var i = 0; i < size;i++)
 			{
 				int tempkey;
 				ConfTriggerCondition tempvalue;
