@@ -202,14 +202,14 @@ namespace CALTAVIA {
 
         #endregion
 
-        #region FriendLogger log for 2994
+        #region FriendLogger
         /// <summary>
         /// Writes one log line per friend action, in the form "~~FRIEND_LOG~~  key: [id, id]". A
         /// single buffer and list are reused between calls, so it expects to be called from one
         /// thread only.
         /// </summary>
-        private class Logger2994 : Singleton<Logger2994> {
-            public Logger2994() {
+        private class FriendLogger : Singleton<FriendLogger> {
+            public FriendLogger() {
                 sb = new StringBuilder();
                 loneList = new List<PlayerId>();
             }
@@ -1253,42 +1253,42 @@ namespace CALTAVIA {
         #endregion
 
         private void CommitApplyFriend(PlayerId playerId) {
-            Singleton<Logger2994>.Instance.Apply(playerId);
+            Singleton<FriendLogger>.Instance.Apply(playerId);
             NetCommitTaskTools.CommitTask<TaskFriendApply>(new TaskFriendApply(playerId), OnReceivedApplyFriend);
         }
 
         private void CommitRemoveFriend(PlayerId playerId) {
-            Singleton<Logger2994>.Instance.Remove(playerId);
+            Singleton<FriendLogger>.Instance.Remove(playerId);
             NetCommitTaskTools.CommitTask<TaskFriendDelete>(new TaskFriendDelete(playerId), OnReceivedRemoveFriend);
         }
 
         private void CommitAgreeApplicants(IList<PlayerId> playerIds) {
-            Singleton<Logger2994>.Instance.Agree(playerIds);
+            Singleton<FriendLogger>.Instance.Agree(playerIds);
             NetCommitTaskTools.CommitTask<TaskFriendApplicantAgree>(new TaskFriendApplicantAgree(playerIds), OnReceivedAgreeApplicant);
         }
 
         private void CommitRejectApplicant(PlayerId playerId) {
-            Singleton<Logger2994>.Instance.Deny(playerId);
+            Singleton<FriendLogger>.Instance.Deny(playerId);
             NetCommitTaskTools.CommitTask<TaskFriendApplicantDisagree>(new TaskFriendApplicantDisagree(playerId), OnReceivedRejectApplicant);
         }
 
         private void CommitSendGifts(IList<PlayerId> playerIds) {
-            Singleton<Logger2994>.Instance.SendGift(playerIds);
+            Singleton<FriendLogger>.Instance.SendGift(playerIds);
             NetCommitTaskTools.CommitTask<TaskFriendBribeSend>(new TaskFriendBribeSend(playerIds), OnReceivedSendGifts);
         }
 
         private void CommitGainGifts(IList<PlayerId> playerIds) {
-            Singleton<Logger2994>.Instance.GainGifts(playerIds);
+            Singleton<FriendLogger>.Instance.GainGifts(playerIds);
             NetCommitTaskTools.CommitTask<TaskFriendBribeGet>(new TaskFriendBribeGet(playerIds), OnReceivedGainGifts);
         }
 
         private void CommitAddBlackList(IList<PlayerId> playerIds) {
-            Singleton<Logger2994>.Instance.AddBlacklist(playerIds);
+            Singleton<FriendLogger>.Instance.AddBlacklist(playerIds);
             NetCommitTaskTools.CommitTask<TaskBlackListAdd>(new TaskBlackListAdd(playerIds), OnReceivedAddBlackList);
         }
 
         private void CommitRemoveBlackList(IList<PlayerId> playerIds) {
-            Singleton<Logger2994>.Instance.RemoveBlacklist(playerIds);
+            Singleton<FriendLogger>.Instance.RemoveBlacklist(playerIds);
             NetCommitTaskTools.CommitTask<TaskBlackListDelete>(new TaskBlackListDelete(playerIds), OnReceivedRemoveBlackList);
         }
 
@@ -1412,8 +1412,8 @@ namespace CALTAVIA {
             if (recvData == null) return;
 
             using (TempList<PlayerId> failedIds = GenericUtils.Differentiate(recvData.SentIds, recvData.SuccessIds)) {
-                Singleton<Logger2994>.Instance.ApplySucc(recvData.SuccessIds);
-                Singleton<Logger2994>.Instance.ApplyFail(failedIds);
+                Singleton<FriendLogger>.Instance.ApplySucc(recvData.SuccessIds);
+                Singleton<FriendLogger>.Instance.ApplyFail(failedIds);
             }
 
             Bean<RoomMan>.Instance.AddAppliedFriendUuids(recvData.SuccessIds); // record this.
@@ -1435,8 +1435,8 @@ namespace CALTAVIA {
             if (recvData == null) return;
 
             using (TempList<PlayerId> failIdList = GenericUtils.Differentiate(recvData.SentIds, recvData.SuccIds)) {
-                Singleton<Logger2994>.Instance.RemoveSucc(recvData.SuccIds);
-                Singleton<Logger2994>.Instance.RemoveFail(failIdList);
+                Singleton<FriendLogger>.Instance.RemoveSucc(recvData.SuccIds);
+                Singleton<FriendLogger>.Instance.RemoveFail(failIdList);
             }
 
             dataRun.Friends.RemoveMultiple(recvData.SuccIds);
@@ -1462,8 +1462,8 @@ namespace CALTAVIA {
 
             using (TempList<PlayerId> newFriendIds = GenericUtils.Select(newFriends, selector))
             using (TempList<PlayerId> failedIds = GenericUtils.Differentiate(recvData.SentIds, newFriendIds)) {
-                Singleton<Logger2994>.Instance.AgreeSucc(newFriendIds);
-                Singleton<Logger2994>.Instance.AgreeFail(failedIds);
+                Singleton<FriendLogger>.Instance.AgreeSucc(newFriendIds);
+                Singleton<FriendLogger>.Instance.AgreeFail(failedIds);
 
                 // The early return sits inside the using block, so the temp lists are still
                 // disposed.
@@ -1493,8 +1493,8 @@ namespace CALTAVIA {
             if (recvData == null) return;
 
             using (TempList<PlayerId> failedIds = GenericUtils.Differentiate(recvData.SentIds, recvData.SuccIds)) {
-                Singleton<Logger2994>.Instance.DenySucc(recvData.SuccIds);
-                Singleton<Logger2994>.Instance.DenyFail(failedIds);
+                Singleton<FriendLogger>.Instance.DenySucc(recvData.SuccIds);
+                Singleton<FriendLogger>.Instance.DenyFail(failedIds);
             }
 
             if (recvData.SuccIds.Count <= 0) {
@@ -1526,8 +1526,8 @@ namespace CALTAVIA {
             using (TempList<PlayerId> succIds = GenericUtils.Select(newFriends, selector))
             using (TempList<PlayerId> failedIds = GenericUtils.Differentiate(sentIds, succIds))
             using (TempList<DataFriend> targetFriends = dataRun.Friends.Get(failedIds)) {
-                Singleton<Logger2994>.Instance.SendGiftSucc(succIds);
-                Singleton<Logger2994>.Instance.SendGiftFail(failedIds);
+                Singleton<FriendLogger>.Instance.SendGiftSucc(succIds);
+                Singleton<FriendLogger>.Instance.SendGiftFail(failedIds);
 
                 // SetFriendGiftSentOperation stamps every item with the time captured in its
                 // Reset, so one call stamps the whole batch with one shared time.
@@ -1563,8 +1563,8 @@ namespace CALTAVIA {
             using (TempList<PlayerId> succIds = GenericUtils.Select(newFriends, selector))
             using (TempList<PlayerId> failedIds = GenericUtils.Differentiate(sentRoleIds, succIds))
             using (TempList<DataFriend> targetFriends = dataRun.Friends.Get(failedIds)) {
-                Singleton<Logger2994>.Instance.GainGiftsSucc(succIds);
-                Singleton<Logger2994>.Instance.GainGiftsFail(failedIds);
+                Singleton<FriendLogger>.Instance.GainGiftsSucc(succIds);
+                Singleton<FriendLogger>.Instance.GainGiftsFail(failedIds);
 
                 GenericUtils.Each(targetFriends, Singleton<SetFriendGiftGainedOperation>.Instance);
             }
@@ -1595,8 +1595,8 @@ namespace CALTAVIA {
             // log2994
             using (TempList<PlayerId> addedIds = GenericUtils.Select(newBlackList, selector))
             using (TempList<PlayerId> failedIds = GenericUtils.Differentiate(recvData.SentIds, addedIds)) {
-                Singleton<Logger2994>.Instance.AddBlackSucc(addedIds);
-                Singleton<Logger2994>.Instance.AddBlackFail(failedIds);
+                Singleton<FriendLogger>.Instance.AddBlackSucc(addedIds);
+                Singleton<FriendLogger>.Instance.AddBlackFail(failedIds);
             }
 
             if (newBlackList == null || newBlackList.Count <= 0) {
@@ -1619,8 +1619,8 @@ namespace CALTAVIA {
             if (recvData == null) return;
 
             using (TempList<PlayerId> failedIds = GenericUtils.Differentiate(recvData.SentIds, recvData.SuccIds)) {
-                Singleton<Logger2994>.Instance.RemoveBlackSucc(recvData.SuccIds);
-                Singleton<Logger2994>.Instance.RemoveBlackFail(failedIds);
+                Singleton<FriendLogger>.Instance.RemoveBlackSucc(recvData.SuccIds);
+                Singleton<FriendLogger>.Instance.RemoveBlackFail(failedIds);
             }
 
             if (recvData.SuccIds == null || recvData.SuccIds.Count == 0) {
@@ -1645,7 +1645,7 @@ namespace CALTAVIA {
             if (info == null) return;
 
             DataFriendApp successApp = NetDataUtil.ToDataFriendApp(info.friendApplicantInfo);
-            Singleton<Logger2994>.Instance.ReceiveApplication(successApp.PlayerId);
+            Singleton<FriendLogger>.Instance.ReceiveApplication(successApp.PlayerId);
             dataRun.Applicants.Add(successApp);
             OnApplicantsChanged();
         }
@@ -1657,7 +1657,7 @@ namespace CALTAVIA {
         /// </summary>
         private void OnReceivedFriendAddedNotify(FriendAddedNotify data) {
             DataFriend successFriend = NetDataUtil.ToDataFriend(data.friendInfo);
-            Singleton<Logger2994>.Instance.ReceiveAdded(successFriend.PlayerId);
+            Singleton<FriendLogger>.Instance.ReceiveAdded(successFriend.PlayerId);
             dataRun.Friends.Add(successFriend);
             OnFriendsChanged(EventType.GetAccepted);
 
@@ -1673,7 +1673,7 @@ namespace CALTAVIA {
             if (p == null || p.roleInfo == null) return;
 
             PlayerId playerId = NetDataUtil.GetPlayerId(p.roleInfo);
-            Singleton<Logger2994>.Instance.ReceiveDeleted(playerId);
+            Singleton<FriendLogger>.Instance.ReceiveDeleted(playerId);
             dataRun.Friends.Remove(playerId);
             dataRun.WithGifts.Remove(playerId);
             OnFriendsChanged(EventType.GetDeleted);
@@ -1750,7 +1750,7 @@ namespace CALTAVIA {
 
             sender = NetDataUtil.GetPlayerId(friend.roleInfo);
             dataFriend = NetDataUtil.ToDataFriend(friend);
-            Singleton<Logger2994>.Instance.ReceiveBribe(sender);
+            Singleton<FriendLogger>.Instance.ReceiveBribe(sender);
             dataRun.Friends.Set(dataFriend);
             dataRun.WithGifts.Add(dataFriend);
             ++unseenGiftCount;
