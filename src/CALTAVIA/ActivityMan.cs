@@ -60,8 +60,7 @@ namespace CALTAVIA
 
         public bool OpenAppstore()
         {
-            bool result = false;
-            return result;
+            return false;
         }
 
 		public void OnApplicationFocus(bool focus)

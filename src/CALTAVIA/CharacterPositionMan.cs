@@ -81,9 +81,7 @@ namespace CALTAVIA
 			allocatedPos = FFVector3.zero;
 			if (attacker == null || target == null) return false;
 
-			bool result = _ApplyPosition(attacker, target, stopDistance, awayFromOrgPos, ref allocatedPos);
-
-			return result;
+			return _ApplyPosition(attacker, target, stopDistance, awayFromOrgPos, ref allocatedPos);
 		}
 
 		public void StopMoveToAlloctedPos(int characterID)

@@ -231,8 +231,7 @@ namespace CALTAVIA
         /// <returns></returns>
         public int GetLotteryTicketNum()
         {
-            int num = Bean<ItemMan>.Instance.GetItemCountByID(LotteryTicketId);
-            return num;
+            return Bean<ItemMan>.Instance.GetItemCountByID(LotteryTicketId);
         }
 
         public ConfItem GetLotteryTicketConf()

@@ -135,8 +135,7 @@ public class GemLotteryMan : Bean<GemLotteryMan>
 
     public int GetLotteryTicketNum() {
         int ticket_conf_id = Config.gemlotteryconst.lottery_ticket_id;
-        int num = Bean<ItemMan>.Instance.GetItemCountByID(ticket_conf_id);
-        return num;
+        return Bean<ItemMan>.Instance.GetItemCountByID(ticket_conf_id);
     }
 
     public ConfItem GetLotteryTicketConf() {

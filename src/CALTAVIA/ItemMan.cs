@@ -273,8 +273,7 @@ namespace CALTAVIA
 
         public List<DataBagSlot> GetPageCells(BagType bagType, ConfItem.Type itemType)
         {
-            List<DataBagSlot> result = GetPageCells(bagType, new ConfItem.Type[] { itemType });
-            return result;
+            return GetPageCells(bagType, new ConfItem.Type[] { itemType });
         }
 
         /// <summary>

@@ -467,8 +467,7 @@ namespace CALTAVIA
 		{
 			// The double-time bonus applies only when a departure time is given (> 0). Passing 0,
 			// as GetTransportIncome does, always gives 1.
-			bool flag = departure_time > 0L && Bean<CrystalTransportMan>.Instance.IsInDoubleTime(departure_time);
-			if (flag)
+			if (departure_time > 0L && Bean<CrystalTransportMan>.Instance.IsInDoubleTime(departure_time))
 			{
 				return Config.crystaltransportconst.extraIncomeFactor + 1f;
 			}

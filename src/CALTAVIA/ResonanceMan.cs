@@ -477,9 +477,7 @@ namespace CALTAVIA
 
         public int CountOfTroopPosWithGemRefineResonanceLevel(int level)
         {
-            int num = 0;
-
-            return num;
+            return 0;
         }
 
         #endregion

@@ -179,8 +179,7 @@ namespace CALTAVIA
                     {
                         nextFreeLotteryOnceDateTime[index] = useTime + FreeElapse;
                     }
-                    int num = index + 1;
-                    index = num;
+                    index = index + 1;
                 }
             }
             // For a locked module the first slot is forced to 0.

@@ -134,8 +134,7 @@ namespace CALTAVIA
 		public static int SecondsToHours(int seconds)
 		{
 			// Integer division truncates: 7199 gives 1.
-			int result = seconds / TotalSecondsPreHour;
-			return result;
+			return seconds / TotalSecondsPreHour;
 		}
 
 		/// <summary>

@@ -249,8 +249,7 @@ namespace CALTAVIA
                 // not shown.
                 if(result != null && 1 == result.Length)
                 {
-                    bool b = (bool)result[0];
-                    return b;
+                    return (bool)result[0];
                 }
                 return false;
             }
