@@ -313,7 +313,7 @@ namespace CALTAVIA
             GBountyMissionDungeonRequest req = r.request as GBountyMissionDungeonRequest;
             // Throws if the request is not a GBountyMissionDungeonRequest, because req is not
             // checked for null.
-            Bean<TrialMan>.Instance.FinishBountyMission((int)req.missionIdx);
+            Bean<TrialMan>.Instance.FinishBountyMission(req.missionIdx);
             GBountyMissionDungeonResponse res = r.response as GBountyMissionDungeonResponse;
             if (res != null)
             {

@@ -686,7 +686,7 @@ namespace CALTAVIA {
         /// then returns false.
         /// </summary>
         public int GetGainableGiftCount() {
-            int result = (int)Config.friendconst.getGiftMaxCountPreDay - (int)HasGetGiftCountToday;
+            int result = Config.friendconst.getGiftMaxCountPreDay - HasGetGiftCountToday;
             return result;
         }
 
@@ -1158,7 +1158,7 @@ namespace CALTAVIA {
         /// Negative when the friend count passes the configured maximum.
         /// </summary>
         private int GetAddableFriendCount() {
-            int addableFriendCount = (int)Config.friendconst.friendMaxCount - FriendCount;
+            int addableFriendCount = Config.friendconst.friendMaxCount - FriendCount;
             return addableFriendCount;
         }
 

@@ -2474,7 +2474,7 @@ namespace CALTAVIA
 				invite.roomId = roomData.roomId;
 				invite.packDungeonId = roomData.dungeonId;
 				invite.roomType = (RoomType)roomData.roomType;
-				invite.id = (int)roomData.tripleDungeonIndex;
+				invite.id = roomData.tripleDungeonIndex;
 				invite.activityId = roomData.tripleDungeonFortuneId;
 				invite.hardness = roomData.tripleDungeonDifficulty;
 
@@ -2504,7 +2504,7 @@ namespace CALTAVIA
 				invite.roomId = roomData.roomId;
 				invite.packDungeonId = roomData.dungeonId;
 				invite.roomType = (RoomType)roomData.roomType;
-				invite.id = (int)roomData.tripleDungeonIndex;
+				invite.id = roomData.tripleDungeonIndex;
 				invite.activityId = roomData.tripleDungeonFortuneId;
 				invite.hardness = roomData.tripleDungeonDifficulty;
    			}
@@ -3844,7 +3844,7 @@ namespace CALTAVIA
                 if (confTask.vanish_param < 1) return true;
                 // accept_time is in milliseconds and curDate in seconds. Example: a 24-hour task
                 // accepted at 1000000 s vanishes once now - 1200 > 1000000 + 86400.
-                if (curDate - backupHour > accept_time / 1000 + TimeUtil.TimePeriod((int)confTask.vanish_param, 0, 0)) {
+                if (curDate - backupHour > accept_time / 1000 + TimeUtil.TimePeriod(confTask.vanish_param, 0, 0)) {
                     return true;
                 }
             } else if (TaskVanishType.TASK_VANISH_DATE == confTask.vanish_type) {

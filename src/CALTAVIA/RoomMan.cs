@@ -228,7 +228,7 @@ namespace CALTAVIA
                             LockUI(true);
                             // ActivityThree rooms need the activity ID and hardness when created.
                             // They come back in the two extra values of the quick-match result.
-                            CommitActivityThreeRoomCreate(res.roomType, res.configID, (int)res.extraValue1,(int)res.extraValue2);
+                            CommitActivityThreeRoomCreate(res.roomType, res.configID, res.extraValue1,res.extraValue2);
                         }
                         break;
                 }              
