@@ -510,12 +510,12 @@ namespace CALTAVIA
 			{
 				LogMan.Error("GetTransportIncome errror color" + color, new object[0]);
 			}
-			float num = NetDataUtil.CalculateFactionLevelFactor(factionLevel) * NetDataUtil.CalculateDoubleFactor(0L);
+			float factor = NetDataUtil.CalculateFactionLevelFactor(factionLevel) * NetDataUtil.CalculateDoubleFactor(0L);
 			for (int i = 0; i < confCrystalTransportQuality.selfIncome.Length; i++)
 			{
 				list.Add(new ConfBonus
 				{
-					bonus_count = (int)(confCrystalTransportQuality.selfIncome[i].bonus_count * num + 0.01f),
+					bonus_count = (int)(confCrystalTransportQuality.selfIncome[i].bonus_count * factor + 0.01f),
 					bonus_type = confCrystalTransportQuality.selfIncome[i].bonus_type,
 					bonus_id = confCrystalTransportQuality.selfIncome[i].bonus_id,
                     up_float = confCrystalTransportQuality.selfIncome[i].up_float
@@ -525,7 +525,7 @@ namespace CALTAVIA
 			{
 				list.Add(new ConfBonus
 				{
-					bonus_count = (int)(confCrystalTransportQuality.selfIncomeExtra[j].bonus_count * num + 0.01f),
+					bonus_count = (int)(confCrystalTransportQuality.selfIncomeExtra[j].bonus_count * factor + 0.01f),
 					bonus_type = confCrystalTransportQuality.selfIncomeExtra[j].bonus_type,
 					bonus_id = confCrystalTransportQuality.selfIncomeExtra[j].bonus_id,
                     up_float = confCrystalTransportQuality.selfIncomeExtra[j].up_float
@@ -534,7 +534,7 @@ namespace CALTAVIA
 
 			list.Add(new ConfBonus
 			{
-				bonus_count = (int)(confCrystalTransportQuality.factionIncome * num + 0.01f),
+				bonus_count = (int)(confCrystalTransportQuality.factionIncome * factor + 0.01f),
 				bonus_type = EGoodsType.GOODS_FACTION_FUNDS
 			});
 			return list;
@@ -550,14 +550,14 @@ namespace CALTAVIA
 			}
 			// Revenge income stacks three multipliers: robber faction level, an optional double,
 			// and the revenge factor. Example: (0.1+1) * (1+1) * 0.5 = 1.1.
-			float num = Config.crystaltransportconst.robberfactionExtraIncomeFactor[factionLevel - 1] + 1f;
-			num *= ((!doubleReward) ? 1f : (Config.crystaltransportconst.extraIncomeFactor + 1f));
-			num *= Config.crystaltransportconst.revengeIncomeFactor;
+			float factor = Config.crystaltransportconst.robberfactionExtraIncomeFactor[factionLevel - 1] + 1f;
+			factor *= ((!doubleReward) ? 1f : (Config.crystaltransportconst.extraIncomeFactor + 1f));
+			factor *= Config.crystaltransportconst.revengeIncomeFactor;
 			for (int i = 0; i < confCrystalTransportQuality.selfIncome.Length; i++)
 			{
 				list.Add(new ConfBonus
 				{
-					bonus_count = (int)(confCrystalTransportQuality.selfIncome[i].bonus_count * confCrystalTransportQuality.robberIncome * num + 0.01f),
+					bonus_count = (int)(confCrystalTransportQuality.selfIncome[i].bonus_count * confCrystalTransportQuality.robberIncome * factor + 0.01f),
 					bonus_id = confCrystalTransportQuality.selfIncome[i].bonus_id,
 					bonus_type = confCrystalTransportQuality.selfIncome[i].bonus_type,
                     up_float = confCrystalTransportQuality.selfIncome[i].up_float
@@ -566,7 +566,7 @@ namespace CALTAVIA
 
 			list.Add(new ConfBonus
 			{
-				bonus_count = (int)(confCrystalTransportQuality.factionIncome * confCrystalTransportQuality.robberFactionIncome * num + 0.01f),
+				bonus_count = (int)(confCrystalTransportQuality.factionIncome * confCrystalTransportQuality.robberFactionIncome * factor + 0.01f),
 				bonus_type = EGoodsType.GOODS_FACTION_FUNDS
 			});
 			return list;
@@ -580,12 +580,12 @@ namespace CALTAVIA
 			{
 				LogMan.Error("GetRobIncome errror color " + color, new object[0]);
 			}
-			float num = NetDataUtil.CalculateFactionLevelRobFactor(factionLevel) * NetDataUtil.CalculateDoubleFactor(departure_time);
+			float factor = NetDataUtil.CalculateFactionLevelRobFactor(factionLevel) * NetDataUtil.CalculateDoubleFactor(departure_time);
 			for (int i = 0; i < confCrystalTransportQuality.selfIncome.Length; i++)
 			{
 				list.Add(new ConfBonus
 				{
-					bonus_count = (int)(confCrystalTransportQuality.selfIncome[i].bonus_count * confCrystalTransportQuality.robberIncome * num + 0.01f),
+					bonus_count = (int)(confCrystalTransportQuality.selfIncome[i].bonus_count * confCrystalTransportQuality.robberIncome * factor + 0.01f),
 					bonus_id = confCrystalTransportQuality.selfIncome[i].bonus_id,
 					bonus_type = confCrystalTransportQuality.selfIncome[i].bonus_type,
                     up_float = confCrystalTransportQuality.selfIncome[i].up_float
@@ -594,7 +594,7 @@ namespace CALTAVIA
 
 			list.Add(new ConfBonus
 			{
-				bonus_count = (int)(confCrystalTransportQuality.factionIncome * confCrystalTransportQuality.robberFactionIncome * num + 0.01f),
+				bonus_count = (int)(confCrystalTransportQuality.factionIncome * confCrystalTransportQuality.robberFactionIncome * factor + 0.01f),
 				bonus_type = EGoodsType.GOODS_FACTION_FUNDS
 			});
 			return list;
@@ -603,13 +603,13 @@ namespace CALTAVIA
 		public static List<ConfBonus> GetRobFailIncome(int factionLevel, long departure_time)
 		{
 			List<ConfBonus> list = new List<ConfBonus>();
-			float num = NetDataUtil.CalculateFactionLevelRobFactor(factionLevel) * NetDataUtil.CalculateDoubleFactor(departure_time);
+			float factor = NetDataUtil.CalculateFactionLevelRobFactor(factionLevel) * NetDataUtil.CalculateDoubleFactor(departure_time);
 			ConfCrystalTransportConst confCrystalTransportConst = Config.crystaltransportconst;
 			for (int i = 0; i < confCrystalTransportConst.compensateSelfIncome.Length; i++)
 			{
 				list.Add(new ConfBonus
 				{
-					bonus_count = (int)(confCrystalTransportConst.compensateSelfIncome[i].bonus_count * num + 0.01f),
+					bonus_count = (int)(confCrystalTransportConst.compensateSelfIncome[i].bonus_count * factor + 0.01f),
 					bonus_id = confCrystalTransportConst.compensateSelfIncome[i].bonus_id,
 					bonus_type = confCrystalTransportConst.compensateSelfIncome[i].bonus_type,
                     up_float = confCrystalTransportConst.compensateSelfIncome[i].up_float
@@ -618,7 +618,7 @@ namespace CALTAVIA
 
 			list.Add(new ConfBonus
 			{
-				bonus_count = (int)(confCrystalTransportConst.compensateFactionIncome * num + 0.01f),
+				bonus_count = (int)(confCrystalTransportConst.compensateFactionIncome * factor + 0.01f),
 				bonus_type = EGoodsType.GOODS_FACTION_FUNDS
 			});
 			return list;
@@ -632,31 +632,31 @@ namespace CALTAVIA
 			{
 				LogMan.Error("GetLastIncome errror color " + color, new object[0]);
 			}
-			float num = NetDataUtil.CalculateFactionLevelFactor(factionLevel) * NetDataUtil.CalculateDoubleFactor(departure_time);
-			float num2 = (!hasFactionSpecialShip) ? 0f : Config.crystaltransportconst.special_income_factor;
+			float factor = NetDataUtil.CalculateFactionLevelFactor(factionLevel) * NetDataUtil.CalculateDoubleFactor(departure_time);
+			float specialShipBonus = (!hasFactionSpecialShip) ? 0f : Config.crystaltransportconst.special_income_factor;
 			// Each robbery takes the quality's robber share off the owner's multiplier, and the
-			// special-ship bonus is then added on. Example: num=1.2, robberIncome=0.1, 2
+			// special-ship bonus is then added on. Example: factor=1.2, robberIncome=0.1, 2
 			// robberies, no special ship: 1.2 * 0.8 = 0.96.
-			float num3 = num * (1f - confCrystalTransportQuality.robberIncome * (float)robCount) + num2;
-			float num4 = num * (1f - confCrystalTransportQuality.robberFactionIncome * (float)robCount) + num2;
+			float selfFactor = factor * (1f - confCrystalTransportQuality.robberIncome * (float)robCount) + specialShipBonus;
+			float factionFactor = factor * (1f - confCrystalTransportQuality.robberFactionIncome * (float)robCount) + specialShipBonus;
 			for (int i = 0; i < confCrystalTransportQuality.selfIncome.Length; i++)
 			{
 				list.Add(new ConfBonus
 				{
-					bonus_count = (int)(confCrystalTransportQuality.selfIncome[i].bonus_count * num3 + 0.01f),
+					bonus_count = (int)(confCrystalTransportQuality.selfIncome[i].bonus_count * selfFactor + 0.01f),
 					bonus_type = confCrystalTransportQuality.selfIncome[i].bonus_type,
 					bonus_id = confCrystalTransportQuality.selfIncome[i].bonus_id,
                     up_float = confCrystalTransportQuality.selfIncome[i].up_float
 				});
 			}
 
-			// Extra income uses the plain multiplier num, so robberies and the special ship don't
+			// Extra income uses the plain multiplier factor, so robberies and the special ship don't
 			// change it.
 			for (int j = 0; j < confCrystalTransportQuality.selfIncomeExtra.Length; j++)
 			{
 				list.Add(new ConfBonus
 				{
-					bonus_count = (int)(confCrystalTransportQuality.selfIncomeExtra[j].bonus_count * num + 0.01f),
+					bonus_count = (int)(confCrystalTransportQuality.selfIncomeExtra[j].bonus_count * factor + 0.01f),
 					bonus_type = confCrystalTransportQuality.selfIncomeExtra[j].bonus_type,
 					bonus_id = confCrystalTransportQuality.selfIncomeExtra[j].bonus_id,
                     up_float = confCrystalTransportQuality.selfIncomeExtra[j].up_float
@@ -665,7 +665,7 @@ namespace CALTAVIA
 
 			list.Add(new ConfBonus
 			{
-				bonus_count = (int)(confCrystalTransportQuality.factionIncome * num4 + 0.01f),
+				bonus_count = (int)(confCrystalTransportQuality.factionIncome * factionFactor + 0.01f),
 				bonus_type = EGoodsType.GOODS_FACTION_FUNDS
 			});
 			return list;
