@@ -95,16 +95,16 @@ namespace CALTAVIA
 
         public string[] GetTextDownloadHosts(int update_mode)
         {
-            string[] array = GetUrls(update_mode);
-            string[] array2 = new string[array.Length];
+            string[] configured = GetUrls(update_mode);
+            string[] hosts = new string[configured.Length];
             // Rotates right by one so the last configured address is tried first: [a, b, c]
             // becomes [c, a, b]. An empty array throws here because index 0 does not exist.
-            array2[0] = array[array.Length - 1];
-            for (int num = 1; num != array2.Length; num++)
+            hosts[0] = configured[configured.Length - 1];
+            for (int i = 1; i != hosts.Length; i++)
             {
-                array2[num] = array[num - 1];
+                hosts[i] = configured[i - 1];
             }
-            return array2;
+            return hosts;
         }
 
         public string[] GetAnnouncementHosts(int channel, string os, int update_mode)
@@ -124,11 +124,11 @@ namespace CALTAVIA
             {
                 channelName = "none";
             }
-            for (int num = 0; num != serverListUrls.Length; num++)
+            for (int i = 0; i != serverListUrls.Length; i++)
             {
                 // Each template takes {0} channel, {1} platform, {2} branch and {3} extra; a
                 // template with a higher index throws FormatException.
-                array[num] = string.Format(serverListUrls[num], new object[4]
+                array[i] = string.Format(serverListUrls[i], new object[4]
                 {
             channelName,
             PlatformInfo.PlatformStringServerList,
@@ -143,9 +143,9 @@ namespace CALTAVIA
         {
             string[] blockUrls = GetBlockUrls(Bean<SettingsMan>.Instance.ServerListMode);
             string[] array = new string[blockUrls.Length];
-            for (int num = 0; num != blockUrls.Length; num++)
+            for (int i = 0; i != blockUrls.Length; i++)
             {
-                array[num] = blockUrls[num].ToRandStr();
+                array[i] = blockUrls[i].ToRandStr();
             }
             return array;
         }
@@ -155,11 +155,11 @@ namespace CALTAVIA
             // The array returned here is freshly built, so rewriting its entries in place leaves
             // the configured templates untouched.
             string[] serverListUrls = GetServerListUrls(channelName);
-            for (int num = 0; num != serverListUrls.Length; num++)
+            for (int i = 0; i != serverListUrls.Length; i++)
             {
                 // Turns a list request into a single-server request, e.g. ".../list?x=1" with id 7
                 // becomes ".../7?x=1"; addresses without "list?" pass through unchanged.
-                serverListUrls[num] = serverListUrls[num].Replace("list?", server_id.ToString() + "?");
+                serverListUrls[i] = serverListUrls[i].Replace("list?", server_id.ToString() + "?");
             }
             return serverListUrls;
         }
@@ -168,10 +168,10 @@ namespace CALTAVIA
         {
             string[] serverZoneListUrls = GetServerZoneListUrls(serverListMode);
             string[] array = new string[serverZoneListUrls.Length];
-            for (int num = 0; num != serverZoneListUrls.Length; num++)
+            for (int i = 0; i != serverZoneListUrls.Length; i++)
             {
                 // Only {0} is filled, with the zone id.
-                array[num] = string.Format(serverZoneListUrls[num], zoneId);
+                array[i] = string.Format(serverZoneListUrls[i], zoneId);
             }
             return array;
         }
