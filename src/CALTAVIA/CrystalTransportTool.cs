@@ -245,10 +245,10 @@ namespace CALTAVIA
 		/// </summary>
 		public static int ComputeDataCarrierFlagId(long departure_time)
         {
-            int num = (int)Bean<TimeMan>.Instance.TimeOfDay(departure_time);
+            int secondOfDay = (int)Bean<TimeMan>.Instance.TimeOfDay(departure_time);
             if (Config.crystaltransportconst.showAirshipTimeSpanSeconds < 1)
-                return num / 120 + 1;
-            return num / Config.crystaltransportconst.showAirshipTimeSpanSeconds + 1;
+                return secondOfDay / 120 + 1;
+            return secondOfDay / Config.crystaltransportconst.showAirshipTimeSpanSeconds + 1;
         }
 
         /**
@@ -258,10 +258,10 @@ namespace CALTAVIA
         {
             // RandomInt takes max + 1 so that maxLine can be drawn. The clamp keeps the result at
             // maxLine if the upper bound turns out to be inclusive.
-            int num = Rand.RandomInt(minLine, maxLine + 1);
-            if (num > maxLine) 
-                num = maxLine;
-            return num;
+            int line = Rand.RandomInt(minLine, maxLine + 1);
+            if (line > maxLine) 
+                line = maxLine;
+            return line;
         }
 
         /**

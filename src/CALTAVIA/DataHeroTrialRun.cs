@@ -53,10 +53,10 @@ namespace CALTAVIA
                 levelIds.Clear();
                 if (!this.chapterStatus.ContainsKey(enumerator.Current.Key))
                 {
-                    List<HeroTrialMan.HeroTrialNumericalData> list2 = enumerator.Current.Value;
-                    for (int i = 0; i < list2.Count; i++)
+                    List<HeroTrialMan.HeroTrialNumericalData> chapterLevels = enumerator.Current.Value;
+                    for (int i = 0; i < chapterLevels.Count; i++)
                     {
-                        levelIds.Add(list2[i].levelId);
+                        levelIds.Add(chapterLevels[i].levelId);
                     }
                     this.chapterStatus.Add(enumerator.Current.Key, new DataHeroTrialChapter(levelIds));
                 }
@@ -77,9 +77,9 @@ namespace CALTAVIA
             {
                 // When the round differs from the one saved locally, the saved "window opened"
                 // flag is reset and saved, so the window is treated as unopened for the new round.
-                bool flag = Bean<SettingsMan>.Instance.dataSaveLocal.heroTrialLastRount != this.HeroTrialRoundCount;
+                bool roundChanged = Bean<SettingsMan>.Instance.dataSaveLocal.heroTrialLastRount != this.HeroTrialRoundCount;
                 bool openedHeroTrialWindow = Bean<SettingsMan>.Instance.dataSaveLocal.openedHeroTrialWindow;
-                if (flag && openedHeroTrialWindow)
+                if (roundChanged && openedHeroTrialWindow)
                 {
                     Bean<SettingsMan>.Instance.dataSaveLocal.openedHeroTrialWindow = false;
                     Bean<SettingsMan>.Instance.SaveLocal();
