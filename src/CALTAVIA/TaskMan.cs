@@ -250,7 +250,7 @@ namespace CALTAVIA
       // The count is raised whenever a task is queued, not only when the request fails.
       foreach(DataTaskItem tempDataTaskItem in data.GoingAcceptedNormalTasks.Values)
       {
-        if(tempDataTaskItem.Conf.finish_type == 0//TASK_FINISH_AUTO
+        if(tempDataTaskItem.Conf.finish_type == TaskFinishType.TASK_FINISH_AUTO
           && tempDataTaskItem.AwardType == TaskAwardStatus.TASK_AWARD_CAN_GOT 
           && !IsTaskIdAlreadyFailedMore(tempDataTaskItem.TaskId))
         {
@@ -260,7 +260,7 @@ namespace CALTAVIA
       }
       foreach (DataTaskItem tempDataTaskItem in data.GoingAcceptedVirtualTasks.Values)
       {
-        if (tempDataTaskItem.Conf.finish_type == 0//TASK_FINISH_AUTO
+        if (tempDataTaskItem.Conf.finish_type == TaskFinishType.TASK_FINISH_AUTO
           && tempDataTaskItem.AwardType == TaskAwardStatus.TASK_AWARD_CAN_GOT
           && !IsTaskIdAlreadyFailedMore(tempDataTaskItem.TaskId))
         {
