@@ -1592,7 +1592,6 @@ namespace CALTAVIA {
             newBlackList = recvData.AddedBlackList;
             selector = Singleton<PlayerIdSelector<DataRemotePlayer>>.Instance;
 
-            // log2994
             using (TempList<PlayerId> addedIds = GenericUtils.Select(newBlackList, selector))
             using (TempList<PlayerId> failedIds = GenericUtils.Differentiate(recvData.SentIds, addedIds)) {
                 Singleton<FriendLogger>.Instance.AddBlackSucc(addedIds);
