@@ -1,5 +1,5 @@
 // Writes the four fight databases the client loads at the start (Unique.Constants: bin/skilldatabase.fight,
-// bin/effectdatabase.fight, bin/gfxactiondatabase.fight, bin/audio/scenesfx.fight) with the first commit's own
+// bin/effectdatabase.fight, bin/gfxactiondatabase.fight, bin/audio/scenesfx.fight) with the game's own
 // writers (LazyBinaryDataWriter with SkillEditorData/PassiveSkillEditorData/EffectDataList.WriteBinary,
 // GFXActionBinaryWriter, SceneSFXBinaryWriter), from the plain XML of fight/skilldatabase.xml and
 // fight/effectdatabase.xml (read by SkillEditorData/PassiveSkillEditorData/EffectDataList.ReadXml, in the layout

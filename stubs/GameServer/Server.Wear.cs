@@ -1,4 +1,4 @@
-// The hero troop's treasure and gem slots (issue 45): a put-on puts the piece in the slot asked for
+// The hero troop's treasure and gem slots: a put-on puts the piece in the slot asked for
 // (taking it out of any other slot), a put-off empties the slot, the one-key put-on fills the hero's
 // slots with the pieces the client names in slot order (equipment then treasures, or gems), the
 // one-key put-off empties them. The slots are the role's flat ones (numbered from 1, as the client's
