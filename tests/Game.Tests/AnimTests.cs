@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The animation system: key-frame curves evaluated by the first commit's Bezier evaluators,
+    // The animation system: key-frame curves evaluated by the game's Bezier evaluators,
     // and a template played by AnimController on its StoryBoard over engine frames.
     [Collection("Engine")]
     public class AnimTests

@@ -5,7 +5,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Issue 28, the hero screens of the town menu's awaken and title buttons, through their managers
+	/// The hero screens of the town menu's awaken and title buttons, through their managers
 	/// (as JobTests joins them): a request goes out as the manager's task and the server's answer
 	/// lands on the role.
 	/// </summary>

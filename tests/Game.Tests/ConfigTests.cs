@@ -220,7 +220,7 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// Issue 39: the shipped sensitive word lists (locale/zhcn/sensitivewords, the files ConfPath names) are read,
+        /// The shipped sensitive word lists (locale/zhcn/sensitivewords, the files ConfPath names) are read,
         /// and the name check of the role's name and rename (NameValidator.validate) refuses a name holding a shipped
         /// sensitive name or word, and takes a plain one.
         /// </summary>

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The first commit's event dispatcher handing events to its listeners.
+    // The game's event dispatcher handing events to its listeners.
     public class CoreEventTests
     {
         private class Ping : EventBase

@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests
 {
     // Stage trigger conditions: a formula over numbered sub-conditions, parsed and evaluated by
-    // the first commit's parser.
+    // the game's parser.
     public class CoreExpressionTests
     {
         private class Conditions : IVariableProvider

@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Issue 28's grow advice and pet lottery and issue 29's equipment and gem lotteries, through their
+	/// The grow advice and pet lottery and the equipment and gem lotteries, through their
 	/// managers (as JobTests joins them): a request goes out as the manager's task and the server's
 	/// answer lands in the role's bags.
 	/// </summary>

@@ -5,7 +5,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Issue 28, the hero growth screens' jobs through their managers (as JobTests joins them): a
+	/// The hero growth screens' jobs through their managers (as JobTests joins them): a
 	/// request goes out as HeroMan's task and the server's answer lands on the hero.
 	/// </summary>
 	[Collection("jobs")]

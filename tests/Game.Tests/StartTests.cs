@@ -108,7 +108,7 @@ namespace Game.Tests
 			}
 		}
 
-		// Issues 14, 15 and 18 on the player: the first start taps Login, goes through the role creation
+		// On the player: the first start taps Login, goes through the role creation
 		// (next, next, confirm), is refused an empty name in the name window and takes a name, fights the
 		// prologue dungeon to its win and goes back to the town; a second start with the same identity (the
 		// device's code) logs straight into the town, whose window shows the role's name; its menu's
