@@ -78,7 +78,7 @@ public static class NGUITools
 	/// A copy of the prefab under the parent, on its layer.
 	public static GameObject AddChild (GameObject parent, GameObject prefab)
 	{
-		GameObject go = Object.Instantiate(prefab) as GameObject;
+		GameObject go = Object.Instantiate(prefab);
 		if (go != null && parent != null)
 		{
 			go.name = prefab.name;
