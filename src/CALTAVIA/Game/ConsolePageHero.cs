@@ -153,16 +153,13 @@ namespace CALTAVIA.Game
         {
             int num = heropos - 1;
             // Positions outside the troop size are ignored without any message.
-            bool flag = 0 <= num && num < Config.heroconst.hero_count_per_troop;
-            if (flag)
+            if (0 <= num && num < Config.heroconst.hero_count_per_troop)
             {
                 DataHero troopHero = Bean<HeroMan>.Instance.GetTroopHero(num);
-                bool flag2 = troopHero != null;
-                if (flag2)
+                if (troopHero != null)
                 {
                     TaskDebugCommand taskDebugCommand = new TaskDebugCommand();
-                    bool flag3 = num > 0;
-                    if (flag3)
+                    if (num > 0)
                     {
                         taskDebugCommand.QueueAddHeroExp(troopHero.uuid, value);
                     }
@@ -182,8 +179,7 @@ namespace CALTAVIA.Game
             {
                 DataHero value = heroEnumerator.Current.Value;
                 // The main hero is skipped, so this never changes the role level.
-                bool flag = value != null && !value.IsMainHero;
-                if (flag)
+                if (value != null && !value.IsMainHero)
                 {
                     ConsolePageHero.SetHeroLevel(value.uuid, level, taskDebugCommand);
                 }
@@ -200,8 +196,7 @@ namespace CALTAVIA.Game
         public static void SetHeroLevel(int heropos, int level)
         {
             DataHero troopHero = Bean<HeroMan>.Instance.GetTroopHero(heropos - 1);
-            bool flag = troopHero != null;
-            if (flag)
+            if (troopHero != null)
             {
                 ConsolePageHero.SetHeroLevel(troopHero.uuid, level);
             }
@@ -218,14 +213,12 @@ namespace CALTAVIA.Game
         private static void SetHeroLevel(long uuid, int level, TaskDebugCommand debug)
         {
             int num = ConsolePageHero.CalcRequiredExp(uuid, level);
-            bool flag = num > 0;
-            if (flag)
+            if (num > 0)
             {
                 DataHero heroFromUUID = Bean<HeroMan>.Instance.GetHeroFromUUID(uuid);
                 // This assumes the uuid resolves to a hero. CalcRequiredExp returns 0 for an
                 // unknown uuid, so a positive num means the hero was found.
-                bool isMainHero = heroFromUUID.IsMainHero;
-                if (isMainHero)
+                if (heroFromUUID.IsMainHero)
                 {
                     debug.QueueAddRoleExp(num);
                 }
@@ -238,8 +231,7 @@ namespace CALTAVIA.Game
         public static void SetHeroGrade(int heropos, int grade)
         {
             DataHero troopHero = Bean<HeroMan>.Instance.GetTroopHero(heropos - 1);
-            bool flag = troopHero != null;
-            if (flag)
+            if (troopHero != null)
             {
                 ConsolePageHero.SetHeroGrade(troopHero.uuid, grade);
             }
@@ -255,8 +247,7 @@ namespace CALTAVIA.Game
         private static void SetHeroGrade(long uuid, int grade)
         {
             DataHero heroFromUUID = Bean<HeroMan>.Instance.GetHeroFromUUID(uuid);
-            bool flag = heroFromUUID != null;
-            if (flag)
+            if (heroFromUUID != null)
             {
                 int num = heroFromUUID.Conf.hero_grade_ids.Length - 1;
                 // Capped to the last index of hero_grade_ids, so a grade of 99 means the top
@@ -276,8 +267,7 @@ namespace CALTAVIA.Game
         public static void SetHeroSkillLevel(int heropos, int skillpos, int level)
         {
             DataHero troopHero = Bean<HeroMan>.Instance.GetTroopHero(heropos - 1);
-            bool flag = troopHero != null;
-            if (flag)
+            if (troopHero != null)
             {
                 ConsolePageHero.SetHeroSkillLevel(troopHero.uuid, skillpos - 1, level);
             }
@@ -300,16 +290,13 @@ namespace CALTAVIA.Game
         private static void SetHeroSkillLevel(long uuid, int skill_index, int level)
         {
             DataHero heroFromUUID = Bean<HeroMan>.Instance.GetHeroFromUUID(uuid);
-            bool flag = heroFromUUID == null;
-            if (!flag)
+            if (!(heroFromUUID == null))
             {
                 List<HeroSkillData> allSkillData = heroFromUUID.AllSkillData;
-                bool flag2 = 0 <= skill_index && skill_index < allSkillData.Count;
-                if (flag2)
+                if (0 <= skill_index && skill_index < allSkillData.Count)
                 {
                     HeroSkillData skill_data = allSkillData[skill_index];
-                    bool flag3 = skill_data != null;
-                    if (flag3)
+                    if (skill_data != null)
                     {
                         // The lowest level is 1. A target at or below the current level queues
                         // nothing.
@@ -324,8 +311,7 @@ namespace CALTAVIA.Game
                             Bean<TimeMan>.Instance.AddWaitTimeAction(num3, delegate
                             {
                                 string upgradeErrorInfo = skill_data.GetUpgradeErrorInfo();
-                                bool flag4 = string.IsNullOrEmpty(upgradeErrorInfo);
-                                if (flag4)
+                                if (string.IsNullOrEmpty(upgradeErrorInfo))
                                 {
                                     Bean<HeroMan>.Instance.CommitSkillLevelUp(uuid, skill_index);
                                 }
@@ -344,8 +330,7 @@ namespace CALTAVIA.Game
         {
             long[] array = Bean<HeroMan>.Instance.GetTroopHeroUUIDs().ToArray();
             long[] array2 = Bean<HeroMan>.Instance.GetAssistHeroUUIDs().ToArray();
-            bool flag = ConsolePageHero.SwitchHero(heropos, id, array, array2);
-            if (flag)
+            if (ConsolePageHero.SwitchHero(heropos, id, array, array2))
             {
                 Bean<HeroMan>.Instance.CommitTroops(array, array2);
             }
@@ -390,18 +375,15 @@ namespace CALTAVIA.Game
         }
         private static void SwitchPotential(int slotpos, int id)
         {
-            bool flag = slotpos <= 0;
-            if (!flag)
+            if (!(slotpos <= 0))
             {
                 TempList<DataHero> heroes = Bean<HeroMan>.Instance.GetHeroes((DataHero x) => x.cfgId == id, new Comparison<DataHero>(Bean<SortMan>.Instance.SortInHeroList));
                 // Id 0 clears the slot with uuid 0, a negative id uses the main hero, and a
                 // positive id must match a hero owned by the player.
-                bool flag2 = heroes.Count > 0 || id <= 0;
-                if (flag2)
+                if (heroes.Count > 0 || id <= 0)
                 {
                     long uuid = 0L;
-                    bool flag3 = heroes.Count > 0;
-                    if (flag3)
+                    if (heroes.Count > 0)
                     {
                         // The first hero in the SortInHeroList order is used when several share
                         // the cfgId.
@@ -410,8 +392,7 @@ namespace CALTAVIA.Game
                     }
                     else
                     {
-                        bool flag4 = id < 0;
-                        if (flag4)
+                        if (id < 0)
                         {
                             uuid = Bean<HeroMan>.Instance.GetMainUUID();
                         }
@@ -442,21 +423,18 @@ namespace CALTAVIA.Game
             {
                 bool flag2 = false;
                 TempList<DataHero> heroes = Bean<HeroMan>.Instance.GetHeroes((DataHero x) => x.cfgId == id, new Comparison<DataHero>(Bean<SortMan>.Instance.SortInHeroList));
-                bool flag3 = heroes.Count > 0 || id <= 0;
-                if (flag3)
+                if (heroes.Count > 0 || id <= 0)
                 {
                     long uuid = 0L;
                     int realPosFromUI = heropos - 1;
-                    bool flag4 = heroes.Count > 0;
-                    if (flag4)
+                    if (heroes.Count > 0)
                     {
                         DataHero dataHero = heroes[0];
                         uuid = dataHero.uuid;
                     }
                     else
                     {
-                        bool flag5 = id < 0;
-                        if (flag5)
+                        if (id < 0)
                         {
                             uuid = Bean<HeroMan>.Instance.GetMainUUID();
                         }
@@ -497,22 +475,19 @@ namespace CALTAVIA.Game
             for (int i = 0; i < count; i++)
             {
                 DataHero dataHero = sortedAll[i];
-                bool flag = !dataHero.IsMainHero && !Bean<HeroMan>.Instance.IsInTroopOrAssist(dataHero) && !potentialHeroUUIDs.Contains(dataHero.uuid) && dataHero.Quality <= quality;
-                if (flag)
+                if (!dataHero.IsMainHero && !Bean<HeroMan>.Instance.IsInTroopOrAssist(dataHero) && !potentialHeroUUIDs.Contains(dataHero.uuid) && dataHero.Quality <= quality)
                 {
                     list.Add(dataHero.uuid);
                 }
                 // Dissolve requests are sent in batches of 5, and the leftover is sent after the
                 // loop.
-                bool flag2 = list.Count >= 5;
-                if (flag2)
+                if (list.Count >= 5)
                 {
                     Bean<FurnaceMan>.Instance.CommitHeroResolve(list.ToArray());
                     list.Clear();
                 }
             }
-            bool flag3 = list.Count > 0;
-            if (flag3)
+            if (list.Count > 0)
             {
                 Bean<FurnaceMan>.Instance.CommitHeroResolve(list.ToArray());
                 list.Clear();
@@ -527,25 +502,21 @@ namespace CALTAVIA.Game
             level = System.Math.Min(Config.roleconst.max_level, level);
             DataHero heroFromUUID = Bean<HeroMan>.Instance.GetHeroFromUUID(uuid);
             int num = 0;
-            bool flag = heroFromUUID != null;
-            if (flag)
+            if (heroFromUUID != null)
             {
                 int level2 = heroFromUUID.level;
-                bool flag2 = level2 >= level;
-                if (flag2)
+                if (level2 >= level)
                 {
                     return 0;
                 }
                 int num2 = (int)heroFromUUID.exp;
-                bool isMainHero = heroFromUUID.IsMainHero;
-                if (isMainHero)
+                if (heroFromUUID.IsMainHero)
                 {
                     for (int i = level2; i < level; i++)
                     {
                         ConfRoleLevelExp confRoleLevelExp = Config.Get<ConfRoleLevelExp>(i, true);
                         int num3 = (confRoleLevelExp != null) ? (int)confRoleLevelExp.exp : 0;
-                        bool flag3 = num2 >= num3;
-                        if (flag3)
+                        if (num2 >= num3)
                         {
                             num2 -= num3;
                         }
@@ -560,8 +531,7 @@ namespace CALTAVIA.Game
                 else
                 {
                     ConfHeroQualityRule confHeroQualityRule = Config.Get<ConfHeroQualityRule>(heroFromUUID.Conf.InitQuality, true);
-                    bool flag4 = confHeroQualityRule == null;
-                    if (flag4)
+                    if (confHeroQualityRule == null)
                     {
                         return 0;
                     }
@@ -570,16 +540,14 @@ namespace CALTAVIA.Game
                     // Heroes are capped at req_exps.Length + 1 levels and at the role level.
                     // req_exps[i] is the cost from level i+1 to i+2.
                     level = System.Math.Min(level, num4 + 1);
-                    bool flag5 = !heroFromUUID.IsMainHero;
-                    if (flag5)
+                    if (!heroFromUUID.IsMainHero)
                     {
                         level = System.Math.Min(level, Bean<RoleMan>.Instance.GetLevel());
                     }
                     for (int i = level2 - 1; i < level - 1; i++)
                     {
                         int num5 = req_exps[i];
-                        bool flag6 = num2 >= num5;
-                        if (flag6)
+                        if (num2 >= num5)
                         {
                             num2 -= num5;
                         }
@@ -596,15 +564,13 @@ namespace CALTAVIA.Game
         public static void AddHeroRange(int from, int to, int grade, int count)
         {
             // Empty or reversed ranges, a negative grade and a count below 1 send nothing.
-            bool flag = from > 0 && to > 0 && from <= to && grade >= 0 && count > 0;
-            if (flag)
+            if (from > 0 && to > 0 && from <= to && grade >= 0 && count > 0)
             {
                 TaskDebugCommand taskDebugCommand = new TaskDebugCommand();
                 for (int i = from; i <= to; i = i + 1)
                 {
                     ConfHero confHero = (ConsolePageHero.IsValidHeroId(i) ? Config.Get<ConfHero>(i, true) : null);
-                    bool flag2 = confHero != null;
-                    if (flag2)
+                    if (confHero != null)
                     {
                         int num = confHero.hero_grade_ids.Length - 1;
                         int heroGrade = System.Math.Min(grade, num);
@@ -620,8 +586,7 @@ namespace CALTAVIA.Game
         /// </summary>
         private static bool IsValidHeroId(int id)
         {
-            bool flag = ConsolePageHero.ValidHeroIds_ == null;
-            if (flag)
+            if (ConsolePageHero.ValidHeroIds_ == null)
             {
                 ConfigStreamReader.PauseSizeWarning(ConfigStreamReader.Reasons.GUI);
                 ObjectDictionary<int, ConfHero> objectDictionary = Config.ReadFullDict<ConfHero>();
@@ -637,15 +602,13 @@ namespace CALTAVIA.Game
         }
         public static void AddEidolonRange(int from, int to, int repeat_count = 1)
         {
-            bool flag = from > 0 && to > 0 && from <= to && repeat_count > 0;
-            if (flag)
+            if (from > 0 && to > 0 && from <= to && repeat_count > 0)
             {
                 TaskDebugCommand taskDebugCommand = new TaskDebugCommand();
                 for (int i = from; i <= to; i = i + 1)
                 {
                     ConfEidolon confEidolon = Config.Get<ConfEidolon>(i, true);
-                    bool flag2 = confEidolon != null;
-                    if (flag2)
+                    if (confEidolon != null)
                     {
                         for (int j = 0; j < repeat_count; j = j + 1)
                         {
@@ -663,8 +626,7 @@ namespace CALTAVIA.Game
         public static void SetEidolonLevel(int id, int level)
         {
             DataEidolon eidolonById = Bean<EidolonMan>.Instance.GetEidolonById(id);
-            bool flag = eidolonById == null;
-            if (flag)
+            if (eidolonById == null)
             {
                 LogMan.Warning("id = " + id + ", 找不到相应的军神啦>_<");
             }
@@ -683,8 +645,7 @@ namespace CALTAVIA.Game
         public static void SetBattleEidolon(int id)
         {
             DataEidolon eidolonById = Bean<EidolonMan>.Instance.GetEidolonById(id);
-            bool flag = eidolonById == null;
-            if (flag)
+            if (eidolonById == null)
             {
                 LogMan.Warning("id = " + id + ", 找不到相应的军神啦>_<");
             }
@@ -696,8 +657,7 @@ namespace CALTAVIA.Game
         public static void AddHeroFashion(int id, int strengthen_level)
         {
             ConfHeroFashion confHeroFashion = Config.Get<ConfHeroFashion>(id, true);
-            bool flag = confHeroFashion == null || strengthen_level < 0;
-            if (!flag)
+            if (!(confHeroFashion == null || strengthen_level < 0))
             {
                 TaskDebugCommand taskDebugCommand = new TaskDebugCommand();
                 taskDebugCommand.QueueAddHeroFashion(id, strengthen_level);
@@ -709,15 +669,13 @@ namespace CALTAVIA.Game
         /// </summary>
         public static void AddHeroFashionRange(int from, int to, int strengthen_level)
         {
-            bool flag = strengthen_level < 0;
-            if (!flag)
+            if (!(strengthen_level < 0))
             {
                 TaskDebugCommand taskDebugCommand = new TaskDebugCommand();
                 for (int i = from; i <= to; i++)
                 {
                     ConfHeroFashion confHeroFashion = Config.Get<ConfHeroFashion>(i, true);
-                    bool flag2 = confHeroFashion == null;
-                    if (!flag2)
+                    if (!(confHeroFashion == null))
                     {
                         taskDebugCommand.QueueAddHeroFashion(i, strengthen_level);
                     }
