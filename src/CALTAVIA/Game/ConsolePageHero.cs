@@ -151,15 +151,15 @@ namespace CALTAVIA.Game
         /// </summary>
         public static void AddHeroExp(int heropos, int value)
         {
-            int num = heropos - 1;
+            int troopIndex = heropos - 1;
             // Positions outside the troop size are ignored without any message.
-            if (0 <= num && num < Config.heroconst.hero_count_per_troop)
+            if (0 <= troopIndex && troopIndex < Config.heroconst.hero_count_per_troop)
             {
-                DataHero troopHero = Bean<HeroMan>.Instance.GetTroopHero(num);
+                DataHero troopHero = Bean<HeroMan>.Instance.GetTroopHero(troopIndex);
                 if (troopHero != null)
                 {
                     TaskDebugCommand taskDebugCommand = new TaskDebugCommand();
-                    if (num > 0)
+                    if (troopIndex > 0)
                     {
                         taskDebugCommand.QueueAddHeroExp(troopHero.uuid, value);
                     }
@@ -212,19 +212,19 @@ namespace CALTAVIA.Game
         /// </summary>
         private static void SetHeroLevel(long uuid, int level, TaskDebugCommand debug)
         {
-            int num = ConsolePageHero.CalcRequiredExp(uuid, level);
-            if (num > 0)
+            int requiredExp = ConsolePageHero.CalcRequiredExp(uuid, level);
+            if (requiredExp > 0)
             {
                 DataHero heroFromUUID = Bean<HeroMan>.Instance.GetHeroFromUUID(uuid);
                 // This assumes the uuid resolves to a hero. CalcRequiredExp returns 0 for an
-                // unknown uuid, so a positive num means the hero was found.
+                // unknown uuid, so a positive requiredExp means the hero was found.
                 if (heroFromUUID.IsMainHero)
                 {
-                    debug.QueueAddRoleExp(num);
+                    debug.QueueAddRoleExp(requiredExp);
                 }
                 else
                 {
-                    debug.QueueAddHeroExp(heroFromUUID.uuid, num);
+                    debug.QueueAddHeroExp(heroFromUUID.uuid, requiredExp);
                 }
             }
         }
@@ -249,13 +249,13 @@ namespace CALTAVIA.Game
             DataHero heroFromUUID = Bean<HeroMan>.Instance.GetHeroFromUUID(uuid);
             if (heroFromUUID != null)
             {
-                int num = heroFromUUID.Conf.hero_grade_ids.Length - 1;
+                int maxGrade = heroFromUUID.Conf.hero_grade_ids.Length - 1;
                 // Capped to the last index of hero_grade_ids, so a grade of 99 means the top
                 // grade.
-                grade = FFMathf.Clamp(grade, 0, num);
-                int num2 = grade - heroFromUUID.grade;
+                grade = FFMathf.Clamp(grade, 0, maxGrade);
+                int gradeSteps = grade - heroFromUUID.grade;
                 int i = 1;
-                while (i <= num2)
+                while (i <= gradeSteps)
                 {
                     // Each step asks for the next grade by number (current + i) rather than
                     // relying on the hero having updated between commits.
@@ -301,14 +301,14 @@ namespace CALTAVIA.Game
                         // The lowest level is 1. A target at or below the current level queues
                         // nothing.
                         level = FFMathf.Clamp(level, 1, skill_data.MaxLevel);
-                        int num = level - skill_data.SkillLevel;
+                        int levelCount = level - skill_data.SkillLevel;
                         // Level-ups are staggered 0.03 s apart. For 3 levels they fire at 0, 0.03
                         // and 0.06 s, and each one checks the upgrade error again when it runs.
-                        float num2 = 0.03f;
-                        float num3 = 0f;
-                        for (int i = 0; i < num; i++)
+                        float interval = 0.03f;
+                        float delay = 0f;
+                        for (int i = 0; i < levelCount; i++)
                         {
-                            Bean<TimeMan>.Instance.AddWaitTimeAction(num3, delegate
+                            Bean<TimeMan>.Instance.AddWaitTimeAction(delay, delegate
                             {
                                 string upgradeErrorInfo = skill_data.GetUpgradeErrorInfo();
                                 if (string.IsNullOrEmpty(upgradeErrorInfo))
@@ -320,7 +320,7 @@ namespace CALTAVIA.Game
                                     UIUtils.ShowSystemErrorMessage(upgradeErrorInfo);
                                 }
                             }, true);
-                            num3 += num2;
+                            delay += interval;
                         }
                     }
                 }
@@ -328,43 +328,43 @@ namespace CALTAVIA.Game
         }
         public static void SetBattleHero(int heropos, int id)
         {
-            long[] array = Bean<HeroMan>.Instance.GetTroopHeroUUIDs().ToArray();
-            long[] array2 = Bean<HeroMan>.Instance.GetAssistHeroUUIDs().ToArray();
-            if (ConsolePageHero.SwitchHero(heropos, id, array, array2))
+            long[] troop = Bean<HeroMan>.Instance.GetTroopHeroUUIDs().ToArray();
+            long[] assist = Bean<HeroMan>.Instance.GetAssistHeroUUIDs().ToArray();
+            if (ConsolePageHero.SwitchHero(heropos, id, troop, assist))
             {
-                Bean<HeroMan>.Instance.CommitTroops(array, array2);
+                Bean<HeroMan>.Instance.CommitTroops(troop, assist);
             }
         }
         public static void SetBattleHeroes(int id0, int id1, int id2, int id3, int id4)
         {
             // A negative id selects the main hero. The first negative entry becomes the starting
             // slot, so the main hero is placed before the other slots are switched.
-            int[] array = new int[] { id0, id1, id2, id3, id4 };
-            int num = array.Length;
-            int num2 = 0;
+            int[] ids = new int[] { id0, id1, id2, id3, id4 };
+            int slotCount = ids.Length;
+            int start = 0;
 
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < slotCount; i++)
             {
-                if (array[i] < 0)
+                if (ids[i] < 0)
                 {
-                    num2 = i;
+                    start = i;
                     break;
                 }
             }
 
             long[] troopHeroUUIDs = Bean<HeroMan>.Instance.GetTroopHeroUUIDs().ToArray();
             long[] assistHeroUUIDs = Bean<HeroMan>.Instance.GetAssistHeroUUIDs().ToArray();
-            bool flag = false;
-            for (int j = 0; j < num; j++)
+            bool changed = false;
+            for (int j = 0; j < slotCount; j++)
             {
-                // The loop wraps around. With num2 = 2 the slots are visited in the order 3, 4, 5,
+                // The loop wraps around. With start = 2 the slots are visited in the order 3, 4, 5,
                 // 1, 2.
-                int num3 = (num2 + j) % num;
-                bool flag2 = ConsolePageHero.SwitchHero(num3 + 1, array[num3], troopHeroUUIDs, assistHeroUUIDs);
-                flag |= flag2;
+                int slot = (start + j) % slotCount;
+                bool switched = ConsolePageHero.SwitchHero(slot + 1, ids[slot], troopHeroUUIDs, assistHeroUUIDs);
+                changed |= switched;
             }
             // The troops are committed once, and only when at least one switch changed the arrays.
-            if (flag)
+            if (changed)
             {
                 Bean<HeroMan>.Instance.CommitTroops(troopHeroUUIDs, assistHeroUUIDs);
             }
@@ -421,7 +421,7 @@ namespace CALTAVIA.Game
             }
             else
             {
-                bool flag2 = false;
+                bool switched = false;
                 TempList<DataHero> heroes = Bean<HeroMan>.Instance.GetHeroes((DataHero x) => x.cfgId == id, new Comparison<DataHero>(Bean<SortMan>.Instance.SortInHeroList));
                 if (heroes.Count > 0 || id <= 0)
                 {
@@ -440,14 +440,14 @@ namespace CALTAVIA.Game
                         }
                     }
                     // Edits the troop and assist arrays in place; the caller commits them.
-                    flag2 = HeroUtils.GetSwitchedHeroTroop(realPosFromUI, uuid, troop, assist);
+                    switched = HeroUtils.GetSwitchedHeroTroop(realPosFromUI, uuid, troop, assist);
                 }
                 else
                 {
                     LogMan.Warning("id = " + id + "，背包里没有这类英雄啦>_<");
                 }
                 heroes.Dispose();
-                result = flag2;
+                result = switched;
             }
             return result;
         }
@@ -471,26 +471,26 @@ namespace CALTAVIA.Game
             List<DataHero> sortedAll = Bean<HeroMan>.Instance.GetSortedAll();
             List<long> potentialHeroUUIDs = Bean<HeroPotentialMan>.Instance.GetPotentialHeroUUIDs(false);
             int count = sortedAll.Count;
-            List<long> list = new List<long>(5);
+            List<long> uuids = new List<long>(5);
             for (int i = 0; i < count; i++)
             {
                 DataHero dataHero = sortedAll[i];
                 if (!dataHero.IsMainHero && !Bean<HeroMan>.Instance.IsInTroopOrAssist(dataHero) && !potentialHeroUUIDs.Contains(dataHero.uuid) && dataHero.Quality <= quality)
                 {
-                    list.Add(dataHero.uuid);
+                    uuids.Add(dataHero.uuid);
                 }
                 // Dissolve requests are sent in batches of 5, and the leftover is sent after the
                 // loop.
-                if (list.Count >= 5)
+                if (uuids.Count >= 5)
                 {
-                    Bean<FurnaceMan>.Instance.CommitHeroResolve(list.ToArray());
-                    list.Clear();
+                    Bean<FurnaceMan>.Instance.CommitHeroResolve(uuids.ToArray());
+                    uuids.Clear();
                 }
             }
-            if (list.Count > 0)
+            if (uuids.Count > 0)
             {
-                Bean<FurnaceMan>.Instance.CommitHeroResolve(list.ToArray());
-                list.Clear();
+                Bean<FurnaceMan>.Instance.CommitHeroResolve(uuids.ToArray());
+                uuids.Clear();
             }
         }
         /// <summary>
@@ -501,30 +501,30 @@ namespace CALTAVIA.Game
         {
             level = System.Math.Min(Config.roleconst.max_level, level);
             DataHero heroFromUUID = Bean<HeroMan>.Instance.GetHeroFromUUID(uuid);
-            int num = 0;
+            int requiredExp = 0;
             if (heroFromUUID != null)
             {
-                int level2 = heroFromUUID.level;
-                if (level2 >= level)
+                int currentLevel = heroFromUUID.level;
+                if (currentLevel >= level)
                 {
                     return 0;
                 }
-                int num2 = (int)heroFromUUID.exp;
+                int heldExp = (int)heroFromUUID.exp;
                 if (heroFromUUID.IsMainHero)
                 {
-                    for (int i = level2; i < level; i++)
+                    for (int i = currentLevel; i < level; i++)
                     {
                         ConfRoleLevelExp confRoleLevelExp = Config.Get<ConfRoleLevelExp>(i, true);
-                        int num3 = (confRoleLevelExp != null) ? (int)confRoleLevelExp.exp : 0;
-                        if (num2 >= num3)
+                        int levelExp = (confRoleLevelExp != null) ? (int)confRoleLevelExp.exp : 0;
+                        if (heldExp >= levelExp)
                         {
-                            num2 -= num3;
+                            heldExp -= levelExp;
                         }
                         else
                         {
                             // Once the held exp runs out, each remaining level adds its full cost.
-                            num += num3 - num2;
-                            num2 = 0;
+                            requiredExp += levelExp - heldExp;
+                            heldExp = 0;
                         }
                     }
                 }
@@ -536,30 +536,30 @@ namespace CALTAVIA.Game
                         return 0;
                     }
                     int[] req_exps = confHeroQualityRule.req_exps;
-                    int num4 = req_exps.Length;
+                    int costCount = req_exps.Length;
                     // Heroes are capped at req_exps.Length + 1 levels and at the role level.
                     // req_exps[i] is the cost from level i+1 to i+2.
-                    level = System.Math.Min(level, num4 + 1);
+                    level = System.Math.Min(level, costCount + 1);
                     if (!heroFromUUID.IsMainHero)
                     {
                         level = System.Math.Min(level, Bean<RoleMan>.Instance.GetLevel());
                     }
-                    for (int i = level2 - 1; i < level - 1; i++)
+                    for (int i = currentLevel - 1; i < level - 1; i++)
                     {
-                        int num5 = req_exps[i];
-                        if (num2 >= num5)
+                        int levelExp = req_exps[i];
+                        if (heldExp >= levelExp)
                         {
-                            num2 -= num5;
+                            heldExp -= levelExp;
                         }
                         else
                         {
-                            num += num5 - num2;
-                            num2 = 0;
+                            requiredExp += levelExp - heldExp;
+                            heldExp = 0;
                         }
                     }
                 }
             }
-            return num;
+            return requiredExp;
         }
         public static void AddHeroRange(int from, int to, int grade, int count)
         {
@@ -572,8 +572,8 @@ namespace CALTAVIA.Game
                     ConfHero confHero = (ConsolePageHero.IsValidHeroId(i) ? Config.Get<ConfHero>(i, true) : null);
                     if (confHero != null)
                     {
-                        int num = confHero.hero_grade_ids.Length - 1;
-                        int heroGrade = System.Math.Min(grade, num);
+                        int maxGrade = confHero.hero_grade_ids.Length - 1;
+                        int heroGrade = System.Math.Min(grade, maxGrade);
                         taskDebugCommand.QueueAddPartener(i, heroGrade, count);
                     }
                 }
@@ -633,10 +633,10 @@ namespace CALTAVIA.Game
             else
             {
                 level = FFMathf.Clamp(level, 1, eidolonById.MaxLevel);
-                int num = level - eidolonById.Level;
+                int levelCount = level - eidolonById.Level;
                 // One Upgrade call per missing level; a level at or below the current one does
                 // nothing.
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < levelCount; i++)
                 {
                     Bean<EidolonMan>.Instance.Upgrade(eidolonById);
                 }
