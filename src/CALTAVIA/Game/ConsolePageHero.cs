@@ -360,8 +360,7 @@ namespace CALTAVIA.Game
                 // The loop wraps around. With start = 2 the slots are visited in the order 3, 4, 5,
                 // 1, 2.
                 int slot = (start + j) % slotCount;
-                bool switched = ConsolePageHero.SwitchHero(slot + 1, ids[slot], troopHeroUUIDs, assistHeroUUIDs);
-                changed |= switched;
+                changed |= ConsolePageHero.SwitchHero(slot + 1, ids[slot], troopHeroUUIDs, assistHeroUUIDs);
             }
             // The troops are committed once, and only when at least one switch changed the arrays.
             if (changed)
@@ -387,8 +386,7 @@ namespace CALTAVIA.Game
                     {
                         // The first hero in the SortInHeroList order is used when several share
                         // the cfgId.
-                        DataHero dataHero = heroes[0];
-                        uuid = dataHero.uuid;
+                        uuid = heroes[0].uuid;
                     }
                     else
                     {
@@ -429,8 +427,7 @@ namespace CALTAVIA.Game
                     int realPosFromUI = heropos - 1;
                     if (heroes.Count > 0)
                     {
-                        DataHero dataHero = heroes[0];
-                        uuid = dataHero.uuid;
+                        uuid = heroes[0].uuid;
                     }
                     else
                     {
@@ -459,8 +456,7 @@ namespace CALTAVIA.Game
             list.Add(p2);
             list.Add(p3);
             list.Add(p4);
-            List<int> indices = list;
-            Bean<HeroMan>.Instance.CommitHeroWarTroopsSwitch((BattlePositionType)type, indices);
+            Bean<HeroMan>.Instance.CommitHeroWarTroopsSwitch((BattlePositionType)type, list);
         }
         /// <summary>
         /// Dissolves every hero at or below the given quality, except the main hero, heroes in the
@@ -591,8 +587,7 @@ namespace CALTAVIA.Game
                 ConfigStreamReader.PauseSizeWarning(ConfigStreamReader.Reasons.GUI);
                 ObjectDictionary<int, ConfHero> objectDictionary = Config.ReadFullDict<ConfHero>();
                 ConfigStreamReader.ResumeSizeWarning(ConfigStreamReader.Reasons.GUI);
-                int count = objectDictionary.Count;
-                ConsolePageHero.ValidHeroIds_ = new List<int>(count);
+                ConsolePageHero.ValidHeroIds_ = new List<int>(objectDictionary.Count);
                 foreach (int current in objectDictionary.Keys)
                 {
                     ConsolePageHero.ValidHeroIds_.Add(current);
