@@ -47,19 +47,16 @@ namespace CALTAVIA.Fight
 		/// </summary>
 		public bool Trigger(SkillEventConditionType skillEventConditionType, ISkillCaster caster, ISkillReceiver receiver, EffectData data)
 		{
-			bool flag = !this.WatchOnce || this.WatchCount <= 0;
-			if (!flag)
+			if (!(!this.WatchOnce || this.WatchCount <= 0))
 			{
 				return false;
 			}
 			// A WatchEffectDataId of zero or less matches any effect, including a null one.
-			bool flag2 = this.WatchEffectDataId <= 0 || (data != null && data.Id == this.WatchEffectDataId);
-			if (flag2)
+			if (this.WatchEffectDataId <= 0 || (data != null && data.Id == this.WatchEffectDataId))
 			{
 				for (int i = 0; i < this.SkillEventConditions.Count; i++)
 				{
-					bool flag3 = !this.SkillEventConditions[i].Check(skillEventConditionType, caster, receiver, data);
-					if (flag3)
+					if (!this.SkillEventConditions[i].Check(skillEventConditionType, caster, receiver, data))
 					{
 						return false;
 					}
@@ -111,8 +108,7 @@ namespace CALTAVIA.Fight
 			{
 				SkillEventConditionType type = (SkillEventConditionType)reader.ReadInt32();
 				SkillEventCondition skillEventCondition = SkillEventConditionFactory.Create(type);
-				bool flag = skillEventCondition != null;
-				if (flag)
+				if (skillEventCondition != null)
 				{
 					skillEventCondition.ReadBinary(reader);
 					this.SkillEventConditions.Add(skillEventCondition);
@@ -145,17 +141,14 @@ namespace CALTAVIA.Fight
 			// returns null for.
 			foreach (XmlNode xmlNode in element.ChildNodes)
 			{
-				bool flag = xmlNode.Name == "SkillEventCondition";
-				if (flag)
+				if (xmlNode.Name == "SkillEventCondition")
 				{
 					XmlElement xmlElement = xmlNode as XmlElement;
-					bool flag2 = xmlElement != null;
-					if (flag2)
+					if (xmlElement != null)
 					{
 						SkillEventConditionType type = (SkillEventConditionType)XmlIO.ImportInt32Attribute(xmlElement, "SkillEventConditionType");
 						SkillEventCondition skillEventCondition = SkillEventConditionFactory.Create(type);
-						bool flag3 = skillEventCondition != null;
-						if (flag3)
+						if (skillEventCondition != null)
 						{
 							skillEventCondition.ReadXml(xmlElement);
 							this.SkillEventConditions.Add(skillEventCondition);
