@@ -440,10 +440,10 @@ namespace CALTAVIA.Unity
         {
             // The sprite is enabled only when its name exists in the current atlas, which hides it
             // rather than showing a wrong sprite.
-            bool flag = name != null && sprite.atlas != null;
-            var sprite2 = flag ? sprite.atlas.GetSprite(name) : null;
-            bool flag2 = flag && sprite2 != null;
-            if (flag2)
+            bool canLookUp = name != null && sprite.atlas != null;
+            var atlasSprite = canLookUp ? sprite.atlas.GetSprite(name) : null;
+            bool found = canLookUp && atlasSprite != null;
+            if (found)
             {
                 sprite.spriteName = name;
             }
@@ -453,7 +453,7 @@ namespace CALTAVIA.Unity
                 // "debug_share" atlas is not logged.
                 if (sprite.atlas.name != "debug_share") LogMan.Error("@策划大大, name = " + name + ", can't find in [ " + sprite.atlas.name + " ]," + "sprite:" + NGUITools.GetHierarchy(sprite.gameObject) + "[" + sprite.GetHashCode() + "]");
             }
-            sprite.enabled = flag2;
+            sprite.enabled = found;
         }
         public static void SetSpriteAtlasEx(this UISprite sprite, UIAtlas atlas)
         {
