@@ -292,7 +292,7 @@ namespace CALTAVIA.Fight
         {
             //默认检查判定条件
             //也就是位置效果子弹那种没有Caster属性的效果，采用这种策略判定条件
-            bool flag = ConditionsIsAndLogic;
+            bool passed = ConditionsIsAndLogic;
             foreach (var cond in Conditions)
             {
                 bool checkCaster = cond.Value;
@@ -312,15 +312,15 @@ namespace CALTAVIA.Fight
                 // gives true.
                 if (ConditionsIsAndLogic)
                 {
-                    flag &= ret;
+                    passed &= ret;
                 }
                 else
                 {
-                    flag |= ret;
+                    passed |= ret;
                 }
             }
 
-            return flag;
+            return passed;
         }
 
         /// <summary>
