@@ -153,9 +153,9 @@ namespace CALTAVIA.Game
             // The rarity effect is chosen by the config's InitQuality, not by the hero's current
             // quality; qualities with no entry in HeroEffectDic get no effect.
             ConfHero confHero = CALTAVIA.Config.Get<ConfHero>(currentHero.cfgId, true);
-            int num = confHero.InitQuality;
+            int initQuality = confHero.InitQuality;
             string effect;
-            if (HeroShift3D.HeroEffectDic.TryGetValue(num, out effect))
+            if (HeroShift3D.HeroEffectDic.TryGetValue(initQuality, out effect))
             {
                 this.effect = Singleton<CALTAVIA.Unity.ResourceManAsync>.Instance.CloneLoadedWithReference(effect);
                 this.effect.transform.parent = this.effectContainer;
@@ -203,9 +203,9 @@ namespace CALTAVIA.Game
             }
             if (this.timer <= 4f)
             {
-                float num = this.timer - 2f;
-                float num2 = num / 2f;
-               meshFade.SetVisible(num2 * num2);
+                float fadeTime = this.timer - 2f;
+                float progress = fadeTime / 2f;
+               meshFade.SetVisible(progress * progress);
             }
         }
 
