@@ -192,18 +192,18 @@ namespace CALTAVIA.Game
                 if ((item != null) && (item is ConfItemHeroFragment))
                 {
                     ConfItemHeroFragment fragmentItem = item as ConfItemHeroFragment;
-                    int num = 0;
+                    int heldBack = 0;
                     if (this._showEslipe.IsNotExceed())
                     {
                         // The portion not yet added shrinks as time passes. For example, a bonus
                         // of 10 at 0.3 remaining still holds back 3.
-                        num = (int) (this._currentBonus.bonus_count * this._showEslipe.RemainNormalized);
+                        heldBack = (int) (this._currentBonus.bonus_count * this._showEslipe.RemainNormalized);
                     }
-                    int num2 = Bean<ItemMan>.Instance.GetItemCountByID(this._currentBonus.bonus_id) - num;
+                    int shownCount = Bean<ItemMan>.Instance.GetItemCountByID(this._currentBonus.bonus_id) - heldBack;
                     int req_fragment_count_to_convert = fragmentItem.req_fragment_count_to_convert;
-                    this.lbFragmentNum.SetTextEx($"{num2}/{req_fragment_count_to_convert}");
+                    this.lbFragmentNum.SetTextEx($"{shownCount}/{req_fragment_count_to_convert}");
                     this.lbFrammentTotal.SetTextEx(string.Format(this.lbFrammentTotal.text, req_fragment_count_to_convert));
-                    this.sldFragmentProgress.value = ((float) (1f * num2)) / ((float) req_fragment_count_to_convert);
+                    this.sldFragmentProgress.value = ((float) (1f * shownCount)) / ((float) req_fragment_count_to_convert);
                     this._currentAnimation = this.animFragment;
                 }
             }
