@@ -504,28 +504,28 @@ namespace CALTAVIA.Game
 						GUIWorldMapMonsters.MoveTo(this.nowTeamDungeonConf.worldmap_monster_id);
 						if (this.itemList.Count > 0)
 						{
-							int num = allTeamDungeons.IndexOf(this.nowTeamDungeonConf);
-							if (num > -1)
+							int selectedIndex = allTeamDungeons.IndexOf(this.nowTeamDungeonConf);
+							if (selectedIndex > -1)
 							{
 								// Scroll so the selected dungeon shows two rows down from the top,
 								// but only when at least two rows sit above it and three below it;
 								// index 0, and the last three rows, scroll straight to the dungeon
 								// itself.
-								if (num > 1 && num < this.itemList.Count - 3)
+								if (selectedIndex > 1 && selectedIndex < this.itemList.Count - 3)
 								{
-									this.itemList.ScrollToIndex(num - 2);
+									this.itemList.ScrollToIndex(selectedIndex - 2);
 								}
 								else
 								{
 									// Index 1 has only one row above it, so the list scrolls to
 									// the top and the first row stays in view.
-									if (num == 1)
+									if (selectedIndex == 1)
 									{
 										this.itemList.ScrollToIndex(0);
 									}
 									else
 									{
-										this.itemList.ScrollToIndex(num);
+										this.itemList.ScrollToIndex(selectedIndex);
 									}
 								}
 							}
@@ -621,9 +621,9 @@ namespace CALTAVIA.Game
 			this.leftDungeonTimesLabel.SetActiveEx(true);
 			// In change mode the room buttons are never darkened, because switching a room's
 			// dungeon does not depend on this dungeon's remaining play times.
-			bool flag = !this.isCreatingRoom || remainTeamDungeonPlayTimes > 0;
-			this.btnRoom.SetDarkenEx(!flag);
-			this.btnFastRoom.SetDarkenEx(!flag);
+			bool canPlay = !this.isCreatingRoom || remainTeamDungeonPlayTimes > 0;
+			this.btnRoom.SetDarkenEx(!canPlay);
+			this.btnFastRoom.SetDarkenEx(!canPlay);
 		}
 		private void RefreshLeftAwardsNumArea()
 		{
@@ -649,28 +649,28 @@ namespace CALTAVIA.Game
 				return;
 			}
 			List<GUIDungeon.Award> list = new List<GUIDungeon.Award>();
-			int num = DungeonMan.GetDungeonBaseMoney(confDungeon.id);
-			int num2 = DungeonMan.GetDungeonBaseExp(confDungeon.id);
-			if (num > 0)
+			int baseMoney = DungeonMan.GetDungeonBaseMoney(confDungeon.id);
+			int baseExp = DungeonMan.GetDungeonBaseExp(confDungeon.id);
+			if (baseMoney > 0)
 			{
 				list.Add(new GUIDungeon.Award
 				{
 					Bonus = new ConfBonus
 					{
 						bonus_type = EGoodsType.GOODS_MONEY,
-						bonus_count = num
+						bonus_count = baseMoney
 					},
 					Type = DungeonFinishAwardType.MainDrop
 				});
 			}
-			if (num2 > 0)
+			if (baseExp > 0)
 			{
 				list.Add(new GUIDungeon.Award
 				{
 					Bonus = new ConfBonus
 					{
 						bonus_type = EGoodsType.GOODS_EXP,
-						bonus_count = num2
+						bonus_count = baseExp
 					},
 					Type = DungeonFinishAwardType.MainDrop
 				});
@@ -681,13 +681,13 @@ namespace CALTAVIA.Game
 				{
 				case EGoodsType.GOODS_MONEY:
 					// Money and experience in the display drops are folded into the base totals
-					// rather than listed, so each is added to num or num2 after the VIP rate.
+					// rather than listed, so each is added to baseMoney or baseExp after the VIP rate.
 					// These sums are never shown, because the base award entries were already
 					// added above with their unboosted values.
-					num += (int)((float)current.bonus_count * this.vipAddBonusRate);
+					baseMoney += (int)((float)current.bonus_count * this.vipAddBonusRate);
 					continue;
 				case EGoodsType.GOODS_EXP:
-					num2 += (int)((float)current.bonus_count * this.vipAddBonusRate);
+					baseExp += (int)((float)current.bonus_count * this.vipAddBonusRate);
 					continue;
 				}
 				// GOODS_MONEY and GOODS_EXP entries continue above and never reach this point. A
