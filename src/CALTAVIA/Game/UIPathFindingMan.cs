@@ -443,8 +443,7 @@ namespace CALTAVIA.Game
 					{
 						// Nothing happens while the package is full, and no message is shown in
 						// that case. The error appears only when the module fails to open.
-						bool flag = ItemTool.CheckPackageIsFull();
-						if(!flag)
+						if(!ItemTool.CheckPackageIsFull())
 						{
 							if(!JumpTool.OpenModule(ModuleName.MODULE_NAME_FORTUNE, 0, ActivityType.ACTIVITY_SPIRIT_TAKE))
 							{
