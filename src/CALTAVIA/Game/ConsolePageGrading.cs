@@ -53,16 +53,16 @@ namespace CALTAVIA.Game
 
 			public void Update()
 			{
-				bool flag = false;
+				bool changed = false;
 				FightPowerSnapshot snapshotBefore = Bean<WearablesGradingMan>.Instance.SnapshotBefore;
 				FightPowerSnapshot snapshotAfter = Bean<WearablesGradingMan>.Instance.SnapshotAfter;
 				// Compared by reference, so a new snapshot object rebuilds the folders even if its
 				// contents match, and the folded state of every row is lost.
-				flag |= this.left != snapshotBefore;
-				flag |= this.right != snapshotAfter;
+				changed |= this.left != snapshotBefore;
+				changed |= this.right != snapshotAfter;
 				this.left = snapshotBefore;
 				this.right = snapshotAfter;
-				if (flag)
+				if (changed)
 				{
 					this.CreateFolders();
 				}
