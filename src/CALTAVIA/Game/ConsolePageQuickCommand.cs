@@ -1375,7 +1375,7 @@ namespace CALTAVIA.Game
             // never reaches 0.
             value[0] = UnityEngine.Mathf.Clamp(value[0], 1, 100);
 
-            float hppt = (float)value[0] / (float)100f;
+            float hppt = (float)value[0] / 100f;
             ConsolePageBattle.SetMonsterHp(hppt);
         }
 

@@ -186,8 +186,8 @@ namespace CALTAVIA.Game
 			if (hero == null)
 				return;
 
-			fightPower = ((DataHero)hero).FightPower.ToString();
-			inTroop = Bean<HeroMan>.Instance.IsInTroop((DataHero)hero);
+			fightPower = hero.FightPower.ToString();
+			inTroop = Bean<HeroMan>.Instance.IsInTroop(hero);
 			
 			// Only the local main hero, and only when it is not already a fashion hero, is built
 			// from the host PlayerInfo. Even then it is built that way only while no fashion is
@@ -201,7 +201,7 @@ namespace CALTAVIA.Game
 				heroData = hero;
 
 				if(needFashion && !Bean<HeroFashionMan>.Instance.IsEquipping){
-					demoPlayer = new DemoHero(PlayerInfoManager.Instance.GetHostPlayerInfo(), (DataHero)hero, LayerConstants.UIModelLayer, true, usePool, useLod);
+					demoPlayer = new DemoHero(PlayerInfoManager.Instance.GetHostPlayerInfo(), hero, LayerConstants.UIModelLayer, true, usePool, useLod);
 				}else{
 					demoPlayer = new DemoHero(hero, LayerConstants.UIModelLayer, true, usePool, useLod);
 				}									

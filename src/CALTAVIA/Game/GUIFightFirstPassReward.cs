@@ -203,7 +203,7 @@ namespace CALTAVIA.Game
                     int req_fragment_count_to_convert = fragmentItem.req_fragment_count_to_convert;
                     this.lbFragmentNum.SetTextEx($"{shownCount}/{req_fragment_count_to_convert}");
                     this.lbFrammentTotal.SetTextEx(string.Format(this.lbFrammentTotal.text, req_fragment_count_to_convert));
-                    this.sldFragmentProgress.value = ((float) (1f * shownCount)) / ((float) req_fragment_count_to_convert);
+                    this.sldFragmentProgress.value = (1f * shownCount) / ((float) req_fragment_count_to_convert);
                     this._currentAnimation = this.animFragment;
                 }
             }

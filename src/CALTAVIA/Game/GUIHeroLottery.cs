@@ -306,7 +306,7 @@ namespace CALTAVIA.Game
 			
 			if (bResult)
 			{
-				string qualityColor = CommonTools.GetCommonQualityColorDesc((int)quality);
+				string qualityColor = CommonTools.GetCommonQualityColorDesc(quality);
 				if (needCount == 1)
 				{
 					string descLoc = Locale.L("ui.gem.lottery.next.time.will.get", qualityColor);
@@ -411,7 +411,7 @@ namespace CALTAVIA.Game
 
 			if (this.CalcNeedCountToNextMatchedQuality_Hero(current, out quality, out time))
 			{
-				string sQuality = CommonTools.GetCommonQualityColorDesc((int)quality);
+				string sQuality = CommonTools.GetCommonQualityColorDesc(quality);
 				if (time == 1)
 				{
 					string strTimeWillGet = Locale.L("ui.hero.lottery.next.time.will.get", sQuality);

@@ -383,7 +383,7 @@ namespace CALTAVIA.Game
             // the mode is DARK_MATTER_LOTTERY or at least one unit of the item is held; otherwise
             // the currency branch is tried. The same rule applies in OnClickX10 without the free
             // check.
-            if (!isFree && conf.LotteryCostOnceItem != null && (currency_model == LotteryCurrencyMode.DARK_MATTER_LOTTERY || Bean<ItemMan>.Instance.CheckCostEnough(conf.LotteryCostOnceItem, (int)1)))
+            if (!isFree && conf.LotteryCostOnceItem != null && (currency_model == LotteryCurrencyMode.DARK_MATTER_LOTTERY || Bean<ItemMan>.Instance.CheckCostEnough(conf.LotteryCostOnceItem, 1)))
             {
                 if (!CostOrConditionCheckTool.CheckCostAndCondition(conf.LotteryCostOnceItem, true))
                     return;
@@ -448,7 +448,7 @@ namespace CALTAVIA.Game
         private void OnClickX10()
         {
             var conf = Bean<HeroLotteryMan>.Instance.GetConfCost(currency_model);
-            if (conf.LotteryCostMultipleItem != null && (currency_model == LotteryCurrencyMode.DARK_MATTER_LOTTERY || Bean<ItemMan>.Instance.CheckCostEnough(conf.LotteryCostMultipleItem, (int)1)))
+            if (conf.LotteryCostMultipleItem != null && (currency_model == LotteryCurrencyMode.DARK_MATTER_LOTTERY || Bean<ItemMan>.Instance.CheckCostEnough(conf.LotteryCostMultipleItem, 1)))
             {
                 if (!CostOrConditionCheckTool.CheckCostAndCondition(conf.LotteryCostMultipleItem, true))
                     return;

@@ -69,7 +69,7 @@ namespace CALTAVIA.Game
         {
             if (instance != null)
 	        {
-        		float bigLine = (float)line / 4.0f;
+        		float bigLine = line / 4.0f;
 	        	float xdistance = instance.endTop.position.x - instance.startTop.position.x;
 	        	float ydistance = instance.startBottom.position.y - instance.startTop.position.y;
 	        	return (new Vector3(instance.startTop.position.x + progress * xdistance, 
