@@ -27,7 +27,7 @@ namespace CALTAVIA.Fight
 					{
 						// Each target is cast to IFightActor, so a receiver that does not
 						// implement it throws.
-						if(((IFightActor)target).GetVariableValue((RealAttributeType)Key) <= Value)
+						if(((IFightActor)target).GetVariableValue(Key) <= Value)
 							filterResult.Add(target.GetID());
 					}
 					else
@@ -35,7 +35,7 @@ namespace CALTAVIA.Fight
 						// The ratio is the current value divided by the value from the false
 						// overload. For example, 30 / 120 gives 0.25, which passes Value 0.3. A
 						// zero divisor gives infinity or NaN.
-						if( ((IFightActor)target).GetVariableValue((RealAttributeType)Key) / ((IFightActor)target).GetVariableValue((RealAttributeType)Key, false) <= Value )
+						if( ((IFightActor)target).GetVariableValue(Key) / ((IFightActor)target).GetVariableValue(Key, false) <= Value )
 							filterResult.Add(target.GetID());
 					}
 				}
@@ -43,12 +43,12 @@ namespace CALTAVIA.Fight
 				{
 					if( !Relative )
 					{
-						if(((IFightActor)target).GetVariableValue((RealAttributeType)Key) > Value)
+						if(((IFightActor)target).GetVariableValue(Key) > Value)
 							filterResult.Add(target.GetID());
 					}
 					else
 					{
-						if(((IFightActor)target).GetVariableValue((RealAttributeType)Key) / ((IFightActor)target).GetVariableValue((RealAttributeType)Key, false) > Value)
+						if(((IFightActor)target).GetVariableValue(Key) / ((IFightActor)target).GetVariableValue(Key, false) > Value)
 							filterResult.Add(target.GetID());
 					}
 				}

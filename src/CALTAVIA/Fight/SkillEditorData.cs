@@ -409,7 +409,7 @@ namespace CALTAVIA.Fight
             {
                 if (TempNode.Name == "SkillCondition")
                 {
-                    SkillCondition condition = SkillConditionFactory.CreateReadXml((object) TempNode as XmlElement);
+                    SkillCondition condition = SkillConditionFactory.CreateReadXml(TempNode as XmlElement);
                     if (condition != null)
                     {
                         Conditions.Add(condition);
@@ -418,7 +418,7 @@ namespace CALTAVIA.Fight
                 if (TempNode.Name == "SkillBlockData")
                 {
                     SkillBlockData block = new SkillBlockData();
-                    block.ReadXml(((object)TempNode) as XmlElement);
+                    block.ReadXml(TempNode as XmlElement);
                     SkillBlockDatas.Add(block);
                     // In XML loading, the total time is the sum of all block durations.
                     TotalTime += block.TotalTime;
@@ -426,7 +426,7 @@ namespace CALTAVIA.Fight
                 if (TempNode.Name == "SkillEventBlock")
                 {
                     SkillEventBlock eblock = new SkillEventBlock();
-                    eblock.ReadXml(((object)TempNode) as XmlElement);
+                    eblock.ReadXml(TempNode as XmlElement);
                     SkillEventBlocks.Add(eblock);
                 }
             }
