@@ -63,19 +63,19 @@ namespace CALTAVIA.Game
 				{
 					hero_fragment_name.SetTextEx(frag.NameWithColor);
 					int cnt = Bean<ItemMan>.Instance.GetCount(BagType.MAIN_PACK, frag.id);
-					int flag = frag.req_fragment_count_to_convert;
-					fragment_progress.SetTextEx(string.Format("{0}/{1}", cnt, flag));
+					int requiredCount = frag.req_fragment_count_to_convert;
+					fragment_progress.SetTextEx(string.Format("{0}/{1}", cnt, requiredCount));
 					// The ratio is fragments owned over fragments required, so 3 of 10 gives a
 					// slider at 0.3. A required count of zero makes this float division yield
 					// infinity or NaN rather than throw.
-					fragment_silder.SetSliderValueEx((float)cnt/flag);
+					fragment_silder.SetSliderValueEx((float)cnt/requiredCount);
 					
 					fragment_icon.SetSpriteEx(frag.icon_path);
 
 					// Compose is enabled and the explain tip hidden only once owned shards reach
 					// the required count, so the two states never show together.
-					btnFragmentCompose.SetButtonEnabledEx(cnt >= flag);
-					btnFragmentComposeTip.SetActiveEx(cnt < flag);
+					btnFragmentCompose.SetButtonEnabledEx(cnt >= requiredCount);
+					btnFragmentComposeTip.SetActiveEx(cnt < requiredCount);
 				}
 				else
 				{
