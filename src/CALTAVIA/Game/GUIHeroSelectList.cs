@@ -198,8 +198,8 @@ namespace CALTAVIA.Game
 			
 				// Expects selectedIndex to be a valid index into potentialUUIDs; the hero already
 				// in that slot is never offered.
-				bool isMainHero = h.uuid == potentialUUIDs[selectedIndex];
-				if (!isMainHero)
+				bool isInSelectedSlot = h.uuid == potentialUUIDs[selectedIndex];
+				if (!isInSelectedSlot)
 				{
 					candidates.Add(new HeroSelectData
 					{
