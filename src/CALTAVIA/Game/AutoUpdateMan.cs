@@ -166,10 +166,10 @@ namespace CALTAVIA.Game
             return false;
         }
 
-        int result2 = 0;
-        // result2 > 0 means the server is newer, 0 means the same app version, and < 0 means the
-        // client is newer.
-        if (!AppVersion.ClientVersionCompare(appVersion.maxVersion, PlatformInfo.clientVersion, appVersion.minVersion, out result2))
+        int versionOrder = 0;
+        // versionOrder > 0 means the server is newer, 0 means the same app version, and < 0 means
+        // the client is newer.
+        if (!AppVersion.ClientVersionCompare(appVersion.maxVersion, PlatformInfo.clientVersion, appVersion.minVersion, out versionOrder))
         {
             LogMan.Error("malformed version!");
             return false;
@@ -181,12 +181,12 @@ namespace CALTAVIA.Game
         result.bigZipLen = appVersion.bigZipLen;
 
         string autoUpdateMd5 = appVersion.autoUpdateMd5;
-        if (result2 > 0)
+        if (versionOrder > 0)
         {
             result.updateType = UpAppFileParseResult.UpdateType.NeedUpdateApp;
             LogMan.Log("服务器上的版本更大，需要下载整包");
         }
-        else if (result2 == 0)
+        else if (versionOrder == 0)
         {
             string localHashcode;
             if (GetLocalResourceHashcode(out localHashcode))

@@ -369,15 +369,15 @@ namespace CALTAVIA.Game
         {
             if (type == TradeCardMan.CardExchangeContentType.FRIEND)
             {
-                var list2 = Bean<FriendMan>.Instance.GetSortedFriendData(EFriendSortType.OnlineState);
+                var friendList = Bean<FriendMan>.Instance.GetSortedFriendData(EFriendSortType.OnlineState);
                 var friendInfos = new List<FriendCardInfo>();
-                for (var i = 0; i < list2.Count; i++)
+                for (var i = 0; i < friendList.Count; i++)
                 {
-                    var shelveCardCount = GetShelveCardCount(list2[i].PlayerId, list);
+                    var shelveCardCount = GetShelveCardCount(friendList[i].PlayerId, list);
                     var item = new FriendCardInfo
                     {
-                        playerId = list2[i].PlayerId,
-                        name = RemotePlayerTool.GetRemoteNameAbbr(list2[i]),
+                        playerId = friendList[i].PlayerId,
+                        name = RemotePlayerTool.GetRemoteNameAbbr(friendList[i]),
                         isChecked = false,
                         shelveCardCount = shelveCardCount
                     };
@@ -393,7 +393,7 @@ namespace CALTAVIA.Game
                 // uiList although it is hidden.
                 if (members.Count > 1)
                 {
-                    var list3 = new List<FriendCardInfo>();
+                    var memberInfos = new List<FriendCardInfo>();
                     var enumerator = members.GetEnumerator();
                     var rid = Client.PlayerInfoManager.Instance.GetHostPlayerInfo().RoleID;
                     while (enumerator.MoveNext())
@@ -403,18 +403,18 @@ namespace CALTAVIA.Game
                             if (current.PlayerId != rid)
                             {
                                 var shelveCardCount2 = GetShelveCardCount(new PlayerId(current.PlayerId), list);
-                                var item2 = new FriendCardInfo
+                                var memberInfo = new FriendCardInfo
                                 {
                                     playerId = new PlayerId(current.PlayerId),
                                     name = current.Name,
                                     isChecked = false,
                                     shelveCardCount = shelveCardCount2
                                 };
-                                list3.Add(item2);
+                                memberInfos.Add(memberInfo);
                             }
                     }
 
-                    SetListData(list3);
+                    SetListData(memberInfos);
                 }
             }
         }

@@ -1050,26 +1050,26 @@ namespace CALTAVIA.Game
             }
             this._activeDamageNumbers.Clear();
 
-            var enumerator2 = this._activeTexts.GetEnumerator();
-            while (enumerator2.MoveNext())
+            var textEnumerator = this._activeTexts.GetEnumerator();
+            while (textEnumerator.MoveNext())
             {
-                enumerator2.Current.Value.Recycle();
-                _textPool.Dealloc(enumerator2.Current.Value.gameObject);
+                textEnumerator.Current.Value.Recycle();
+                _textPool.Dealloc(textEnumerator.Current.Value.gameObject);
             }
             this._activeTexts.Clear();
 
-            var enumerator3 = this._activeTitles.GetEnumerator();
-            while (enumerator3.MoveNext())
+            var titleEnumerator = this._activeTitles.GetEnumerator();
+            while (titleEnumerator.MoveNext())
             {
-                enumerator3.Current.Value.Recycle();
-                _bloodBarPool.Dealloc(enumerator3.Current.Value.gameObject);
+                titleEnumerator.Current.Value.Recycle();
+                _bloodBarPool.Dealloc(titleEnumerator.Current.Value.gameObject);
             }
             this._activeTitles.Clear();
-            var enumerator4 = this._activeMarks.GetEnumerator();
-            while (enumerator4.MoveNext())
+            var markEnumerator = this._activeMarks.GetEnumerator();
+            while (markEnumerator.MoveNext())
             {
-                enumerator4.Current.Value.Recycle();
-                _markPool.Dealloc(enumerator4.Current.Value.gameObject);
+                markEnumerator.Current.Value.Recycle();
+                _markPool.Dealloc(markEnumerator.Current.Value.gameObject);
             }
             this._activeMarks.Clear();
 

@@ -619,15 +619,15 @@ namespace CALTAVIA.Game
         /// </summary>
         private void InitRoadsAndCheckPointsSequence()
         {
-            Dictionary<int, HeroTrialLevelCheckPoint> item = new Dictionary<int, HeroTrialLevelCheckPoint>();
-            this.AddCheckPointToDictionary(item, new int[] { 0, 1, 2, 3, 4 });
-            Dictionary<int, HeroTrialLevelCheckPoint> dictionary2 = new Dictionary<int, HeroTrialLevelCheckPoint>();
-            this.AddCheckPointToDictionary(dictionary2, new int[] { 0, 2, 1, 3, 4 });
-            Dictionary<int, HeroTrialLevelCheckPoint> dictionary3 = new Dictionary<int, HeroTrialLevelCheckPoint>();
-            this.AddCheckPointToDictionary(dictionary3, new int[] { 0, 1, 3, 2, 4 });
-            this.dicRoadtypeToCheckPoints.Add(0, item);
-            this.dicRoadtypeToCheckPoints.Add(1, dictionary2);
-            this.dicRoadtypeToCheckPoints.Add(2, dictionary3);
+            Dictionary<int, HeroTrialLevelCheckPoint> road0CheckPoints = new Dictionary<int, HeroTrialLevelCheckPoint>();
+            this.AddCheckPointToDictionary(road0CheckPoints, new int[] { 0, 1, 2, 3, 4 });
+            Dictionary<int, HeroTrialLevelCheckPoint> road1CheckPoints = new Dictionary<int, HeroTrialLevelCheckPoint>();
+            this.AddCheckPointToDictionary(road1CheckPoints, new int[] { 0, 2, 1, 3, 4 });
+            Dictionary<int, HeroTrialLevelCheckPoint> road2CheckPoints = new Dictionary<int, HeroTrialLevelCheckPoint>();
+            this.AddCheckPointToDictionary(road2CheckPoints, new int[] { 0, 1, 3, 2, 4 });
+            this.dicRoadtypeToCheckPoints.Add(0, road0CheckPoints);
+            this.dicRoadtypeToCheckPoints.Add(1, road1CheckPoints);
+            this.dicRoadtypeToCheckPoints.Add(2, road2CheckPoints);
         }
 
         protected override void OnPreloadBeforeShow(IList<IBundleLoadOperation> operations)

@@ -76,12 +76,12 @@ namespace CALTAVIA.Game
                 else
                 {
                     state_label.SetActiveEx(true);
-                    var conf2 = Config.Get<ConfDungeon>(dungeonid);
+                    var dungeonConf = Config.Get<ConfDungeon>(dungeonid);
                     // A missing dungeon config leaves the previous text showing, but still colours
                     // it red.
-                    if (conf2 != null)
+                    if (dungeonConf != null)
                     {
-                        state_label.SetTextEx(string.Format(Locale.L("ui.levelup.will.open.dungeon"), Locale.L(conf2.short_name)));
+                        state_label.SetTextEx(string.Format(Locale.L("ui.levelup.will.open.dungeon"), Locale.L(dungeonConf.short_name)));
                     }
                     else
                     {

@@ -114,17 +114,17 @@ namespace CALTAVIA.Game
                     return;
                 }
 
-                ConfAccess conf1 = Config.Get_E<ModuleName, ConfAccess>(conf.module);
-                if (conf1 == null)
+                ConfAccess accessConf = Config.Get_E<ModuleName, ConfAccess>(conf.module);
+                if (accessConf == null)
                 {
                     LogMan.Error("ModuleName不存在" + conf.module);
                     return;
                 }
 
-                if (itemData.level < conf1.unlock_condition.role_level)
+                if (itemData.level < accessConf.unlock_condition.role_level)
                 {
                     int roleLevel = Singleton<DataRun>.Instance.role.level + 5;
-                    int minLevel = conf1.unlock_condition.role_level;
+                    int minLevel = accessConf.unlock_condition.role_level;
                     itemData.level = Rand.RandomInt(minLevel, roleLevel + 1);
                 }
             }

@@ -46,15 +46,15 @@ namespace CALTAVIA.Game
             // ranking.
             if (Bean<TournamentMan>.Instance.CurrentSeasonIsOpen() && Bean<TournamentMan>.Instance.GetRanking() > 0)
             {
-                var conf2 = Bean<TournamentMan>.Instance.GetRankingRewards();
-                if (seasonRewards != null && conf2 != null)
+                var rankingRewards = Bean<TournamentMan>.Instance.GetRankingRewards();
+                if (seasonRewards != null && rankingRewards != null)
                 {
                     for (int i = 0; i < seasonRewards.Length; ++i)
                     {
-                        if (i < conf2.Length)
+                        if (i < rankingRewards.Length)
                         {
                             seasonRewards[i].SetActiveEx(true);
-                            seasonRewards[i].ShowEx(conf2[i]);
+                            seasonRewards[i].ShowEx(rankingRewards[i]);
                         }
                         else
                         {

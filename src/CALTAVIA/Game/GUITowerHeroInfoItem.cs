@@ -110,12 +110,12 @@ namespace CALTAVIA.Game
                 float lastFix =
                    Bean<TrialMan>.Instance.GetTowerHeroAttrHpFixValueOld(index) * 1f / defaltRate * 100;
                 // The cast truncates, so a gain under one percent is dropped and nothing is shown.
-                int value2 = (int)(curFix - lastFix);
-                if (value2 <= 0)
+                int hpGain = (int)(curFix - lastFix);
+                if (hpGain <= 0)
                 {
                     return;
                 }
-                attrEffectLabel.SetTextEx("ui_tower_hp_recover_format".L(value2));
+                attrEffectLabel.SetTextEx("ui_tower_hp_recover_format".L(hpGain));
                 alphaTweenCom.SetEnabledEx(true);
                 posTweenCom.SetEnabledEx(true);
                 attrEffectLabel.SetActiveEx(true);

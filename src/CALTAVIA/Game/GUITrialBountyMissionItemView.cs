@@ -131,10 +131,10 @@ namespace CALTAVIA.Game
                 }
 
                 rewardIcons[currentUIGridIndex].SetActive(true);
-                DataAward data1 = listReward[currentUIGridIndex];
+                DataAward award = listReward[currentUIGridIndex];
                 rewardIcons[currentUIGridIndex].Params.SetShowTip(true);
-                rewardIcons[currentUIGridIndex].ShowEx(data1);
-                doubleAwardsFlags[currentUIGridIndex].SetActive(DoubleAwardTool.CheckDoubleAwardGoodsType(ConfFortuneDoubleAward.DoubleAwardType.BOUNTY_MISSION, data1.type, data1.id));
+                rewardIcons[currentUIGridIndex].ShowEx(award);
+                doubleAwardsFlags[currentUIGridIndex].SetActive(DoubleAwardTool.CheckDoubleAwardGoodsType(ConfFortuneDoubleAward.DoubleAwardType.BOUNTY_MISSION, award.type, award.id));
             }
             // The pooled temp list is disposed here. The early returns above skip this step.
             listReward.Dispose();
