@@ -631,11 +631,11 @@ namespace CALTAVIA.Fight
                 return;
 
             var stageUnits = Singleton<StageUnitManager>.Instance.GetStageUnits(UnitType.UnitTypeHero);
-            var enumerator2 = stageUnits.GetEnumerator();
+            var heroUnitEnumerator = stageUnits.GetEnumerator();
 
-            while (enumerator2.MoveNext()) {
+            while (heroUnitEnumerator.MoveNext()) {
 
-                var stageUnit = enumerator2.Current.Value;
+                var stageUnit = heroUnitEnumerator.Current.Value;
                 HeroUnit heroStageUnit = stageUnit as HeroUnit;
                 if (heroStageUnit != null)
                 {
