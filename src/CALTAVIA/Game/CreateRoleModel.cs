@@ -524,7 +524,7 @@ public class CreateRoleModel : MonoBehaviour
 
 		// 判断相机是否接近角色的位置，用来做完选人界面创建角色
 		// 而需要进入性别选择等界面而做的检测
-		if (isCameraFar && navigationStep == 0) {
+		if (isCameraFar && navigationStep == GUICreateRoleNavigator.Cmd.StepVocation) {
 			ShowAllDemoplayers ();
 		}
 
@@ -1078,8 +1078,8 @@ public class CreateRoleModel : MonoBehaviour
 		IsAllVisible = true;
 	}
 	public void RotateCurrentDemoplayer( float y ) {
-		// Rotation applies only at navigation step 1; other steps ignore the input.
-		if( navigationStep == 1 ) {
+		// Rotation applies only at the appearance step; other steps ignore the input.
+		if( navigationStep == GUICreateRoleNavigator.Cmd.StepAppearance ) {
 			Quaternion yRotation = Quaternion.Euler( 0, y, 0 );
 			demoPlayers[currentIndex].Rotation = yRotation * demoPlayers[currentIndex].Rotation;
 		}

@@ -105,7 +105,7 @@ namespace CALTAVIA.Game
 
             // Going back to the vocation step resets face, hair and rotation, so appearance
             // changes made there are dropped.
-            if (Command.step == 0) {
+            if (Command.step == Cmd.StepVocation) {
                 if (roleModel != null) {
                     roleModel.ResetFaceAndHair ();
                     roleModel.ResetRotation ();
@@ -127,7 +127,7 @@ namespace CALTAVIA.Game
                 this.OnRefresh ();
             }
 
-            if (Command.step == 1)
+            if (Command.step == Cmd.StepAppearance)
             {
                 if (roleModel != null) {
                     roleModel.ShowCurrentRole ();
