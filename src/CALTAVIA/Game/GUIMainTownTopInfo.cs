@@ -57,9 +57,9 @@ namespace CALTAVIA.Game
 		{
 			_lastFightPower = Bean<HeroMan>.Instance.GetTotalFightPower();
 			fightPowerIndicator.RefreshInstantValue(_lastFightPower);
-			// In server mode 1 the charge button is hidden, and RefreshVip hides the VIP button
-			// the same way.
-			this.cashAddBtn.SetActiveEx(Bean<ServerMan>.Instance.GetSelectedServerMode() != 1);
+			// In server mode SerMode.VIP the charge button is hidden, and RefreshVip hides the VIP
+			// button the same way.
+			this.cashAddBtn.SetActiveEx(Bean<ServerMan>.Instance.GetSelectedServerMode() != SerMode.VIP);
 		}
 
 		private void InitEventHandler()
@@ -161,7 +161,7 @@ namespace CALTAVIA.Game
 
 		public void RefreshVip()
 		{
-			if (Bean<ServerMan>.Instance.GetSelectedServerMode() == 1)
+			if (Bean<ServerMan>.Instance.GetSelectedServerMode() == SerMode.VIP)
 			{
 				this.btnVip.SetActiveEx(false);
 				return;

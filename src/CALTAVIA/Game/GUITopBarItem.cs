@@ -51,8 +51,8 @@ namespace CALTAVIA.Game
 
             GUICommonCurrency.InfoItem info = d as GUICommonCurrency.InfoItem;
             // The add button appears only for these six goods types, matching the cases OnClickAdd
-            // handles, and is hidden whenever the selected server mode is 1.
-            addBtn.SetActiveEx(Bean<ServerMan>.Instance.GetSelectedServerMode() != 1 &&
+            // handles, and is hidden whenever the selected server mode is SerMode.VIP.
+            addBtn.SetActiveEx(Bean<ServerMan>.Instance.GetSelectedServerMode() != SerMode.VIP &&
                 info.basicType == GUICommonCurrency.InfoType.GoodsType &&
                 (info.goodsType == EGoodsType.GOODS_CASH || info.goodsType == EGoodsType.GOODS_SPIRIT ||
                 info.goodsType == EGoodsType.GOODS_STAMINA || info.goodsType == EGoodsType.GOODS_MONEY ||

@@ -280,9 +280,9 @@ namespace CALTAVIA.Game
         protected override void OnShow()
         {
             chargeView.OnShow();
-            // In server mode 1 the title and menu are hidden and the gift view is never shown, so
-            // its OnShow is skipped.
-            if (1 == Bean<ServerMan>.Instance.GetSelectedServerMode())
+            // In server mode SerMode.VIP the title and menu are hidden and the gift view is never
+            // shown, so its OnShow is skipped.
+            if (SerMode.VIP == Bean<ServerMan>.Instance.GetSelectedServerMode())
             {
                 title.SetActiveEx(false);
                 menu.SetActiveEx(false);

@@ -7,7 +7,7 @@ namespace CALTAVIA.Game
     {
         /// <summary>
         /// The mode in which the VIP screen hides its title and menu and the main town its VIP and
-        /// cash buttons (the screens test it as 1).
+        /// cash buttons.
         /// </summary>
         public const int VIP = 1;
     }
