@@ -152,15 +152,15 @@ namespace CALTAVIA.Unity
 
             if (GUILayout.Button(buttonOutTest))
             {
-                SwitchAutoUpdate((int)UpdateMode.TestOnline);
+                SwitchAutoUpdate(UpdateMode.TestOnline);
             }
             if (GUILayout.Button(buttonRelease))
             {
-                SwitchAutoUpdate((int)UpdateMode.ReleaseOnline);
+                SwitchAutoUpdate(UpdateMode.ReleaseOnline);
             }
             if (GUILayout.Button(buttonInTest))
             {
-                SwitchAutoUpdate((int)UpdateMode.LocalTest);
+                SwitchAutoUpdate(UpdateMode.LocalTest);
             }
         }
 
@@ -175,17 +175,17 @@ namespace CALTAVIA.Unity
             {
                 // Labels here do not match their variable names; each button still switches to the
                 // mode shown on it.
-                case (int)UpdateMode.TestOnline:
+                case UpdateMode.TestOnline:
                     buttonRelease = "*外网";
                     buttonOutTest = "对外发布";
                     buttonInTest = "内网";
                     break;
-                case (int)UpdateMode.ReleaseOnline:
+                case UpdateMode.ReleaseOnline:
                     buttonRelease = "外网";
                     buttonOutTest = "*对外发布";
                     buttonInTest = "内网";
                     break;
-                case (int)UpdateMode.LocalTest:
+                case UpdateMode.LocalTest:
                     buttonRelease = "外网";
                     buttonOutTest = "对外发布";
                     buttonInTest = "*内网";
@@ -195,15 +195,15 @@ namespace CALTAVIA.Unity
             GUILayout.Label("服务器列表下载地址：");
             if (GUILayout.Button(buttonRelease))
             {
-                SwitchServerListUrl((int)UpdateMode.TestOnline);
+                SwitchServerListUrl(UpdateMode.TestOnline);
             }
             if (GUILayout.Button(buttonOutTest))
             {
-                SwitchServerListUrl((int)UpdateMode.ReleaseOnline);
+                SwitchServerListUrl(UpdateMode.ReleaseOnline);
             }
             if (GUILayout.Button(buttonInTest))
             {
-                SwitchServerListUrl((int)UpdateMode.LocalTest);
+                SwitchServerListUrl(UpdateMode.LocalTest);
             }
         }
 
