@@ -215,7 +215,7 @@ namespace CALTAVIA.Game
             InitMenuItems(menuData , modules , pos , luaModules);
             
 
-            if (Bean<ServerMan>.Instance.GetSelectedServerMode() == (int)ServerMode.AppStoreAudit)
+            if (Bean<ServerMan>.Instance.GetSelectedServerMode() == ServerMode.AppStoreAudit)
             {
                 // Iterates backwards so RemoveAt does not shift entries that have not been checked
                 // yet.
