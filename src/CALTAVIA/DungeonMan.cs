@@ -1893,10 +1893,8 @@ namespace CALTAVIA {
                 return 0;
             }
 
-            // The multiplier and addend are cast to int before use, so a fractional multiplier
-            // loses its fraction. For example, level 30, multiply 2.5 and plus 100 give 30 * 2 +
-            // 100 = 160.
-            return Bean<RoleMan>.Instance.GetLevel() * (int)dungeonMoneyExpFactor.moneyMultiply + (int)dungeonMoneyExpFactor.moneyPlus;
+            // For example, level 30, multiply 2 and plus 100 give 30 * 2 + 100 = 160.
+            return Bean<RoleMan>.Instance.GetLevel() * dungeonMoneyExpFactor.moneyMultiply + dungeonMoneyExpFactor.moneyPlus;
         }
 
         public static int GetDungeonBaseExp(int id) {
@@ -1911,7 +1909,7 @@ namespace CALTAVIA {
             }
 
             // This uses the same formula as GetDungeonBaseMoney, with the exp factors.
-            return Bean<RoleMan>.Instance.GetLevel() * (int)dungeonMoneyExpFactor.expMultiply + (int)dungeonMoneyExpFactor.expPlus;
+            return Bean<RoleMan>.Instance.GetLevel() * dungeonMoneyExpFactor.expMultiply + dungeonMoneyExpFactor.expPlus;
         }
 
         public DungeonPlayType GetCurDungeonPlayType() {
