@@ -3012,9 +3012,9 @@ namespace CALTAVIA
       int numOfTabTask = 0;
       while (emu.MoveNext())
       {
-        // In server mode 1, tabs flagged for audit are hidden. Tabs with no tasks are never
+        // In the app store audit mode, tabs flagged for audit are hidden. Tabs with no tasks are never
         // returned.
-        if (Bean<ServerMan>.Instance.GetSelectedServerMode() == 1 &&
+        if (Bean<ServerMan>.Instance.GetSelectedServerMode() == ServerMode.AppStoreAudit &&
             Bean<ServerMan>.Instance.CheckModuleIsAudit(emu.Current.id, ConfAppStoreAudit.ModuleType.Achievement))
         {
           continue;
