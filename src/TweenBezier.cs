@@ -36,18 +36,18 @@ public class TweenBezier : MonoBehaviour
 			float deltaTime = Time.deltaTime;
 			if (moveLeftTime > 0)
 			{
-				Vector3 vector = InterpolatePosition(1 - moveLeftTime / time);
-				if (Vector3.Distance(lastPos, vector) > 0.1f)
+				Vector3 position = InterpolatePosition(1 - moveLeftTime / time);
+				if (Vector3.Distance(lastPos, position) > 0.1f)
 				{
-					lastPos = vector;
+					lastPos = position;
 				}
 				if (useLocal)
 				{
-					transform.localPosition = vector;
+					transform.localPosition = position;
 				}
 				else
 				{
-					transform.position = vector;
+					transform.position = position;
 				}
 				moveLeftTime -= deltaTime;
 			}
@@ -121,19 +121,19 @@ public class TweenBezier : MonoBehaviour
 		// neither the path is empty and positions are zero.
 		controlPoints.Clear();
 		_curveLength = -1f;
-		int num;
+		int i;
 		if (controlVector3s.Count > 0)
 		{
-			for (num = 0; num < controlVector3s.Count; num++)
+			for (i = 0; i < controlVector3s.Count; i++)
 			{
-				AddControlPoint(controlVector3s[num]);
+				AddControlPoint(controlVector3s[i]);
 			}
 		}
 		else if (controlTransforms.Count > 0)
 		{
-			for (num = 0; num < controlTransforms.Count; num++)
+			for (i = 0; i < controlTransforms.Count; i++)
 			{
-				AddControlPoint(controlTransforms[num].position);
+				AddControlPoint(controlTransforms[i].position);
 			}
 		}
 		_currentPoint = startPoint;
@@ -241,45 +241,45 @@ public class TweenBezier : MonoBehaviour
 	/// </summary>
 	private Vector3 CurvePosition(float t)
 	{
-		float num = 1f - t;
+		float oneMinusT = 1f - t;
 		int count = controlPoints.Count;
-		float num2 = Mathf.Pow(num, count - 1);
-		float num3 = t / num;
-		int num4 = 1;
-		Vector3 zero = Vector3.zero;
-		int num5 = 0;
-		while (num5 < count)
+		float weight = Mathf.Pow(oneMinusT, count - 1);
+		float ratio = t / oneMinusT;
+		int binomial = 1;
+		Vector3 position = Vector3.zero;
+		int index = 0;
+		while (index < count)
 		{
-			zero += num2 * num4 * controlPoints[num5];
-			num2 *= num3;
+			position += weight * binomial * controlPoints[index];
+			weight *= ratio;
 			// Moves from C(n-1,k) to C(n-1,k+1). The integer division is exact because the product
 			// is always divisible.
-			num4 = num4 * (count - (num5 + 1)) / (num5 + 1);
-			num5++;
+			binomial = binomial * (count - (index + 1)) / (index + 1);
+			index++;
 		}
-		return zero;
+		return position;
 	}
 
 	private Vector3 LinearPosition(float t)
 	{
-		int num = controlPoints.Count - 1;
-		float num2 = 1f / num;
+		int segmentCount = controlPoints.Count - 1;
+		float segmentLength = 1f / segmentCount;
 		Vector3 a = controlPoints[0];
 		Vector3 b = controlPoints[controlPoints.Count - 1];
-		float t2 = 0f;
-		for (int i = 1; i <= num; i++)
+		float segmentT = 0f;
+		for (int i = 1; i <= segmentCount; i++)
 		{
 			// Every segment spans an equal share of t, whatever its length. With 3 points and
 			// t=0.75, it uses segment 2 at 0.5.
-			if ((float)i * num2 >= t)
+			if ((float)i * segmentLength >= t)
 			{
 				a = controlPoints[i - 1];
 				b = controlPoints[i];
-				t2 = (t - (float)(i - 1) * num2) / num2;
+				segmentT = (t - (float)(i - 1) * segmentLength) / segmentLength;
 				break;
 			}
 		}
-		Vector3 result = Vector3.Lerp(a, b, t2);
+		Vector3 result = Vector3.Lerp(a, b, segmentT);
 		return result;
 	}
 
