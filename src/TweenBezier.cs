@@ -279,8 +279,7 @@ public class TweenBezier : MonoBehaviour
 				break;
 			}
 		}
-		Vector3 result = Vector3.Lerp(a, b, segmentT);
-		return result;
+		return Vector3.Lerp(a, b, segmentT);
 	}
 
 	public float GetCurveLength(int sampleCount)
