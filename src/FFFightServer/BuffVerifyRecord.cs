@@ -74,20 +74,20 @@ namespace FFFightServer
 				{
 					return false;
 				}
-				ISkillData skillData2 = effectFightData.BaseData.GetActualSkillData(caster, skillData);
-				double num = SkillFormula.GetBuffBaseDamage(caster, skillData2);
-				if (effectFightData.BaseData.CombineSkillAttribute && skillData2 != skillData)
+				ISkillData actualSkillData = effectFightData.BaseData.GetActualSkillData(caster, skillData);
+				double buffDamage = SkillFormula.GetBuffBaseDamage(caster, actualSkillData);
+				if (effectFightData.BaseData.CombineSkillAttribute && actualSkillData != skillData)
 				{
-					num += SkillFormula.GetBuffBaseDamage(caster, skillData);
+					buffDamage += SkillFormula.GetBuffBaseDamage(caster, skillData);
 				}
-				num *= (double)buffEffectFightData.DamageRatio;
-				double num2 = num;
+				buffDamage *= (double)buffEffectFightData.DamageRatio;
+				double damageValue = buffDamage;
 				if (confBuff.damage_ratio > 0f)
 				{
-					num *= SkillFormula.DamageRate(caster, skillData);
-					num2 = SkillFormula.DamageValue(caster, receiver, skillData.DamageType, skillData.DamageAttribute, num, RandomStatus.Verify);
+					buffDamage *= SkillFormula.DamageRate(caster, skillData);
+					damageValue = SkillFormula.DamageValue(caster, receiver, skillData.DamageType, skillData.DamageAttribute, buffDamage, RandomStatus.Verify);
 				}
-				VerifyValue = num2;
+				VerifyValue = damageValue;
 				return ExtendedDouble.EqualsEx(VerifyValue, ClientValue);
 			}
 			return false;
