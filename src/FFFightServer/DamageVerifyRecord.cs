@@ -77,8 +77,7 @@ namespace FFFightServer
             double damageValue = CALTAVIA.Fight.SkillFormula.DamageValue(caster, receiver, realDamageType, skillData.DamageAttribute, skillDamage, CALTAVIA.Fight.RandomStatus.Verify, isCritical, isMiss);
             damageValue = damageValue * defd.DamageWeight;
             VerifyValue = (long) (Math.Ceiling(damageValue));
-            bool ret = VerifyValue == ClientValue;
-            return ret;
+            return VerifyValue == ClientValue;
 		}
 	}
 }

@@ -94,8 +94,7 @@ namespace FFFightServer
 			int idx = (int) recordType;
 			Unique.Pool<FightRecord> pool = _pools.GetEx(idx);
 			if (pool != null) {
-                FightRecord result = pool.Spawn();
-                return result;
+                return pool.Spawn();
 			} else {
 				LogMan.Error("FightRecordFactory: no pool of {0}", recordType);
 				return null;
