@@ -1580,18 +1580,18 @@ namespace Client.Character
         public FFVector3 GetMidPosition()
         {
             FFVector3 p = FFVector3.zero;
-            int num = 0;
+            int heroCount = 0;
             for (int i = 0; i < HeroNum; ++i)
             {
                 var hero = GetHero(i);
                 if (hero != null)
                 {
                     p += hero.Position;
-                    ++num;
+                    ++heroCount;
                 }
             }
-            // Divides by the number of heroes present; with no heroes num is zero.
-            return p / num;
+            // Divides by the number of heroes present; with no heroes heroCount is zero.
+            return p / heroCount;
         }
         
         private PlayerBirthPointMetadata _cacheBirthPoint;

@@ -32,7 +32,7 @@ namespace Client.Character
 
         protected override BevRunningStatus _DoExecute(float deltaTime)
         {
-            var flag = false;
+            var targetChanged = false;
             // Keeps the same target while it stays in range; a new one is picked only when there
             // is none or it has left range.
             if (_enemy == null || _EnemyOutOfFightDistance())
@@ -40,9 +40,9 @@ namespace Client.Character
                 // 如果敌人超过了挑战范围，重新选择敌人
                 var old = _enemy;
                 _enemy = _behvior.FindNearrestEnemyInCurrentGroup();
-                // Flag is true only when a previous target was replaced, and forces the agent to
-                // repath toward the new one.
-                flag = old != null && old != _enemy;
+                // targetChanged is true only when a previous target was replaced, and forces the
+                // agent to repath toward the new one.
+                targetChanged = old != null && old != _enemy;
             }
             if (_enemy == null)
             {
@@ -64,7 +64,7 @@ namespace Client.Character
                 if (false == _agent.IsComplete())
                 {
                     _agent.OnMoved(startPos);
-                    _agent.UpdateTargetPos(deltaTime, targetPos, flag);
+                    _agent.UpdateTargetPos(deltaTime, targetPos, targetChanged);
                     var nextPos = _agent.MoveStep(_behvior.Host.MoveSpeed * deltaTime);
                     using (var e = MoveEvent.Create(MoveEvent.Mode.Direction, nextPos - startPos))
                     {
