@@ -580,8 +580,7 @@ namespace Client.Character
         //隐藏剑灵/时装/其它特征
         DataCharacterSkin SetSkinWithoutFashionAndFeatures(PlayerInfo info)
         {
-            DataCharacterSkin ret = SetSkin(info.CareerId, info.VoiceId, info.FaceStyle, info.HairStyle, info.HairColorID, info.SkinColorID);
-            return ret;
+            return SetSkin(info.CareerId, info.VoiceId, info.FaceStyle, info.HairStyle, info.HairColorID, info.SkinColorID);
         }
 
         /// <summary>

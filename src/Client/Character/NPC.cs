@@ -754,8 +754,7 @@ namespace Client.Character
                     damageInfo.Damage = (int)(damageInfo.Damage * Hero.AssistantRoleAttackCoefficient);
             }
 
-            bool flag = base.Damage(damageInfo);
-            return flag;
+            return base.Damage(damageInfo);
         }
 
         public override string GetIconSpriteName()

@@ -147,8 +147,7 @@ namespace Client.Character
             public KeyValuePair<int, NPC> Current { get { return _npcsEnumerator.Current; } }
             public bool MoveNext()
             {
-                var _ret = _npcsEnumerator.MoveNext();
-                return _ret;
+                return _npcsEnumerator.MoveNext();
             }
             public void Reset()
             {

@@ -49,8 +49,7 @@ namespace Client.StageUnits
             // because it is looked up by role and not by id.
             if (target.type == UnitType.UnitTypeLeaderHero)
             {
-                var ret = HeroManager.Instance.GetHostLeader();
-                return ret;
+                return HeroManager.Instance.GetHostLeader();
             }
             else
             {
