@@ -26,13 +26,11 @@ namespace LANRAREL.IO
 		/// </summary>
 		public static Protocol Init(int aType, int size)
 		{
-			var res = GetStub( aType);
-			return res;
+			return GetStub( aType);
 		}
 		public static Protocol Create(int aType, int size)
 		{
-			var res = GetStub( aType);
-			return res;
+			return GetStub( aType);
 		}
 
 		public int GetSerial()
