@@ -29,10 +29,10 @@ namespace Metadata {
         /// comparing units.
         /// </summary>
         public override bool Equals(object obj) {
-            StageUnitMetadata obj2 = obj as StageUnitMetadata;
-            if (obj2 == null)
+            StageUnitMetadata other = obj as StageUnitMetadata;
+            if (other == null)
                 return false;
-            return this.id == obj2.id && this.type == obj2.type;
+            return this.id == other.id && this.type == other.type;
         }
 
         /// <summary>

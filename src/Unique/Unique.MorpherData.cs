@@ -33,11 +33,11 @@ namespace Unique
             {
                 // A negative count makes the array allocation throw, and a short stream throws
                 // EndOfStreamException.
-                int num = br.ReadInt32();
+                int count = br.ReadInt32();
 
-                data[i] = new Data[num];
+                data[i] = new Data[count];
 
-                for (int j = 0; j != num; ++j)
+                for (int j = 0; j != count; ++j)
                 {
                     Data d = new Data();
 
