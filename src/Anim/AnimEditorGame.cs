@@ -86,7 +86,7 @@ namespace Anim
                     if (Input.GetKey(KeyCode.Q)) trans.Translate(0, -delta, 0, Space.Self);
                     // Drag offset from the press point, not a per-frame delta, so rotation is
                     // absolute relative to the starting angles.
-                    Vector2 rotSpeed = (Vector2)initMousePosition - new Vector2(Input.mousePosition.x,Input.mousePosition.y);
+                    Vector2 rotSpeed = initMousePosition - new Vector2(Input.mousePosition.x,Input.mousePosition.y);
                     // A full screen-height drag pitches 90 degrees and a full screen-width drag
                     // yaws 180 degrees, e.g. 960 px right on a 1920 px screen yaws -90.
                     trans.localEulerAngles = initCameraRotation + new Vector3(90f * rotSpeed.y / Screen.height,

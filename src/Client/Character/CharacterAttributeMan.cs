@@ -289,9 +289,9 @@ namespace Client.Character
         {
             if (attribute == null) return;
             // Shields start full: current value equals the configured maximum.
-            data.WeakShield.Redefine(0, attribute.weak_shield, (float)attribute.weak_shield, 1, 0, 1, 0);
+            data.WeakShield.Redefine(0, attribute.weak_shield, attribute.weak_shield, 1, 0, 1, 0);
             data.WeakShieldRecoverPerSecond.Redefine(attribute.weak_shield_recover, 1, 0);
-            data.StrongShield.Redefine(0, attribute.strong_shield, (float)attribute.strong_shield, 1, 0, 1, 0);
+            data.StrongShield.Redefine(0, attribute.strong_shield, attribute.strong_shield, 1, 0, 1, 0);
             data.StrongShieldRecoverPerSecond.Redefine(attribute.strong_shield_recover, 1, 0);
         }
 

@@ -961,7 +961,7 @@ namespace Client.Character
 					float worldBossDamageAddRate = hero.GetCharacterBaseData().WorldBossDamageAddRate.Value32;
 					if (worldBossDamageAddRate > 0)
 					{
-						string value = string.Format("{0:D}%", (int)FFMathf.CeilToInt((float)worldBossDamageAddRate * 100));
+						string value = string.Format("{0:D}%", FFMathf.CeilToInt((float)worldBossDamageAddRate * 100));
                         Singleton<FightUIManager>.Instance.ShowHeadText(Locale.L("ui.world.boss.buff.damage", value), hero.ID);
 					}
 				}
@@ -1283,7 +1283,7 @@ namespace Client.Character
                     Hero h = GetHero(i);
                     if (h != null && h.GetBuffProcessor() != null)
                     {
-						if ((int)h.Data.Conf.hero_element == (int)HeroElementExtension.ToElement(elementIndex))
+						if (h.Data.Conf.hero_element == (int)HeroElementExtension.ToElement(elementIndex))
 						{
 							h.GetBuffProcessor().AddBuff(h, buff_id);
 						}

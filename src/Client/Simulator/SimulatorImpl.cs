@@ -75,7 +75,7 @@ namespace Client.Simulator
         {
             // Birth points are built on the unimplemented core, unlike the other units. The group
             // is set before the monsters spawn, so they can take it.
-            MonsterBirthPointUnit birth = StageUnitManager.Instance.AddUnit<MonsterBirthPointUnit>(sut.id, new MonsterBirthPointUnit(FightCore.UnimplementedCore, sut)) as MonsterBirthPointUnit;
+            MonsterBirthPointUnit birth = StageUnitManager.Instance.AddUnit<MonsterBirthPointUnit>(sut.id, new MonsterBirthPointUnit(FightCore.UnimplementedCore, sut));
             birth.groupId = sut.group;
 
             // 创建怪物
@@ -85,7 +85,7 @@ namespace Client.Simulator
         // 创建怪物（可能有多个）的出生点
         public MonsterGroupBirthPointUnit SpawnMonsterGroupBirthPoint(MonsterGroupBirthPointMetadata sut, bool bornVisible)
         {
-            MonsterGroupBirthPointUnit birth = StageUnitManager.Instance.AddUnit<MonsterGroupBirthPointUnit>(sut.id, new MonsterGroupBirthPointUnit(FightCore.UnimplementedCore, sut)) as MonsterGroupBirthPointUnit;
+            MonsterGroupBirthPointUnit birth = StageUnitManager.Instance.AddUnit<MonsterGroupBirthPointUnit>(sut.id, new MonsterGroupBirthPointUnit(FightCore.UnimplementedCore, sut));
             birth.groupId = sut.group;
 
             // 创建怪物
@@ -164,7 +164,7 @@ namespace Client.Simulator
             {
                 var npcCharac = new Monster(core, npcId, group, pos, FFRotation.Euler(rot), bornVisible);
                 npcCharac.SetMetaData(meta);
-                monster = StageUnitManager.Instance.AddUnit(unitId, npcCharac) as Monster;
+                monster = StageUnitManager.Instance.AddUnit(unitId, npcCharac);
             }
 
             Global.Assert(monster != null);
@@ -173,7 +173,7 @@ namespace Client.Simulator
 
         private StageUnit SpawnVehicleUnit(VehicleUnitMetaData sut, Action<VehicleUnit, VehicleUnitMetaData> onAdd = null)
         {
-            VehicleUnit ba = StageUnitManager.Instance.AddUnit<VehicleUnit>(sut.id, new VehicleUnit(core, sut)) as VehicleUnit;
+            VehicleUnit ba = StageUnitManager.Instance.AddUnit<VehicleUnit>(sut.id, new VehicleUnit(core, sut));
             ba.groupId = sut.group;
             ba.SetPosition(sut.position);
             ba.SetRotation(FFRotation.Euler(sut.orientation));
@@ -188,7 +188,7 @@ namespace Client.Simulator
 
         private StageUnit SpawnWormholeUnit(WormholeUnitMetadata sut, Action<WormholeUnit, WormholeUnitMetadata> onAdd = null)
         {
-            WormholeUnit wormhole = StageUnitManager.Instance.AddUnit<WormholeUnit>(sut.id, new WormholeUnit(core, sut)) as WormholeUnit;
+            WormholeUnit wormhole = StageUnitManager.Instance.AddUnit<WormholeUnit>(sut.id, new WormholeUnit(core, sut));
             wormhole.groupId = sut.group;
 
             if (onAdd != null)
@@ -211,7 +211,7 @@ namespace Client.Simulator
             {
                 if (onAdd != null)
                 {
-                    onAdd(mast as Monster, sut);
+                    onAdd(mast, sut);
                 }
             }
 
@@ -242,7 +242,7 @@ namespace Client.Simulator
         }
         private StageUnit SpawnGadget(GadgetMetadata sut, Action<Gadget, GadgetMetadata> onAdd = null)
         {
-            Gadget gadget = StageUnitManager.Instance.AddUnit(sut.id, new Gadget(core, sut, sut.id)) as Gadget;
+            Gadget gadget = StageUnitManager.Instance.AddUnit(sut.id, new Gadget(core, sut, sut.id));
             gadget.groupId = sut.group;
             gadget.SetPosition(sut.position);
             gadget.SetRotation(FFRotation.Euler(sut.orientation));
