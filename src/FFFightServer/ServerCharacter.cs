@@ -78,9 +78,9 @@ namespace FFFightServer
 			{
 				return;
 			}
-			ChangeAttributeValue((RealAttributeType)confBuff.attribute1, (double)confBuff.attribute1_change_absolute + baseDamage * (double)confBuff.attribute1_change_weight, confBuff.attribute1_change_relative);
-			ChangeAttributeValue((RealAttributeType)confBuff.attribute2, (double)confBuff.attribute2_change_absolute + baseDamage * (double)confBuff.attribute2_change_weight, confBuff.attribute2_change_relative);
-			ChangeAttributeValue((RealAttributeType)confBuff.attribute3, (double)confBuff.attribute3_change_absolute + baseDamage * (double)confBuff.attribute3_change_weight, confBuff.attribute3_change_relative);
+			ChangeAttributeValue(confBuff.attribute1, (double)confBuff.attribute1_change_absolute + baseDamage * (double)confBuff.attribute1_change_weight, confBuff.attribute1_change_relative);
+			ChangeAttributeValue(confBuff.attribute2, (double)confBuff.attribute2_change_absolute + baseDamage * (double)confBuff.attribute2_change_weight, confBuff.attribute2_change_relative);
+			ChangeAttributeValue(confBuff.attribute3, (double)confBuff.attribute3_change_absolute + baseDamage * (double)confBuff.attribute3_change_weight, confBuff.attribute3_change_relative);
 			if (confBuff.status_values != null && confBuff.status_values.Length != 0)
 			{
 				BuffStatusValue[] status_values = confBuff.status_values;
@@ -96,9 +96,9 @@ namespace FFFightServer
 			ConfBuff confBuff = Config.Get<ConfBuff>(buffId);
 			if (confBuff != null)
 			{
-				ChangeAttributeValue((RealAttributeType)confBuff.attribute1, (double)(float)(0f - confBuff.attribute1_change_absolute) + baseDamage * (double)(float)(-confBuff.attribute1_change_weight), -confBuff.attribute1_change_relative);
-				ChangeAttributeValue((RealAttributeType)confBuff.attribute2, (double)(float)(0f - confBuff.attribute2_change_absolute) + baseDamage * (double)(float)(-confBuff.attribute2_change_weight), -confBuff.attribute2_change_relative);
-				ChangeAttributeValue((RealAttributeType)confBuff.attribute3, (double)(float)(0f - confBuff.attribute3_change_absolute) + baseDamage * (double)(float)(-confBuff.attribute3_change_weight), -confBuff.attribute3_change_relative);
+				ChangeAttributeValue(confBuff.attribute1, (double)(float)(0f - confBuff.attribute1_change_absolute) + baseDamage * (double)(float)(-confBuff.attribute1_change_weight), -confBuff.attribute1_change_relative);
+				ChangeAttributeValue(confBuff.attribute2, (double)(float)(0f - confBuff.attribute2_change_absolute) + baseDamage * (double)(float)(-confBuff.attribute2_change_weight), -confBuff.attribute2_change_relative);
+				ChangeAttributeValue(confBuff.attribute3, (double)(float)(0f - confBuff.attribute3_change_absolute) + baseDamage * (double)(float)(-confBuff.attribute3_change_weight), -confBuff.attribute3_change_relative);
 				if (confBuff.status_values != null && confBuff.status_values.Length != 0)
 				{
 					BuffStatusValue[] status_values = confBuff.status_values;
