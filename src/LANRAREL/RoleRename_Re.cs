@@ -23,12 +23,12 @@ public class RoleRename_Re : LANRAREL.IO.Protocol
 	{
 		if ("role_name" == fieldName)
 		{
-			__os__.marshal((string)role_name);
+			__os__.marshal(role_name);
 			return true;
 		}
 		else if ("rename_count" == fieldName)
 		{
-			__os__.marshal((int)rename_count);
+			__os__.marshal(rename_count);
 			return true;
 		}
 		else if ("cost" == fieldName)

@@ -20,7 +20,7 @@ public class RoleRoleInfoGet : LANRAREL.IO.Protocol
 	{
 		if ("roleId" == fieldName)
 		{
-			__os__.marshal((long)roleId);
+			__os__.marshal(roleId);
 			return true;
 		}
 		else if ("roleIdNew" == fieldName)

@@ -25,7 +25,7 @@ public class RoleSimpleRoleInfoGet_Re : LANRAREL.IO.Protocol
 		}
 		else if ("isCrossServerOpen" == fieldName)
 		{
-			__os__.marshal((bool)isCrossServerOpen);
+			__os__.marshal(isCrossServerOpen);
 			return true;
 		}
 		return false;

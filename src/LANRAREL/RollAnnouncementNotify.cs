@@ -23,12 +23,12 @@ public class RollAnnouncementNotify : LANRAREL.IO.Protocol
 	{
 		if ("confId" == fieldName)
 		{
-			__os__.marshal((int)confId);
+			__os__.marshal(confId);
 			return true;
 		}
 		else if ("messageSendTime" == fieldName)
 		{
-			__os__.marshal((long)messageSendTime);
+			__os__.marshal(messageSendTime);
 			return true;
 		}
 		else if ("args" == fieldName)
@@ -38,7 +38,7 @@ public class RollAnnouncementNotify : LANRAREL.IO.Protocol
 				__os__.compact_uint32((uint)args.Count);
 				for (int i = 0; i < args.Count; ++i)
 				{
-					__os__.marshal((string)args[i]);
+					__os__.marshal(args[i]);
 				}
 			}
 			else

@@ -23,7 +23,7 @@ public class RoomCreate : LANRAREL.IO.Protocol
 	{
 		if ("roomType" == fieldName)
 		{
-			__os__.marshal((byte)roomType);
+			__os__.marshal(roomType);
 			return true;
 		}
 		else if ("roomExtraData" == fieldName)

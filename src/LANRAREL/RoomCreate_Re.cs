@@ -24,12 +24,12 @@ public class RoomCreate_Re : LANRAREL.IO.Protocol
 	{
 		if ("roomType" == fieldName)
 		{
-			__os__.marshal((byte)roomType);
+			__os__.marshal(roomType);
 			return true;
 		}
 		else if ("roomId" == fieldName)
 		{
-			__os__.marshal((long)roomId);
+			__os__.marshal(roomId);
 			return true;
 		}
 		else if ("roomExtraData" == fieldName)

@@ -20,7 +20,7 @@ public class RoomEnter : LANRAREL.IO.Protocol
 	{
 		if ("roomId" == fieldName)
 		{
-			__os__.marshal((long)roomId);
+			__os__.marshal(roomId);
 			return true;
 		}
 		return false;

@@ -28,12 +28,12 @@ public class RoomEnter_Re : LANRAREL.IO.Protocol
 	{
 		if ("roomId" == fieldName)
 		{
-			__os__.marshal((long)roomId);
+			__os__.marshal(roomId);
 			return true;
 		}
 		else if ("roomType" == fieldName)
 		{
-			__os__.marshal((byte)roomType);
+			__os__.marshal(roomType);
 			return true;
 		}
 		else if ("roomExtraData" == fieldName)

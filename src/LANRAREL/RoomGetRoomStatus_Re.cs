@@ -21,7 +21,7 @@ public class RoomGetRoomStatus_Re : LANRAREL.IO.Protocol
 	{
 		if ("roomId" == fieldName)
 		{
-			__os__.marshal((long)roomId);
+			__os__.marshal(roomId);
 			return true;
 		}
 		else if ("roomMembers" == fieldName)

@@ -21,17 +21,17 @@ public class RoomInvitationPost : LANRAREL.IO.Protocol
 	{
 		if ("inviter" == fieldName)
 		{
-			__os__.marshal((long)inviter);
+			__os__.marshal(inviter);
 			return true;
 		}
 		else if ("inviteeServerId" == fieldName)
 		{
-			__os__.marshal((int)inviteeServerId);
+			__os__.marshal(inviteeServerId);
 			return true;
 		}
 		else if ("invitee" == fieldName)
 		{
-			__os__.marshal((long)invitee);
+			__os__.marshal(invitee);
 			return true;
 		}
 		else if ("inviteData" == fieldName)

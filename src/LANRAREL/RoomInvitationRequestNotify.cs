@@ -30,62 +30,62 @@ public class RoomInvitationRequestNotify : LANRAREL.IO.Protocol
 	{
 		if ("inviterServerId" == fieldName)
 		{
-			__os__.marshal((int)inviterServerId);
+			__os__.marshal(inviterServerId);
 			return true;
 		}
 		else if ("inviter" == fieldName)
 		{
-			__os__.marshal((long)inviter);
+			__os__.marshal(inviter);
 			return true;
 		}
 		else if ("inviterName" == fieldName)
 		{
-			__os__.marshal((string)inviterName);
+			__os__.marshal(inviterName);
 			return true;
 		}
 		else if ("inviterLevel" == fieldName)
 		{
-			__os__.marshal((int)inviterLevel);
+			__os__.marshal(inviterLevel);
 			return true;
 		}
 		else if ("inviterFightPower" == fieldName)
 		{
-			__os__.marshal((long)inviterFightPower);
+			__os__.marshal(inviterFightPower);
 			return true;
 		}
 		else if ("inviterCareerId" == fieldName)
 		{
-			__os__.marshal((int)inviterCareerId);
+			__os__.marshal(inviterCareerId);
 			return true;
 		}
 		else if ("inviterFaceId" == fieldName)
 		{
-			__os__.marshal((int)inviterFaceId);
+			__os__.marshal(inviterFaceId);
 			return true;
 		}
 		else if ("inviterHairId" == fieldName)
 		{
-			__os__.marshal((int)inviterHairId);
+			__os__.marshal(inviterHairId);
 			return true;
 		}
 		else if ("inviterHairColor" == fieldName)
 		{
-			__os__.marshal((int)inviterHairColor);
+			__os__.marshal(inviterHairColor);
 			return true;
 		}
 		else if ("inviterMainHeroId" == fieldName)
 		{
-			__os__.marshal((int)inviterMainHeroId);
+			__os__.marshal(inviterMainHeroId);
 			return true;
 		}
 		else if ("inviterUpStar" == fieldName)
 		{
-			__os__.marshal((int)inviterUpStar);
+			__os__.marshal(inviterUpStar);
 			return true;
 		}
 		else if ("inviterVIPLevel" == fieldName)
 		{
-			__os__.marshal((int)inviterVIPLevel);
+			__os__.marshal(inviterVIPLevel);
 			return true;
 		}
 		else if ("inviteData" == fieldName)

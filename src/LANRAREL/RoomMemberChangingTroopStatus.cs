@@ -19,7 +19,7 @@ public class RoomMemberChangingTroopStatus : LANRAREL.IO.Protocol
 	{
 		if ("show" == fieldName)
 		{
-			__os__.marshal((bool)show);
+			__os__.marshal(show);
 			return true;
 		}
 		return false;

@@ -69,7 +69,7 @@ namespace LANRAREL.Realm
 				// The count comes straight from the stream. It is used as the list capacity, so a
 				// value above int.MaxValue turns negative in the cast and the List constructor
 				// throws.
-				uint __bag_sort_item_size__ = (uint)__os__.uncompact_uint32();
+				uint __bag_sort_item_size__ = __os__.uncompact_uint32();
 				bag_sort_item = new List<GBagSortItem>((int)__bag_sort_item_size__);
 				for (uint i = 0; i < __bag_sort_item_size__; i++)
 				{

@@ -52,7 +52,7 @@ namespace LANRAREL.Realm
         {
 			if (fieldName == "success")
 			{
-			success = (int)__os__.unmarshal_int();
+			success = __os__.unmarshal_int();
 			return true;
 			}
 			else

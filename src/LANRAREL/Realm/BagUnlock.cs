@@ -46,7 +46,7 @@ namespace LANRAREL.Realm
 			// accepted as bagid.
 			if (fieldName == "bagid")
 			{
-			bagid = (int)__os__.unmarshal_int();
+			bagid = __os__.unmarshal_int();
 			return true;
 			}
 			else

@@ -66,19 +66,19 @@ namespace LANRAREL.Realm
         {
 			if (fieldName == "unlockCount")
 			{
-			unlockCount = (int)__os__.unmarshal_int();
+			unlockCount = __os__.unmarshal_int();
 			return true;
 			}
 			if (fieldName == "cash")
 			{
-			cash = (int)__os__.unmarshal_int();
+			cash = __os__.unmarshal_int();
 			return true;
 			}
 			if (fieldName == "money")
 			{
 			// unmarshal_long must match the long marshal, or every field read after money is
 			// shifted.
-			money = (long)__os__.unmarshal_long();
+			money = __os__.unmarshal_long();
 			return true;
 			}
 			else

@@ -112,47 +112,47 @@ namespace LANRAREL.Realm
         {
 			if (fieldName == "channel")
 			{
-			channel = (int)__os__.unmarshal_int();
+			channel = __os__.unmarshal_int();
 			return true;
 			}
 			if (fieldName == "uid")
 			{
-			uid = (String)__os__.unmarshal_String();
+			uid = __os__.unmarshal_String();
 			return true;
 			}
 			if (fieldName == "serverid")
 			{
-			serverid = (int)__os__.unmarshal_int();
+			serverid = __os__.unmarshal_int();
 			return true;
 			}
 			if (fieldName == "userid")
 			{
-			userid = (long)__os__.unmarshal_long();
+			userid = __os__.unmarshal_long();
 			return true;
 			}
 			if (fieldName == "appid")
 			{
-			appid = (long)__os__.unmarshal_long();
+			appid = __os__.unmarshal_long();
 			return true;
 			}
 			if (fieldName == "appOrder")
 			{
-			appOrder = (String)__os__.unmarshal_String();
+			appOrder = __os__.unmarshal_String();
 			return true;
 			}
 			if (fieldName == "orderid")
 			{
-			orderid = (String)__os__.unmarshal_String();
+			orderid = __os__.unmarshal_String();
 			return true;
 			}
 			if (fieldName == "amount")
 			{
-			amount = (int)__os__.unmarshal_int();
+			amount = __os__.unmarshal_int();
 			return true;
 			}
 			if (fieldName == "ext")
 			{
-			ext = (String)__os__.unmarshal_String();
+			ext = __os__.unmarshal_String();
 			return true;
 			}
 			else

@@ -48,7 +48,7 @@ namespace LANRAREL.Realm
 			// If the read value is not checked, any int is accepted as giftId, including zero.
 			if (fieldName == "giftId")
 			{
-			giftId = (int)__os__.unmarshal_int();
+			giftId = __os__.unmarshal_int();
 			return true;
 			}
 			else

@@ -45,7 +45,7 @@ namespace LANRAREL.Realm
         {
 			if (fieldName == "errorCode")
 			{
-			errorCode = (int)__os__.unmarshal_int();
+			errorCode = __os__.unmarshal_int();
 			return true;
 			}
 			else

@@ -124,42 +124,42 @@ namespace LANRAREL.Realm
 			if (fieldName == "roleId")
 			{
 			// Each unmarshaled string replaces the "" default, so unread fields stay empty.
-			roleId = (String)__os__.unmarshal_String();
+			roleId = __os__.unmarshal_String();
 			return true;
 			}
 			if (fieldName == "roleName")
 			{
-			roleName = (String)__os__.unmarshal_String();
+			roleName = __os__.unmarshal_String();
 			return true;
 			}
 			if (fieldName == "grade")
 			{
-			grade = (String)__os__.unmarshal_String();
+			grade = __os__.unmarshal_String();
 			return true;
 			}
 			if (fieldName == "callbackInfo")
 			{
-			callbackInfo = (String)__os__.unmarshal_String();
+			callbackInfo = __os__.unmarshal_String();
 			return true;
 			}
 			if (fieldName == "amount")
 			{
-			amount = (String)__os__.unmarshal_String();
+			amount = __os__.unmarshal_String();
 			return true;
 			}
 			if (fieldName == "serverId")
 			{
-			serverId = (String)__os__.unmarshal_String();
+			serverId = __os__.unmarshal_String();
 			return true;
 			}
 			if (fieldName == "notifyUrl")
 			{
-			notifyUrl = (String)__os__.unmarshal_String();
+			notifyUrl = __os__.unmarshal_String();
 			return true;
 			}
 			if (fieldName == "cpOrderId")
 			{
-			cpOrderId = (String)__os__.unmarshal_String();
+			cpOrderId = __os__.unmarshal_String();
 			return true;
 			}
 			else

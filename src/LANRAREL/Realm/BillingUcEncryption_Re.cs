@@ -57,12 +57,12 @@ namespace LANRAREL.Realm
 			if (fieldName == "cipher")
 			{
 			// cipher is kept as the string that was read and is not decoded here.
-			cipher = (String)__os__.unmarshal_String();
+			cipher = __os__.unmarshal_String();
 			return true;
 			}
 			if (fieldName == "uid")
 			{
-			uid = (String)__os__.unmarshal_String();
+			uid = __os__.unmarshal_String();
 			return true;
 			}
 			else

@@ -81,19 +81,19 @@ namespace LANRAREL.Realm
 			{
 				// The count is read from the stream without a bound. After the cast to int, a
 				// count above int.MaxValue makes the List constructor throw.
-				uint __roleIds_size__ = (uint)__os__.uncompact_uint32();
+				uint __roleIds_size__ = __os__.uncompact_uint32();
 				roleIds = new List<long>((int)__roleIds_size__);
 				for (uint i = 0; i < __roleIds_size__; i++)
 				{
 					long v = 0L;
-					v = (long)__os__.unmarshal_long();
+					v = __os__.unmarshal_long();
 					roleIds.Add(v);
 				}
 				return true;
 			}
 			if (fieldName == "roleIdsNew")
 			{
-				uint __roleIdsNew_size__ = (uint)__os__.uncompact_uint32();
+				uint __roleIdsNew_size__ = __os__.uncompact_uint32();
 				roleIdsNew = new List<GServerRoleId>((int)__roleIdsNew_size__);
 				for (uint i = 0; i < __roleIdsNew_size__; i++)
 				{

@@ -63,7 +63,7 @@ namespace LANRAREL.Realm
 			{
 				// The length prefix decides how many GBasicRoleInfo elements are read, so a wrong
 				// count misaligns every field after this one.
-				uint __basicRoleInfos_size__ = (uint)__os__.uncompact_uint32();
+				uint __basicRoleInfos_size__ = __os__.uncompact_uint32();
 				basicRoleInfos = new List<GBasicRoleInfo>((int)__basicRoleInfos_size__);
 				for (uint i = 0; i < __basicRoleInfos_size__; i++)
 				{

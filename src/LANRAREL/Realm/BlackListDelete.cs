@@ -85,12 +85,12 @@ namespace LANRAREL.Realm
 			{
 				// The count comes from the stream unbounded; a value above int.MaxValue becomes
 				// negative in the cast and makes the List constructor throw.
-				uint __roleIds_size__ = (uint)__os__.uncompact_uint32();
+				uint __roleIds_size__ = __os__.uncompact_uint32();
 				roleIds = new List<long>((int)__roleIds_size__);
 				for (uint i = 0; i < __roleIds_size__; i++)
 				{
 					long v = 0L;
-					v = (long)__os__.unmarshal_long();
+					v = __os__.unmarshal_long();
 					roleIds.Add(v);
 				}
 				return true;
@@ -98,7 +98,7 @@ namespace LANRAREL.Realm
 			if (fieldName == "roleIdsNew")
 			{
 				// A size that is wrong here shifts every field read after roleIdsNew.
-				uint __roleIdsNew_size__ = (uint)__os__.uncompact_uint32();
+				uint __roleIdsNew_size__ = __os__.uncompact_uint32();
 				roleIdsNew = new List<GServerRoleId>((int)__roleIdsNew_size__);
 				for (uint i = 0; i < __roleIdsNew_size__; i++)
 				{

@@ -56,7 +56,7 @@ namespace LANRAREL.Realm
             } else if (fieldName == "secretResponse") {
                 // The explicit Int64 cast picks the 64-bit overload, so the value keeps its 8-byte
                 // width on the wire.
-                __os__.marshal((System.Int64)secretResponse);
+                __os__.marshal(secretResponse);
                 return true;
             } else if (fieldName == "extraData") {
                 __os__.marshal(extraData);

@@ -64,14 +64,14 @@ namespace LANRAREL.Realm
             	    __os__.compact_uint32((uint)enemyIdList.Count);
                     for (int iter=0; iter<enemyIdList.Count; ++iter)
                     {
-                       __os__.marshal((System.Int64)enemyIdList[iter]);
+                       __os__.marshal(enemyIdList[iter]);
                     }
                 } else {
                     __os__.compact_uint32(0);
                 }
                 return true;
             } else if (fieldName == "secretToken") {
-                __os__.marshal((System.Int64)secretToken);
+                __os__.marshal(secretToken);
                 return true;
             } else if (fieldName == "battleValidateData") {
                 __os__.marshal(battleValidateData);

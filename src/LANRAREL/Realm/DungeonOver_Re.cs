@@ -53,7 +53,7 @@ namespace LANRAREL.Realm
                 }
                 return true;
             } else if (fieldName == "validateMessage") {
-                __os__.marshal((System.String)validateMessage);
+                __os__.marshal(validateMessage);
                 return true;
             } else if (fieldName == "extraData") {
                 __os__.marshal(extraData);

@@ -27,7 +27,7 @@ namespace LANRAREL.Realm
         protected override System.Boolean MarshalField (System.String fieldName, OctetsStream __os__)
         {
             if (fieldName == "uuid") {
-                __os__.marshal((System.Int64)uuid);
+                __os__.marshal(uuid);
                 return true;
             } else return false;
         }

@@ -26,7 +26,7 @@ namespace LANRAREL.Realm
         protected override System.Boolean MarshalField (System.String fieldName, OctetsStream __os__)
         {
             if (fieldName == "eidolon_id") {
-                __os__.marshal((System.Int32)eidolon_id);
+                __os__.marshal(eidolon_id);
                 return true;
             } else return false;
         }

@@ -55,7 +55,7 @@ public class FactionApplyRecordList_Re : Protocol
 		{
 			// The count is cast to int for the capacity; a count above int.MaxValue would give a
 			// negative capacity and throw.
-			uint _size_ = (uint)__os__.uncompact_uint32();
+			uint _size_ = __os__.uncompact_uint32();
 			factionApplyRecords = new List<GRoleFactionApplyRecord>((int)_size_);
 			for (uint _i_ = 0; _i_ < _size_; ++_i_)
 			{

@@ -62,7 +62,7 @@ public class FactionBaseInfoGet_Re : Protocol
 		}
 		if ("factionChats" == fieldName)
 		{
-			uint _size_ = (uint)__os__.uncompact_uint32();
+			uint _size_ = __os__.uncompact_uint32();
 			factionChats = new List<Protocol>((int)_size_);
 			for (uint _i_ = 0; _i_ < _size_; ++_i_)
 			{

@@ -49,7 +49,7 @@ public class FactionBattleCrossServerListGet_Re : Protocol
 		{
 			// Capacity comes straight from the stream count; a huge count allocates before any
 			// element is read.
-			uint _size_ = (uint)__os__.uncompact_uint32();
+			uint _size_ = __os__.uncompact_uint32();
 			serverList = new List<GFactionCrossServerFaction>((int)_size_);
 			for (uint _i_ = 0; _i_ < _size_; ++_i_)
 			{

@@ -92,7 +92,7 @@ public class FactionBattleGetFortPanelData_Re : Protocol
 		}
 		if ("dataMap" == fieldName)
 		{
-			uint _size_ = (uint)__os__.uncompact_uint32();
+			uint _size_ = __os__.uncompact_uint32();
 			// Dictionary.Add throws on a repeated key, so a stream with duplicate bytes fails here
 			// instead of overwriting.
 			dataMap  = new Dictionary<byte, MarshalData>((int)_size_);

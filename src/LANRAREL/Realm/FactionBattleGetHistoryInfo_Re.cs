@@ -49,7 +49,7 @@ public class FactionBattleGetHistoryInfo_Re : Protocol
 		{
 			// Elements are read in the order written; each one is built fresh and then filled from
 			// the stream.
-			uint _size_ = (uint)__os__.uncompact_uint32();
+			uint _size_ = __os__.uncompact_uint32();
 			groups = new List<GFactionBattleGroupConclusionData>((int)_size_);
 			for (uint _i_ = 0; _i_ < _size_; ++_i_)
 			{

@@ -54,7 +54,7 @@ public class FactionBattleGetMainPanelData_Re : Protocol
 	{
 		if ("dataMap" == fieldName)
 		{
-			uint _size_ = (uint)__os__.uncompact_uint32();
+			uint _size_ = __os__.uncompact_uint32();
 			dataMap  = new Dictionary<byte, MarshalData>((int)_size_);
 			for (uint _i_ = 0; _i_ < _size_; ++_i_)
 			{

@@ -52,51 +52,51 @@ namespace LANRAREL.Realm
 		{
 		 	if ( fieldName == "uuid" ) 
 			{
-				__os__.marshal( (long) uuid );
+				__os__.marshal( uuid );
 			}
 		 	else if ( fieldName == "heroid" ) 
 			{
-				__os__.marshal( (int) heroid );
+				__os__.marshal( heroid );
 			}
 		 	else if ( fieldName == "level" ) 
 			{
-				__os__.marshal( (int) level );
+				__os__.marshal( level );
 			}
 		 	else if ( fieldName == "grade" ) 
 			{
-				__os__.marshal( (int) grade );
+				__os__.marshal( grade );
 			}
 		 	else if ( fieldName == "captain_grade" ) 
 			{
-				__os__.marshal( (int) captain_grade );
+				__os__.marshal( captain_grade );
 			}
 		 	else if ( fieldName == "star" ) 
 			{
-				__os__.marshal( (int) star );
+				__os__.marshal( star );
 			}
 		 	else if ( fieldName == "name" ) 
 			{
-				__os__.marshal( (String) name );
+				__os__.marshal( name );
 			}
 		 	else if ( fieldName == "main_partner" ) 
 			{
-				__os__.marshal( (bool) main_partner );
+				__os__.marshal( main_partner );
 			}
 		 	else if ( fieldName == "troops_index" ) 
 			{
-				__os__.marshal( (int) troops_index );
+				__os__.marshal( troops_index );
 			}
 		 	else if ( fieldName == "index" ) 
 			{
-				__os__.marshal( (int) index );
+				__os__.marshal( index );
 			}
 		 	else if ( fieldName == "fightPower" ) 
 			{
-				__os__.marshal( (long) fightPower );
+				__os__.marshal( fightPower );
 			}
 		 	else if ( fieldName == "potentialCredit" ) 
 			{
-				__os__.marshal( (int) potentialCredit );
+				__os__.marshal( potentialCredit );
 			}
 		 	else if ( fieldName == "attributes" ) 
 			{
@@ -114,9 +114,9 @@ namespace LANRAREL.Realm
 					while ( __it__.MoveNext() )
 					{
 						int __val = __it__.Current.Key;
-						__os__.marshal( (int) __val );
+						__os__.marshal( __val );
 						long __val2 = __it__.Current.Value;
-						__os__.marshal( (long) __val2 );
+						__os__.marshal( __val2 );
 					}
 				}
 				else
@@ -134,7 +134,7 @@ namespace LANRAREL.Realm
 					int __size__ = skills.Count;
 					for ( int __i__ = 0; __i__ < __size__; ++ __i__ )
 					{
-						__os__.marshal( (int) skills[__i__] );
+						__os__.marshal( skills[__i__] );
 					}
 				}
 				else
@@ -150,7 +150,7 @@ namespace LANRAREL.Realm
 					int __size__ = captain_skills.Count;
 					for ( int __i__ = 0; __i__ < __size__; ++ __i__ )
 					{
-						__os__.marshal( (int) captain_skills[__i__] );
+						__os__.marshal( captain_skills[__i__] );
 					}
 				}
 				else
@@ -166,7 +166,7 @@ namespace LANRAREL.Realm
 					int __size__ = attach_skills.Count;
 					for ( int __i__ = 0; __i__ < __size__; ++ __i__ )
 					{
-						__os__.marshal( (int) attach_skills[__i__] );
+						__os__.marshal( attach_skills[__i__] );
 					}
 				}
 				else
@@ -176,7 +176,7 @@ namespace LANRAREL.Realm
 			}
 		 	else if ( fieldName == "augiteId" ) 
 			{
-				__os__.marshal( (int) augiteId );
+				__os__.marshal( augiteId );
 			}
 		 	else
 			{
@@ -194,64 +194,64 @@ namespace LANRAREL.Realm
 		{
 		 	if ( fieldName == "uuid" ) 
 			{
-				uuid = (long) __os__.unmarshal_long();
+				uuid = __os__.unmarshal_long();
 			}
 		 	else if ( fieldName == "heroid" ) 
 			{
-				heroid = (int) __os__.unmarshal_int();
+				heroid = __os__.unmarshal_int();
 			}
 		 	else if ( fieldName == "level" ) 
 			{
-				level = (int) __os__.unmarshal_int();
+				level = __os__.unmarshal_int();
 			}
 		 	else if ( fieldName == "grade" ) 
 			{
-				grade = (int) __os__.unmarshal_int();
+				grade = __os__.unmarshal_int();
 			}
 		 	else if ( fieldName == "captain_grade" ) 
 			{
-				captain_grade = (int) __os__.unmarshal_int();
+				captain_grade = __os__.unmarshal_int();
 			}
 		 	else if ( fieldName == "star" ) 
 			{
-				star = (int) __os__.unmarshal_int();
+				star = __os__.unmarshal_int();
 			}
 		 	else if ( fieldName == "name" ) 
 			{
-				name = (String) __os__.unmarshal_String();
+				name = __os__.unmarshal_String();
 			}
 		 	else if ( fieldName == "main_partner" ) 
 			{
-				main_partner = (bool) __os__.unmarshal_bool();
+				main_partner = __os__.unmarshal_bool();
 			}
 		 	else if ( fieldName == "troops_index" ) 
 			{
-				troops_index = (int) __os__.unmarshal_int();
+				troops_index = __os__.unmarshal_int();
 			}
 		 	else if ( fieldName == "index" ) 
 			{
-				index = (int) __os__.unmarshal_int();
+				index = __os__.unmarshal_int();
 			}
 		 	else if ( fieldName == "fightPower" ) 
 			{
-				fightPower = (long) __os__.unmarshal_long();
+				fightPower = __os__.unmarshal_long();
 			}
 		 	else if ( fieldName == "potentialCredit" ) 
 			{
-				potentialCredit = (int) __os__.unmarshal_int();
+				potentialCredit = __os__.unmarshal_int();
 			}
 		 	else if ( fieldName == "attributes" ) 
 			{
-				uint __size__ = (uint) __os__.uncompact_uint32();
+				uint __size__ = __os__.uncompact_uint32();
 				// The count from the stream is cast to int for the capacity. A value above
 				// int.MaxValue becomes negative and the constructor throws.
 				attributes = new Dictionary< int, long >((int)__size__);
 				for ( uint __i__ = 0; __i__ < __size__; ++ __i__ )
 				{
 					int __val = default(int);
-					__val = (int) __os__.unmarshal_int();
+					__val = __os__.unmarshal_int();
 					long __val2 = default(long);
-					__val2 = (long) __os__.unmarshal_long();
+					__val2 = __os__.unmarshal_long();
 					// Add throws on a repeated key, so a stream carrying the same attribute id
 					// twice fails partway through and leaves attributes partly filled.
 					attributes.Add(__val, __val2);
@@ -259,40 +259,40 @@ namespace LANRAREL.Realm
 			}
 		 	else if ( fieldName == "skills" ) 
 			{
-				uint __size__ = (uint) __os__.uncompact_uint32();
+				uint __size__ = __os__.uncompact_uint32();
 				skills = new List< int >((int)__size__);
 				for ( uint __i__ = 0; __i__ < __size__; ++ __i__ )
 				{
 					int __val = default(int);
-					__val = (int) __os__.unmarshal_int();
+					__val = __os__.unmarshal_int();
 					skills.Add(__val);
 				}
 			}
 		 	else if ( fieldName == "captain_skills" ) 
 			{
-				uint __size__ = (uint) __os__.uncompact_uint32();
+				uint __size__ = __os__.uncompact_uint32();
 				captain_skills = new List< int >((int)__size__);
 				for ( uint __i__ = 0; __i__ < __size__; ++ __i__ )
 				{
 					int __val = default(int);
-					__val = (int) __os__.unmarshal_int();
+					__val = __os__.unmarshal_int();
 					captain_skills.Add(__val);
 				}
 			}
 		 	else if ( fieldName == "attach_skills" ) 
 			{
-				uint __size__ = (uint) __os__.uncompact_uint32();
+				uint __size__ = __os__.uncompact_uint32();
 				attach_skills = new List< int >((int)__size__);
 				for ( uint __i__ = 0; __i__ < __size__; ++ __i__ )
 				{
 					int __val = default(int);
-					__val = (int) __os__.unmarshal_int();
+					__val = __os__.unmarshal_int();
 					attach_skills.Add(__val);
 				}
 			}
 		 	else if ( fieldName == "augiteId" ) 
 			{
-				augiteId = (int) __os__.unmarshal_int();
+				augiteId = __os__.unmarshal_int();
 			}
 		 	else
 			{

@@ -37,23 +37,23 @@ namespace LANRAREL.Realm
 		{
 		 	if ( fieldName == "uuid" ) 
 			{
-				__os__.marshal( (long) uuid );
+				__os__.marshal( uuid );
 			}
 		 	else if ( fieldName == "stageid" ) 
 			{
-				__os__.marshal( (int) stageid );
+				__os__.marshal( stageid );
 			}
 		 	else if ( fieldName == "spawnid" ) 
 			{
-				__os__.marshal( (int) spawnid );
+				__os__.marshal( spawnid );
 			}
 		 	else if ( fieldName == "monsterid" ) 
 			{
-				__os__.marshal( (int) monsterid );
+				__os__.marshal( monsterid );
 			}
 		 	else if ( fieldName == "rage" ) 
 			{
-				__os__.marshal( (int) rage );
+				__os__.marshal( rage );
 			}
 		 	else if ( fieldName == "drop_bonuses" ) 
 			{
@@ -82,7 +82,7 @@ namespace LANRAREL.Realm
 					int __size__ = drop_money.Count;
 					for ( int __i__ = 0; __i__ < __size__; ++ __i__ )
 					{
-						__os__.marshal( (GDropMoney) drop_money[__i__] );
+						__os__.marshal( drop_money[__i__] );
 					}
 				}
 				else
@@ -101,27 +101,27 @@ namespace LANRAREL.Realm
 		{
 		 	if ( fieldName == "uuid" ) 
 			{
-				uuid = (long) __os__.unmarshal_long();
+				uuid = __os__.unmarshal_long();
 			}
 		 	else if ( fieldName == "stageid" ) 
 			{
-				stageid = (int) __os__.unmarshal_int();
+				stageid = __os__.unmarshal_int();
 			}
 		 	else if ( fieldName == "spawnid" ) 
 			{
-				spawnid = (int) __os__.unmarshal_int();
+				spawnid = __os__.unmarshal_int();
 			}
 		 	else if ( fieldName == "monsterid" ) 
 			{
-				monsterid = (int) __os__.unmarshal_int();
+				monsterid = __os__.unmarshal_int();
 			}
 		 	else if ( fieldName == "rage" ) 
 			{
-				rage = (int) __os__.unmarshal_int();
+				rage = __os__.unmarshal_int();
 			}
 		 	else if ( fieldName == "drop_bonuses" ) 
 			{
-				uint __size__ = (uint) __os__.uncompact_uint32();
+				uint __size__ = __os__.uncompact_uint32();
 				// A count above int.MaxValue becomes a negative capacity and throws.
 				drop_bonuses = new List< GBonus >((int)__size__);
 				for ( uint __i__ = 0; __i__ < __size__; ++ __i__ )
@@ -135,7 +135,7 @@ namespace LANRAREL.Realm
 			}
 		 	else if ( fieldName == "drop_money" ) 
 			{
-				uint __size__ = (uint) __os__.uncompact_uint32();
+				uint __size__ = __os__.uncompact_uint32();
 				drop_money = new List< GDropMoney >((int)__size__);
 				for ( uint __i__ = 0; __i__ < __size__; ++ __i__ )
 				{

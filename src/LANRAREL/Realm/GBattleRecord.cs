@@ -36,31 +36,31 @@ namespace LANRAREL.Realm
 		{
 		 	if ( fieldName == "level" ) 
 			{
-				__os__.marshal( (int) level );
+				__os__.marshal( level );
 			}
 		 	else if ( fieldName == "fightpower" ) 
 			{
-				__os__.marshal( (long) fightpower );
+				__os__.marshal( fightpower );
 			}
 		 	else if ( fieldName == "pre_rank" ) 
 			{
-				__os__.marshal( (int) pre_rank );
+				__os__.marshal( pre_rank );
 			}
 		 	else if ( fieldName == "rank" ) 
 			{
-				__os__.marshal( (int) rank );
+				__os__.marshal( rank );
 			}
 		 	else if ( fieldName == "battle_start_time" ) 
 			{
-				__os__.marshal( (long) battle_start_time );
+				__os__.marshal( battle_start_time );
 			}
 		 	else if ( fieldName == "battle_end_time" ) 
 			{
-				__os__.marshal( (long) battle_end_time );
+				__os__.marshal( battle_end_time );
 			}
 		 	else if ( fieldName == "battle_win" ) 
 			{
-				__os__.marshal( (bool) battle_win );
+				__os__.marshal( battle_win );
 			}
 		 	else if ( fieldName == "opponent" ) 
 			{
@@ -79,31 +79,31 @@ namespace LANRAREL.Realm
 		{
 		 	if ( fieldName == "level" ) 
 			{
-				level = (int) __os__.unmarshal_int();
+				level = __os__.unmarshal_int();
 			}
 		 	else if ( fieldName == "fightpower" ) 
 			{
-				fightpower = (long) __os__.unmarshal_long();
+				fightpower = __os__.unmarshal_long();
 			}
 		 	else if ( fieldName == "pre_rank" ) 
 			{
-				pre_rank = (int) __os__.unmarshal_int();
+				pre_rank = __os__.unmarshal_int();
 			}
 		 	else if ( fieldName == "rank" ) 
 			{
-				rank = (int) __os__.unmarshal_int();
+				rank = __os__.unmarshal_int();
 			}
 		 	else if ( fieldName == "battle_start_time" ) 
 			{
-				battle_start_time = (long) __os__.unmarshal_long();
+				battle_start_time = __os__.unmarshal_long();
 			}
 		 	else if ( fieldName == "battle_end_time" ) 
 			{
-				battle_end_time = (long) __os__.unmarshal_long();
+				battle_end_time = __os__.unmarshal_long();
 			}
 		 	else if ( fieldName == "battle_win" ) 
 			{
-				battle_win = (bool) __os__.unmarshal_bool();
+				battle_win = __os__.unmarshal_bool();
 			}
 		 	else if ( fieldName == "opponent" ) 
 			{

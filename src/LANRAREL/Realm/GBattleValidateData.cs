@@ -57,13 +57,13 @@ namespace LANRAREL.Realm
 		{
 		 	if ( fieldName == "parameters" ) 
 			{
-				uint __size__ = (uint) __os__.uncompact_uint32();
+				uint __size__ = __os__.uncompact_uint32();
 				// A count above int.MaxValue becomes a negative capacity and throws.
 				parameters = new List< long >((int)__size__);
 				for ( uint __i__ = 0; __i__ < __size__; ++ __i__ )
 				{
 					long __val = default(long);
-					__val = (long) __os__.unmarshal_long();
+					__val = __os__.unmarshal_long();
 					parameters.Add(__val);
 				}
 			}

@@ -314,9 +314,9 @@ namespace LANRAREL.Realm
                 for (uint i1 = 0; i1 < size_chargeGiftCountMap; i1++)
                 {
                     int elem_i1_key = 0;
-                    elem_i1_key = (int)__os__.unmarshal_int();
+                    elem_i1_key = __os__.unmarshal_int();
                     int elem_i1_value = 0;
-                    elem_i1_value = (int)__os__.unmarshal_int();
+                    elem_i1_value = __os__.unmarshal_int();
                     // Dictionary.Add throws on a duplicate key, so a stream that repeats a key
                     // fails here instead of overwriting the earlier entry.
                     chargeGiftCountMap.Add(elem_i1_key, elem_i1_value);
@@ -330,9 +330,9 @@ namespace LANRAREL.Realm
                 for (uint i1 = 0; i1 < size_chargeNormalCountMap; i1++)
                 {
                     int elem_i1_key = 0;
-                    elem_i1_key = (int)__os__.unmarshal_int();
+                    elem_i1_key = __os__.unmarshal_int();
                     int elem_i1_value = 0;
-                    elem_i1_value = (int)__os__.unmarshal_int();
+                    elem_i1_value = __os__.unmarshal_int();
                     chargeNormalCountMap.Add(elem_i1_key, elem_i1_value);
                 }
                 return true;
@@ -344,9 +344,9 @@ namespace LANRAREL.Realm
                 for (uint i1 = 0; i1 < size_chargeAmountHistoryMap; i1++)
                 {
                     long elem_i1_key = 0;
-                    elem_i1_key = (long)__os__.unmarshal_long();
+                    elem_i1_key = __os__.unmarshal_long();
                     int elem_i1_value = 0;
-                    elem_i1_value = (int)__os__.unmarshal_int();
+                    elem_i1_value = __os__.unmarshal_int();
                     chargeAmountHistoryMap.Add(elem_i1_key, elem_i1_value);
                 }
                 return true;
@@ -358,9 +358,9 @@ namespace LANRAREL.Realm
                 for (uint i1 = 0; i1 < size_chargeGiftHistoryMap; i1++)
                 {
                     long elem_i1_key = 0;
-                    elem_i1_key = (long)__os__.unmarshal_long();
+                    elem_i1_key = __os__.unmarshal_long();
                     int elem_i1_value = 0;
-                    elem_i1_value = (int)__os__.unmarshal_int();
+                    elem_i1_value = __os__.unmarshal_int();
                     chargeGiftHistoryMap.Add(elem_i1_key, elem_i1_value);
                 }
                 return true;
@@ -372,9 +372,9 @@ namespace LANRAREL.Realm
                 for (uint i1 = 0; i1 < size_taskBuyHistoryMap; i1++)
                 {
                     long elem_i1_key = 0;
-                    elem_i1_key = (long)__os__.unmarshal_long();
+                    elem_i1_key = __os__.unmarshal_long();
                     int elem_i1_value = 0;
-                    elem_i1_value = (int)__os__.unmarshal_int();
+                    elem_i1_value = __os__.unmarshal_int();
                     taskBuyHistoryMap.Add(elem_i1_key, elem_i1_value);
                 }
                 return true;
@@ -386,9 +386,9 @@ namespace LANRAREL.Realm
                 for (uint i1 = 0; i1 < size_chargeGiftLastGetTimeMap; i1++)
                 {
                     int elem_i1_key = 0;
-                    elem_i1_key = (int)__os__.unmarshal_int();
+                    elem_i1_key = __os__.unmarshal_int();
                     long elem_i1_value = 0;
-                    elem_i1_value = (long)__os__.unmarshal_long();
+                    elem_i1_value = __os__.unmarshal_long();
                     chargeGiftLastGetTimeMap.Add(elem_i1_key, elem_i1_value);
                 }
                 return true;
@@ -400,9 +400,9 @@ namespace LANRAREL.Realm
                 for (uint i1 = 0; i1 < size_chargeDailyCountMap; i1++)
                 {
                     int elem_i1_key = 0;
-                    elem_i1_key = (int)__os__.unmarshal_int();
+                    elem_i1_key = __os__.unmarshal_int();
                     int elem_i1_value = 0;
-                    elem_i1_value = (int)__os__.unmarshal_int();
+                    elem_i1_value = __os__.unmarshal_int();
                     chargeDailyCountMap.Add(elem_i1_key, elem_i1_value);
                 }
                 return true;
@@ -414,7 +414,7 @@ namespace LANRAREL.Realm
                 for (uint i1 = 0; i1 < size_limitedGiftIds; i1++)
                 {
                     int elem_i1 = 0;
-                    elem_i1 = (int)__os__.unmarshal_int();
+                    elem_i1 = __os__.unmarshal_int();
                     this.limitedGiftIds.Add(elem_i1);
                 }
                 return true;

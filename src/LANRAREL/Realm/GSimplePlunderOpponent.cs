@@ -59,7 +59,7 @@ namespace LANRAREL.Realm
 		{
 			if (fieldName == "info")
 			{
-				info = (GSimpleRoleInfo)__os__.unmarshal((GSimpleRoleInfo)info);
+				info = (GSimpleRoleInfo)__os__.unmarshal(info);
 				return true;
 			}
 			else if (fieldName == "plunders")

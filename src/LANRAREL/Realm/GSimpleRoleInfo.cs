@@ -275,7 +275,7 @@ namespace LANRAREL.Realm
 					// Every element gets a fresh instance to fill, so no entries share a hero
 					// object.
 					GSimpleHero __v__ = new GSimpleHero();
-					__v__ = (GSimpleHero)__os__.unmarshal((GSimpleHero)__v__);
+					__v__ = (GSimpleHero)__os__.unmarshal(__v__);
 					heros.Add(__v__);
 					__i__++;
 				}

@@ -101,7 +101,7 @@ namespace LANRAREL.Realm
 				{
 					// Every objective gets a fresh instance, so no entries share an object.
 					GTaskObjectiveRecord __v__ = new GTaskObjectiveRecord();
-					__v__ = (GTaskObjectiveRecord)__os__.unmarshal((GTaskObjectiveRecord)__v__);
+					__v__ = (GTaskObjectiveRecord)__os__.unmarshal(__v__);
 					objectives.Add(__v__);
 					__i__++;
 				}

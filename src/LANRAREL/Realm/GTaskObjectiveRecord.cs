@@ -9,9 +9,9 @@ namespace LANRAREL.Realm
     /// </summary>
     public class GTaskObjectiveRecord : MarshalData
     {
-        public int type = (int)0;
-        public int key = (int)0;
-        public int value = (int)0;
+        public int type = 0;
+        public int key = 0;
+        public int value = 0;
         public GTaskObjectiveRecord()
         {
         }

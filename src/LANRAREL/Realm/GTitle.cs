@@ -11,7 +11,7 @@ namespace LANRAREL.Realm
     public class GTitle : MarshalData
     {
         public long id = (long)0;
-        public int titleId = (int)0;
+        public int titleId = 0;
         public bool isPermanent = false;
         public long titleEndTime = (long)0;
         public bool isUsed = false;

@@ -12,7 +12,7 @@ namespace LANRAREL.Realm
     /// </summary>
     public class GTopTable : MarshalData
     {
-        public int tableId = (int)0;
+        public int tableId = 0;
         public byte tableType = (byte)0;
         public long bonusTime = (long)0;
         public long lastRefreshTime = (long)0;

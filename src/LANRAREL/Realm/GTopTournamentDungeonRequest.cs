@@ -9,9 +9,9 @@ namespace LANRAREL.Realm
     /// </summary>
     public class GTopTournamentDungeonRequest : MarshalData
     {
-        public int slotId = (int)0;
+        public int slotId = 0;
         public long opponentId = (long)0;
-        public int serverId = (int)0;
+        public int serverId = 0;
         public GTopTournamentDungeonRequest()
         {
         }

@@ -10,10 +10,10 @@ namespace LANRAREL.Realm
     public class GTopTournamentDungeonResponse : MarshalData
     {
         public long credit = (long)0;
-        public int zoneId = (int)0;
-        public int rank = (int)0;
-        public int zoneRank = (int)0;
-        public int slotId = (int)0;
+        public int zoneId = 0;
+        public int rank = 0;
+        public int zoneRank = 0;
+        public int slotId = 0;
         public GTopTournamentDungeonResponse()
         {
         }

@@ -10,12 +10,12 @@ namespace LANRAREL.Realm
     /// </summary>
     public class GTournamentHistory : MarshalData
     {
-        public int oldCredit = (int)0;
-        public int credit = (int)0;
-        public int oldDan = (int)0;
-        public int dan = (int)0;
-        public int oldStar = (int)0;
-        public int star = (int)0;
+        public int oldCredit = 0;
+        public int credit = 0;
+        public int oldDan = 0;
+        public int dan = 0;
+        public int oldStar = 0;
+        public int star = 0;
         public long time = (long)0;
         public bool win = false;
         public string opponentName = "";

@@ -9,9 +9,9 @@ namespace LANRAREL.Realm
     /// </summary>
     public class GTournamentMessage : MarshalData
     {
-        public int loserServerId = (int)0;
+        public int loserServerId = 0;
         public string loserName = "";
-        public int winnerServerId = (int)0;
+        public int winnerServerId = 0;
         public string winnerName = "";
         public long time = (long)0;
         public GTournamentMessage()

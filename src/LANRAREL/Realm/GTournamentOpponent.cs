@@ -10,10 +10,10 @@ namespace LANRAREL.Realm
     public class GTournamentOpponent : MarshalData
     {
         public GRoleInfo info = new GRoleInfo();
-        public int serverId = (int)0;
-        public int dan = (int)0;
-        public int star = (int)0;
-        public int credit = (int)0;
+        public int serverId = 0;
+        public int dan = 0;
+        public int star = 0;
+        public int credit = 0;
         public GTournamentOpponent()
         {
         }

@@ -9,7 +9,7 @@ namespace LANRAREL.Realm
     /// </summary>
     public class GTowerDungeonRequest : MarshalData
     {
-        public int floor = (int)0;
+        public int floor = 0;
         public bool isSimple = false;
         public GTowerDungeonRequest()
         {

@@ -9,7 +9,7 @@ namespace LANRAREL.Realm
     /// </summary>
     public class GTowerDungeonResponse : MarshalData
     {
-        public int floor = (int)0;
+        public int floor = 0;
         public GTowerRemain towerRemainData = new GTowerRemain();
         public GTowerDungeonResponse()
         {

@@ -58,7 +58,7 @@ namespace LANRAREL.Realm
 	            for (uint ci = 0; ci < _mailIdsSize; ++ci)
 	            {
 	                long vCurInfo = 0;
-	                vCurInfo = (long)__os__.unmarshal_long();
+	                vCurInfo = __os__.unmarshal_long();
 	                this.mailIds.Add(vCurInfo);
 	            }
 	            return true;

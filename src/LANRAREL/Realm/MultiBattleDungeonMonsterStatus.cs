@@ -13,7 +13,7 @@ namespace LANRAREL.Realm
 		public long  total = 0;
 		public long  hp = 0;
 		public MultiBattleDungeonMonsterStatus() { }
-		public override int GetDataType() { return (int)113; }
+		public override int GetDataType() { return 113; }
 		/// <summary>
 		/// Each branch matches one field name and returns true; returning false tells the caller
 		/// the name is not handled here.

@@ -20,7 +20,7 @@ namespace LANRAREL.Realm
 		public int  targetServerId = 0;
 		public long  targetId = 0;
 		public MultiBattleDungeonRoleDamageData() { }
-		public override int GetDataType() { return (int)110; }
+		public override int GetDataType() { return 110; }
 		/// <summary>
 		/// Field names here must match the names the base class asks for; an unmatched name returns
 		/// false.

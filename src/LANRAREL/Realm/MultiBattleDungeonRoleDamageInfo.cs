@@ -18,7 +18,7 @@ namespace LANRAREL.Realm
 		public string  roleName = string.Empty;
 		public long  damage = 0;
 		public MultiBattleDungeonRoleDamageInfo() { }
-		public override int GetDataType() { return (int)114; }
+		public override int GetDataType() { return 114; }
 		protected override bool MarshalField(string fieldName, LANRAREL.Common.OctetsStream __os__)
 		{
 			if (fieldName == "serverId") {

@@ -26,13 +26,13 @@ namespace LANRAREL.Realm
   {
    if (fieldName == "serverId")
    {
-    __os__.marshal((int)serverId);
+    __os__.marshal(serverId);
     return true;
    }
    // serverId and roleId together identify the role that left.
    if (fieldName == "roleId")
    {
-    __os__.marshal((long)roleId);
+    __os__.marshal(roleId);
     return true;
    }
    return false;

@@ -31,12 +31,12 @@ namespace LANRAREL.Realm
   {
    if (fieldName == "roleId")
    {
-    __os__.marshal((long)roleId);
+    __os__.marshal(roleId);
     return true;
    }
    if (fieldName == "oper")
    {
-    __os__.marshal((byte)oper);
+    __os__.marshal(oper);
     return true;
    }
    if (fieldName == "operDetail")
@@ -113,27 +113,27 @@ namespace LANRAREL.Realm
   {
    if (fieldName == "casterServerId")
    {
-    __os__.marshal((int)casterServerId);
+    __os__.marshal(casterServerId);
     return true;
    }
    if (fieldName == "casterId")
    {
-    __os__.marshal((long)casterId);
+    __os__.marshal(casterId);
     return true;
    }
    if (fieldName == "skillId")
    {
-    __os__.marshal((int)skillId);
+    __os__.marshal(skillId);
     return true;
    }
    if (fieldName == "targetServerId")
    {
-    __os__.marshal((int)targetServerId);
+    __os__.marshal(targetServerId);
     return true;
    }
    if (fieldName == "targetId")
    {
-    __os__.marshal((long)targetId);
+    __os__.marshal(targetId);
     return true;
    }
    if (fieldName == "position")
@@ -213,17 +213,17 @@ namespace LANRAREL.Realm
   {
    if (fieldName == "serverId")
    {
-    __os__.marshal((int)serverId);
+    __os__.marshal(serverId);
     return true;
    }
    if (fieldName == "roleId")
    {
-    __os__.marshal((long)roleId);
+    __os__.marshal(roleId);
     return true;
    }
    if (fieldName == "oper")
    {
-    __os__.marshal((byte)oper);
+    __os__.marshal(oper);
     return true;
    }
    if (fieldName == "operDetail")

@@ -17,12 +17,12 @@ namespace LANRAREL.Realm
   {
    if (fieldName == "dungeonid")
    {
-    __os__.marshal((int)dungeonid);
+    __os__.marshal(dungeonid);
     return true;
    }
    if (fieldName == "roleId")
    {
-    __os__.marshal((long)roleId);
+    __os__.marshal(roleId);
     return true;
    }
    return false;

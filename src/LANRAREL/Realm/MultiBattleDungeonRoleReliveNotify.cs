@@ -20,12 +20,12 @@ namespace LANRAREL.Realm
   {
    if (fieldName == "serverId")
    {
-    __os__.marshal((int)serverId);
+    __os__.marshal(serverId);
     return true;
    }
    if (fieldName == "roleId")
    {
-    __os__.marshal((long)roleId);
+    __os__.marshal(roleId);
     return true;
    }
    return false;

@@ -22,7 +22,7 @@ namespace LANRAREL.Realm
   {
    if (fieldName == "roleId")
    {
-    __os__.marshal((long)roleId);
+    __os__.marshal(roleId);
     return true;
    }
    if (fieldName == "status")
@@ -115,22 +115,22 @@ namespace LANRAREL.Realm
   {
    if (fieldName == "serverId")
    {
-    __os__.marshal((int)serverId);
+    __os__.marshal(serverId);
     return true;
    }
    if (fieldName == "heroUid")
    {
-    __os__.marshal((long)heroUid);
+    __os__.marshal(heroUid);
     return true;
    }
    if (fieldName == "hp")
    {
-    __os__.marshal((long)hp);
+    __os__.marshal(hp);
     return true;
    }
    if (fieldName == "anger")
    {
-    __os__.marshal((int)anger);
+    __os__.marshal(anger);
     return true;
    }
    if (fieldName == "pos")
@@ -205,17 +205,17 @@ namespace LANRAREL.Realm
   {
    if (fieldName == "serverId")
    {
-    __os__.marshal((int)serverId);
+    __os__.marshal(serverId);
     return true;
    }
    if (fieldName == "roleId")
    {
-    __os__.marshal((long)roleId);
+    __os__.marshal(roleId);
     return true;
    }
    if (fieldName == "damageSerial")
    {
-    __os__.marshal((int)damageSerial);
+    __os__.marshal(damageSerial);
     return true;
    }
    if (fieldName == "status")

@@ -20,7 +20,7 @@ namespace LANRAREL.Realm
   {
    if (fieldName == "dungeonid")
    {
-    __os__.marshal((int)dungeonid);
+    __os__.marshal(dungeonid);
     return true;
    }
    if (fieldName == "roles")

@@ -35,27 +35,27 @@ namespace LANRAREL.Realm
   {
    if (fieldName == "bossId")
    {
-    __os__.marshal((long)bossId);
+    __os__.marshal(bossId);
     return true;
    }
    if (fieldName == "bossRemainBlood")
    {
-    __os__.marshal((long)bossRemainBlood);
+    __os__.marshal(bossRemainBlood);
     return true;
    }
    if (fieldName == "bossLevel")
    {
-    __os__.marshal((int)bossLevel);
+    __os__.marshal(bossLevel);
     return true;
    }
    if (fieldName == "totalDamage")
    {
-    __os__.marshal((long)totalDamage);
+    __os__.marshal(totalDamage);
     return true;
    }
    if (fieldName == "myRank")
    {
-    __os__.marshal((int)myRank);
+    __os__.marshal(myRank);
     return true;
    }
    if (fieldName == "damageRank")

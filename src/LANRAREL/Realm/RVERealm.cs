@@ -401,7 +401,7 @@ namespace LANRAREL.Realm
 				hero_troops = new List<int>((int)__size__);
 				for (uint __i__ = 0; __i__ < __size__; __i__++)
 				{
-					int __v__ = (int)0;
+					int __v__ = 0;
 					__v__ = __os__.unmarshal_int();
 					hero_troops.Add(__v__);
 				}
@@ -602,7 +602,7 @@ namespace LANRAREL.Realm
 				dungeonIdList = new List<int>((int)__size__);
 				for (uint __i__ = 0; __i__ < __size__; __i__++)
 				{
-					int __v__ = (int)0;
+					int __v__ = 0;
 					__v__ = __os__.unmarshal_int();
 					dungeonIdList.Add(__v__);
 				}
@@ -769,7 +769,7 @@ namespace LANRAREL.Realm
 				critical = new List<bool>((int)__size__);
 				for (uint __i__ = 0; __i__ < __size__; __i__++)
 				{
-					bool __v__ = (bool)false;
+					bool __v__ = false;
 					__v__ = __os__.unmarshal_bool();
 					critical.Add(__v__);
 				}

@@ -14,9 +14,9 @@ public class RoomNotify : Protocol
 {
 	public const int PROTOCOL_TYPE = 20309;
 	public byte notifyType = (byte)(0);
-	public int parameter1ServerId = (int)(0);
-	public long parameter1 = (long)(0L);
-	public long parameter2 = (long)(0L);
+	public int parameter1ServerId = 0;
+	public long parameter1 = 0L;
+	public long parameter2 = 0L;
 	public GRoleInfo roleInfo = new GRoleInfo();
 	public List<GServerRoleId> members = new List<GServerRoleId>();
 
@@ -139,9 +139,9 @@ public class RoomOperate : Protocol
 {
 	public const int PROTOCOL_TYPE = 20306;
 	public byte operate = (byte)(0);
-	public int targetServerId = (int)(0);
-	public long parameter1 = (long)(0L);
-	public long parameter2 = (long)(0L);
+	public int targetServerId = 0;
+	public long parameter1 = 0L;
+	public long parameter2 = 0L;
 	public string msg = "";
 	public List<string> msgs = new List<string>();
 	public Octets extra = new Octets();
@@ -241,8 +241,8 @@ public class RoomOperate_Re : Protocol
 {
 	public const int PROTOCOL_TYPE = 20307;
 	public byte operate = (byte)(0);
-	public long parameter1 = (long)(0L);
-	public long parameter2 = (long)(0L);
+	public long parameter1 = 0L;
+	public long parameter2 = 0L;
 
 	public RoomOperate_Re() : base(20307, 1024) {}
 
@@ -324,7 +324,7 @@ public class RoomQuickEnterId : Protocol
 public class RoomQuickEnterId_Re : Protocol
 {
 	public const int PROTOCOL_TYPE = 20320;
-	public long roomId = (long)(0L);
+	public long roomId = 0L;
 
 	public RoomQuickEnterId_Re() : base(20320, 128) {}
 
@@ -359,13 +359,13 @@ public class RoomQuickEnterId_Re : Protocol
 /// </summary>
 public class RoomStatus : MarshalData
 {
-	public long roomId = (long)(0L);
+	public long roomId = 0L;
 	public byte roomType = (byte)(0);
-	public int roomLimit = (int)(0);
-	public int roomNumber = (int)(0);
-	public bool roomIsBattle = (bool)(false);
-	public int roomDungeonIndex = (int)(0);
-	public long roomFaction = (long)(0L);
+	public int roomLimit = 0;
+	public int roomNumber = 0;
+	public bool roomIsBattle = false;
+	public int roomDungeonIndex = 0;
+	public long roomFaction = 0L;
 
 	public RoomStatus() {}
 
@@ -462,8 +462,8 @@ public class RoomTeamDungeonFlop : Protocol
 public class RoomTeamDungeonFlopNotify : Protocol
 {
 	public const int PROTOCOL_TYPE = 20322;
-	public int serverId = (int)(0);
-	public long floper = (long)(0L);
+	public int serverId = 0;
+	public long floper = 0L;
 	public byte index = (byte)(0);
 
 	public RoomTeamDungeonFlopNotify() : base(20322, 1024) {}
@@ -505,8 +505,8 @@ public class RoomTeamDungeonFlopNotify : Protocol
 public class ServerRoleRoleInfoGet : Protocol
 {
 	public const int PROTOCOL_TYPE = 21723;
-	public long roleId = (long)(0L);
-	public int serverId = (int)(0);
+	public long roleId = 0L;
+	public int serverId = 0;
 
 	public ServerRoleRoleInfoGet() : base(21723, 1024) {}
 
@@ -581,8 +581,8 @@ public class ServerRoleRoleInfoGet_Re : Protocol
 public class ServerRoleSimpleRoleInfoGet : Protocol
 {
 	public const int PROTOCOL_TYPE = 21721;
-	public long roleId = (long)(0L);
-	public int serverId = (int)(0);
+	public long roleId = 0L;
+	public int serverId = 0;
 
 	public ServerRoleSimpleRoleInfoGet() : base(21721, 1024) {}
 
@@ -688,9 +688,9 @@ public class ShopChargeInfo : Protocol
 public class ShopChargeInfo_Re : Protocol
 {
 	public const int PROTOCOL_TYPE = 10159;
-	public int charge_id = (int)(0);
-	public long charge_id_time = (long)(0L);
-	public int charge_point = (int)(0);
+	public int charge_id = 0;
+	public long charge_id_time = 0L;
+	public int charge_point = 0;
 
 	public ShopChargeInfo_Re() : base(10159, 1024) {}
 
@@ -731,7 +731,7 @@ public class ShopChargeInfo_Re : Protocol
 public class ShopOpen : Protocol
 {
 	public const int PROTOCOL_TYPE = 10152;
-	public int shop_type = (int)(0);
+	public int shop_type = 0;
 
 	public ShopOpen() : base(10152, 1024) {}
 
@@ -878,7 +878,7 @@ public class TaskAccept : Protocol
 public class TaskAccept_Re : Protocol
 {
 	public const int PROTOCOL_TYPE = 18801;
-	public int retcode = (int)(0);
+	public int retcode = 0;
 	public List<GTask> tasks = new List<GTask>();
 
 	public TaskAccept_Re() : base(18801, 2048) {}
@@ -957,9 +957,9 @@ public class TaskAccept_Re : Protocol
 public class TaskChangeBody : Protocol
 {
 	public const int PROTOCOL_TYPE = 11504;
-	public int change_npc_id = (int)(0);
-	public int task_id = (int)(0);
-	public int change_card_id = (int)(0);
+	public int change_npc_id = 0;
+	public int task_id = 0;
+	public int change_card_id = 0;
 
 	public TaskChangeBody() : base(11504, 2048) {}
 
