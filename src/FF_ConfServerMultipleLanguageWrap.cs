@@ -230,7 +230,7 @@ public class FF_ConfServerMultipleLanguageWrap {
 		CALTAVIA.ConfServerMultipleLanguage obj = (CALTAVIA.ConfServerMultipleLanguage)o;
 		if (obj == null) LuaScriptMgr.NilTargetError(L, "borntime");
 		// borntime is stored as a double with no truncation, unlike the integer id fields.
-		obj.borntime = (double)LuaScriptMgr.GetNumber(L, 3);
+		obj.borntime = LuaScriptMgr.GetNumber(L, 3);
 		return 0;
 	}
 

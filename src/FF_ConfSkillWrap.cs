@@ -897,7 +897,7 @@ public class FF_ConfSkillWrap {
 		if (obj == null) LuaScriptMgr.NilTargetError(L, "default_attribute_factor");
 		// default_attribute_factor is the only double-valued field here, so it keeps the full
 		// precision of the Lua number.
-		obj.default_attribute_factor = (double)LuaScriptMgr.GetNumber(L, 3);
+		obj.default_attribute_factor = LuaScriptMgr.GetNumber(L, 3);
 		return 0;
 	}
 

@@ -124,7 +124,7 @@ public class FF_DataBagSlotWrap
 		if (obj == null) LuaScriptMgr.NilTargetError(L, "itemUuid");
 		// Index 3 holds the assigned value because a Lua field write passes the object, the key
 		// and then the value.
-		obj.itemUuid = (long)LuaScriptMgr.GetLong(L, 3);
+		obj.itemUuid = LuaScriptMgr.GetLong(L, 3);
 		return 0;
 	}
 

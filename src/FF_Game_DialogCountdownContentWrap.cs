@@ -40,7 +40,7 @@ public class FF_Game_DialogCountdownContentWrap
 		// falls through to the Lua error below.
 		if (count == 2)
 		{
-			long arg0 = (long)LuaScriptMgr.GetLong(L, 1);
+			long arg0 = LuaScriptMgr.GetLong(L, 1);
 			System.EventHandler arg1 = null;
 			LuaTypes funcType2 = LuaDLL.lua_type(L, 2);
 

@@ -752,7 +752,7 @@ public class FF_Game_DialogCreatorWrap
         LuaScriptMgr.CheckArgsCount(L, 2);
         // Unlike ShowGetItemDialog, this binding takes an array built by GetArrayObject, so a
         // script can pass an array form instead of a .NET List.
-        CALTAVIA.ConfBonus[] arg0 = (CALTAVIA.ConfBonus[])LuaScriptMgr.GetArrayObject<CALTAVIA.ConfBonus>(L, 1);
+        CALTAVIA.ConfBonus[] arg0 = LuaScriptMgr.GetArrayObject<CALTAVIA.ConfBonus>(L, 1);
         CALTAVIA.Unity.UINodeEventListener arg1 = (CALTAVIA.Unity.UINodeEventListener)LuaScriptMgr.GetNetObject(L, 2, typeof(CALTAVIA.Unity.UINodeEventListener));
         DialogCreator.ShowGetItemDialogByArray(arg0, arg1);
         return 0;
@@ -775,7 +775,7 @@ public class FF_Game_DialogCreatorWrap
         // The number is truncated to int and then cast to ModuleName, with no range check.
         CALTAVIA.ModuleName arg0 = (CALTAVIA.ModuleName)(int)LuaScriptMgr.GetNumber(L, 1);
         // Slot 2 must be a Vector3 value as understood by LuaScriptMgr.GetVector3.
-        UnityEngine.Vector3 arg1 = (UnityEngine.Vector3)LuaScriptMgr.GetVector3(L, 2);
+        UnityEngine.Vector3 arg1 = LuaScriptMgr.GetVector3(L, 2);
         CALTAVIA.Unity.UINodeEventListener arg2 = (CALTAVIA.Unity.UINodeEventListener)LuaScriptMgr.GetNetObject(L, 3, typeof(CALTAVIA.Unity.UINodeEventListener));
         DialogCreator.ShowModuleOpenDialog(arg0, arg1, arg2);
         return 0;
@@ -858,10 +858,10 @@ public class FF_Game_DialogCreatorWrap
             String arg1 = LuaScriptMgr.GetLuaString(L, 2);
             // The 6-argument form takes a ConfBonus array plus two flags, while the 4-argument
             // form takes a List. Scripts must match the container type to the count.
-            CALTAVIA.ConfBonus[] arg2 = (CALTAVIA.ConfBonus[])LuaScriptMgr.GetArrayObject<CALTAVIA.ConfBonus>(L, 3);
+            CALTAVIA.ConfBonus[] arg2 = LuaScriptMgr.GetArrayObject<CALTAVIA.ConfBonus>(L, 3);
             // GetBoolean reads slots 4 and 5 as Lua booleans.
-            bool arg3 = (bool)LuaScriptMgr.GetBoolean(L, 4);
-            bool arg4 = (bool)LuaScriptMgr.GetBoolean(L, 5);
+            bool arg3 = LuaScriptMgr.GetBoolean(L, 4);
+            bool arg4 = LuaScriptMgr.GetBoolean(L, 5);
             //DIYCode Begin
             System.Action arg5 = null;
 
@@ -897,9 +897,9 @@ public class FF_Game_DialogCreatorWrap
         LuaScriptMgr.CheckArgsCount(L, 6);
         String arg0 = LuaScriptMgr.GetLuaString(L, 1);
         String arg1 = LuaScriptMgr.GetLuaString(L, 2);
-        CALTAVIA.ConfBonus[] arg2 = (CALTAVIA.ConfBonus[])LuaScriptMgr.GetArrayObject<CALTAVIA.ConfBonus>(L, 3);
-        bool arg3 = (bool)LuaScriptMgr.GetBoolean(L, 4);
-        bool arg4 = (bool)LuaScriptMgr.GetBoolean(L, 5);
+        CALTAVIA.ConfBonus[] arg2 = LuaScriptMgr.GetArrayObject<CALTAVIA.ConfBonus>(L, 3);
+        bool arg3 = LuaScriptMgr.GetBoolean(L, 4);
+        bool arg4 = LuaScriptMgr.GetBoolean(L, 5);
         //DIYCode Begin
         System.Action arg5 = null;
 
@@ -927,7 +927,7 @@ public class FF_Game_DialogCreatorWrap
     {
         // A single ConfBonus array is the only argument.
         LuaScriptMgr.CheckArgsCount(L, 1);
-        CALTAVIA.ConfBonus[] arg0 = (CALTAVIA.ConfBonus[])LuaScriptMgr.GetArrayObject<CALTAVIA.ConfBonus>(L, 1);
+        CALTAVIA.ConfBonus[] arg0 = LuaScriptMgr.GetArrayObject<CALTAVIA.ConfBonus>(L, 1);
         DialogCreator.ShowAwardDialogEx(arg0);
         return 0;
     }

@@ -228,7 +228,7 @@ public class FF_Game_GUIStarUpPanel_PetStarDataWrap
 
 		// attack, defence and hp are stored as LuaTable references, not numbers, so scripts must
 		// assign a table here.
-		obj.attack = (LuaTable)LuaScriptMgr.GetLuaTable(L, 3);
+		obj.attack = LuaScriptMgr.GetLuaTable(L, 3);
 		return 0;
 	}
 
@@ -243,7 +243,7 @@ public class FF_Game_GUIStarUpPanel_PetStarDataWrap
 			LuaScriptMgr.NilTargetError(L, "defence");
 		}
 
-		obj.defence = (LuaTable)LuaScriptMgr.GetLuaTable(L, 3);
+		obj.defence = LuaScriptMgr.GetLuaTable(L, 3);
 		return 0;
 	}
 
@@ -258,7 +258,7 @@ public class FF_Game_GUIStarUpPanel_PetStarDataWrap
 			LuaScriptMgr.NilTargetError(L, "hp");
 		}
 
-		obj.hp = (LuaTable)LuaScriptMgr.GetLuaTable(L, 3);
+		obj.hp = LuaScriptMgr.GetLuaTable(L, 3);
 		return 0;
 	}
 

@@ -365,7 +365,7 @@ public class LANRAREL_Realm_GSimpleRoleInfoWrap
 		if(obj == null)LuaScriptMgr.NilTargetError(L, "roleid");
 		// Int64 fields go through GetLong rather than GetNumber so the value keeps its 64-bit
 		// width on the way in.
-		obj.roleid = (System.Int64)LuaScriptMgr.GetLong(L, 3);
+		obj.roleid = LuaScriptMgr.GetLong(L, 3);
 		return 0;
 	}
 
@@ -419,7 +419,7 @@ public class LANRAREL_Realm_GSimpleRoleInfoWrap
 		object o = LuaScriptMgr.GetLuaObject(L, 1);
 		LANRAREL.Realm.GSimpleRoleInfo obj = (LANRAREL.Realm.GSimpleRoleInfo)o;
 		if(obj == null)LuaScriptMgr.NilTargetError(L, "fightpower");
-		obj.fightpower = (System.Int64)LuaScriptMgr.GetLong(L, 3);
+		obj.fightpower = LuaScriptMgr.GetLong(L, 3);
 		return 0;
 	}
 
@@ -469,7 +469,7 @@ public class LANRAREL_Realm_GSimpleRoleInfoWrap
 		object o = LuaScriptMgr.GetLuaObject(L, 1);
 		LANRAREL.Realm.GSimpleRoleInfo obj = (LANRAREL.Realm.GSimpleRoleInfo)o;
 		if(obj == null)LuaScriptMgr.NilTargetError(L, "last_login_time");
-		obj.last_login_time = (System.Int64)LuaScriptMgr.GetLong(L, 3);
+		obj.last_login_time = LuaScriptMgr.GetLong(L, 3);
 		return 0;
 	}
 
@@ -479,7 +479,7 @@ public class LANRAREL_Realm_GSimpleRoleInfoWrap
 		object o = LuaScriptMgr.GetLuaObject(L, 1);
 		LANRAREL.Realm.GSimpleRoleInfo obj = (LANRAREL.Realm.GSimpleRoleInfo)o;
 		if(obj == null)LuaScriptMgr.NilTargetError(L, "last_logout_time");
-		obj.last_logout_time = (System.Int64)LuaScriptMgr.GetLong(L, 3);
+		obj.last_logout_time = LuaScriptMgr.GetLong(L, 3);
 		return 0;
 	}
 
@@ -511,7 +511,7 @@ public class LANRAREL_Realm_GSimpleRoleInfoWrap
 		object o = LuaScriptMgr.GetLuaObject(L, 1);
 		LANRAREL.Realm.GSimpleRoleInfo obj = (LANRAREL.Realm.GSimpleRoleInfo)o;
 		if(obj == null)LuaScriptMgr.NilTargetError(L, "factionId");
-		obj.factionId = (System.Int64)LuaScriptMgr.GetLong(L, 3);
+		obj.factionId = LuaScriptMgr.GetLong(L, 3);
 		return 0;
 	}
 
