@@ -79,7 +79,7 @@ namespace LANRAREL.Realm
                 bonuses = new List<GCostOrBonusResult>((int)size);
                 for (uint i=0; i<size; ++i)
                 {
-                    GCostOrBonusResult item = (GCostOrBonusResult) new GCostOrBonusResult();
+                    GCostOrBonusResult item = new GCostOrBonusResult();
                     item = (GCostOrBonusResult) __os__.unmarshal(item);
                     bonuses.Add(item);
                 }

@@ -75,7 +75,7 @@ namespace LANRAREL.Realm
                 costs = new List<GCostOrBonusResult>((int)sizeD);
                 for (uint i=0; i<sizeD; ++i)
                 {
-                    GCostOrBonusResult itemD = (GCostOrBonusResult) new GCostOrBonusResult();
+                    GCostOrBonusResult itemD = new GCostOrBonusResult();
                     itemD = (GCostOrBonusResult) __os__.unmarshal(itemD);
                     costs.Add(itemD);
                 }
@@ -86,7 +86,7 @@ namespace LANRAREL.Realm
                 for (uint i=0; i<sizeB; ++i)
                 {
                     // This first empty list is replaced at once by one sized from the inner count.
-                    List<GCostOrBonusResult> itemB = (List<GCostOrBonusResult>) new List<GCostOrBonusResult>();
+                    List<GCostOrBonusResult> itemB = new List<GCostOrBonusResult>();
                     uint sizeA = __os__.uncompact_uint32();
                     // Each inner list is sized from its own count in the stream. Reading must
                     // consume exactly the inner count written, or the next clear's data is
@@ -94,7 +94,7 @@ namespace LANRAREL.Realm
                     itemB = new List<GCostOrBonusResult>((int)sizeA);
                     for (uint j=0; j<sizeA; ++j)
                     {
-                        GCostOrBonusResult itemA = (GCostOrBonusResult) new GCostOrBonusResult();
+                        GCostOrBonusResult itemA = new GCostOrBonusResult();
                         itemA = (GCostOrBonusResult) __os__.unmarshal(itemA);
                         itemB.Add(itemA);
                     }

@@ -26,7 +26,7 @@ namespace LANRAREL.Realm
         protected override System.Boolean MarshalField (System.String fieldName, OctetsStream __os__)
         {
             if (fieldName == "id") {
-                __os__.marshal((System.Int32)id);
+                __os__.marshal(id);
                 return true;
             } else return false;
         }

@@ -66,7 +66,7 @@ namespace LANRAREL.Realm
 					{
 						// Each bonus is written with its own marshal logic, so this record's
 						// layout also depends on GBonus and GDropMoney keeping theirs.
-						__os__.marshal( (GBonus) drop_bonuses[__i__] );
+						__os__.marshal( drop_bonuses[__i__] );
 					}
 				}
 				else

@@ -66,7 +66,7 @@ namespace LANRAREL.Realm
 			{
 				// The opponent is written as a nested record. If opponent was set to null, what
 				// gets written depends on the stream's marshal overload.
-				__os__.marshal( (GSimpleRoleInfo) opponent );
+				__os__.marshal( opponent );
 			}
 		 	else
 			{

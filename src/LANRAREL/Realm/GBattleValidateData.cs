@@ -38,7 +38,7 @@ namespace LANRAREL.Realm
 					int __size__ = parameters.Count;
 					for ( int __i__ = 0; __i__ < __size__; ++ __i__ )
 					{
-						__os__.marshal( (long) parameters[__i__] );
+						__os__.marshal( parameters[__i__] );
 					}
 				}
 				else

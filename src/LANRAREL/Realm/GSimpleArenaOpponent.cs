@@ -43,7 +43,7 @@ namespace LANRAREL.Realm
 			{
 				// The current instance is handed in to be filled. The result is assigned back
 				// because the stream may return a different object.
-				info = (GSimpleRoleInfo)__os__.unmarshal((GSimpleRoleInfo)info);
+				info = (GSimpleRoleInfo)__os__.unmarshal(info);
 				return true;
 			}
 			else if (fieldName == "rank")

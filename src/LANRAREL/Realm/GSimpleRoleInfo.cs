@@ -330,7 +330,7 @@ namespace LANRAREL.Realm
 			{
 				// The existing instance is passed in to be filled, and the result is assigned
 				// back.
-				weddingState = (WeddingState)__os__.unmarshal((WeddingState)weddingState);
+				weddingState = (WeddingState)__os__.unmarshal(weddingState);
 				return true;
 			}
 			else

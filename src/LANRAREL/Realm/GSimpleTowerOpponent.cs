@@ -47,7 +47,7 @@ namespace LANRAREL.Realm
 			else if (fieldName == "info")
 			{
 				// The existing instance is filled, and the result is assigned back.
-				info = (GRoleInfo)__os__.unmarshal((GRoleInfo)info);
+				info = (GRoleInfo)__os__.unmarshal(info);
 				return true;
 			}
 			else

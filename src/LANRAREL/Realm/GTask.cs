@@ -110,7 +110,7 @@ namespace LANRAREL.Realm
 			else if (fieldName == "cycle_task_data")
 			{
 				// The existing instance is filled, and the result is assigned back.
-				cycle_task_data = (GCycleTaskData)__os__.unmarshal((GCycleTaskData)cycle_task_data);
+				cycle_task_data = (GCycleTaskData)__os__.unmarshal(cycle_task_data);
 				return true;
 			}
 			else

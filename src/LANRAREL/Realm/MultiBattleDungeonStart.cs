@@ -31,7 +31,7 @@ namespace LANRAREL.Realm
      __os__.compact_uint32((uint)roles.Count);
      for (int __i2 = 0; __i2 < roles.Count; ++__i2)
      {
-      __os__.marshal((long)roles[__i2]);
+      __os__.marshal(roles[__i2]);
      }
     }
     else __os__.compact_uint32(0);

@@ -509,7 +509,7 @@ namespace LANRAREL.Realm
                 {
                     // The element starts at zero but is always overwritten by the long read next.
                     long __x28 = 0;
-                    __x28 = (long)(__os__.unmarshal_long());
+                    __x28 = __os__.unmarshal_long();
                     ids.Add(__x28);
                 }
                 return true;
