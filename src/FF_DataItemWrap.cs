@@ -49,22 +49,22 @@ public class FF_DataItemWrap
 	{
 		// Overloads are chosen by argument count first and then by runtime type, because Lua
 		// carries no static signature.
-		int num = LuaDLL.lua_gettop(L);
+		int count = LuaDLL.lua_gettop(L);
 		int result;
-		if (num == 0)
+		if (count == 0)
 		{
 			CALTAVIA.DataItem obj = new CALTAVIA.DataItem();
 			LuaScriptMgr.PushObject(L, obj);
 			result = 1;
 		}
-		else if (num == 1 && LuaScriptMgr.CheckTypes(L, 1, typeof(LANRAREL.Realm.GSimpleItem)))
+		else if (count == 1 && LuaScriptMgr.CheckTypes(L, 1, typeof(LANRAREL.Realm.GSimpleItem)))
 		{
 			LANRAREL.Realm.GSimpleItem arg = (LANRAREL.Realm.GSimpleItem)LuaScriptMgr.GetNetObject(L, 1, typeof(LANRAREL.Realm.GSimpleItem));
 			CALTAVIA.DataItem obj = new CALTAVIA.DataItem(arg);
 			LuaScriptMgr.PushObject(L, obj);
 			result = 1;
 		}
-		else if (num == 1 && LuaScriptMgr.CheckTypes(L, 1, typeof(LANRAREL.Realm.GItem)))
+		else if (count == 1 && LuaScriptMgr.CheckTypes(L, 1, typeof(LANRAREL.Realm.GItem)))
 		{
 			LANRAREL.Realm.GItem arg2 = (LANRAREL.Realm.GItem)LuaScriptMgr.GetNetObject(L, 1, typeof(LANRAREL.Realm.GItem));
 			CALTAVIA.DataItem obj = new CALTAVIA.DataItem(arg2);

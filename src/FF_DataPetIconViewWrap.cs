@@ -34,10 +34,10 @@ public class FF_DataPetIconViewWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int _CreateFF_DataPetIconView(IntPtr L)
 	{
-		int num = LuaDLL.lua_gettop(L);
+		int count = LuaDLL.lua_gettop(L);
 		int result;
 		// With one or more arguments, creation fails instead of ignoring the extras.
-		if (num == 0)
+		if (count == 0)
 		{
 			CALTAVIA.DataPetIconView obj = new CALTAVIA.DataPetIconView();
 			LuaScriptMgr.PushObject(L, obj);

@@ -32,9 +32,9 @@ public class FF_DataRankListWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int _CreateFF_DataRankList(IntPtr L)
 	{
-		int num = LuaDLL.lua_gettop(L);
+		int count = LuaDLL.lua_gettop(L);
 		int result;
-		if (num == 0)
+		if (count == 0)
 		{
 			CALTAVIA.DataRankList obj = new CALTAVIA.DataRankList();
 			LuaScriptMgr.PushObject(L, obj);

@@ -113,8 +113,8 @@ public class FF_Fight_StageManagerWrap
 	private static int _CreateFF_Fight_StageManager(IntPtr L)
 	{
 		// New accepts no arguments at all. Any count other than 0 raises a Lua error.
-		int num = LuaDLL.lua_gettop(L);
-		if (num == 0)
+		int count = LuaDLL.lua_gettop(L);
+		if (count == 0)
 		{
 			CALTAVIA.Fight.StageManager o = new CALTAVIA.Fight.StageManager();
 			LuaScriptMgr.PushObject(L, o);
@@ -739,15 +739,15 @@ public class FF_Fight_StageManagerWrap
 		// Dispatch is by argument count alone. A count of 1 means only self and calls the
 		// parameterless overload. A count of 2 means self plus a play type. Any other count raises
 		// a Lua error.
-		int num = LuaDLL.lua_gettop(L);
-		if (num == 1)
+		int count = LuaDLL.lua_gettop(L);
+		if (count == 1)
 		{
 			CALTAVIA.Fight.StageManager stageManager = (CALTAVIA.Fight.StageManager)LuaScriptMgr.GetNetObjectSelf(L, 1, "FF.Fight.StageManager");
 			bool b = stageManager.IsCoopBattle();
 			LuaScriptMgr.Push(L, b);
 			return 1;
 		}
-		if (num == 2)
+		if (count == 2)
 		{
 			CALTAVIA.Fight.StageManager stageManager2 = (CALTAVIA.Fight.StageManager)LuaScriptMgr.GetNetObjectSelf(L, 1, "FF.Fight.StageManager");
 			CALTAVIA.DungeonPlayType dungeonPlayType = (CALTAVIA.DungeonPlayType)LuaScriptMgr.GetNumber(L, 2);
@@ -774,15 +774,15 @@ public class FF_Fight_StageManagerWrap
 	{
 		// The same count-based dispatch as IsCoopBattle: 1 value calls the parameterless form, 2
 		// values call the play-type form.
-		int num = LuaDLL.lua_gettop(L);
-		if (num == 1)
+		int count = LuaDLL.lua_gettop(L);
+		if (count == 1)
 		{
 			CALTAVIA.Fight.StageManager stageManager = (CALTAVIA.Fight.StageManager)LuaScriptMgr.GetNetObjectSelf(L, 1, "FF.Fight.StageManager");
 			bool b = stageManager.IsCanAccelerate();
 			LuaScriptMgr.Push(L, b);
 			return 1;
 		}
-		if (num == 2)
+		if (count == 2)
 		{
 			CALTAVIA.Fight.StageManager stageManager2 = (CALTAVIA.Fight.StageManager)LuaScriptMgr.GetNetObjectSelf(L, 1, "FF.Fight.StageManager");
 			CALTAVIA.DungeonPlayType dungeonPlayType = (CALTAVIA.DungeonPlayType)LuaScriptMgr.GetNumber(L, 2);
@@ -819,15 +819,15 @@ public class FF_Fight_StageManagerWrap
 	private static int IsBattleStage(IntPtr L)
 	{
 		// The same count-based dispatch as IsCoopBattle.
-		int num = LuaDLL.lua_gettop(L);
-		if (num == 1)
+		int count = LuaDLL.lua_gettop(L);
+		if (count == 1)
 		{
 			CALTAVIA.Fight.StageManager stageManager = (CALTAVIA.Fight.StageManager)LuaScriptMgr.GetNetObjectSelf(L, 1, "FF.Fight.StageManager");
 			bool b = stageManager.IsBattleStage();
 			LuaScriptMgr.Push(L, b);
 			return 1;
 		}
-		if (num == 2)
+		if (count == 2)
 		{
 			CALTAVIA.Fight.StageManager stageManager2 = (CALTAVIA.Fight.StageManager)LuaScriptMgr.GetNetObjectSelf(L, 1, "FF.Fight.StageManager");
 			CALTAVIA.DungeonPlayType dungeonPlayType = (CALTAVIA.DungeonPlayType)LuaScriptMgr.GetNumber(L, 2);
@@ -864,15 +864,15 @@ public class FF_Fight_StageManagerWrap
 	private static int IsShowStatistic(IntPtr L)
 	{
 		// The same count-based dispatch as IsCoopBattle.
-		int num = LuaDLL.lua_gettop(L);
-		if (num == 1)
+		int count = LuaDLL.lua_gettop(L);
+		if (count == 1)
 		{
 			CALTAVIA.Fight.StageManager stageManager = (CALTAVIA.Fight.StageManager)LuaScriptMgr.GetNetObjectSelf(L, 1, "FF.Fight.StageManager");
 			bool b = stageManager.IsShowStatistic();
 			LuaScriptMgr.Push(L, b);
 			return 1;
 		}
-		if (num == 2)
+		if (count == 2)
 		{
 			CALTAVIA.Fight.StageManager stageManager2 = (CALTAVIA.Fight.StageManager)LuaScriptMgr.GetNetObjectSelf(L, 1, "FF.Fight.StageManager");
 			CALTAVIA.DungeonPlayType dungeonPlayType = (CALTAVIA.DungeonPlayType)LuaScriptMgr.GetNumber(L, 2);

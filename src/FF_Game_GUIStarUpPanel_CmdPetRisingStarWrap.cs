@@ -34,8 +34,8 @@ public class FF_Game_GUIStarUpPanel_CmdPetRisingStarWrap
 	{
 		// Only the parameterless constructor is bound. Any argument passed to New raises a Lua
 		// error.
-		int num = LuaDLL.lua_gettop(L);
-		if (num == 0)
+		int count = LuaDLL.lua_gettop(L);
+		if (count == 0)
 		{
 			CmdPetRisingStar obj = new CmdPetRisingStar();
 			LuaScriptMgr.PushObject(L, obj);

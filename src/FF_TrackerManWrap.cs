@@ -50,8 +50,8 @@ public class FF_TrackerManWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int _CreateFF_TrackerMan(System.IntPtr L)
 	{
-		int num = LuaDLL.lua_gettop(L);
-		if (num == 0)
+		int count = LuaDLL.lua_gettop(L);
+		if (count == 0)
 		{
 			CALTAVIA.TrackerMan obj = new CALTAVIA.TrackerMan();
 			LuaScriptMgr.PushObject(L, obj);
