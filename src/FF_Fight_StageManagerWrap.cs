@@ -749,10 +749,10 @@ public class FF_Fight_StageManagerWrap
 		}
 		if (count == 2)
 		{
-			CALTAVIA.Fight.StageManager stageManager2 = (CALTAVIA.Fight.StageManager)LuaScriptMgr.GetNetObjectSelf(L, 1, "FF.Fight.StageManager");
+			CALTAVIA.Fight.StageManager stageManager = (CALTAVIA.Fight.StageManager)LuaScriptMgr.GetNetObjectSelf(L, 1, "FF.Fight.StageManager");
 			CALTAVIA.DungeonPlayType dungeonPlayType = (CALTAVIA.DungeonPlayType)LuaScriptMgr.GetNumber(L, 2);
-			bool b2 = stageManager2.IsCoopBattle(dungeonPlayType);
-			LuaScriptMgr.Push(L, b2);
+			bool b = stageManager.IsCoopBattle(dungeonPlayType);
+			LuaScriptMgr.Push(L, b);
 			return 1;
 		}
 		LuaDLL.luaL_error(L, "invalid arguments to method: FF.Fight.StageManager.IsCoopBattle");
@@ -784,10 +784,10 @@ public class FF_Fight_StageManagerWrap
 		}
 		if (count == 2)
 		{
-			CALTAVIA.Fight.StageManager stageManager2 = (CALTAVIA.Fight.StageManager)LuaScriptMgr.GetNetObjectSelf(L, 1, "FF.Fight.StageManager");
+			CALTAVIA.Fight.StageManager stageManager = (CALTAVIA.Fight.StageManager)LuaScriptMgr.GetNetObjectSelf(L, 1, "FF.Fight.StageManager");
 			CALTAVIA.DungeonPlayType dungeonPlayType = (CALTAVIA.DungeonPlayType)LuaScriptMgr.GetNumber(L, 2);
-			bool b2 = stageManager2.IsCanAccelerate(dungeonPlayType);
-			LuaScriptMgr.Push(L, b2);
+			bool b = stageManager.IsCanAccelerate(dungeonPlayType);
+			LuaScriptMgr.Push(L, b);
 			return 1;
 		}
 		LuaDLL.luaL_error(L, "invalid arguments to method: FF.Fight.StageManager.IsCanAccelerate");
@@ -829,10 +829,10 @@ public class FF_Fight_StageManagerWrap
 		}
 		if (count == 2)
 		{
-			CALTAVIA.Fight.StageManager stageManager2 = (CALTAVIA.Fight.StageManager)LuaScriptMgr.GetNetObjectSelf(L, 1, "FF.Fight.StageManager");
+			CALTAVIA.Fight.StageManager stageManager = (CALTAVIA.Fight.StageManager)LuaScriptMgr.GetNetObjectSelf(L, 1, "FF.Fight.StageManager");
 			CALTAVIA.DungeonPlayType dungeonPlayType = (CALTAVIA.DungeonPlayType)LuaScriptMgr.GetNumber(L, 2);
-			bool b2 = stageManager2.IsBattleStage(dungeonPlayType);
-			LuaScriptMgr.Push(L, b2);
+			bool b = stageManager.IsBattleStage(dungeonPlayType);
+			LuaScriptMgr.Push(L, b);
 			return 1;
 		}
 		LuaDLL.luaL_error(L, "invalid arguments to method: FF.Fight.StageManager.IsBattleStage");
@@ -874,10 +874,10 @@ public class FF_Fight_StageManagerWrap
 		}
 		if (count == 2)
 		{
-			CALTAVIA.Fight.StageManager stageManager2 = (CALTAVIA.Fight.StageManager)LuaScriptMgr.GetNetObjectSelf(L, 1, "FF.Fight.StageManager");
+			CALTAVIA.Fight.StageManager stageManager = (CALTAVIA.Fight.StageManager)LuaScriptMgr.GetNetObjectSelf(L, 1, "FF.Fight.StageManager");
 			CALTAVIA.DungeonPlayType dungeonPlayType = (CALTAVIA.DungeonPlayType)LuaScriptMgr.GetNumber(L, 2);
-			bool b2 = stageManager2.IsShowStatistic(dungeonPlayType);
-			LuaScriptMgr.Push(L, b2);
+			bool b = stageManager.IsShowStatistic(dungeonPlayType);
+			LuaScriptMgr.Push(L, b);
 			return 1;
 		}
 		LuaDLL.luaL_error(L, "invalid arguments to method: FF.Fight.StageManager.IsShowStatistic");
