@@ -428,11 +428,11 @@ public class FF_Game_GUIShopNewWrap
         LuaScriptMgr.CheckArgsCount(L, 3);
 		// GetUnityObjectSelf checks index 1 against the registered type name before the cast.
 		GUIShopNew gUIShopNew = (GUIShopNew)LuaScriptMgr.GetUnityObjectSelf(L, 1, "FF.Game.GUIShopNew");
-		string luaString = LuaScriptMgr.GetLuaString(L, 2);
+		string buttonAlias = LuaScriptMgr.GetLuaString(L, 2);
 		// The Lua number arrives as a double, and the cast truncates toward zero: 2.9 becomes 2,
 		// and -1.5 becomes -1. Values outside the int range give an unspecified result.
-		int num = (int)LuaScriptMgr.GetNumber(L, 3);
-		GameObject button = gUIShopNew.GetButton(luaString, num);
+		int param = (int)LuaScriptMgr.GetNumber(L, 3);
+		GameObject button = gUIShopNew.GetButton(buttonAlias, param);
 		LuaScriptMgr.Push(L, button);
 		return 1;
 	}
@@ -442,27 +442,25 @@ public class FF_Game_GUIShopNewWrap
 	{
         LuaScriptMgr.CheckArgsCount(L, 3);
 		GUIShopNew gUIShopNew = (GUIShopNew)LuaScriptMgr.GetUnityObjectSelf(L, 1, "FF.Game.GUIShopNew");
-		string luaString = LuaScriptMgr.GetLuaString(L, 2);
-		int num = (int)LuaScriptMgr.GetNumber(L, 3);
+		string buttonAlias = LuaScriptMgr.GetLuaString(L, 2);
+		int param = (int)LuaScriptMgr.GetNumber(L, 3);
 		// Nothing is pushed back, so the call yields no results in Lua.
-		gUIShopNew.DoTutorialStep(luaString, num);
+		gUIShopNew.DoTutorialStep(buttonAlias, param);
 		return 0;
 	}
     
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int Lua_Eq(IntPtr L)
 	{
-		int num = 2;
         // Lua passes both operands of ==, so exactly two are expected.
-        LuaScriptMgr.CheckArgsCount(L, num);
+        LuaScriptMgr.CheckArgsCount(L, 2);
 		// The as cast turns any operand that is not a UnityEngine.Object into null instead of
 		// throwing.
 		UnityEngine.Object x = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;
 		UnityEngine.Object y = LuaScriptMgr.GetLuaObject(L, 2) as UnityEngine.Object;
 		// Unity's overloaded == treats a destroyed object as equal to null. A destroyed window
 		// therefore compares equal to another destroyed window or to a non-Unity operand.
-		bool flag = x == y;
-		LuaScriptMgr.Push(L, flag);
+		LuaScriptMgr.Push(L, x == y);
 		return 1;
 	}
 
