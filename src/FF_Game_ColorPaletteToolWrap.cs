@@ -72,8 +72,8 @@ public class FF_Game_ColorPaletteToolWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 1);
 		// The quality number is truncated to an int before the lookup, so 2.7 is looked up as 2.
-		int num = (int)LuaScriptMgr.GetNumber(L, 1);
-		UnityEngine.Color o = CALTAVIA.Game.ColorPaletteTool.GetColorFromQuality(num);
+		int quality = (int)LuaScriptMgr.GetNumber(L, 1);
+		UnityEngine.Color o = CALTAVIA.Game.ColorPaletteTool.GetColorFromQuality(quality);
 		LuaScriptMgr.Push(L, o);
 		return 1;
 	}
