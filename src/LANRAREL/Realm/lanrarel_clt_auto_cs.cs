@@ -612,9 +612,9 @@ namespace LANRAREL.Realm
 			if (lastFreeLotteryTimeMap != null){
 				sb.Append("{");
 				// This counter puts a comma before every pair except the first.
-				int iiii = 0;
+				int pairCount = 0;
 				foreach (System.Collections.Generic.KeyValuePair<int,long> e in lastFreeLotteryTimeMap) {
-					if (iiii++ != 0) sb.Append(',');
+					if (pairCount++ != 0) sb.Append(',');
 					{
 						int key = e.Key;
 						sb.Append(key);
