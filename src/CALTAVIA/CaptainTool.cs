@@ -429,9 +429,9 @@ namespace CALTAVIA
             exp -= (int)captain.exp;
             if (exp > 0 && itemExp > 0)
             {
-                var remainder = (int)(exp % itemExp);
-                if(remainder > 0) return (int)(exp / itemExp +1);
-                else return (int)(exp / itemExp);
+                var remainder = exp % itemExp;
+                if(remainder > 0) return exp / itemExp +1;
+                else return exp / itemExp;
             }    
             return 0;
         }
@@ -807,7 +807,7 @@ namespace CALTAVIA
         //下一个阶段需要的声望值
         public static int UpgradePrestigeNeed(int grade)
         {
-            var conf = Config.Get<ConfCaptainTitle>((int)grade + 1, false);
+            var conf = Config.Get<ConfCaptainTitle>(grade + 1, false);
             if (conf != null)
             {
                 return conf.prestige;
@@ -1080,14 +1080,14 @@ namespace CALTAVIA
                 case ConfCaptainGrade.UpgradeConditionType.UPGRADE_CONDITION_HERO_STAR:
                 foreach (var heroId in condition.param_set)
                 {
-                    if (!Bean<HeroMan>.Instance.HasHeroWithStarByCfgId(heroId, (int)condition.key))
+                    if (!Bean<HeroMan>.Instance.HasHeroWithStarByCfgId(heroId, condition.key))
                         return false;
                 }
                 return true;
                 case ConfCaptainGrade.UpgradeConditionType.UPGRADE_CONDITION_CAPTAIN_GRADE:
                 foreach (var param in condition.param_set)
                 {
-                    if (!Bean<CaptainMan>.Instance.IsCaptainReachGrade(param, (int)condition.key))
+                    if (!Bean<CaptainMan>.Instance.IsCaptainReachGrade(param, condition.key))
                         return false;
                 }
                 return true;
@@ -1184,7 +1184,7 @@ namespace CALTAVIA
                         {
                             if (first2) first2 = false;
                             else names2 += "、";
-                            if (!Bean<HeroMan>.Instance.HasHeroWithStarByCfgId(heroId, (int)condition.key))
+                            if (!Bean<HeroMan>.Instance.HasHeroWithStarByCfgId(heroId, condition.key))
                             {
                                 should2 = false;
                                 names2 += Locale.L("ui.captain.upgrade.condition.progress.nook", conf.Name);
@@ -1196,8 +1196,8 @@ namespace CALTAVIA
                         }
                     }
                     if(should2)
-                        return Locale.L("ui.captain.upgrade.condition.progress.has.hero.star.ok", FormatHeroStarDisplayName((int)condition.key), names2);
-                    return Locale.L("ui.captain.upgrade.condition.progress.has.hero.star.nook", FormatHeroStarDisplayName((int)condition.key), names2);
+                        return Locale.L("ui.captain.upgrade.condition.progress.has.hero.star.ok", FormatHeroStarDisplayName(condition.key), names2);
+                    return Locale.L("ui.captain.upgrade.condition.progress.has.hero.star.nook", FormatHeroStarDisplayName(condition.key), names2);
 
                     case ConfCaptainGrade.UpgradeConditionType.UPGRADE_CONDITION_CAPTAIN_GRADE:
                     var names3 = "";
@@ -1210,7 +1210,7 @@ namespace CALTAVIA
                         {
                             if (first3) first3 = false;
                             else names3 += "、";
-                            if (!Bean<CaptainMan>.Instance.IsCaptainReachGrade(heroId, (int)condition.key))
+                            if (!Bean<CaptainMan>.Instance.IsCaptainReachGrade(heroId, condition.key))
                             {
                                 should3 = false;
                                 names3 += Locale.L("ui.captain.upgrade.condition.progress.nook", conf.Name);
@@ -1221,7 +1221,7 @@ namespace CALTAVIA
                             }
                         }
                     }
-                    var gradeConf = Config.Get<ConfCaptainTitle>((int)condition.key + 1, true);
+                    var gradeConf = Config.Get<ConfCaptainTitle>(condition.key + 1, true);
                     var gradeName = gradeConf != null ? Locale.L(gradeConf.name) : Locale.L("ui.captain.num.grade");
                     if(should3)
                         return Locale.L("ui.captain.upgrade.condition.progress.has.captain.grade.ok",
@@ -1294,7 +1294,7 @@ namespace CALTAVIA
         //———————————————————————————————————————————————————————
         public static int LevelRelatedPrestige(int level)
         {
-            var conf = Config.Get<ConfPrestige>((int)level, false);
+            var conf = Config.Get<ConfPrestige>(level, false);
             if (conf != null)
             {
                 return conf.point;

@@ -284,7 +284,7 @@ namespace CALTAVIA
 							unitID = worm.id,
 							position = worm.position,
 							exitStage = exit.stageID,
-							exitPostion = (FFVector3)exit.position, });
+							exitPostion = exit.position, });
 			}
 		}
 	}

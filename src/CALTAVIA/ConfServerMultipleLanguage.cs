@@ -66,7 +66,7 @@ namespace CALTAVIA
 		{
 			if (addresses != null)
 			{
-				return Rand.RandomSelect(addresses) as ConfRandomServer;
+				return Rand.RandomSelect(addresses);
 			}
 			return null;
 		}

@@ -156,7 +156,7 @@ namespace CALTAVIA
                 // through the plain check.
                 if ((attr is ResValidateAttribute && !(attr as ResValidateAttribute).Validate(value, path, action))
                     || (attr is RelValidateAttribute && !(attr as RelValidateAttribute).Validate(value, parent, path))
-                    || (!(attr is ResValidateAttribute) && !(attr as ValidateAttribute).Validate(value, path)))
+                    || (!(attr is ResValidateAttribute) && !attr.Validate(value, path)))
                 {
                     // One warning per failed attribute, carrying the attribute's last error, the
                     // path and the value formatted for designers.

@@ -833,7 +833,7 @@ namespace CALTAVIA
 					LootData loot = LootManager.Instance.GetLootData(evnt.monster.UnitId);
                     if (loot != null)
                     {
-                        PlayerId serverID = new PlayerId((long)loot.uuid, 0);
+                        PlayerId serverID = new PlayerId(loot.uuid, 0);
                         AddBattleUnit(evnt.monster.Character, serverID);
                         LogMan.BattleVerbose(string.Format("CoopBattle MonsterSpawn unitid:{0}, serverid:{2}, hp:{1}", evnt.monster.UnitId, evnt.monster.Character.GetCurrentHP(), loot.uuid));
                         Damage damageInfo = _monsterDamages.GetEx(evnt.monster.Character.GetServerID());

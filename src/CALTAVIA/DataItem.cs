@@ -102,7 +102,7 @@ namespace CALTAVIA
             get
             {
                 ConfItem c = this.Conf;
-                return c != null ? (ConfItem.Type)c.type : ConfItem.Type.ITEM_TYPE_OTHERS;
+                return c != null ? c.type : ConfItem.Type.ITEM_TYPE_OTHERS;
             }
         }
         

@@ -66,13 +66,13 @@ namespace CALTAVIA
             // A truncated stream stops reading early and keeps what was read.
             if (!o.eos())
             {
-                int count = (int)o.unmarshal_int();
+                int count = o.unmarshal_int();
                 // Counts outside 1 to 999 are treated as empty, bounding the read on corrupt data.
                 if (count > 0 && count < 1000)
                 {
                     while (!o.eos() && count > 0)
                     {
-                        int v = (int)o.unmarshal_int();
+                        int v = o.unmarshal_int();
                         // Ids of 0 or below are dropped, though they still use up the count.
                         if (v > 0) list.Add(v);
 

@@ -385,7 +385,7 @@ namespace CALTAVIA
                         // some camera.
                         foreach (var p in Singleton<HeroManager>.Instance)
                         {
-                            Hero h = p.Value as Hero;
+                            Hero h = p.Value;
                             if (h.Data.Conf.id == roleValue && Singleton<Fight.UnityStageModelViewSystem>.Instance.GetView(h).IsVisibleByAnyCamera())
                             {
                                 return h;

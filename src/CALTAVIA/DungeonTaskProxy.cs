@@ -531,7 +531,7 @@ namespace CALTAVIA
                 GTowerDungeonResponse response = r.response as GTowerDungeonResponse;
                 if (response != null)
                 {
-                    Singleton<DataRun>.Instance.trials.UpdateTowerChapterState((int)Singleton<DataRun>.Instance.trials.playingTowerChapterId, true);
+                    Singleton<DataRun>.Instance.trials.UpdateTowerChapterState(Singleton<DataRun>.Instance.trials.playingTowerChapterId, true);
                     if (response.floor > Config.towerconst.tower_chapter_count)
                         Bean<TaskMan>.Instance.RefreshOrUpdateTaskFinishValue(ObjectiveConditionType.OBJECTIVE_CONDITION_LOCAL_TOWER_WIN, 0, 1);
                     TowerAttrFixData attr = NetDataUtil.ToTowerAttrFixData(response.towerRemainData.remained_hps, response.towerRemainData.remained_rages, response.towerRemainData.remained_eidolon_star);

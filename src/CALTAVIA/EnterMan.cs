@@ -631,7 +631,7 @@ namespace CALTAVIA
                 // The signature input is time, channel number, uid, token and secret, concatenated
                 // in that order and then MD5 hashed. The same time and channel values must go into
                 // the url.
-                var originSign = string.Format("{0}{1}{2}{3}{4}", currentTime, (int)channel, sdkinfo.uid ?? string.Empty, sdkinfo.token, secret);
+                var originSign = string.Format("{0}{1}{2}{3}{4}", currentTime, channel, sdkinfo.uid ?? string.Empty, sdkinfo.token, secret);
               
                 var md5Sign = MD5Utils.Md5ToString(MD5Utils.MD5(System.Text.Encoding.UTF8.GetBytes(originSign)));
 
@@ -641,7 +641,7 @@ namespace CALTAVIA
                 {
                     // Each url is a format template taking channel, uid, token, sign and time as
                     // placeholders 0 to 4.
-                    requestElementStr[urlIndex] = string.Format(urls[urlIndex], (int)channel, sdkinfo.uid ?? string.Empty, sdkinfo.token, md5Sign, currentTime);
+                    requestElementStr[urlIndex] = string.Format(urls[urlIndex], channel, sdkinfo.uid ?? string.Empty, sdkinfo.token, md5Sign, currentTime);
 
                 }
                 

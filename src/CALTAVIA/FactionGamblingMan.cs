@@ -411,7 +411,7 @@ namespace CALTAVIA
 
 	    public ConfFactionGamblingAwardWeighting GetAwardWeightingConf(int sectorID)
 	    {
-	    	ConfFactionGamblingAwardWeighting conf = (ConfFactionGamblingAwardWeighting)Config.Get<ConfFactionGamblingAwardWeighting>(sectorID, true);
+	    	ConfFactionGamblingAwardWeighting conf = Config.Get<ConfFactionGamblingAwardWeighting>(sectorID, true);
 	    	return conf;
 	    }
 
@@ -439,7 +439,7 @@ namespace CALTAVIA
 
 	    public string GetPacketQualityName(int qualityId)
 	    {
-	    	ConfFactionGamblingAwardQuality conf = (ConfFactionGamblingAwardQuality)Config.Get<ConfFactionGamblingAwardQuality>(qualityId, true);
+	    	ConfFactionGamblingAwardQuality conf = Config.Get<ConfFactionGamblingAwardQuality>(qualityId, true);
 	    	if (conf != null)
 	    	{
 	    		return Locale.L(conf.quality_name);
@@ -464,7 +464,7 @@ namespace CALTAVIA
 		    // VIP range holds the level wins. Example: level 5 matches min 3 and max 6.
 		    if (Bean<ServerMan>.Instance.IsAppStore())
 		    {
-		    	conf = (ConfFactionGamblingAwardQuality)Config.Get<ConfFactionGamblingAwardQuality>(1, true);  
+		    	conf = Config.Get<ConfFactionGamblingAwardQuality>(1, true);  
 		    }
 		    else
 		    {
@@ -889,7 +889,7 @@ namespace CALTAVIA
 
 	    public ConfFactionGamblingAwardQuality GetDiamondAwardQualityConf()
 	    {
-	    	ConfFactionGamblingAwardQuality conf = (ConfFactionGamblingAwardQuality)Config.Get<ConfFactionGamblingAwardQuality>(Config.factiondiamondgamblingconst.qualityId, true);
+	    	ConfFactionGamblingAwardQuality conf = Config.Get<ConfFactionGamblingAwardQuality>(Config.factiondiamondgamblingconst.qualityId, true);
 	    	return conf;
 	    }
 

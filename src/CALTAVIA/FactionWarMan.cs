@@ -320,11 +320,11 @@ namespace CALTAVIA
             }
             if (openTimeDDL)
             {
-                return Bean<TimeMan>.Instance.Now < GetBeginningOfDayOfWeek(normalRound.warEndDay) + (long)ConstConfig.warOpenTime.Seconds;
+                return Bean<TimeMan>.Instance.Now < GetBeginningOfDayOfWeek(normalRound.warEndDay) + ConstConfig.warOpenTime.Seconds;
             }
             else
             {
-                return Bean<TimeMan>.Instance.Now < GetBeginningOfDayOfWeek(normalRound.warEndDay) + (long)ConstConfig.warEndTime.Seconds;
+                return Bean<TimeMan>.Instance.Now < GetBeginningOfDayOfWeek(normalRound.warEndDay) + ConstConfig.warEndTime.Seconds;
             }
         }
 

@@ -1029,12 +1029,12 @@ namespace CALTAVIA
         public bool IsTroopSlotUnlocked(int index)
         {
             // Slot modules must be consecutive enum values starting at MODULE_HERO_SLOT_00.
-            ModuleName name = (ModuleName)(ModuleName.MODULE_HERO_SLOT_00 + index);
+            ModuleName name = ModuleName.MODULE_HERO_SLOT_00 + index;
             return Bean<ModuleMan>.Instance.IsModuleUnlocked(name);
         }
         public int GetTroopSlotUnlockLevel(int index)
         {
-            ModuleName name = (ModuleName)(ModuleName.MODULE_HERO_SLOT_00 + index);
+            ModuleName name = ModuleName.MODULE_HERO_SLOT_00 + index;
             return Bean<ModuleMan>.Instance.GetModuleUnlockedLevel(name, 1);
         }
 
@@ -1178,7 +1178,7 @@ namespace CALTAVIA
 
         public int GetAssistSlotUnlockLevel(int index)
         {
-            ModuleName name = (ModuleName)(ModuleName.MODULE_HERO_ASSIST_SLOT_00 + index);
+            ModuleName name = ModuleName.MODULE_HERO_ASSIST_SLOT_00 + index;
             return Bean<ModuleMan>.Instance.GetModuleUnlockedLevel(name, 1);
         }
         #endregion // 助阵的相关操作

@@ -89,7 +89,7 @@ namespace CALTAVIA
             int star = Config.heroconst.GetHeroQualityByStar(UnlockStar);
             // Quality 1 maps to WHITE and each further step moves one colour up, so this relies on
             // the enum order.
-            string colorName = CrystalTransportTool.GetColorString((RaffleColorType)(RaffleColorType.White + (star - 1)));
+            string colorName = CrystalTransportTool.GetColorString(RaffleColorType.White + (star - 1));
             int heroStarReplaceCount = Config.heroconst.GetHeroStarDisplayCount(UnlockStar);
             if (UnlockStar > Hero.Star) return Locale.L("ui.hero.skill.levelup.hero.star.not.meet", colorName, heroStarReplaceCount);
             // A skill level can never exceed the hero's level. An equal level already blocks the

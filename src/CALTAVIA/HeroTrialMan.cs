@@ -1292,7 +1292,7 @@ namespace CALTAVIA
 		public void CommitBuyCleanoutCount()
 		{
 			// htConst is set in OnConfigLoad, which must have run before this call.
-			Bean<ShopMan>.Instance.BuyShopItem((int)ShopType.SHOPTYPE_MYSTERY,htConst.cleanoutShopHideID,1);
+			Bean<ShopMan>.Instance.BuyShopItem(ShopType.SHOPTYPE_MYSTERY,htConst.cleanoutShopHideID,1);
 		}
 		void RequestServerRound()
 		{

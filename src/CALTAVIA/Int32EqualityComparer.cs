@@ -13,7 +13,7 @@ public class Int32EqualityComparer : Singleton<Int32EqualityComparer>,IEqualityC
 	public int GetHashCode(Int32 obj)
 	{
 		// The hash is the value itself, with no transformation or mixing applied.
-		return (int)obj;
+		return obj;
 	}
 }
 }

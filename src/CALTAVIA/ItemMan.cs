@@ -399,7 +399,7 @@ namespace CALTAVIA
             var items = GetPageCells(BagType.MAIN_PACK, types);
             for (int i = 0; i < items.Count; i++)
             {
-                var cell = (items[i] as DataBagSlot);
+                var cell = items[i];
                 if (cell == null)
                     continue;
                 if (GetCanHeroFragmentCompose(cell.itemUuid, ignoreHeroColor))
@@ -506,7 +506,7 @@ namespace CALTAVIA
             var items = GetPageCells(BagType.MAIN_PACK, types);
             for (int i = 0; i < items.Count; i++)
             {
-                var cell = (items[i] as DataBagSlot);
+                var cell = items[i];
                 if (cell == null)
                     continue;
                 if (GetCanEquipmentFragmentCompose(cell.itemUuid))
@@ -1271,7 +1271,7 @@ namespace CALTAVIA
                 {
                     Bean<RoleMan>.Instance.AddPrestige(
                         (HeroElement)(enumator.Current),
-                        (int)r.captainPlaneMap[enumator.Current]);
+                        r.captainPlaneMap[enumator.Current]);
                 }
             }
 

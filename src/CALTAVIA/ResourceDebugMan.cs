@@ -44,7 +44,7 @@ namespace CALTAVIA
             {
                 // Each get creates a new clone, so callers own and must destroy every object they
                 // get.
-                GameObject obj = GameObject.Instantiate(go_debug) as GameObject; 
+                GameObject obj = GameObject.Instantiate(go_debug); 
                    obj.transform.localPosition = Vector3.zero;
                    obj.transform.localRotation = Quaternion.identity;
                    obj.transform.localScale = Vector3.one;

@@ -54,7 +54,7 @@ namespace CALTAVIA
                 {
                     // Non-urgent messages with no config row for their id are neither queued nor
                     // echoed, but listeners below are still notified.
-                    ConfRoleEventBroadcastMessage conf = Config.Get<ConfRoleEventBroadcastMessage>((int)worldChatNotify.message.id);
+                    ConfRoleEventBroadcastMessage conf = Config.Get<ConfRoleEventBroadcastMessage>(worldChatNotify.message.id);
                     if (conf != null)
                     {
                         if (conf.rollmsg_echo)

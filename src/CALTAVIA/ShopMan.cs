@@ -1242,7 +1242,7 @@ namespace CALTAVIA
             {
                 if (data.shops[i].type == (int)type)
                 {
-                    return (int)data.shops[i].refresh_count;
+                    return data.shops[i].refresh_count;
                 }
             }
             return 0;
@@ -1673,7 +1673,7 @@ namespace CALTAVIA
                             // item_count_limit set; otherwise the bought count reads as zero.
                             if (data.shops[i].items[j].item_count_limit)
                             {
-                                return (int)data.shops[i].items[j].shop_item_count;
+                                return data.shops[i].items[j].shop_item_count;
                             }
                         }
                     }
@@ -1692,7 +1692,7 @@ namespace CALTAVIA
                     {
                         if (data.shops[i].items[j].shop_item_id == shopItem.id)
                         {
-                            return (bool)data.shops[i].items[j].item_count_limit;
+                            return data.shops[i].items[j].item_count_limit;
                         }
                     }
                 }

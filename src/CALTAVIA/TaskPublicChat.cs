@@ -27,7 +27,7 @@ namespace CALTAVIA
         {
             LANRAREL.Realm.PublicChat p = new LANRAREL.Realm.PublicChat();
             // Only the sender's ids are sent; a public chat has no destination player.
-            PlayerId pid = ((BaseChatItemData)chatData).playerId;
+            PlayerId pid = chatData.playerId;
 
             p.src_roleid = pid.roleId;
             p.src_serverid = pid.serverId;

@@ -240,7 +240,7 @@ namespace CALTAVIA
                 return null;
             }
             DataArenaEnemyItem dataAEI = new DataArenaEnemyItem();
-            dataAEI.playerGuid = (int)(i * 1000);
+            dataAEI.playerGuid = i * 1000;
             dataAEI.level = tmpLevel + i;
             dataAEI.playerName = "TestPlayer " + i;
             dataAEI.rank = i * 7 + 20;

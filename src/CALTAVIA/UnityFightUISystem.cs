@@ -141,8 +141,8 @@ namespace CALTAVIA
                 // Color channels arrive as 0 to 255 and are divided by 255 into Unity's 0 to 1
                 // range, so a channel of 128 becomes about 0.502.
                 cmd.ShowWords(Locale.L(data.words), data.time, 
-                                        new UnityEngine.Color((float)data.topColor.r / 255, (float)data.topColor.g / 255, (float)data.topColor.b / 255, (float)data.topColor.a / 255), 
-                                        new UnityEngine.Color((float)data.bottomColor.r / 255, (float)data.bottomColor.g / 255, (float)data.bottomColor.b / 255, (float)data.bottomColor.a / 255));
+                                        new UnityEngine.Color(data.topColor.r / 255, data.topColor.g / 255, data.topColor.b / 255, data.topColor.a / 255), 
+                                        new UnityEngine.Color(data.bottomColor.r / 255, data.bottomColor.g / 255, data.bottomColor.b / 255, data.bottomColor.a / 255));
             });
         }
 
