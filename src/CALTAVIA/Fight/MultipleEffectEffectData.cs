@@ -117,7 +117,7 @@ namespace CALTAVIA.Fight
         {
             base.ReadXml(element);
 
-            XmlElement effectDataAndWeights = (XmlElement)element["EffectDataAndWeights"];
+            XmlElement effectDataAndWeights = element["EffectDataAndWeights"];
             if (effectDataAndWeights != null)
             {
                 foreach (XmlNode node in effectDataAndWeights.ChildNodes)

@@ -126,7 +126,7 @@ namespace CALTAVIA.Fight
             base.ReadXml(element);
 
             Center = Unique.Xml.XmlIO.ImportVector2Attribute(element, "Center");
-            XmlElement node = (XmlElement)element["RadialBlurKeyFrames"];
+            XmlElement node = element["RadialBlurKeyFrames"];
             if (node != null)
             {
                 foreach (XmlNode child in node.ChildNodes)

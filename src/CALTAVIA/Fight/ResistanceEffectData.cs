@@ -92,7 +92,7 @@ namespace CALTAVIA.Fight
         {
             base.ReadXml(element);
 
-            XmlElement effectTypesElement = (XmlElement)element["EffectTypes"];
+            XmlElement effectTypesElement = element["EffectTypes"];
             if (effectTypesElement != null)
             {
                 foreach (XmlNode child in effectTypesElement.ChildNodes)

@@ -107,7 +107,7 @@ namespace CALTAVIA.Fight
         {
             base.ReadXml(element);
 
-            XmlElement node = (XmlElement)element["ScaleKeyFrames"];
+            XmlElement node = element["ScaleKeyFrames"];
             if (node != null)
             {
                 foreach (XmlNode child in node.ChildNodes)

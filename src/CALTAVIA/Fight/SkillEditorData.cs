@@ -369,7 +369,7 @@ namespace CALTAVIA.Fight
         public virtual void ReadXml(System.Xml.XmlElement element)
         {
             ID = XmlIO.ImportInt32Attribute(element, "ID");
-            Group = (int)XmlIO.ImportInt32Attribute(element, "Group");
+            Group = XmlIO.ImportInt32Attribute(element, "Group");
             TargetType = XmlIO.ImportInt32Attribute(element, "TargetType");
             Radius = XmlIO.ImportSingleAttribute(element, "Radius", 0f);
 

@@ -457,7 +457,7 @@ public static class SkillUtil{
                         {
                             attrVar.Redefine(
                                 npc.AttributeData.physic_defence_abs,
-                                (1 + (float)npc.AttributeData.physic_defence_rate) * attr.Value,
+                                (1 + npc.AttributeData.physic_defence_rate) * attr.Value,
                                 0);
                         }
                         else

@@ -548,7 +548,7 @@ namespace CALTAVIA.Fight
 
             if (proxy == null)
             {
-                proxy = StageUnitManager.Instance.AddUnit(0, new StageProxy(FightCore.UnimplementedCore), null) as StageProxy;
+                proxy = StageUnitManager.Instance.AddUnit(0, new StageProxy(FightCore.UnimplementedCore), null);
             }
             proxy.LoadAI(StageManager.Instance.CurrentStage.template.AI);
         }

@@ -36,7 +36,7 @@ public class UnitLootData
 				int type = (int)LootType.TIME_SPEND;
 				if ((lootTemplate.models[i].type & type) != 0)
 				{
-					timer.Redefine((float)lootTemplate.models[i].timeSpend);
+					timer.Redefine(lootTemplate.models[i].timeSpend);
 					break;
 				}
 			}
