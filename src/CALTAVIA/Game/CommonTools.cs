@@ -52,7 +52,7 @@ namespace CALTAVIA.Game
                 return null;
             }
 
-            var itemObject = UnityEngine.Object.Instantiate(source.gameObject) as GameObject;
+            var itemObject = UnityEngine.Object.Instantiate(source.gameObject);
             if (itemObject == null)
             {
                 LogMan.Crash("CreateItem called but UnityEngine.Object.Instantiate(source) as GameObject is null!");

@@ -587,10 +587,10 @@ namespace CALTAVIA.Game
             player_data.id += index;
             // Career, hair, hair colour and face are randomised. The upper bound depends on how
             // Rand.RandomInt treats it.
-            player_data.careerId = (int)CALTAVIA.Rand.RandomInt(1, 7);
-            player_data.hair_id = (int)CALTAVIA.Rand.RandomInt(1, 5);
-            player_data.hair_color_id = (int)CALTAVIA.Rand.RandomInt(1, 8);
-            player_data.face_id = (int)CALTAVIA.Rand.RandomInt(1, 5);
+            player_data.careerId = CALTAVIA.Rand.RandomInt(1, 7);
+            player_data.hair_id = CALTAVIA.Rand.RandomInt(1, 5);
+            player_data.hair_color_id = CALTAVIA.Rand.RandomInt(1, 8);
+            player_data.face_id = CALTAVIA.Rand.RandomInt(1, 5);
 
             int hero_id = 0;
             ConfRoleCareer career = Config.Get<ConfRoleCareer>(player_data.careerId, false);

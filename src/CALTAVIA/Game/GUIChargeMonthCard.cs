@@ -133,7 +133,7 @@ namespace CALTAVIA.Game
                     {
                         // Seconds left in the discount window after role creation; e.g.
                         // roleCreateHours 48 gives createTime + 172800 - now.
-                        var TimeLimit = (long)Bean<RoleMan>.Instance.GetRole().createTime + Config.chargemonthcardconst.roleCreateHours*3600 - Bean<TimeMan>.Instance.Now;
+                        var TimeLimit = Bean<RoleMan>.Instance.GetRole().createTime + Config.chargemonthcardconst.roleCreateHours*3600 - Bean<TimeMan>.Instance.Now;
                         // A window already past keeps the label off but still starts it.
                         normalLeftTimeLabel.On = TimeLimit > 0;
                         normalLeftTimeLabel.Begin(TimeLimit);
@@ -181,7 +181,7 @@ namespace CALTAVIA.Game
                     perpetualLeftTime.SetActiveEx(true);
                     if (perpetualLeftTimeLabel != null)
                     {
-                        var TimeLimit = (long)Bean<RoleMan>.Instance.GetRole().createTime + Config.chargemonthcardconst.roleCreateHours * 3600 - Bean<TimeMan>.Instance.Now;
+                        var TimeLimit = Bean<RoleMan>.Instance.GetRole().createTime + Config.chargemonthcardconst.roleCreateHours * 3600 - Bean<TimeMan>.Instance.Now;
                         perpetualLeftTimeLabel.On = TimeLimit > 0;
                         perpetualLeftTimeLabel.Begin(TimeLimit);
                         perpetualLeftTimeLabel.TimeDue -= OnTimeDue;

@@ -552,7 +552,7 @@ namespace CALTAVIA.Game
             CrystalTransportSpot spotTarget = spot[(int)show.color];
             // A fresh copy of the colour template is made under the same parent. The templates
             // themselves stay hidden, since InitUI deactivates every spot.
-            var go = Instantiate(spotTarget.gameObject).GetComponent<CrystalTransportSpot>() as CrystalTransportSpot;
+            var go = Instantiate(spotTarget.gameObject).GetComponent<CrystalTransportSpot>();
             go.transform.parent = spotTarget.transform.parent;
             go.transform.localScale = Vector3.one;
             go.fightSprite.SetActiveEx(false);
@@ -693,7 +693,7 @@ namespace CALTAVIA.Game
             // Progress is the fraction of the trip done. Example: 300 units passed with a
             // shippingTime of 600 gives 0.5. It is not clamped, so it can exceed 1 before
             // ClearOldCarriers removes the ship.
-            data.progress = (float)data.startShowPassTime / constConfig.shippingTime;
+            data.progress = data.startShowPassTime / constConfig.shippingTime;
 
 
             carrierShow.carrier.transform.localPosition = GetNow(carrierShow.lineY, data.progress, highScale, frequency);
@@ -708,9 +708,9 @@ namespace CALTAVIA.Game
             }
             // A ship that has shown for under 2 units of pass time fades in linearly. At 1 unit
             // this halves the alpha.
-            if ((float)data.startShowPassTime < 2)
+            if (data.startShowPassTime < 2)
             {
-                alpha *= (float)data.startShowPassTime / 2;
+                alpha *= data.startShowPassTime / 2;
             }
             // During a manual refresh every ship fades out over the 2 second refresh window. At
             // refreshPassTime = 1 this halves the alpha, and at 2 Update rebuilds the list.

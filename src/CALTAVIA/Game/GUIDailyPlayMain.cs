@@ -185,7 +185,7 @@ namespace CALTAVIA.Game
                 return null;
             }
 
-            GameObject checkGameObject = GameObject.Instantiate(source.gameObject) as GameObject;
+            GameObject checkGameObject = GameObject.Instantiate(source.gameObject);
 
             if (checkGameObject == null)
             {

@@ -106,7 +106,7 @@ namespace CALTAVIA.Game
             {
                 if (curr != null)
                 {
-                    if ((int)curr.attrs.Length > i)
+                    if (curr.attrs.Length > i)
                     {
                         attrs[i].SetActiveEx(true);
                         attrs[i].SetTitle(curr.attrs[i].AttrSetName);
@@ -124,7 +124,7 @@ namespace CALTAVIA.Game
                 }
                 if (next != null)
                 {
-                    if ((int)next.attrs.Length > i)
+                    if (next.attrs.Length > i)
                     {
                         attrs[i].SetActiveEx(true);
                         attrs[i].SetArrowAndNewValueVisible(true);

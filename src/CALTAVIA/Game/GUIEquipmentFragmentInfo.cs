@@ -40,7 +40,7 @@ namespace CALTAVIA.Game {
         /// unit scale, so it sits where the placeholder was laid out.
         /// </summary>
         void InitView() {
-            var go = Object.Instantiate(detail_info_prefab) as GameObject;
+            var go = Object.Instantiate(detail_info_prefab);
             go.transform.parent = detail_info_obj.transform;
             go.transform.localPosition = Vector3.zero;
             go.transform.localRotation = Quaternion.identity;

@@ -248,11 +248,11 @@ namespace CALTAVIA.Game
             // InitUI then leaves out of the list.
             if (techConf.node_type == ConfFactionResearchTech.TechNodeType.Normal)
             {
-                gameObject = GameObject.Instantiate(techTamplate.gameObject) as GameObject;
+                gameObject = GameObject.Instantiate(techTamplate.gameObject);
             }
             else if (techConf.node_type == ConfFactionResearchTech.TechNodeType.Cross)
             {
-                gameObject = GameObject.Instantiate(techTemplateCross.gameObject) as GameObject;
+                gameObject = GameObject.Instantiate(techTemplateCross.gameObject);
             }
             if (gameObject == null)
             {
@@ -281,7 +281,7 @@ namespace CALTAVIA.Game
             }
             else
             {
-                gameObject = GameObject.Instantiate(this.techLineTamplate.gameObject) as GameObject;
+                gameObject = GameObject.Instantiate(this.techLineTamplate.gameObject);
             }
             if (gameObject == null)
             {

@@ -137,9 +137,9 @@ namespace CALTAVIA.Game {
                     heroIconData.hairId = role.hair_id;
                     heroIconData.hairColorId = role.haircolor;
                 }
-                heroIconData.upStar = (int) heroes[i2].star;
+                heroIconData.upStar = heroes[i2].star;
                 heroIconData.heroId = heroes[i2].heroid;
-                heroIconData.augiteId = (int) heroes[i2].augiteId;
+                heroIconData.augiteId = heroes[i2].augiteId;
                 rivalHeroes[i2].SetActiveEx(true);
                 rivalHeroes[i2].Show(heroIconData);
             }

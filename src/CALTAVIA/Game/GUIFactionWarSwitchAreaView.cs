@@ -74,7 +74,7 @@ namespace CALTAVIA.Game
         /// </summary>
         private void OnClickListItem(EventBase e)
         {
-            var index = (int)(e as ListEvent).index + 1;
+            var index = (e as ListEvent).index + 1;
             var item = e.ObjectParam as ConfFactionWarArea;
             //判断开放时间 
             if (Bean<TimeMan>.Instance.Now < (Bean<FactionWarMan>.Instance.CurWarLaunchedDateTime + item.openTimeAfterWarLaunched.Seconds))

@@ -62,7 +62,7 @@ namespace CALTAVIA.Game {
 				} else {
 					// Rows are reused by index, and new ones come from the pool only when the list
 					// grows.
-					var go = pool.Alloc() as GameObject;
+					var go = pool.Alloc();
 					item = go.GetComponent<GUIFightMainStatisticItem>();
 					// A pooled object without the item component is not added, and its rank slot
 					// is skipped.

@@ -1525,7 +1525,7 @@ namespace CALTAVIA.Game
                     {
                         bonus_type = EGoodsType.GOODS_CASH,
                         bonus_id = 0,
-                        bonus_count = -(int)equipments[i].SumCash
+                        bonus_count = -equipments[i].SumCash
                     };
                     bonuses.Add(bonus4);
                 }
@@ -1570,7 +1570,7 @@ namespace CALTAVIA.Game
             // Every finished level adds its required exp, then the exp already held in the current
             // level is added. Example: level 3 with req_exps {100, 200} and exp 50 gives 100 + 200
             // + 50 = 350.
-            for (int i = 0; i < (int)(hero.level - 1); i++)
+            for (int i = 0; i < hero.level - 1; i++)
             {
                 resolveSumExp += confQualityRule.req_exps[i];
             }
@@ -1729,19 +1729,19 @@ namespace CALTAVIA.Game
                     if (data.data is DataHero)
                     {
                         DataHero dataHero = data.data as DataHero;
-                        if ((int)dataHero.Quality <= 3)
+                        if (dataHero.Quality <= 3)
                             result.Add(i);
                     }
                     else if (data.data is DataItemEquipment)
                     {
                         DataItemEquipment dataequipment = data.data as DataItemEquipment;
-                        if ((int)dataequipment.Quality <= 3)
+                        if (dataequipment.Quality <= 3)
                             result.Add(i);
                     }
                     else if (data.data is DataItemHeroFragment)
                     {
                         DataItemHeroFragment frag = data.data as DataItemHeroFragment;
-                        if ((int)frag.Quality <= 3)
+                        if (frag.Quality <= 3)
                             result.Add(i);
                     }
                 }

@@ -151,7 +151,7 @@ namespace CALTAVIA.Game
         {
             // The detail panel comes from a prefab under detail_info_obj, and its local transform
             // is reset so that it sits exactly in the parent's frame.
-            GameObject child = (GameObject)GameObject.Instantiate(detail_info_prefab);
+            GameObject child = GameObject.Instantiate(detail_info_prefab);
             child.transform.parent = detail_info_obj.transform;
             child.transform.localPosition = Vector3.zero;
             child.transform.localRotation = Quaternion.identity;

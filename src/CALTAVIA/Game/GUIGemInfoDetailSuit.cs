@@ -17,7 +17,7 @@ namespace CALTAVIA.Game
             if (gem.GemConf.suit_id > 0)
             {
                 // Uses how many pieces of this gem's set are actually active.
-                RefreshSuit((int)gem.GemConf.suit_id, Bean<ItemGemMan>.Instance.GetGemSuitActivedCount(gem.uuid));
+                RefreshSuit(gem.GemConf.suit_id, Bean<ItemGemMan>.Instance.GetGemSuitActivedCount(gem.uuid));
             }
             else
             {

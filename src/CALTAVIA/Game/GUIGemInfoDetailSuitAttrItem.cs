@@ -45,7 +45,7 @@ namespace CALTAVIA.Game
             }
             if(suitConf.suit_skill>0)
             {
-                data.Add(new GUIGemInfoDetailAttr.AttrDisplayData { Conf=null,passiveSkillId=(int)suitConf.suit_skill,IsGray=!is_actived});
+                data.Add(new GUIGemInfoDetailAttr.AttrDisplayData { Conf=null,passiveSkillId=suitConf.suit_skill,IsGray=!is_actived});
             }
             provider.Set(data);
             attr_table.SetData(provider);

@@ -213,7 +213,7 @@ namespace CALTAVIA.Game
                 // always clickable.
                 bool isLocal = data == null || data.IsHostData;
                 if (isLocal)
-                    heroIcons[index].OnAccessLimitedClick((ModuleName)(ModuleName.MODULE_HERO_FIRST + index), () => OnClickHeroIcon(index));
+                    heroIcons[index].OnAccessLimitedClick(ModuleName.MODULE_HERO_FIRST + index, () => OnClickHeroIcon(index));
                 else
                     heroIcons[index].OnClick(() => OnClickHeroIcon(index));
             }

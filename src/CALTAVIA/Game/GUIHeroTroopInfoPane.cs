@@ -141,7 +141,7 @@ namespace CALTAVIA.Game
 					EquipmentSlots[0] = comp;
 					for (var i = 1; i< equipmentIcons.Length; ++i)
 					{
-						var go = GameObject.Instantiate(comp.gameObject)as GameObject;
+						var go = GameObject.Instantiate(comp.gameObject);
 						go.transform.SetParent(equipmentIcons[i].transform,false);
 						EquipmentSlots[i] = go.GetComponentEx<UIUnifiedIcon>(ErrorBehaviour.LogError);
 					}
@@ -162,7 +162,7 @@ namespace CALTAVIA.Game
 					GemSlots[0] = comp;
 					for (var i = 1; i < gemIcons.Length; ++i)
 					{
-						var go = GameObject.Instantiate(comp.gameObject) as GameObject;
+						var go = GameObject.Instantiate(comp.gameObject);
 						go.transform.SetParent(gemIcons[i].transform, false);
 						GemSlots[i] = go.GetComponentEx<UIIconGem>(ErrorBehaviour.LogError);
 					}

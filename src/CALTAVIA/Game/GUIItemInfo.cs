@@ -212,7 +212,7 @@ namespace CALTAVIA.Game
 					// A zero or negative remaining time stops the countdown but leaves the use
 					// button hidden until the next refresh.
 					if (intervalSpane > 0) {
-						var customer = ((GUICountdownLabel.PostCustomizer)openCountDownComp.Customizer) as LabelCountdownDescCustomizer;
+						var customer = openCountDownComp.Customizer as LabelCountdownDescCustomizer;
 						// The description customizer is created once and then reused.
 						if (customer == null) {
 							openCountDownComp.Customizer = new LabelCountdownDescCustomizer();
@@ -308,7 +308,7 @@ namespace CALTAVIA.Game
 					restCount.SetTextEx(item.RemainUseCount);
 				}
 				// expiredTime is in milliseconds and is converted to seconds here.
-				expiredTime.SetTextEx(Bean<TimeMan>.Instance.ServerTime((long)(item.expiredTime / 1000), "yyyy/MM/dd HH:mm:ss"));
+				expiredTime.SetTextEx(Bean<TimeMan>.Instance.ServerTime(item.expiredTime / 1000, "yyyy/MM/dd HH:mm:ss"));
 			}
 			else {
 				restCountLabel.SetActiveEx(false);

@@ -689,7 +689,7 @@ namespace CALTAVIA.Game
             if (_activeTexts.ContainsKey(textID))
                 return _activeTexts[textID];
 
-            var gridCopy = Object.Instantiate(prototype) as GameObject;
+            var gridCopy = Object.Instantiate(prototype);
             gridCopy.SetActiveEx(true);
             // Copies take their layer, parent, rotation and scale from the NPC prototype whatever
             // prototype was cloned, so all labels sit under the same parent with the same

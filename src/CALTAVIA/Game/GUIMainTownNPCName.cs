@@ -128,7 +128,7 @@ namespace CALTAVIA.Game {
 		{
 			if(goChat == null)
 			{
-				GameObject go = GameObject.Instantiate(prototypeChat) as GameObject;
+				GameObject go = GameObject.Instantiate(prototypeChat);
 				go.SetActiveEx(true);
 				go.ChangeLayer(goChatRoot.layer);
 				go.transform.SetParent(goChatRoot.transform, false);
@@ -153,7 +153,7 @@ namespace CALTAVIA.Game {
 		{
 			if(goTitleModel == null)
 			{
-				GameObject go = GameObject.Instantiate(prototypeTitleModel) as GameObject;
+				GameObject go = GameObject.Instantiate(prototypeTitleModel);
 				go.SetActiveEx(true);
 				go.ChangeLayer(parent.layer);
 				go.transform.SetParent(parent.transform, false);
@@ -178,7 +178,7 @@ namespace CALTAVIA.Game {
 		{
 			if(goNPCModule == null)
 			{
-				GameObject go = GameObject.Instantiate(prototypeNPCModule) as GameObject;
+				GameObject go = GameObject.Instantiate(prototypeNPCModule);
 				go.SetActiveEx(true);
 				go.ChangeLayer(goNPCModuleRoot.layer);
 				go.transform.SetParent(goNPCModuleRoot.transform, false);
@@ -199,7 +199,7 @@ namespace CALTAVIA.Game {
 		{
 			if(goBattleTag == null)
 			{
-				GameObject go = GameObject.Instantiate(prototypeBattle) as GameObject;
+				GameObject go = GameObject.Instantiate(prototypeBattle);
 				go.SetActiveEx(true);
 				go.ChangeLayer(goBattleRoot.layer);
 				go.transform.SetParent(goBattleRoot.transform, false);

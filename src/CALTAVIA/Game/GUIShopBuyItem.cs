@@ -222,7 +222,7 @@ namespace CALTAVIA.Game
             {
                 // When both limits block the step, the count jumps to the smaller one; a zero
                 // limit still shows 1 so the label never reads 0.
-                count = Math.Min((long)maxBuyCount, (long)canBuyCount);
+                count = Math.Min(maxBuyCount, (long)canBuyCount);
                 if (count == 0) count = 1;
                 countLabel.SetTextEx(count);
                 OnRefreshCost();

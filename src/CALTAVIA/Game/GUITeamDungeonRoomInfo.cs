@@ -85,8 +85,8 @@ namespace CALTAVIA.Game
         {
             // Reads selectedTeamDungeon without a null check, although RefreshTeamDungeonRoomInfo
             // treats it as possibly null; the button is only shown to the room master.
-            Bean<TeamDungeonMan>.Instance.roomingTeamDungeonId = (int)cachedData.selectedTeamDungeon.id;
-            Bean<UIMan>.Instance.NavigateShow(new GUITeamDungeonMain.CmdChange((int)cachedData.selectedTeamDungeon.id));
+            Bean<TeamDungeonMan>.Instance.roomingTeamDungeonId = cachedData.selectedTeamDungeon.id;
+            Bean<UIMan>.Instance.NavigateShow(new GUITeamDungeonMain.CmdChange(cachedData.selectedTeamDungeon.id));
         }
 
         void OnBtnWorldCall()

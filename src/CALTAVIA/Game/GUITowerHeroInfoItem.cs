@@ -78,7 +78,7 @@ namespace CALTAVIA.Game
             }
 
             Vector3 localPos = source.transform.localPosition;
-            GameObject go = GameObject.Instantiate(source) as GameObject;
+            GameObject go = GameObject.Instantiate(source);
             CommonTools.SetParent(go.transform, attrEffectParent.transform);
             go.transform.localPosition = localPos;
             go.SetActiveEx(false);

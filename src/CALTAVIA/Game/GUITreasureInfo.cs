@@ -100,7 +100,7 @@ namespace CALTAVIA.Game
             // The detail panel is built from a prefab under detail_info_obj with its transform
             // reset, so it sits at the holder's origin at unit scale. OnInit must run here, before
             // any refresh calls SetTreasureDataItem or SetTreasureConfItem.
-            var go = (GameObject)Instantiate(detail_info_prefab);
+            var go = Instantiate(detail_info_prefab);
             go.transform.parent = detail_info_obj.transform;
             go.transform.localPosition = Vector3.zero;
             go.transform.localRotation = Quaternion.identity;

@@ -69,7 +69,7 @@ namespace CALTAVIA.Game
 				}
 			}
 
-			DataArenaEnemyItem dataEnemyItem = cachedData.info as DataArenaEnemyItem;
+			DataArenaEnemyItem dataEnemyItem = cachedData.info;
 			nameLabel.SetTextEx(string.Format("{0}{1} {2}", StringConstants.Level, dataEnemyItem.level, dataEnemyItem.playerName));
 
 			// Null hero entries are skipped without leaving gaps, and the icons left over are

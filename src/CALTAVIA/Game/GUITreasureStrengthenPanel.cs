@@ -334,14 +334,14 @@ public class GUITreasureStrengthenPanel : GUIView {
         if(Bean<TreasureMan>.Instance.AchieveMaxStrengthLevel(dataTreasure.uuid)) {
             SetMaxLevelShowOrHide(true);
             max_level_label.SetTextEx(oldLevel);
-            strengthen_level_label.SetTextEx(string.Format("{0}/{1}", oldLevel, (int)dataTreasure.TreasureConf.strengthen_max_level));
+            strengthen_level_label.SetTextEx(string.Format("{0}/{1}", oldLevel, dataTreasure.TreasureConf.strengthen_max_level));
             ShowTargetAttrs(dataTreasure, newLevel, oldLevel);
             attr_extra_btn.SetActiveEx(false);
             return;
         } else {
             SetMaxLevelShowOrHide(false);
         }
-        strengthen_level_label.SetTextEx(string.Format("{0}/{1}", oldLevel, (int)dataTreasure.TreasureConf.strengthen_max_level));
+        strengthen_level_label.SetTextEx(string.Format("{0}/{1}", oldLevel, dataTreasure.TreasureConf.strengthen_max_level));
         OnRefreshCostIcons(list);
         int add_exp = Bean<TreasureMan>.Instance.GetAllTreasuresStrengthenExpByItem(list);
         get_exp_label.SetTextEx(add_exp);

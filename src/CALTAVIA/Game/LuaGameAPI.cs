@@ -35,7 +35,7 @@ namespace CALTAVIA.Game
         {
             if (comp != null)
             {
-                var gameObject = UnityEngine.Object.Instantiate(comp.gameObject) as GameObject;
+                var gameObject = UnityEngine.Object.Instantiate(comp.gameObject);
                 if (gameObject != null)
                 {
                     return gameObject.GetComponent(comp.GetType());
@@ -48,7 +48,7 @@ namespace CALTAVIA.Game
         {
             if (go != null)
             {
-                return UnityEngine.Object.Instantiate(go) as GameObject;
+                return UnityEngine.Object.Instantiate(go);
             }
             return null;
         }

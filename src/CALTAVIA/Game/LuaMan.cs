@@ -464,8 +464,8 @@ namespace CALTAVIA.Game
         public ulong CallStaticLuaFuncAndReturnUInt64(string clazz, string func, params object[] args)
         {
             var luafunc = GetStaticLuaTable(clazz, func);
-            // The cast applies to both branches, so the missing-function case returns 0.
-            return (ulong)(luafunc != null ? luafunc.CallAndReturnUInt64(args) : 0);
+            // A missing function returns 0.
+            return luafunc != null ? luafunc.CallAndReturnUInt64(args) : 0;
         }
 
         public object CallStaticLuaFuncAndReturnObject(string clazz, string func, params object[] args)

@@ -114,7 +114,7 @@ namespace CALTAVIA.Game
             {
                 // Task rooms take the key of the first finish condition that asks for a room
                 // dungeon to be finished; that key is returned as the dungeon ID.
-                ConfTask conf = Config.Get<ConfTask>((int)data.configID, false);
+                ConfTask conf = Config.Get<ConfTask>(data.configID, false);
                 if (conf != null)
                 {
                     if (conf.finish_conditions != null)

@@ -140,7 +140,7 @@ namespace CALTAVIA.Game
         protected void CreateSettingsInstance(string settingsName)
         {
             GameObject prefab = Resources.Load(settingsName) as GameObject;
-            GameObject go = prefab != null ? (GameObject)Instantiate(prefab) : new GameObject();
+            GameObject go = prefab != null ? Instantiate(prefab) : new GameObject();
             go.name = settingsName;
             settingsInstance = go.GetComponent<UIRenderToTextureSettings>();
             if (settingsInstance == null)

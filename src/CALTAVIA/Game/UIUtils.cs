@@ -161,7 +161,7 @@ public static class UIUtils
 				if (effect == null)
 					return;
 				
-				GameObject go = UnityEngine.Object.Instantiate(effect) as GameObject;
+				GameObject go = UnityEngine.Object.Instantiate(effect);
 				if (go != null)
 				{
 					go.SetActiveEx(true);
@@ -215,7 +215,7 @@ public static class UIUtils
 			return null;
 		}
 
-		GameObject go = UnityEngine.Object.Instantiate(source.gameObject) as GameObject;
+		GameObject go = UnityEngine.Object.Instantiate(source.gameObject);
 
 		if (go == null)
 		{
