@@ -59,10 +59,10 @@ namespace CALTAVIA.Unity
 
 				if (Anim.AnimManager.Instance != null && Anim.AnimManager.Instance.API != null)
 				{
-					var editorQuality = (int)Anim.AnimManager.Instance.API.DeviceQualityInEditor;
+					var editorQuality = Anim.AnimManager.Instance.API.DeviceQualityInEditor;
 					// The platform sits in the bits above the low three of the editor quality
 					// value; anything that doesn't match iOS counts as Android.
-					return (ConfEditorDebug.ResType)((editorQuality >> 3) == (int)ConfEditorDebug.ResType.iOS ? ConfEditorDebug.ResType.iOS : ConfEditorDebug.ResType.Android);
+					return (editorQuality >> 3) == (int)ConfEditorDebug.ResType.iOS ? ConfEditorDebug.ResType.iOS : ConfEditorDebug.ResType.Android;
 				}
 
 				return ConfEditorDebug.ResType.iOS;

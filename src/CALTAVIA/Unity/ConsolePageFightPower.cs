@@ -119,8 +119,8 @@ namespace CALTAVIA.Unity
 				var memberName = string.Empty;
 				double memberValue = 0;
 				var lua = Singleton<VirtualLuaMan>.Instance;
-				var names = lua.CallStaticLuaFunc(luaClazz, "GetNumberMembers") as object[];
-				// A Lua class without GetNumberMembers, or a non-array result, yields nothing
+				var names = lua.CallStaticLuaFunc(luaClazz, "GetNumberMembers");
+				// A Lua class without GetNumberMembers yields nothing
 				// rather than failing.
 				if (names == null) { yield break; }
 				foreach (var name in names)

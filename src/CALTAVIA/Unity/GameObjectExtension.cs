@@ -64,7 +64,7 @@ namespace CALTAVIA.Unity
         {
             if (go == null)
                 return null;
-            return Object.Instantiate(go) as GameObject;
+            return Object.Instantiate(go);
         }
     }
 }

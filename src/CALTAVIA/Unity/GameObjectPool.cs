@@ -89,7 +89,7 @@ namespace CALTAVIA.Unity
                 return null;
             }
             // With no prototype Clone returns null, and Alloc then returns null.
-            GameObject go = (GameObject)GameObject.Instantiate(prototype);
+            GameObject go = GameObject.Instantiate(prototype);
             if (go != null && OnClone != null) OnClone.Invoke(go);
             return go;
         }
