@@ -12,9 +12,8 @@ namespace Unique {
         public override ActionType type { get { return ActionType.ChangeAIStrategy; } }
 
         protected override void _OnStart() {
-            // An "as" cast: if subFSM is not an AI_HFSM the result is null, and the Input call on
-            // the next line throws.
-            var subFSM = _context.subFSM as AI_HFSM;
+            // A null subFSM makes the Input call on the next line throw.
+            var subFSM = _context.subFSM;
             //切换AI状态的事件产生
             subFSM.Input(new Unique.AIStageChangedEvent() { targetState = _descriptor.stateType }); 
             // Completes at once. The state change is only delivered as an input event, and the

@@ -320,7 +320,7 @@ namespace Unique
 
                     // Offset rotated into the model's frame: a model at (10,0,0) turned 90° about
                     // Y with offset (0,0,1) gives (11,0,0).
-                    Vector3 pos = (Vector3)_model.GetPosition() + (Vector3)(_model.GetRotation() * keyFrame.Position);
+                    Vector3 pos = (Vector3)_model.GetPosition() + _model.GetRotation() * keyFrame.Position;
                     gfx.SetPosition(pos);
                     Quaternion quat = _model.GetQuaternion() * keyFrame.Rotation;
                     gfx.SetRotation(quat, Space.World);

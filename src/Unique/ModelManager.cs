@@ -294,7 +294,7 @@ namespace Unique
         go.SetDefaultComponentEx<Animation> ();
         this._renderer = go.GetComponent<SkinnedMeshRenderer> ();
         this._orgMesh = this._renderer.sharedMesh;
-        this._mesh = GameObject.Instantiate (this._renderer.sharedMesh) as Mesh;
+        this._mesh = GameObject.Instantiate (this._renderer.sharedMesh);
         this._renderer.sharedMesh = this._mesh;
         this._vertexCount = this._mesh.vertexCount;
         this._modelVertices = this._orgMesh.vertices;

@@ -47,7 +47,7 @@ namespace Unique.Scripts
 				_birds = new GameObject[birdCount];
 				for (int i = 0; i < birdCount; ++i)
 				{
-					var obj = Instantiate(birdPrefab) as GameObject;
+					var obj = Instantiate(birdPrefab);
 					// If an instantiate fails, that slot in _birds stays null.
 					if (null != obj)
 					{
