@@ -10,7 +10,7 @@ public class CopyLabel: ILabelCreater{
 	
 	public UILabel Spawn()
 	{
-		UILabel newItem = GameObject.Instantiate(src) as UILabel;
+		UILabel newItem = GameObject.Instantiate(src);
 		// Tracked so Clear can destroy clones not yet despawned.
 		if(!set.Contains(newItem.gameObject))
 			set.Add(newItem.gameObject);

@@ -786,7 +786,7 @@ public class FF_Game_DialogCreatorWrap
     {
         LuaScriptMgr.CheckArgsCount(L, 2);
         // The path-find entries are read as a ConfPathFind array through GetArrayObject.
-        CALTAVIA.ConfPathFind[] arg0 = (CALTAVIA.ConfPathFind[])LuaScriptMgr.GetArrayObject<CALTAVIA.ConfPathFind>(L, 1);
+        CALTAVIA.ConfPathFind[] arg0 = LuaScriptMgr.GetArrayObject<CALTAVIA.ConfPathFind>(L, 1);
         CALTAVIA.Unity.UINodeEventListener arg1 = (CALTAVIA.Unity.UINodeEventListener)LuaScriptMgr.GetNetObject(L, 2, typeof(CALTAVIA.Unity.UINodeEventListener));
         DialogCreator.ShowPathFindInfo(arg0, arg1);
         return 0;
