@@ -159,5 +159,37 @@ namespace Game.Tests
 			Assert.True(MathUtility.PointInRegion(new FFVector3(3, 0, 0), area));
 			Assert.False(MathUtility.PointInRegion(new FFVector3(-3, 0, 0), area));
 		}
+
+		/// <summary>
+		/// A monster with hurt loot (one rage pile, sure to drop) is hurt (UnitLootData.hurt for its next tick): the pile
+		/// drops.
+		/// </summary>
+		[Fact]
+		public void UnitLoot_AHurtDropsTheHurtLoot()
+		{
+			JobTests.EnterDungeon(2);
+			var monsters = new List<Client.Character.NPC>();
+			Client.Character.NPCManager.Instance.GetNPCByTemplateID(200, monsters);
+			var unit = Unique.StageUnits.StageUnitManager.Instance.GetStageUnitByCharacterID(Assert.Single(monsters).ID);
+			var rage = new Metadata.ConfFight.LootViewInfo { isRage = true, model = "loot_rage", numPerPile = 1, maxPileCount = 1 };
+			var infos = Config.fight.loot.lootViewInfos;
+			infos.Add(rage);
+			try
+			{
+				var dropped = (System.Collections.IDictionary)typeof(CALTAVIA.Fight.LootManager).GetField("_droppedItems", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Singleton<CALTAVIA.Fight.LootManager>.Instance);
+				int before = dropped.Count;
+				var loot = new CALTAVIA.Fight.UnitLootData(0, unit);
+				loot.lootTemplate = new Metadata.ConfLootItem { models = new[] { new Metadata.LootItem { type = (int)Metadata.LootType.HURT, rate = 1, isRage = true, total = 1, smallPerCount = 1 } } };
+
+				loot.hurt = true;
+				loot.Tick(0.1f);
+
+				Assert.Equal(before + 1, dropped.Count);
+			}
+			finally
+			{
+				infos.Remove(rage);
+			}
+		}
 	}
 }

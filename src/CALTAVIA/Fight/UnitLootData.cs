@@ -69,12 +69,12 @@ public class UnitLootData
     private void _TickOneItem(LootItem item, float deltaTime)
     {
         int type = (int)LootType.DEAD;
-        if (hurt && (item.type & type) != 0)
+        if (dead && (item.type & type) != 0)
         {
             _Loot(item, LootType.DEAD);
         }
         type = (int)LootType.HURT;
-        if (dead && (item.type & type) != 0)
+        if (hurt && (item.type & type) != 0)
         {
             _Loot(item, LootType.HURT);
         }
