@@ -42,7 +42,7 @@ namespace CALTAVIA
         {
             if (r.Win)
             {
-                // Both values are computed before DoCommonDungeonOver. While IsFinished still
+                // Both values are computed before RefreshStatus. While IsFinished still
                 // returns false for this dungeon it counts as newly passed, and the next-button
                 // disable applies only to the ids listed in the tutorial config.
                 Bean<DungeonMan>.Instance.needDisableFightWinUINextButton = !Bean<DungeonMan>.Instance.IsFinished(r.dungeonId) && Config.tutorialconst.disable_ui_fight_win_next_dungeon_ids.Contains(r.dungeonId);
@@ -51,8 +51,8 @@ namespace CALTAVIA
         }     
 
         /// <summary>
-        /// Repeats the base flow with a null check on the result. The status refresh also passes
-        /// whether all 3 stars were earned.
+        /// Repeats the base flow with a null check on the result, and runs OnBeforeOver before the
+        /// status refresh. The status refresh also passes whether all 3 stars were earned.
         /// </summary>
         protected override void OnRecvOver(NetworkTask t)
         {
@@ -65,13 +65,13 @@ namespace CALTAVIA
                     if (r != null)
                     {
                         Bean<DungeonMan>.Instance.DoDungeonRewardGet(r.dungeonOverAwardList, r.Win);
+                        OnBeforeOver(r);
                         if (r.Win)
                         {
                             Bean<DungeonMan>.Instance.RefreshStatus(r.dungeonId, 1, r.star_status, true, Bean<DungeonMan>.Instance.CalcStarCount(r.star_status) == 3);
                         }
                         Bean<TaskMan>.Instance.OnDungeonOver(r.dungeonId, 1, r.Win);
 
-                        OnBeforeOver(r);
                         Bean<DungeonMan>.Instance.DoCommonDungeonOver(r.Finished, r.Win);
                         return;
                     }

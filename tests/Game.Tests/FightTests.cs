@@ -161,6 +161,25 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// A standard dungeon won for the first time (dungeon 1, not cleared by the role): the win's answer marks it as
+		/// just passed (DungeonMan.dungeonIdJustPassed) and then cleared.
+		/// </summary>
+		[Fact]
+		public void StandardDungeon_FirstWin_IsMarkedJustPassed()
+		{
+			JobTests.EnterDungeon(1);
+			var dungeons = Bean<DungeonMan>.Instance;
+			Assert.False(dungeons.IsFinished(1));
+
+			dungeons.CommitDungeonOver(DungeonPlayType.Standard, true, true, false, 7, 1, null);
+			JobTests.Answer<TaskDungeonOver>(new LANRAREL.Realm.DungeonOver_Re { dungeonId = 1, status = 0, star = 7 });
+			Bean<CALTAVIA.Fight.UnityFightMan>.Instance.EndFight(); // as the battle's unload ends it
+
+			Assert.True(dungeons.IsFinished(1));
+			Assert.Equal(1, dungeons.dungeonIdJustPassed);
+		}
+
+		/// <summary>
 		/// A monster with hurt loot (one rage pile, sure to drop) is hurt (UnitLootData.hurt for its next tick): the pile
 		/// drops.
 		/// </summary>
