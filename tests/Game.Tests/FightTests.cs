@@ -210,5 +210,38 @@ namespace Game.Tests
 				infos.Remove(rage);
 			}
 		}
+
+		// A mark's target, as a unit gives it: its place, and active while the unit is.
+		class MarkTarget : ITransformObject
+		{
+			public FFVector3 position;
+			public bool active = true;
+			public FFVector3 GetPosition() { return position; }
+			public FFRotation1 GetRotation() { return new FFRotation1(); }
+			public bool GetActive() { return active; }
+			public bool IsDestroyed { get { return false; } }
+		}
+
+		/// <summary>
+		/// A mark (GUIFightMark) shows over its unit near the host's leader; once the unit is no longer active (dead,
+		/// gone) the mark hides.
+		/// </summary>
+		[Fact]
+		public void FightMark_HidesOnceItsUnitIsInactive()
+		{
+			JobTests.EnterDungeon(2);
+			var target = new MarkTarget { position = Client.Character.HeroManager.Instance.GetHostLeader().Position };
+			var mark = new UnityEngine.GameObject("mark").AddComponent<GUIFightMark>();
+			mark.monster = new UnityEngine.GameObject("monster");
+			mark.gadget = new UnityEngine.GameObject("gadget");
+			mark.SetTarget(target, UnityEngine.Vector3.zero, 10, true);
+			mark.LateTick();
+			Assert.True(mark.gameObject.activeSelf);
+
+			target.active = false;
+			mark.LateTick();
+
+			Assert.False(mark.gameObject.activeSelf);
+		}
 	}
 }

@@ -37,8 +37,7 @@ namespace CALTAVIA.Game
 
 		public void LateTick()
 		{
-			// An inactive target leaves the mark in its last visibility state; only active targets
-			// are shown or hidden by distance.
+			// An inactive target hides the mark; active targets are shown or hidden by distance.
 			bool showMark = _target.GetActive();
 
 			if (showMark)
@@ -53,6 +52,10 @@ namespace CALTAVIA.Game
 				{
 					_follower.LateTick();
 				}
+			}
+			else
+			{
+				base.gameObject.SetActive(false);
 			}
 			
 		}
