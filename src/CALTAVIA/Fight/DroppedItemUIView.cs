@@ -119,13 +119,13 @@ namespace CALTAVIA.Fight {
                 GfxEffect gfxEffect = Singleton<GfxEffectMan>.Instance.ShowGfx(_info.hitEffect, _owner);
                 if (gfxEffect != null) {
                     float lifeTime = gfxEffect.GetLifeTime();
-                    // The layer is captured now because a later _AddToUILayer call overwrites
-                    // _gfxEffectOriginalLayer.
+                    _AddToUILayer(gfxEffect);
+                    // The effect's own layer, just saved by _AddToUILayer, is captured now because
+                    // a later _AddToUILayer call overwrites _gfxEffectOriginalLayer.
                     int layer = _gfxEffectOriginalLayer;
                     Bean<TimeMan>.Instance.AddWaitTimeAction(lifeTime, () => {
                         _RemoveFromUILayer(gfxEffect, layer);
                     });
-                    _AddToUILayer(gfxEffect);
                 }
             }
 
