@@ -328,11 +328,13 @@ namespace CALTAVIA
                 // old value after a level-up.
                 if (newlevel > oldlevel || newexp > oldexp)
                 {
+                    var exp = newexp;
                     // 如果升级了,加上升级奖励
                     if (newlevel > oldlevel)
                     {
                         // Adds the config exp of each level passed, oldlevel through newlevel
-                        // minus one, to newexp, so the bonus spans the level-up. Example: old exp
+                        // minus one, to a copy of newexp, so the bonus spans the level-up and
+                        // every enumeration of the list reports the same. Example: old exp
                         // 80 at level 3, level 3 needing 100, new exp 30 at level 4 gives
                         // 30+100-80 = 50. Missing configs add nothing.
                         for (int i = oldlevel; i < newlevel; i++)
@@ -340,13 +342,11 @@ namespace CALTAVIA
                             var conf = Config.Get<ConfRoleLevelExp>(i, true);
                             if (conf != null)
                             {
-                                // This changes the stored newexp, so enumerating the list a second
-                                // time adds the level exp again.
-                                newexp += (int)conf.exp;
+                                exp += (int)conf.exp;
                             }
                         }
                     }
-                    yield return CreateBonusItem(EGoodsType.GOODS_EXP, (int)oldexp, (int)newexp, 0);
+                    yield return CreateBonusItem(EGoodsType.GOODS_EXP, (int)oldexp, (int)exp, 0);
                 }
 
                 if (newfactionfund > oldfactionfund)

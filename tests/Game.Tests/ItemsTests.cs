@@ -230,6 +230,22 @@ namespace Game.Tests
 			}
 		}
 
+		// The award list after a level-up, counted and then listed (as the tracker's dialog and its queue read it): each pass
+		// reports the same exp, the exp kept plus level 10's 1000
+		[Fact]
+		public void Awards_AfterALevelUp_EveryPassOverTheListReportsTheSameExp()
+		{
+			JobTests.LogIn(JobTests.Shipped("rolelevelexps", "roleconst"));
+			var tracker = new AwardsTracker();
+			Bean<RoleMan>.Instance.AddExp(1200);
+			tracker.StopTrack();
+
+			var awards = tracker.ChangedAwardList();
+			Assert.Equal(11, Singleton<DataRun>.Instance.role.level);
+			Assert.Equal(1, awards.Count(b => b.bonus_type == EGoodsType.GOODS_EXP));
+			Assert.Equal(1200, awards.Single(b => b.bonus_type == EGoodsType.GOODS_EXP).bonus_count);
+		}
+
 		static GItem Gem(long uuid, int itemid)
 		{
 			return new GItem { type = (int)ItemType.GEM, uuid = uuid, itemid = itemid, count = 1, data = new GItemDataGem { level = 1 } };
