@@ -60,7 +60,7 @@ namespace CALTAVIA
         }
 
         /// <summary>
-        /// mainHeroId and serverId are not copied. Null heroDatas or showTexts on the source throw.
+        /// Null heroDatas or showTexts on the source throw.
         /// </summary>
         public void CopyFrom(DataEnemyItem copy)
         {
@@ -70,6 +70,8 @@ namespace CALTAVIA
             this.faceId = copy.faceId;
             this.hairId = copy.hairId;
             this.hairColor = copy.hairColor;
+            this.mainHeroId = copy.mainHeroId;
+            this.serverId = copy.serverId;
             this.heroDatas = new List<DataSimpleHeroInfo>();
             DataSimpleHeroInfo simpleHero;
             var count = copy.heroDatas.Count;

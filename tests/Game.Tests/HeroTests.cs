@@ -80,6 +80,19 @@ namespace Game.Tests
 			Assert.Equal(101, HeroMan.Instance.GetHeroFromUUID(102).cfgId);
 		}
 
+		// The match screen's enemy: a copy keeps its main hero and its server beside its heroes.
+		[Fact]
+		public void MatchEnemy_ACopy_KeepsItsMainHeroAndServer()
+		{
+			var enemy = new DataEnemyItem { playerName = "Ann", mainHeroId = 100, serverId = 2, showTexts = new System.Collections.Generic.List<string> { "10" },
+				heroDatas = new System.Collections.Generic.List<DataSimpleHeroInfo> { new DataSimpleHeroInfo { heroId = 100, isMainHero = true } } };
+
+			var copy = new DataEnemyItem(enemy);
+
+			Assert.Equal(new[] { 100, 2 }, new[] { copy.mainHeroId, copy.serverId });
+			Assert.Equal(100, Assert.Single(copy.heroDatas).heroId);
+		}
+
 		// The call up's troop recommend: a claimed reward is kept as claimed, under the id of the server's answer.
 		[Fact]
 		public void HeroCallUp_ATroopRecommendsReward_IsKeptClaimedUnderTheIdOfTheServersAnswer()
