@@ -431,4 +431,36 @@ namespace CALTAVIA
             return new AttributeType[] { AttributeType.WORLD_BOSS_DAMAGE_REDUCE_RATE };
         }
     }
+
+    /// <summary>
+    /// 公会boss增伤
+    /// </summary>
+    public class FactionBossDamageAddRateAttributeVariable : RealAttributeVariable
+    {
+        public override void UpdateValue(DataHeroBaseData baseData, bool inTown)
+        {
+            SetAttributeValue(baseData.GetValue(AttributeType.FACTIONBOSS_DAMAGE_Add_RATE));
+        }
+
+        public override AttributeType[] VomitBaseTypes()
+        {
+            return new AttributeType[] { AttributeType.FACTIONBOSS_DAMAGE_Add_RATE };
+        }
+    }
+
+    /// <summary>
+    /// 公会boss减伤
+    /// </summary>
+    public class FactionBossDamageReduceRateAttributeVariable : RealAttributeVariable
+    {
+        public override void UpdateValue(DataHeroBaseData baseData, bool inTown)
+        {
+            SetAttributeValue(baseData.GetValue(AttributeType.FACTIONBOSS_DAMAGE_REDUCE_RATE));
+        }
+
+        public override AttributeType[] VomitBaseTypes()
+        {
+            return new AttributeType[] { AttributeType.FACTIONBOSS_DAMAGE_REDUCE_RATE };
+        }
+    }
 }

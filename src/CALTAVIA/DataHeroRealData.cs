@@ -344,6 +344,8 @@ namespace CALTAVIA {
         public readonly RealAttributeVariable EndlessDamageReduceRate = new EndlessDamageReduceRateAttributeVariable();
         public readonly RealAttributeVariable WorldBossDamageAddRate = new WorldBossDamageAddRateAttributeVariable();
         public readonly RealAttributeVariable WorldBossDamageReduceRate = new WorldBossDamageReduceRateAttributeVariable();
+        public readonly RealAttributeVariable FactionBossDamageAddRate = new FactionBossDamageAddRateAttributeVariable();
+        public readonly RealAttributeVariable FactionBossDamageReduceRate = new FactionBossDamageReduceRateAttributeVariable();
 
         /// <summary>
         /// Keyed through a custom comparer singleton. This is commonly done so that enum keys are
@@ -628,6 +630,8 @@ namespace CALTAVIA {
 
             realAttrDict.Add(RealAttributeType.REAL_WORLD_BOSS_DAMAGE_ADD_RATE, WorldBossDamageAddRate);
             realAttrDict.Add(RealAttributeType.REAL_WORLD_BOSS_DAMAGE_REDUCE_RATE, WorldBossDamageReduceRate);
+            realAttrDict.Add(RealAttributeType.REAL_FACTIONBOSS_DAMAGE_ADD_RATE, FactionBossDamageAddRate);
+            realAttrDict.Add(RealAttributeType.REAL_FACTIONBOSS_DAMAGE_REDUCE_RATE, FactionBossDamageReduceRate);
         }
     }
 }

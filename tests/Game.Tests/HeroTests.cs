@@ -80,6 +80,21 @@ namespace Game.Tests
 			Assert.Equal(101, HeroMan.Instance.GetHeroFromUUID(102).cfgId);
 		}
 
+		// A faction boss damage rate a source gives the hero: its real stats take it (as DataHero.ProcessAttributeMessage passes them on).
+		[Fact]
+		public void HeroAttributes_AFactionBossDamageRate_ReachesTheHerosRealStats()
+		{
+			var baseData = new DataHeroBaseData();
+			var realData = new DataHeroRealData();
+			baseData.ProcessAttributeMessage(TitleAttributeMessage.New(), new System.Collections.Generic.Dictionary<AttributeType, double> {
+				{ AttributeType.FACTIONBOSS_DAMAGE_Add_RATE, 0.25 }, { AttributeType.FACTIONBOSS_DAMAGE_REDUCE_RATE, 0.5 } });
+
+			realData.ProcessBaseAttributeChange(new System.Collections.Generic.HashSet<RealAttributeType>(), baseData.AttributeCollection.ChangeList, baseData);
+
+			Assert.Equal(0.25, realData.GetValue(RealAttributeType.REAL_FACTIONBOSS_DAMAGE_ADD_RATE));
+			Assert.Equal(0.5, realData.GetValue(RealAttributeType.REAL_FACTIONBOSS_DAMAGE_REDUCE_RATE));
+		}
+
 		// The match screen's enemy: a copy keeps its main hero and its server beside its heroes.
 		[Fact]
 		public void MatchEnemy_ACopy_KeepsItsMainHeroAndServer()
