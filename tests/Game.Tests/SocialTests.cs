@@ -166,6 +166,23 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void FriendsPage_EnteredAgainAfterTheSortWasChanged_ListsTheFriendsInGiftStateOrder()
+		{
+			JobTests.LogIn(JobTests.Shipped("friendconst", "chatconst"));
+			JobTests.Answer<TaskFriendDataGet>(new FriendDataGet_Re { friendList = {
+				new GFriend { roleInfo = new GBasicRoleInfo { uuid = 7, roleName = "Ann", serverId = 1, fightingPower = 10 } },
+				new GFriend { roleInfo = new GBasicRoleInfo { uuid = 8, roleName = "Bob", serverId = 1, fightingPower = 20 } } } });
+			var ui = ((UnityEngine.GameObject)UnityEngine.Resources.Load("GUIFriendMain")).GetComponent<CALTAVIA.Game.GUIFriendMain>();
+			var page = new CALTAVIA.Game.FriendUIPageModuleMyFriend();
+			page.Init(ui, FriendUiPage.Friends);
+			page.OnClickSortButton(); // gift state → online
+			page.OnClickSortButton(); // → fight power: Bob, Ann
+			page.UpdateShow(true); // the page entered again (GUIFriendMain.UpdateShow)
+			var rows = (CALTAVIA.Unity.ListProvider)typeof(CALTAVIA.Game.FriendUIPageModuleBase).GetField("cachedListProvider", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
+			Assert.Equal(new[] { "Ann", "Bob" }, new[] { ((DataFriend)rows[0]).PlayerName, ((DataFriend)rows[1]).PlayerName });
+		}
+
+		[Fact]
 		public void Vip_TheLevelGiftIsBought_ItsItemsLandInTheBag_AndTheLevelCountsAwarded()
 		{
 			JobTests.LogIn(JobTests.Shipped("vips"));

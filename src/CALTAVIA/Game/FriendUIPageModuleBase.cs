@@ -152,6 +152,11 @@ namespace CALTAVIA.Game
         {
             UpdateCommonUIVisibleState();
 
+            if (needEnterReset)
+            {
+                sortType = EFriendSortType.SendGiftState;
+            }
+
             List<DataFriend> datas = Bean<FriendMan>.Instance.GetSortedFriendData(sortType);
 
             // Assumes GetSortedFriendData never returns null.
@@ -160,13 +165,6 @@ namespace CALTAVIA.Game
             GUIFriendListItem.CurShowState = FriendUiPage.Friends;
             cachedListProvider.Set(datas, null);
             cachedUIList.SetData(cachedListProvider, false);
-
-            // The sort resets after the list has already been built with the old sort type, so the
-            // reset only shows in the labels and on the next refresh.
-            if (needEnterReset)
-            {
-                sortType = EFriendSortType.SendGiftState;
-            }
 
             pageBottomContex.SetTextEx(Locale.L("ui_friend_cur_count_show", Bean<FriendMan>.Instance.FriendCount,
                 Config.friendconst.friendMaxCount));
