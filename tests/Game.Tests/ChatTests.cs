@@ -49,6 +49,16 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void PublicChat_ARowShowsItsSendersGenderMark_NotTheViewersSetting()
+		{
+			JobTests.LogIn(JobTests.Shipped("chatchannels", "chatconst", "chatemoticons", "commonconst"));
+			Bean<SettingsMan>.Instance.ChatSetting.gender = Gender.GENDERTYPE_NONE; // the viewer shows no gender
+			var row = ((UnityEngine.GameObject)UnityEngine.Resources.Load("GUIChatPublicItem")).GetComponent<CALTAVIA.Game.GUIChatPublicItem>();
+			row.OnItemDataUpdated(0, new BaseChatItemData { msg = "hi", playerId = new PlayerId(7, 1), rolename = "Bob", chatChannel = ChatChannel.WORLD, ChatGender = Gender.GENDERTYPE_FEMALE });
+			Assert.Equal(1f, row.GenderSprite.alpha);
+		}
+
+		[Fact]
 		public void FriendFight_TheFriendsTroopIsFoughtInTheFriendFightDungeon_ToTheResult()
 		{
 			var game = JobTests.FightGame(JobTests.Shipped("friendconst", "dungeonclassify", "pvpfightpowersuppress"));

@@ -71,7 +71,6 @@ namespace CALTAVIA.Game
         {
             BaseChatItemData typedData = cachedData;
             bool hasNoTranslation = string.IsNullOrEmpty(typedData.url);
-            var chatSetting = Bean<SettingsMan>.Instance.ChatSetting;
 
             // Both sprites are hidden first so a reused row never shows the previous message's
             // bubble or gender mark.
@@ -134,12 +133,12 @@ namespace CALTAVIA.Game
             }
 
             // Gender value 0 means no mark; any other non-male value shows the female symbol.
-            bool needShowGender = (int) chatSetting.gender != 0;
+            bool needShowGender = (int) typedData.ChatGender != 0;
             GenderSprite.SetAlphaEx(needShowGender ? 1 : 0);
 
             if (needShowGender)
             {
-                string path = chatSetting.gender == Gender.GENDERTYPE_MALE
+                string path = typedData.ChatGender == Gender.GENDERTYPE_MALE
                     ? Config.chatconst.male_symbol_path
                     : Config.chatconst.female_symbol_path;
 
