@@ -83,6 +83,27 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void FarmScreen_RefreshedBeforeTheAreasDataCame_ShowsTheAreaLockedOnTheMap()
+		{
+			JobTests.LogIn(JobTests.Shipped("farmareas", "farmconst"));
+			Bean<FarmMan>.Instance.FarmData.Clear(); // no FarmStatusSync answer yet
+			var screen = ((UnityEngine.GameObject)UnityEngine.Resources.Load("GUIFarmMain")).GetComponent<CALTAVIA.Game.GUIFarmMain>();
+			screen.areas = new[] { ((UnityEngine.GameObject)UnityEngine.Resources.Load("GUIFarmArea")).GetComponent<CALTAVIA.Game.GUIFarmArea>() };
+			var map = ((UnityEngine.GameObject)UnityEngine.Resources.Load("FarmMap3D")).GetComponent<CALTAVIA.Game.FarmMap3D>();
+			map.farmAreas = new[] { new UnityEngine.GameObject("area1") };
+			CALTAVIA.Game.FarmMap3D.Instance = map;
+			try
+			{
+				typeof(CALTAVIA.Game.GUIFarmMain).GetMethod("RefreshAllArea", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(screen, null);
+				Assert.False(map.farmAreas[0].activeSelf);
+			}
+			finally
+			{
+				CALTAVIA.Game.FarmMap3D.Instance = null;
+			}
+		}
+
+		[Fact]
 		public void Cards_AFriendsShelvedCardIsExchangedForOneOfItsGroup_ThenTheFriendsShelfIsAskedAgain()
 		{
 			JobTests.LogIn(JobTests.Shipped("itemcards", "cardbonuses", "cardschedules", "cardexchangegroups", "cardconst", "chatconst"));

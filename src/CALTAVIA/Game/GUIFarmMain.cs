@@ -319,9 +319,8 @@ namespace CALTAVIA.Game
 				{
 					var fd = Bean<FarmMan>.Instance.GetFarmAreaData(fc.id);
 					areas[i].SetData(fd);
-					// fd is dereferenced without a check, so every configured area needs area data
-					// here.
-					if (FarmMap3D.Instance) FarmMap3D.Instance.SetLockAreas(i, fd.State!=DataFarmRun.FarmState.FS_LOCKED);
+					// An area with no area data yet shows locked on the map.
+					if (FarmMap3D.Instance) FarmMap3D.Instance.SetLockAreas(i, fd != null && fd.State!=DataFarmRun.FarmState.FS_LOCKED);
 					i++;
 				}
 			}
