@@ -4,8 +4,8 @@ using System.Collections.Generic;
 namespace CALTAVIA
 {
     /// <summary>
-    /// The comparer passed to Alloc only applies to a newly created dictionary. A pooled one keeps
-    /// the comparer it was built with.
+    /// A pooled dictionary is handed out again only to an Alloc with the comparer it was built
+    /// with; one built with another comparer is dropped and a new one created.
     /// </summary>
     public class TempDictionary<TK, TV> : Dictionary<TK, TV>, IDisposable
     {
@@ -25,12 +25,12 @@ namespace CALTAVIA
         {
             if (cache.Count > 0)
             {
-                return (TempDictionary<TK, TV>)cache.Pop();
+                var pooled = (TempDictionary<TK, TV>)cache.Pop();
+                if (Equals(pooled.Comparer, comparer ?? EqualityComparer<TK>.Default))
+                    return pooled;
             }
-            else
-            {
-                return new TempDictionary<TK, TV>(comparer);
-            }
+
+            return new TempDictionary<TK, TV>(comparer);
         }
 
         public void Dispose()

@@ -72,5 +72,18 @@ namespace Game.Tests
 			Assert.NotNull(bare.GetComponent<Renderer>());
 			Assert.False(idle.enabled);
 		}
+
+		// A pooled dictionary once built with the default comparer, then asked for with a
+		// case-insensitive one.
+		[Fact]
+		public void TempDictionary_AllocAfterADisposeWithAnotherComparer_UsesTheComparerAsked()
+		{
+			CALTAVIA.TempDictionary<string, EngineTests>.Alloc(null).Dispose();
+			using (var names = CALTAVIA.TempDictionary<string, EngineTests>.Alloc(StringComparer.OrdinalIgnoreCase))
+			{
+				names["Ann"] = null;
+				Assert.True(names.ContainsKey("ANN"));
+			}
+		}
 	}
 }
