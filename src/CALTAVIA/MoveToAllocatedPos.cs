@@ -235,11 +235,11 @@ namespace CALTAVIA
 
 		public void OnPreRecycle()
 		{
-			_actor = null;
-			_target = null;
-
 			if (!Finished)
 				Stop();
+
+			_actor = null;
+			_target = null;
 		}
 
 		public void Dispose()

@@ -243,5 +243,22 @@ namespace Game.Tests
 
 			Assert.False(mark.gameObject.activeSelf);
 		}
+
+		class Walker : Client.Character.Character
+		{
+			public Walker(int id) : base(null, id, "walker", null, false) { }
+		}
+
+		// A mover sent to its slot and given back to its pool before it arrives.
+		[Fact]
+		public void MoveToAllocatedPos_RecycledWhileMoving_ReleasesTheActorsSlot()
+		{
+			var mover = CALTAVIA.MoveToAllocatedPos.Create(new Walker(9001), new Walker(9002), 1f);
+			mover.Start(new CALTAVIA.FFVector3(1f, 0f, 0f), true, CALTAVIA.MoveToTargetStrategy.Navigation);
+			mover.Dispose();
+
+			var moving = (System.Collections.Generic.Dictionary<int, bool>)typeof(CALTAVIA.CharacterPositionMan).GetField("_isCharacterMoving", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(CALTAVIA.CharacterPositionMan.Instance);
+			Assert.False(moving[9001]);
+		}
 	}
 }
