@@ -230,6 +230,12 @@ namespace CALTAVIA.Game
                 uinode.cmd.ID == CmdID.CmdNone)
                 return;
 
+            // A command holds one situation at a time; moving it to another releases the one it
+            // held, so no model is left without a command to release it.
+            UISceneModelSituation held;
+            if(cmdModels.TryGetValue(uinode.cmd.ID, out held) && held != situation)
+                DestroyWithUINode(uinode);
+
             var instance = this.LocateInstance(situation);
             if(instance != null)
             {
@@ -246,9 +252,7 @@ namespace CALTAVIA.Game
                     lights.SetupLights(perilog);
                 }
 
-                // The first situation recorded for a command wins; a second Instantiate from the
-                // same command does not re-point it, so DestroyWithUINode releases only that first
-                // one.
+                // A command already mapped here holds this very situation, so the mapping stays.
                 if(!cmdModels.ContainsKey(uinode.cmd.ID))
                     cmdModels[uinode.cmd.ID] = situation;
             }
