@@ -156,9 +156,8 @@ namespace CALTAVIA.Game
                     StagePreLoader.PreLoadCurrentStage(stageID, 0, opList, StagePreLoader.MainCityPreloadUnit);
                 }
 
-                // The combined operation is built before the hero preload is added, so it and the
-                // cached main-city assets cover only the effects, solo files and stage units, not
-                // the hero.
+                // The cached main-city assets cover only the effects, solo files and stage units,
+                // not the hero; the returned operation is built again once the hero is added.
                 IBundleLoadOperation op = Singleton<ResourceManAsync>.Instance.GetBundleLoadOperation(opList);
 
                 StagePreLoader.ClearCachedAssets(StagePreLoader.CachedAssetType.MainCity);
@@ -173,6 +172,7 @@ namespace CALTAVIA.Game
                 {
                     ResourceUsage.CurUsage = ResourceUsage.UsageType.Hero;
                     HeroPreloader.PreloadMainCityMainHero(opList);
+                    op = Singleton<ResourceManAsync>.Instance.GetBundleLoadOperation(opList);
                 }
 
                 ResourceUsage.CurUsage = ResourceUsage.UsageType.None;
