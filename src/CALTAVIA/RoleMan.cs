@@ -978,7 +978,7 @@ namespace CALTAVIA
                         data.stockFund += count;
                         if (count < 0)
                         {
-                            Bean<TaskMan>.Instance.RefreshOrUpdateTaskFinishValue(ObjectiveConditionType.OBJECTIVE_CONDITION_LOCAL_CURRENCY_SUPERWEAPON_MONEY, 0, -1 * count);
+                            Bean<TaskMan>.Instance.RefreshOrUpdateTaskFinishValue(ObjectiveConditionType.OBJECTIVE_CONDITION_LOCAL_CURRENCY_STOCK_FUND_COST_NUM, 0, -1 * count);
                         }
                         break;
                     }

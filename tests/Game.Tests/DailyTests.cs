@@ -63,6 +63,27 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// A task counting the super weapon money spent (the shipped task 9400 made one, taken at the login) counts what
+		/// is spent of that money, and nothing of the stock fund spent.
+		/// </summary>
+		[Fact]
+		public void Tasks_ASuperWeaponMoneySpentTask_CountsThatMoneySpent_AndNotTheStockFundSpent()
+		{
+			string[] shipped = JobTests.Shipped("tasks", "taskconst", "roleconst", "chatconst", "chatchannels");
+			int at = shipped[0].IndexOf("<condition_type>", shipped[0].IndexOf("<id>9400</id>"));
+			shipped[0] = shipped[0].Substring(0, at) + "<condition_type>OBJECTIVE_CONDITION_LOCAL_CURRENCY_SUPERWEAPON_MONEY</condition_type>" + shipped[0].Substring(shipped[0].IndexOf("</condition_type>", at) + "</condition_type>".Length);
+			JobTests.LogIn(new LANRAREL.Common.Octets(), new long[0], role => role.task_info.tasks.Add(new GTask { task_id = 9400 }), shipped);
+			typeof(TaskMan).GetMethod("OnConfigLoadOrReload", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(TaskMan.Instance, new object[] { false });
+			TaskMan.Instance.BigRefreshUnhandled(null);
+			var task = TaskMan.Instance.GetAcceptedTaskItem(9400);
+
+			RoleMan.Instance.AddMoney(MoneyType.STOCK_FUND, -2);
+			Assert.Equal(0, task.FinishSituations[0].now_value);
+			RoleMan.Instance.AddMoney(MoneyType.SUPER_WEAPON_MONEY, -2);
+			Assert.Equal(2, task.FinishSituations[0].now_value);
+		}
+
+		/// <summary>
 		/// MODULE_NAME_NPC_BATTLE: JumpTool.OpenModule with a dungeon id enters that task dungeon (DungeonEnter of play type
 		/// TaskDungeon), whose fight is won and then counts as finished; without an id nothing is entered.
 		/// </summary>
