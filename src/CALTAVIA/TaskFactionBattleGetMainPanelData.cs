@@ -15,11 +15,7 @@ namespace CALTAVIA
 			public DataFactionWarRankingList rankList;
 		}
 
-		/// <summary>
-		/// The request is sent from the constructor, not from RemoteTaskBegin, so it goes out as
-		/// soon as the task is built.
-		/// </summary>
-		public TaskFactionBattleGetMainPanelData()
+		protected override void RemoteTaskBegin()
 		{
 			var p = new FactionBattleGetMainPanelData { };
 			Send(p, true, false);

@@ -372,6 +372,36 @@ namespace Game.Tests
 			}
 		}
 
+		/// <summary>
+		/// The war's main panel data (FactionWarMan.CommitMainPanelData, as the main window's show asks): its request goes
+		/// out when its task is committed, not when the task is made, and the answer's self info reaches the panel.
+		/// </summary>
+		[Fact]
+		public void War_TheMainPanelsRequestGoesOutWhenItsTaskIsCommitted_AndItsAnswerReachesThePanel()
+		{
+			JobTests.LogIn(JobTests.Shipped("factionwarconst", "factionwarareas", "factionwarmaps"));
+			var war = Bean<FactionWarMan>.Instance;
+			var serial = typeof(NetworkTask).GetField("serial", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static); // the serial each request sent takes
+			int sent = (int)serial.GetValue(null);
+			new TaskFactionBattleGetMainPanelData();
+			Assert.Equal(sent, (int)serial.GetValue(null));
+			DataFactionWarSelfInfo self = null;
+			FFAction<object, FactionWarMainPanelEventArgs> onMain = (s, e) => self = e.selfInfo;
+			war.OnUpdateMainPanel += onMain;
+			try
+			{
+				war.CommitMainPanelData();
+				Assert.NotEqual(sent, (int)serial.GetValue(null));
+				JobTests.Answer<TaskFactionBattleGetMainPanelData>(new FactionBattleGetMainPanelData_Re { dataMap = {
+					{ (byte)FactionWarNetDataType.SelfInfo, new GFactionBattleDataNotifySelfInfo { fortLimit = 1, rank = 3 } } } });
+				Assert.Equal(3, self.myRank);
+			}
+			finally
+			{
+				war.OnUpdateMainPanel -= onMain;
+			}
+		}
+
 		[Fact]
 		public void War_TheAreaAndMapPanels_ShowTheServersScoreRegionAndForts_AndAFullSlotTakesNoOtherFortTillOneIsDropped()
 		{
