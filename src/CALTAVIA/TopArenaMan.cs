@@ -40,9 +40,9 @@ namespace CALTAVIA
         {
             get
             {
-                // The base rank is looked up as a display rank here, so the two only agree where
-                // the config makes them equal.
-                return GetDisplayMltryRankDescFromDisplayMltryRank(HistoryHighestMltryRank);
+                // The base rank is the config's key; its row gives the display rank's text.
+                var conf = Config.Get<ConfTopArenaMilitaryRank>(HistoryHighestMltryRank);
+                return conf == null ? null : Locale.L(conf.displayMltryRankDesc);
             }
         }
 

@@ -86,6 +86,23 @@ namespace Game.Tests
 			return new GRoleBagItemChange { type = (int)bag, gItems = { new GItem { uuid = uuid, itemid = itemid, count = count } } };
 		}
 
+		/// <summary>
+		/// The top arena's history highest rank (a base rank) is titled with the text of its display rank, which the military
+		/// rank rows give: base rank 2 shows as display rank 1.
+		/// </summary>
+		[Fact]
+		public void TopArena_TheHistoryHighestRank_IsTitledWithItsDisplayRanksText()
+		{
+			JobTests.LogIn("<toparenamilitaryranks>" +
+				"<toparenamilitaryrank><militrayRank>1</militrayRank><displayMltryRank>1</displayMltryRank><displayMltryRankDesc>rank.one</displayMltryRankDesc></toparenamilitaryrank>" +
+				"<toparenamilitaryrank><militrayRank>2</militrayRank><displayMltryRank>1</displayMltryRank><displayMltryRankDesc>rank.one</displayMltryRankDesc></toparenamilitaryrank>" +
+				"<toparenamilitaryrank><militrayRank>3</militrayRank><displayMltryRank>2</displayMltryRank><displayMltryRankDesc>rank.two</displayMltryRankDesc></toparenamilitaryrank></toparenamilitaryranks>");
+			TopArenaMan.Instance.HistoryHighestMltryRank = 2;
+			Assert.Equal("rank.one", TopArenaMan.Instance.HistoryHighestDisplayMltryRankDesc);
+			TopArenaMan.Instance.HistoryHighestMltryRank = 3;
+			Assert.Equal("rank.two", TopArenaMan.Instance.HistoryHighestDisplayMltryRankDesc);
+		}
+
 		[Fact]
 		public void Plunder_AMatchedOpponentIsFoughtForTheMissingFragment_WhoseWinGivesIt_AndTheFragmentsComposeTheTreasure()
 		{

@@ -270,9 +270,9 @@ namespace CALTAVIA.Game
             }
             else if (curShowType == EOneTimeRewardShowType.TopArena)
             {
-                // A historical rank above the largest displayable rank gets the title variant with
-                // no rank in it.
-                if (TopArenaMan.Instance.HistoryHighestMltryRank > TopArenaMan.Instance.MaxDisplayMltryRank)
+                // A historical rank with no row in the military rank config (so no displayable rank)
+                // gets the title variant with no rank in it.
+                if (TopArenaMan.Instance.HistoryHighestDisplayMltryRankDesc == null)
                 {
                     title.SetTextEx(Locale.L("ui_one_time_reward_top_arena_title_no_rank"));
                 }
