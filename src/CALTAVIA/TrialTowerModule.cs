@@ -351,13 +351,14 @@ namespace CALTAVIA
             Bean<RoleMan>.Instance.SynSpecificalBonus(110, r.tower_score);
 
             Bean<TaskMan>.Instance.PostObjectiveConditionMessage(ObjectiveConditionUniqueMessage.New(ObjectiveConditionType.OBJECTIVE_CONDITION_GLOBAL_TOWER_FIGHT_COUNT, true));
-            if (!task.IsAcrossDay)
+            if (!task.IsAcrossDay && firstRequestCommited)
             {
-                // Cash is deducted locally only for a manual reset. The daily reset is free.
+                // Cash is deducted locally only for a manual reset, which follows the first
+                // request. The first request and the daily reset are free.
                 Bean<RoleMan>.Instance.AddMoney(MoneyType.CASH, -Config.towerconst.resetTowerCostCashCount);
             }
             Bean<TrialMan>.Instance.SetShowTowerAttrFixDataUpFlag(false);
-            // The first request counts as done only after a manual reset succeeds.
+            // The first request counts as done once a request that is not across the day succeeds.
             if (!task.IsAcrossDay)
                 firstRequestCommited = true;
             if (onTowerResetSuccess != null)

@@ -127,6 +127,29 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// The tower's data at the login (TowerReset, not across the day) takes no cash; the tower screen's reset
+		/// (TrialMan.RequestTowerChapterData, once the data has come) takes the reset's cost.
+		/// </summary>
+		[Fact]
+		public void Tower_TheLoginsTowerDataTakesNoCash_AndTheScreensResetTakesItsCost()
+		{
+			Ready("accesscontrols", "towerconst", "towermains");
+			var tower = (TrialTowerModule)Bean<TrialMan>.Instance.Tower;
+			tower.OnConfigLoaded(false); // as TrialMan hands it the loaded tables
+			Singleton<DataRun>.Instance.role.level = 20;
+			Config.towerconst.resetTowerCostCashCount = 30;
+			Bean<RoleMan>.Instance.SetCashWithoutBroadcast(100);
+			tower.firstRequestCommited = false; // a new login
+			tower.CommitFirstRequestTowerChapterData();
+			JobTests.Answer<TaskTowerReset>(new TowerReset_Re { difficulty = 1 });
+			Assert.Equal(100, Bean<RoleMan>.Instance.Cash);
+
+			Bean<TrialMan>.Instance.RequestTowerChapterData();
+			JobTests.Answer<TaskTowerReset>(new TowerReset_Re { difficulty = 1 });
+			Assert.Equal(70, Bean<RoleMan>.Instance.Cash);
+		}
+
+		/// <summary>
 		/// MODULE_NAME_ENDLESS_CHALLENGE: its data (EndlessChallengeSync) comes once the arena's level is reached, as
 		/// EndlessChallengeMan asks; the floor's fight (GUIEndlessChallengeDifficultyItem's: CommitDungeonEnter of kind
 		/// EndlessChallenge with the floor) is won, which passes the floor with its stars, and EndlessChallengeReset
