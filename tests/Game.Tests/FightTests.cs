@@ -260,5 +260,18 @@ namespace Game.Tests
 			var moving = (System.Collections.Generic.Dictionary<int, bool>)typeof(CALTAVIA.CharacterPositionMan).GetField("_isCharacterMoving", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(CALTAVIA.CharacterPositionMan.Instance);
 			Assert.False(moving[9001]);
 		}
-	}
+
+		/// <summary>
+		/// A pet made with no master (as PetManager.SpawnPet makes it for a master unit without a character) is made,
+		/// and takes its own move speed, as the constructor's no-master branch gives it.
+		/// </summary>
+		[Fact]
+		public void Pet_MadeWithoutAMaster_TakesItsOwnMoveSpeed()
+		{
+			JobTests.EnterDungeon(2);
+			var conf = new ConfPet { model = "pet", scale = 1f, moveSpeed = 6f };
+			var pet = new Client.Character.Pet(null, 9103, "pet", conf, Singleton<Client.Character.CharacterSkinManager>.Instance.SetSkinForScene(conf), null, 0, false);
+
+			Assert.Equal(6f, pet.MoveSpeed);
+		}	}
 }

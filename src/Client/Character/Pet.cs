@@ -51,10 +51,9 @@ namespace Client.Character
             // The FSM starts before the position is set, so the first state is entered while the
             // pet is still at its default position.
             RunFsm();
-            // Called before the null check on master below, so a null master fails here.
-            Position = GetRandomPositionAroundMaster();
             if (master!=null)
             {
+                Position = GetRandomPositionAroundMaster();
                 MoveSpeed = (float)FFMathf.Min(conf.moveSpeed, master.MoveSpeed); //跟随主人
             }
             else
