@@ -273,5 +273,23 @@ namespace Game.Tests
 			var pet = new Client.Character.Pet(null, 9103, "pet", conf, Singleton<Client.Character.CharacterSkinManager>.Instance.SetSkinForScene(conf), null, 0, false);
 
 			Assert.Equal(6f, pet.MoveSpeed);
+		}
+
+		/// <summary>
+		/// The heal-cast action (CastHealSkill, as a unit's behaviour sequence runs it) casts on its tick and is then
+		/// done, so the sequence goes on to its next action.
+		/// </summary>
+		[Fact]
+		public void CastHealSkill_ItsTick_CompletesTheAction()
+		{
+			JobTests.EnterDungeon(2);
+			var unit = Unique.StageUnits.StageUnitManager.Instance.GetStageUnitByCharacterID(Client.Character.HeroManager.Instance.GetHostLeader().ID);
+			var action = ActionFactory.Instance.Create(new Metadata.CastHealSkillDescriptor());
+			action.SetBehaviourData(null, new SequenceBehaviourManager(unit));
+			action.Start();
+
+			action.Tick(0.1f);
+
+			Assert.True(action.IsCompleted);
 		}	}
 }

@@ -26,6 +26,7 @@ namespace Client.StageUnits
         protected override void _Tick(float deltaTime)
         {
             _actor.CastHealSkill();
+            _Complete();
         }
 
         protected override void _PrepareRecycle()
