@@ -291,5 +291,22 @@ namespace Game.Tests
 			action.Tick(0.1f);
 
 			Assert.True(action.IsCompleted);
+		}
+
+		/// <summary>
+		/// A rooted character (ROOT status set, which puts it in RootedState) killed at once (KillImmediately, as a
+		/// hero's stage animation ends it) dies; it does not stay rooted.
+		/// </summary>
+		[Fact]
+		public void Rooted_KillImmediately_Dies()
+		{
+			JobTests.EnterDungeon(2);
+			var leader = Client.Character.HeroManager.Instance.GetHostLeader();
+			leader.SetStatus(StatusType.ROOT, true);
+			Assert.Equal(Client.Character.CharacterFSMStateType.ROOTED, leader.GetFSMState());
+
+			leader.KillImmediately();
+
+			Assert.Equal(Client.Character.CharacterFSMStateType.DEAD, leader.GetFSMState());
 		}	}
 }

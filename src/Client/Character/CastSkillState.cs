@@ -78,6 +78,7 @@ public class CastSkillState : CharacterFSMState
             _SkillBeInterrupted();
             return new ControlledState(Content);
         case CharacterFSMEventType.BeKilled:
+        case CharacterFSMEventType.BeKilledImmediately:
             return new DeadState(Content);
         case CharacterFSMEventType.Struggle:
             return new StruggleState(Content);

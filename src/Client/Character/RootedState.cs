@@ -32,6 +32,7 @@ namespace Client.Character
             switch ((CharacterFSMEventType)e.ID)
             {
                 case CharacterFSMEventType.BeKilled: 
+                case CharacterFSMEventType.BeKilledImmediately:
                 case CharacterFSMEventType.SummonTimeout:return new DeadState(Content);
                 case CharacterFSMEventType.Struggle: return new StruggleState(Content);
                 case CharacterFSMEventType.Disappear: return new DisapperState(Content);
