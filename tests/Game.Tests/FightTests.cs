@@ -308,5 +308,23 @@ namespace Game.Tests
 			leader.KillImmediately();
 
 			Assert.Equal(Client.Character.CharacterFSMStateType.DEAD, leader.GetFSMState());
+		}
+
+		/// <summary>
+		/// A confused hero (CONFUSION status, which puts it in ControlledState) walks off in the random heading it
+		/// turns to, at its move speed.
+		/// </summary>
+		[Fact]
+		public void Confusion_TheConfusedHeroWalksAway()
+		{
+			Action frame = JobTests.EnterDungeon(2);
+			var leader = Client.Character.HeroManager.Instance.GetHostLeader();
+			var start = leader.Position;
+
+			leader.IsConfusion = true;
+			for (int i = 0; i < 10; i++) frame();
+
+			Assert.Equal(Client.Character.CharacterFSMStateType.CONTROLLED, leader.GetFSMState());
+			Assert.NotEqual(start, leader.Position);
 		}	}
 }

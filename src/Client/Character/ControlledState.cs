@@ -214,12 +214,13 @@ namespace Client.Character
 
                 _confusionMoveTime.Redefine(Singleton<FightRandomMan>.Instance.RandomSingleRange(.5f, 5.0f));
 
-                Content.TweenRotation(Singleton<FightRandomMan>.Instance.RandomRotation(), 0.05f);
+                var rotation = Singleton<FightRandomMan>.Instance.RandomRotation();
+                Content.TweenRotation(rotation, 0.05f);
+                moveVelocity = rotation.ToVector3() * Content.MoveSpeed;
             }
 
             _confusionMoveTime.Increase(deltaTime);
 
-            // moveVelocity is only ever set to zero here, so this move has no displacement.
             Content.PhysicsMove(moveVelocity * deltaTime);
         }
 
