@@ -326,5 +326,22 @@ namespace Game.Tests
 
 			Assert.Equal(Client.Character.CharacterFSMStateType.CONTROLLED, leader.GetFSMState());
 			Assert.NotEqual(start, leader.Position);
-		}	}
+		}
+
+		/// <summary>
+		/// A hit without damage (Character.BeAttacked(), as a buff's hit gives it) takes the pooled event back with
+		/// its damage cleared: the last hit's damage does not stay on it.
+		/// </summary>
+		[Fact]
+		public void BeAttackedEvent_CreateWithoutDamage_ClearsTheReusedEventsDamage()
+		{
+			Client.Character.BeAttackedEvent.Create(new CALTAVIA.Fight.DamageInfo { CasterID = 7, Damage = 50 }).Dispose();
+
+			using (var evt = Client.Character.BeAttackedEvent.Create())
+			{
+				Assert.Equal(0, evt.Damage.CasterID);
+				Assert.Equal(0, evt.Damage.Damage);
+			}
+		}
+	}
 }

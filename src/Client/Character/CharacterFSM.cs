@@ -204,12 +204,15 @@ public class BeAttackedEvent : CharacterFSMEvent, IPoolItem, IDisposable
     }
 
     /// <summary>
-    /// Reuses the pooled instance's DamageInfo and clears it instead of assigning a new one.
+    /// Reuses the pooled instance with its DamageInfo cleared; DamageInfo is a value type, so the
+    /// cleared copy is assigned back.
     /// </summary>
     public static BeAttackedEvent Create()
     {
         var be = pool.Spawn();
-        be.Damage.Clear();
+        var damage = be.Damage;
+        damage.Clear();
+        be.Damage = damage;
         return be;
     }
 
