@@ -121,5 +121,20 @@ namespace Game.Tests
 			Assert.True(HeroMan.Instance.HasTroopRecommemdRewardObatind(1));
 			Assert.False(HeroMan.Instance.HasTroopRecommemdRewardObatind(2));
 		}
+
+		// A hero's scene skin without player info (as Hero.ChangeSkin asks it for a hero whose owner has none), outside a
+		// battle: it is made, with the LOD another player's hero has there.
+		[Fact]
+		public void SceneSkin_AHeroWithoutPlayerInfo_OutsideABattle_TakesItsOwnLookWithLod()
+		{
+			JobTests.FightGame();
+			Singleton<DataRun>.Instance.dungeons.DoDungeonUnload(); // an earlier test's fight left as the battle's unload leaves it
+			Bean<CALTAVIA.Fight.UnityFightMan>.Instance.EndFight();
+			Assert.False(CALTAVIA.Fight.StageManager.Instance.IsBattleStage());
+
+			var skin = Client.Character.CharacterSkinManager.Instance.SetSkinForScene(null, HeroMan.Instance.GetHeroFromUUID(101));
+
+			Assert.True(skin.model.useLod);
+		}
 	}
 }

@@ -178,9 +178,9 @@ namespace Client.Character
 
             if (ret.model != null)
             {
-                // LOD is turned off in battle and for the host's own character; only other players
-                // outside battle get it. This reads info.playerId, so info must be non-null here.
-                ret.model.useLod = !StageManager.Instance.IsBattleStage() && info.playerId != PlayerManager.Instance.GetHostPlayer().PlayerID;
+                // LOD is turned off in battle and for the host's own character; other players, and
+                // a hero without player info, get it outside battle.
+                ret.model.useLod = !StageManager.Instance.IsBattleStage() && (info == null || info.playerId != PlayerManager.Instance.GetHostPlayer().PlayerID);
             }
 
             End();
