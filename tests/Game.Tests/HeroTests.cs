@@ -136,5 +136,27 @@ namespace Game.Tests
 
 			Assert.True(skin.model.useLod);
 		}
+
+		// A fight hero's rebuild (as its creation runs it) with an extra skill that has skill data (401, added as the debug
+		// console's test heroes add their skills): the hero has that skill after the rebuild.
+		[Fact]
+		public void HeroRebuild_AnExtraSkillWithSkillData_IsKeptByTheHero()
+		{
+			JobTests.EnterDungeon(2);
+			var leader = Client.Character.HeroManager.Instance.GetHostLeader();
+			leader.Data.isDebug = true;
+			leader.Data.debug_skills = new[] { 401 };
+			try
+			{
+				leader.RebuildCharacterData(true);
+				leader.TickCharacterData(0);
+				Assert.True(leader.GetSkillProcessor().HasSkill(401));
+			}
+			finally
+			{
+				leader.Data.isDebug = false;
+				leader.Data.debug_skills = null;
+			}
+		}
 	}
 }

@@ -266,11 +266,12 @@ namespace Client.Character
             // With no hero data, nothing is rebuilt and the previous character data is kept.
             if (heroData == null) return;
 
-            _RebuildSkill();
-
-            // Order matters: skills are rebuilt into the slots, old processors cleared, skills
-            // recreated, then stats copied; ReloadSkill reads the freshly equipped slots.
+            // Order matters: old processors cleared, skills rebuilt into the slots (extra skills
+            // with skill data created there), skills recreated, then stats copied; ReloadSkill
+            // reads the freshly equipped slots.
             ClearProcessor();
+
+            _RebuildSkill();
 
             ReloadSkill();
 
