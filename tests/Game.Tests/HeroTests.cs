@@ -158,5 +158,19 @@ namespace Game.Tests
 				leader.Data.debug_skills = null;
 			}
 		}
+
+		// A story animation's skin of the main hero (as FFAnimResourceFactory asks it with the host's info) whose player wears
+		// a feature for its career's hero (100): the feature is put on, its sex the skin's.
+		[Fact]
+		public void AnimSkin_TheMainHerosPlayerFeature_IsPutOn()
+		{
+			JobTests.FightGame("<features><ConfFeature><id>9</id><features><FeatureBag><targetId>100</targetId></FeatureBag></features><sex>female</sex></ConfFeature></features>");
+			var info = new Client.PlayerInfo(Config.Get<ConfRoleCareer>(1));
+			info.features.Add(9);
+
+			var skin = Client.Character.CharacterSkinManager.Instance.SetSkinForAnim(info, HeroMan.Instance.GetHeroFromUUID(100), true, null);
+
+			Assert.Equal("female", skin.sex);
+		}
 	}
 }

@@ -240,12 +240,12 @@ namespace Client.Character
                         features.Add(info.features[i]);
                     }
                 }
-                // Features are matched against the hero id of the career config read without a
-                // key, not against this hero's own id.
-                var roleCareerConf = Config.Get<ConfRoleCareer>();
+                // Features are matched against the hero the skin was built from: the career's hero
+                // for the main hero, the hero's own id for any other.
+                var roleCareerConf = Config.Get<ConfRoleCareer>(info.CareerId);
                 if (roleCareerConf != null)
                 {
-                    int hero_id = roleCareerConf.hero_id;
+                    int hero_id = isMainHero ? roleCareerConf.hero_id : data.Conf.id;
                     for (int i = 0; i < features.Count; i++)
                     {
                         this.PutOnSkin(ret, false, features[i], hero_id);
