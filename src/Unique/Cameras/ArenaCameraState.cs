@@ -17,10 +17,10 @@ namespace Unique.Cameras {
 
         public override void Enter(Event e, FiniteStateMachine<SmartCamera>.State lastState) {
             var playType = StageManager.Instance.GetPlayType();
-            // Smooth time comes from the fight settings for the current play type. It is saved
-            // after it is overwritten.
-            Content.FollowSmoothTime = FightSettingMan.GetCameraFollowSmoothTime(playType);
+            // Smooth time comes from the fight settings for the current play type. The previous
+            // one is saved first, and _OnExit restores it.
             _orgFollowSmoothTime = Content.FollowSmoothTime;
+            Content.FollowSmoothTime = FightSettingMan.GetCameraFollowSmoothTime(playType);
         }
 
         protected override void _OnExit(Event e, FiniteStateMachine<SmartCamera>.State nextState) {
