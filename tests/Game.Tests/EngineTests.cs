@@ -73,6 +73,25 @@ namespace Game.Tests
 			Assert.False(idle.enabled);
 		}
 
+		[Fact]
+		public void ObjectLinker_SmoothedToOneBone_TurnsPartWayTowardTheBone_EveryFrameAfterTheFirst()
+		{
+			EngineLoop.Reset();
+			GameObject bone = new GameObject("bone");
+			bone.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
+			var all = new Unique.Scripts.XYZBool { linkX = true, linkY = true, linkZ = true };
+			var linker = new GameObject("sword").AddComponent<Unique.Scripts.MBObjectLinker>();
+			linker.Init(all, all, bone.transform);
+			linker.Smooth = true;
+			linker.SmoothFactor = 0.5f;
+
+			EngineLoop.RunFrame();
+			Assert.Equal(90f, linker.transform.eulerAngles.y, 2);
+			bone.transform.rotation = Quaternion.Euler(0f, 30f, 0f);
+			EngineLoop.RunFrame();
+			Assert.Equal(60f, linker.transform.eulerAngles.y, 2);
+		}
+
 		// A pooled dictionary once built with the default comparer, then asked for with a
 		// case-insensitive one.
 		[Fact]

@@ -90,9 +90,9 @@ namespace Unique.Scripts
                     this._transform.position = position;
                     this.lastPosition = this._transform.position;
 
-                    // The slerp runs only while the last stored rotation equals identity; after
-                    // that the target rotation is copied directly.
-                    if (lastRotation_SingleTarget == Quaternion.identity)
+                    // While no rotation is stored yet (identity), the target rotation is copied
+                    // directly; after that the object slerps from the last stored rotation.
+                    if (lastRotation_SingleTarget != Quaternion.identity)
                     {
                         this._transform.rotation = Quaternion.Slerp(lastRotation_SingleTarget, target.rotation, SmoothFactor);
                     }
