@@ -92,6 +92,25 @@ namespace Game.Tests
 			Assert.Equal(60f, linker.transform.eulerAngles.y, 2);
 		}
 
+		[Fact]
+		public void ParticleScaler_GrowsTheEffectWithItsParent_AndRestoresItWhenTheParentIsBackToOne()
+		{
+			EngineLoop.Reset();
+			GameObject hero = new GameObject("hero");
+			GameObject effect = new GameObject("glow");
+			effect.transform.parent = hero.transform;
+			ParticleSystem particles = effect.AddComponent<ParticleSystem>();
+			effect.AddComponent<ParticleSystemRenderer>();
+			effect.AddComponent<Unique.Scripts.MBParticleScaler>().RebuildSerializationData();
+
+			hero.transform.localScale = new Vector3(2f, 2f, 2f);
+			EngineLoop.RunFrame();
+			Assert.Equal(2f, particles.startSize);
+			hero.transform.localScale = Vector3.one;
+			EngineLoop.RunFrame();
+			Assert.Equal(1f, particles.startSize);
+		}
+
 		// A pooled dictionary once built with the default comparer, then asked for with a
 		// case-insensitive one.
 		[Fact]

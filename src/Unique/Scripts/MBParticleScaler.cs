@@ -10,6 +10,7 @@ namespace Unique.Scripts
     public class MBParticleScaler : MonoBehaviour
     {
         private bool _needUpdateScale = false;
+        private bool _scaled;
 
         private Transform _transform;
 
@@ -228,11 +229,12 @@ namespace Unique.Scripts
 
         private void UpdateScale()
         {
-            // With a lossy scale of exactly one, nothing is applied, so effects that were scaled
-            // earlier are not restored here.
-            if (_transform.lossyScale == Vector3.one)
+            // A lossy scale of exactly one is applied only after another scale was, which brings
+            // the effect back to its original values.
+            if (_transform.lossyScale == Vector3.one && !_scaled)
                 return;
 
+            _scaled = _transform.lossyScale != Vector3.one;
             this.ReUpdate();
         }
 
