@@ -465,11 +465,11 @@ namespace CALTAVIA
 	public class VersionSyncFactionRoutineDungeonChapter : VersionSyncUnit<FactionRoutineChapterGet_Re>
 	{
 		/// <summary>
-		/// Shares this protocol type with the routine dungeon progress unit.
+		/// The type of its own reply, FactionRoutineChapterGet_Re, not the progress unit's.
 		/// </summary>
 		public override int ProtocolType
 		{
-			get { return 21554; }
+			get { return 21552; }
 		}
 
 		public override string UnitIdentifier
