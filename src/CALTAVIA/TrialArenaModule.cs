@@ -26,6 +26,7 @@ namespace CALTAVIA
 
 
         private long lastRequestEnemyDatasTime;
+        private bool enemyDatasResent;
 
         /// <summary>
         /// 经常性的请求会导致菜狗，故设置时间间隔
@@ -397,10 +398,17 @@ namespace CALTAVIA
 
             if (task == null || !task.IsAccpeted)
             {
-                // On a rejected task the request is sent again at once, with no limit on retries.
-                CommitRequestEnemyDatas();
+                // A rejected task is sent again once; after that the arena screen's or the next
+                // rank change's request asks anew.
+                if (!enemyDatasResent)
+                {
+                    enemyDatasResent = true;
+                    CommitRequestEnemyDatas();
+                }
                 return;
             }
+
+            enemyDatasResent = false;
 
             TaskArenaMatchOpponent.Result re = task.GetResult() as TaskArenaMatchOpponent.Result;
 

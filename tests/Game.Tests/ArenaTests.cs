@@ -81,6 +81,22 @@ namespace Game.Tests
 			Assert.Equal(new object[] { true, 1, "Bo" }, new object[] { record.win, record.rankOffset, record.enemyData.playerName });
 		}
 
+		/// <summary>
+		/// The server refuses the match request: the refused request is sent again once, and no more.
+		/// </summary>
+		[Fact]
+		public void Arena_TheServersRefusalOfTheMatchRequest_SendsItAgainOnce()
+		{
+			Ready("arenaconst", "accesscontrols");
+			Singleton<DataRun>.Instance.role.level = 20;
+			var earlier = Bean<TaskLayer>.Instance.GetTasks().OfType<TaskArenaMatchOpponent>().ToArray(); // another test may have left its own
+			TrialArenaModule.Instance.CommitRequestEnemyDatas();
+			JobTests.Answer<TaskArenaMatchOpponent>(new ErrorInfo { retcode = 1 });
+			var refused = JobTests.Answer<TaskArenaMatchOpponent>(new ErrorInfo { retcode = 1 });
+			Assert.True(refused.IsRejected);
+			Assert.DoesNotContain(Bean<TaskLayer>.Instance.GetTasks().OfType<TaskArenaMatchOpponent>().Except(earlier), t => !t.IsFinished);
+		}
+
 		static GRoleBagItemChange Bag(BagType bag, long uuid, int itemid, int count)
 		{
 			return new GRoleBagItemChange { type = (int)bag, gItems = { new GItem { uuid = uuid, itemid = itemid, count = count } } };
