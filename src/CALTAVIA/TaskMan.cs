@@ -970,7 +970,7 @@ namespace CALTAVIA
           if (oldValue != newValue) result = true;
           break;
         case ObjectiveConditionType.OBJECTIVE_CONDITION_GLOBAL_HERO_GEM_REFINE_RESONANCE_NUM:
-          newValue = resonanceMan.CountOfTroopPosWithGemStrengthenResonanceLevel(key);
+          newValue = resonanceMan.CountOfTroopPosWithGemRefineResonanceLevel(key);
           if (oldValue != newValue) result = true;
           break;
         case ObjectiveConditionType.OBJECTIVE_CONDITION_GLOBAL_FRIEND_CLOSENESS_NUM:

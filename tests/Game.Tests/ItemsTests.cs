@@ -174,6 +174,33 @@ namespace Game.Tests
 			Assert.Equal(gem.MaxLevel, gem.Level);
 		}
 
+		/// <summary>
+		/// A gem of level 5 on the troop's first hero reaches the first gem strengthen resonance (the shipped row's 5 levels):
+		/// a task's gem strengthen resonance condition counts that hero, its gem refine resonance condition counts none.
+		/// </summary>
+		[Fact]
+		public void Gem_AStrengthenResonanceOnTheTroop_CountsForTheStrengthenResonanceCondition_AndNotForTheRefineOne()
+		{
+			if (!gemReady)
+			{
+				// initialised as Game.Init does, before a role logs in
+				JobTests.LogIn();
+				Bean<ItemGemMan>.Instance.OnInit();
+				gemReady = true;
+			}
+			JobTests.LogIn(JobTests.Shipped("itemgems", "itemgemlevelups", "itemgemconst", "gemstrengthenresonances"));
+			Bean<ItemMan>.Instance.ProcessBagChanges(new List<GRoleBagItemChange> { new GRoleBagItemChange { type = (int)BagType.GEM_PACK, gItems = {
+				new GItem { type = (int)ItemType.GEM, uuid = 60, itemid = 600, count = 1, data = new GItemDataGem { level = 5 } } } } });
+			var gems = Bean<ItemGemMan>.Instance;
+			gems.CommitPutOnGem(60, gems.GetPosIndex(0, 0), Bean<HeroMan>.Instance.GetMain().uuid);
+			JobTests.Answer<TaskGemPutOn>(new GemPutOn_Re());
+
+			int strengthen, refine;
+			Bean<TaskMan>.Instance.CheckDataTaskItemFinishValueChange(ObjectiveConditionType.OBJECTIVE_CONDITION_GLOBAL_HERO_GEM_STRENGTHEN_RESONANCE_NUM, 1, 1, 0, out strengthen);
+			Bean<TaskMan>.Instance.CheckDataTaskItemFinishValueChange(ObjectiveConditionType.OBJECTIVE_CONDITION_GLOBAL_HERO_GEM_REFINE_RESONANCE_NUM, 1, 1, 0, out refine);
+			Assert.Equal(new[] { 1, 0 }, new[] { strengthen, refine });
+		}
+
 		[Fact]
 		public void Gem_ComposeQuickComposeAndTransform_SendTheGems_AndTakeTheServersNewGems()
 		{
