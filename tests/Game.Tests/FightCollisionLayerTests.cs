@@ -39,5 +39,23 @@ namespace Game.Tests
             Assert.True(MathUtility.PointInRegion(new FFVector3(0, 0, 2), cylinder));
             Assert.False(MathUtility.PointInRegion(new FFVector3(0, 0, -2), cylinder));
         }
+
+        [Fact]
+        public void ArenaWall_AnAgentCloserThanItsRadius_HitsItAtOnceMovingTowardIt_AndMovesAwayFreely()
+        {
+            var boundary = new StandaloneSceneBoundary();
+            var world = new FFCollisionWorld();
+            int mask = 1 << Client.LayerConstants.SceneLayer;
+            FFRaycastHit hit;
+            // a 20 x 20 arena, square then round; the agent (radius 0.5) stands 0.2 from its right wall
+            foreach (var type in new[] { Metadata.SceneBoundaryType.Rectangle, Metadata.SceneBoundaryType.Circle })
+            {
+                boundary.InitBoundary(type, new FFVector2(0, 0), new FFVector2(10, 10), 0);
+                world.SetupScene(boundary);
+                Assert.True(world.CapsuleCast(new FFVector3(9.8f, 0, 0), 2, 0.5f, new FFVector3(1, 0, 0), out hit, 1, mask));
+                Assert.Equal(0f, hit.distance);
+                Assert.False(world.CapsuleCast(new FFVector3(9.8f, 0, 0), 2, 0.5f, new FFVector3(-1, 0, 0), out hit, 1, mask));
+            }
+        }
     }
 }

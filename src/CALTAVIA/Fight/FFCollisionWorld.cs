@@ -577,9 +577,6 @@ namespace CALTAVIA.Fight
             reboundOut.Normalize();
             FFVector2 oToStart = wallStart - origin;
             float dot = FFVector2.Dot(oToStart, reboundOut);
-            // An origin closer to the wall line than the radius is treated as no hit.
-            if (dot * dot < radius * radius)
-                return false;
             if (dot < 0)
                 reboundOut = -1 * reboundOut;
 
@@ -588,6 +585,19 @@ namespace CALTAVIA.Fight
 
             if (c < 0)
                 return false;
+
+            // An origin closer to the wall line than the radius already touches the wall where it
+            // is nearest, so a cast toward the wall hits at once.
+            if (dot * dot < radius * radius)
+            {
+                if (c > 0 && RaySegmentCollision(origin, reboundOut, wallStart, wallEnd, radius, ref distance))
+                {
+                    hitPoint = origin + reboundOut * distance;
+                    distance = 0;
+                    return true;
+                }
+                return false;
+            }
 
             FFVector2 newOrigin = origin + reboundStart;
 
@@ -621,7 +631,13 @@ namespace CALTAVIA.Fight
                 float da = dir.sqrMagnitude;
                 float b = 2 * FFVector2.Dot(toCenter, dir);
                 float x1 = 0, x2 = 0;
-                if (SolveQuadraticEquation(da, b, a, ref x1, ref x2))
+                // A circle already reaching the wall and moving outward hits it at once.
+                if (a >= 0 && b > 0)
+                {
+                    hitsomething = true;
+                    distance = 0;
+                }
+                else if (SolveQuadraticEquation(da, b, a, ref x1, ref x2))
                 {
                     if (a < 0)//内圆在外
                     {
