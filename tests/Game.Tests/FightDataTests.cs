@@ -30,5 +30,30 @@ namespace Game.Tests
                 Assert.Equal(pair.Value, reader.ReadString());
             }
         }
+
+        [Fact]
+        public void CharacterBaseData_WrittenAndReadBack_KeepsItsAngularSpeedShieldAndFightPowerRates()
+        {
+            var data = new Client.Character.CharacterBaseData();
+            data.AngularSpeed.Redefine(720f, 1f, 0);
+            data.PVEShieldDamageAddRate.Redefine(0.25f, 1f, 0);
+            data.PVEShieldDamageReduceRate.Redefine(0.5f, 1f, 0);
+            data.FightPowerDamageAddRate.Redefine(-0.25f, 1f, 0);
+            data.FightPowerDamageReduceRate.Redefine(-0.5f, 1f, 0);
+            data.DamageFactor = 0.75f;
+            var stream = new MemoryStream();
+            data.WriteBinary(new BinaryWriter(stream));
+
+            stream.Position = 0;
+            var read = new Client.Character.CharacterBaseData();
+            read.ReadBinary(new BinaryReader(stream));
+            Assert.Equal(720f, read.AngularSpeed.Value32);
+            Assert.Equal(0.25, read.PVEShieldDamageAddRate.Basic);
+            Assert.Equal(0.5, read.PVEShieldDamageReduceRate.Basic);
+            Assert.Equal(-0.25, read.FightPowerDamageAddRate.Basic);
+            Assert.Equal(-0.5, read.FightPowerDamageReduceRate.Basic);
+            Assert.Equal(0.75f, read.DamageFactor);
+            Assert.Equal(stream.Length, stream.Position);
+        }
     }
 }

@@ -698,8 +698,12 @@ namespace Client.Character
 			PvpDamageAddRate.ReadBinary(reader);
 
 			MoveSpeed.ReadBinary(reader);
+			AngularSpeed.ReadBinary(reader);
 			AttackRageGainedRate.ReadBinary(reader);
 			DamagedRageGainedRate.ReadBinary(reader);
+
+			PVEShieldDamageAddRate.ReadBinary(reader);
+			PVEShieldDamageReduceRate.ReadBinary(reader);
 
 			InitRage.ReadBinary(reader);
 			RageRecover.ReadBinary(reader);
@@ -734,6 +738,9 @@ namespace Client.Character
 
 			DropRageGainedRate.ReadBinary(reader);
 			RageRetain.ReadBinary(reader);
+
+			FightPowerDamageAddRate.ReadBinary(reader);
+			FightPowerDamageReduceRate.ReadBinary(reader);
 
 			AttackResistance.ReadBinary(reader);
 			LostHpEnemyDamageAddRate.ReadBinary(reader);
@@ -835,8 +842,12 @@ namespace Client.Character
 			PvpDamageAddRate.WriteBinary(writer);
 
 			MoveSpeed.WriteBinary(writer);
+			AngularSpeed.WriteBinary(writer);
 			AttackRageGainedRate.WriteBinary(writer);
 			DamagedRageGainedRate.WriteBinary(writer);
+
+			PVEShieldDamageAddRate.WriteBinary(writer);
+			PVEShieldDamageReduceRate.WriteBinary(writer);
 
 			InitRage.WriteBinary(writer);
 			RageRecover.WriteBinary(writer);
@@ -871,6 +882,9 @@ namespace Client.Character
 
 			DropRageGainedRate.WriteBinary(writer);
 			RageRetain.WriteBinary(writer);
+
+			FightPowerDamageAddRate.WriteBinary(writer);
+			FightPowerDamageReduceRate.WriteBinary(writer);
 
 			AttackResistance.WriteBinary(writer);
 			LostHpEnemyDamageAddRate.WriteBinary(writer);
