@@ -181,6 +181,37 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// A won floor whose reply doubles its whole drop (extraAwards: the 4 of item 300 that the floor's main drop gives)
+		/// lists that drop on the win window (GUIFightWin's SortCaptures, as its InitData calls it) with multiple 1, not a
+		/// division by a zero base part.
+		/// </summary>
+		[Fact]
+		public void EndlessChallenge_AFloorsDropAllOfItExtra_IsListedOnTheWinWindowWithMultiple1()
+		{
+			var game = Ready("accesscontrols", "endlesschallengeconst", "endlesschallengemains");
+			var endless = Bean<EndlessChallengeMan>.Instance;
+			Singleton<DataRun>.Instance.role.level = 20;
+			Bean<RoleMan>.Instance.OnRoleStatusChange();
+			JobTests.Answer<TaskEndlessChallengeSync>(new EndlessChallengeSync_Re { floorId = 1, battleCount = 3, resetCount = 1 });
+			var floor = endless.GetCurrentFloorConf().level_infoes[0];
+			Bean<DungeonMan>.Instance.CommitDungeonEnter(DungeonPlayType.EndlessChallenge, floor.dungeon_id, 0, 0, new object[] { endless.CurrFloorId });
+			endless.CachedData.CachedLevelStarCountForNet = floor.star_count;
+			JobTests.Answer<TaskDungeonEnter>(new DungeonEnter_Re { dungeon = new GDungeon { dungeonid = floor.dungeon_id }, opponent = null, hiree = null });
+			int owned = Bean<ItemMan>.Instance.GetItemCountWithCfgId(BagType.MAIN_PACK, 300);
+			Win(game, new DungeonOver_Re { dungeonId = floor.dungeon_id, status = 0, star = 7,
+				bonuses = { new GCostOrBonusResult { hint_type = (int)DungeonFinishAwardType.MainDrop, bags = { JobTests.MainBag(7, 300, owned + 4) } } },
+				extraData = new GEndlessChallengeDungeonResponse { extraAwards = { [1] = new GCostOrBonusResult { bags = { JobTests.MainBag(7, 300, owned + 4) } } } } });
+
+			var window = new UnityEngine.GameObject("win").AddComponent<CALTAVIA.Game.GUIFightWin>();
+			typeof(CALTAVIA.Game.GUIFightWin).GetMethod("SortCaptures", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(window, null);
+			var awards = (System.Collections.Generic.List<CALTAVIA.Game.GUIFightWin.AwardData>)typeof(CALTAVIA.Game.GUIFightWin).GetField("gainAward", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(window);
+			UnityEngine.Object.DestroyImmediate(window.gameObject);
+			var award = Assert.Single(awards);
+			Assert.Equal(4, award.value);
+			Assert.Equal(1f, award.multiple);
+		}
+
+		/// <summary>
 		/// MODULE_NAME_NPC_BATTLE from the town: the town's stage (city: stage 2) places its talking NPC (its AI spawns the
 		/// unit, talkingnpcs 4101); a finger's tap on it (HostPlayerController's click in the town: the ray from the town's
 		/// camera hits its view) talks to it, which opens its module with its dungeon (TalkingNPC.Talk → JumpTool.OpenModule):

@@ -308,13 +308,14 @@ namespace CALTAVIA.Game
                             ConfBonus bonus = proxy.multipleBonus[i];
                             if (bonus.bonus_type == award.type
                                 && bonus.bonus_count > 0
+                                && bonus.bonus_count < award.value
                                 && (award.item == null || item_id == bonus.bonus_id))
                             {
                                 // Endless-challenge multiplier: bonus_count is taken as the extra
                                 // part of award.value, so value 300 with extra 200 gives 300 / 100
                                 // = 3. The division is integer division before FloorToInt, so 300
-                                // / 200 gives 1. If the extra equals award.value the divisor is
-                                // zero and this throws DivideByZeroException.
+                                // / 200 gives 1. An extra that is not below award.value leaves no
+                                // base part to divide by, so it keeps the multiple as it is.
                                 int calc_multiple = Mathf.FloorToInt(award.value / (award.value - bonus.bonus_count));
                                 award.multiple = calc_multiple;
                             }
