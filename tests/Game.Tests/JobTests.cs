@@ -268,6 +268,37 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// The mini map (GUIMiniMap) opened on city 2 while the player stands in stage 1 places its markers and turns its
+		/// taps into world points with city 2's scene's mini map (its corners' centre), not with the player's scene's.
+		/// </summary>
+		[Fact]
+		public void MiniMap_AnotherCitysMap_TakesItsOwnScenesMapping()
+		{
+			LogIn(Shipped("fight", "stages").Concat(new[] {
+				"<scenes><SceneDataTemplate><id>1</id><mini_map>1</mini_map></SceneDataTemplate><SceneDataTemplate><id>2</id><mini_map>2</mini_map></SceneDataTemplate></scenes>",
+				"<minimaps><MiniMapTemplate><id>1</id><mapping_bottom_left><x>0</x><y>0</y><z>0</z></mapping_bottom_left><mapping_top_right><x>100</x><y>0</y><z>100</z></mapping_top_right></MiniMapTemplate>" +
+				"<MiniMapTemplate><id>2</id><mapping_bottom_left><x>200</x><y>0</y><z>200</z></mapping_bottom_left><mapping_top_right><x>400</x><y>0</y><z>400</z></mapping_top_right></MiniMapTemplate></minimaps>" }).ToArray());
+			var bindings = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+			var window = new UnityEngine.GameObject("minimap").AddComponent<CALTAVIA.Game.GUIMiniMap>();
+			window.spCurrentMap = window.gameObject.AddComponent<UITexture>();
+			window.spCurrentMap.width = window.spCurrentMap.height = 100;
+			typeof(CALTAVIA.Unity.GUIWindow).GetMethod("SetNode", bindings).Invoke(window, new object[] { new CALTAVIA.Unity.UINode(new CALTAVIA.Game.GUIMiniMap.Cmd(2)) });
+			var stages = CALTAVIA.Fight.StageManager.Instance;
+			var before = stages.CurrentStage;
+			stages.CurrentStage = new CALTAVIA.Fight.Stage(Config.Get<Metadata.StageTemplate>(1));
+			try
+			{
+				typeof(CALTAVIA.Game.GUIMiniMap).GetMethod("_ResetTemplate", bindings).Invoke(window, null); // as the window's show does
+			}
+			finally
+			{
+				stages.CurrentStage = before;
+				UnityEngine.Object.DestroyImmediate(window.gameObject);
+			}
+			Assert.Equal(new UnityEngine.Vector3(300, 0, 300), (UnityEngine.Vector3)typeof(CALTAVIA.Game.GUIMiniMap).GetField("_MapCenter", bindings).GetValue(window));
+		}
+
+		/// <summary>
 		/// The fight's set-up for a test of a dungeon enter: the role logs in with hero 100 in the troop and the auto fight's
 		/// tutorial done, with the shipped fight tables and the given ones; the fight's beans, databases and the game's state
 		/// machine (in the role login state, which takes the battle) start as Game.Init and the launcher start them.

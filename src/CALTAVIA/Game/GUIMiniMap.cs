@@ -368,17 +368,17 @@ namespace CALTAVIA.Game
       if (Command == null)
         return;
 
-      // The mapping below is read from the stage the player is in, not from Command.StageID. When
-      // another city is viewed, its markers are placed with the current scene's mapping.
+      // The mapping below is read from the viewed stage's scene; the stage the player is in keeps
+      // the scene its weather chose.
       _Template = Config.Get<StageTemplate>(Command.StageID, true);
       _RecalculateMapping();
     }
 
     private void _RecalculateMapping()
     {
-      if (StageManager.Instance.CurrentStage != null)
+      if (_Template != null)
       {
-        SceneDataTemplate data = Config.Get<SceneDataTemplate>(StageManager.Instance.CurrentStage.sceneId, true);
+        SceneDataTemplate data = Config.Get<SceneDataTemplate>(_Template.id == StageManager.Instance.CurrentStageID ? StageManager.Instance.CurrentStage.sceneId : _Template.sceneDataId, true);
         if (data != null)
         {
           MiniMapTemplate miniMap = Config.Get<MiniMapTemplate>(data.mini_map, true);
